@@ -1,0 +1,17 @@
+#region Using System Libraries
+
+#endregion
+
+/// <summary>
+/// No payload.
+/// </summary>
+class C2SMsgReqNomanlandBuyTimes: Wrapper
+{
+    public override void Serialize(Packet pack)
+    {
+    }
+
+    public override void UnSerialize(Packet pack)
+    {
+    }
+}

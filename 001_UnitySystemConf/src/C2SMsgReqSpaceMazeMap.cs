@@ -1,0 +1,17 @@
+#region Using System Libraries
+
+#endregion
+
+class C2SMsgReqSpaceMazeMap : Wrapper
+{
+    /// <summary>
+    /// No payload.
+    /// </summary>
+    public override void Serialize(Packet pack)
+    {
+    }
+
+    public override void UnSerialize(Packet pack)
+    {
+    }
+}

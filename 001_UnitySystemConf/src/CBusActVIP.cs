@@ -1,0 +1,540 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Panel for the tier gift-pack shop (activity well type 4). Pack well IDs are one-based while tier
+/// levels and bought-flag bits are zero-based, so most conversions here are +1 or -1.
+/// </summary>
+internal class CBusActVIP : UIBasePanel
+{
+	public static CBusActVIP busActVIP;
+
+	public Dictionary<GameObject, int> m_GetAllVIPInfos = new Dictionary<GameObject, int>();
+
+	public Dictionary<GameObject, int> m_GetAllVIPBtnInfos = new Dictionary<GameObject, int>();
+
+	public Dictionary<int, GameObject> m_VIPGiftType1 = new Dictionary<int, GameObject>();
+
+	public Dictionary<int, GameObject> m_VIPGiftType2 = new Dictionary<int, GameObject>();
+
+	public Dictionary<int, GameObject> m_VIPGiftType3 = new Dictionary<int, GameObject>();
+
+	public List<GameObject> m_VIPGiftItems = new List<GameObject>();
+
+	private int m_nUIListInfoNum;
+
+	private UI_BusActVIPGiftUI m_GetBusActVIPGiftInfo;
+
+	public GameObject mUI_GetGetBusActVIPGift;
+
+	private static UI_BusActVIPGiftBagInfoUI m_uiVIPInfo;
+
+	private static int m_nCurVipPrivilegeNO = 12;
+
+	private float fTimeTemp;
+
+	private string strDay = string.Empty;
+
+	private int nVIPMax = 12;
+
+	public Dictionary<int, int> ItemInfos = new Dictionary<int, int>();
+
+	public Dictionary<GameObject, int> m_GetHasBuyInfos = new Dictionary<GameObject, int>();
+
+	public Dictionary<GameObject, int> m_GetSelectInfos = new Dictionary<GameObject, int>();
+
+	public CBusActVIP(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
+		: base(id, resName, impower)
+	{
+		busActVIP = this;
+	}
+
+	public override void Active(object arg)
+	{
+		base.Active(arg);
+	}
+
+	protected override void ActiveComplete()
+	{
+		Creat();
+		base.ActiveComplete();
+	}
+
+	public static CBusActVIP Instance()
+	{
+		if (busActVIP == null)
+		{
+			busActVIP = new CBusActVIP(FrameID.FRAME_BUSINESSACTVIP, Enum_PrefabName.UI_BusActVIPGift);
+		}
+		return busActVIP;
+	}
+
+	public void Creat()
+	{
+		if (!BeCreate)
+		{
+			mUI_GetGetBusActVIPGift = FrameObj;
+			mUI_GetGetBusActVIPGift.transform.localPosition = new Vector3(16f, 5f, 0f);
+			m_GetBusActVIPGiftInfo = mUI_GetGetBusActVIPGift.GetComponent<UI_BusActVIPGiftUI>();
+			CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("Day");
+			if (!value_ByIndex_AttributeName.GetError())
+			{
+				strDay = value_ByIndex_AttributeName.m_Name;
+			}
+			// Tiers are assumed to run from 0 to Count - 1 with no gaps, which sets the upper
+			// bound for paging and the bought-flag scans.
+			nVIPMax = CData_Vip.GetInstance().GetAll().Count - 1;
+		}
+		ShowUI();
+	}
+
+	public override void DeActive()
+	{
+		base.DeActive();
+	}
+
+	public void ShowUI(int nVipLv = 0)
+	{
+		m_VIPGiftType1.Clear();
+		m_VIPGiftType2.Clear();
+		m_VIPGiftType3.Clear();
+		m_VIPGiftType1.Add(0, m_GetBusActVIPGiftInfo.m_GameObject_GiftInfoItem1);
+		m_VIPGiftType2.Add(0, m_GetBusActVIPGiftInfo.m_GameObject_GiftInfoItem21);
+		m_VIPGiftType2.Add(1, m_GetBusActVIPGiftInfo.m_GameObject_GiftInfoItem22);
+		m_VIPGiftType3.Add(0, m_GetBusActVIPGiftInfo.m_GameObject_GiftInfoItem31);
+		m_VIPGiftType3.Add(1, m_GetBusActVIPGiftInfo.m_GameObject_GiftInfoItem32);
+		m_VIPGiftType3.Add(2, m_GetBusActVIPGiftInfo.m_GameObject_GiftInfoItem33);
+		RefVipIListInfo();
+		UIEventListener.Get(m_GetBusActVIPGiftInfo.m_Button_GiftBuy).onClick = OnBtnBuy;
+		UIEventListener.Get(m_GetBusActVIPGiftInfo.m_Button_GiftRecharge).onClick = OnBtnRecharge;
+		if (nVipLv != 0)
+		{
+			// A non-zero nVipLv is taken as a tier and converted to a well ID; tier 0 cannot be
+			// requested this way because 0 means auto-select.
+			ShowVIPGift(nVipLv + 1);
+			RefSelect(nVipLv + 1);
+		}
+		else
+		{
+			bool flag = false;
+			for (int i = 0; i <= nVIPMax; i++)
+			{
+				// Picks the first tier at or below the player's own tier whose pack is not yet
+				// bought. Tier i maps to well ID i + 1.
+				bool flagStateForUShort = !CTools.Instance().GetFlagStateForUShort(SystemGlobal.m_activity.m_ucBusActFlag[3], (ulong)i);
+				if (i <= UnitySystemConf.SystemData.m_ucVipLv && flagStateForUShort)
+				{
+					ShowVIPGift(i + 1);
+					RefSelect(i + 1);
+					flag = true;
+					break;
+				}
+			}
+			// If every reachable pack is bought, fall back to the first pack.
+			if (!flag)
+			{
+				ShowVIPGift(1);
+				RefSelect(1);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Same scan as ShowUI: true when some reachable tier still has an unbought pack.
+	/// </summary>
+	public bool IsCanGetReward()
+	{
+		bool result = false;
+		for (int i = 0; i <= nVIPMax; i++)
+		{
+			bool flagStateForUShort = !CTools.Instance().GetFlagStateForUShort(SystemGlobal.m_activity.m_ucBusActFlag[3], (ulong)i);
+			if (i <= UnitySystemConf.SystemData.m_ucVipLv && flagStateForUShort)
+			{
+				result = true;
+				break;
+			}
+		}
+		return result;
+	}
+
+	public void OnBtnRecharge(GameObject go)
+	{
+		Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).OnBtnClose(null);
+		Mgr.UI.Active(FrameID.FRAME_RECHARGEVIP, null);
+	}
+
+	public void OnBtnBuy(GameObject go)
+	{
+		CData_Vip_Element value_ByVipLv = CData_Vip.GetInstance().GetValue_ByVipLv(m_nCurVipPrivilegeNO);
+		if (!value_ByVipLv.GetError())
+		{
+			C2SMsgReqBusActReward c2SMsgReqBusActReward = new C2SMsgReqBusActReward();
+			c2SMsgReqBusActReward.m_ucType = 4;
+			// The request carries the well ID (tier + 1), not the tier.
+			c2SMsgReqBusActReward.m_ucWellID = (byte)(m_nCurVipPrivilegeNO + 1);
+			object[] arg = new object[1] { c2SMsgReqBusActReward };
+			AppInvoker.CallServer(1185, arg);
+		}
+	}
+
+	private void AddUIListInfo(int nSlkID)
+	{
+		CData_BusActWell_Element value_ByWellTypeAndWellID = CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID(4, nSlkID);
+		if (!value_ByWellTypeAndWellID.GetError())
+		{
+			GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_BusActVIPGiftBagInfo);
+			m_uiVIPInfo = gameObject.GetComponent<UI_BusActVIPGiftBagInfoUI>();
+			gameObject.transform.parent = m_GetBusActVIPGiftInfo.m_Panel_Bag.transform;
+			gameObject.transform.localScale = Vector3.one;
+			// Entries sit 150 units apart in config order, and the label shows the list position,
+			// not the well ID.
+			gameObject.transform.localPosition = new Vector3((float)m_nUIListInfoNum * 150f, 0f, 0f);
+			gameObject.SetActive(true);
+			m_uiVIPInfo.m_Label_BagIcon.text = "Lv" + m_nUIListInfoNum.ToString();
+			m_uiVIPInfo.m_Label_BagIcon2.text = "Lv" + m_nUIListInfoNum.ToString();
+			m_uiVIPInfo.m_Label_BagIconyigou.text = "Lv" + m_nUIListInfoNum.ToString();
+			m_uiVIPInfo.m_Label_BagIconyigou2.text = "Lv" + m_nUIListInfoNum.ToString();
+			// Well IDs are one-based, so bit WellID - 1 is this pack's bought flag, the same bit
+			// ShowVIPValue reads by tier.
+			bool flagStateForUShort = CTools.Instance().GetFlagStateForUShort(SystemGlobal.m_activity.m_ucBusActFlag[3], (ulong)((long)value_ByWellTypeAndWellID.m_WellID - 1L));
+			m_uiVIPInfo.m_yigouuipos.SetActive(flagStateForUShort);
+			m_uiVIPInfo.m_Label_BagIcon.gameObject.SetActive(!flagStateForUShort);
+			m_uiVIPInfo.m_Sprite_BagIconBG.gameObject.SetActive(!flagStateForUShort);
+			m_uiVIPInfo.m_Sprite_BagIconOpen.gameObject.SetActive(flagStateForUShort);
+			// Dictionary.Add throws on duplicate keys, so ClearUIListInfos must run before the
+			// list is rebuilt.
+			m_GetHasBuyInfos.Add(m_uiVIPInfo.m_yigouuipos, nSlkID);
+			m_GetSelectInfos.Add(m_uiVIPInfo.m_selectuipos, nSlkID);
+			m_nUIListInfoNum++;
+			UIEventListener.Get(m_uiVIPInfo.m_Button_BagIcon).onClick = OnBtnClooseVIP;
+			m_GetAllVIPBtnInfos.Add(m_uiVIPInfo.m_Button_BagIcon, nSlkID);
+			m_GetAllVIPInfos.Add(gameObject, nSlkID);
+		}
+	}
+
+	public void RefVipIListInfo()
+	{
+		// Clears and destroys the previous entries first; otherwise repeat calls would stack rows
+		// and hit duplicate keys.
+		ClearUIListInfos();
+		m_nUIListInfoNum = 0;
+		List<CData_BusActWell_Element> list = DataHelper.CData_BusActWell_GetValue_ByWellType(4);
+		for (int i = 0; i < list.Count; i++)
+		{
+			AddUIListInfo(list[i].m_WellID);
+		}
+	}
+
+	public void RefHasBuyInfos(int nIndex)
+	{
+		foreach (KeyValuePair<GameObject, int> getHasBuyInfo in m_GetHasBuyInfos)
+		{
+			// Matches a stored well ID modulo 40 against nIndex, so for example 41 and 1 both
+			// match; only the first match is marked.
+			if (getHasBuyInfo.Value % 40 == nIndex)
+			{
+				getHasBuyInfo.Key.SetActive(true);
+				break;
+			}
+		}
+	}
+
+	public void RefSelect(int nIndex)
+	{
+		foreach (KeyValuePair<GameObject, int> getSelectInfo in m_GetSelectInfos)
+		{
+			getSelectInfo.Key.SetActive(getSelectInfo.Value == nIndex);
+		}
+	}
+
+	public void OnBtnClooseVIP(GameObject go)
+	{
+		int num = m_GetAllVIPBtnInfos[go];
+		foreach (KeyValuePair<GameObject, int> getSelectInfo in m_GetSelectInfos)
+		{
+			getSelectInfo.Key.SetActive(getSelectInfo.Value == num);
+		}
+		ShowVIPGift(num);
+	}
+
+	public void ClearUIListInfos()
+	{
+		foreach (GameObject key in m_GetAllVIPInfos.Keys)
+		{
+			UnityEngine.Object.Destroy(key);
+		}
+		// m_GetAllVIPBtnInfos is not cleared here, so old button keys stay in it.
+		m_GetAllVIPInfos.Clear();
+		m_GetSelectInfos.Clear();
+		m_GetHasBuyInfos.Clear();
+	}
+
+	public void Close()
+	{
+		DeActive();
+	}
+
+	public void ShowVIPValue(int nVIPLv)
+	{
+		CData_Vip_Element value_ByVipLv = CData_Vip.GetInstance().GetValue_ByVipLv(nVIPLv);
+		if (value_ByVipLv.GetError())
+		{
+			return;
+		}
+		string empty = string.Empty;
+		CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("VipString");
+		if (!value_ByIndex_AttributeName.GetError())
+		{
+			empty = value_ByIndex_AttributeName.m_Name;
+		}
+		int num = value_ByVipLv.m_WeeklyOriPrice[0];
+		int num2 = value_ByVipLv.m_WeeklySpePrice[0];
+		int openServerDayNums = CTools.Instance().GetOpenServerDayNums();
+		// Price tiers depend on days since server launch. Index 0 is the default; indexes 1..3
+		// apply once launch days pass Daylist[1..3], with the highest threshold checked first.
+		// E.g. Daylist {0,7,14,30} and day 20 selects index 2. This only happens when Daylist and
+		// both price arrays have at least 4 entries.
+		if (Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).Daylist.Count >= 4 && value_ByVipLv.m_WeeklyOriPrice.Length >= 4 && value_ByVipLv.m_WeeklySpePrice.Length >= 4)
+		{
+			if (openServerDayNums > Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).Daylist[3])
+			{
+				num = value_ByVipLv.m_WeeklyOriPrice[3];
+				num2 = value_ByVipLv.m_WeeklySpePrice[3];
+			}
+			else if (openServerDayNums > Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).Daylist[2])
+			{
+				num = value_ByVipLv.m_WeeklyOriPrice[2];
+				num2 = value_ByVipLv.m_WeeklySpePrice[2];
+			}
+			else if (openServerDayNums > Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).Daylist[1])
+			{
+				num = value_ByVipLv.m_WeeklyOriPrice[1];
+				num2 = value_ByVipLv.m_WeeklySpePrice[1];
+			}
+		}
+		m_GetBusActVIPGiftInfo.m_Label_GiftInfoTitle1.text = empty + nVIPLv;
+		m_GetBusActVIPGiftInfo.m_Label_GiftOriPriceNum.text = num.ToString();
+		m_GetBusActVIPGiftInfo.m_Label_GiftVIPPriceNum.text = num2.ToString();
+		m_GetBusActVIPGiftInfo.m_Button_GiftBuy.SetActive(false);
+		m_GetBusActVIPGiftInfo.m_Button_GiftBought.SetActive(false);
+		m_GetBusActVIPGiftInfo.m_Button_GiftRecharge.SetActive(false);
+		m_GetBusActVIPGiftInfo.m_Label_VIPNotEnought.gameObject.SetActive(false);
+		// Bit nVIPLv of the bought mask is set once the pack for that tier has been bought.
+		bool flagStateForUShort = !CTools.Instance().GetFlagStateForUShort(SystemGlobal.m_activity.m_ucBusActFlag[3], (ulong)nVIPLv);
+		// Tier checks come first: a tier above the player's shows recharge and the not-enough
+		// label even if the bought bit is set.
+		if (nVIPLv > UnitySystemConf.SystemData.m_ucVipLv)
+		{
+			m_GetBusActVIPGiftInfo.m_Button_GiftRecharge.SetActive(true);
+			m_GetBusActVIPGiftInfo.m_Label_VIPNotEnought.gameObject.SetActive(true);
+		}
+		else if (flagStateForUShort)
+		{
+			m_GetBusActVIPGiftInfo.m_Button_GiftBuy.SetActive(true);
+		}
+		else
+		{
+			m_GetBusActVIPGiftInfo.m_Button_GiftBought.SetActive(true);
+		}
+	}
+
+	public void ShowVIPGift(int nSlkID)
+	{
+		CData_BusActWell_Element value_ByWellTypeAndWellID = CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID(4, nSlkID);
+		if (value_ByWellTypeAndWellID.GetError())
+		{
+			return;
+		}
+		// The current tier is set before validation succeeds nowhere else, so paging only moves
+		// between valid well IDs.
+		int num2;
+		m_nCurVipPrivilegeNO = (num2 = nSlkID - 1);
+		ShowVIPValue(num2);
+		ItemInfos.Clear();
+		ItemInfos = Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).GetItemInfosByDay(4, nSlkID);
+		int num = 0;
+		// This count of non-zero item IDs is not used for layout.
+		foreach (int key in ItemInfos.Keys)
+		{
+			if (key != 0)
+			{
+				num++;
+			}
+		}
+		foreach (GameObject vIPGiftItem in m_VIPGiftItems)
+		{
+			UnityEngine.Object.Destroy(vIPGiftItem);
+		}
+		m_VIPGiftItems.Clear();
+		int num3 = 0;
+		foreach (KeyValuePair<int, int> itemInfo in ItemInfos)
+		{
+			// An item ID of 0 marks an empty slot and is skipped. Icons are placed 100 units apart
+			// by their order among the non-empty items.
+			if (itemInfo.Key != 0)
+			{
+				GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
+				gameObject.transform.parent = m_GetBusActVIPGiftInfo.m_GameObject_GiftInfoItem1.transform;
+				gameObject.transform.localScale = Vector3.one;
+				gameObject.transform.localPosition = new Vector3(gameObject.transform.position.x + (float)(100 * num3), gameObject.transform.position.y, 0f);
+				gameObject.SetActive(true);
+				gameObject.AddComponent<UIEquipPro>().SetItemPro(itemInfo.Key);
+				gameObject.GetComponent<UIEquipPro>().ShowNum(itemInfo.Value);
+				gameObject.transform.FindChild("m_name").GetComponent<UILabel>().text = CData_Item.GetInstance().GetValue_ByItemID(itemInfo.Key).m_ItemName;
+				gameObject.transform.FindChild("qualityeffect").GetComponent<UISprite>().spriteName = "iconqualitybg_" + CData_Item.GetInstance().GetValue_ByItemID(itemInfo.Key).m_Quality;
+				UIEventListener.Get(gameObject).onPress = IconPress;
+				gameObject.transform.FindChild("m_name").gameObject.SetActive(true);
+				gameObject.transform.FindChild("qualityeffect").gameObject.SetActive(true);
+				num3++;
+				m_VIPGiftItems.Add(gameObject);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The tip shows while the icon is held down and closes on release.
+	/// </summary>
+	public void IconPress(GameObject go, bool bIsPress)
+	{
+		if (bIsPress)
+		{
+			ShowTip.Instance.Start(go.GetComponent<UIEquipPro>().m_ItemPro.m_ItemID, DescTipType.Item, go.transform, true);
+		}
+		else
+		{
+			ShowTip.Instance.Close();
+		}
+	}
+
+	public void OnBtnUpPage(GameObject go)
+	{
+		if (m_nCurVipPrivilegeNO < nVIPMax)
+		{
+			m_nCurVipPrivilegeNO++;
+			ShowVIPGift(m_nCurVipPrivilegeNO + 1);
+		}
+	}
+
+	public void OnBtnDownPage(GameObject go)
+	{
+		if (m_nCurVipPrivilegeNO > 0)
+		{
+			m_nCurVipPrivilegeNO--;
+			ShowVIPGift(m_nCurVipPrivilegeNO + 1);
+		}
+	}
+
+	/// <summary>
+	/// Returns 0 when the layout group (1..3) or slot index is out of range.
+	/// </summary>
+	public float GetItemPosX(int nItemIndex, int nItemIDNum)
+	{
+		float result = 0f;
+		switch (nItemIDNum)
+		{
+		case 1:
+			if (nItemIndex < m_VIPGiftType1.Count)
+			{
+				result = m_VIPGiftType1[nItemIndex].transform.localPosition.x;
+			}
+			break;
+		case 2:
+			if (nItemIndex < m_VIPGiftType2.Count)
+			{
+				result = m_VIPGiftType2[nItemIndex].transform.localPosition.x;
+			}
+			break;
+		case 3:
+			if (nItemIndex < m_VIPGiftType3.Count)
+			{
+				result = m_VIPGiftType3[nItemIndex].transform.localPosition.x;
+			}
+			break;
+		}
+		return result;
+	}
+
+	public float GetItemPosY(int nItemIndex, int nItemIDNum)
+	{
+		float result = 0f;
+		switch (nItemIDNum)
+		{
+		case 1:
+			if (nItemIndex < m_VIPGiftType1.Count)
+			{
+				result = m_VIPGiftType1[nItemIndex].transform.localPosition.y;
+			}
+			break;
+		case 2:
+			if (nItemIndex < m_VIPGiftType2.Count)
+			{
+				result = m_VIPGiftType2[nItemIndex].transform.localPosition.y;
+			}
+			break;
+		case 3:
+			if (nItemIndex < m_VIPGiftType3.Count)
+			{
+				result = m_VIPGiftType3[nItemIndex].transform.localPosition.y;
+			}
+			break;
+		}
+		return result;
+	}
+
+	private void CalTime()
+	{
+		// Countdown to the next weekly reset as days plus hh:mm:ss in server time; refreshed about
+		// once a second from Update.
+		DateTime dateTime = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime());
+		int num = (int)dateTime.DayOfWeek;
+		// Days left until Sunday: Wednesday (3) gives 4, while Sunday (0) gives 0 rather than 7.
+		int num2 = 7 - num < 7 ? (7 - num) : 0;
+		int num3 = 0;
+		// Before or during hour 20 the reset is counted as today at 20:00, e.g. 14:10 gives 6
+		// hours. After hour 20 it counts to 20:00 the next day (44 = 24 + 20), e.g. 22:00 gives 22
+		// hours, and one day is taken off the day count, with Sunday wrapping to 6.
+		if (20 >= dateTime.Hour)
+		{
+			num3 = 20 - dateTime.Hour;
+		}
+		else
+		{
+			num3 = 44 - dateTime.Hour;
+			if (num2 == 0)
+			{
+				num2 = 6;
+			}
+			else
+			{
+				num2--;
+			}
+		}
+		int num4 = 59 - dateTime.Minute;
+		// Seconds run 1..60, so at second 0 the label shows 60 rather than rolling the minute.
+		int num5 = 60 - dateTime.Second;
+		string text = string.Empty;
+		if (num2 >= 0)
+		{
+			if (num2 > 0)
+			{
+				// A day count of zero leaves the day prefix out; strDay stays empty if the "Day"
+				// label is missing.
+				text = string.Concat(num2, " ", strDay, " ");
+			}
+			text = ((num3 >= 10) ? (text + num3 + ":") : (text + "0" + num3 + ":"));
+			text = ((num4 >= 10) ? (text + num4 + ":") : (text + "0" + num4 + ":"));
+			text = ((num5 >= 10) ? (text + num5) : (text + "0" + num5));
+		}
+		m_GetBusActVIPGiftInfo.m_Label_GiftLeftTime.text = text;
+	}
+
+	public override void Update()
+	{
+		if (Time.time - fTimeTemp > 1f)
+		{
+			CalTime();
+			fTimeTemp = Time.time;
+		}
+	}
+}

@@ -1,0 +1,314 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Panel listing recent battle reports from m_PvpRankWarDate. The same list drives both the solo
+/// and the guild layout, picked by the activation argument.
+/// </summary>
+internal class CPvpRankWarDate : UIBasePanel
+{
+	public enum WarDateType
+	{
+		WDT_PVP,
+		WDT_UnionPVP
+	}
+
+	public WarDateType wardateType;
+
+	public List<GameObject> m_warDataObj = new List<GameObject>();
+
+	/// <summary>
+	/// Unix epoch; report times are seconds counted from it.
+	/// </summary>
+	private DateTime dt_smc = new DateTime(1970, 1, 1);
+
+	private Dictionary<int, GameObject> m_checkInfoList = new Dictionary<int, GameObject>();
+
+	private UI_PvPRankWarDateUI wardateInfo
+	{
+		get
+		{
+			if (!base.FrameObj)
+			{
+				return null;
+			}
+			return base.FrameObj.GetComponent<UI_PvPRankWarDateUI>();
+		}
+	}
+
+	public CPvpRankWarDate(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
+		: base(id, resName, impower)
+	{
+		bFullScreenUI = true;
+	}
+
+	public override void Active(object arg)
+	{
+		// The argument must be a WarDateType; any other type throws on the cast.
+		wardateType = (WarDateType)arg;
+		base.Active(arg);
+	}
+
+	protected override void ActiveComplete()
+	{
+		base.ActiveComplete();
+		// The handler is assigned rather than added, so reactivation does not attach it twice.
+		UIEventListener.Get(wardateInfo.m_Button_Close).onClick = ClosePanel;
+		if (wardateType == WarDateType.WDT_PVP)
+		{
+			PVPWarDateInfo();
+		}
+		else
+		{
+			UnionPVPWarDateInfo();
+		}
+	}
+
+	public override void DeActive()
+	{
+		base.DeActive();
+		clear();
+	}
+
+	public void UnionPVPWarDateInfo()
+	{
+		clear();
+		for (int i = 0; i < UnitySystemConf.SystemData.m_PvpRankWarDate.Count; i++)
+		{
+			GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_UnionPvPWarDateInfo, null);
+			if (!gameObject)
+			{
+				continue;
+			}
+			CBattleReport cBattleReport = UnitySystemConf.SystemData.m_PvpRankWarDate[i];
+			UI_UnionPvPWarDateInfoUI component = gameObject.GetComponent<UI_UnionPvPWarDateInfoUI>();
+			gameObject.transform.parent = wardateInfo.m_Panel.transform;
+			// Guild rows step down 120 units from y = 150, so row 2 sits at y = -90.
+			gameObject.transform.localPosition = new Vector3(0f, 150f - 120f * (float)i, 0f);
+			gameObject.transform.localScale = Vector3.one;
+			gameObject.SetActive(true);
+			component.m_Label_RockNum.text = "";
+			int usNewRank = cBattleReport.m_usNewRank;
+			int usOldRank = cBattleReport.m_usOldRank;
+			// A guild row counts as a loss only when the new rank is lower than the old one; equal
+			// ranks show as a win.
+			component.m_Sprite_lose.gameObject.SetActive(usNewRank - usOldRank < 0);
+			component.m_Sprite_Win.gameObject.SetActive(usNewRank - usOldRank >= 0);
+			if (usNewRank - usOldRank != 0)
+			{
+				component.m_Label_Dec3.gameObject.SetActive(true);
+				component.m_Label_RockNum.text = Mathf.Abs(usNewRank - usOldRank).ToString();
+			}
+			else
+			{
+				component.m_Label_Dec3.gameObject.SetActive(false);
+			}
+			component.m_Label_UnionName.text = cBattleReport.m_unionName;
+			string spriteName = string.Empty;
+			if (UnitySystemConf.SystemData.m_ucFrameID == 1)
+			{
+				spriteName = StaticMethod.QualityRimName(cBattleReport.m_stAccountInfo.m_ucQualityLvl);
+			}
+			else
+			{
+				spriteName = CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID(2, UnitySystemConf.SystemData.m_ucFrameID).m_HeadIcon;
+			}
+			component.m_Sprite_PlayerQuility.spriteName = spriteName;
+			StaticMethod.SetPlayHeadPic(component.m_Sprite_PlayerIcon, cBattleReport.m_stAccountInfo.m_ucHeadID);
+			component.m_Label_PlayerName.text = cBattleReport.m_stAccountInfo.m_szName;
+			SetTimeData(cBattleReport, component.m_Label_WarTime1);
+			UIEventListener.Get(component.m_Sprite_bg1.gameObject).onClick = OnShowHeroInfo;
+			// Index i is stored per row so a click can be mapped back to its report; skipped rows
+			// leave a gap in the keys.
+			m_checkInfoList.Add(i, component.m_Sprite_bg1.gameObject);
+			m_warDataObj.Add(gameObject);
+		}
+	}
+
+	public void PVPWarDateInfo()
+	{
+		clear();
+		for (int i = 0; i < UnitySystemConf.SystemData.m_PvpRankWarDate.Count; i++)
+		{
+			GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PvPRankWarDateInfo, null);
+			if (!gameObject)
+			{
+				continue;
+			}
+			CBattleReport cBattleReport = UnitySystemConf.SystemData.m_PvpRankWarDate[i];
+			UI_PvPRankWarDateInfoUI component = gameObject.GetComponent<UI_PvPRankWarDateInfoUI>();
+			// Pooled row objects may keep state from earlier use, so the flags and labels are
+			// reset before filling.
+			ClearItem(component);
+			gameObject.transform.parent = wardateInfo.m_Panel.transform;
+			// Solo rows step down 160 units from y = 170.
+			gameObject.transform.localPosition = new Vector3(0f, 170f - 160f * (float)i, 0f);
+			gameObject.transform.localScale = Vector3.one;
+			gameObject.SetActive(true);
+			int usNewRank = cBattleReport.m_usNewRank;
+			int usOldRank = cBattleReport.m_usOldRank;
+			// In solo rows a smaller rank number is better, so a drop or no change counts as a
+			// win; the label shows the signed difference, e.g. -3.
+			component.m_Sprite_Win.gameObject.SetActive(usNewRank - usOldRank <= 0);
+			component.m_Sprite_lose.gameObject.SetActive(usNewRank - usOldRank > 0);
+			if (usNewRank - usOldRank != 0)
+			{
+				component.m_Sprite_up.gameObject.SetActive(usNewRank - usOldRank < 0);
+				component.m_Sprite_down.gameObject.SetActive(usNewRank - usOldRank > 0);
+				component.m_Label_CRankNum.gameObject.SetActive(true);
+				component.m_Label_CRankNum.text = (usNewRank - usOldRank).ToString();
+			}
+			component.m_Label_UnionName.text = cBattleReport.m_unionName;
+			string spriteName = string.Empty;
+			if (UnitySystemConf.SystemData.m_ucFrameID == 1)
+			{
+				spriteName = StaticMethod.QualityRimName(cBattleReport.m_stAccountInfo.m_ucQualityLvl);
+			}
+			else
+			{
+				spriteName = CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID(2, UnitySystemConf.SystemData.m_ucFrameID).m_HeadIcon;
+			}
+			component.m_Sprite_PlayerQuility.spriteName = spriteName;
+			StaticMethod.SetPlayHeadPic(component.m_Sprite_PlayerIcon, cBattleReport.m_stAccountInfo.m_ucHeadID);
+			component.m_Label_PlayerName.text = cBattleReport.m_stAccountInfo.m_szName;
+			component.m_Label_PlayreRankNum.text = usNewRank.ToString();
+			component.m_Label_PlayreLvNum.text = cBattleReport.m_stAccountInfo.m_ucLevel.ToString();
+			SetTimeData(cBattleReport, component.m_Label_WarTime1);
+			bool flag = cBattleReport.m_stAccountInfo.m_ucGunID != 0;
+			// Visibility is set only when it differs from the wanted state.
+			if (component.m_GameObject_Gun.activeSelf != flag)
+			{
+				component.m_GameObject_Gun.SetActive(flag);
+			}
+			if (flag)
+			{
+				component.m_Sprite_Gun.spriteName = CData_Gunskill.GetInstance().GetValue_ByGunID(cBattleReport.m_stAccountInfo.m_ucGunID).m_GunPic;
+				component.m_Label_GunLevel.text = cBattleReport.m_stAccountInfo.m_ucGunLv.ToString();
+			}
+			bool flag2 = cBattleReport.m_stAccountInfo.m_ucPetID != 0;
+			if (component.m_SummonIcon.activeSelf != flag2)
+			{
+				component.m_SummonIcon.SetActive(flag2);
+			}
+			if (flag2)
+			{
+				component.m_Sprite_SummonIcon.spriteName = CData_Pet.GetInstance().GetValue_ByPetIDAndAttLv(cBattleReport.m_stAccountInfo.m_ucPetID, 1).m_PetHeadPic;
+				component.m_Label_SummonLevel.text = cBattleReport.m_stAccountInfo.m_ucPetLv.ToString();
+			}
+			for (int j = 0; j < cBattleReport.m_vecHeroInfo.Count; j++)
+			{
+				GameObject gameObject2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, component.m_GameObject_HeroList);
+				// Hero heads sit 110 units apart, one per hero in the report.
+				gameObject2.transform.localPosition = new Vector3(110 * j, 0f, 0f);
+				UIherohead uIherohead = gameObject2.GetComponent<UIherohead>();
+				if (!uIherohead)
+				{
+					uIherohead = gameObject2.AddComponent<UIherohead>();
+				}
+				CBRHeroInfo cBRHeroInfo = cBattleReport.m_vecHeroInfo[j];
+				UnitySystemConf.SystemData.HeroInfo_Simple tHeroInfo = default(UnitySystemConf.SystemData.HeroInfo_Simple);
+				tHeroInfo.m_heroID = cBRHeroInfo.m_ucHeroID;
+				tHeroInfo.m_heroLevel = cBRHeroInfo.m_ucLevel;
+				tHeroInfo.m_heroQuality = cBRHeroInfo.m_ucQuality;
+				tHeroInfo.m_heroStage = cBRHeroInfo.m_ucStage;
+				uIherohead.SetHeroHeadEx_Simple(tHeroInfo);
+			}
+			m_warDataObj.Add(gameObject);
+		}
+	}
+
+	private void SetTimeData(CBattleReport reportData, UILabel timeLab)
+	{
+		timeLab.text = "";
+		// Creation time is built as UTC from the epoch, then changed to local time before it is
+		// subtracted from the server-zone time.
+		DateTime dateTime = dt_smc.AddSeconds(reportData.m_uiCreateTime);
+		dateTime = dateTime.ToLocalTime();
+		TimeSpan timeSpan = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime()).Subtract(dateTime);
+		int num = (int)timeSpan.TotalHours;
+		int minutes = timeSpan.Minutes;
+		int seconds = timeSpan.Seconds;
+		int days = timeSpan.Days;
+		string[] array = null;
+		CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("TimeShow");
+		if (!value_ByIndex_AttributeName.GetError())
+		{
+			// The "TimeShow" text is split on '%'; pieces 1 to 4 are the day, hour, minute and
+			// second suffixes. If the lookup fails the array stays null and the indexing below
+			// throws.
+			array = value_ByIndex_AttributeName.m_Name.Split('%');
+		}
+		// Only the largest unit is used: days alone; otherwise hours, minutes and seconds. Zero or
+		// negative elapsed time leaves the label empty.
+		if (days > 0)
+		{
+			timeLab.text = days + array[1];
+		}
+		else if (num > 0)
+		{
+			timeLab.text = timeLab.text + num + array[2] + minutes + array[3] + seconds + array[4];
+		}
+		else if (minutes > 0)
+		{
+			timeLab.text = timeLab.text + minutes + array[3] + seconds + array[4];
+		}
+		else if (seconds > 0)
+		{
+			timeLab.text = timeLab.text + seconds + array[4];
+		}
+	}
+
+	private void ClearItem(UI_PvPRankWarDateInfoUI data)
+	{
+		data.m_Sprite_Win.gameObject.SetActive(false);
+		data.m_Sprite_lose.gameObject.SetActive(false);
+		data.m_Sprite_up.gameObject.SetActive(false);
+		data.m_Sprite_down.gameObject.SetActive(false);
+		data.m_Label_CRankNum.gameObject.SetActive(false);
+		data.m_Label_CRankNum.text = "";
+		data.m_Label_WarTime1.text = "";
+		data.m_Label_PlayerName.text = "";
+		data.m_Label_PlayreRankNum.text = "";
+	}
+
+	private void clear()
+	{
+		foreach (GameObject item in m_warDataObj)
+		{
+			UnityEngine.Object.Destroy(item);
+		}
+		m_warDataObj.Clear();
+		// The index map is tied to the destroyed rows, so both are emptied together.
+		m_checkInfoList.Clear();
+	}
+
+	private void ClosePanel(GameObject go)
+	{
+		// Closing clears the new-report marker for whichever list was shown.
+		if (wardateType == WarDateType.WDT_PVP)
+		{
+			CPVPRankAct.Instance().ShowBattleReportNew(false);
+		}
+		else
+		{
+			Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).UpdateRedPoint(false);
+		}
+		DeActive();
+	}
+
+	private void OnShowHeroInfo(GameObject go)
+	{
+		int iInfo = 0;
+		// Scans by key 0..Count-1; a skipped row index would make this throw a missing-key
+		// exception. No match opens entry 0.
+		for (int i = 0; i < m_checkInfoList.Count; i++)
+		{
+			if (m_checkInfoList[i] == go)
+			{
+				iInfo = i;
+			}
+		}
+		Mgr.UI.Active(FrameID.FRAME_UNIONPVPWARDATEINFO, iInfo);
+	}
+}

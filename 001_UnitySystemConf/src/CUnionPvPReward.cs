@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Panel listing guild battle score rewards; each reward row is a clone of the template row
+/// m_UIInfo.m_RewardInfo, kept in m_rewardObj by reward ID.
+/// </summary>
+class CUnionPvpReward : UIBasePanel
+{
+    /// <summary>
+    /// Per-row view holder, attached to the template in InitView so every Instantiate clone carries
+    /// its own copy with references into that clone.
+    /// </summary>
+    public class CUnionPvpRewardInfo : MonoBehaviour
+    {
+        public UISprite m_Sprite_InfoBg;
+
+        public GameObject m_GameObject_ItemInfo;
+
+        public GameObject m_RewardItemPos;
+
+        public GameObject m_GetItemGroup;
+
+        public UISprite m_Sprite_Complete;
+
+        public GameObject m_ButtonGet;
+
+        public UISprite m_Background_ButtonGet;
+
+        public UILabel m_Label_ButtonGet;
+
+        public GameObject m_InfoName;
+
+        public UILabel m_Label_InfoName;
+
+        public List<GameObject> m_itemIcon = new List<GameObject>();
+    }
+
+    public UI_UnionPvPRewardUI m_UIInfo;
+
+    public uint m_curScore;
+
+    public uint m_flagBit;
+
+    private Dictionary<int, CUnionPvpRewardInfo> m_rewardObj = new Dictionary<int, CUnionPvpRewardInfo>();
+
+    public CUnionPvpReward(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
+        : base(id, resName, impower)
+    {
+    }
+
+    public override void Active(object arg)
+    {
+        // Sum of base and extra points; the unsigned cast means a negative extra point subtracts,
+        // and a total below zero wraps to a large value.
+        m_curScore = UnitySystemConf.SystemData.m_UnionPVPInfo.m_uiBasePoint + (uint)UnitySystemConf.SystemData.m_UnionPVPInfo.m_iExtraPoint;
+        m_flagBit = UnitySystemConf.SystemData.m_UnionInfo.m_uiBitFlag;
+        base.Active(arg);
+    }
+
+    public override void DeActive()
+    {
+        base.DeActive();
+        // Destroys every cloned row so the next RefreshView rebuilds them from the config table.
+        foreach (KeyValuePair<int, CUnionPvpRewardInfo> item in m_rewardObj)
+        {
+            UnityEngine.Object.Destroy(item.Value.gameObject);
+        }
+        m_rewardObj.Clear();
+    }
+
+    private void OnBtnClickClose(GameObject go)
+    {
+        DeActive();
+        Mgr.UI.Active(FrameID.FRAME_RESOURCEBAR, null, true, eUIPrioType.Prio_Default);
+        // Lets the parent guild battle panel update its reward red dot, since a claim may have
+        // cleared it.
+        if (Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).actived)
+        {
+            Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).RefUnionRewardRed();
+        }
+    }
+
+    protected override void ActiveComplete()
+    {
+        base.ActiveComplete();
+    }
+
+    protected override void InitView()
+    {
+        base.InitView();
+        m_UIInfo = FrameObj.GetComponent<UI_UnionPvPRewardUI>();
+        UIEventListener.Get(m_UIInfo.m_Button_Close).onClick = OnBtnClickClose;
+        CUnionPvpRewardInfo cUnionPvpRewardInfo = m_UIInfo.m_RewardInfo.AddComponent<CUnionPvpRewardInfo>();
+        cUnionPvpRewardInfo.m_Background_ButtonGet = m_UIInfo.m_Background_ButtonGet;
+        cUnionPvpRewardInfo.m_ButtonGet = m_UIInfo.m_ButtonGet;
+        cUnionPvpRewardInfo.m_GameObject_ItemInfo = m_UIInfo.m_GameObject_ItemInfo;
+        cUnionPvpRewardInfo.m_GetItemGroup = m_UIInfo.m_GetItemGroup;
+        cUnionPvpRewardInfo.m_InfoName = m_UIInfo.m_InfoName;
+        cUnionPvpRewardInfo.m_Label_ButtonGet = m_UIInfo.m_Label_ButtonGet;
+        cUnionPvpRewardInfo.m_Label_InfoName = m_UIInfo.m_Label_InfoName;
+        cUnionPvpRewardInfo.m_RewardItemPos = m_UIInfo.m_RewardItemPos;
+        cUnionPvpRewardInfo.m_Sprite_Complete = m_UIInfo.m_Sprite_Complete;
+        cUnionPvpRewardInfo.m_Sprite_InfoBg = m_UIInfo.m_Sprite_InfoBg;
+        // Hides the template itself; only clones are shown.
+        if (cUnionPvpRewardInfo.gameObject.activeSelf)
+        {
+            cUnionPvpRewardInfo.gameObject.SetActive(false);
+        }
+    }
+
+    private void InitRewardInfo()
+    {
+        Dictionary<int, CData_UnionBattlePointReward_Element> dictionary = CData_UnionBattlePointReward.GetInstance().GetAll();
+        int num = 0;
+        uint uiTotalPoint = UnitySystemConf.SystemData.m_UnionPVPInfo.m_uiTotalPoint;
+        // Row order follows the dictionary's enumeration order, and the row index num also selects
+        // the claim bit, so that order must match the server's bit layout.
+        foreach (KeyValuePair<int, CData_UnionBattlePointReward_Element> item in dictionary)
+        {
+            int rewardID = item.Value.m_RewardID;
+            if (m_rewardObj.ContainsKey(rewardID))
+            {
+                UnityEngine.Object.Destroy(m_rewardObj[rewardID].gameObject);
+                m_rewardObj.Remove(rewardID);
+            }
+            GameObject gameObject = UnityEngine.Object.Instantiate(m_UIInfo.m_RewardInfo) as GameObject;
+            gameObject.transform.parent = m_UIInfo.m_RewardInfo.transform.parent;
+            // Two columns per row: even indexes at x -235, odd at x 235; each pair of rows drops
+            // 85. Index 3 lands at (235, -85).
+            gameObject.transform.localPosition = new Vector3(470 * (num % 2) - 235, -85 * (num / 2), 0f);
+            gameObject.transform.localScale = Vector3.one;
+            gameObject.SetActive(true);
+            CUnionPvpRewardInfo component = gameObject.GetComponent<CUnionPvpRewardInfo>();
+            component.m_Label_InfoName.text = item.Value.m_NeedUnionBattlePoint.ToString();
+            // Claimed flags begin at bit 5: row 0 reads bit 5, row 3 reads bit 8.
+            bool bitFlag_UInt = CTools.Instance().GetBitFlag_UInt32(m_flagBit, num + 5);
+            // SetActive is only called when the state differs.
+            if (component.m_ButtonGet.activeSelf == bitFlag_UInt)
+            {
+                component.m_ButtonGet.SetActive(!bitFlag_UInt);
+            }
+            if (component.m_Sprite_Complete.gameObject.activeSelf != bitFlag_UInt)
+            {
+                component.m_Sprite_Complete.gameObject.SetActive(bitFlag_UInt);
+            }
+            if (!bitFlag_UInt)
+            {
+                UIEventListener.Get(component.m_ButtonGet).onClick = OnBtnClick_GetReward;
+            }
+            // The claim button is enabled only once the total points reach the row's threshold;
+            // the claimed flag is checked separately above.
+            component.m_ButtonGet.GetComponent<UIButton>().isEnabled = ((long)uiTotalPoint >= item.Value.m_NeedUnionBattlePoint);
+            List<int> list = new List<int>();
+            // Each reward slot is an (item ID, count) pair; an ID of 0 marks an empty slot, so the
+            // list holds an even number of entries.
+            if (item.Value.m_RewardItem1[0] != 0)
+            {
+                list.Add(item.Value.m_RewardItem1[0]);
+                list.Add(item.Value.m_RewardItem1[1]);
+            }
+            if (item.Value.m_RewardItem2[0] != 0)
+            {
+                list.Add(item.Value.m_RewardItem2[0]);
+                list.Add(item.Value.m_RewardItem2[1]);
+            }
+            if (item.Value.m_RewardItem3[0] != 0)
+            {
+                list.Add(item.Value.m_RewardItem3[0]);
+                list.Add(item.Value.m_RewardItem3[1]);
+            }
+            if (item.Value.m_RewardItem4[0] != 0)
+            {
+                list.Add(item.Value.m_RewardItem4[0]);
+                list.Add(item.Value.m_RewardItem4[1]);
+            }
+            for (int num2 = 0; num2 < list.Count; num2 += 2)
+            {
+                GameObject gameObject2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
+                if (!gameObject2.activeSelf)
+                {
+                    gameObject2.SetActive(true);
+                }
+                gameObject2.transform.parent = component.m_RewardItemPos.transform;
+                gameObject2.transform.localScale = Vector3.one;
+                // num2 steps by 2, so icons sit 100 units apart: 0, 100, 200, 300.
+                gameObject2.transform.localPosition = new Vector3(50 * num2, 0f, 0f);
+                // Pooled icons get a new UIEquipPro every time they are displayed here.
+                UIEquipPro uIEquipPro = gameObject2.AddComponent<UIEquipPro>();
+                uIEquipPro.SetItemPro(list[num2]);
+                uIEquipPro.ShowNum(list[num2 + 1], true);
+                UIEventListener.Get(gameObject2).onPress = OnBtnPress_ShowItem;
+            }
+            m_rewardObj.Add(rewardID, component);
+            num++;
+        }
+    }
+
+    private void OnBtnPress_ShowItem(GameObject go, bool bePress)
+    {
+        if (bePress)
+        {
+            ShowTip.Instance.Start(go.GetComponent<UIEquipPro>().m_ItemPro.m_ItemID, DescTipType.Item, go.transform, true);
+        }
+        else
+        {
+            ShowTip.Instance.Close();
+        }
+    }
+
+    private void OnBtnClick_GetReward(GameObject go)
+    {
+        int key = 0;
+        // Works out which row's button was clicked; if none matches, key stays 0.
+        foreach (KeyValuePair<int, CUnionPvpRewardInfo> item in m_rewardObj)
+        {
+            if (go == item.Value.m_ButtonGet)
+            {
+                key = item.Key;
+                break;
+            }
+        }
+        CSMsgReqGetGBPointReward cSMsgReqGetGBPointReward = new CSMsgReqGetGBPointReward();
+        // The reward ID is sent as one byte, so IDs above 255 are truncated.
+        cSMsgReqGetGBPointReward.m_ucIndex = (byte)key;
+        object[] gameObjList = new object[1]
+        {
+            cSMsgReqGetGBPointReward
+        };
+        AppInvoker.CallServer(1239, gameObjList);
+    }
+
+    public void ReceiveUnionPvpRewardGet(Packet stPacket)
+    {
+        CSMsgResGetGBPointReward cSMsgResGetGBPointReward = (CSMsgResGetGBPointReward)PackUtil.Unpack(typeof(CSMsgResGetGBPointReward), stPacket);
+        // The reply index is taken as 1-based: index 1 sets bit 5, matching row 0. The new flags
+        // are stored both here and in the shared system data.
+        m_flagBit = (UnitySystemConf.SystemData.m_UnionInfo.m_uiBitFlag = CTools.Instance().SetBitFlag_UInt32(m_flagBit, cSMsgResGetGBPointReward.m_ucIndex - 1 + 5));
+        RefreshRewardGetInfo(cSMsgResGetGBPointReward.m_ucIndex);
+    }
+
+    /// <summary>
+    /// Recomputes the claimed state for the row whose key matches rewardId, using that row's
+    /// enumeration position as the bit offset.
+    /// </summary>
+    private void RefreshRewardGetInfo(int rewardId)
+    {
+        int num = 0;
+        foreach (KeyValuePair<int, CUnionPvpRewardInfo> item in m_rewardObj)
+        {
+            if (rewardId == item.Key)
+            {
+                bool bitFlag_UInt = CTools.Instance().GetBitFlag_UInt32(m_flagBit, num + 5);
+                CUnionPvpRewardInfo component = item.Value.GetComponent<CUnionPvpRewardInfo>();
+                if (component.m_ButtonGet.activeSelf == bitFlag_UInt)
+                {
+                    component.m_ButtonGet.SetActive(!bitFlag_UInt);
+                }
+                if (component.m_Sprite_Complete.gameObject.activeSelf != bitFlag_UInt)
+                {
+                    component.m_Sprite_Complete.gameObject.SetActive(bitFlag_UInt);
+                }
+            }
+            num++;
+        }
+    }
+
+    public override void RefreshView()
+    {
+        base.RefreshView();
+        InitRewardInfo();
+        m_UIInfo.m_Label_MyScoreNum.text = UnitySystemConf.SystemData.m_UnionPVPInfo.m_uiTotalPoint.ToString();
+        Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).Close();
+        // The score block is shown only while the guild battle event is in its active time.
+        m_UIInfo.m_GameObject_MyScore.SetActive(Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).IsInActTime());
+    }
+}

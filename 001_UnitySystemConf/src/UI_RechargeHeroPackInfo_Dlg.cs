@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// Hero-pack panel; only the buy button is wired, and its handler is empty.
+/// </summary>
+public class UI_RechargeHeroPackInfo_Dlg : UIBasePanel
+{
+    public UI_RechargeHeroPackInfoUI m_UIInfo;
+    public UI_RechargeHeroPackInfo_Dlg(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
+        : base(id,resName, impower)
+    {
+        
+
+    }
+    public override void Active(object arg)
+    {
+        base.Active(arg);
+    }
+    public override void DeActive()
+    {
+        base.DeActive();
+    }
+    protected override void ActiveComplete()
+    {
+        base.ActiveComplete();
+    }
+    public override void RefreshView()
+    {
+        base.RefreshView();
+    }
+    public override void Update()
+    {
+        base.Update();
+    }
+    public override void SetScreenAdapt()
+    {
+        base.SetScreenAdapt();
+    }
+
+    protected override void InitView()
+    {
+        base.InitView();
+        // Needs UI_RechargeHeroPackInfoUI on the frame object with m_Button_choose already bound.
+        m_UIInfo = FrameObj.GetComponent<UI_RechargeHeroPackInfoUI>();
+        UIEventListener.Get(m_UIInfo.m_Button_choose.gameObject).onClick = UI_RechargeHeroPackInfo_OnClick_Button_choose;
+        SetScreenAdapt();
+    }
+
+    void UI_RechargeHeroPackInfo_OnClick_Button_choose(GameObject go)
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace ResMgr.Resource
+{
+    using UnityEngine;
+
+    public class UFResRootScript : MonoBehaviour
+    {
+    }
+
+}
