@@ -1,8 +1,6 @@
 /////////////////////////////////////////////////////////////////////////////////
 using System;
 using System.Collections.Generic;
-using GameClient;
-using ClientService;
 
 /// <summary>
 /// 角色扮演中的网络通信，应用接口的实现
@@ -85,7 +83,7 @@ class AppImpl : AppInterface
                 AppInvoker.CallServer(1354, new object[] { req });
                 // The client waits for the ladder end reply, so the matching acknowledgement must
                 // arrive.
-                ClientService.ReceiveMessage.BeginWaitAck(ClientService.MessageKind.ID_S2C_RES_LADDER_BATTLE_END);
+                ReceiveMessage.BeginWaitAck(MessageKind.ID_S2C_RES_LADDER_BATTLE_END);
             }
             return;
         }
@@ -127,7 +125,7 @@ class AppImpl : AppInterface
                             req.verifyinfo = bm.getClientVeriyInfo();
                         }
                         AppInvoker.CallServer(1208 , new object[] { req });
-                        ClientService.ReceiveMessage.BeginWaitAck( ClientService.MessageKind.ID_S2C_RES_MULTIPVP_END );
+                        ReceiveMessage.BeginWaitAck( MessageKind.ID_S2C_RES_MULTIPVP_END );
                     }
                     break;
                 case subMorePvpBattleType.BaType_GroupBattle:
@@ -142,7 +140,7 @@ class AppImpl : AppInterface
                             req.verifyinfo = bm.getClientVeriyInfo();
                         }
                         AppInvoker.CallServer(1235, new object[] { req });
-                        ClientService.ReceiveMessage.BeginWaitAck(ClientService.MessageKind.ID_S2C_RES_GROUP_BATTLE_END);
+                        ReceiveMessage.BeginWaitAck(MessageKind.ID_S2C_RES_GROUP_BATTLE_END);
                     }break;
                 case subMorePvpBattleType.BaType_GroupFinal:
                     {
@@ -155,7 +153,7 @@ class AppImpl : AppInterface
                             req.verifyinfo = bm.getClientVeriyInfo();
                         }
                         AppInvoker.CallServer(1247, new object[] { req });
-                        ClientService.ReceiveMessage.BeginWaitAck(ClientService.MessageKind.ID_S2C_RES_FINAL_END);
+                        ReceiveMessage.BeginWaitAck(MessageKind.ID_S2C_RES_FINAL_END);
                     }break;
                 // An unknown multi-PVP subtype sends nothing and starts no wait.
                 default:
@@ -178,7 +176,7 @@ class AppImpl : AppInterface
                 req.verifyinfo = bm.getClientVeriyInfo();
             }
             AppInvoker.CallServer(1117, new object[] { req });
-            ClientService.ReceiveMessage.BeginWaitAck(ClientService.MessageKind.ID_S2C_BATTLE_OVER);
+            ReceiveMessage.BeginWaitAck(MessageKind.ID_S2C_BATTLE_OVER);
         }
     }
     #endregion

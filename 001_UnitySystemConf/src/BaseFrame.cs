@@ -1,5 +1,4 @@
 using System;
-using solrania.client.limits;
 using UnityEngine;
 using Game;
 using ResMgr.Resource;
@@ -450,6 +449,17 @@ public class UIBasePanel:BaseFrame
 		}
 		obj.transform.parent = frameObj.transform;
 		IsChangChild = true;
+	}
+
+	/// <summary>
+	/// The panel comes to the front, or goes behind another; a panel that reacts overrides these.
+	/// </summary>
+	protected virtual void PanelFocus()
+	{
+	}
+
+	protected virtual void PanelBlur()
+	{
 	}
 
 	public  override void Update ()

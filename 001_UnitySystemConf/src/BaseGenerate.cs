@@ -9,7 +9,7 @@ using UnityEngine;
 
 
 
-using UnitySystemConf.SystemData;
+using static UnitySystemConf.SystemData;
 
 
 

@@ -1711,7 +1711,7 @@ public class BaseUnitAI : BaseUnitAIBase
     /// Dying order: drop the HP bar, release pending real deaths, clear effects, end the skill, and
     /// then report the kill to every living unit's trigger skills.
     /// </summary>
-    public virtual bool DeadMe(float hit, GameObject killer = null)
+    public virtual bool DeadMe(float hit = 0f, GameObject killer = null)
     {
         MonsterHpBar.Instance().DeleteUI(m_Pro);
         checkDeads();
@@ -2691,7 +2691,7 @@ public class BaseUnitAI : BaseUnitAIBase
     /// ignore hits. Others restart the hit clip only after animi_xi seconds with no attack of their
     /// own, and only from an idle-like pose.
     /// </summary>
-    public void Hitme(Bullet_tg eff)
+    public void Hitme(Bullet_tg eff = null)
     {
         Animation animi = getAnimation();
         if (null == animi)
@@ -3076,7 +3076,7 @@ public class BaseUnitAI : BaseUnitAIBase
         return true;
     }
 
-    public void faceTarget(GameObject gb, int skill_type, bool immediate = false)
+    public void faceTarget(GameObject gb, int skill_type = 0, bool immediate = false)
     {
         if (gb == null || monstertype == Common_ExportEnum.MonsterType.OctopusTrap)
         {
@@ -4066,7 +4066,7 @@ public class BaseUnitAI : BaseUnitAIBase
     /// MP (a gap of 2 or less counts as full). The target must be in range, or the old target is
     /// restored.
     /// </summary>
-    public bool SkillStart(UISprite up, GameObject uiButton, int isgunskl = -1)
+    public bool SkillStart(UISprite up, GameObject uiButton = null, int isgunskl = -1)
     {
         GunSklIdx        = isgunskl >= 0 ? isgunskl : 0;
 

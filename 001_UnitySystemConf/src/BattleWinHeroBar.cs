@@ -46,7 +46,7 @@ class BattleWinHeroBar : HeroBarBase
             // name.
             if (m_beFullLv)
             {
-                Game.CData_AttributeName_Element a = Game.CData_AttributeName.GetInstance().GetValue_ByIndex("HeroExpMax");
+                CData_AttributeName_Element a = CData_AttributeName.GetInstance().GetValue_ByIndex("HeroExpMax");
                 text = a.m_Name;
             }
             m_prog.text = text;

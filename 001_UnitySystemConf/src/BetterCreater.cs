@@ -109,8 +109,9 @@ public class BetterCreater : BetterCreaterBase
         // Pass 3 does not pre-create HP bars, effect text or damage numbers.
         if (Mgr.Prop.WorldMap.m_passID != 3)
         {
-            MonsterHpBar.Instance().preInstance();
-            FightEffectText.Instance().preInstance();
+            // A wave holds up to six monsters.
+            MonsterHpBar.Instance().preInstance(6);
+            FightEffectText.Instance().preInstance(10);
             UINumber.preInstanceFightNumber();
         }
 
@@ -2215,9 +2216,9 @@ public class BetterCreater : BetterCreaterBase
 
         ak.pramcan1 = (byte)skillOrg.m_Value0;
         ak.pramcan2 = (byte)skillOrg.m_Value1;
-        ak.off_x = (float)skillOrg.m_Value2;
-        ak.off_y = (float)skillOrg.m_Value3;
-        ak.pramcan4 = (float)skillOrg.m_Value4;
+        ak.off_x = skillOrg.m_Value2;
+        ak.off_y = skillOrg.m_Value3;
+        ak.pramcan4 = skillOrg.m_Value4;
         ak.eff1 = skillOrg.m_EffectID1;
 		ak.efflv1 = skllv;
         ak.eff2 = skillOrg.m_EffectID2;

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using CyneTec.Platform;
-using GjClient;
-using cg;
 
 public class BetterMain : UnitySystemConf.BetterMainBase
 {
@@ -932,7 +929,7 @@ public class BetterMain : UnitySystemConf.BetterMainBase
         {
             dataIndex = move.m_nData;
         }
-        GameObject prefab = Game.ResourceManager.Instance.TryGetResObj("BaoxiangDropStartLight", null, null, true, true, Game.ResourceManager.UFResUseType.UFRes_InBattle) as GameObject;
+        GameObject prefab = Game.ResourceManager.Instance.TryGetResObj("BaoxiangDropStartLight", null, null, true, true, ResMgr.Resource.UFResUseType.UFRes_InBattle) as GameObject;
         if ((GameObject)null != prefab)
             Instantiate(prefab, item.transform.position, Quaternion.identity);
         StateLogic.Instance().m_StateController.CreatDropItemEffect(item, dataIndex);
@@ -1067,14 +1064,14 @@ public class BetterMain : UnitySystemConf.BetterMainBase
                 }
 
                 GameObject prefab = Game.ResourceManager.Instance.TryGetResObj("last_mon_kill_glow", null, null, true, true,
-            Game.ResourceManager.UFResUseType.UFRes_InBattle) as GameObject;
+            ResMgr.Resource.UFResUseType.UFRes_InBattle) as GameObject;
                 if (null != prefab)
                 {
                     GameObject glow = Instantiate(prefab, prefab.transform.position, prefab.transform.rotation) as GameObject;
                     glow.transform.localPosition = Vector3.zero;
                 }
 
-                if (null != BaseUnitAI.playSkillEffect(new string[] { "UnionBattle_EndBoom", "1" }, m_TerminateObj))
+                if (null != BaseUnitAI.playSkillEffect(new string[] { "UnionBattle_EndBoom", "1" }, m_TerminateObj, Quaternion.identity))
                 {
                     MusicPlayer.StartPlayMusic("UnionBattleEndBoom", false);
                 }
@@ -2809,7 +2806,7 @@ public class BetterMain : UnitySystemConf.BetterMainBase
     /// s gives (1-0.02)/2.2 ≈ 0.445 per second. A restore time of 0.01 s or less leaves
     /// m_fRestSpeed from the previous call.
     /// </summary>
-    public void slomo(float scale, float slomotm, float delay, float restoretm)
+    public void slomo(float scale, float slomotm, float delay, float restoretm = 0f)
     {
         if (!gameObject.activeSelf)
             return;
@@ -3396,7 +3393,7 @@ public class BetterMain : UnitySystemConf.BetterMainBase
         if ((Transform)null == m_FoucsSight)
         {
             UnityEngine.Object prefab = Game.ResourceManager.Instance.TryGetResObj("UI_Gunskill_yinji", null, null, true, true,
-            Game.ResourceManager.UFResUseType.UFRes_InBattle);
+            ResMgr.Resource.UFResUseType.UFRes_InBattle);
             if (null != prefab)
             {
                 GameObject sight = GameObject.Instantiate(prefab) as GameObject;
@@ -3421,7 +3418,7 @@ public class BetterMain : UnitySystemConf.BetterMainBase
         if ((BaseUnitAI)null != baseai)
         {
             UnityEngine.Object preheroobj = Game.ResourceManager.Instance.TryGetResObj(baseai.UnitName, null, null, true, true,
-                Game.ResourceManager.UFResUseType.UFRes_InBattle);
+                ResMgr.Resource.UFResUseType.UFRes_InBattle);
             if ((UnityEngine.Object)null != preheroobj)
             {
                 GameObject heroobj = Instantiate(preheroobj) as GameObject;
@@ -3673,7 +3670,7 @@ public class BetterMain : UnitySystemConf.BetterMainBase
     public void perDropitem(GameObject dropfrom, byte count, int startidx)
     {
         GameObject itemobj = Game.ResourceManager.Instance.TryGetResObj("BattleDrop_baoxiang", null, null, true, true,
-            Game.ResourceManager.UFResUseType.UFRes_InBattle) as GameObject;
+            ResMgr.Resource.UFResUseType.UFRes_InBattle) as GameObject;
         if ((UnityEngine.Object)null == itemobj)
             return;
 
@@ -4168,7 +4165,7 @@ public class BetterMain : UnitySystemConf.BetterMainBase
             int MaxSkillCount = monster.m_BornSkill.Length;
             for (int i = 0; i < MaxSkillCount; i++)
             {
-                Game.ResourceManager.Instance.DirectLoadSkillResByID(monster.m_BornSkill[i], monsterlv, false, -1, Game.ResourceManager.UFResUseType.UFRes_InBattle);
+                Game.ResourceManager.Instance.DirectLoadSkillResByID(monster.m_BornSkill[i], monsterlv, false, -1, ResMgr.Resource.UFResUseType.UFRes_InBattle);
             }
         }
         else
@@ -4188,7 +4185,7 @@ public class BetterMain : UnitySystemConf.BetterMainBase
                     {
                         sklLv = SystemGlobal.GetInstance().getPvpEnemySklLv(hero.m_BornSkill[i]);
                     }
-                    Game.ResourceManager.Instance.DirectLoadSkillResByID(hero.m_BornSkill[i], sklLv, false, -1, Game.ResourceManager.UFResUseType.UFRes_InBattle);
+                    Game.ResourceManager.Instance.DirectLoadSkillResByID(hero.m_BornSkill[i], sklLv, false, -1, ResMgr.Resource.UFResUseType.UFRes_InBattle);
                 }
             }
         }
@@ -4548,7 +4545,7 @@ public class BetterMain : UnitySystemConf.BetterMainBase
         {
             frame = new stBattleKeyFrame();
             frame.type = (byte)BattleFrameType.BFT_ClientInfo;    //4宠物
-            frame.data2 = (uint)StaticMethod.GetCurPetID();
+            frame.data2 = (ushort)StaticMethod.GetCurPetID();
             if (frame.data2 > 0)
             {
                 CData_Pet_Element pet = LeadSummon.Instance().Pet((int)frame.data2);
@@ -4570,7 +4567,7 @@ public class BetterMain : UnitySystemConf.BetterMainBase
             // A version string that cannot be read leaves clientVer at 0, since TryParse sets its
             // output on failure.
             ushort.TryParse(InitServerConfig.LastVersion, out clientVer);
-            frame.data2 = (uint)clientVer;
+            frame.data2 = clientVer;
             cv.m_vecClientOperation.Add(frame);
         }
 
@@ -4745,10 +4742,10 @@ public class BetterMain : UnitySystemConf.BetterMainBase
 
         {
             object[] param = { msg };
-            AppInvoker.CallServer((ushort)MsgID.MsgID_Crusade_BossHurtBlood, param);
+            AppInvoker.CallServer((ushort)MessageKind.ID_C2S_CRUSADE_HURT_MONSTER_BLOOD, param);
         }
     }
-    public void setTryAcSklID(int heroid, int gunidx)
+    public void setTryAcSklID(int heroid, int gunidx = -1)
     {
         m_nTryAcSklHeroID = heroid;
         m_nTryGunSklIdx = gunidx;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SGDefine;
 
 public class BossBornBlackLine {
     public enum TweenGroup

@@ -1,5 +1,4 @@
 using UnityEngine;
-using solrania.client.limits;
 using System.Collections;
 using System.Collections.Generic;
 using Game;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using SPELL_TYPE;
 using Game;
 using System.Collections;
 
@@ -464,11 +463,11 @@ class CAnduyaBox : UIBasePanel
     {
         if (bIsPress == true)
         {
-            Game.ShowTip.Instance.Start(go.GetComponent<UIEquipPro>().m_ItemPro.m_ItemID, DescTipType.Item, go.transform);
+            ShowTip.Instance.Start(go.GetComponent<UIEquipPro>().m_ItemPro.m_ItemID, DescTipType.Item, go.transform);
         }
         else
         {
-            Game.ShowTip.Instance.Close();
+            ShowTip.Instance.Close();
         }
     }
     /// <summary>

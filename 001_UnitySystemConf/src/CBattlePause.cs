@@ -1,5 +1,4 @@
 using UnityEngine;
-using Engine;
 
 class CBattlePause : UIBasePanel
 {
@@ -140,7 +139,7 @@ class CBattlePause : UIBasePanel
 			
 			// The win frame is fetched and advanced without a null check, so it must already exist
 			// when leaving a non-tutorial battle.
-			Game.UI.BattleWinFrame win = Mgr.UI.GetPanel<Game.UI.BattleWinFrame>(FrameID.BATTLEWIN_FRAME);
+			BattleWinFrame win = Mgr.UI.GetPanel<BattleWinFrame>(FrameID.BATTLEWIN_FRAME);
 			win.GoNext();
 			UISceneLoading.Instance.BeatMusicTime(false);
 			UISceneLoading.Instance.StopbattleBGMusic();

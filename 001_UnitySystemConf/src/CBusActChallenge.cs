@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Mono.Xml;
 
 /// <summary>
 /// Panel listing the stamina-spending reward tiers; one row per tier the VIP check lets the player
@@ -237,7 +236,7 @@ class CBusActChallenge : UIBasePanel
         mGetMsg.m_ucWellID = (byte)nCurIndex;
 
         object[] args = { mGetMsg };
-        AppInvoker.CallServer((ushort)SC_MsgID.SC_MSG_REQ_GETBUSACTREWARD, args);
+        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, args);
         //发送请求
     }
 

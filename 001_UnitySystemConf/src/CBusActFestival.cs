@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Mono.Xml;
 
 /// <summary>
 /// Panel listing gold top-up reward tiers, laid out like the challenge panel but measured against
@@ -223,7 +222,7 @@ class CBusActFestival : UIBasePanel
         mGetMsg.m_ucWellID = (byte)nCurIndex;
 
         object[] args = { mGetMsg };
-        AppInvoker.CallServer((ushort)SC_MsgID.SC_MSG_REQ_GETBUSACTREWARD, args);
+        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, args);
         //发送请求
     }
 

@@ -252,7 +252,7 @@ class CBusLimitCharge : UIBasePanel
         CSMsgRequestGetHolidayReward msgReq = new CSMsgRequestGetHolidayReward();
         msgReq.ucType = (byte)nActID;
         msgReq.ucIndex = nId;
-        AppInvoker.CallServer((ushort)CSToLcMsgType.MSG_REQUEST_GET_HOLIDAY_REWARD, msgReq);
+        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_GET_HOLIDAY_REWARD, msgReq);
     }
 
     public void IconPress(GameObject go, bool bIsPress)

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using SG;
-using SGDefine;
 using System.Collections.Generic;
 //活动面板
 
@@ -32,7 +30,7 @@ class CBusAcDayRecharge : UIBasePanel
         UIEventListener.Get(m_UIInfo.m_GameObject_NoticeToday).onClick = OnBtnNoticeToday;
 
         Dictionary<int, int> dicItems = new Dictionary<int, int>();
-        dicItems = Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).GetItemInfosByDay((int)BusActWellType.Baw_day, 1);
+        dicItems = Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).GetItemInfosByDay((int)CBusAct.BusActWellType.BAW_recharge, 1);
         int num = 0;
         foreach (KeyValuePair<int,int> item in dicItems)
         {
@@ -69,7 +67,7 @@ class CBusAcDayRecharge : UIBasePanel
     }
     public bool bCanGetReward()
     {
-        CData_BusActWell_Element eleWell = CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID((int)BusActWellType.Baw_day, 1);
+        CData_BusActWell_Element eleWell = CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID((int)CBusAct.BusActWellType.BAW_recharge, 1);
         if (eleWell.GetError())
         {
             return false;
@@ -105,7 +103,7 @@ class CBusAcDayRecharge : UIBasePanel
     {
         ShowNoticeTodayBtnState();
         m_UIInfo.m_Label_num.text = SystemGlobal.m_activity.m_iAddGold.ToString();
-        CData_BusActWell_Element eleWell = CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID((int)BusActWellType.Baw_day, 1);
+        CData_BusActWell_Element eleWell = CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID((int)CBusAct.BusActWellType.BAW_recharge, 1);
         if (eleWell.GetError())
         {
             return;
@@ -151,7 +149,7 @@ class CBusAcDayRecharge : UIBasePanel
         C2SMsgReqBusActReward pkt = new C2SMsgReqBusActReward();
         pkt.m_ucType = 2;
         pkt.m_ucWellID = 1;    //1,2,3三个
-        AppInvoker.CallServer((ushort)MsgID.MSG_REQ_BUS_ACT_REWARD, pkt);
+        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, pkt);
     }
     public void OnBtnRecharge(GameObject go)
     {

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ProtoBuf;
-using SDK;
-using DataTable;
 
 internal class CCommonRankList : UIBasePanel
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using PCustomDataType;
 using UnityEngine;
 /// <summary>
 /// One reward row for a competitive mode, keyed by match type and rank; m_bError stays true until a

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PCustomDataType;
 using UnityEngine;
 /// <summary>
 /// Scene and camera settings for one instance, keyed by m_ID.

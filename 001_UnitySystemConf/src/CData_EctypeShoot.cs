@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PCustomDataType;
 using UnityEngine;
 /// <summary>
 /// Shooting reward row keyed by m_Number, with six diamond reward and chance pairs.

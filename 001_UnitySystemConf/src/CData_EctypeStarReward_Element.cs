@@ -1,4 +1,3 @@
-using PCustomDataType;
 using UnityEngine;
 /// <summary>
 /// Star reward row for a map and difficulty; only packet reading and writing are shown here.

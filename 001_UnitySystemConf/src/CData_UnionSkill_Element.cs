@@ -1,7 +1,6 @@
 using LitJson;
 using ICSharpCode.SharpZipLib.Zip;
 using ResMgr;
-using Utils;
 
 //公会技能
 public class CData_UnionSkill_Element
@@ -38,6 +37,22 @@ public class CData_UnionSkill_Element
 		EA_Crit,
 		EA_CritSub,
 		emAttr_Max,
+	}
+	/// <summary>
+	/// The stat types as ints, for AddEnumAttr.
+	/// </summary>
+	public static class enAttType
+	{
+		public const int ATT_Hp = (int)emAttr.EA_Hp;
+		public const int ATT_Att = (int)emAttr.EA_Att;
+		public const int ATT_LightDef = (int)emAttr.EA_LightDef;
+		public const int ATT_DarkDef = (int)emAttr.EA_DarkDef;
+		public const int ATT_LightThrough = (int)emAttr.EA_LightThrough;
+		public const int ATT_DarkThrough = (int)emAttr.EA_DarkThrough;
+		public const int ATT_HitOdds = (int)emAttr.EA_HitOdds;
+		public const int ATT_Dodge = (int)emAttr.EA_Dodge;
+		public const int ATT_Crit = (int)emAttr.EA_Crit;
+		public const int ATT_CritSub = (int)emAttr.EA_CritSub;
 	}
 	/// <summary>
 	/// Stats indexed by emAttr, filled only by UnSerialize. Elements filled any other way keep all

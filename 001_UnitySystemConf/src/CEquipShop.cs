@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DashFire;
 /// <summary>
 /// Equipment shop panel: groups the shop-type goods by their BelongTo value into tabs and lists
 /// each tab's goods with icon and up to two prices.

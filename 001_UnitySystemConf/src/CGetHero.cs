@@ -2,10 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Resource.Table;
 using Game;
-using Game.Confirm;
-using G_ReplyMessage;
 
 class CGetHero : UIBasePanel
 {

@@ -4,10 +4,6 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Games.GlobeDefine;
-using GameCmd;
-using DataCenter;
-using Games.LogicObj;
 
 /// <summary>
 /// Top-five hall-of-fame panel. m_PlayerInfos is keyed by rank, starting at 1, and every lookup

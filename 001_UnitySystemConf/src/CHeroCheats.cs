@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Games.GlobeDefine;
 using ResMgr;
 using ResMgr.Resource;
 using UnityEngine;
@@ -159,7 +158,7 @@ internal class CHeroCheats : UIBasePanel
         // The frame is made a child of the detail view and registered as its cheats page.
         frameObj.transform.parent = UIHeroDetailInfo.GetInstance().m_UIView.transform;
         frameObj.transform.localPosition = Vector3.zero;
-        UIHeroDetailInfo.GetInstance().m_infoPage[(int)UIHeroDetailInfo.TalantType.TT_Cheats] = frameObj;
+        UIHeroDetailInfo.GetInstance().m_infoPage[(int)UIHeroDetailInfo.Enum_page.UIHeroCheats] = frameObj;
 
         m_UIInfo = frameObj.GetComponent<UI_HeroCheatsUI>();
         UIEventListener.Get(m_UIInfo.m_Button_AddBase).onClick = OnBtnClickShowOderInfo;

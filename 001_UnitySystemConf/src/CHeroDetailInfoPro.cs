@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Msg_Data;
-using Msg;
 
 /// <summary>
 /// Hero detail panel: shows the stat totals, a scrolling list of secondary stats that are non-zero,

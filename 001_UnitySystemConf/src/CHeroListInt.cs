@@ -1,6 +1,7 @@
 using UnityEngine;
+using static UnityEngine.Object;
 using System.Collections.Generic;
-using Game.ResourceManager;
+using Game;
 using MisaVia;
 
 /// <summary>

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using System.Timers;
-using Common_h;
-using _ARPG_Common.Table;
-using _HotFix_Table;
 /// <summary>
 /// Fixed settings for the supplementary package: its file name, total size, MD5 digest and base
 /// resource URL, plus the scene, audio and hero animation names it brings. All members are static

@@ -217,7 +217,7 @@ public class CMailMgr
         CSMsgReqGetMail req = new CSMsgReqGetMail();
 
         object[] param = { req };
-        AppInvoker.CallServer((int)EAPPMSG_TYPE.CS_MSG_REQ_GET_MAIL, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_GET_MAIL, param);
     }
 
 

@@ -172,8 +172,8 @@ class CMsgCDWindow : UIBasePanel
             bool bNetReachable = (Application.internetReachability == NetworkReachability.NotReachable);
             // A lost network or a timed-out reconnect or straight request opens the reconnection
             // screen; any other timeout just closes the overlay.
-            if (bNetReachable || nSendMsgID == (int)CG_CMD.CMD_CG_RECONNECTION 
-                || nSendMsgID == (int)CG_CMD.CMD_CG_STRAIGHT)
+            if (bNetReachable || nSendMsgID == (int)MessageKind.ID_C2S_REQUESTVERIFYSIGN 
+                || nSendMsgID == (int)MessageKind.ID_C2S_REQUESTVERIFYTOKEN)
             {
                 ILog.Debug("SendMsgID =" + nSendMsgID);
                 Close();

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Com.Game.Module;
-using Com.Game.Protocol;
-using Com.Game.Utilities;
 using MisaVia;
 
 /// <summary>

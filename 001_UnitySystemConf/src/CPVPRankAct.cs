@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Game;
 using System.Text;
-using Game.UI;
 using System.Collections;
 using UnityEngine;
 
@@ -732,7 +731,7 @@ class CPVPRankAct : UIBasePanel
 		CSMsgRequestGetBattleReport msg = new CSMsgRequestGetBattleReport();
         msg.m_ucType = (byte)0;
 
-        NetWorkModule.AppInvoker.CallServer(NetWorkModule.CMD_ID.CMDID_REQUEST_GET_BATTLE_REPORT, new object[] { msg });
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_GET_BATTLE_REPORT, new object[] { msg });
     }
 
     /// <summary>
@@ -849,7 +848,7 @@ class CPVPRankAct : UIBasePanel
     public void OnBtnConfirm(GameObject go)
     {
         C2SMsgBuyPVPCount msgRequest = new C2SMsgBuyPVPCount();
-        NetWorkModule.AppInvoker.CallServer(NetWorkModule.CMD_ID.CMD_ADD_PVP_COUNT, new System.Object[] { msgRequest });
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_ADDPVPFIGHTCOUNT, new System.Object[] { msgRequest });
     }
 
     public void OnBtnClosePrice(GameObject go)
@@ -872,7 +871,7 @@ class CPVPRankAct : UIBasePanel
         }
 
         CSMsgRequestBuyPvpCD msgBuyPvpCD = new CSMsgRequestBuyPvpCD();
-        NetWorkModule.AppInvoker.CallServer(NetWorkModule.CMD_ID.CMD_BUY_PVP_CD, new System.Object[] { msgBuyPvpCD });
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_BUY_PVP_CD, new System.Object[] { msgBuyPvpCD });
     }
 
     public void OnBtnBuyChange(GameObject go)
@@ -1247,7 +1246,7 @@ class CPVPRankAct : UIBasePanel
         }
         C2SMsgEnterPVP msg = new C2SMsgEnterPVP();
         msg.m_usRank = (ushort)m_nCurCompetitorRank;
-        NetWorkModule.AppInvoker.CallServer(NetWorkModule.CMD_ID.CMDID_ENTERPVP, new object[] { msg });
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_EnterPVP, new object[] { msg });
     }
 
     public void OnBtnRule(GameObject go)

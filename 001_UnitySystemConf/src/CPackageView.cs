@@ -215,7 +215,7 @@ class CPackageView : UIBasePanel
         chat.m_uiItemID = (uint)m_nPresentID;
 
         object[] param = { chat };
-        AppInvoker.CallServer((int)EAPPMSG_TYPE.C2S_MSG_USE_ITEM, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, param);
 
         Close(null);
     }

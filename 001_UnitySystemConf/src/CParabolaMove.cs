@@ -1,7 +1,5 @@
 using UnityEngine;
 
-public delegate void OnParabolaMoveEnd(GameObject target);
-
 public class CParabolaMove : MonoBehaviour
 {
     float m_fMoveTm;//射击总时间

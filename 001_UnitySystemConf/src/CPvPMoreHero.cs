@@ -1,6 +1,3 @@
-using Games.GlobeDefine;
-using Games.LogicObj;
-using Scripts.UI;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

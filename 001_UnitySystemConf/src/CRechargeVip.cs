@@ -1,4 +1,3 @@
-using Mgr;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

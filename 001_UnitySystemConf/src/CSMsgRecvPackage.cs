@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using USpeedUI;
-using GameCmd;
-using ProtoTable;
-using UnityEngine.UI;
 
 /// <summary>
 /// Reply to a ladder season reward query; decode-only, since Serialize writes nothing.

@@ -495,7 +495,7 @@ class CSelHeroMorePvP : UIBasePanel
         msg.m_ucPetID = (byte)UnitySystemConf.SystemData.m_CurUnionPVPDefPetID;
         msg.m_ucGunID = UnitySystemConf.SystemData.m_UnionPVPInfo.m_ucGunID;
         msg.m_arrHeros = arrHeros;
-        AppInvoker.CallServer((ushort)GameCmd.CS_MSG_REQ_UNION_PVP_CHANGE_DEF, msg);
+        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_GROUP_BATTLE_CHANGE_DEF, msg);
     }
 
     void InitSummon()
@@ -1934,7 +1934,7 @@ class CSelHeroMorePvP : UIBasePanel
         msg.m_ucPosIndex = (byte)m_unionPvpFinalPosIndex;
         msg.m_ucHeroNum = (byte)count;
         msg.m_auHeroID = new List<byte>(heros);
-        AppInvoker.CallServer((ushort)GameCmd.CS_MSG_REQ_PVP_UNIONPVP_FINAL_START, msg);
+        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_FINAL_START, msg);
     }
 
 

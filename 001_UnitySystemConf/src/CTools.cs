@@ -1419,14 +1419,14 @@ public class CTools
         {
             if (UISceneLoading.Instance.m_SceneType == SceneType.mainCity)
             {
-                CData_AttributeName_Element element = DataHelper.GetValue_ByIndex_AttributeName("SystemMessage2");
-                if (element.GetError())
+                CData_AttributeName_Element tipElement = DataHelper.GetValue_ByIndex_AttributeName("SystemMessage2");
+                if (tipElement.GetError())
                 {
                     return;
                 }
                 
                 // The config text uses the literal "/n" for line breaks.
-                string str = element.m_Name.Replace("/n", "\n");
+                string str = tipElement.m_Name.Replace("/n", "\n");
 
                 SystemTipData Tips = SystemTipData.ParseData(eSystemTipType.SimpleTxt_ConfirmAndCancel, str, OnExitGame, null);
                 Tips.strCmd = DataHelper.LanguageFormat("Confirm", "");

@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Engine;
-using Engine.Utility;
 using LitJson;
 using ICSharpCode.SharpZipLib.GZip;
 
@@ -380,7 +378,7 @@ public class CTutorial
     private readonly static byte cMaxTutorialID = 240;
 
 	// 开始对局
-	public static bool Begin(int tid, BetterMain bm)
+	public static bool Begin(int tid, BetterMain bm = null)
 	{
 		if (IsFinishGuide())
 			return false;
@@ -412,7 +410,7 @@ public class CTutorial
 	}
 
     //启动引导
-    public static void StartGuide(int tid, int subId, BetterMain bm)
+    public static void StartGuide(int tid, int subId = 0, BetterMain bm = null)
     {
         if (IsFinishGuide())
             return;

@@ -38,8 +38,8 @@ internal class CUnionBuild : UIBasePanel
         this.fTimeTemp = Time.time;
         base.ActiveComplete();
         this.InitViewData();
-        base.Mgr.UI.Active(FrameID.FRAME_RESOURCEBAR, null, true, eUIPrioType.Prio_Default);
-        base.Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).ShowSpecialCoin(CResourceBar.CoinType.CT_Union);
+        Mgr.UI.Active(FrameID.FRAME_RESOURCEBAR, null, true, eUIPrioType.Prio_Default);
+        Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).ShowSpecialCoin(CResourceBar.CoinType.CT_Union);
         this.RefreshUnionShopRedPoint();
         this.UnionLvlupBtnRedPoint();
         this.SendTopInfo();
@@ -80,7 +80,7 @@ internal class CUnionBuild : UIBasePanel
     public override void DeActive()
     {
         base.DeActive();
-        base.Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).ShowSpecialCoin(CResourceBar.CoinType.CT_NULL);
+        Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).ShowSpecialCoin(CResourceBar.CoinType.CT_NULL);
         this.ClearApplyList();
         this.m_PVPBtnFight.Clear();
         this.OnCloseDyn(null);
@@ -377,7 +377,7 @@ internal class CUnionBuild : UIBasePanel
             AppInvoker.CallServer(1256, objArray1);
         }
         this.DeActive();
-        base.Mgr.UI.DeActive(FrameID.FRAME_UNIONPLAYERLIST);
+        Mgr.UI.DeActive(FrameID.FRAME_UNIONPLAYERLIST);
     }
 
     private void OnCancleQuit(GameObject go)
@@ -404,7 +404,7 @@ internal class CUnionBuild : UIBasePanel
     {
         if (this.isNeedRefresh)
         {
-            base.Mgr.UI.GetPanel<CUnion>(FrameID.FRAME_UNION).SendReqUnionData();
+            Mgr.UI.GetPanel<CUnion>(FrameID.FRAME_UNION).SendReqUnionData();
         }
         this.UnionBuildInfo.m_GameObject_UnionPlayerList.SetActive(false);
         this.ClearApplyList();
@@ -453,7 +453,7 @@ internal class CUnionBuild : UIBasePanel
     private void OnHelp(GameObject go)
     {
         int enLarge = 10;
-        base.Mgr.UI.Active(FrameID.FRAME_README, enLarge, true, eUIPrioType.Prio_Default);
+        Mgr.UI.Active(FrameID.FRAME_README, enLarge, true, eUIPrioType.Prio_Default);
     }
 
     private void OnLeaderCancleQuit(GameObject go)
@@ -472,7 +472,7 @@ internal class CUnionBuild : UIBasePanel
 
     private void OnLvlUpUnion(GameObject go)
     {
-        base.Mgr.UI.Active(FrameID.FRAME_UNIONLEVELUP, null, true, eUIPrioType.Prio_Default);
+        Mgr.UI.Active(FrameID.FRAME_UNIONLEVELUP, null, true, eUIPrioType.Prio_Default);
     }
 
     private void OnModifyDeclare(GameObject go)
@@ -512,7 +512,7 @@ internal class CUnionBuild : UIBasePanel
 
     private void OnRankList(GameObject go)
     {
-        base.Mgr.UI.GetPanel<CCommonRankList>(FrameID.FRAME_COMMONRANKLIST).SendGetUnionRankInfoMsg(2);
+        Mgr.UI.GetPanel<CCommonRankList>(FrameID.FRAME_COMMONRANKLIST).SendGetUnionRankInfoMsg(2);
     }
 
     private void OnRefuse(GameObject go)
@@ -598,7 +598,7 @@ internal class CUnionBuild : UIBasePanel
 
     private void OnTop10(GameObject go)
     {
-        base.Mgr.UI.Active(FrameID.FRAME_UNITIONPVPRANK, 0, true, eUIPrioType.Prio_Default);
+        Mgr.UI.Active(FrameID.FRAME_UNITIONPVPRANK, 0, true, eUIPrioType.Prio_Default);
     }
 
     private void OnUnionActivity(GameObject go)
@@ -607,10 +607,10 @@ internal class CUnionBuild : UIBasePanel
 
     private void OnUnionChat(GameObject go)
     {
-        CreatePlayerChat panel = base.Mgr.UI.GetPanel<CreatePlayerChat>(FrameID.FRAME_CREATEPLAERCHAT);
+        CreatePlayerChat panel = Mgr.UI.GetPanel<CreatePlayerChat>(FrameID.FRAME_CREATEPLAERCHAT);
         if (panel != null)
         {
-            base.Mgr.UI.Active(FrameID.FRAME_CREATEPLAERCHAT, CreatePlayerChat.ChatType.Armychat, true, eUIPrioType.Prio_Default);
+            Mgr.UI.Active(FrameID.FRAME_CREATEPLAERCHAT, CreatePlayerChat.ChatType.Armychat, true, eUIPrioType.Prio_Default);
         }
     }
 
@@ -631,7 +631,7 @@ internal class CUnionBuild : UIBasePanel
         AppInvoker.CallServer(0x4c4, objArray1);
         if (go)
         {
-            base.Mgr.UI.Active(FrameID.FRAME_UNIONPLAYERLIST, null, true, eUIPrioType.Prio_Default);
+            Mgr.UI.Active(FrameID.FRAME_UNIONPLAYERLIST, null, true, eUIPrioType.Prio_Default);
         }
     }
 
@@ -743,7 +743,7 @@ internal class CUnionBuild : UIBasePanel
                     return;
                 }
             }
-            base.Mgr.UI.Active(FrameID.FRAME_UNITIONPVP, null, true, eUIPrioType.Prio_Default);
+            Mgr.UI.Active(FrameID.FRAME_UNITIONPVP, null, true, eUIPrioType.Prio_Default);
         }
     }
 
@@ -751,7 +751,7 @@ internal class CUnionBuild : UIBasePanel
     {
         // This screen is closed before the final battle screen opens.
         this.DeActive();
-        base.Mgr.UI.Active(FrameID.FRAME_UNIONPVPFINAL, null, true, eUIPrioType.Prio_Default);
+        Mgr.UI.Active(FrameID.FRAME_UNIONPVPFINAL, null, true, eUIPrioType.Prio_Default);
     }
 
     private void OnUnionSacred(GameObject go)
@@ -763,8 +763,8 @@ internal class CUnionBuild : UIBasePanel
 
     private void OnUnionShop(GameObject go)
     {
-        base.Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).ReqForOpenUnionShop();
-        base.Mgr.UI.GetPanel<CShopMgr>(FrameID.FRAME_SHOPMGR).ShowRed(8, true);
+        Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).ReqForOpenUnionShop();
+        Mgr.UI.GetPanel<CShopMgr>(FrameID.FRAME_SHOPMGR).ShowRed(8, true);
     }
 
     private void OnUnionTerritory(GameObject go)
@@ -775,7 +775,7 @@ internal class CUnionBuild : UIBasePanel
     {
         if (this.UnionBuildInfo)
         {
-            int num = base.Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).IsAchievementRedPointShow() ? 1 : 0;
+            int num = Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).IsAchievementRedPointShow() ? 1 : 0;
             this.UnionBuildInfo.m_Sprite_UnionShopRed.gameObject.SetActive(num != 0);
         }
     }
@@ -1208,7 +1208,7 @@ internal class CUnionBuild : UIBasePanel
             {
                 this.SetUI(false);
             }
-            CUnion panel = base.Mgr.UI.GetPanel<CUnion>(FrameID.FRAME_UNION);
+            CUnion panel = Mgr.UI.GetPanel<CUnion>(FrameID.FRAME_UNION);
             if (panel != null)
             {
                 panel.SetUnionLogoFrame(UnitySystemConf.SystemData.m_UnionInfo.m_ucLevel, this.UnionBuildInfo.m_Sprite_UnionFrame);
@@ -1284,7 +1284,7 @@ internal class CUnionBuild : UIBasePanel
                 }
             }
             int levelLimit = int.Parse(CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionPvpLevelLimit").m_Value);
-            this.UnionBuildInfo.m_GameObject_UnionPvPBatlleNum.SetActive(base.Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).IsInActTime() && (UnitySystemConf.SystemData.m_ucLevel >= levelLimit));
+            this.UnionBuildInfo.m_GameObject_UnionPvPBatlleNum.SetActive(Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).IsInActTime() && (UnitySystemConf.SystemData.m_ucLevel >= levelLimit));
             string rankText = string.Empty;
             CData_AttributeName_Element element4 = DataHelper.GetValue_ByIndex_AttributeName("UnionPvPUnionScoreRankOut10");
             if (!element4.GetError())
@@ -1303,7 +1303,7 @@ internal class CUnionBuild : UIBasePanel
             }
             this.UnionBuildInfo.m_Label_UnionScoreNum.text = UnitySystemConf.SystemData.m_UnionInfo.m_uiBattlePoint.ToString();
             this.UnionBuildInfo.m_Label_UnionScoreRank.text = rankText;
-            this.UnionBuildInfo.m_Sprite_PvP1Red.gameObject.SetActive(((battleLeft > 0) || StaticMethod.BeRedUnionPvpReward()) && base.Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).IsInActTime());
+            this.UnionBuildInfo.m_Sprite_PvP1Red.gameObject.SetActive(((battleLeft > 0) || StaticMethod.BeRedUnionPvpReward()) && Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).IsInActTime());
         }
     }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Game.UI;
 using Game;
 
 
@@ -550,7 +549,7 @@ internal class CUnionLevelup : UIBasePanel
         // The blessing type goes to the server as a single byte.
         _msg.ucType = (Byte)m_type;
         object[] param_ = new object[] { _msg};
-        AppInvoker.CallServer((int)emMsgID.emMsgID_CSMsgRequireGroupPray_C, param_);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_PRAY, param_);
     }
 
     //发送祈福成功

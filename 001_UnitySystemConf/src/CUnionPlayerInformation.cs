@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// 工会玩家信息界面
@@ -285,7 +284,7 @@ class CUnionPlayerInformation : UIBasePanel
         m_SSMsgRequestAppointGroupJob.uiAccountID = playerdata.m_uiAccountID;
         m_SSMsgRequestAppointGroupJob.m_ucJob = (byte)unionPosition;
         object[] parameters = new object[] { m_SSMsgRequestAppointGroupJob };
-        AppInvoker.CallServer((int)Net.MSG.MSG_REQUEST_APPOINTGROUPJOB, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_APPOINT_GROUP_JOB, parameters);
     }
 
     private void OnConfirmExpel(GameObject go)
@@ -295,7 +294,7 @@ class CUnionPlayerInformation : UIBasePanel
         // member to be in the cached list.
         m_SSMsgRequestKickGroupMember.m_uiAccountID = accountid;
         object[] parameters = new object[] { m_SSMsgRequestKickGroupMember };
-        AppInvoker.CallServer((int)Net.MSG.MSG_REQUEST_KICKGROUPMEMBER, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_KICK_GROUP_MEMBER, parameters);
     }
 
     private void OnCloseAppointPnl(GameObject go)

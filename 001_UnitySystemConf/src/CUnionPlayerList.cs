@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// 工会人员列表

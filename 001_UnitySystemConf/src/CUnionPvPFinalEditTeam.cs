@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using USpeedUI;
-using USpeedUI.TooltipAndDialog;
 using UnitySystemConf;
 using LitJson;
-using GCGame.Table;
-using GCGame;
-using GCGame.Ini;
 using System.Text;
 
 /// <summary>

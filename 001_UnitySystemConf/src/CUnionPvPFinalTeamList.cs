@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnitySystemConf;
-using UnitySystemDB;
 
 /// <summary>
 /// Panel listing this guild's final-round teams, strongest first; the leader picks unassigned teams

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using CSProtocol;
 using UnityEngine;
-using ProtoTable;
 
 /// <summary>
 /// Client-side store for the final rounds: both sides' position grids, the local player's team list

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 using UnitySystemConf;
-using DataTable;
 
 /// <summary>
 /// Victory screen for the final round: both players' names, then after a delay the area's points

@@ -1,8 +1,5 @@
-using TelneTro.Data.UnionMatchReward;
 using System.Collections.Generic;
 using UnityEngine;
-using Mobile;
-using ProtoBuf;
 
 /// <summary>
 /// Panel for the guild-versus-guild standings, with four tabs: guild ranks, player ranks, guild
@@ -611,7 +608,7 @@ class CUnionPvpRank : UIBasePanel
     /// The cached guild list is replaced for every reply type. Only type 1 draws it here. Types 2
     /// and 3 open the common rank list panel instead.
     /// </summary>
-    public void ReceiveMsgGetRankList(Mobile.Packet stPacket)
+    public void ReceiveMsgGetRankList(Packet stPacket)
     {
         CCSMsgResponseGetGroupRank _cs = (CCSMsgResponseGetGroupRank)PackUtil.Unpack(typeof(CCSMsgResponseGetGroupRank), stPacket);
         m_UnionGroupInfo = _cs.m_vecGroupSimpleInfos;

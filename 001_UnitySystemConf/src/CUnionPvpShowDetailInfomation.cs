@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnitySystemConf.SystemData;
+using static UnitySystemConf.SystemData;
 
 internal class CUnionPvpShowDetailInfomation : UIBasePanel
 {

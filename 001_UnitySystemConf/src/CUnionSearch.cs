@@ -168,7 +168,7 @@ class CUnionSearch : UIBasePanel
         MsgInfo.m_szName = new byte[ClientComm.m_MAXNAMELENGTH];
         byts.CopyTo(MsgInfo.m_szName, 0);
         object[] paramarr = new object[1] { MsgInfo };
-        AppInvoker.CallServer((int)MessageKind.GMSG_REQUESTSEARCHGROUP, paramarr);       
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SEARCH_GROUP, paramarr);       
         // The cooldown starts only after a request has actually been sent.
         isBtnWorking = true;
     }
@@ -178,6 +178,6 @@ class CUnionSearch : UIBasePanel
         CSMsgRequestJoinGroup MsgInfo = new CSMsgRequestJoinGroup();
         MsgInfo.m_usID = groupInfo.m_usID;
         object[] paramarr = new object[1] { MsgInfo };
-        AppInvoker.CallServer((int)MessageKind.GMSG_REQUESTJOINGROUP, paramarr);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_JOIN_GROUP, paramarr);
     }
 }

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Game;
-using Module.Log;
 using UnityEngine;
-using Module;
 using ResMgr;
 
 class CVortex : UIBasePanel
@@ -163,7 +161,7 @@ class CVortex : UIBasePanel
     public void SendMsgGetPassData()
     {
         CSMsgReqMaelstromInfo msg = new CSMsgReqMaelstromInfo();
-        AppInvoker.CallServer((int)LC.NET.ProtoID.CS_MSG_REQMAELSTROMINFO, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_MAELSTROM_INFO, msg);
     }
 
     public void ReceiveMsgPassData(Packet pack)
@@ -571,7 +569,7 @@ class CVortex : UIBasePanel
     public void SendMsgBuyBattleCount()
     {
         CSMsgReqBuyMaelstromCnt msg = new CSMsgReqBuyMaelstromCnt();
-        AppInvoker.CallServer((int)LC.NET.ProtoID.CS_MSG_REQBUYMAELSTROMCNT, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUY_MAELSTROM_CNT, msg);
     }
 
     public void ReceiveMsgBuyBattleCount(Packet pack)

@@ -1,5 +1,4 @@
 using System.Text;
-using ProtoBuf;
 
 // 公频和私聊
 class CSMsgRequestTalk : Wrapper

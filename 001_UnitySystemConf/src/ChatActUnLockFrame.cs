@@ -10,7 +10,6 @@ public class ChatActUnLockFrame :UIBasePanel
 	private UnityEngine.GameObject m_RankUplevelEctypeId = null;
 	private uint m_iPlayeRank;
 	private uint m_iPassID;
-	private CData_ChatAct m_ChatAct = null; 
 	public ChatActUnLockFrame(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
 		:base(id, resName, impower)
 	{
@@ -54,7 +53,7 @@ public class ChatActUnLockFrame :UIBasePanel
 	//backfunction
 	private void OnClikeConfirm(GameObject obj)
 	{
-		Mgr.UI.DeActive (FrameID.FRAME_CHATACTUNLOCKFRAME);
+		Mgr.UI.DeActive (frameID);
 		
 	}
 }

@@ -63,9 +63,9 @@ class ChatSoleAct : UIBasePanel
     {
         DeActive();
         bool beFriend = CFriendSystem.Instance.BeFriend(_accId);
-        // Friends open on the chat list page; other accounts open on the stranger list.
+        // Friends open on the friend list page; other accounts open on the recent contacts.
         UI_Friend_Dlg.PageBtnEnum stage = beFriend ? 
-            UI_Friend_Dlg.PageBtnEnum.chatList : UI_Friend_Dlg.PageBtnEnum.strangerList;
+            UI_Friend_Dlg.PageBtnEnum.FriendList : UI_Friend_Dlg.PageBtnEnum.Near;
         var frame = Mgr.UI.Active(FrameID.UI_Friend, stage, true, eUIPrioType.Prio_Default) as UI_Friend_Dlg;
         frame.SeleOnFriend(_accId);
     }

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using UnitySystemConf;
-using ILD;
-using UnityEngine.Rendering;
 
 [System.Serializable]
 public class Class_HeroProperty
@@ -671,7 +669,7 @@ public class Class_HeroProperty
             m_heroAllProperty[m_part, i] = 0f;
         }
     }
-    public void RefreshData(Enum_RefreshType m_type, int index)
+    public void RefreshData(Enum_RefreshType m_type, int index = 0)
     {
 
         int id = m_heroInfo.m_ID;

@@ -1,5 +1,3 @@
-using SystemModel;
-using Mogo.Util;
 
 public class ClientComm
 {

@@ -2,8 +2,6 @@
 
 
 using System;
-using GameClient;
-using ClientService;
 /// <summary>
 /// 角色扮演中的网络通信，服务器端来命令处理
 /// </summary>

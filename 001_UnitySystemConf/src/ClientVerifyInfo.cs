@@ -91,7 +91,7 @@ public struct ClientVerifyInfo
             // the list can end up shorter than cnt.
             if (data.type == 1)
             {
-                CData_Hero_Element mData = Game.CData_Hero.GetInstance().GetValue_ByID(data.tm);
+                CData_Hero_Element mData = CData_Hero.GetInstance().GetValue_ByID(data.tm);
                 if (mData.GetError() == true)
                     continue;
                 data.data3 = (ushort)mData.m_Pose;

@@ -274,7 +274,7 @@ public class CombEffect : MonoBehaviour
 	/// The delay is counted down by a fixed 0.02 per physics step, not by the real fixed time step;
 	/// no line tracking happens while the delay runs.
 	/// </summary>
-	void FixedUpdate()
+	public void FixedUpdate()
 	{
 		if (m_fDelayTm > 0f)
 		{

@@ -232,7 +232,7 @@ class CreatePlayer : UIBasePanel
         nameBuf.CopyTo(LoginMsg.m_szName, 0);
 
         object[] param = { LoginMsg };
-        AppInvoker.CallServer((int)EAPPMSG_TYPE.CS_MSG_REQUEST_REGISTER, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTREGISTER, param);
     }
 
     //取随机名字.

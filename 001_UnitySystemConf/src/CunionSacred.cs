@@ -702,7 +702,7 @@ internal class CunionSacred : UIBasePanel
 				// which relies on the newest-first sort from UpdateFeedNews.
 				msg.m_uiTime = UnitySystemConf.SystemData.m_UnionSacredInfo.m_FeedNews.Count==0? 0:UnitySystemConf.SystemData.m_UnionSacredInfo.m_FeedNews[0].m_uiTime;
 				object[] param = new object[]{msg};
-				AppInvoker.CallServer((int)MsgID.MsgID_GroupBoss_FeedReq, param);
+				AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FEED_GROUP_BOSS, param);
 			}
 			else {
 				// Without enough items, the item-source screen opens instead of sending a request.
@@ -719,7 +719,7 @@ internal class CunionSacred : UIBasePanel
 					CSMsgReqUpGroupBossSkill msg = new CSMsgReqUpGroupBossSkill();
 					msg.m_usSkillType = (ushort)val.Key;
 					object[] param = new object[]{msg};
-					AppInvoker.CallServer((int)MsgID.MsgID_GroupBoss_StudyReq, param);
+					AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_UP_GROUP_BOSS_SKILL, param);
 				}
 			}
 		}

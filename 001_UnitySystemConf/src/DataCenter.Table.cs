@@ -353,5 +353,53 @@ public class CData_HeroQuality_Element
 		/// Must stay last. Its value, 40, is the number of stat types and the length of m_EnumAttr.
 		/// </summary>
 		emAttr_Max,
+		// The two defences and the two defence percentages, which the quality-up screen shows as one.
+		Attr2_SingleAtk = EA_LightDef,
+		Attr3_SingleDef = EA_DarkDef,
+		Attr15_PhysicsDefEx_Per = EA_HpPer,
+		Attr17_SingleDefPer = EA_LightDefPer,
+		Attr18_SingleAtkPer = EA_DarkDefPer,
 	}
+
+	// The stat types as ints, for AddEnumAttr.
+	public const int enum_Hp = (int)emAttr.EA_Hp;
+	public const int enum_Att = (int)emAttr.EA_Att;
+	public const int enum_LightDef = (int)emAttr.EA_LightDef;
+	public const int enum_DarkDef = (int)emAttr.EA_DarkDef;
+	public const int enum_LightThrough = (int)emAttr.EA_LightThrough;
+	public const int enum_DarkThrough = (int)emAttr.EA_DarkThrough;
+	public const int enum_HitOdds = (int)emAttr.EA_HitOdds;
+	public const int enum_Dodge = (int)emAttr.EA_Dodge;
+	public const int enum_Sorb = (int)emAttr.EA_Sorb;
+	public const int enum_Crit = (int)emAttr.EA_Crit;
+	public const int enum_CritSub = (int)emAttr.EA_CritSub;
+	public const int enum_CritMultAdd = (int)emAttr.EA_CritMultAdd;
+	public const int enum_CritMultSub = (int)emAttr.EA_CritMultSub;
+	public const int enum_TreatAdd = (int)emAttr.EA_TreatAdd;
+	public const int enum_BeTreatAdd = (int)emAttr.EA_BeTreatAdd;
+	public const int enum_HpPer = (int)emAttr.EA_HpPer;
+	public const int enum_AttPer = (int)emAttr.EA_AttPer;
+	public const int enum_LightDefPer = (int)emAttr.EA_LightDefPer;
+	public const int enum_DarkDefPer = (int)emAttr.EA_DarkDefPer;
+	public const int enum_LightHurtAdd = (int)emAttr.EA_LightHurtAdd;
+	public const int enum_DarkHurtAdd = (int)emAttr.EA_DarkHurtAdd;
+	public const int enum_LightHurtSub = (int)emAttr.EA_LightHurtSub;
+	public const int enum_DarkHurtSub = (int)emAttr.EA_DarkHurtSub;
+	public const int enum_FloatRes = (int)emAttr.EA_FloatRes;
+	public const int enum_SilenceRes = (int)emAttr.EA_SilenceRes;
+	public const int enum_DizzyRes = (int)emAttr.EA_DizzyRes;
+	public const int enum_PushRes = (int)emAttr.EA_PushRes;
+	public const int enum_Block = (int)emAttr.EA_Block;
+	public const int enum_RealDamage = (int)emAttr.EA_RealDamage;
+	public const int enum_BaseMp = (int)emAttr.EA_BaseMp;
+	public const int enum_HpPassGrowth = (int)emAttr.EA_HpPassGrowth;
+	public const int enum_MpPassGrowth = (int)emAttr.EA_MpPassGrowth;
+	public const int enum_HumanHurtAdd = (int)emAttr.EA_HumanHurtAdd;
+	public const int enum_BloodHurtAdd = (int)emAttr.EA_BloodHurtAdd;
+	public const int enum_WolfHurtAdd = (int)emAttr.EA_WolfHurtAdd;
+	public const int enum_DevilHurtAdd = (int)emAttr.EA_DevilHurtAdd;
+	public const int enum_HumanHurtSub = (int)emAttr.EA_HumanHurtSub;
+	public const int enum_BloodHurtSub = (int)emAttr.EA_BloodHurtSub;
+	public const int enum_WolfHurtSub = (int)emAttr.EA_WolfHurtSub;
+	public const int enum_DevilHurtSub = (int)emAttr.EA_DevilHurtSub;
 };

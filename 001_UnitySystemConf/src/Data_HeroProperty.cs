@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ProtoBuf;
 using System;
-using Data_Pool;
 using MisaVia;
 
 

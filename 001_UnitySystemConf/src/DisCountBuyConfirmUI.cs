@@ -1,6 +1,4 @@
 using UnityEngine;
-using Games.GlobeDefine;
-using Games.UITools;
 
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections;
 using ResMgr.Resource;
 using System.Collections.Generic;
 using System.IO;
-using GameFramework;
 
 
 /// <summary>

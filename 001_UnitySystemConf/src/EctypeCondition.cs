@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using BattleServerProtocol;
 
 public class EctypeCondition
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Games.GlobeDefine;
-using Games.LogicObj;
-using Games.ConstDefine;
-using Games.DataCenter;
 
 class EctypeEliteAchieve : UIBasePanel
 {

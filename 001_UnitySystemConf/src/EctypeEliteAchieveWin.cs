@@ -1,13 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using Bn.XData;
-using Games.GlobeDefine;
-using Games.LogicObj;
-using Games.ConstDefine;
-using Game.ResourceMgr;
-using Game.DataCenter;
-using GameCfg.Model;
 using System.Collections.Generic;
 
 class EctypeEliteAchieveWin : UIBasePanel

@@ -6,6 +6,12 @@
 public enum EctypeType
 {
     Unkonwn = -1,
+    Normal = 0,       // 普通
+    General = 1,      // 普通, as PassTypeEnmu.General
+    Elite = 2,        // 精英, as PassTypeEnmu.Elite
+    Finish = 3,       // 成就
+    GuardLine = 20,
+    MilitaryRank = 25,
     Flag = 1,         // 通过
     Boss = 8,         // Boss塔
     Castle = 6,       // 领地

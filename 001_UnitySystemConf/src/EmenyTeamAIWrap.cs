@@ -69,6 +69,26 @@ public partial class EmenyTeamAIWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_aitype(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		EmenyTeamAI obj = (EmenyTeamAI)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+				LuaDLL.luaL_error(L, "unknown member name aitype");
+			else
+				LuaDLL.luaL_error(L, "attempt to index aitype on a nil value");
+		}
+
+		LuaScriptMgr.Push(L, obj.aitype);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int set_aitype(IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);

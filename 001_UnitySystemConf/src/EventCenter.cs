@@ -19,6 +19,10 @@ public enum SceneType
 	CreatPlayer,
     ShopScene,      //商城场景
     BarScene,       //小黑屋
+    NONE = none,
+    initGame = none,    // the start scene, before the first switch
+    home = mainCity,
+    ST_BATTLE_ECTYPE = battle,
 }
 
 //军团祈祷奖池界面的位入军团身上的flag字段1~2分别表示

@@ -2,11 +2,6 @@ using UnityEngine;
 
 using ICSharpCode.SharpZipLib.Zip;
 
-using Games.GlobeDefine;
-using Games.LogicObj;
-using Games.Item;
-using Games.City;
-using Games.Boss;
 
 /// 物体层
 public enum GameLayer

@@ -1,52 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using ProtoBuf;
 using System.Net.Sockets;
 
-using BattleEngineAdapter;
-using Shared.Net;
 using UnitySystemConf;
-using BattleEngineAdapter.Translator;
-using BattleEngineAdapter.Structures;
-using ServerClientProrocol;
-using CommonTypeDefinition;
 using LitJson;
-using ProtoBuf.Meta;
-using ServerClientProrocol;
-using GameCmd;
-using SocketProtocol;
-using BattleEngine.Logic;
 using System.Linq;
-using PlayerAccountSystem;
 
-using BattleEngine;
 
-using BattleEngineAdapter.Translator;
-using BattleEngineAdapter.Facility;
-using BattleEngineAdapter.Structures;
 
-using Shared.Net;
-using Shared.Net.Http;
-using BattleEngine.Logic;
-using BattleEngine.Actor;
 
-using LMsgSender;
-using BattleEngineAdapter.Structures;
-using ServerClientProrocol;
-using SocketProtocol;
-using GameCmd;
 using UnitySystemConf;
-using CommonTypeDefinition;
 
-using GameSocketLib;
-using BattleEngineAdapter.Structures.Battle;
 
-using PlayerAccount;
-using SocketProtocol;
-using AppPlatform;
-using FlatBuffers;
-using BattleUnitDataStructure;
 
 public partial class GameAllEx : GameBaseAll
 {
@@ -66,14 +32,14 @@ public partial class GameAllEx : GameBaseAll
 
 					SystemData.m_heroInfos[ret.m_ucHeroID].m_heroExp = (int)fChangeNum;
 					int Level = (int)UnitySystemConf.SystemData.m_heroInfos[ret.m_ucHeroID].m_heroLevel;
-					CData_Exp_Element csvHero = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.ExpType.Hero, Level);
+					CData_Exp_Element csvHero = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, Level);
 					// Walks up the table while the total reaches the current level's threshold, so
 					// one message can raise several levels. When a lookup fails the walk stops,
 					// which caps the level at the last row in the table.
 					while (fChangeNum >= csvHero.m_NeedExp)
 					{
 						Level++;
-						csvHero = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.ExpType.Hero, Level);
+						csvHero = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, Level);
 						if (csvHero.GetError())
 							break;
 					}
@@ -99,14 +65,14 @@ public partial class GameAllEx : GameBaseAll
 					SystemData.m_heroInfos[Data_HeroProperty.MainHeroID].m_heroExp = SystemData.m_uiExp;
 					int Level = (int)UnitySystemConf.SystemData.m_ucLevel;
 					bool islevelup = false;
-					CData_Exp_Element csvLoard = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.ExpType.Acount, Level);
+					CData_Exp_Element csvLoard = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, Level);
 					// Same upward walk as for heroes, but it uses the account exp table. The
 					// result is applied only if it is above the current level, so this path never
 					// lowers the account level.
 					while (fChangeNum >= csvLoard.m_NeedExp)
 					{
 						Level++;
-						csvLoard = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.ExpType.Acount, Level);
+						csvLoard = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, Level);
 						if (csvLoard.GetError())
 							break;
 					}
@@ -127,7 +93,7 @@ public partial class GameAllEx : GameBaseAll
 						{
 							LevelupData pData;
 							pData.m_Vc3 = UnityEngine.Vector3.zero;
-							Mgr.UI.Active((int)FrameID.FRFRAME_LEVEUP, pData, true, eUIPrioType.Prio_Default);
+							Mgr.UI.Active(FrameID.FRFRAME_LEVEUP, pData, true, eUIPrioType.Prio_Default);
 							OpenLevelup.Instance().m_IsLeveUp = false;
 							MusicPlayer.StartPlayMusic("playerlevelup", false);
 							MusicPlayer.PlayGameMusic(MusicPlayer.MuscicType.MT_MAINROLE_LEVELUP);
@@ -151,15 +117,15 @@ public partial class GameAllEx : GameBaseAll
 					if (islevelup)
 					{
 						//更新对话框 是否显示小额充值按钮
-						CAchievementLvUp pAchievenmentLvUpUI = Mgr.UI.GetPanel<CAchievementLvUp>((int)FrameID.FRAME_ACHIEVEMENTLVUP);
+						CAchievementLvUp pAchievenmentLvUpUI = Mgr.UI.GetPanel<CAchievementLvUp>(FrameID.FRAME_ACHIEVEMENTLVUP);
 						if (pAchievenmentLvUpUI.actived)
 						{
-							Mgr.UI.Active((int)FrameID.FRAME_ACHIEVEMENTLVUP, null, true, eUIPrioType.Prio_Default);
+							Mgr.UI.Active(FrameID.FRAME_ACHIEVEMENTLVUP, null, true, eUIPrioType.Prio_Default);
 						}
-						Mgr.UI.GetPanel<CRechargeGiftNew>((int)FrameID.UI_RechargeGiftNew).SetAllRechargeTimes();
-						Mgr.UI.GetPanel<CRechargeGiftNew>((int)FrameID.UI_RechargeGiftNew).InitRechargeTimes();
+						Mgr.UI.GetPanel<CRechargeGiftNew>(FrameID.UI_RechargeGiftNew).SetAllRechargeTimes();
+						Mgr.UI.GetPanel<CRechargeGiftNew>(FrameID.UI_RechargeGiftNew).InitRechargeTimes();
 
-						UI_CityMainLogic cityMain = Mgr.UI.GetPanel<UI_CityMainLogic>((int)FrameID.FRAME_CITYMAIN);
+						UI_CityMainLogic cityMain = Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN);
 						if (cityMain.Actived)
 						{
 							cityMain.ShowGrowPoint();
@@ -167,9 +133,9 @@ public partial class GameAllEx : GameBaseAll
 							cityMain.ShowFestivalActivity();
 						}
 						CAchievementCompleteTipMgr.onAchievementValueChanged(1, oldLv, UnitySystemConf.SystemData.m_ucLevel);
-						if (Mgr.UI.GetPanel<TaskFrame>((int)FrameID.TASK_FRAME).actived)
+						if (Mgr.UI.GetPanel<TaskFrame>(FrameID.TASK_FRAME).actived)
 						{
-							Mgr.UI.GetPanel<TaskFrame>((int)FrameID.TASK_FRAME).RefreshShow();
+							Mgr.UI.GetPanel<TaskFrame>(FrameID.TASK_FRAME).RefreshShow();
                         }
 
                         //升级活动
@@ -189,7 +155,7 @@ public partial class GameAllEx : GameBaseAll
 			case ChangeType.ChangeType_CommandExp:
 				{
 					UnitySystemConf.SystemData.m_uiCommandExp = (int)fChangeNum;
-					Mgr.UI.GetPanel<UI_CityMainLogic>((int)FrameID.FRAME_CITYMAIN).RefreshGunRedPoint();
+					Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN).RefreshGunRedPoint();
 				}
 				return;
 			case ChangeType.ChangeType_Fatigue:
@@ -197,7 +163,7 @@ public partial class GameAllEx : GameBaseAll
 					int OldFatigue = UnitySystemConf.SystemData.m_ucFatigue;//记录旧疲劳值
 					UnitySystemConf.SystemData.m_ucFatigue = (int)fChangeNum;
 					
-					CResourceBar pCResourceBar = Mgr.UI.GetPanel<CResourceBar>((int)FrameID.FRAME_RESOURCEBAR);
+					CResourceBar pCResourceBar = Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR);
 					if(pCResourceBar.Actived)
 					{ 
 						pCResourceBar.SetFatigue();
@@ -242,7 +208,7 @@ public partial class GameAllEx : GameBaseAll
 						SystemGlobal.m_activity.m_iMinusFatigue += -GetFatigue;
 					}
 					//通告更新副本boss冲锋令数量
-					EctypePassFrame _EctypePassFrame = Mgr.UI.GetPanel<EctypePassFrame>((int)FrameID.ECTYPEPASS_FRAME);
+					EctypePassFrame _EctypePassFrame = Mgr.UI.GetPanel<EctypePassFrame>(FrameID.ECTYPEPASS_FRAME);
 					if (_EctypePassFrame.Actived)
 					{
 						_EctypePassFrame.AddOrUpdateInfo(Mgr.Prop.WorldMap.PassID);
@@ -278,8 +244,8 @@ public partial class GameAllEx : GameBaseAll
 					{
 						MusicPlayer.StartPlayMusic("vipup", false);
 					}
-					Mgr.UI.GetPanel<UI_CityMainLogic>((int)FrameID.FRAME_CITYMAIN).PopShootPush();
-					UI_CityMainLogic cityMain = Mgr.UI.GetPanel<UI_CityMainLogic>((int)FrameID.FRAME_CITYMAIN);
+					Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN).PopShootPush();
+					UI_CityMainLogic cityMain = Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN);
 					if (cityMain.Actived)
 					{
 						cityMain.m_UIinfo.m_Label_VipLevel.text = "" + UnitySystemConf.SystemData.m_ucVipLv;
@@ -293,8 +259,8 @@ public partial class GameAllEx : GameBaseAll
 					}
 					//显示充值增加经验特效
 					int nAdd = (int)fChangeNum - lastVipExp;
-					Mgr.UI.Active((int)FrameID.UI_RechargeVIPExpAddShow, nAdd, true, eUIPrioType.Prio_Default);
-					UI_RechargeAddReward_Dlg pUI_RechargeAddReward = Mgr.UI.GetFrame((int)FrameID.UI_RechargeAddReward) as UI_RechargeAddReward_Dlg;
+					Mgr.UI.Active(FrameID.UI_RechargeVIPExpAddShow, nAdd, true, eUIPrioType.Prio_Default);
+					UI_RechargeAddReward_Dlg pUI_RechargeAddReward = Mgr.UI.GetFrame(FrameID.UI_RechargeAddReward) as UI_RechargeAddReward_Dlg;
 					if(pUI_RechargeAddReward != null && pUI_RechargeAddReward.actived)
 					{
 						pUI_RechargeAddReward.RefreshVipExp();
@@ -305,7 +271,7 @@ public partial class GameAllEx : GameBaseAll
 					{
 						data1.Value.RefreshData(Class_HeroProperty.Enum_RefreshType.NULL);
 					}
-					UIHeroAttribute pHeroAttribute = Mgr.UI.GetFrame((int)FrameID.FRAME_HEROATTRIBUTE) as UIHeroAttribute;
+					UIHeroAttribute pHeroAttribute = Mgr.UI.GetFrame(FrameID.FRAME_HEROATTRIBUTE) as UIHeroAttribute;
 					if(pHeroAttribute != null && pHeroAttribute.actived)
 					{
 						pHeroAttribute.RefreshShow();
@@ -369,7 +335,7 @@ public partial class GameAllEx : GameBaseAll
 					if (!dataElement.GetError() && dataElement.m_Exp < UnitySystemConf.SystemData.m_HunterExp)
 					{
 						UnitySystemConf.SystemData.m_HunterLv = nHunterLv;
-						UI_HunterHome panel = Mgr.UI.GetPanel<UI_HunterHome>((int)FrameID.FRAME_HUNTERHOME);
+						UI_HunterHome panel = Mgr.UI.GetPanel<UI_HunterHome>(FrameID.FRAME_HUNTERHOME);
 						if (panel != null)
 							panel.IsLvlUp = true;
 					}
@@ -391,7 +357,7 @@ public partial class GameAllEx : GameBaseAll
 		ushort eTip = ret.ucType;
 		// An outdated client version closes the socket and asks the player to update. Every other
 		// type is shown as a tip.
-		if (eTip == (ushort)Enum_MessageTipType.LastVersion)
+		if (eTip == 107)
 		{
 			ReceiveMessage.m_bVersionInvalid = true;
 			GameBaseAll.mjfSorket.Closed();
@@ -407,7 +373,7 @@ public partial class GameAllEx : GameBaseAll
 	public void WearEquip_ReceiveEvent(Packet stPacket)
 	{
 		Receive_WearHeroEquip Recv = (Receive_WearHeroEquip)PackUtil.Unpack(typeof(Receive_WearHeroEquip), stPacket);
-		UIItemInfo ItemInfoUI = Mgr.UI.GetPanel<UIItemInfo>((int)FrameID.FRAME_ITEMINFO);
+		UIItemInfo ItemInfoUI = Mgr.UI.GetPanel<UIItemInfo>(FrameID.FRAME_ITEMINFO);
 		ItemInfoUI.WearEquip_ReceiveEvent(Recv);
 	}
 
@@ -424,7 +390,7 @@ public partial class GameAllEx : GameBaseAll
 	{
 		S2CMsgChangePVPDefence stMsg= (S2CMsgChangePVPDefence)PackUtil.Unpack(typeof(S2CMsgChangePVPDefence), stPacket);
 		// The defence pet is updated only when the server reports success.
-		if(stMsg.m_ucResult == (byte)ServerClientProrocol.PVP.ChangePVPDefence.RetType.R_OK)
+		if(stMsg.m_ucResult == 0)
 		{
 			SystemData.m_GurPVPDefPetID  = stMsg.m_ucPetID;
 		}
@@ -442,7 +408,7 @@ public partial class GameAllEx : GameBaseAll
 		}
 		else if (Recv.m_ucType == 1)//装备升级
 		{
-			UIHeroEquipUpInfo EquipInfoUI = Mgr.UI.GetPanel<UIHeroEquipUpInfo>((int)FrameID.FRAME_HEROEQUIPUPINFO);
+			UIHeroEquipUpInfo EquipInfoUI = Mgr.UI.GetPanel<UIHeroEquipUpInfo>(FrameID.FRAME_HEROEQUIPUPINFO);
 			EquipInfoUI.EquipUp_ReceiveEvent(Recv);
 		}
 	}
@@ -480,7 +446,7 @@ public partial class GameAllEx : GameBaseAll
 	public void BuyGoods_ReceiveEvent(Packet stPacket)
 	{
 		S2CMsgBuyPlayerShopItemRet Recv = (S2CMsgBuyPlayerShopItemRet)PackUtil.Unpack(typeof(S2CMsgBuyPlayerShopItemRet), stPacket);
-		UIItemInfo UIInfo = Mgr.UI.GetPanel<UIItemInfo>((int)FrameID.FRAME_ITEMINFO);
+		UIItemInfo UIInfo = Mgr.UI.GetPanel<UIItemInfo>(FrameID.FRAME_ITEMINFO);
 		UIInfo.BuyGoods_ReceiveEvent(Recv);
 	}
 	/// <summary>
@@ -570,17 +536,17 @@ public partial class GameAllEx : GameBaseAll
 			HeroGetInfo data = new HeroGetInfo();
 			data.m_nHeroID = HeroID;
 			data.m_bIsNewHero = true;
-			Mgr.UI.Active((int)FrameID.FRAME_GETHERO, data, true, eUIPrioType.Prio_Default);//神使列表
+			Mgr.UI.Active(FrameID.FRAME_GETHERO, data, true, eUIPrioType.Prio_Default);//神使列表
 		}
 		
         StaticMethod.RefreshRedHeroList();
-		UIheroList pHeroList = Mgr.UI.GetPanel<UIheroList>((int)FrameID.FRAME_HEROLIST);
+		UIheroList pHeroList = Mgr.UI.GetPanel<UIheroList>(FrameID.FRAME_HEROLIST);
 		if (pHeroList.BeCreate && pHeroList.m_heroInfo.ContainsKey(HeroID))
 		{
 			pHeroList.m_heroInfo[HeroID].AddHero_ReceiveEvent(Recv);
 		}
 
-		UI_CityMainLogic pCityMainUI = Mgr.UI.GetPanel<UI_CityMainLogic>((int)FrameID.FRAME_CITYMAIN);
+		UI_CityMainLogic pCityMainUI = Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN);
 		if (pCityMainUI.Actived)
 		{
 			pCityMainUI.RefreshRedSummon();
@@ -617,7 +583,7 @@ public partial class GameAllEx : GameBaseAll
 
 			string chatMiniCheck = CChatNew.Instance().GetChatChannelName(ChatInfoType.WorldChat, 0);
 
-			CreatePlayerChat pChatui = Mgr.UI.GetPanel<CreatePlayerChat>((int)FrameID.FRAME_CREATEPLAERCHAT);
+			CreatePlayerChat pChatui = Mgr.UI.GetPanel<CreatePlayerChat>(FrameID.FRAME_CREATEPLAERCHAT);
 			pChatmesage.m_Time = System.DateTime.Now.ToString("HH:mm");
 			// Private messages go to the friend system and never reach the mini chat line.
 			if ((int)ChatInfoType.PrivateChat == (int)ret.m_ucType)
@@ -651,7 +617,7 @@ public partial class GameAllEx : GameBaseAll
 				UnitySystemConf.SystemData.m_lWorldChatInfo.m_ChatMsg.Add(pChatmesage);
 				CreatePlayerChat.GetInstance().AddChatMsg(pChatmesage, CreatePlayerChat.ChatOwner.MyChat, (CreatePlayerChat.ChatType)ret.m_ucType);
 			}
-			Mgr.UI.GetPanel<CChatMiniNew>((int)FrameID.FRAME_CHATMININEW).AddchatinfoMiniui(chatMiniCheck, authorandtext);
+			Mgr.UI.GetPanel<CChatMiniNew>(FrameID.FRAME_CHATMININEW).AddchatinfoMiniui(chatMiniCheck, authorandtext);
 
 		}
 	}
@@ -713,12 +679,12 @@ public partial class GameAllEx : GameBaseAll
         }
 		if (stMsg.m_ucNoticeType == (byte)WorldNoticeType.SYSTEM)
 		{
-			WorldNoticeGlobal pWorldNoticeGlobal = Mgr.UI.GetPanel<WorldNoticeGlobal>((int)FrameID.FRAME_WORLDNOTICEGLOBAL);
+			WorldNoticeGlobal pWorldNoticeGlobal = Mgr.UI.GetPanel<WorldNoticeGlobal>(FrameID.FRAME_WORLDNOTICEGLOBAL);
 			pWorldNoticeGlobal.AddWorldNotice(info);
 		}
 		else
 		{
-			WorldNoticeCommon pWorldNoticeCommon = Mgr.UI.GetPanel<WorldNoticeCommon>((int)FrameID.FRAME_WORLDNOTICECOMMON);
+			WorldNoticeCommon pWorldNoticeCommon = Mgr.UI.GetPanel<WorldNoticeCommon>(FrameID.FRAME_WORLDNOTICECOMMON);
 			pWorldNoticeCommon.AddWorldNotice(info);
 		}
 
@@ -741,7 +707,7 @@ public partial class GameAllEx : GameBaseAll
 
 
         }
-        UIEmailPanel pUIEmailPanel = Mgr.UI.GetPanel<UIEmailPanel>((int)FrameID.FRAME_SYSMAIL);
+        UIEmailPanel pUIEmailPanel = Mgr.UI.GetPanel<UIEmailPanel>(FrameID.FRAME_SYSMAIL);
 		pUIEmailPanel.ShowSavedMail();
 		pUIEmailPanel.ShowUnSavedMail();
 	}
@@ -750,7 +716,7 @@ public partial class GameAllEx : GameBaseAll
 		SCMsgResponseDelMail stMsg = (SCMsgResponseDelMail)PackUtil.Unpack(typeof(SCMsgResponseDelMail), stPacket);
 		if ((int)stMsg.m_usResultID == 0)
 		{
-			Mgr.UI.GetPanel<UIEmailPanel>((int)FrameID.FRAME_SYSMAIL).DelMail(stMsg);
+			Mgr.UI.GetPanel<UIEmailPanel>(FrameID.FRAME_SYSMAIL).DelMail(stMsg);
 		}
 	}
 
@@ -764,8 +730,8 @@ public partial class GameAllEx : GameBaseAll
 					// This decodes a fixed ClientComm.m_MAXNAMELENGTH bytes. Any padding bytes in
 					// the buffer stay in the stored name.
 					SystemData.m_strName = System.Text.Encoding.UTF8.GetString(stMsg.m_Username, 0, ClientComm.m_MAXNAMELENGTH);
-					Mgr.UI.GetPanel<UI_CityMainLogic>((int)FrameID.FRAME_CITYMAIN).RefreshAvatName();
-					Mgr.UI.GetPanel<PlayerHead>((int)FrameID.FRFRAME_PlAYERHEAD).RefreshPlayerName();
+					Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN).RefreshAvatName();
+					Mgr.UI.GetPanel<PlayerHead>(FrameID.FRFRAME_PlAYERHEAD).RefreshPlayerName();
 				}
 				break;
 			case (int)ReguestRegName.RegNameIllegal_Length:
@@ -775,7 +741,7 @@ public partial class GameAllEx : GameBaseAll
 				break;
 			case (int)ReguestRegName.RegNameIllegal_Moneynotenough:
 				{
-					Mgr.UI.Active((int)FrameID.FRFRAME_MESSAGECONFIRM, Enum_RechargeRemind.NotEnougMoney ,true, eUIPrioType.Prio_Default);
+					Mgr.UI.Active(FrameID.FRFRAME_MESSAGECONFIRM, Enum_RechargeRemind.NotEnougMoney ,true, eUIPrioType.Prio_Default);
 				}
 				break;
 			case (int)ReguestRegName.RegNameIllegal_Repeat:
@@ -809,7 +775,7 @@ public partial class GameAllEx : GameBaseAll
 	public void CompoundItem_ReceiveEvent(Packet stPacket)
 	{//装备合成
 		S2CMsgComposeEquip_Ret stMsg = (S2CMsgComposeEquip_Ret)PackUtil.Unpack(typeof(S2CMsgComposeEquip_Ret), stPacket);
-		UIItemCompound pUIItemCompound = Mgr.UI.GetPanel<UIItemCompound>((int)FrameID.FRAME_ITEMCOMPOUND);
+		UIItemCompound pUIItemCompound = Mgr.UI.GetPanel<UIItemCompound>(FrameID.FRAME_ITEMCOMPOUND);
 		pUIItemCompound.CompoundItem_ReceiveEvent(stMsg);
 	}
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using UnitySystemConf;
-using GCGame.Table;
 
 using System.Collections;
 using System.Security.Cryptography;
@@ -879,7 +878,7 @@ public partial class GameAllEx : GameBaseAll
                         // The pending message is resent only when the current scene is a battle.
                         if (UISceneLoading.Instance.m_SceneType == SceneType.battle)// Server没有把战斗数据保存在内存里所以不能重连
                         {
-                            SendData((MessageKind)nID, pkPacket);
+                            SendData((MessageKind)nID, pkPacket, null);
                         }
 
                     }
@@ -921,7 +920,7 @@ public partial class GameAllEx : GameBaseAll
         if (frame.Actived)
             frame.CallSummonSucceed();
         // If no pet is active, the newly unlocked pet is selected automatically.
-        if (UnitySystemConf.StaticMethod.GetCurPetID() == 0)
+        if (StaticMethod.GetCurPetID() == 0)
             LeadSummon.Instance().SendChangeSummon(nPetId);
         UI_CityMainLogic _city = Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN);
         if (_city.Actived)
@@ -936,7 +935,7 @@ public partial class GameAllEx : GameBaseAll
     {
         ILog.Debug("change pet");
         S2CMsgNotifyPetInfo msg = (S2CMsgNotifyPetInfo)PackUtil.Unpack(typeof(S2CMsgNotifyPetInfo), stPacket);
-        LeadSummon.Instance().OnSelectSummon(msg.m_ucPetID);
+        LeadSummon.Instance().OnSelectSummon(msg.m_ucPetID, true);
         // The current pet id must already be in the summon table, or this indexer throws.
         SystemData.m_ucPetLv = LeadSummon.Instance().m_SummonInfo[(int)StaticMethod.GetCurPetID()].m_ucPetLevel;
 

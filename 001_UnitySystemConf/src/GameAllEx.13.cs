@@ -1,4 +1,3 @@
-using Message;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
@@ -357,7 +356,7 @@ public partial class GameAllEx : GameBaseAll
             if (loginModel != null)
             {
                 verify_err_code = loginModel.code;
-                MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 13022, verify_err_code);
+                MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 13022, new object[] { verify_err_code });
             }
 
             LanraTra.SAY("VerifyAccountInfo error " + verify_err_code);

@@ -188,7 +188,7 @@ public partial class GameAllEx : GameBaseAll
     {
         CSMsgRequestHunterInfo sdata = new CSMsgRequestHunterInfo();
         object[] @params = new object[] { sdata };
-        AppInvoker.CallServer( (int)MessageKind.ID_C2S_REQUEST_HUNTERINFO, @params );
+        AppInvoker.CallServer( (int)MessageKind.ID_C2S_REQ_HUNTER_INFO, @params );
     }
 
     //获取热点的数据(包含抢购商城，双刃剑，疯狂摇奖，个人Buff)
@@ -204,7 +204,7 @@ public partial class GameAllEx : GameBaseAll
     {
         CSMsgReqGroupSkillInfo sdata = new CSMsgReqGroupSkillInfo();
         object[] @params = new object[] { sdata };
-        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUPSKILLINFO, @params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_SKILL_INFO, @params);
     }
 
     //获取功能开放信息
@@ -212,14 +212,14 @@ public partial class GameAllEx : GameBaseAll
     {
         CSMsgReqOpenFunctionInfo sdata = new CSMsgReqOpenFunctionInfo();
         object[] @params = new object[] { sdata };
-        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_OPENFUNCTIONINFO, @params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_OPEN_FUNCTION_INFO, @params);
     }
     //获取疯狂摇奖活动数据
     public void SendLuckDrawHotInfo()
     {
         CSMsgReqLuckDrawHotInfo sdata = new CSMsgReqLuckDrawHotInfo();
         object[] @params = new object[] { sdata };
-        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LuckDraw_HOTINFO, @params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LUCK_DRAW_HOT_INFO, @params);
     }
 
     //武器货币获取
@@ -227,7 +227,7 @@ public partial class GameAllEx : GameBaseAll
     {
         CSMsgReqEquipMoneys sdata = new CSMsgReqEquipMoneys();
         object[] @params = new object[] { sdata };
-        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_EQUIPMONEYS, @params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_EQUIP_MONEYS, @params);
     }
 
     //reload version info
@@ -235,7 +235,7 @@ public partial class GameAllEx : GameBaseAll
     {
         C2SMsgReqGetReloadVer sdata = new C2SMsgReqGetReloadVer();
         object[] @params = new object[] { sdata };
-        AppInvoker.CallServer((int)MessageKind.ID_C2S_MSG_REQ_GET_RELOAD_VERSION, @params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_RELOAD_VER, @params);
     }
 
     /// <summary>
@@ -266,14 +266,14 @@ public partial class GameAllEx : GameBaseAll
     {
         C2SReqLadderDefenceInfo sdata = new C2SReqLadderDefenceInfo();
         object[] @params = new object[] { sdata };
-        AppInvoker.CallServer((int)MessageKind.IDC2SReqLadderDefenceInfo, @params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_DEFENCE_INFO, @params);
     }
 
     public void SendGetLadderSeasonReward()
     {
         C2SMsgReqLadderSeasonReward sdata = new C2SMsgReqLadderSeasonReward( );
         object[] @params = new object[] { sdata };
-        AppInvoker.CallServer( (int)MessageKind.IDC2SMsgReqLadderSeasonReward, @params );
+        AppInvoker.CallServer( (int)MessageKind.ID_C2S_REQ_LADDER_SEASON_REWARD, @params );
     }
 
     public void SendGetShareFlag()
@@ -351,20 +351,20 @@ public partial class GameAllEx : GameBaseAll
         CSMsgRequestShare sdata = new CSMsgRequestShare();
         sdata.m_ucType = ucType;
         object[] @params = new object[] { sdata };
-        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUEST_SHARE, @params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SHARE, @params);
     }
 
     //随机数接口
     public void SendGetWorldRand()
     {
         object[] @params = new object[] { };
-        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_WorldRAND, @params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_WORLD_RAND, @params);
     }
 
     //新手期请求排名赛轮次  非新手期已不用此接口
     public void SendGetRankMatchNum() {
         object[] @params = new object[] { };
-        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_NEW_MATCH_NUM, @params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM, @params);
     }
 
     //请求兵团信息 在开启时间时才请求
@@ -382,7 +382,7 @@ public partial class GameAllEx : GameBaseAll
         sdata.ucType = 0;
         sdata.ucPage = 0;
         object[] @params = new object[] { sdata };
-        AppInvoker.CallServer((int)MessageKind.ID_C2S_GET_GROUPINFO, @params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_INFO, @params);
     }
 
     //请求兵团最后阶段进入flag
@@ -391,7 +391,7 @@ public partial class GameAllEx : GameBaseAll
         CSMsgReqFinalOpenFlag stData = new CSMsgReqFinalOpenFlag();
 
         object[] @params = new object[] { stData };
-        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUPFINALOPENFLAG, @params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_OPEN_FLAG, @params);
     }
    
     

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnitySystemConf;
-using Dbg;
 
 public partial class GameAllEx : GameBaseAll
 {

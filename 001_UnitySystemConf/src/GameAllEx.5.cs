@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using ProtoBuf;
-using GameScriptH;
 using UnityEngine;
 using System.Xml.XPath;
-using ClosedSource;
 using UnitySystemConf; //程序集UnitySystemConf
 
 /// <summary>
@@ -14,7 +11,7 @@ public partial class GameAllEx : GameBaseAll
 {
     //------------------------竞技场王者相关内容-----------------
     //有人超越通知
-    private void ReceiveNtfActivitRankChanged(RCF.Packet stPacket)
+    private void ReceiveNtfActivitRankChanged(Packet stPacket)
     {
         // Server notice that someone has overtaken the local player in a ranking. Only rank types
         // 1 and 2 show a tip; any other type is ignored.
@@ -35,7 +32,7 @@ public partial class GameAllEx : GameBaseAll
     }
 
     //触发的活动
-    private void ReceiveMsgActivitRankGetActive(RCF.Packet stPacket)
+    private void ReceiveMsgActivitRankGetActive(Packet stPacket)
     {
         S2CMsgResActivityRankGetActive SendStr =
             (S2CMsgResActivityRankGetActive)PackUtil.Unpack(typeof(S2CMsgResActivityRankGetActive), stPacket);
@@ -53,99 +50,99 @@ public partial class GameAllEx : GameBaseAll
     }
 
     //返回列表
-    private void ReceiveMsgActivitRankGetRankData(RCF.Packet stPacket)
+    private void ReceiveMsgActivitRankGetRankData(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_Activity_Dlg>(FrameID.UI_Activity).ReceiveMsgRank(stPacket);
     }
 
 
     //神秘卡牌相关接口
-    private void ReceiveMsgDecsMyMysteryOpening(RCF.Packet stPacket)
+    private void ReceiveMsgDecsMyMysteryOpening(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPLadding_Dlg>(FrameID.UI_PVPLadding).ReceiveMsgDecsMyMysteryOpening(stPacket);
     }
-    private void ReceiveMsgNewMysteryRet(RCF.Packet stPacket)
+    private void ReceiveMsgNewMysteryRet(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPLadding_Dlg>(FrameID.UI_PVPLadding).ReceiveMsgNewMysteryRet(stPacket);
     }
 
-    private void ReceiveMsgOpeningMysteryRet(RCF.Packet stPacket)
+    private void ReceiveMsgOpeningMysteryRet(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPLadding_Dlg>(FrameID.UI_PVPLadding).ReceiveMsgOpeningMysteryRet(stPacket);
     }
 
-    private void ReceiveMsgGetMysteryList(RCF.Packet stPacket)
+    private void ReceiveMsgGetMysteryList(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPLadding_Dlg>(FrameID.UI_PVPLadding).GetMysteryListInfoRet(stPacket);
     }
 
-    private void ReceiveMsgGetStartOpenMysteryRet(RCF.Packet stPacket)
+    private void ReceiveMsgGetStartOpenMysteryRet(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPLadding_Dlg>(FrameID.UI_PVPLadding).ReceiveMsgGetStartOpenMysteryRet(stPacket);
     }
 
-    private void ReceiveMsgTakeMysteryrewardRet(RCF.Packet stPacket)
+    private void ReceiveMsgTakeMysteryrewardRet(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPLadding_Dlg>(FrameID.UI_PVPLadding).ReceiveMsgTakeMysteryrewardRet(stPacket);
     }
 
     //天梯相关接口
     //防御战报
-    private void ReceiveMsgLadderDefenceInfo(RCF.Packet stPacket)
+    private void ReceiveMsgLadderDefenceInfo(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PvPDefendWin_Dlg>(FrameID.UI_PvPDefendWin).ReceiveMsgLadderDefenceInfo(stPacket);
     }
 
 
-    private void ReceiveMsgLadderRankInPool(RCF.Packet stPacket)
+    private void ReceiveMsgLadderRankInPool(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_Rank_Dlg>(FrameID.UI_Rank).ReceiveMsgLadderRankInPool(stPacket);
     }
 
-    private void ReceiveMsgLadderSeasonReward(RCF.Packet stPacket)
+    private void ReceiveMsgLadderSeasonReward(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PvPDefendWin_Dlg>(FrameID.UI_PvPDefendWin).ReceiveMsgLadderSeasonReward(stPacket);
     }
 
-    public void ReceiveMsgLadderInfo(RCF.Packet stPacket)
+    public void ReceiveMsgLadderInfo(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPLadding_Dlg>(FrameID.UI_PVPLadding).GetLaddingInfoRet(stPacket);
     }
 
-    public void ReceiveMsgLadderMatch(RCF.Packet stPacket)
+    public void ReceiveMsgLadderMatch(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPLadding_Dlg>(FrameID.UI_PVPLadding).GetLaddingMateRet(stPacket);
     }
 
-    public void ReceiveMsgLadderBattleRecord(RCF.Packet stPacket)
+    public void ReceiveMsgLadderBattleRecord(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPFightHistory_Dlg>(FrameID.UI_PVPFightHistory).GetLaddingBattleRecordRet(stPacket);
     }
 
     //天梯晋级相关
-    private void ReceiveMsgLadderExamInfo(RCF.Packet stPacket)
+    private void ReceiveMsgLadderExamInfo(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPRankUp_Dlg>(FrameID.UI_PVPRankUp).ReceiveMsgLadderExamInfo(stPacket);
     }
 
 
-    private void ReceiveMsgLadderquitExam(RCF.Packet stPacket)
+    private void ReceiveMsgLadderquitExam(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPRankUp_Dlg>(FrameID.UI_PVPRankUp).ReceiveMsgLadderquitExam(stPacket);
     }
 
 
-    public void ReceiveMsgLadderSeasonRecord(RCF.Packet stPacket)
+    public void ReceiveMsgLadderSeasonRecord(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPFightHistory_Dlg>(FrameID.UI_PVPFightHistory).GetLaddingSeasonRecordRet(stPacket);
     }
 
-    public void ReceiveMsgLadderBattleBegin(RCF.Packet stPacket)
+    public void ReceiveMsgLadderBattleBegin(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPLadding_Dlg>(FrameID.UI_PVPLadding).GetLaddingBeginRet(stPacket);
     }
 
-    public void ReceiveMsgLadderBattleEnd(RCF.Packet stPacket)
+    public void ReceiveMsgLadderBattleEnd(Packet stPacket)
     {
         Mgr.UI.GetPanel<UI_PVPLadding_Dlg>(FrameID.UI_PVPLadding).GetLaddingEndRet(stPacket);
     }
@@ -155,7 +152,7 @@ public partial class GameAllEx : GameBaseAll
     /// 充值列表
     /// </summary>
     /// <param name="stPacket"></param>
-    public void ReceiveMsgGetReloadVer(RCF.Packet stPacket)
+    public void ReceiveMsgGetReloadVer(Packet stPacket)
     {
         // Recharge list version check. The full list is fetched only when the server version
         // differs from the cached one. Otherwise the stored list is reused and only the active
@@ -175,7 +172,7 @@ public partial class GameAllEx : GameBaseAll
         }
     }
 
-    public void ReceiveMsgGetActiveData(RCF.Packet stPacket)
+    public void ReceiveMsgGetActiveData(Packet stPacket)
     {
         // Active recharge data. It replaces the cached charge data and hero pack data, then
         // reformats the display prices and refreshes whichever recharge screens are open.
@@ -247,7 +244,7 @@ public partial class GameAllEx : GameBaseAll
     /// 充值列表
     /// </summary>
     /// <param name="stPacket"></param>
-    public void ReceiveMsgGetChargelist_New(RCF.Packet stPacket)
+    public void ReceiveMsgGetChargelist_New(Packet stPacket)
     {
         S2CMsgResRechargeGetAllInfo SendStr = (S2CMsgResRechargeGetAllInfo)PackUtil.Unpack(typeof(S2CMsgResRechargeGetAllInfo), stPacket);
 
@@ -269,7 +266,7 @@ public partial class GameAllEx : GameBaseAll
     /// 充值列表
     /// </summary>
     /// <param name="stPacket"></param>
-    public void ReceiveMsgGetChargelist(RCF.Packet stPacket)
+    public void ReceiveMsgGetChargelist(Packet stPacket)
     {
         // Older list reply. It applies the same price formatting as ReceiveMsgGetActiveData but
         // refreshes only the VIP view.
@@ -314,7 +311,7 @@ public partial class GameAllEx : GameBaseAll
     /// 领取充值返回
     /// </summary>
     /// <param name="stPacket"></param>
-    public void ReceiveMsgActivityReward(RCF.Packet stPacket)
+    public void ReceiveMsgActivityReward(Packet stPacket)
     {
         CSMsgResponseActivityReward SendStr = (CSMsgResponseActivityReward)PackUtil.Unpack(typeof(CSMsgResponseActivityReward), stPacket);
         // The reply type byte is cast to the request's enum. Only the card type is handled; other
@@ -359,7 +356,7 @@ public partial class GameAllEx : GameBaseAll
     /// 限时标识
     /// </summary>
     /// <param name="stPacket"></param>
-    public void GetLimitFlagRet(RCF.Packet stPacket)
+    public void GetLimitFlagRet(Packet stPacket)
     {
         // The limit flag is stored before any screen refresh, so every refresh below reads the new
         // value.
@@ -399,7 +396,7 @@ public partial class GameAllEx : GameBaseAll
     /// 取消作弊返回
     /// </summary>
     /// <param name="stPacket"></param>
-    public void ReceiveMsgCancelCheats(RCF.Packet stPacket)
+    public void ReceiveMsgCancelCheats(Packet stPacket)
     {
         CHeroCheats cheats = Mgr.UI.GetPanel<CHeroCheats>(FrameID.FRAME_HEROCHEATS);
         cheats.ReceiveMsgCancelCheats(stPacket);
@@ -410,13 +407,13 @@ public partial class GameAllEx : GameBaseAll
     /// 升级作弊返回
     /// </summary>
     /// <param name="stPacket"></param>
-    public void ReceiveMsgUpCheats(RCF.Packet stPacket)
+    public void ReceiveMsgUpCheats(Packet stPacket)
     {
         CHeroCheats cheats = Mgr.UI.GetPanel<CHeroCheats>(FrameID.FRAME_HEROCHEATS);
         cheats.ReceiveMsgUpCheats(stPacket);
     }
 
-    public void ReceiveNotifyHorn2(RCF.Packet stPacket)
+    public void ReceiveNotifyHorn2(Packet stPacket)
     {
         // World chat broadcast. Entries are processed in order, up to m_usHornNum, which is taken
         // as the count of valid entries in m_astHornInfo.
@@ -459,13 +456,13 @@ public partial class GameAllEx : GameBaseAll
         }
     }
 
-    public void ReceiveVortexBuyBattleCount(RCF.Packet stPacket)
+    public void ReceiveVortexBuyBattleCount(Packet stPacket)
     {
         CVortex vortex = Mgr.UI.GetPanel<CVortex>(FrameID.FRAME_VORTEX);
         vortex.ReceiveMsgBuyBattleCount(stPacket);
     }
 
-    public void ReceiveVortexPassInfo(RCF.Packet stPacket)
+    public void ReceiveVortexPassInfo(Packet stPacket)
     {
         CVortex vortex = Mgr.UI.GetPanel<CVortex>(FrameID.FRAME_VORTEX);
         vortex.ReceiveMsgPassData(stPacket);
@@ -473,20 +470,20 @@ public partial class GameAllEx : GameBaseAll
 
     //------------------------联盟pvp相关内容-----------------
 
-    public void ReceiveUnionPvpFinalFlag(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalFlag(Packet stPacket)
     {
         CSMsgResFinalOpenFlag rcf = (CSMsgResFinalOpenFlag)PackUtil.Unpack(typeof(CSMsgResFinalOpenFlag), stPacket);
         // Only the open flag is stored; no screen is refreshed here.
         SystemData.m_unionPvpFinalOpenFlag = rcf.m_ucOpenFlag;
     }
 
-    public void ReceiveUnionPvpFinalRank(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalRank(Packet stPacket)
     {
         CUnionPvpFinal UnionPvpFinal = Mgr.UI.GetPanel<CUnionPvpFinal>(FrameID.FRAME_UNIONPVPFINAL);
         UnionPvpFinal.ReceiveMsgFinalRank(stPacket);
     }
 
-    public void ReceiveNotifyNotifyFinalDispTeam(RCF.Packet stPacket)
+    public void ReceiveNotifyNotifyFinalDispTeam(Packet stPacket)
     {
         // These notices are dropped unless the finals map or the finals panel is open. No state is
         // kept while both are closed, so the screens must reload when they open.
@@ -513,7 +510,7 @@ public partial class GameAllEx : GameBaseAll
         }
     }
 
-    public void ReceiveNotifyNotifyFinalCancelTeam(RCF.Packet stPacket)
+    public void ReceiveNotifyNotifyFinalCancelTeam(Packet stPacket)
     {
         if (!Mgr.UI.Actived(FrameID.FRAME_UNIONPVPFINALMAP) && !Mgr.UI.Actived(FrameID.FRAME_UNIONPVPFINAL))
         {
@@ -537,7 +534,7 @@ public partial class GameAllEx : GameBaseAll
         }
     }
 
-    public void ReceiveNotifyNotifyKeyDispTeam(RCF.Packet stPacket)
+    public void ReceiveNotifyNotifyKeyDispTeam(Packet stPacket)
     {
         if (!Mgr.UI.Actived(FrameID.FRAME_UNIONPVPFINALMAP) && !Mgr.UI.Actived(FrameID.FRAME_UNIONPVPFINAL))
         {
@@ -554,7 +551,7 @@ public partial class GameAllEx : GameBaseAll
         }
     }
 
-    public void ReceiveNotifyFinalDispRole(RCF.Packet stPacket)
+    public void ReceiveNotifyFinalDispRole(Packet stPacket)
     {
         if (!Mgr.UI.Actived(FrameID.FRAME_UNIONPVPFINALMAP) && !Mgr.UI.Actived(FrameID.FRAME_UNIONPVPFINAL))
         {
@@ -578,7 +575,7 @@ public partial class GameAllEx : GameBaseAll
 
     }
 
-    public void ReceiveNotifyNotifyFinalDispPower(RCF.Packet stPacket)
+    public void ReceiveNotifyNotifyFinalDispPower(Packet stPacket)
     {
         if (!Mgr.UI.Actived(FrameID.FRAME_UNIONPVPFINALMAP) && !Mgr.UI.Actived(FrameID.FRAME_UNIONPVPFINAL))
         {
@@ -595,12 +592,12 @@ public partial class GameAllEx : GameBaseAll
 
     }
 
-    public void ReceiveUnionPvpFinalUsedHero(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalUsedHero(Packet stPacket)
     {
         CUnionPvpFinalMap UnionPvpFinalMap = Mgr.UI.GetPanel<CUnionPvpFinalMap>(FrameID.FRAME_UNIONPVPFINALMAP);
         UnionPvpFinalMap.ReceiveMsgUsedHero(stPacket);
     }
-    public void ReceiveNotifyFinalPosStatus(RCF.Packet stPacket)
+    public void ReceiveNotifyFinalPosStatus(Packet stPacket)
     {
         if (!Mgr.UI.Actived(FrameID.FRAME_UNIONPVPFINALMAP) && !Mgr.UI.Actived(FrameID.FRAME_UNIONPVPFINAL))
         {
@@ -611,44 +608,44 @@ public partial class GameAllEx : GameBaseAll
         CUnionPvpFinalData.Instance().ReceiveNotifyFinalPosStatus(msg);
     }
 
-    public void ReceiveUnionPvpFinalOppoUnion(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalOppoUnion(Packet stPacket)
     {
         CUnionPvpFinal UnionPvpFinal = Mgr.UI.GetPanel<CUnionPvpFinal>(FrameID.FRAME_UNIONPVPFINAL);
         UnionPvpFinal.ReceiveMsgOppoUnion(stPacket);
     }
 
-    public void ReceiveUnionPvpFinalKeyDispTeam(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalKeyDispTeam(Packet stPacket)
     {
         CUnionPvpFinal UnionPvpFinal = Mgr.UI.GetPanel<CUnionPvpFinal>(FrameID.FRAME_UNIONPVPFINAL);
         UnionPvpFinal.ReceiveMsgKeyAddTeam(stPacket);
     }
 
-    public void ReceiveUnionPvpFinalSignTeam(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalSignTeam(Packet stPacket)
     {
         CUnionPvpFinalEditTeam UnionPvpFinalEditTeam = Mgr.UI.GetPanel<CUnionPvpFinalEditTeam>(FrameID.FRAME_UNIONPVPFINALEDITTEAM);
         UnionPvpFinalEditTeam.ReceiveMsgSetMyTeam(stPacket);
     }
 
-    public void ReceiveUnionPvpFinalCancelTeam(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalCancelTeam(Packet stPacket)
     {
         CSMsgResFinalCancelTeam msg = (CSMsgResFinalCancelTeam)PackUtil.Unpack(typeof(CSMsgResFinalCancelTeam), stPacket);
         // The player's own cancel reply goes to the same handler as the pushed cancel notice.
         Mgr.UI.GetPanel<CUnionPvpFinalMap>(FrameID.FRAME_UNIONPVPFINALMAP).OnUnionPvpFinalCancelTeamReceived(msg);
     }
 
-    public void ReceiveUnionPvpFinalAllTeam(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalAllTeam(Packet stPacket)
     {
         CUnionPvpFinalMap UnionPvpFinalMap = Mgr.UI.GetPanel<CUnionPvpFinalMap>(FrameID.FRAME_UNIONPVPFINALMAP);
         UnionPvpFinalMap.ReceiveMsgGetAllTeam(stPacket);
     }
 
-    public void ReceiveUnionPvpFinalGetMyTeam(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalGetMyTeam(Packet stPacket)
     {
         CUnionPvpFinalShowTeam UnionPvpFinalShowTeam = Mgr.UI.GetPanel<CUnionPvpFinalShowTeam>(FrameID.FRAME_UNIONPVPFINALSHOWTEAM);
         UnionPvpFinalShowTeam.ReceiveMsgMyTeam(stPacket);
     }
 
-    public void ReceiveUnionPvpFinalEnd(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalEnd(Packet stPacket)
     {
         // The PVP entry state is cleared before the result is read, whatever the outcome.
         CPVPEnter.Instance().Clear();
@@ -682,7 +679,7 @@ public partial class GameAllEx : GameBaseAll
         }
     }
 
-    public void ReceiveUnionPvpFinalStart(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalStart(Packet stPacket)
     {
         // Starts a union finals battle: it stores the opponent, splits the enemy heroes into two
         // teams, sets the battle mode flags, and then opens hero selection.
@@ -732,45 +729,45 @@ public partial class GameAllEx : GameBaseAll
         }
     }
 
-    public void ReceiveUnionPvpFinalDispPower(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalDispPower(Packet stPacket)
     {
         CSMsgResFinalDispPower rcf = (CSMsgResFinalDispPower)PackUtil.Unpack(typeof(CSMsgResFinalDispPower), stPacket);
         Mgr.UI.GetPanel<CUnionPvpFinalMap>(FrameID.FRAME_UNIONPVPFINALMAP).OnInputPowerReceived(rcf);
     }
 
-    public void ReceiveUnionPvpFinalDispRole(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalDispRole(Packet stPacket)
     {
         CSMsgResFinalDispRole rcf = (CSMsgResFinalDispRole)PackUtil.Unpack(typeof(CSMsgResFinalDispRole), stPacket);
         Mgr.UI.GetPanel<CUnionPvpFinalMap>(FrameID.FRAME_UNIONPVPFINALMAP).OnResFinalDisRoleReceived(rcf);
     }
 
-    public void ReceiveUnionPvpFinalDispTeam(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalDispTeam(Packet stPacket)
     {
         CSMsgResFinalDispTeam rcf = (CSMsgResFinalDispTeam)PackUtil.Unpack(typeof(CSMsgResFinalDispTeam), stPacket);
         Mgr.UI.GetPanel<CUnionPvpFinalMap>(FrameID.FRAME_UNIONPVPFINALMAP).OnUnionPvpFinalDispTeamReceived(rcf);
     }
 
-    public void ReceiveUnionPvpFinalPos(RCF.Packet stPacket)
+    public void ReceiveUnionPvpFinalPos(Packet stPacket)
     {
         CUnionPvpFinal UnionPvpFinal = Mgr.UI.GetPanel<CUnionPvpFinal>(FrameID.FRAME_UNIONPVPFINAL);
         UnionPvpFinal.ReceiveMsgFinalPos(stPacket);
     }
 
-    public void ReceiveUnionPvpRankGet(RCF.Packet stPacket)
+    public void ReceiveUnionPvpRankGet(Packet stPacket)
     {
         CUnionPvpRank UnionPvpRank = Mgr.UI.GetPanel<CUnionPvpRank>(FrameID.FRAME_UNITIONPVPRANK);
         UnionPvpRank.ReceiveMsgGetRankList(stPacket);
     }
 
-    public void ReceiveUnionPvpRewardGet(RCF.Packet stPacket)
+    public void ReceiveUnionPvpRewardGet(Packet stPacket)
     {
         CUnionPvpReward UnionPvpReward = Mgr.UI.GetPanel<CUnionPvpReward>(FrameID.FRAME_UNITIONPVPREWARD);
         UnionPvpReward.ReceiveUnionPvpRewardGet(stPacket);
     }
 
-    public void ReceiveUnionMoney(RCF.Packet stPacket)
+    public void ReceiveUnionMoney(Packet stPacket)
     {
-        GameScriptH.CSMsgResponseGetGroupMoney rcf = (GameScriptH.CSMsgResponseGetGroupMoney)PackUtil.Unpack(typeof(GameScriptH.CSMsgResponseGetGroupMoney), stPacket);
+        CSMsgResponseGetGroupMoney rcf = (CSMsgResponseGetGroupMoney)PackUtil.Unpack(typeof(CSMsgResponseGetGroupMoney), stPacket);
         Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).ReceiveMessageForUnionMoney(rcf);
     }
 }

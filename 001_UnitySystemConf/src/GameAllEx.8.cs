@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
-using CSProtocol;
 using LitJson;
 using ICSharpCode.SharpZipLib.Zip;
-using Cross;
 using UnitySystemConf;
 using MisaVia;
 
@@ -514,7 +512,7 @@ public partial class GameAllEx : GameBaseAll
         LanraTra.SAY("Login Succ");
         // The fields are joined by '#' in a fixed order: uID, level, VIP exp, normal dungeon
         // index, elite dungeon index, build version, local version.
-        LanraTra.SAY("Account_Info#" + UnitySystemConf.SystemData.uID + "#" + UnitySystemConf.SystemData.m_ucLevel + "#" + UnitySystemConf.SystemData.m_ucVipExp + "#" + UnitySystemConf.SystemData.m_ucNowOrdinaryEctypeIndex + "#" + UnitySystemConf.SystemData.m_ucNowEliteEctypeIndex + "#" + UnitySystemConf.InitServerConfig.BuildAppVersion + "#" + UnitySystemConf.InitServerConfig.LocalVersion);
+        LanraTra.SAY("Account_Info#" + UnitySystemConf.SystemData.uID + "#" + UnitySystemConf.SystemData.m_ucLevel + "#" + UnitySystemConf.SystemData.m_ucVipExp + "#" + UnitySystemConf.SystemData.m_ucNowOrdinaryEctypeIndex + "#" + UnitySystemConf.SystemData.m_ucNowEliteEctypeIndex + "#" + InitServerConfig.BuildAppVersion + "#" + InitServerConfig.LocalVersion);
         LittlePackage.startSilencePatch();
     }
     private void sdkSetUserInfo()

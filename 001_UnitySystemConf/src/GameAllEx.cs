@@ -71,7 +71,7 @@ public partial class GameAllEx : GameBaseAll
 
     private bool bCreateRole;
 
-    public void SetFromMapOrMaincity(bool isfrommap, bool isfromcity)
+    public void SetFromMapOrMaincity(bool isfrommap, bool isfromcity = false)
     {
         mapToMaincity = isfrommap;
         maincityToMap = isfromcity;
@@ -346,7 +346,7 @@ public partial class GameAllEx : GameBaseAll
                 if (UISceneLoading.Instance.m_SceneType != SceneType.initGame &&
                     UISceneLoading.Instance.m_SceneType != SceneType.none)
                 {
-                    UnitySystemConf.CTools.Instance().Back();
+                    CTools.Instance().Back();
                     return;
                 }
                 else if (null == s_Lua || false == s_Lua.bExtractRes)
@@ -570,7 +570,7 @@ public partial class GameAllEx : GameBaseAll
 
     public bool IsOverTime()
     {
-        UInt32 uiNow = UnitySystemConf.CTools.Instance().GenerateTimeStamp_Int64(DateTime.Now);
+        UInt32 uiNow = CTools.Instance().GenerateTimeStamp_Int64(DateTime.Now);
         // Uses unsigned subtraction; if CurOutTime is later than now, the result wraps to a large
         // value and counts as over time.
         if (uiNow - CurOutTime > m_uiValidTime)

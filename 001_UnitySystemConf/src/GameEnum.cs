@@ -104,6 +104,7 @@ public enum TreasyreAllChipNum
 {
     None = 0,
     Four = 4,
+    Five = 5,
     Six = 6,
     Nine = 9
 }
@@ -113,5 +114,8 @@ public enum PassTypeEnmu
     General = 1,          // 普通
     Elite = 2,            // 精英
     EliteAchieveEctype = 3,   // 成就
-    Plunder = 4       // 夺取
+    Plunder = 4,      // 夺取
+    PTE_NORMAL = General,
+    PTE_ELITE = Elite,
+    PTE_ACHIEVE = EliteAchieveEctype,
 }

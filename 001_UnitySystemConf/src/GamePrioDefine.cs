@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameResMgrD;
 
 /// <summary>
 /// UI Prio

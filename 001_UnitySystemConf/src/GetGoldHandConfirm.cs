@@ -1,5 +1,4 @@
 using UnityEngine;
-using Resource.Table;
 using Game;
 
 public class GetGoldHandConfirm {

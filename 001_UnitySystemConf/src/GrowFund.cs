@@ -182,7 +182,7 @@ class GrowFund : UIBasePanel
     {
         CSMsgRequestAllChargeNum msgRequestAllChargeNum = new CSMsgRequestAllChargeNum();
         object[] vParams = { msgRequestAllChargeNum };
-        AppInvoker.CallServer((int)EFrameWorkReturnType.C2S_MSG_REQUEST_ALLCHARGENUM, vParams);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ALLCHARGENUM, vParams);
     }
 
     //初始化部分数据
@@ -594,7 +594,7 @@ class GrowFund : UIBasePanel
         msg.m_usType = type;  //成长基金
         msg.m_usPos = (ushort)nSlkID;
         object[] vParams = { msg };
-        AppInvoker.CallServer((int)EFrameWorkReturnType.C2S_MSG_ACTIVITY, vParams);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_ACTIVITYEVENT, vParams);
 
     }
 
@@ -628,7 +628,7 @@ class GrowFund : UIBasePanel
         msg.m_usType = (ushort)EM_BUY_STATE.EM_BUY_STATE_GrowFund;  //成长基金
         msg.m_usPos = 0;
         object[] vParams = { msg };
-        AppInvoker.CallServer((int)EFrameWorkReturnType.C2S_MSG_ACTIVITY, vParams);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_ACTIVITYEVENT, vParams);
     }
 
     public void OnBtnWantBuy(GameObject go)

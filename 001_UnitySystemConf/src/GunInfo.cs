@@ -1,4 +1,3 @@
-using Games.GlobeDefine;
 
 /// <summary>
 /// Numbering starts at 1, so default(GunID) is 0 and matches no named gun.

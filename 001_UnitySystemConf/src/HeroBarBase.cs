@@ -65,21 +65,21 @@ class HeroBarBase
         uint allExp = (uint)m_data.m_iChangeNum + m_data.m_uiBaseNum;
         m_orgLv = StaticMethod.GetNowLevelByExp(m_data.m_uiBaseNum, m_type);
         nowlv = StaticMethod.GetNowLevelByExp(allExp, m_type);
-        Game.CData_Exp_Element elenow = Game.CData_Exp.GetInstance().GetValue_BytypeAndLevel(m_type, nowlv);
-        Game.CData_Exp_Element eleOrgNow = Game.CData_Exp.GetInstance().GetValue_BytypeAndLevel(m_type, m_orgLv);
+        CData_Exp_Element elenow = CData_Exp.GetInstance().GetValue_BytypeAndLevel(m_type, nowlv);
+        CData_Exp_Element eleOrgNow = CData_Exp.GetInstance().GetValue_BytypeAndLevel(m_type, m_orgLv);
         m_lv = nowlv - m_orgLv;
         if (m_lv > 0)
         {
             bLvUp = true;
         }
-        Game.CData_Exp_Element elenext = Game.CData_Exp.GetInstance().GetValue_BytypeAndLevel(m_type, m_orgLv + 1);
+        CData_Exp_Element elenext = CData_Exp.GetInstance().GetValue_BytypeAndLevel(m_type, m_orgLv + 1);
 
         // Fill within the starting level; for example with base 150 between thresholds 100 and 200
         // it is 0.5.
         m_orgVal = ((float)m_data.m_uiBaseNum - (float)eleOrgNow.m_NeedExp) / ((float)elenext.m_NeedExp - (float)eleOrgNow.m_NeedExp);
 
         // If no next-level row exists, the bar is treated as being at the maximum level.
-        eleOrgNow = Game.CData_Exp.GetInstance().GetValue_BytypeAndLevel(m_type, nowlv + 1);
+        eleOrgNow = CData_Exp.GetInstance().GetValue_BytypeAndLevel(m_type, nowlv + 1);
 
         m_beFullLv = eleOrgNow.GetError();
         m_val = ((float)allExp - (float)elenow.m_NeedExp) / ((float)eleOrgNow.m_NeedExp - (float)elenow.m_NeedExp);

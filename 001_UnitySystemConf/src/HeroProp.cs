@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Lito;
 
 /// <summary>
 /// 武将属性

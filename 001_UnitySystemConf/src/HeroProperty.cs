@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnitySystemConf;
 using Game;
-using Mgr;
 
 
 /// <summary>

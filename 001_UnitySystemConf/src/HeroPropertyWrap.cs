@@ -3209,6 +3209,30 @@ public partial class HeroPropertyWrap
 	/// Same setter pattern for an array field.
 	/// </summary>
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_m_originalPro(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		HeroProperty obj = (HeroProperty)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name m_originalPro");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index m_originalPro on a nil value");
+			}
+		}
+
+		LuaScriptMgr.Push(L, obj.m_originalPro);
+		return 1;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int set_m_originalPro(IntPtr L)
 	{
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
@@ -3237,6 +3261,30 @@ public partial class HeroPropertyWrap
 	/// <summary>
 	/// Same setter pattern; the array is replaced as a whole.
 	/// </summary>
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_m_CurPro(IntPtr L)
+	{
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		HeroProperty obj = (HeroProperty)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name m_CurPro");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index m_CurPro on a nil value");
+			}
+		}
+
+		LuaScriptMgr.Push(L, obj.m_CurPro);
+		return 1;
+	}
+
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int set_m_CurPro(IntPtr L)
 	{

@@ -1,6 +1,3 @@
-using Common_h;
-using _ARPG_Common.Table;
-using _HotFix_Table;
 using UnityEngine;
 
 /// <summary>

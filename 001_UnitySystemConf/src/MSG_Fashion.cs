@@ -1,4 +1,3 @@
-using GameCmd;
 
 public class CSMsgRequestRandAttr : Wrapper
 {

@@ -1,11 +1,4 @@
 using UnityEngine;
-using Mgr;
-using Com.Game.Protocol;
-using Com.Game.Utils;
-using Com.Game.Module;
-using Com.Game.Manager;
-using Com.Game.Module.Map;
-using Com.Game.Module.View;
 
 public class MapButton : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Game;
-using DataCenter;
 
 class MapEctypeMenu : UIBasePanel
 {

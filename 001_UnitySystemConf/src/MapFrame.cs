@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using DataCenter;
 using System;
 using System.Collections.Generic;
-using SDK.Lib;
-using table;
 using Game;
 using Mathf = UnityEngine.Mathf;
 using PlayMode = UnityEngine.PlayMode;

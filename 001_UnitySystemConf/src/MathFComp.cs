@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using Engine;
-using Common;
 
 
 //被自己这个奇怪的逻辑所证明的浮点数的比较

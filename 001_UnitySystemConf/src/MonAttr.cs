@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Games.GlobeDefine;
 
 /// <summary>
 /// One model on the hunting map (monster, chest or hero), loaded asynchronously and placed in world

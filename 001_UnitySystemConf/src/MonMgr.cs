@@ -1,12 +1,7 @@
 using System;
 using UnityEngine;
-using Mono.Xml;
 using System.Collections.Generic;
-using Games;
-using Games.GlobeDefine;
-using Games.LogicObj;
 using System.Security;
-using Game.GameConstant;
 
 /// <summary>
 /// Owns the five map models in a fixed order: indices 0-2 are monsters, 3 is the chest and 4,

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ProtoBuf;
 
 //请求军团积分排行榜
 class CSMsgReqPlayerGPRank : Wrapper

@@ -1,5 +1,4 @@
 using System.Text;
-using ProtoBuf;
 
 /// <summary>
 /// Plain holder for one broadcast entry; CSMsgNotifyHorn and CSMsgNotifyHorn2 fill its fields

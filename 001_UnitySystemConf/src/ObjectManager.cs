@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameDefine;
-using Effect;
 using System.Collections.Generic;
 
 /// <summary>

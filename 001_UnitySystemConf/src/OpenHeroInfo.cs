@@ -1,6 +1,4 @@
 using UnityEngine;
-using Msg_Data;
-using Msg;
 
 public class OpenHeroInfo
 {

@@ -804,7 +804,7 @@ internal class OpenHeroSuit : UIBasePanel
         }
         this.m_HeroModel = null;
         this.m_HeroModelName = CData_Suit.GetInstance().GetValue_BySuitID(id).m_UnitName;
-        Game.ResourceManager.Instance.AddArtPrefab(this.m_HeroModelName, Game.ResMgr.Resource.UFResUseType.USE_RUNTIME, new Action<UnityEngine.Object>(this.CreatModel), null, true, true);
+        Game.ResourceManager.Instance.AddArtPrefab(this.m_HeroModelName, ResMgr.Resource.UFResUseType.USE_RUNTIME, new Action<UnityEngine.Object>(this.CreatModel), null, true, true);
     }
 
     public void ChangeSuit(GameObject go)

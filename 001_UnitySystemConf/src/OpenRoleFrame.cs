@@ -1,7 +1,4 @@
-using ClientDataModel;
-using DataModel;
 using Game;
-using GCGame;
 using System;
 using UnityEngine;
 

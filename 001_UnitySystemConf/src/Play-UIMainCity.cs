@@ -1,7 +1,6 @@
 using Game;
 using MisaVia;
 using ResMgr.Resource;
-using SoyEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

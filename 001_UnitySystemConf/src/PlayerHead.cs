@@ -376,7 +376,7 @@ class PlayerHead : UIBasePanel
         req.m_ucHeadType = 2;
         // The request carries the ID as a byte, so frame IDs are expected to stay within 0 to 255.
         req.m_ucHeadID = (byte)mChoseQuiltyID;
-        AppInvoker.CallServer((int)CGameServerCmdID.C2S_MSG_CHANGE_HEAD_1157_REQUEST, req);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_CHANGE_HEAD_REQ, req);
 
     }
 
@@ -571,7 +571,7 @@ class PlayerHead : UIBasePanel
         req.m_ucHeadType = 1;
         // As with frames, the portrait ID is sent as a single byte.
         req.m_ucHeadID = (byte)mChoseHeadID;
-        AppInvoker.CallServer((int)CGameServerCmdID.C2S_MSG_CHANGE_HEAD_1157_REQUEST, req);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_CHANGE_HEAD_REQ, req);
 
     }
 

@@ -46,6 +46,27 @@ public partial class PlayerTeamAIWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	private static int get_aitype(IntPtr L)
+	{
+		object obj = LuaScriptMgr.GetLuaObject(L, 1);
+		PlayerTeamAI playerTeamAI = (PlayerTeamAI)obj;
+		if (playerTeamAI == null)
+		{
+			LuaTypes luaTypes = LuaDLL.lua_type(L, 1);
+			if (luaTypes == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name aitype");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index aitype on a nil value");
+			}
+		}
+		LuaScriptMgr.Push(L, playerTeamAI.aitype);
+		return 1;
+	}
+
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	private static int set_aitype(IntPtr L)
 	{
 		object obj = LuaScriptMgr.GetLuaObject(L, 1);

@@ -1,5 +1,4 @@
 using System.Text;
-using ProtoBuf;
 
 class C2SMsgSellItem : Wrapper
 {

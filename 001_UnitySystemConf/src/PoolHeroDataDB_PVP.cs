@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnitySystemConf.SystemData;
+using static UnitySystemConf.SystemData;
 
 /// <summary>
 /// Reads an arena opponent's profile from a packet. Fields must be read in exactly the order the

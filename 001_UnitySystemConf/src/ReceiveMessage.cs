@@ -2,13 +2,6 @@ using UnityEngine;
 using UnitySystemConf;
 using System;
 using System.Collections.Generic;
-using USpeedUI.UWidgets;
-using Mono.Xml;
-using USpeedUI;
-using Package;
-using ProtoTable;
-using UnityEngine.Networking;
-using Ghost_Window;
 
 public class ReceiveMessage
 {
@@ -120,9 +113,9 @@ public class ReceiveMessage
             GameBaseAll.m_bStartReconnect = false;
             // The inner login-scene check can never be true because this outer condition already
             // excludes the login scene.
-            if (!GameBaseAll.m_bIsReconnect && UISceneLoading.Instance.m_SceneType != UISceneLoading.ShowSceneType.Scene_LOGIN)     //重连限制时间	
+            if (!GameBaseAll.m_bIsReconnect && UISceneLoading.Instance.m_SceneType != SceneType.login)     //重连限制时间	
             {
-                if (GameAllEx.Instance.IsOverTime() || UISceneLoading.Instance.m_SceneType == UISceneLoading.ShowSceneType.Scene_LOGIN)
+                if (GameAllEx.Instance.IsOverTime() || UISceneLoading.Instance.m_SceneType == SceneType.login)
                 {
                     GameAllEx.Instance.isFirstSw = GameBaseAll.BLOGIC_LGOUT;
                 }

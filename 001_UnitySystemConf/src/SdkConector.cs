@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using System.Text;
 using MisaVia;
 
@@ -518,7 +517,7 @@ public class SdkConector : MonoBehaviour
     /// </summary>
     public static void SaveAdjustStatePrefs()
     {
-        String strKey = MisaVia.JsonHashIDs.ArcSdkAdjustKey;
+        String strKey = JsonHashIDs.ArcSdkAdjustKey;
         strKey += g_strGameUid;
         String strAdjustData = g_adjustCharacterCreate + '+' +
                                 g_adjustFirstFight + '+' +
@@ -545,7 +544,7 @@ public class SdkConector : MonoBehaviour
     /// </summary>
     public static void LoadAdjustStatePrefs()
     {
-        String strKey = MisaVia.JsonHashIDs.ArcSdkAdjustKey;
+        String strKey = JsonHashIDs.ArcSdkAdjustKey;
         strKey += g_strGameUid;
         String strAdjustData = "";
 
@@ -848,7 +847,7 @@ public class SdkConector : MonoBehaviour
             // Reads the id from the LoginServer panel, so that panel must already exist.
             int serverId = Mgr.UI.GetPanel<LoginServer>(FrameID.FRAME_LOGINSERVER).GetServerID();
 
-            Dictionary<int, ServerConfig_File.CServer_Data> gameServerDic = Mgr.Instance.initServer.serverConfig.GetGameServerDic();
+            Dictionary<int, GameServerObj> gameServerDic = Mgr.Instance.initServer.serverConfig.GetGameServerDic();
             if(gameServerDic.ContainsKey(serverId))
                 vipSerStr = gameServerDic[serverId].ser_name;
             else

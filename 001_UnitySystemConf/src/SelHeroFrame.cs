@@ -2,10 +2,9 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using UnityEngine;
+using static UnityEngine.Object;
 using Game;
-using Game.UI;
 using LitJson;
-using Game.SDK;
 
 /// <summary>
 /// Team selection panel. m_Total holds every owned hero's icon, keyed by hero id. m_DstDic holds
@@ -1892,7 +1891,7 @@ class SelHeroFrame : UIBasePanel
 			// The stage entry condition is checked against the full list, helpers included, before
 			// anything is saved or sent.
 			EctypeCondCheckRes res = EctypeCondition.checkCon_Enter(ele.m_Condition, selHeroList, true);
-			if(res != EctypeCondCheckRes.OK)
+			if(res != EctypeCondCheckRes.ECChkOk)
 			{
 				//限制出战英雄：上阵该英雄后，不满足副本条件
 				if(!string.IsNullOrEmpty(EctypeCondition.s_ErrMsg))

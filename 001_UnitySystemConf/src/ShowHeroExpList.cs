@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnitySystemConf;
-using Utility;
 
 /// <summary>
 /// Panel for feeding experience items to heroes by tap or hold, showing level caps and reporting

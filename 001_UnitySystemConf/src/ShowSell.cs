@@ -138,7 +138,7 @@ class ShowSell : UIBasePanel
 		// The count is sent as a ushort; the 9999 cap in Show keeps it inside that range.
 		_item.m_usItemNum = (ushort)m_i;
 		object[] _objs = new object[]{_item};
-		AppInvoker.CallServer((int)MsgID.MSGID_CS_BACKPACK_SELLITEM,_objs);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_SELL_ITEM,_objs);
 	}
 
 	/// <summary>

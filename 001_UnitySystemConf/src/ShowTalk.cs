@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Game;
+using UnitySystemConf;
 
 /// <summary>
 /// 战前喊话小人

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Mogo.GameData;
-using Mogo.Util;
 using System;
 
 class SplashAnima

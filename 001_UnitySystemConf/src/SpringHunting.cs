@@ -629,7 +629,7 @@ class SpringHunting : UIBasePanel
 
     public void OpenRewardView(GameObject go)
     {
-        byte bPointtype = (byte)RankPointType.RankPointtype_SpringHunting;
+        byte bPointtype = (byte)CCommonRankList.RankType.RT_SpringHunting;
         Mgr.UI.GetPanel<CCommonRankList>(FrameID.FRAME_COMMONRANKLIST).SendGetRankInfoMsg(bPointtype, 0);
     }
 
@@ -977,7 +977,7 @@ class SpringHunting : UIBasePanel
     {
         Mgr.UI.GetPanel<UIShop>(FrameID.FRAME_SHOP).m_curSelSource = UIShop.ShopSource.SpringHuntingShop;
         Mgr.UI.Active(FrameID.FRAME_SHOP, null, true, eUIPrioType.Prio_Default);
-        Mgr.UI.GetPanel<CShopMgr>(FrameID.FRAME_SHOPMGR).ShowRed((int)ShopManager.ShopTypeIndex.SpringHuntingShop, true);
+        Mgr.UI.GetPanel<CShopMgr>(FrameID.FRAME_SHOPMGR).ShowRed((int)ShopType.BOSS, true);
     }
 
     public override void Update()

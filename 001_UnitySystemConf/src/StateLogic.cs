@@ -45,6 +45,33 @@ public class StateLogic
     }
 
     /// <summary>
+    /// Values of BaseUnitAIBase.unit_statues.
+    /// </summary>
+    public static class Enum_State
+    {
+        public const int S_Dead = BaseUnitAIBase.UNIT_DEAD;
+    }
+
+    /// <summary>
+    /// Kinds of state BaseUnitAIBase.isOwnState asks about.
+    /// </summary>
+    public static class Behavior
+    {
+        public const int B_Action = 0;
+    }
+
+    /// <summary>
+    /// Action states: keys of RoleStates.specials (Enum_Special) that hold a unit's action.
+    /// </summary>
+    public static class Action
+    {
+        public const int A_Idle = (int)Enum_Special.dizziness;
+        public const int A_2h = (int)Enum_Special.frozen;
+        public const int A_Skill = (int)Enum_Special.knockout;
+        public const int A_GetProp = (int)Enum_Special.changeBody;
+    }
+
+    /// <summary>
     /// Lazily created on first call. Initialization must run before any effect is applied, because
     /// acc and m_StateController are only set there.
     /// </summary>
@@ -315,7 +342,7 @@ public class StateLogic
             ShakeCamera shakeObj = null;
             if (m_StateController) shakeObj = m_StateController.GetComponent<ShakeCamera>();
             if (shakeObj)
-                shakeObj.StartShake((float)curStateAcc.m_effectInfo.m_Shake);
+                shakeObj.StartShake(curStateAcc.m_effectInfo.m_Shake);
         }
         //文本
         if (curStateAcc.m_effectInfo.m_EffectText != "0")

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using Msg.CrossServerBattleMsg;
 using UnitySystemConf;
 using UnityEngine;
 
@@ -396,7 +395,7 @@ public class StaticMethod : MonoBehaviour
     /// <summary>
     /// 动画连播
     /// </summary>
-    public static void PlayAnimation(MonoBehaviour tar, Animation ani, string[] animationName)
+    public static void PlayAnimation(MonoBehaviour tar, Animation ani, params string[] animationName)
     {
         // Any running sequence is stopped first, so that two chains do not fight over the same
         // Animation.

@@ -102,7 +102,7 @@ public class SystemTextManager
     /// with orig "{0}" and sub {1, 2} gives "1 and 2". Extra sub entries are ignored; a string no
     /// longer than orig is returned unchanged.
     /// </summary>
-    public static string ModifyString(string str, string orig, object[] sub)
+    public static string ModifyString(string str, string orig, params object[] sub)
     {
         if (str.Length <= orig.Length)
             return str;

@@ -5,8 +5,6 @@ using LitJson;
 
 using UnityEngine;
 
-using UnityEngine.UI;
-using UIWidgets;
 
 /// <summary>
 /// 玩家系统表数据

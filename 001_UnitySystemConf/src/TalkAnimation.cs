@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnitySystemConf;
 
 internal class TalkAnimation:UIBasePanel
 {

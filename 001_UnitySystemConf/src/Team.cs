@@ -1,4 +1,3 @@
-using ProtoBuf;
 
 class C2SMsgChangeHead_Req : Wrapper
 {

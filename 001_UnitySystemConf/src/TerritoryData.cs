@@ -586,7 +586,7 @@ public class TerritoryData
         reqFlag = true;
         CSMsgRequestGetTerritoryInfo msg = new CSMsgRequestGetTerritoryInfo();
         object[] data = { msg };
-        AppInvoker.CallServer((int)ENUM_Request.en_GetTerritoryInfo, data);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO, data);
     }
     #endregion
 

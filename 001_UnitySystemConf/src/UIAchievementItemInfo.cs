@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Msg_Data;
-using Msg;
 
 /// <summary>
 /// Dialog that shows one achievement-shop reward with up to two prices and sends the buy request.

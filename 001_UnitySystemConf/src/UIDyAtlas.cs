@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Loads NGUI atlases one at a time from a queue and assigns them to sprites waiting for them.

@@ -369,7 +369,7 @@ internal class UIEvolutionSucceed : UIBasePanel
         
         ShowHeroModel();
         SetRelListData();
-        Game.ResourceManager.Instance.TryGetResObj(_effectName, ShowEffect, null, true, true, Game.ResMgr.Resource.UFResUseType.UI);
+        Game.ResourceManager.Instance.TryGetResObj(_effectName, ShowEffect, null, true, true, ResMgr.Resource.UFResUseType.UI);
 
         //卡牌等级上限解锁文字
 	    bool bShouldConverted = false;

@@ -271,7 +271,7 @@ class UIHeroCard : UIBasePanel
         model.transform.parent = m_heroPos;
         model.transform.localPosition = Vector3.zero;
         if (panel.m_UIInfo && panel.m_UIInfo.m_Sprite_bg) {
-            MisaVia.ChangeRenderQueue.SetGoBeforeTarget(model, panel.m_UIInfo.m_Sprite_bg);
+            ChangeRenderQueue.SetGoBeforeTarget(model, panel.m_UIInfo.m_Sprite_bg);
         }
         m_model[m_heroId] = model;
 

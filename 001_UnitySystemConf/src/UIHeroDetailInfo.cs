@@ -480,7 +480,7 @@ internal class UIHeroDetailInfo : UIBasePanel
 		m_curShowIndex = (int)Enum_page.HeroRelShip;
 		m_button_page[(int)Enum_page.HeroRelShip].isEnabled = false;
 
-		CHeroData hero = CData_Hero.GetInstance().GetValue_ByID(heroIndex);
+		CData_Hero_Element hero = CData_Hero.GetInstance().GetValue_ByID(heroIndex);
 		// The relationship page is given the hero's relation ID array rather than the hero ID.
 		int[] heroRelId = hero.m_RelationShip;
 		

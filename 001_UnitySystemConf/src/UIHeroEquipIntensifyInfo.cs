@@ -1,5 +1,4 @@
 using Game;
-using Mobile;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,8 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Game;
-using Game.UI;
-using Utilitys;
+using UnitySystemConf;
 
 class UIHeroSkills : UIBasePanel
 {
@@ -220,7 +219,7 @@ class UIHeroSkills : UIBasePanel
 
         object[] args = new object[] { Send_Lv };
 
-        AppInvoker.CallServer((int)ixyq_command.xyq_upskilllevel, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_UP_SKILL_LEVEL, args);
     }
 
 
@@ -261,7 +260,7 @@ class UIHeroSkills : UIBasePanel
 
         object[] args = new object[] { Send_Lv };
 
-        AppInvoker.CallServer((int)ixyq_command.xyq_upskilllevel, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_UP_SKILL_LEVEL, args);
     }
     #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using AppDto;
 
 /// <summary>
 /// Item detail popup shared by four callers; OpenFrom picks which button group is shown and which

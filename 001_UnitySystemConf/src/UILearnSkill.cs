@@ -1,5 +1,4 @@
 using UnityEngine;
-using TableConfig;
 
 /// <summary>
 /// Short notice for a newly learned skill; Active must receive a CData_Skill_Element or the cast

@@ -110,7 +110,7 @@ class UIOpenGift : UIBasePanel
         foreach (KeyValuePair<int, int> pair in UnitySystemConf.SystemData.m_BagData)
         {
             cpe = CData_Present.GetInstance().GetValue_ByItemId(pair.Key);
-            if (!cpe.GetError() && cpe.m_Type == (int)CData_Present.PresentType.PresentType_AnduyaBox)
+            if (!cpe.GetError() && cpe.m_Type == (int)Present_Type.PT_RandItem)
             {
                 m_GiftData.Add(pair.Key, pair.Value);
             }  
@@ -122,7 +122,7 @@ class UIOpenGift : UIBasePanel
         foreach (KeyValuePair<int, int> pair in UnitySystemConf.SystemData.m_BagData)
         {
             item = CData_Item.GetInstance().GetValue_ByItemID(pair.Key);
-            if (item.m_Type == (int)CData_Item.ItemType.ItemType_PresentBox && !m_GiftData.ContainsKey(pair.Key))
+            if (item.m_Type == (int)ItemType.ItemType_PresentBox && !m_GiftData.ContainsKey(pair.Key))
             {
                 m_GiftData.Add(pair.Key, pair.Value);
             }
@@ -174,7 +174,7 @@ class UIOpenGift : UIBasePanel
         if (!elm.GetError())
         { 
             //加血包
-            if ((int)CData_Present.PresentType.PresentType_BloodBox == elm.m_Type)
+            if ((int)Present_Type.PT_ChooseItem == elm.m_Type)
             {
                 CPackageView.PackageShowInfo install = new CPackageView.PackageShowInfo();
                 install.itemId = elm.m_ItemId;
@@ -183,7 +183,7 @@ class UIOpenGift : UIBasePanel
                 Mgr.UI.Active(FrameID.FRAME_PACKAGEVIEW, install);     //打开背包
             }
             //四象仪式
-            else if ((int)CData_Present.PresentType.PresentType_AnduyaBox == elm.m_Type)
+            else if ((int)Present_Type.PT_RandItem == elm.m_Type)
             {
                 Mgr.UI.Active(FrameID.FRAME_ANDUYABOX, m_curGiftID);
             }
@@ -196,7 +196,7 @@ class UIOpenGift : UIBasePanel
                 call.m_uiItemID = (uint)m_curGiftID;
 
                 object[] oParams = new object[] { call };
-                AppInvoker.CallServer((int)GameCmd.NET_C2SMsgUseItem, oParams);
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, oParams);
             }
         }
     }

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Mogo.GameData;
-using Mogo.Util;
 
 class UIPreLoading : BaseFrame {
     UI_FirstLoadingUI m_UIScripte;

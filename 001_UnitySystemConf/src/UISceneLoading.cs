@@ -2,12 +2,7 @@ using System.Collections.Generic;
 using System;
 using System.Security.Cryptography;
 using UnityEngine;
-using Mgr;
 using LitJson;
-using Com.Game.Command;
-using Com.Game.Protocol;
-using Com.Game.Source;
-using Com.Game.Manager;
 using ICSharpCode.SharpZipLib.Zip;
 
 

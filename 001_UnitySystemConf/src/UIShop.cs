@@ -4,23 +4,10 @@ using System.Collections;
 
 
 using Game;
-using Game.UI;
-using Game.Util;
 
-using UnityUI = UnityEngine.UI;
 
-using LF_RelativeSystemConfig;
 
-using Game.ResMgr;
-using Module.Log;
-using Game.Message;
 using UnityEngine;
-using proto;
-using Game.Operaton;
-using Client_Data;
-using ResID = Framework.Data.ResID;
-using Data;
-using EVENT_Operation = Data.EVENT_Operation;
 
 
 class UIShop :UIBasePanel

@@ -1,11 +1,4 @@
 using UnityEngine;
-using Game.UI;
-using GameMsg;
-using GameProto;
-using Game.UIControl;
-using Common.Utility;
-using Client.Utility;
-using Dragon.CustomerEvent;
 using Game;
 
 /// <summary>

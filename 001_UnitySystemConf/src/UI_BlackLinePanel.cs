@@ -2,9 +2,6 @@
 // Desc  : 黑边界面
 //=========================
 using UnityEngine;
-using Mgr;
-using Com.Game.Utils;
-using Com.Game.Source;
 
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Holds the hall of fame screen's widget references. InitView fills every field by a fixed child

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Holds the hard-challenge map screen's widget references, bound in InitView from fixed child

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Holds the reward panel's bindings. Its paths start at this object with no m_uipos parent, unlike

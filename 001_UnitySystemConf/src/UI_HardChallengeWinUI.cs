@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Holds the hard-challenge result screen's bindings. Win and lose backgrounds are separate nodes,

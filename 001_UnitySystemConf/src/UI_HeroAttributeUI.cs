@@ -1,5 +1,4 @@
 using UnityEngine;
-using Obnotro.Util;
 /// <summary>
 /// Binds the hero attribute screen to its layout. InitView looks up every widget by a path relative
 /// to this object, so renaming or moving a node in the layout means changing the matching string

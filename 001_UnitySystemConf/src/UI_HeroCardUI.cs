@@ -1,5 +1,4 @@
 using UnityEngine;
-using Obnotro.Util;
 /// <summary>
 /// Binds the hero card screen's widgets by path, in the same way as UI_HeroAttributeUI. A missing
 /// node or component throws at the first failing line and leaves the rest unbound.

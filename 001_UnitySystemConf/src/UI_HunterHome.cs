@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using Game;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using HISTORY_STRUCT;
 using UnitySystemConf;
 using MisaVia;
-using DG.Tweening;
 using System.Linq;
 
 internal class UI_HunterHome : UIBasePanel

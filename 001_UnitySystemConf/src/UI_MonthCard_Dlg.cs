@@ -3,7 +3,6 @@ using System.Collections;
 using Game;
 using System;
 using System.Collections.Generic;
-using Mgr;
 using UnitySystemConf;
 using System.Reflection;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Game;
 using System;
-using Mgr;
 
 public class UI_ObbDownLoaderUI : UIScriptInfo
 {
@@ -408,11 +407,11 @@ public class UI_ObbDownLoader_Dlg : UIBasePanel
         {
             // The tip reads the item ID from the pressed icon's UIEquipPro component, so every
             // icon that gets this handler needs one.
-            Game.ShowTip.Instance.Start(go.GetComponent<UIEquipPro>().m_ItemPro.m_ItemID, Game.DescTipType.Item, go.transform, true);
+            ShowTip.Instance.Start(go.GetComponent<UIEquipPro>().m_ItemPro.m_ItemID, DescTipType.Item, go.transform, true);
         }
         else
         {
-            Game.ShowTip.Instance.Close();
+            ShowTip.Instance.Close();
         }
     }
     #endregion

@@ -1,4 +1,5 @@
 using UnityEngine;
+using static UnityEngine.Object;
 using System.Collections.Generic;
 
 public class UI_PVPCaseGet_Dlg : UIBasePanel

@@ -1,5 +1,3 @@
-using DataCenter;
-using GameFramework;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -2,9 +2,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Module.Log;
-using ProtoBuf;
-using Messager;
 
 /// <summary>
 /// Promotion dialog: requests the examiner list when shown, builds one row per examiner, and sends

@@ -1,4 +1,3 @@
-using AppDto;
 
 /// <summary>
 /// Holds a reference to every named node of the reward screen. InitView fills them by path from the

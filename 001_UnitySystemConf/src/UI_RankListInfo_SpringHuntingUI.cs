@@ -1,5 +1,4 @@
 using UnityEngine;
-using AppDto;
 
 /// <summary>
 /// One row of the hunting ranking list. InitView binds its background and name label by path.

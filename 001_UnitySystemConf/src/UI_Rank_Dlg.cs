@@ -188,7 +188,7 @@ public class UI_Rank_Dlg : UIBasePanel
 
         object[] param = { Msg };
 
-        AppInvoker.CallServer((int)EMsgCSID.EMID_ReqLadderRankInPool, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_RANKINPOOL, param);
 
         UIScrollView UV = m_UIInfo.m_Panel.GetComponent<UIScrollView>();
         if (UV != null)
@@ -234,7 +234,7 @@ public class UI_Rank_Dlg : UIBasePanel
         }
 
         RefBtnState(go);
-        byte ucType = (byte)ERankType.ERT_LadderScore_Rank;
+        byte ucType = (byte)CCommonRankList.RankType.RT_PVPLadding;
         Mgr.UI.GetPanel<CCommonRankList>(FrameID.FRAME_COMMONRANKLIST).SendGetRankInfoMsg(ucType);
     }
     void UI_Rank_OnClick_Button_TapFriend(GameObject go)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Logic;
 /// <summary>
 /// View for the hero bundle store screen. InitView binds every field from the child hierarchy by
 /// path, so the prefab's names and nesting form the contract this class relies on.

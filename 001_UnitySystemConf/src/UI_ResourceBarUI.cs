@@ -1,9 +1,6 @@
 using System.Xml.Serialization;
 using UnityEngine;
 using LuaInterface;
-using BaseLogicDataClass;
-using BaseLogicCommon;
-using BaseLogicCmd;
 
 /// <summary>
 /// Holds references to the parts of the top resource bar, looked up once by InitView. Every field

@@ -1,9 +1,6 @@
 using System.Xml.Serialization;
 using UnityEngine;
 using LuaInterface;
-using BaseLogicDataClass;
-using BaseLogicCommon;
-using BaseLogicCmd;
 
 /// <summary>
 /// Holds references to the character menu's header, its left-hand tab buttons and the back button,

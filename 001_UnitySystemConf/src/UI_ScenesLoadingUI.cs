@@ -1,9 +1,6 @@
 using System.Xml.Serialization;
 using UnityEngine;
 using LuaInterface;
-using BaseLogicDataClass;
-using BaseLogicCommon;
-using BaseLogicCmd;
 
 /// <summary>
 /// Holds references to the loading screen's star row, progress bar, info text and background

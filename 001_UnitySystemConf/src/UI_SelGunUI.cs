@@ -1,9 +1,6 @@
 using System.Xml.Serialization;
 using UnityEngine;
 using LuaInterface;
-using BaseLogicDataClass;
-using BaseLogicCommon;
-using BaseLogicCmd;
 
 /// <summary>
 /// Holds references to the weapon picker: the list panel, one gun button inside it, and the close

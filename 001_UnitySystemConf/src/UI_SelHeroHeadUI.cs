@@ -1,9 +1,6 @@
 using System.Xml.Serialization;
 using UnityEngine;
 using LuaInterface;
-using BaseLogicDataClass;
-using BaseLogicCommon;
-using BaseLogicCmd;
 
 /// <summary>
 /// Holds references to the hero portrait card: icon, level, stars, name, HP bars, power value and

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Kermit;
-using Phantom;
 
 /// <summary>
 /// Holds handles to the sweep-result panel's scene elements, filled once by InitView from fixed

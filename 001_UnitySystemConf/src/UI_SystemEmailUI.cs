@@ -1,6 +1,4 @@
 using UnityEngine;
-using Kermit;
-using Phantom;
 
 /// <summary>
 /// Binds the system mail panel; every element hangs under m_uipos, so that node must exist.

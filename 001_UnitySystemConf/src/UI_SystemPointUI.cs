@@ -1,6 +1,4 @@
 using UnityEngine;
-using Kermit;
-using Phantom;
 
 /// <summary>
 /// Plain MonoBehaviour with no InitView, so these fields are only set through the inspector or by

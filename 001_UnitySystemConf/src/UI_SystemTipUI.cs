@@ -1,6 +1,4 @@
 using UnityEngine;
-using Kermit;
-using Phantom;
 
 /// <summary>
 /// Binds a two-button tip dialog whose title, text and button labels are all reachable for the

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Kermit;
-using Phantom;
 
 /// <summary>
 /// Binds only the single talk label of the dialogue animation.

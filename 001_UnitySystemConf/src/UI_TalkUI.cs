@@ -1,6 +1,4 @@
 using UnityEngine;
-using Kermit;
-using Phantom;
 
 /// <summary>
 /// Binds the two-speaker dialogue panel; group 1 and group 2 each carry their own name and text

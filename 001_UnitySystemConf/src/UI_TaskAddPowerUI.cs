@@ -1,6 +1,4 @@
 using UnityEngine;
-using Kermit;
-using Phantom;
 
 /// <summary>
 /// Binds the power top-up task entry, including the fill-get group that carries the cost label.

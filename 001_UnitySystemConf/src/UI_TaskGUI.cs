@@ -1,6 +1,4 @@
 using UnityEngine;
-using Kermit;
-using Phantom;
 
 /// <summary>
 /// Internal MonoBehaviour with no InitView; its fields are only set from outside.

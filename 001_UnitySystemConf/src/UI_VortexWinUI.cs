@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 
 /// <summary>
 /// Binds the victory dialog's widgets by fixed hierarchy paths. Every path must match the prefab

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 
 /// <summary>
 /// Binds the reward-claim dialog's widgets. All nodes live under m_GameObject_GetReward, so

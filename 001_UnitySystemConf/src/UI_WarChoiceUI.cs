@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 
 /// <summary>
 /// Binds one battle-choice entry. It has an unlocked branch (m_ActInfo) and a locked branch

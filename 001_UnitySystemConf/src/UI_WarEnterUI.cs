@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 
 /// <summary>
 /// Binds the battle entry screen. The two choice slots sit under m_Panel, inside the bottom-centre

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 
 /// <summary>
 /// Binds the world notice banner. Only the label is nested, under ChatPanel; the three sprites are

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Holds the head card's bindings for the hero experience page. All paths are relative to the card

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Holds the hero experience page's bindings. Only the black backdrop sits at the root, and

@@ -1,5 +1,3 @@
-using Game.UI.UIPathUtil;
-using Net;
 using UnityEngine;
 
 /// <summary>

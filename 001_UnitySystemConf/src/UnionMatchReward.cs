@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
 using ResMgr;
-using Utils;
 using UnityEngine;
 
 //公会冠军赛排名奖励

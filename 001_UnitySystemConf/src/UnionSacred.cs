@@ -3,7 +3,6 @@ using LitJson;
 using System.Collections.Generic;
 using ICSharpCode.SharpZipLib.Zip;
 using ResMgr;
-using Utils;
 using UnityEngine;
 
 //公会奉纳

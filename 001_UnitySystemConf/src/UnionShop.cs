@@ -1,5 +1,3 @@
-using room;
-using ST.Client.UI;
 using System;
 using System.Collections;
 using System.Collections.Generic;

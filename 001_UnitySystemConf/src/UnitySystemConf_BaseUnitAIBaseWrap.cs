@@ -2393,6 +2393,30 @@ public partial class UnitySystemConf_BaseUnitAIBaseWrap
         return 0;
 	}
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_myTeam(IntPtr L)
+    {
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+        UnitySystemConf.BaseUnitAIBase obj = (UnitySystemConf.BaseUnitAIBase)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				 LuaDLL.luaL_error(L, "unknown member name myTeam");
+			}
+			else
+			{
+            	LuaDLL.luaL_error(L, "attempt to index myTeam on a nil value");
+			}
+		}
+
+        LuaScriptMgr.Push(L, obj.myTeam);
+        return 1;
+	}
+
+    [MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int set_myTeam(IntPtr L)
     {
 		object o = LuaScriptMgr.GetLuaObject(L, 1);
@@ -2908,6 +2932,30 @@ public partial class UnitySystemConf_BaseUnitAIBaseWrap
 
 		obj.isTouchSkillState = LuaScriptMgr.GetBoolean(L, 3);
         return 0;
+	}
+
+    [MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_eLockType(IntPtr L)
+    {
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+        UnitySystemConf.BaseUnitAIBase obj = (UnitySystemConf.BaseUnitAIBase)o;
+
+		if (obj == null)
+		{
+			LuaTypes types = LuaDLL.lua_type(L, 1);
+
+			if (types == LuaTypes.LUA_TTABLE)
+			{
+				 LuaDLL.luaL_error(L, "unknown member name eLockType");
+			}
+			else
+			{
+            	LuaDLL.luaL_error(L, "attempt to index eLockType on a nil value");
+			}
+		}
+
+        LuaScriptMgr.Push(L, obj.eLockType);
+        return 1;
 	}
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Game;
 using UnityEngine;
-using AppDto;
 
 /// <summary>
 /// Leader figure on the world map: walks waypoint paths between stage grids and drives the flag,

@@ -76,7 +76,7 @@ internal class WorldMapProp
     /// Returns every stage that shares passId's flag group (ability, chapter, GID). It logs a
     /// warning and returns null when the story config is missing or the group was never indexed.
     /// </summary>
-    public Dictionary<int, Dictionary<int, CData_EctypeCfg_Element>> GetFlagDictById(int passId)
+    public Dictionary<int, CData_EctypeCfg_Element> GetFlagDictById(int passId)
     {
         CData_EctypeStoryCfg_Element storyConfig = CData_EctypeStoryCfg.GetInstance().GetValue_ByEctypeID(passId);
         if (storyConfig.GetError())

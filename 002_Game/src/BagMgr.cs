@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnitySystemConf;
-using Lang;
 
 /// <summary>
 /// Applies reward items to the player's stored currencies and bag.

@@ -1,10 +1,7 @@
-using Dragon.Update;
-using HdBinaryReader;
 using System;
 using System.Collections;
 using System.Diagnostics;
 using System.Reflection;
-using Dragon.Net;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
 

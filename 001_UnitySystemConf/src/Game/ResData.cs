@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UnitMap;
-using UnityEngine.UI;
 using UnitySystemConf;
 
 namespace Game
@@ -102,7 +100,7 @@ namespace Game
 		/// Loads the asset bundle dependencies first, then the asset itself. Textures skip the
 		/// dependency step.
 		/// </summary>
-		class ResourceLoadTask
+		internal class ResourceLoadTask
 		{
 				private int dependCount;
 				private int loadDependCount;

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using SystemEx;
 using ResMgr.Resource;
 using UnitySystemConf;
-using Mgr.Prop;
-using UI.Form.EctypeBasic;
 using UnityEngine;
 
 namespace Game
@@ -433,6 +430,17 @@ namespace Game
         }
 
 
+        /// <summary>
+        /// Queues one art load (its effect dependencies first); it is counted in
+        /// m_CurrentAllTaskCount until LoadComplete or LoadFail reports back.
+        /// </summary>
+        public void AddArtPrefab(string file, UFResUseType resUseType, Action<UnityEngine.Object> action = null, Action<UnityEngine.Object> failback = null, bool bAutoDestory = true, bool bDepend = false)
+        {
+            LoadCount++;
+            m_CurrentAllTaskCount++;
+            ResData.ResourceLoadTask.ParseData(file, resUseType, action, failback, bAutoDestory);
+        }
+
         public  void AddTaskLoad(string file, System.Action<UnityEngine.Object> action)
         {
             this.AddArtPrefab(file, UFResUseType.UFResUseType_Level, action );  // 在战斗还需要用时，最好把战斗用到的都预加载一遍
@@ -571,7 +579,7 @@ namespace Game
             {
                 #region 带玩家
 
-                CPVPEnterItem pvpItem = null;
+                PoolHeroDataDB pvpItem = null;
                 // Multi-hero PVP uses a single competitor record. Otherwise the record is looked
                 // up by enemy rank, and a rank without an entry skips all opponent loading.
                 if (SystemGlobal.s_IsMorePvp)

@@ -253,7 +253,7 @@ public class BulletBase : BulletBaseObject
                         param[itIdx] = bt.target;
                         itIdx += 1;
                     }
-                    bool bSkiR = lgmLua.ExcuGlobalLuaFunc(sFunStr, param);
+                    lgmLua.ExcuGlobalLuaFunc(sFunStr, param);
                 }
             }
             Bullet_tg btp = beffs.GetComponent<Bullet_tg>();
@@ -773,7 +773,7 @@ public class BulletHurt : BulletHurtBase
         if (teams == BaseUnitAIBase.TeamType.EmenyTeam)
             moveTarget.transform.rotation = Quaternion.Euler(0, 0, 0);
         GameObject go = moveTarget;
-        CParabolaMove pm = CParabolaMove.createAction(go, targetPoint, height, moveTime, true);
+        CParabolaMove.createAction(go, targetPoint, height, moveTime, true);
     }
 
     private void PPPP(string s)

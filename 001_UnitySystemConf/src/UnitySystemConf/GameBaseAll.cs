@@ -346,7 +346,7 @@ namespace UnitySystemConf
             }
             object[] param = new object[] { pkgLogin };
 
-            AppInvoker.CallServer((int)MessageKind.MSGID_REQUESTVERIFYTOKEN, param);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTVERIFYTOKEN, param);
             ILog.Warn("SDKLogin End: " + pkgLogin);
 
         }
@@ -364,7 +364,7 @@ namespace UnitySystemConf
             pkgLogin.m_strExtInfo = "";
 
             object[] param = new object[] { pkgLogin };
-            AppInvoker.CallServer((int)MessageKind.MSGID_REQUESTVERIFYTOKEN, param);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTVERIFYTOKEN, param);
         }
 
         uint GetNewClientVersion()
@@ -389,7 +389,7 @@ namespace UnitySystemConf
             pkgLogin.m_strExtInfo = "";
 
             object[] param = new object[] { pkgLogin };
-            AppInvoker.CallServer((int)MessageKind.MSGID_REQUESTVERIFYTOKEN, param);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTVERIFYTOKEN, param);
 
         }
 
@@ -397,7 +397,7 @@ namespace UnitySystemConf
         {
             CSMsgRequestHello svrHello = new CSMsgRequestHello();
             object[] param = new object[] { svrHello };
-            AppInvoker.CallServer((int)MessageKind.MSGID_REQUESTHELLO, param);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTHELLO, param);
         }
 
         void OnConnectCallBackRet(bool bSuccess)

@@ -1,0 +1,152 @@
+using UnityEngine;
+
+/// <summary>
+/// Binds the controls that CUnionLevelup uses, by path under m_uipos.
+/// </summary>
+public class UI_UnionLvUpUI : UIScriptInfo
+{
+	public GameObject m_Button_Add0;
+	public GameObject m_Button_Add1;
+	public GameObject m_Button_Add2;
+	public GameObject m_Button_Close;
+	public GameObject m_Button_CloseAddConfirm;
+	public GameObject m_Button_Confirm;
+	public GameObject m_Button_Point1;
+	public GameObject m_Button_Point2;
+	public GameObject m_Button_Point3;
+	public GameObject m_Button_Point4;
+	public GameObject m_ButtonReward_Confirm;
+	public GameObject m_GameObject_AddConfirm;
+	public GameObject m_GameObject_AddConfirm0;
+	public GameObject m_GameObject_AddConfirm1;
+	public GameObject m_GameObject_AddConfirm2;
+	public GameObject m_GameObject_RewardDrop;
+	public GameObject m_GetMessage1;
+	public GameObject m_GetMessage2;
+	public GameObject m_GetMessage3;
+	public GameObject m_GetMessage4;
+	public UILabel m_ItemNum;
+	public UILabel m_Label_Add0;
+	public UILabel m_Label_Add1;
+	public UILabel m_Label_Add2;
+	public UILabel m_Label_AddConfirm0;
+	public UILabel m_Label_AddConfirm1;
+	public UILabel m_Label_AddConfirm2;
+	public UILabel m_Label_AddConfirmDec0;
+	public UILabel m_Label_AddConfirmDec1;
+	public UILabel m_Label_AddConfirmDec2;
+	public UILabel m_Label_AddConfirmPrice0;
+	public UILabel m_Label_AddConfirmPrice1;
+	public UILabel m_Label_AddConfirmPrice2;
+	public UILabel m_Label_AddConfirmTitle0;
+	public UILabel m_Label_AddConfirmTitle1;
+	public UILabel m_Label_AddConfirmTitle2;
+	public UILabel m_Label_AddDec0;
+	public UILabel m_Label_AddDec1;
+	public UILabel m_Label_AddDec2;
+	public UILabel m_Label_AddPrice0;
+	public UILabel m_Label_AddPrice1;
+	public UILabel m_Label_AddPrice2;
+	public UILabel m_Label_AddTitle0;
+	public UILabel m_Label_AddTitle1;
+	public UILabel m_Label_AddTitle2;
+	public UILabel m_Label_DoubleMarkDec;
+	public UILabel m_Label_HadAdd0;
+	public UILabel m_Label_HadAdd1;
+	public UILabel m_Label_HadAdd2;
+	public UILabel m_Label_ItemNum1;
+	public UILabel m_Label_ItemNum2;
+	public UILabel m_Label_ItemNum3;
+	public UILabel m_Label_ItemNum4;
+	public UILabel m_Label_Point1;
+	public UILabel m_Label_Point2;
+	public UILabel m_Label_Point3;
+	public UILabel m_Label_Point4;
+	public UILabel m_Label_ProcessNum1;
+	public UILabel m_Label_ProcessNum2;
+	public UILabel m_Label_UnionContributionNum;
+	public UISprite m_Sprite_Point1;
+	public UISprite m_Sprite_Point2;
+	public UISprite m_Sprite_Point3;
+	public UISprite m_Sprite_Point4;
+	public UISprite m_UnionContribution1;
+	public UISprite m_UnionContribution2;
+	public UISprite m_UnionContribution3;
+	public UISprite m_UnionContribution4;
+
+	public override void InitView()
+	{
+		if (null == base.gameObject)
+		{
+			return;
+		}
+		m_Button_Add0 = base.gameObject.transform.FindChild("m_uipos/m_Button_Add0").gameObject;
+		m_Button_Add1 = base.gameObject.transform.FindChild("m_uipos/m_Button_Add1").gameObject;
+		m_Button_Add2 = base.gameObject.transform.FindChild("m_uipos/m_Button_Add2").gameObject;
+		m_Button_Close = base.gameObject.transform.FindChild("m_uipos/m_Button_Close").gameObject;
+		m_Button_CloseAddConfirm = base.gameObject.transform.FindChild("m_uipos/m_Button_CloseAddConfirm").gameObject;
+		m_Button_Confirm = base.gameObject.transform.FindChild("m_uipos/m_Button_Confirm").gameObject;
+		m_Button_Point1 = base.gameObject.transform.FindChild("m_uipos/m_Button_Point1").gameObject;
+		m_Button_Point2 = base.gameObject.transform.FindChild("m_uipos/m_Button_Point2").gameObject;
+		m_Button_Point3 = base.gameObject.transform.FindChild("m_uipos/m_Button_Point3").gameObject;
+		m_Button_Point4 = base.gameObject.transform.FindChild("m_uipos/m_Button_Point4").gameObject;
+		m_ButtonReward_Confirm = base.gameObject.transform.FindChild("m_uipos/m_ButtonReward_Confirm").gameObject;
+		m_GameObject_AddConfirm = base.gameObject.transform.FindChild("m_uipos/m_GameObject_AddConfirm").gameObject;
+		m_GameObject_AddConfirm0 = base.gameObject.transform.FindChild("m_uipos/m_GameObject_AddConfirm0").gameObject;
+		m_GameObject_AddConfirm1 = base.gameObject.transform.FindChild("m_uipos/m_GameObject_AddConfirm1").gameObject;
+		m_GameObject_AddConfirm2 = base.gameObject.transform.FindChild("m_uipos/m_GameObject_AddConfirm2").gameObject;
+		m_GameObject_RewardDrop = base.gameObject.transform.FindChild("m_uipos/m_GameObject_RewardDrop").gameObject;
+		m_GetMessage1 = base.gameObject.transform.FindChild("m_uipos/m_GetMessage1").gameObject;
+		m_GetMessage2 = base.gameObject.transform.FindChild("m_uipos/m_GetMessage2").gameObject;
+		m_GetMessage3 = base.gameObject.transform.FindChild("m_uipos/m_GetMessage3").gameObject;
+		m_GetMessage4 = base.gameObject.transform.FindChild("m_uipos/m_GetMessage4").gameObject;
+		m_ItemNum = base.gameObject.transform.FindChild("m_uipos/m_ItemNum").GetComponent<UILabel>();
+		m_Label_Add0 = base.gameObject.transform.FindChild("m_uipos/m_Label_Add0").GetComponent<UILabel>();
+		m_Label_Add1 = base.gameObject.transform.FindChild("m_uipos/m_Label_Add1").GetComponent<UILabel>();
+		m_Label_Add2 = base.gameObject.transform.FindChild("m_uipos/m_Label_Add2").GetComponent<UILabel>();
+		m_Label_AddConfirm0 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirm0").GetComponent<UILabel>();
+		m_Label_AddConfirm1 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirm1").GetComponent<UILabel>();
+		m_Label_AddConfirm2 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirm2").GetComponent<UILabel>();
+		m_Label_AddConfirmDec0 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirmDec0").GetComponent<UILabel>();
+		m_Label_AddConfirmDec1 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirmDec1").GetComponent<UILabel>();
+		m_Label_AddConfirmDec2 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirmDec2").GetComponent<UILabel>();
+		m_Label_AddConfirmPrice0 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirmPrice0").GetComponent<UILabel>();
+		m_Label_AddConfirmPrice1 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirmPrice1").GetComponent<UILabel>();
+		m_Label_AddConfirmPrice2 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirmPrice2").GetComponent<UILabel>();
+		m_Label_AddConfirmTitle0 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirmTitle0").GetComponent<UILabel>();
+		m_Label_AddConfirmTitle1 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirmTitle1").GetComponent<UILabel>();
+		m_Label_AddConfirmTitle2 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddConfirmTitle2").GetComponent<UILabel>();
+		m_Label_AddDec0 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddDec0").GetComponent<UILabel>();
+		m_Label_AddDec1 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddDec1").GetComponent<UILabel>();
+		m_Label_AddDec2 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddDec2").GetComponent<UILabel>();
+		m_Label_AddPrice0 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddPrice0").GetComponent<UILabel>();
+		m_Label_AddPrice1 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddPrice1").GetComponent<UILabel>();
+		m_Label_AddPrice2 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddPrice2").GetComponent<UILabel>();
+		m_Label_AddTitle0 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddTitle0").GetComponent<UILabel>();
+		m_Label_AddTitle1 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddTitle1").GetComponent<UILabel>();
+		m_Label_AddTitle2 = base.gameObject.transform.FindChild("m_uipos/m_Label_AddTitle2").GetComponent<UILabel>();
+		m_Label_DoubleMarkDec = base.gameObject.transform.FindChild("m_uipos/m_Label_DoubleMarkDec").GetComponent<UILabel>();
+		m_Label_HadAdd0 = base.gameObject.transform.FindChild("m_uipos/m_Label_HadAdd0").GetComponent<UILabel>();
+		m_Label_HadAdd1 = base.gameObject.transform.FindChild("m_uipos/m_Label_HadAdd1").GetComponent<UILabel>();
+		m_Label_HadAdd2 = base.gameObject.transform.FindChild("m_uipos/m_Label_HadAdd2").GetComponent<UILabel>();
+		m_Label_ItemNum1 = base.gameObject.transform.FindChild("m_uipos/m_Label_ItemNum1").GetComponent<UILabel>();
+		m_Label_ItemNum2 = base.gameObject.transform.FindChild("m_uipos/m_Label_ItemNum2").GetComponent<UILabel>();
+		m_Label_ItemNum3 = base.gameObject.transform.FindChild("m_uipos/m_Label_ItemNum3").GetComponent<UILabel>();
+		m_Label_ItemNum4 = base.gameObject.transform.FindChild("m_uipos/m_Label_ItemNum4").GetComponent<UILabel>();
+		m_Label_Point1 = base.gameObject.transform.FindChild("m_uipos/m_Label_Point1").GetComponent<UILabel>();
+		m_Label_Point2 = base.gameObject.transform.FindChild("m_uipos/m_Label_Point2").GetComponent<UILabel>();
+		m_Label_Point3 = base.gameObject.transform.FindChild("m_uipos/m_Label_Point3").GetComponent<UILabel>();
+		m_Label_Point4 = base.gameObject.transform.FindChild("m_uipos/m_Label_Point4").GetComponent<UILabel>();
+		m_Label_ProcessNum1 = base.gameObject.transform.FindChild("m_uipos/m_Label_ProcessNum1").GetComponent<UILabel>();
+		m_Label_ProcessNum2 = base.gameObject.transform.FindChild("m_uipos/m_Label_ProcessNum2").GetComponent<UILabel>();
+		m_Label_UnionContributionNum = base.gameObject.transform.FindChild("m_uipos/m_Label_UnionContributionNum").GetComponent<UILabel>();
+		m_Sprite_Point1 = base.gameObject.transform.FindChild("m_uipos/m_Sprite_Point1").GetComponent<UISprite>();
+		m_Sprite_Point2 = base.gameObject.transform.FindChild("m_uipos/m_Sprite_Point2").GetComponent<UISprite>();
+		m_Sprite_Point3 = base.gameObject.transform.FindChild("m_uipos/m_Sprite_Point3").GetComponent<UISprite>();
+		m_Sprite_Point4 = base.gameObject.transform.FindChild("m_uipos/m_Sprite_Point4").GetComponent<UISprite>();
+		m_UnionContribution1 = base.gameObject.transform.FindChild("m_uipos/m_UnionContribution1").GetComponent<UISprite>();
+		m_UnionContribution2 = base.gameObject.transform.FindChild("m_uipos/m_UnionContribution2").GetComponent<UISprite>();
+		m_UnionContribution3 = base.gameObject.transform.FindChild("m_uipos/m_UnionContribution3").GetComponent<UISprite>();
+		m_UnionContribution4 = base.gameObject.transform.FindChild("m_uipos/m_UnionContribution4").GetComponent<UISprite>();
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+using LuaInterface;
+
+public class UtilWrap
+{
+	public static void Register(IntPtr L)
+	{
+		// The project's scripts use none of this type's members, so only the type itself is bound.
+		LuaMethod[] regs = new LuaMethod[]
+		{
+			new LuaMethod("GetClassType", new LuaCSFunction(UtilWrap.GetClassType))
+		};
+
+		LuaField[] fields = new LuaField[0];
+
+		LuaScriptMgr.RegisterLib(L, "Util", typeof(Util), regs, fields, typeof(object));
+	}
+
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	private static int GetClassType(IntPtr L)
+	{
+		LuaScriptMgr.Push(L, UtilWrap.classType);
+		return 1;
+	}
+
+	private static Type classType = typeof(Util);
+}

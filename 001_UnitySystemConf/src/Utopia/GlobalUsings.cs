@@ -1,0 +1,2 @@
+// SystemGlobal stands in namespace Utopia; its callers across 001 name it unqualified.
+global using Utopia;

@@ -1,0 +1,9 @@
+namespace Utopia
+{
+    /// <summary>
+    /// Base of the process-wide state holders (SystemGlobal).
+    /// </summary>
+    class SystemInterface
+    {
+    }
+}

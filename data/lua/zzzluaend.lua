@@ -1,0 +1,1 @@
+-- The last file of the list: LuaGameMain takes its presence as "the Lua files are unpacked".

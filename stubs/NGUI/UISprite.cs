@@ -1,0 +1,62 @@
+// Stand-in for NGUI (the Unity widget kit): UISprite, UITexture, UIAtlas and UISpriteData (names and sizes kept, nothing drawn).
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public class UISpriteData
+{
+	public string name = "Sprite";
+	public int width;
+	public int height;
+}
+
+public class UIAtlas : MonoBehaviour
+{
+	public List<UISpriteData> spriteList = new List<UISpriteData>();
+
+	public UISpriteData GetSprite(string name)
+	{
+		if (string.IsNullOrEmpty(name)) return null;
+		for (int i = 0; i < spriteList.Count; ++i)
+		{
+			UISpriteData sd = spriteList[i];
+			if (sd != null && sd.name == name) return sd;
+		}
+		return null;
+	}
+}
+
+public class UISprite : UIBasicSprite
+{
+	[SerializeField] protected UIAtlas mAtlas;
+	[SerializeField] protected string mSpriteName;
+
+	public UIAtlas atlas
+	{
+		get { return mAtlas; }
+		set { mAtlas = value; }
+	}
+
+	public string spriteName
+	{
+		get { return mSpriteName; }
+		set { mSpriteName = value; }
+	}
+
+	public UISpriteData GetAtlasSprite()
+	{
+		return mAtlas != null ? mAtlas.GetSprite(mSpriteName) : null;
+	}
+}
+
+public class UITexture : UIBasicSprite
+{
+	[SerializeField] protected Texture mTexture;
+
+	public Texture mainTexture
+	{
+		get { return mTexture; }
+		set { mTexture = value; }
+	}
+}

@@ -1,0 +1,293 @@
+// Stand-in for the Unity engine (UnityEngine): GameObject (active flags, layer, tag, components, Find, messages) and the blank placeholders made from bundles.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public sealed class GameObject : Object
+	{
+		[NonSerialized] internal List<Component> m_Components = new List<Component>();
+		[NonSerialized] internal Transform m_Transform;
+		[NonSerialized] internal bool m_ActiveSelf = true;
+		// made from a bundle: answers every child path and component looked up (see Transform.Find, GetComponent)
+		[NonSerialized] internal bool m_Placeholder;
+		[NonSerialized] internal bool m_DontDestroyOnLoad;
+		// an asset loaded from a bundle (a prefab): not in the scene, its scripts do not run
+		[NonSerialized] internal bool m_Asset;
+		int m_Layer;
+		string m_Tag = "Untagged";
+
+		public GameObject() : this("New Game Object") { }
+
+		public GameObject(string name)
+		{
+			m_Name = name;
+			m_Transform = new Transform();
+			m_Transform.m_GameObject = this;
+			m_Components.Add(m_Transform);
+			Scene.AddRoot(this);
+		}
+
+		public GameObject(string name, params Type[] components) : this(name)
+		{
+			foreach (Type t in components) AddComponent(t);
+		}
+
+		internal static GameObject MakePlaceholder(string name, bool asset)
+		{
+			GameObject go = new GameObject(name);
+			go.m_Placeholder = true;
+			if (asset)
+			{
+				go.m_Asset = true;
+				Scene.RemoveRoot(go);
+			}
+			return go;
+		}
+
+		public GameObject gameObject { get { return this; } }
+		public Transform transform { get { return m_Transform; } }
+
+		public int layer { get { return m_Layer; } set { m_Layer = value; } }
+		public string tag { get { return m_Tag; } set { m_Tag = value ?? "Untagged"; } }
+		public bool CompareTag(string tag) { return m_Tag == tag; }
+		public bool isStatic;
+
+		public bool activeSelf { get { return m_ActiveSelf; } }
+		public bool activeInHierarchy
+		{
+			get
+			{
+				if (m_Destroyed) return false;
+				for (Transform t = m_Transform; t != null; t = t.m_Parent)
+					if (!t.m_GameObject.m_ActiveSelf) return false;
+				return true;
+			}
+		}
+		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+
+		public void SetActive(bool value)
+		{
+			if (m_ActiveSelf == value || m_Destroyed) return;
+			bool was = activeInHierarchy;
+			m_ActiveSelf = value;
+			bool now = activeInHierarchy;
+			if (was != now) Scene.ActivationChanged(this, now);
+		}
+		public void SetActiveRecursively(bool state)
+		{
+			foreach (Transform t in m_Transform.m_Children.ToArray()) t.gameObject.SetActiveRecursively(state);
+			SetActive(state);
+		}
+
+		// --- components ---
+		public Component AddComponent(Type componentType)
+		{
+			if (componentType == null || !typeof(Component).IsAssignableFrom(componentType) || componentType.IsAbstract || componentType.IsInterface)
+			{
+				Debug.LogError("AddComponent: cannot add '" + componentType + "' to '" + name + "'");
+				return null;
+			}
+			if (componentType == typeof(Transform)) return m_Transform;
+			foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+				if (req.m_Type0 != null && GetLocalComponent(req.m_Type0) == null && !req.m_Type0.IsAbstract) AddComponent(req.m_Type0);
+			Component c = (Component)Activator.CreateInstance(componentType, true);
+			c.m_GameObject = this;
+			m_Components.Add(c);
+			MonoBehaviour mb = c as MonoBehaviour;
+			if (mb != null) Scene.Added(mb);
+			return c;
+		}
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+		public Component AddComponent(string className) { return AddComponent(Scene.FindType(className)); }
+
+		internal Component GetLocalComponent(Type type)
+		{
+			for (int i = 0; i < m_Components.Count; i++)
+			{
+				Component c = m_Components[i];
+				if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
+			}
+			return null;
+		}
+
+		public Component GetComponent(Type type)
+		{
+			if (type == null) return null;
+			Component c = GetLocalComponent(type);
+			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface)
+				c = AddComponent(type);
+			return c;
+		}
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public Component GetComponent(string type)
+		{
+			for (int i = 0; i < m_Components.Count; i++)
+				if (!m_Components[i].m_Destroyed && m_Components[i].GetType().Name == type) return m_Components[i];
+			if (m_Placeholder)
+			{
+				Type t = Scene.FindType(type);
+				if (t != null) return GetComponent(t);
+			}
+			return null;
+		}
+
+		public Component[] GetComponents(Type type)
+		{
+			List<Component> r = new List<Component>();
+			for (int i = 0; i < m_Components.Count; i++)
+				if (!m_Components[i].m_Destroyed && type.IsInstanceOfType(m_Components[i])) r.Add(m_Components[i]);
+			return r.ToArray();
+		}
+		public T[] GetComponents<T>()
+		{
+			List<T> r = new List<T>();
+			for (int i = 0; i < m_Components.Count; i++)
+				if (!m_Components[i].m_Destroyed && m_Components[i] is T) r.Add((T)(object)m_Components[i]);
+			return r.ToArray();
+		}
+		public void GetComponents<T>(List<T> results)
+		{
+			results.Clear();
+			results.AddRange(GetComponents<T>());
+		}
+
+		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
+		public Component GetComponentInChildren(Type type, bool includeInactive)
+		{
+			Component c = FindInChildren(this, type, includeInactive);
+			if ((object)c == null && m_Placeholder && (includeInactive || activeInHierarchy)) c = GetComponent(type);
+			return c;
+		}
+		static Component FindInChildren(GameObject go, Type type, bool includeInactive)
+		{
+			if (!includeInactive && !go.activeInHierarchy) return null;
+			Component c = go.GetLocalComponent(type);
+			if ((object)c != null) return c;
+			foreach (Transform t in go.m_Transform.m_Children)
+			{
+				c = FindInChildren(t.m_GameObject, type, includeInactive);
+				if ((object)c != null) return c;
+			}
+			return null;
+		}
+		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
+		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
+
+		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
+		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+		{
+			List<Component> r = new List<Component>();
+			CollectInChildren(this, type, includeInactive, r);
+			return r.ToArray();
+		}
+		static void CollectInChildren(GameObject go, Type type, bool includeInactive, List<Component> r)
+		{
+			if (!includeInactive && !go.activeInHierarchy) return;
+			for (int i = 0; i < go.m_Components.Count; i++)
+				if (!go.m_Components[i].m_Destroyed && type.IsInstanceOfType(go.m_Components[i])) r.Add(go.m_Components[i]);
+			foreach (Transform t in go.m_Transform.m_Children.ToArray()) CollectInChildren(t.m_GameObject, type, includeInactive, r);
+		}
+		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			Component[] all = GetComponentsInChildren(typeof(T), includeInactive);
+			T[] r = new T[all.Length];
+			for (int i = 0; i < all.Length; i++) r[i] = (T)(object)all[i];
+			return r;
+		}
+		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
+		{
+			result.Clear();
+			result.AddRange(GetComponentsInChildren<T>(includeInactive));
+		}
+
+		public Component GetComponentInParent(Type type)
+		{
+			for (Transform t = m_Transform; t != null; t = t.m_Parent)
+			{
+				if (!t.m_GameObject.activeInHierarchy) continue;
+				Component c = t.m_GameObject.GetLocalComponent(type);
+				if ((object)c != null) return c;
+			}
+			return null;
+		}
+		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
+
+		// the old shortcut properties
+		public Animation animation { get { return GetComponent<Animation>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public Camera camera { get { return GetComponent<Camera>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
+		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
+
+		// --- messages ---
+		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		{
+			if (!Scene.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
+		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
+		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+		{
+			bool got = false;
+			foreach (GameObject go in Scene.Subtree(this))
+				if (go.activeInHierarchy) got |= Scene.Send(go, methodName, parameter);
+			if (!got && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+		}
+		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
+		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+		{
+			bool got = false;
+			for (Transform t = m_Transform; t != null; t = t.m_Parent) got |= Scene.Send(t.m_GameObject, methodName, value);
+			if (!got && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
+		}
+
+		// --- finding ---
+		public static GameObject Find(string name)
+		{
+			if (string.IsNullOrEmpty(name)) return null;
+			bool rooted = name[0] == '/';
+			string path = rooted ? name.Substring(1) : name;
+			int slash = path.IndexOf('/');
+			string first = slash < 0 ? path : path.Substring(0, slash);
+			string rest = slash < 0 ? null : path.Substring(slash + 1);
+			foreach (GameObject go in rooted ? Scene.Roots() : Scene.AllGameObjects(false))
+			{
+				if (go.name != first || !go.activeInHierarchy) continue;
+				if (rest == null) return go;
+				Transform t = go.m_Transform.Find(rest);
+				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+			}
+			return null;
+		}
+		public static GameObject FindGameObjectWithTag(string tag)
+		{
+			foreach (GameObject go in Scene.AllGameObjects(false))
+				if (go.m_Tag == tag) return go;
+			return null;
+		}
+		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+		public static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			List<GameObject> r = new List<GameObject>();
+			foreach (GameObject go in Scene.AllGameObjects(false))
+				if (go.m_Tag == tag) r.Add(go);
+			return r.ToArray();
+		}
+	}
+
+	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
+}

@@ -1,0 +1,269 @@
+// Stand-in for the Unity engine (UnityEngine): WWW (files and loopback HTTP), AssetBundle (the stand-in's format: the bundle's bytes are its main asset's bytes) and TextAsset.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+
+namespace UnityEngine
+{
+	public class WWW : IDisposable
+	{
+		static readonly HttpClient s_Http = new HttpClient() { Timeout = TimeSpan.FromSeconds(30) };
+
+		string m_Url;
+		byte[] m_Bytes;
+		string m_Error;
+		bool m_Done;
+		AssetBundle m_Bundle;
+		bool m_BundleMade;
+		public ThreadPriority threadPriority = ThreadPriority.Normal;
+
+		public WWW(string url) { Begin(url, null); }
+		public WWW(string url, byte[] postData) { Begin(url, postData); }
+		public WWW(string url, WWWForm form) { Begin(url, form != null ? form.data : null); }
+
+		// gives only bundles: the bundle is opened as it arrives
+		public static WWW LoadFromCacheOrDownload(string url, int version)
+		{
+			WWW w = new WWW(url);
+			if (w.m_Error == null) { AssetBundle opened = w.assetBundle; }
+			return w;
+		}
+
+		void Begin(string url, byte[] postData)
+		{
+			m_Url = url ?? "";
+			string lower = m_Url.ToLowerInvariant();
+			if (lower.StartsWith("http://") || lower.StartsWith("https://"))
+			{
+				// fetched at once (only loopback stand-ins are asked), so frame counts do not depend on the network's speed
+				Fetch(postData);
+				return;
+			}
+			string path = m_Url;
+			if (lower.StartsWith("file://"))
+			{
+				path = m_Url.Substring(7);
+				if (!File.Exists(path)) path = Uri.UnescapeDataString(path);
+			}
+			try { m_Bytes = File.ReadAllBytes(path); }
+			catch (Exception) { m_Error = "Couldn't open file " + path; m_Bytes = new byte[0]; }
+			m_Done = true;
+		}
+
+		void Fetch(byte[] postData)
+		{
+			try
+			{
+				HttpResponseMessage r = postData == null
+					? s_Http.GetAsync(m_Url).GetAwaiter().GetResult()
+					: s_Http.PostAsync(m_Url, new ByteArrayContent(postData)).GetAwaiter().GetResult();
+				m_Bytes = r.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+				if (!r.IsSuccessStatusCode) m_Error = (int)r.StatusCode + " " + r.ReasonPhrase;
+			}
+			catch (Exception e)
+			{
+				m_Bytes = new byte[0];
+				m_Error = e.InnerException != null ? e.InnerException.Message : e.Message;
+			}
+			m_Done = true;
+		}
+
+		public string url { get { return m_Url; } }
+		public bool isDone { get { return m_Done; } }
+		public float progress { get { return m_Done ? 1f : 0f; } }
+		public string error { get { return m_Done ? m_Error : null; } }
+		public byte[] bytes { get { return m_Done ? m_Bytes : null; } }
+		public int size { get { return m_Done && m_Bytes != null ? m_Bytes.Length : 0; } }
+		public string text
+		{
+			get
+			{
+				if (!m_Done || m_Bytes == null) return "";
+				int skip = m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF ? 3 : 0;
+				return Encoding.UTF8.GetString(m_Bytes, skip, m_Bytes.Length - skip);
+			}
+		}
+
+		public AssetBundle assetBundle
+		{
+			get
+			{
+				if (!m_Done || m_Error != null) return null;
+				if (!m_BundleMade)
+				{
+					m_BundleMade = true;
+					m_Bundle = AssetBundle.Open(m_Bytes, m_Url);
+				}
+				return m_Bundle;
+			}
+		}
+
+		public void Dispose() { }
+
+		public static string EscapeURL(string s) { return WebUtility.UrlEncode(s); }
+		public static string UnEscapeURL(string s) { return WebUtility.UrlDecode(s); }
+	}
+
+	public sealed class WWWForm
+	{
+		readonly List<KeyValuePair<string, string>> m_Fields = new List<KeyValuePair<string, string>>();
+		public void AddField(string fieldName, string value) { m_Fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
+		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+		public byte[] data
+		{
+			get
+			{
+				StringBuilder sb = new StringBuilder();
+				foreach (KeyValuePair<string, string> f in m_Fields)
+				{
+					if (sb.Length > 0) sb.Append('&');
+					sb.Append(WWW.EscapeURL(f.Key)).Append('=').Append(WWW.EscapeURL(f.Value));
+				}
+				return Encoding.UTF8.GetBytes(sb.ToString());
+			}
+		}
+	}
+
+	public class TextAsset : Object
+	{
+		internal byte[] m_Bytes = new byte[0];
+
+		public byte[] bytes { get { return m_Bytes; } }
+		public string text
+		{
+			get
+			{
+				int skip = m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF ? 3 : 0;
+				return Encoding.UTF8.GetString(m_Bytes, skip, m_Bytes.Length - skip);
+			}
+		}
+		public override string ToString() { return text; }
+	}
+
+	// A bundle holds one asset made from its bytes: asked for as a TextAsset it gives the bytes; asked for as a
+	// GameObject (a prefab or a scene) it gives a blank placeholder named after the asset; an empty bundle's main
+	// asset is such a placeholder. Other asset kinds are blank objects of the kind asked for.
+	public sealed class AssetBundle : Object
+	{
+		static readonly List<AssetBundle> s_Loaded = new List<AssetBundle>();
+
+		byte[] m_Bytes;
+		string m_Source;
+		string m_AssetName;
+		readonly Dictionary<string, Object> m_Assets = new Dictionary<string, Object>();
+
+		internal static AssetBundle Open(byte[] bytes, string source)
+		{
+			foreach (AssetBundle b in s_Loaded)
+				if (b.m_Source == source)
+				{
+					Debug.LogError("The asset bundle '" + source + "' can't be loaded because another asset bundle with the same files is already loaded.");
+					return null;
+				}
+			AssetBundle bundle = new AssetBundle();
+			bundle.m_Bytes = bytes ?? new byte[0];
+			bundle.m_Source = source;
+			string file = source.Replace('\\', '/');
+			file = file.Substring(file.LastIndexOf('/') + 1);
+			int dot = file.IndexOf('.');
+			bundle.m_AssetName = dot > 0 ? file.Substring(0, dot) : file;
+			bundle.m_Name = bundle.m_AssetName;
+			s_Loaded.Add(bundle);
+			return bundle;
+		}
+
+		public static AssetBundle CreateFromFile(string path)
+		{
+			if (!File.Exists(path)) return null;
+			return Open(File.ReadAllBytes(path), path);
+		}
+		public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return Open(binary, "memory:" + Guid.NewGuid()); }
+
+		internal static bool HasScene(string levelName)
+		{
+			foreach (AssetBundle b in s_Loaded)
+				if (string.Equals(b.m_AssetName, levelName, StringComparison.OrdinalIgnoreCase)) return true;
+			return false;
+		}
+
+		internal static void ResetAll() { s_Loaded.Clear(); }
+
+		public Object mainAsset { get { return Load(m_AssetName); } }
+
+		public bool Contains(string name) { return true; }
+
+		public Object Load(string name) { return Load(name, typeof(Object)); }
+		public Object Load(string name, Type type)
+		{
+			if (m_Destroyed || type == null) return null;
+			if (type == typeof(Object)) type = m_Bytes.Length == 0 ? typeof(GameObject) : typeof(TextAsset);
+			string key = type.FullName + "/" + name;
+			Object asset;
+			if (m_Assets.TryGetValue(key, out asset) && asset) return asset;
+			asset = MakeAsset(name, type, m_Bytes);
+			if ((object)asset != null) m_Assets[key] = asset;
+			return asset;
+		}
+		public T Load<T>(string name) where T : Object { return (T)Load(name, typeof(T)); }
+
+		public AssetBundleRequest LoadAsync(string name, Type type)
+		{
+			AssetBundleRequest r = new AssetBundleRequest();
+			r.m_Asset = Load(name, type);
+			r.m_Done = true;
+			return r;
+		}
+
+		public Object[] LoadAll() { return new Object[] { mainAsset }; }
+		public Object[] LoadAll(Type type) { Object o = Load(m_AssetName, type); return (object)o != null ? new Object[] { o } : new Object[0]; }
+
+		public void Unload(bool unloadAllLoadedObjects)
+		{
+			s_Loaded.Remove(this);
+			if (unloadAllLoadedObjects)
+				foreach (Object o in m_Assets.Values) Scene.DestroyNow(o);
+			m_Assets.Clear();
+			m_Destroyed = true;
+		}
+
+		// an asset of the kind asked for, made from bytes (also used by Resources.Load)
+		internal static Object MakeAsset(string name, Type type, byte[] bytes)
+		{
+			if (type == typeof(GameObject)) return GameObject.MakePlaceholder(name, true);
+			if (type == typeof(TextAsset))
+			{
+				TextAsset t = new TextAsset();
+				t.m_Name = name;
+				t.m_Bytes = bytes;
+				return t;
+			}
+			if (typeof(Component).IsAssignableFrom(type))
+			{
+				if (type.IsAbstract || type.IsInterface) return null;
+				return GameObject.MakePlaceholder(name, true).GetComponent(type);
+			}
+			if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract) return null;
+			Object o;
+			if (type == typeof(Texture2D))
+			{
+				Texture2D tex = new Texture2D(2, 2);
+				tex.LoadImage(bytes);
+				o = tex;
+			}
+			else if (type == typeof(Material)) o = new Material((Shader)null);
+			else if (type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null) o = (Object)Activator.CreateInstance(type, true);
+			else return null;
+			o.m_Name = name;
+			return o;
+		}
+	}
+
+	public class AssetBundleRequest : AsyncOperation
+	{
+		internal Object m_Asset;
+		public Object asset { get { return m_Asset; } }
+	}
+}
