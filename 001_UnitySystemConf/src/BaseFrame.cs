@@ -194,7 +194,7 @@ public class BaseFrame : IFrame {
 	/// Activating a frame that is already active only repeats ActiveComplete, so the view refresh
 	/// and guide check run again.
 	/// </summary>
-	public virtual void Active(object arg)
+	public virtual void Active(object arg = null)
 	{
 		if (actived)
 		{

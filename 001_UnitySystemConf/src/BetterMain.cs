@@ -4742,7 +4742,7 @@ public class BetterMain : UnitySystemConf.BetterMainBase
 
         {
             object[] param = { msg };
-            AppInvoker.CallServer((ushort)MessageKind.ID_C2S_CRUSADE_HURT_MONSTER_BLOOD, param);
+            AppInvoker.CallServer((short)MessageKind.ID_C2S_CRUSADE_HURT_MONSTER_BLOOD, param);
         }
     }
     public void setTryAcSklID(int heroid, int gunidx = -1)

@@ -222,7 +222,7 @@ class CBusActFestival : UIBasePanel
         mGetMsg.m_ucWellID = (byte)nCurIndex;
 
         object[] args = { mGetMsg };
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, args);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, args);
         //发送请求
     }
 

@@ -252,7 +252,7 @@ class CBusLimitCharge : UIBasePanel
         CSMsgRequestGetHolidayReward msgReq = new CSMsgRequestGetHolidayReward();
         msgReq.ucType = (byte)nActID;
         msgReq.ucIndex = nId;
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_GET_HOLIDAY_REWARD, msgReq);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_GET_HOLIDAY_REWARD, msgReq);
     }
 
     public void IconPress(GameObject go, bool bIsPress)

@@ -144,7 +144,7 @@ class CBusPresentCode : UIBasePanel
         // encoding.
         byte[] arrayStrEncrypted = System.Text.Encoding.Default.GetBytes(strCode);
         msg.m_szCardNumber = (byte[])arrayStrEncrypted.Clone();
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_CARD_VERIFY, msg);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_CARD_VERIFY, msg);
     }
     void OnCodeOk(GameObject go)
     {

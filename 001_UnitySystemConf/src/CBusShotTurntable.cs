@@ -122,7 +122,7 @@ class CBusShotTurntable : UIBasePanel
 
         //发送请求
         CSMsgRequestActShoot msg = new CSMsgRequestActShoot();
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_ACT_SHOOT, msg);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_ACT_SHOOT, msg);
     }
     private void PlayEffStart1(UnityEngine.Object obj)
     {
@@ -136,7 +136,7 @@ class CBusShotTurntable : UIBasePanel
     private void ReqShootInfo()
     {
         CSMsgRequestActShootInfo msg = new CSMsgRequestActShootInfo();
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_ACT_SHOOT_INFO, msg);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_ACT_SHOOT_INFO, msg);
     }
     private void OnConfirm(GameObject go)
     {

@@ -149,7 +149,7 @@ class CBusAcDayRecharge : UIBasePanel
         C2SMsgReqBusActReward pkt = new C2SMsgReqBusActReward();
         pkt.m_ucType = 2;
         pkt.m_ucWellID = 1;    //1,2,3三个
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, pkt);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, pkt);
     }
     public void OnBtnRecharge(GameObject go)
     {
@@ -329,7 +329,7 @@ class CBusAchievement : UIBasePanel   //成就，等级成就
     {
         int type = (int)AchieveType.Achieve_Level;
         // 领取成就
-        Mgr.RPC.Remote.achieveAward(type);
+        Mgr.RPC.Remote.achieveAward((byte)type);
     }
     public void IconPress(GameObject go, bool bIsPress)
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ResMgr;
+using Resource = ResMgr.Resource;
 
 /// <summary>
 /// Holds the dungeon settings table, keyed by m_EctypeID. One shared instance is created on first

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ResMgr;
+using Resource = ResMgr.Resource;
 
 /// <summary>
 /// One preset hero line-up. Each array holds one entry per hero slot, read from ';'-separated

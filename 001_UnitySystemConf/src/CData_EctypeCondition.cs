@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ResMgr;
+using Resource = ResMgr.Resource;
 
 /// <summary>
 /// One entry condition with up to five integer parameters and three display texts.

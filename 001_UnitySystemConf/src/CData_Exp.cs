@@ -107,6 +107,11 @@ public class CData_Exp : CData_VirBase
     private static CData_Exp m_Instance = null;
 
     /// <summary>
+    /// The experience kinds of the table's type column: the lord's account and a hero.
+    /// </summary>
+    public enum ExpType { Acount = 1, Hero = 2 }
+
+    /// <summary>
     /// Created lazily on first call, with no locking, so the first call is expected from a single
     /// thread.
     /// </summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System;//异常
 using UnityEngine;
 using ResMgr;
+using Resource = ResMgr.Resource;
 
 public class CData_HeroEquip : CData_VirBase
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ResMgr;
+using Resource = ResMgr.Resource;
 using UnityEngine;
 /// <summary>
 /// Singleton table of rank tiers keyed by m_PVPRankID, filled from the text table or a binary

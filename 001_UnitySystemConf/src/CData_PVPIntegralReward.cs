@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ResMgr;
+using Resource = ResMgr.Resource;
 using UnityEngine;
 /// <summary>
 /// One integral reward pack. m_bError starts true and is cleared only by a loader, which lets

@@ -22,6 +22,29 @@ public class CData_Tutorial : CData_VirBase
 	/// exactly one row, and several subIDs can share one ID.
 	/// </summary>
 	Dictionary<int,Dictionary<int,CData_Tutorial_Element>> m_Data = new Dictionary<int, Dictionary<int, CData_Tutorial_Element>>();//数据
+
+	//引导步骤类型(m_fnshop)
+	public enum OnTutorFnshOp
+	{
+		TFO_Btn = 1,		//面板引导
+		TFO_TalkB4Win = 2,	//说话
+		TFO_Wait = 3,		//等待
+		TFO_OpenPanel = 4,	//打开界面
+		TFO_End = 5,		//结束
+	}
+	//引导城市(m_showcity)
+	public enum ShowCity
+	{
+		SC_CityOff = 1,
+		SC_CityOn = 2,
+	}
+	//跳过方式(m_skip[0])
+	public enum OnTutorSkipOp
+	{
+		TKO_NextStep = 0,	//跳过当前步骤
+		TKO_SkipOne = 2,	//跳过当前引导
+		TKO_SkipByID = 3,	//跳到 m_skip[1] 的引导
+	}
 	
 	//Method/////////////////////////////////////////////////////////////
 	//获取数据类的唯一实例

@@ -330,7 +330,7 @@ class CPVPEnter : UIBasePanel
 
                 // The double marker lights when today's weekday is listed for activity 4 and its
                 // multiplier is not 1. A missing config row leaves the marker off.
-                CData_ActiveDouble tmpActivityInfo = CData_ActiveDouble.GetInstance().GetValue_ByActiveID(4);
+                CData_ActiveDouble_Element tmpActivityInfo = CData_ActiveDouble.GetInstance().GetValue_ByActiveID(4);
                 int nCurrWeekDay = GameUtility.GetInstance().GetWeekDayToday();
                 bool bVal = false;
                 if (false == tmpActivityInfo.GetError())

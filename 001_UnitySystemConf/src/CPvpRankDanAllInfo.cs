@@ -187,23 +187,23 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 			{
 				// Diamonds are added only when positive; coins and battle reward always get an
 				// entry, and zero values are dropped by the check at 185.
-				dictionary.Add(50, value.m_DiamondReward);
+				dictionary.Add(50, (int)value.m_DiamondReward);
 			}
-			dictionary.Add(51, value.m_CoinReward);
-			dictionary.Add(53, value.m_BattleReward);
+			dictionary.Add(51, (int)value.m_CoinReward);
+			dictionary.Add(53, (int)value.m_BattleReward);
 			// An item whose id collides with a currency key or an earlier item is skipped, because
 			// Dictionary.Add would throw on a duplicate key.
 			if (value.m_ItemID1 > 0 && !dictionary.ContainsKey(value.m_ItemID1))
 			{
-				dictionary.Add(value.m_ItemID1, value.m_ItemNums1);
+				dictionary.Add(value.m_ItemID1, (int)value.m_ItemNums1);
 			}
 			if (value.m_ItemID2 > 0 && !dictionary.ContainsKey(value.m_ItemID2))
 			{
-				dictionary.Add(value.m_ItemID2, value.m_ItemNums2);
+				dictionary.Add(value.m_ItemID2, (int)value.m_ItemNums2);
 			}
 			if (value.m_ItemID3 > 0 && !dictionary.ContainsKey(value.m_ItemID3))
 			{
-				dictionary.Add(value.m_ItemID3, value.m_ItemNums3);
+				dictionary.Add(value.m_ItemID3, (int)value.m_ItemNums3);
 			}
 			int num = 0;
 			foreach (KeyValuePair<int, int> item3 in dictionary)
@@ -421,21 +421,21 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 		Dictionary<int, int> dictionary = new Dictionary<int, int>();
 		if (value_ByPackTypeAndPackId.m_DiamondReward > 0)
 		{
-			dictionary.Add(50, value_ByPackTypeAndPackId.m_DiamondReward);
+			dictionary.Add(50, (int)value_ByPackTypeAndPackId.m_DiamondReward);
 		}
-		dictionary.Add(51, value_ByPackTypeAndPackId.m_CoinReward);
-		dictionary.Add(53, value_ByPackTypeAndPackId.m_BattleReward);
+		dictionary.Add(51, (int)value_ByPackTypeAndPackId.m_CoinReward);
+		dictionary.Add(53, (int)value_ByPackTypeAndPackId.m_BattleReward);
 		if (value_ByPackTypeAndPackId.m_ItemID1 > 0 && !dictionary.ContainsKey(value_ByPackTypeAndPackId.m_ItemID1))
 		{
-			dictionary.Add(value_ByPackTypeAndPackId.m_ItemID1, value_ByPackTypeAndPackId.m_ItemNums1);
+			dictionary.Add(value_ByPackTypeAndPackId.m_ItemID1, (int)value_ByPackTypeAndPackId.m_ItemNums1);
 		}
 		if (value_ByPackTypeAndPackId.m_ItemID2 > 0 && !dictionary.ContainsKey(value_ByPackTypeAndPackId.m_ItemID2))
 		{
-			dictionary.Add(value_ByPackTypeAndPackId.m_ItemID2, value_ByPackTypeAndPackId.m_ItemNums2);
+			dictionary.Add(value_ByPackTypeAndPackId.m_ItemID2, (int)value_ByPackTypeAndPackId.m_ItemNums2);
 		}
 		if (value_ByPackTypeAndPackId.m_ItemID3 > 0 && !dictionary.ContainsKey(value_ByPackTypeAndPackId.m_ItemID3))
 		{
-			dictionary.Add(value_ByPackTypeAndPackId.m_ItemID3, value_ByPackTypeAndPackId.m_ItemNums3);
+			dictionary.Add(value_ByPackTypeAndPackId.m_ItemID3, (int)value_ByPackTypeAndPackId.m_ItemNums3);
 		}
 		// Type 1 icons go in the rank reward row; any other type goes in the tier reward row.
 		Transform transform = ((type != 1) ? m_UIInfo.m_GameObject_PVPDanRewardPos1.transform : m_UIInfo.m_GameObject_PVPRankRewardPos1.transform);

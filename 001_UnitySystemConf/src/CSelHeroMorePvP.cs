@@ -495,7 +495,7 @@ class CSelHeroMorePvP : UIBasePanel
         msg.m_ucPetID = (byte)UnitySystemConf.SystemData.m_CurUnionPVPDefPetID;
         msg.m_ucGunID = UnitySystemConf.SystemData.m_UnionPVPInfo.m_ucGunID;
         msg.m_arrHeros = arrHeros;
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_GROUP_BATTLE_CHANGE_DEF, msg);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_GROUP_BATTLE_CHANGE_DEF, msg);
     }
 
     void InitSummon()
@@ -1037,12 +1037,12 @@ class CSelHeroMorePvP : UIBasePanel
         }
         else
         {
-            CData_PVPMoreHeroMain_Element xEle = CData_PVPMoreHeroMain.GetInstance().GetValue_ByMainLv(UnitySystemConf.SystemData.m_ucLevel);
-            if (xEle.GetError() == false)
+            CData_PVPMoreHeroMain_Element mainEle = CData_PVPMoreHeroMain.GetInstance().GetValue_ByMainLv(UnitySystemConf.SystemData.m_ucLevel);
+            if (mainEle.GetError() == false)
             {
                 // In this branch the total minus four gives the second-team capacity. For example,
                 // a total of 9 leaves 5 picks.
-                tempSelNum = xEle.m_BattleHeroNum - 4;
+                tempSelNum = mainEle.m_BattleHeroNum - 4;
             }
         }
 
@@ -1096,10 +1096,10 @@ class CSelHeroMorePvP : UIBasePanel
                             }
                             if (musicObj == null)
                             {
-                                CData_Hero_Element xEle = CData_Hero.GetInstance().GetValue_ByID(key);
-                                if (xEle.GetError() == false)
+                                CData_Hero_Element heroEle = CData_Hero.GetInstance().GetValue_ByID(key);
+                                if (heroEle.GetError() == false)
                                 {
-                                    musicObj = MusicPlayer.StartPlayMusic(xEle.m_HeroUISound, false, 1.0f, true);
+                                    musicObj = MusicPlayer.StartPlayMusic(heroEle.m_HeroUISound, false, 1.0f, true);
                                 }
                             }
                         }
@@ -1934,7 +1934,7 @@ class CSelHeroMorePvP : UIBasePanel
         msg.m_ucPosIndex = (byte)m_unionPvpFinalPosIndex;
         msg.m_ucHeroNum = (byte)count;
         msg.m_auHeroID = new List<byte>(heros);
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_FINAL_START, msg);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_FINAL_START, msg);
     }
 
 

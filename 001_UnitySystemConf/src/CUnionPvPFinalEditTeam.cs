@@ -538,7 +538,7 @@ class CUnionPvpFinalEditTeam : UIBasePanel
         hero.m_Sprite_quality.spriteName = StaticMethod.QualityRimName((byte)UnitySystemConf.SystemData.m_heroInfos[heroId].m_heroQuality);
         hero.m_Label_lv.text = UnitySystemConf.SystemData.m_heroInfos[heroId].m_heroLevel.ToString();
 
-        string heroColor = StaticMethod.QualityColor((UInt32)UnitySystemConf.SystemData.m_heroInfos[heroId].m_heroQuality);
+        string heroColor = StaticMethod.QualityColor(UnitySystemConf.SystemData.m_heroInfos[heroId].m_heroQuality);
         hero.m_Label_HeroName.text = heroColor + heroE.m_Name + "[-]";
         hero.m_Label_HeroPower.text = Data_HeroProperty.GetData().m_Data[heroId].GetFinalAbility().ToString();
 

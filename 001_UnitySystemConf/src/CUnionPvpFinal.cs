@@ -181,7 +181,7 @@ class CUnionPvpFinal : UIBasePanel
     {
         CSMsgResFinalKeyDispTeam data = new CSMsgResFinalKeyDispTeam();
         object[] param = { data };
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_FINAL_KEYDISPTEAM, param);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_FINAL_KEYDISPTEAM, param);
     }
 
     public void ReceiveMsgKeyAddTeam(Packet pack)
@@ -227,7 +227,7 @@ class CUnionPvpFinal : UIBasePanel
     {
         CSMsgReqFinalOppoGroup data = new CSMsgReqFinalOppoGroup();
         object[] param = { data };
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_FINAL_OPPOGROUP, param);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_FINAL_OPPOGROUP, param);
     }
     public void RefreshFinalOppoGroupView()
     {
@@ -343,7 +343,7 @@ class CUnionPvpFinal : UIBasePanel
         CSMsgReqFinalPos data = new CSMsgReqFinalPos();
         data.m_ucType =(byte) posType;
         object[] param = { data };
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_FINAL_POS, param);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_FINAL_POS, param);
     }
     public void ReceiveMsgFinalPos(Packet pack)
     {
@@ -638,7 +638,7 @@ class CUnionPvpFinal : UIBasePanel
     {
         CSMsgReqFinalRank data = new CSMsgReqFinalRank();
         object[] param = { data };
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_FINAL_RANK, param);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_FINAL_RANK, param);
     }
     public void ReceiveMsgFinalRank(Packet pack)
     {

@@ -717,6 +717,8 @@ public class CUnionPvpFinalData
         eFPS_Fighting,
         eFPS_Win,
         eFPS_Lost,
+        // No status: a point nobody holds; the server sends only the statuses above.
+        eFPS_None,
     };
 
 

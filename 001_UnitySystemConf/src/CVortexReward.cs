@@ -98,7 +98,7 @@ class CVortexReward : UIBasePanel
         C2SMsgReceiveStarAward_Req msg = new C2SMsgReceiveStarAward_Req();
         msg.m_ucIndex = (uint)_curRewardId;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_RECEIVESTARAWARD, param);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_RECEIVESTARAWARD, param);
     }
 
     public void ReceiveMsgGetReward(int id)

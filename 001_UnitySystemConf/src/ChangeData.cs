@@ -21,7 +21,7 @@ internal class ChangeData
         }
         UnitySystemConf.SystemData.HeroKeyInfo info = UnitySystemConf.SystemData.m_heroInfos[heroID];
         // Hero IDs are cut to a byte here, so IDs above 255 wrap.
-        Receive_ChangeData ret = new Receive_ChangeData(0, (byte)heroID, info.m_heroExp, 0);        
+        Receive_ChangeData ret = new Receive_ChangeData(0, (byte)heroID, (uint)info.m_heroExp, 0);        
         return ret;
     }
 
@@ -32,7 +32,7 @@ internal class ChangeData
             // The player record is built once from the main hero and then kept until DeInit or
             // setPlayerData.
             UnitySystemConf.SystemData.HeroKeyInfo info = UnitySystemConf.SystemData.m_heroInfos[Data_HeroProperty.MainHeroID];
-            playerData = new Receive_ChangeData(1, (byte)Data_HeroProperty.MainHeroID, info.m_heroExp, 0);
+            playerData = new Receive_ChangeData(1, (byte)Data_HeroProperty.MainHeroID, (uint)info.m_heroExp, 0);
         }
         return playerData;
     }

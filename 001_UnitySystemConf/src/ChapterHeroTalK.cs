@@ -122,7 +122,7 @@ public class ChapterHeroTalK
 				leader.m_Leader.run2NextGrid(mGropID);
 			}
         }
-        else if (TalkTriggerPoint.LevelStart == mTriggerPoint)
+        else if (TalkTriggerPoint.BeforeGo == mTriggerPoint)
         {
             Mgr.RPC.Remote.battleBegin(mbyets, 0, this.mPassID, (byte)Mgr.Prop.WorldMap.SelHeroID, (byte)Mgr.Prop.WorldMap.Achieve);
 			AchievementFrame.SaveAttackHeroAbilityMaxValue (mGetHeroList);

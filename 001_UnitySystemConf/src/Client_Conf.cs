@@ -1,5 +1,6 @@
 using UnityEngine;
 using ResMgr;
+using Resource = ResMgr.Resource;
 using System;
 using System.Collections.Generic;
 using LitJson;

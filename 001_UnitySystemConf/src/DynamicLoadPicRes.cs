@@ -153,7 +153,7 @@ public partial class DynamicLoadPicRes
     private static float s_ftmAcc = 0f;
 
     // 按文件请求剧情背景图
-    public static void ReqBGPicResByFile(string strFileName, UITexture texRequest, OnReqFileBytesCallback callback, bool autoSize = false)
+    public static void ReqBGPicResByFile(string strFileName, UITexture texRequest, OnReqFileBytesCallback callback = null, bool autoSize = false)
     {
         // A .png path is tried first, then .jpg. The suffix is never used in the path, so both
         // calls give the same path.

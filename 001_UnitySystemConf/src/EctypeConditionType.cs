@@ -37,6 +37,7 @@ public enum EctypeConditionType
     /// not match it.
     /// </summary>
     TeamHpLessLimit2 = 100,
+    TeamDeadIsWin = 99,             //全体阵亡也算胜利, outside the limit band as TeamHpLessLimit2
 
 
     GoalCondBegin = 101,

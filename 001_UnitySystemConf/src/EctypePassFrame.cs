@@ -288,7 +288,7 @@ class EctypePassFrame : UIBasePanel
         int[] mConditions = curEctypeCfg.m_Condition;
         Mgr.Prop.WorldMap.MustSelHeroID = 0;
         // MustSelHeroID is reset before the condition check, which may set it again.
-        if (EctypeCondCheckRes.SCS != EctypeCondition.checkCon_Enter(mConditions))
+        if (EctypeCondCheckRes.ECChkOk != EctypeCondition.checkCon_Enter(mConditions, null))
         {
             if (!string.IsNullOrEmpty(EctypeCondition.s_ErrMsg))
             {
@@ -324,7 +324,7 @@ class EctypePassFrame : UIBasePanel
             {
                 IsFirstNoFoot = true;
 
-                int id = CTutorial.GetIdByCondition(CTutorial.OnTutorCondition.TC_PhysicalPower);
+                int id = CTutorial.GetIdByCondition(CTutorial.OnTutorCondition.TC_PhysicalPower, 0);
                 if (id > 0 && UnitySystemConf.SystemData.m_ucRookieStep < id)
                     CTutorial.Begin(id);
             }
@@ -363,7 +363,7 @@ class EctypePassFrame : UIBasePanel
 
         TalkTriggerPoint eTalkTriggerPoint = TalkTriggerPoint.ClickChapter;
 
-        ChapterHeroTalK.Instance().ShowChapterTalk(PassID, eTalkTriggerPoint, GridID);
+        ChapterHeroTalK.Instance().ShowChapterTalk(PassID, eTalkTriggerPoint, GridID, null, null);
 
         // Old stage items are destroyed and the lookups cleared before LoadPassItem adds new ones.
         foreach (GameObject go in menuDic.Values)
@@ -850,7 +850,7 @@ class EctypePassFrame : UIBasePanel
         for (int i = 0; i < enemylineupList.Count; i++)
         {
             int curId = enemylineupList[i].GetComponent<UIMonsterhead>().m_MonsterID;
-            enemylineupList[i].GetComponent<UIMonsterhead>().m_UIInfo.m_Sprite_BossMark.gameObject.SetActive((int)CData_Monster.MONSTER_TYPE.MONSTER_BOSS == CData_Monster.GetInstance().GetValue_ByID(curId).m_MonsterType);
+            enemylineupList[i].GetComponent<UIMonsterhead>().m_UIInfo.m_Sprite_BossMark.gameObject.SetActive((int)MonsterTypeID.MonType_MiddleBoss == CData_Monster.GetInstance().GetValue_ByID(curId).m_MonsterType);
         }
 
         //掉落

@@ -13,9 +13,9 @@ public static class EffUtil
 
     /// <summary>
     /// Hides the object and each child that the UIEffRemove table names for a higher level than the
-    /// player's.
+    /// player's; also called on the object itself (go.FilterNode()).
     /// </summary>
-    public static void FilterNode(GameObject go)
+    public static void FilterNode(this GameObject go)
     {
         if (!m_bFilterEff || go == null)
         {

@@ -8,17 +8,25 @@ using UnityEngine;
 /// </summary>
 public class GUIMark : MonoBehaviour
 {
-	public bool Open;
+	private bool m_bOpen;
+	private bool m_bOpenKnown;
 
-	void Awake()
+	/// <summary>
+	/// A mark is open when its prefab has a view script: "UI_Bag" opens because UI_BagUI
+	/// is a UIScriptInfo, an atlas holder such as "CommonAtlas" stays closed. It is worked out at the
+	/// first read, so a copy of the prefab keeps the value of its original.
+	/// </summary>
+	public bool Open
 	{
-		// A mark made for a prefab is open when the prefab has a view script: "UI_Bag" opens
-		// because UI_BagUI is a UIScriptInfo, an atlas holder such as "CommonAtlas" stays closed.
-		// A copy keeps the value of its original.
-		if (!Open)
+		get
 		{
-			Type type = Type.GetType(gameObject.name + "UI");
-			Open = type != null && typeof(UIScriptInfo).IsAssignableFrom(type);
+			if (!m_bOpenKnown)
+			{
+				Type type = Type.GetType(gameObject.name + "UI");
+				m_bOpen = type != null && typeof(UIScriptInfo).IsAssignableFrom(type);
+				m_bOpenKnown = true;
+			}
+			return m_bOpen;
 		}
 	}
 }

@@ -32,14 +32,14 @@ public partial class GameAllEx : GameBaseAll
 
 					SystemData.m_heroInfos[ret.m_ucHeroID].m_heroExp = (int)fChangeNum;
 					int Level = (int)UnitySystemConf.SystemData.m_heroInfos[ret.m_ucHeroID].m_heroLevel;
-					CData_Exp_Element csvHero = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, Level);
+					CData_Exp_Element csvHero = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.ExpType.Hero, Level);
 					// Walks up the table while the total reaches the current level's threshold, so
 					// one message can raise several levels. When a lookup fails the walk stops,
 					// which caps the level at the last row in the table.
 					while (fChangeNum >= csvHero.m_NeedExp)
 					{
 						Level++;
-						csvHero = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, Level);
+						csvHero = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.ExpType.Hero, Level);
 						if (csvHero.GetError())
 							break;
 					}
@@ -65,14 +65,14 @@ public partial class GameAllEx : GameBaseAll
 					SystemData.m_heroInfos[Data_HeroProperty.MainHeroID].m_heroExp = SystemData.m_uiExp;
 					int Level = (int)UnitySystemConf.SystemData.m_ucLevel;
 					bool islevelup = false;
-					CData_Exp_Element csvLoard = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, Level);
+					CData_Exp_Element csvLoard = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.ExpType.Acount, Level);
 					// Same upward walk as for heroes, but it uses the account exp table. The
 					// result is applied only if it is above the current level, so this path never
 					// lowers the account level.
 					while (fChangeNum >= csvLoard.m_NeedExp)
 					{
 						Level++;
-						csvLoard = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, Level);
+						csvLoard = CData_Exp.GetInstance().GetValue_BytypeAndLevel((int)CData_Exp.ExpType.Acount, Level);
 						if (csvLoard.GetError())
 							break;
 					}

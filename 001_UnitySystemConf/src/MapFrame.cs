@@ -228,7 +228,7 @@ class MapFrame : UIBasePanel
     {
         if (UnitySystemConf.SystemData.m_ucRookieStep <= 1)
         {
-            int rookie = CTutorial.GetIdByCondition(CTutorial.OnTutorCondition.TC_MapFrame);
+            int rookie = CTutorial.GetIdByCondition(CTutorial.OnTutorCondition.TC_MapFrame, 0);
             if (rookie > 0 && UnitySystemConf.SystemData.m_ucRookieStep < rookie)
             {
                 CTutorial.Begin(rookie);

@@ -24,7 +24,7 @@ public class MessageTip
         return mMessageTip;
     }
 
-    public void Creat(Enum_MessageTipType ID , ushort usTipIdFromServer = 0 , object[] obj = null)
+    public void Creat(Enum_MessageTipType ID , ushort usTipIdFromServer = 0 , params object[] obj)
     {
         if ( !m_UI_MessageTip)
         {
@@ -149,7 +149,7 @@ public class MessageTip
             }
             else 
             {
-                if (obj != null)
+                if (obj != null && obj.Length > 0)
                 {
                     m_UI_MessageTipinfo.m_Label_MessageTip.text = System.String.Format(ele.m_Message, obj);
                 }

@@ -342,7 +342,7 @@ public class MusicPlayer : MonoBehaviour
 
         // Asset unloading happens only in this battle type. Elsewhere the loaded audio is not
         // released here.
-        if (SystemGlobal.s_BattleType == BattleType.BT_SleepSwap)//副本根据资源引用计数来回收
+        if (SystemGlobal.s_BattleType == BattleType.BaType_PVE)//副本根据资源引用计数来回收
         {            
             Game.ResourceManager.Instance.UnLoadGeneralArtRes(m_musicName);
         }

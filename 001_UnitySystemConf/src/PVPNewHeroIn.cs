@@ -8,7 +8,7 @@ public class PVPNewHeroIn : MonoBehaviour
     private Transform m_Camera;
     public bool m_beRefresh;
 
-    public void Init(GameObject target, float destTime)
+    public void Init(GameObject target, float destTime = 0f)
     {
         this.m_target = target;
         this.m_Camera = StateLogic.Instance().effCamera;

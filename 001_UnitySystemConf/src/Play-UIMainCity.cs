@@ -420,7 +420,7 @@ public class UIMainCity : MonoBehaviour
 			{
 				UI_CityMainLogic.Instance().PlayRoleMusic(heroId);
 			}
-			GameAllEx.Instance.SetFromMapOrMaincity(MapTs: false, mainCityTs: false);
+			GameAllEx.Instance.SetFromMapOrMaincity(false, false);
 		}
 		// The prefab's Shadow child is hidden when bShadowOn is true and shown otherwise.
 		if (PreformanceStrategy.Instance.bShadowOn)

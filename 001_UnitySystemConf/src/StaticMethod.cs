@@ -2041,10 +2041,10 @@ public class StaticMethod : MonoBehaviour
         #endregion
         // Even when a refresh is due, the dot is shown only if the shop entrance itself can
         // currently be opened.
-        CShopMgr.enShopOpenRejectInfo enOpenInfo = Mgr.UI.GetPanel<CShopMgr>(FrameID.FRAME_SHOPMGR).
+        int enOpenInfo = Mgr.UI.GetPanel<CShopMgr>(FrameID.FRAME_SHOPMGR).
             CheckCanOpen((CShopMgr.enShopType)ele.m_ShopEntrance);
         //开放等级控制权最大
-        bool bCanOpen = enOpenInfo == CShopMgr.enShopOpenRejectInfo.OpenInfoCanOpen;
+        bool bCanOpen = enOpenInfo == 0; // CheckCanOpen gives 0 when the shop can be opened
         if (IsRed)
             return bCanOpen;
         else

@@ -344,7 +344,7 @@ class SweepInfo : UIBasePanel
 		    // shown first. This changes the shared SweepWrap data.
 		    if (data.m_EctypeDifficulty != 26)
 		    {
-		        UnitySystemConf.SystemData.m_uiGold += (UInt32)CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(m_SweepWrap.m_uiPassID).m_CoinReward;
+		        UnitySystemConf.SystemData.m_uiGold += CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(m_SweepWrap.m_uiPassID).m_CoinReward;
                 Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetMoney();
 
                 AwardItemInfoWrap tmp;

@@ -4018,7 +4018,7 @@ internal class UIBattleMain : UIBasePanel
         }
 
         PVPNewHeroIn effScript = showHead.AddComponent<PVPNewHeroIn>();
-        effScript.Init(hero);
+        effScript.Init(hero, 0);
     }
 
     /// <summary>

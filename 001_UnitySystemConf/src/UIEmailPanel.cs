@@ -355,7 +355,7 @@ class UIEmailPanel : UIBasePanel
             }
             else
             {
-                CData_Item newItem = CData_Item.GetInstance().GetValue_ByItemID((int)cMail[i].m_uiItemID[0]);
+                CData_Item_Element newItem = CData_Item.GetInstance().GetValue_ByItemID((int)cMail[i].m_uiItemID[0]);
                 if (!newItem.GetError())
                 {
                     // The atlas is switched only when the common atlas table knows the item's

@@ -120,8 +120,8 @@ class UIHeroAttribute : UIBasePanel
         NGUITools.SetActive(m_UIView, true);
     }
 
-    static int[] s_nAryMainAttr = { (int)CData_Hero_Element.emAttr.EA_Strength, (int)CData_Hero_Element.emAttr.EA_Agile, 
-                             (int)CData_Hero_Element.emAttr.EA_Intelligence, (int)CData_Hero_Element.emAttr.EA_Physique};
+    static int[] s_nAryMainAttr = { (int)CData_Hero_Element.emAttr.EA_Hp, (int)CData_Hero_Element.emAttr.EA_Att, 
+                             (int)CData_Hero_Element.emAttr.EA_LightDef, (int)CData_Hero_Element.emAttr.EA_DarkDef};
 
     public void RefreshShow()
     {

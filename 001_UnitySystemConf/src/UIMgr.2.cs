@@ -974,11 +974,11 @@ internal class UIMgr
             text = label.text;
 
             // The font swap applies only for Language_TW and later language indexes.
-            if (CLanguage.m_curFontIndex >= eLanguageIndex.Language_TW)
+            if ((eLanguageIndex)CLanguage.m_curFontIndex >= eLanguageIndex.Language_TW)
             {
                 // The language index must fall inside the ambfont array. For example, with 3 fonts
                 // only indexes up to 2 are used.
-                if (null != Mgr.UI.Root.uiPreAtlas && CLanguage.m_curFontIndex < (eLanguageIndex)(Mgr.UI.Root.uiPreAtlas.ambfont.Length))
+                if (null != Mgr.UI.Root.uiPreAtlas && (eLanguageIndex)CLanguage.m_curFontIndex < (eLanguageIndex)(Mgr.UI.Root.uiPreAtlas.ambfont.Length))
                 {
                     Font trueTypeFont = label.trueTypeFont;
                     //先前设置为ambfont  台湾，其他语言替换到对应trueTypeFont上

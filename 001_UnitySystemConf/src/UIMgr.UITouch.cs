@@ -86,7 +86,7 @@ internal class UILinkMgr
 	/// </summary>
 	public UIHistoryData ShowLastLinkPanel(string strTargetSceneName="")
 	{
-		if((UISceneLoading.Instance.m_SceneType==UISceneLoading.LoadingSceneTpye.E_TRANSFER))
+		if((UISceneLoading.Instance.m_SceneType==SceneType.battle))
 		{
 			return null;
 		}
@@ -125,7 +125,7 @@ internal class UILinkMgr
 	// 界面呈现
 	public UIHistoryData ShowLastPanel(string strTargetSceneName="")
 	{		
-		if(UISceneLoading.Instance.m_SceneType==UISceneLoading.LoadingSceneTpye.E_TRANSFER)
+		if(UISceneLoading.Instance.m_SceneType==SceneType.battle)
 			return null;
 		
 		this.bHoldOnPanel = false;

@@ -539,7 +539,7 @@ internal class UI_CityMainLogic : UIBasePanel
 		//首先判断弹出界面有没有标志
 		bool bPopOut = GetPopOutFlag(nIndex);
 
-		CTools.Instance().GetDayInterval(UnitySystemConf.SystemData.m_uiCreateTime, CTools.Instance().GetSeverTime());
+		CTools.Instance().GetDayInterval(UnitySystemConf.SystemData.m_uiCreateTime, CTools.Instance().GetSeverTime(), 18000);
 
         // The chain also ends while the tutorial focus panel is open, so no daily pop-up covers a
         // guide step.

@@ -317,7 +317,7 @@ public class UI_PVPCaseGet_Dlg : UIBasePanel
                 if (m_nCurItemIndex == nIndex)
                 {
                     Destroy(m_ItemObj);
-                    m_ItemObj = StaticMethod.CreateItemIcon(pair.Key, pair.Value, m_UIInfo.m_GameObject_IconGet);
+                    m_ItemObj = StaticMethod.CreateItemIcon(pair.Key, pair.Value, m_UIInfo.m_GameObject_IconGet, Vector3.zero);
 
                     ++m_nCurItemIndex;
                     break;

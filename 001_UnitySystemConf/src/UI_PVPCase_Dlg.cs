@@ -132,7 +132,7 @@ public class UI_PVPCase_Dlg   : UIBasePanel
         stMsg.m_usUseCount = (ushort)m_nUseNum;
         stMsg.m_uiItemID = 990;
         object[] param = new object[] { stMsg};
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_USE_ITEM, param);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_USE_ITEM, param);
     }
     void OnBtnClose(GameObject go)
     {
@@ -147,7 +147,7 @@ public class UI_PVPCase_Dlg   : UIBasePanel
         stMsgReqLadderMatch.m_uiBattleRecordID = 0;
         stMsgReqLadderMatch.m_uiExaminerID = 0;
         object[] param = new object[] { stMsgReqLadderMatch };
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_LADDER_MATCH, param);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_LADDER_MATCH, param);
     }
     /// <summary>
     /// A new countdown may start only if none is running on this chest and the ladder's own open
@@ -172,7 +172,7 @@ public class UI_PVPCase_Dlg   : UIBasePanel
         stMsgTakeMysteryReward.m_ucIndex = (byte)m_nIndex;
         stMsgTakeMysteryReward.m_ucForceOpen = 1;
         object[] param = new object[] { stMsgTakeMysteryReward };
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_TAKE_MYSTERYREWARD, param);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_TAKE_MYSTERYREWARD, param);
     }
     public void SetInfo(int nIndex, int nCurMysteryID, uint uiMysteryEndTime)
     {
@@ -283,7 +283,7 @@ public class UI_PVPCase_Dlg   : UIBasePanel
         C2SMsgReqStartOpenMystery stStartOpenMystery = new C2SMsgReqStartOpenMystery();
         stStartOpenMystery.m_ucIndex = (byte)m_nIndex;
         object[] param = new object[] { stStartOpenMystery };
-        AppInvoker.CallServer((ushort)MessageKind.ID_C2S_REQ_STARTOPEN_MYSTERY, param);
+        AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_STARTOPEN_MYSTERY, param);
     }
     /// <summary>
     /// 刷新魔石

@@ -124,7 +124,7 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 		{
 			c2SReqLadderSeasonRecord
 		};
-		AppInvoker.CallServer(1356u, param);
+		AppInvoker.CallServer(1356, param);
 		// The tab buttons and scroll position update at once, while the list itself is redrawn
 		// only on the server reply.
 		this.RefbtnState(go);
@@ -136,7 +136,7 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 		{
 			c2SMsgReqLadderBattleRecord
 		};
-		AppInvoker.CallServer(1355u, param);
+		AppInvoker.CallServer(1355, param);
 		this.RefbtnState(go);
 	}
 	public void GetLaddingSeasonRecordRet(Packet stPacket)
@@ -405,7 +405,7 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 		{
 			c2SMsgReqLadderMatch
 		};
-		AppInvoker.CallServer(1352u, param);
+		AppInvoker.CallServer(1352, param);
 	}
 	private void ChangeBattleRecordInformation(GameObject go)
 	{

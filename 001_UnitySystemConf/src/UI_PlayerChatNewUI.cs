@@ -6,12 +6,12 @@ using UnityEngine;
 public class UI_PlayerChatNewUI : UIScriptInfo
 {
 	public GameObject m_uipos;
-	public GameObject m_ChatInfo_HeadIcon;
-	public GameObject m_ChatInfo_HeadWide;
-	public GameObject m_ChatMy_HeadIcon;
-	public GameObject m_ChatMy_HeadWide;
-	public GameObject m_ChatMyBG;
-	public GameObject m_ChatOtherBG;
+	public UISprite m_ChatInfo_HeadIcon;
+	public UISprite m_ChatInfo_HeadWide;
+	public UISprite m_ChatMy_HeadIcon;
+	public UISprite m_ChatMy_HeadWide;
+	public UISprite m_ChatMyBG;
+	public UISprite m_ChatOtherBG;
 	public GameObject m_GameObject_ChatMy;
 	public GameObject m_GameObject_ChatOther;
 	public UILabel m_Label_ChatInfo;
@@ -28,12 +28,12 @@ public class UI_PlayerChatNewUI : UIScriptInfo
 			return;
 		}
 		m_uipos = base.gameObject.transform.FindChild("m_uipos").gameObject;
-		m_ChatInfo_HeadIcon = base.gameObject.transform.FindChild("m_uipos/m_ChatInfo_HeadIcon").gameObject;
-		m_ChatInfo_HeadWide = base.gameObject.transform.FindChild("m_uipos/m_ChatInfo_HeadWide").gameObject;
-		m_ChatMy_HeadIcon = base.gameObject.transform.FindChild("m_uipos/m_ChatMy_HeadIcon").gameObject;
-		m_ChatMy_HeadWide = base.gameObject.transform.FindChild("m_uipos/m_ChatMy_HeadWide").gameObject;
-		m_ChatMyBG = base.gameObject.transform.FindChild("m_uipos/m_ChatMyBG").gameObject;
-		m_ChatOtherBG = base.gameObject.transform.FindChild("m_uipos/m_ChatOtherBG").gameObject;
+		m_ChatInfo_HeadIcon = base.gameObject.transform.FindChild("m_uipos/m_ChatInfo_HeadIcon").GetComponent<UISprite>();
+		m_ChatInfo_HeadWide = base.gameObject.transform.FindChild("m_uipos/m_ChatInfo_HeadWide").GetComponent<UISprite>();
+		m_ChatMy_HeadIcon = base.gameObject.transform.FindChild("m_uipos/m_ChatMy_HeadIcon").GetComponent<UISprite>();
+		m_ChatMy_HeadWide = base.gameObject.transform.FindChild("m_uipos/m_ChatMy_HeadWide").GetComponent<UISprite>();
+		m_ChatMyBG = base.gameObject.transform.FindChild("m_uipos/m_ChatMyBG").GetComponent<UISprite>();
+		m_ChatOtherBG = base.gameObject.transform.FindChild("m_uipos/m_ChatOtherBG").GetComponent<UISprite>();
 		m_GameObject_ChatMy = base.gameObject.transform.FindChild("m_uipos/m_GameObject_ChatMy").gameObject;
 		m_GameObject_ChatOther = base.gameObject.transform.FindChild("m_uipos/m_GameObject_ChatOther").gameObject;
 		m_Label_ChatInfo = base.gameObject.transform.FindChild("m_uipos/m_Label_ChatInfo").GetComponent<UILabel>();

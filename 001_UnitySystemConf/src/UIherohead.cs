@@ -28,7 +28,7 @@ public class UIherohead : UnityEngine.MonoBehaviour
 	/// when consumeHP &gt; 0, otherwise 0. A hero the player does not own shows a black icon with
 	/// stage, quality and level of 0.
 	/// </summary>
-	public float SetHeroHead(int id, int consumeHP, bool skillType = false, bool showPlayerIcon = false, bool bShowPetBuff = false)
+	public float SetHeroHead(int id, int consumeHP = 0, bool skillType = false, bool showPlayerIcon = false, bool bShowPetBuff = false)
 	{
 		UI_HeroHead2UI component = GetComponent<UI_HeroHead2UI>();
 		if (!component)

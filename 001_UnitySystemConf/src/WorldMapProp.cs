@@ -168,7 +168,7 @@ internal class WorldMapProp
         return 0;
     }
 
-    public MapSource BeEnterMap = MapSource.Default;
+    public MapSource BeEnterMap = MapSource.none;
     /// <summary>
     /// Runs only while m_MapData is empty, so calling Init again is a no-op.
     /// </summary>

@@ -24,18 +24,18 @@ public static class ComFunc
     }
 
     /// <summary>
-    /// 改变层；bOnlySelf 为 false 时连同所有子节点
+    /// 改变层；apply2AllChilds 为 true 时连同所有子节点
     /// </summary>
-    public static void ChangeLayer(GameObject go, bool bOnlySelf, int layer)
+    public static void ChangeLayer(GameObject go, bool apply2AllChilds, int layer)
     {
         if (go == null)
             return;
         go.layer = layer;
-        if (bOnlySelf)
+        if (!apply2AllChilds)
             return;
         foreach (Transform child in go.transform)
         {
-            ChangeLayer(child.gameObject, false, layer);
+            ChangeLayer(child.gameObject, true, layer);
         }
     }
 

@@ -5,15 +5,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-	public enum AnimationBlendMode { Blend = 0, Additive = 1 }
 
 	public sealed class AnimationClip : Object
 	{
 		public float length;
-		public float frameRate = 30f;
 		public WrapMode wrapMode;
 
 		public AnimationClip() { }
@@ -28,41 +25,32 @@ namespace UnityEngine
 
 	public sealed class AnimationState : TrackedReference
 	{
-		internal Animation m_Owner;
 		internal bool m_Playing;
 		internal float m_Start;
 		float m_Speed = 1f;
-		public AnimationClip clip;
+		internal AnimationClip m_Clip;
 		public string name;
 		public float weight;
-		public int layer;
 		public WrapMode wrapMode;
-		public AnimationBlendMode blendMode;
 
 		internal AnimationState(Animation owner, AnimationClip clip, string name)
 		{
-			m_Owner = owner;
-			this.clip = clip;
+			m_Clip = clip;
 			this.name = name;
 			wrapMode = clip.wrapMode != WrapMode.Default ? clip.wrapMode : owner.wrapMode;
 		}
 
-		public float length { get { return clip.length; } }
-		public bool enabled { get { return IsPlaying(); } set { if (value) { if (!m_Playing) Begin(Time.time); } else m_Playing = false; } }
+		public float length { get { return m_Clip.length; } }
 		public float speed
 		{
 			get { return m_Speed; }
 			set { float t = time; m_Speed = value; time = t; }
 		}
+		// seconds into the clip, by the scaled clock
 		public float time
 		{
 			get { return m_Playing ? (Time.time - m_Start) * m_Speed : 0f; }
 			set { m_Start = Time.time - (m_Speed != 0f ? value / m_Speed : 0f); }
-		}
-		public float normalizedTime
-		{
-			get { return clip.length > 0f ? time / clip.length : 1f; }
-			set { time = value * clip.length; }
 		}
 
 		internal void Begin(float at)
@@ -72,17 +60,16 @@ namespace UnityEngine
 			weight = 1f;
 		}
 
-		// when a finite clip is over (by the scaled clock), or +infinity for a looping one
+		// when a finite clip is over, or +infinity for one that goes on
 		internal float End()
 		{
 			if (wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong || wrapMode == WrapMode.ClampForever || m_Speed <= 0f) return float.PositiveInfinity;
-			return m_Start + clip.length / m_Speed;
+			return m_Start + m_Clip.length / m_Speed;
 		}
 
 		internal bool IsPlaying()
 		{
-			if (!m_Playing) return false;
-			if (Time.time >= End()) m_Playing = false;
+			if (m_Playing && Time.time >= End()) m_Playing = false;
 			return m_Playing;
 		}
 	}
@@ -93,9 +80,7 @@ namespace UnityEngine
 		const float BlankClipLength = 1f;
 
 		public AnimationClip clip;
-		public bool playAutomatically = true;
 		public WrapMode wrapMode;
-		public bool animatePhysics;
 		List<AnimationClip> m_Clips = new List<AnimationClip>();
 		List<string> m_ClipNames = new List<string>();
 		[NonSerialized] List<AnimationState> m_States;
@@ -112,37 +97,22 @@ namespace UnityEngine
 			return m_States;
 		}
 
+		// on a blank placeholder every name has a blank clip, made on first lookup
 		AnimationState Find(string name)
 		{
 			foreach (AnimationState s in States()) if (s.name == name) return s;
-			if (gameObject != null && gameObject.m_Placeholder && name != null)
-			{
-				AddClip(new AnimationClip(name, BlankClipLength), name);
-				return States()[States().Count - 1];
-			}
-			return null;
+			if (name == null || gameObject == null || !gameObject.m_Placeholder) return null;
+			AnimationClip c = new AnimationClip(name, BlankClipLength);
+			m_Clips.Add(c);
+			m_ClipNames.Add(name);
+			AnimationState state = new AnimationState(this, c, name);
+			States().Add(state);
+			if (clip == null) clip = c;
+			return state;
 		}
 
 		public AnimationState this[string name] { get { Settle(); return Find(name); } }
-
-		public void AddClip(AnimationClip clip, string newName)
-		{
-			if (clip == null) return;
-			RemoveClip(newName);
-			m_Clips.Add(clip);
-			m_ClipNames.Add(newName);
-			States().Add(new AnimationState(this, clip, newName));
-			if (this.clip == null) this.clip = clip;
-		}
-		public void RemoveClip(string clipName)
-		{
-			int i = m_ClipNames.IndexOf(clipName);
-			if (i < 0) return;
-			m_Clips.RemoveAt(i);
-			m_ClipNames.RemoveAt(i);
-			States().RemoveAll(s => s.name == clipName);
-		}
-		public AnimationClip GetClip(string name) { AnimationState s = Find(name); return s != null ? s.clip : null; }
+		public AnimationClip GetClip(string name) { AnimationState s = Find(name); return s != null ? s.m_Clip : null; }
 		public int GetClipCount() { return m_Clips.Count; }
 
 		// queued clips start when the ones before them are over
@@ -150,19 +120,25 @@ namespace UnityEngine
 		{
 			while (m_Queued.Count > 0)
 			{
-				float end = 0f;
+				float end = float.NegativeInfinity;
 				foreach (AnimationState s in States())
-					if (s.IsPlaying()) end = Mathf.Max(end, s.End());
-				if (float.IsPositiveInfinity(end)) return;
+				{
+					if (!s.m_Playing) continue;
+					float e = s.End();
+					if (e > Time.time) return;
+					end = Mathf.Max(end, e);
+					s.m_Playing = false;
+				}
 				AnimationState next = m_Queued[0];
 				m_Queued.RemoveAt(0);
-				next.Begin(Mathf.Max(end, 0f) > 0f ? end : Time.time);
+				next.Begin(float.IsNegativeInfinity(end) ? Time.time : end);
 			}
 		}
 
 		public bool Play() { return Play(PlayMode.StopSameLayer); }
 		public bool Play(PlayMode mode) { return clip != null && Play(clip.name, mode); }
 		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
+		// one layer: either mode stops the others
 		public bool Play(string animation, PlayMode mode)
 		{
 			AnimationState s = Find(animation);
@@ -172,7 +148,7 @@ namespace UnityEngine
 				return false;
 			}
 			foreach (AnimationState o in States())
-				if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) o.m_Playing = false;
+				if (o != s) o.m_Playing = false;
 			m_Queued.Clear();
 			s.Begin(Time.time);
 			return true;
@@ -180,29 +156,20 @@ namespace UnityEngine
 
 		public void CrossFade(string animation) { Play(animation, PlayMode.StopSameLayer); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation, PlayMode.StopSameLayer); }
-		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
 
-		public AnimationState PlayQueued(string animation) { return PlayQueued(animation, QueueMode.CompleteOthers, PlayMode.StopSameLayer); }
-		public AnimationState PlayQueued(string animation, QueueMode queue) { return PlayQueued(animation, queue, PlayMode.StopSameLayer); }
-		public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode)
+		public AnimationState PlayQueued(string animation)
 		{
 			AnimationState s = Find(animation);
 			if (s == null) return null;
-			Settle();
-			if (queue == QueueMode.PlayNow || !isPlaying) { Play(animation, mode); return s; }
+			if (!isPlaying) { Play(animation); return s; }
 			m_Queued.Add(s);
 			return s;
 		}
 		public AnimationState CrossFadeQueued(string animation) { return PlayQueued(animation); }
 		public AnimationState CrossFadeQueued(string animation, float fadeLength) { return PlayQueued(animation); }
-		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue) { return PlayQueued(animation, queue); }
-		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue, PlayMode mode) { return PlayQueued(animation, queue, mode); }
 
 		public void Stop() { m_Queued.Clear(); foreach (AnimationState s in States()) s.m_Playing = false; }
 		public void Stop(string name) { AnimationState s = Find(name); if (s != null) s.m_Playing = false; m_Queued.RemoveAll(q => q.name == name); }
-		public void Rewind() { foreach (AnimationState s in States()) if (s.m_Playing) s.time = 0f; }
-		public void Rewind(string name) { AnimationState s = Find(name); if (s != null && s.m_Playing) s.time = 0f; }
-		public void Sample() { }
 
 		public bool IsPlaying(string name)
 		{
@@ -225,13 +192,8 @@ namespace UnityEngine
 
 	public struct AnimatorStateInfo
 	{
-		internal int m_NameHash;
 		internal float m_NormalizedTime;
-		internal float m_Length;
 		public float normalizedTime { get { return m_NormalizedTime; } }
-		public float length { get { return m_Length; } }
-		public int nameHash { get { return m_NameHash; } }
-		public bool IsName(string name) { return Animator.StringToHash(name) == m_NameHash; }
 	}
 
 	public class Animator : Behaviour
@@ -240,42 +202,24 @@ namespace UnityEngine
 		const float StateLength = 1f;
 
 		public float speed = 1f;
-		public bool applyRootMotion;
-		[NonSerialized] int m_State;
 		[NonSerialized] float m_StateTime;
 		[NonSerialized] float m_Since;
-		[NonSerialized] Dictionary<string, object> m_Params = new Dictionary<string, object>();
-
-		public static int StringToHash(string name) { return name == null ? 0 : name.GetHashCode(); }
 
 		public void Play(string stateName) { Play(stateName, -1, 0f); }
-		public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
 		public void Play(string stateName, int layer, float normalizedTime)
 		{
-			m_State = StringToHash(stateName);
 			m_StateTime = normalizedTime * StateLength;
 			m_Since = Time.time;
 		}
-		public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
 		// a manual step on top of the clock
 		public void Update(float deltaTime) { m_StateTime += deltaTime * speed; }
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			AnimatorStateInfo i = new AnimatorStateInfo();
-			i.m_NameHash = m_State;
-			i.m_Length = StateLength;
 			float t = m_StateTime + (enabled ? (Time.time - m_Since) * speed : 0f);
 			i.m_NormalizedTime = t / StateLength;
 			return i;
 		}
-
-		public void SetBool(string name, bool value) { m_Params[name] = value; }
-		public bool GetBool(string name) { object v; return m_Params.TryGetValue(name, out v) && v is bool && (bool)v; }
-		public void SetInteger(string name, int value) { m_Params[name] = value; }
-		public int GetInteger(string name) { object v; return m_Params.TryGetValue(name, out v) && v is int ? (int)v : 0; }
-		public void SetFloat(string name, float value) { m_Params[name] = value; }
-		public float GetFloat(string name) { object v; return m_Params.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
-		public void SetTrigger(string name) { m_Params[name] = true; }
 	}
 }

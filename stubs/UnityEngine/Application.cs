@@ -40,15 +40,12 @@ namespace UnityEngine
 
 		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
 		public static bool isPlaying { get { return true; } }
-		public static bool isEditor { get { return false; } }
 		public static string dataPath { get { return s_DataPath; } }
 		public static string streamingAssetsPath { get { return s_StreamingAssetsPath; } }
 		public static string persistentDataPath { get { return s_PersistentDataPath; } }
-		public static string temporaryCachePath { get { return Path.Combine(s_PersistentDataPath, "Cache"); } }
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 		public static ThreadPriority backgroundLoadingPriority = ThreadPriority.Normal;
 		public static int targetFrameRate = -1;
-		public static bool runInBackground;
 
 		// the host's language, by the English name of its culture
 		public static SystemLanguage systemLanguage
@@ -64,8 +61,6 @@ namespace UnityEngine
 		}
 
 		public static string loadedLevelName { get { return Scene.s_LoadedLevelName; } }
-		public static int loadedLevel { get { return Scene.s_LoadedLevel; } }
-		public static void LoadLevel(string name) { Scene.QueueLoad(name); }
 		public static AsyncOperation LoadLevelAsync(string levelName) { return Scene.QueueLoad(levelName); }
 
 		public static void Quit() { s_QuitRequested = true; }
@@ -80,22 +75,18 @@ namespace UnityEngine
 		// the fixed step each frame advances the clock by (seconds)
 		internal const float Step = 1f / 30f;
 
-		static float s_Time, s_Unscaled, s_DeltaTime, s_UnscaledDelta, s_TimeScale = 1f;
+		static float s_Time, s_Unscaled, s_DeltaTime, s_TimeScale = 1f;
 		static int s_FrameCount;
 
 		public static float time { get { return s_Time; } }
 		public static float deltaTime { get { return s_DeltaTime; } }
-		public static float unscaledDeltaTime { get { return s_UnscaledDelta; } }
-		public static float unscaledTime { get { return s_Unscaled; } }
 		public static float realtimeSinceStartup { get { return s_Unscaled; } }
 		public static float timeScale { get { return s_TimeScale; } set { s_TimeScale = value < 0f ? 0f : value; } }
-		public static float fixedDeltaTime { get { return Step; } set { } }
 		public static int frameCount { get { return s_FrameCount; } }
 
 		internal static void Advance()
 		{
 			s_FrameCount++;
-			s_UnscaledDelta = Step;
 			s_Unscaled += Step;
 			s_DeltaTime = Step * s_TimeScale;
 			s_Time += s_DeltaTime;
@@ -103,7 +94,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			s_Time = s_Unscaled = s_DeltaTime = s_UnscaledDelta = 0f;
+			s_Time = s_Unscaled = s_DeltaTime = 0f;
 			s_TimeScale = 1f;
 			s_FrameCount = 0;
 		}
@@ -115,19 +106,12 @@ namespace UnityEngine
 		// the frame loop's thread: the log callback is called for logs made on it, as Unity does
 		internal static int s_MainThread = -1;
 
-		public static bool isDebugBuild { get { return true; } }
 
 		public static void Log(object message) { Write(LogType.Log, message, null); }
-		public static void Log(object message, Object context) { Write(LogType.Log, message, null); }
 		public static void LogWarning(object message) { Write(LogType.Warning, message, null); }
-		public static void LogWarning(object message, Object context) { Write(LogType.Warning, message, null); }
 		public static void LogError(object message) { Write(LogType.Error, message, null); }
-		public static void LogError(object message, Object context) { Write(LogType.Error, message, null); }
 		public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception); }
-		public static void LogException(Exception exception, Object context) { LogException(exception); }
 		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
 
 		static void Write(LogType type, object message, Exception e)
 		{
@@ -179,7 +163,6 @@ namespace UnityEngine
 					if (p.Length != 3) continue;
 					string key = Unescape(p[0]), value = Unescape(p[2]);
 					if (p[1] == "int") s_Values[key] = int.Parse(value, CultureInfo.InvariantCulture);
-					else if (p[1] == "float") s_Values[key] = float.Parse(value, CultureInfo.InvariantCulture);
 					else s_Values[key] = value;
 				}
 			}
@@ -192,8 +175,8 @@ namespace UnityEngine
 			StringBuilder sb = new StringBuilder();
 			foreach (KeyValuePair<string, object> kv in s_Values)
 			{
-				string type = kv.Value is int ? "int" : kv.Value is float ? "float" : "string";
-				string value = kv.Value is float ? ((float)kv.Value).ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
+				string type = kv.Value is int ? "int" : "string";
+				string value = Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
 				sb.Append(Escape(kv.Key)).Append('\t').Append(type).Append('\t').Append(Escape(value)).Append('\n');
 			}
 			Directory.CreateDirectory(Application.s_PersistentDataPath);
@@ -229,16 +212,10 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static int GetInt(string key) { return Get(key, 0); }
-		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
-		public static float GetFloat(string key) { return Get(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 		public static string GetString(string key) { return Get(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
 		public static bool HasKey(string key) { lock (s_Lock) return Values().ContainsKey(key); }
 		public static void DeleteKey(string key) { lock (s_Lock) { if (Values().Remove(key)) Write(); } }
-		public static void DeleteAll() { lock (s_Lock) { Values().Clear(); Write(); } }
 		public static void Save() { lock (s_Lock) { Values(); Write(); } }
 	}
 }

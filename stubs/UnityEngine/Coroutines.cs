@@ -25,7 +25,6 @@ namespace UnityEngine
 		public bool isDone { get { return m_Done; } }
 		public float progress { get { return m_Done ? 1f : m_Progress; } }
 		public int priority;
-		public bool allowSceneActivation = true;
 
 		internal static AsyncOperation Completed()
 		{
@@ -197,13 +196,6 @@ namespace UnityEngine
 		{
 			foreach (Entry e in s_Entries)
 				if (e.Owner == (object)owner && (method == null || e.Method == method)) e.Cancelled = true;
-		}
-
-		public static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			foreach (Entry e in s_Entries)
-				if (!e.Cancelled && e.Owner == (object)owner && (method == null || e.Method == method)) return true;
-			return false;
 		}
 
 		public static void Run()

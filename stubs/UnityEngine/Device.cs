@@ -19,9 +19,6 @@ namespace UnityEngine
 			}
 		}
 		public static string deviceModel { get { return "PC"; } }
-		public static string deviceName { get { return Environment.MachineName; } }
-		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
-		public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
 	}
 
 	public sealed class Caching
@@ -56,9 +53,7 @@ namespace UnityEngine
 			if ((object)o != null) s_Loaded[key] = o;
 			return o;
 		}
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
 		public static AsyncOperation UnloadUnusedAssets() { return AsyncOperation.Completed(); }
-		public static void UnloadAsset(Object assetToUnload) { }
 	}
 }

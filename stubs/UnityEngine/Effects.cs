@@ -7,14 +7,9 @@ namespace UnityEngine
 	{
 		public float startSize = 1f;
 		public float startSpeed = 5f;
-		public float startLifetime = 5f;
-		public Color startColor = Color.white;
 		public float gravityModifier;
-		public float playbackSpeed = 1f;
 		public float duration = 5f;
 		public bool loop = true;
-		public bool playOnAwake = true;
-		public bool enableEmission = true;
 		[NonSerialized] bool m_Playing;
 		[NonSerialized] bool m_Paused;
 		[NonSerialized] float m_Start;
@@ -40,8 +35,6 @@ namespace UnityEngine
 			m_Paused = false;
 			if (withChildren) foreach (ParticleSystem p in Children()) p.Stop(false);
 		}
-		public void Clear() { }
-		public void Clear(bool withChildren) { }
 
 		ParticleSystem[] Children()
 		{
@@ -60,12 +53,10 @@ namespace UnityEngine
 			}
 		}
 		public bool isPaused { get { return m_Paused; } }
-		public bool isStopped { get { return !m_Playing; } }
 	}
 
 	public sealed class ParticleEmitter : Component
 	{
-		public bool emit = true;
 		public float minSize = 0.1f;
 		public float maxSize = 0.1f;
 		public Vector3 worldVelocity;

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): GameObject (active flags, layer, tag, components, Find, messages) and the blank placeholders made from bundles.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -29,11 +28,6 @@ namespace UnityEngine
 			Scene.AddRoot(this);
 		}
 
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
-
 		internal static GameObject MakePlaceholder(string name, bool asset)
 		{
 			GameObject go = new GameObject(name);
@@ -51,8 +45,6 @@ namespace UnityEngine
 
 		public int layer { get { return m_Layer; } set { m_Layer = value; } }
 		public string tag { get { return m_Tag; } set { m_Tag = value ?? "Untagged"; } }
-		public bool CompareTag(string tag) { return m_Tag == tag; }
-		public bool isStatic;
 
 		public bool activeSelf { get { return m_ActiveSelf; } }
 		public bool activeInHierarchy
@@ -75,11 +67,6 @@ namespace UnityEngine
 			bool now = activeInHierarchy;
 			if (was != now) Scene.ActivationChanged(this, now);
 		}
-		public void SetActiveRecursively(bool state)
-		{
-			foreach (Transform t in m_Transform.m_Children.ToArray()) t.gameObject.SetActiveRecursively(state);
-			SetActive(state);
-		}
 
 		// --- components ---
 		public Component AddComponent(Type componentType)
@@ -90,8 +77,6 @@ namespace UnityEngine
 				return null;
 			}
 			if (componentType == typeof(Transform)) return m_Transform;
-			foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-				if (req.m_Type0 != null && GetLocalComponent(req.m_Type0) == null && !req.m_Type0.IsAbstract) AddComponent(req.m_Type0);
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c.m_GameObject = this;
 			m_Components.Add(c);
@@ -100,7 +85,6 @@ namespace UnityEngine
 			return c;
 		}
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(string className) { return AddComponent(Scene.FindType(className)); }
 
 		internal Component GetLocalComponent(Type type)
 		{
@@ -133,13 +117,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> r = new List<Component>();
-			for (int i = 0; i < m_Components.Count; i++)
-				if (!m_Components[i].m_Destroyed && type.IsInstanceOfType(m_Components[i])) r.Add(m_Components[i]);
-			return r.ToArray();
-		}
 		public T[] GetComponents<T>()
 		{
 			List<T> r = new List<T>();
@@ -147,18 +124,14 @@ namespace UnityEngine
 				if (!m_Components[i].m_Destroyed && m_Components[i] is T) r.Add((T)(object)m_Components[i]);
 			return r.ToArray();
 		}
-		public void GetComponents<T>(List<T> results)
-		{
-			results.Clear();
-			results.AddRange(GetComponents<T>());
-		}
 
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-		public Component GetComponentInChildren(Type type, bool includeInactive)
+		// a placeholder with nothing of the kind below it answers with one added to itself
+		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
+		public T GetComponentInChildren<T>(bool includeInactive)
 		{
-			Component c = FindInChildren(this, type, includeInactive);
-			if ((object)c == null && m_Placeholder && (includeInactive || activeInHierarchy)) c = GetComponent(type);
-			return c;
+			Component c = FindInChildren(this, typeof(T), includeInactive);
+			if ((object)c == null && m_Placeholder && (includeInactive || activeInHierarchy)) c = GetComponent(typeof(T));
+			return (T)(object)c;
 		}
 		static Component FindInChildren(GameObject go, Type type, bool includeInactive)
 		{
@@ -172,48 +145,32 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
 
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-		{
-			List<Component> r = new List<Component>();
-			CollectInChildren(this, type, includeInactive, r);
-			return r.ToArray();
-		}
-		static void CollectInChildren(GameObject go, Type type, bool includeInactive, List<Component> r)
-		{
-			if (!includeInactive && !go.activeInHierarchy) return;
-			for (int i = 0; i < go.m_Components.Count; i++)
-				if (!go.m_Components[i].m_Destroyed && type.IsInstanceOfType(go.m_Components[i])) r.Add(go.m_Components[i]);
-			foreach (Transform t in go.m_Transform.m_Children.ToArray()) CollectInChildren(t.m_GameObject, type, includeInactive, r);
-		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
-			Component[] all = GetComponentsInChildren(typeof(T), includeInactive);
-			T[] r = new T[all.Length];
-			for (int i = 0; i < all.Length; i++) r[i] = (T)(object)all[i];
-			return r;
+			List<T> r = new List<T>();
+			CollectInChildren(this, includeInactive, r);
+			return r.ToArray();
 		}
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
+		static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> r)
 		{
-			result.Clear();
-			result.AddRange(GetComponentsInChildren<T>(includeInactive));
+			if (!includeInactive && !go.activeInHierarchy) return;
+			for (int i = 0; i < go.m_Components.Count; i++)
+				if (!go.m_Components[i].m_Destroyed && go.m_Components[i] is T) r.Add((T)(object)go.m_Components[i]);
+			foreach (Transform t in go.m_Transform.m_Children.ToArray()) CollectInChildren(t.m_GameObject, includeInactive, r);
 		}
 
-		public Component GetComponentInParent(Type type)
+		public T GetComponentInParent<T>()
 		{
 			for (Transform t = m_Transform; t != null; t = t.m_Parent)
 			{
 				if (!t.m_GameObject.activeInHierarchy) continue;
-				Component c = t.m_GameObject.GetLocalComponent(type);
-				if ((object)c != null) return c;
+				Component c = t.m_GameObject.GetLocalComponent(typeof(T));
+				if ((object)c != null) return (T)(object)c;
 			}
-			return null;
+			return default(T);
 		}
-		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
 
 		// the old shortcut properties
 		public Animation animation { get { return GetComponent<Animation>(); } }
@@ -221,10 +178,8 @@ namespace UnityEngine
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 
-		// --- messages ---
+		// --- messages: every script on the object, enabled or not, with a method of that name ---
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
@@ -233,29 +188,8 @@ namespace UnityEngine
 			if (!Scene.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			bool got = false;
-			foreach (GameObject go in Scene.Subtree(this))
-				if (go.activeInHierarchy) got |= Scene.Send(go, methodName, parameter);
-			if (!got && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-		}
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			bool got = false;
-			for (Transform t = m_Transform; t != null; t = t.m_Parent) got |= Scene.Send(t.m_GameObject, methodName, value);
-			if (!got && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
-		}
 
-		// --- finding ---
+		// --- finding: active objects only ---
 		public static GameObject Find(string name)
 		{
 			if (string.IsNullOrEmpty(name)) return null;
@@ -278,14 +212,6 @@ namespace UnityEngine
 			foreach (GameObject go in Scene.AllGameObjects(false))
 				if (go.m_Tag == tag) return go;
 			return null;
-		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> r = new List<GameObject>();
-			foreach (GameObject go in Scene.AllGameObjects(false))
-				if (go.m_Tag == tag) r.Add(go);
-			return r.ToArray();
 		}
 	}
 

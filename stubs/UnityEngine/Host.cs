@@ -39,13 +39,14 @@ namespace UnityEngine
 		// live root objects, scene order
 		public static List<GameObject> RootObjects() { return Scene.Roots(); }
 
-		// destroys every object, clears coroutines/invokes/time/quit flag, forgets the loaded level and bundles
+		// destroys every object, clears coroutines/invokes/time/quit flag and the log callback, forgets the loaded level and bundles
 		public static void Reset()
 		{
 			Scene.Reset();
 			AssetBundle.ResetAll();
 			Time.Reset();
 			Application.s_QuitRequested = false;
+			Application.RegisterLogCallback(null);
 		}
 	}
 }

@@ -11,15 +11,13 @@ namespace UnityEngine
 		[NonSerialized] internal bool m_Awoken;
 		[NonSerialized] internal bool m_Started;
 		[NonSerialized] internal bool m_EnableCalled;
-
-		public bool useGUILayout = true;
+		[NonSerialized] internal Scripts m_Scripts;
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			if (routine == null) return null;
 			return Coroutines.Start(this, routine, null);
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
@@ -44,10 +42,6 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Invokes.Add(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Invokes.Cancel(this, null); }
 		public void CancelInvoke(string methodName) { Invokes.Cancel(this, methodName); }
-		public bool IsInvoking() { return Invokes.IsInvoking(this, null); }
-		public bool IsInvoking(string methodName) { return Invokes.IsInvoking(this, methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	// The script messages of one class, looked up once: any visibility, declared on the class or a base below MonoBehaviour.
@@ -55,9 +49,15 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<Type, Scripts> s_Cache = new Dictionary<Type, Scripts>();
 
-		public MethodInfo Awake, Start, OnEnable, OnDisable, OnDestroy, Update, LateUpdate, FixedUpdate, OnGUI, OnLevelWasLoaded, OnApplicationQuit;
+		public MethodInfo Awake, Start, OnEnable, OnDisable, OnDestroy, Update, LateUpdate, FixedUpdate, OnGUI, OnLevelWasLoaded;
 
-		public static Scripts Of(Type type)
+		public static Scripts Of(MonoBehaviour mb)
+		{
+			if (mb.m_Scripts == null) mb.m_Scripts = Of(mb.GetType());
+			return mb.m_Scripts;
+		}
+
+		static Scripts Of(Type type)
 		{
 			Scripts s;
 			if (s_Cache.TryGetValue(type, out s)) return s;
@@ -71,7 +71,6 @@ namespace UnityEngine
 			s.LateUpdate = Message(type, "LateUpdate");
 			s.FixedUpdate = Message(type, "FixedUpdate");
 			s.OnGUI = Message(type, "OnGUI");
-			s.OnApplicationQuit = Message(type, "OnApplicationQuit");
 			s.OnLevelWasLoaded = FindMethod(type, "OnLevelWasLoaded", 0);
 			s_Cache[type] = s;
 			return s;
@@ -100,14 +99,31 @@ namespace UnityEngine
 			return none;
 		}
 
-		// calls a message; an exception is logged as Unity does and the loop goes on
-		public static object Call(MonoBehaviour mb, MethodInfo m, params object[] args)
+		// calls a message with its argument if it takes one; an exception is logged as Unity does and the loop goes on
+		public static object Call(MonoBehaviour mb, MethodInfo m, object arg)
 		{
 			if (m == null) return null;
 			try
 			{
-				if (m.GetParameters().Length == 0) args = null;
-				return m.Invoke(mb, args);
+				return m.Invoke(mb, m.GetParameters().Length == 0 ? null : new object[] { arg });
+			}
+			catch (TargetInvocationException e)
+			{
+				Debug.LogException(e.InnerException ?? e);
+			}
+			catch (Exception e)
+			{
+				Debug.LogException(e);
+			}
+			return null;
+		}
+
+		public static object Call(MonoBehaviour mb, MethodInfo m)
+		{
+			if (m == null) return null;
+			try
+			{
+				return m.Invoke(mb, null);
 			}
 			catch (TargetInvocationException e)
 			{

@@ -10,7 +10,6 @@ namespace UnityEngine
 		[NonSerialized] internal int m_InstanceID;
 		[NonSerialized] internal bool m_Destroyed;
 		internal string m_Name = "";
-		public HideFlags hideFlags;
 
 		public Object()
 		{
@@ -24,8 +23,6 @@ namespace UnityEngine
 		}
 		internal virtual string GetName() { return m_Name; }
 		internal virtual void SetName(string value) { m_Name = value; }
-
-		public int GetInstanceID() { return m_InstanceID; }
 
 		static bool IsNull(Object o) { return (object)o == null || o.m_Destroyed; }
 
@@ -42,7 +39,7 @@ namespace UnityEngine
 		public override bool Equals(object other)
 		{
 			Object o = other as Object;
-			if (o == null && other != null) return false;
+			if ((object)o == null && other != null) return false;
 			return this == o;
 		}
 		public override int GetHashCode() { return m_InstanceID; }
@@ -68,7 +65,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (obj && !Scene.IsAsset(obj)) Scene.DestroyLater(obj, t); }
 		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 		public static void DestroyImmediate(Object obj) { if (obj && !Scene.IsAsset(obj)) Scene.DestroyNow(obj); }
 		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { if (allowDestroyingAssets) { if (obj) Scene.DestroyNow(obj); } else DestroyImmediate(obj); }
 
@@ -108,9 +104,6 @@ namespace UnityEngine
 		}
 	}
 
-	[Flags]
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
-
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute { }
 
@@ -121,16 +114,5 @@ namespace UnityEngine
 	public sealed class AddComponentMenu : Attribute
 	{
 		public AddComponentMenu(string menuName) { }
-		public AddComponentMenu(string menuName, int order) { }
 	}
-
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute
-	{
-		public Type m_Type0;
-		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class ExecuteInEditMode : Attribute { }
 }

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -20,7 +19,6 @@ namespace UnityEngine
 		// --- roots ---
 		public static void AddRoot(GameObject go) { if (!go.m_Asset && !s_Roots.Contains(go)) s_Roots.Add(go); }
 		public static void RemoveRoot(GameObject go) { s_Roots.Remove(go); }
-		public static int RootIndex(GameObject go) { return s_Roots.IndexOf(go); }
 		public static List<GameObject> Roots()
 		{
 			List<GameObject> r = new List<GameObject>();
@@ -67,7 +65,7 @@ namespace UnityEngine
 			if (!mb.m_Awoken)
 			{
 				mb.m_Awoken = true;
-				Scripts.Call(mb, Scripts.Of(mb.GetType()).Awake);
+				Scripts.Call(mb, Scripts.Of(mb).Awake);
 			}
 			if (mb.m_Enabled && Live(mb)) CallEnable(mb);
 		}
@@ -76,14 +74,14 @@ namespace UnityEngine
 		{
 			if (mb.m_EnableCalled) return;
 			mb.m_EnableCalled = true;
-			Scripts.Call(mb, Scripts.Of(mb.GetType()).OnEnable);
+			Scripts.Call(mb, Scripts.Of(mb).OnEnable);
 		}
 
 		public static void CallDisable(MonoBehaviour mb)
 		{
 			if (!mb.m_EnableCalled) return;
 			mb.m_EnableCalled = false;
-			Scripts.Call(mb, Scripts.Of(mb.GetType()).OnDisable);
+			Scripts.Call(mb, Scripts.Of(mb).OnDisable);
 		}
 
 		static MonoBehaviour[] Behaviours(GameObject go)
@@ -166,7 +164,7 @@ namespace UnityEngine
 			if (mb != null)
 			{
 				CallDisable(mb);
-				if (mb.m_Awoken) Scripts.Call(mb, Scripts.Of(mb.GetType()).OnDestroy);
+				if (mb.m_Awoken) Scripts.Call(mb, Scripts.Of(mb).OnDestroy);
 			}
 			c.m_Destroyed = true;
 			if (c.m_GameObject != null) c.m_GameObject.m_Components.Remove(c);
@@ -180,7 +178,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour mb in Behaviours(n)) CallDisable(mb);
 			foreach (GameObject n in nodes)
 				foreach (MonoBehaviour mb in Behaviours(n))
-					if (mb.m_Awoken && !mb.m_Destroyed) Scripts.Call(mb, Scripts.Of(mb.GetType()).OnDestroy);
+					if (mb.m_Awoken && !mb.m_Destroyed) Scripts.Call(mb, Scripts.Of(mb).OnDestroy);
 			if (go.m_Transform.m_Parent != null) go.m_Transform.m_Parent.m_Children.Remove(go.m_Transform);
 			else RemoveRoot(go);
 			foreach (GameObject n in nodes)
@@ -225,7 +223,6 @@ namespace UnityEngine
 			dst.layer = src.layer;
 			dst.tag = src.tag;
 			dst.m_Placeholder = src.m_Placeholder;
-			dst.hideFlags = src.hideFlags;
 			map[src] = dst;
 			map[src.m_Transform] = dst.m_Transform;
 			pairs.Add(new KeyValuePair<Component, Component>(src.m_Transform, dst.m_Transform));
@@ -312,7 +309,7 @@ namespace UnityEngine
 			s_LoadedLevel = index;
 			if (AssetBundle.HasScene(name)) GameObject.MakePlaceholder(name, false);
 			foreach (MonoBehaviour mb in s_Behaviours.ToArray())
-				if (Live(mb)) Scripts.Call(mb, Scripts.Of(mb.GetType()).OnLevelWasLoaded, index);
+				if (Live(mb)) Scripts.Call(mb, Scripts.Of(mb).OnLevelWasLoaded, index);
 		}
 
 		// --- the frame ---
@@ -320,18 +317,32 @@ namespace UnityEngine
 		{
 			Time.Advance();
 			MonoBehaviour[] all = s_Behaviours.ToArray();
-			foreach (MonoBehaviour mb in all) if (Runnable(mb)) StartOnce(mb);
-			foreach (MonoBehaviour mb in all) if (Runnable(mb)) Scripts.Call(mb, Scripts.Of(mb.GetType()).FixedUpdate);
+			foreach (MonoBehaviour mb in all) if (!mb.m_Started && Runnable(mb)) StartOnce(mb);
 			foreach (MonoBehaviour mb in all)
-				if (Runnable(mb))
-				{
-					StartOnce(mb);
-					if (Runnable(mb)) Scripts.Call(mb, Scripts.Of(mb.GetType()).Update);
-				}
+			{
+				MethodInfo m = Scripts.Of(mb).FixedUpdate;
+				if (m != null && Runnable(mb)) Scripts.Call(mb, m);
+			}
+			foreach (MonoBehaviour mb in all)
+			{
+				MethodInfo m = Scripts.Of(mb).Update;
+				if (m == null && mb.m_Started) continue;
+				if (!Runnable(mb)) continue;
+				StartOnce(mb);
+				if (m != null && Runnable(mb)) Scripts.Call(mb, m);
+			}
 			Invokes.Run();
 			Coroutines.Run(false);
-			foreach (MonoBehaviour mb in all) if (Runnable(mb) && mb.m_Started) Scripts.Call(mb, Scripts.Of(mb.GetType()).LateUpdate);
-			foreach (MonoBehaviour mb in all) if (Runnable(mb) && mb.m_Started) Scripts.Call(mb, Scripts.Of(mb.GetType()).OnGUI);
+			foreach (MonoBehaviour mb in all)
+			{
+				MethodInfo m = Scripts.Of(mb).LateUpdate;
+				if (m != null && mb.m_Started && Runnable(mb)) Scripts.Call(mb, m);
+			}
+			foreach (MonoBehaviour mb in all)
+			{
+				MethodInfo m = Scripts.Of(mb).OnGUI;
+				if (m != null && mb.m_Started && Runnable(mb)) Scripts.Call(mb, m);
+			}
 			Coroutines.Run(true);
 			ProcessDestroys();
 			ProcessLoads();
@@ -342,7 +353,7 @@ namespace UnityEngine
 		{
 			if (mb.m_Started) return;
 			mb.m_Started = true;
-			object r = Scripts.Call(mb, Scripts.Of(mb.GetType()).Start);
+			object r = Scripts.Call(mb, Scripts.Of(mb).Start);
 			IEnumerator routine = r as IEnumerator;
 			if (routine != null && Live(mb)) mb.StartCoroutine(routine);
 		}

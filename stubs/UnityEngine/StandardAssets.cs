@@ -19,7 +19,7 @@ public class GrayscaleEffect : MonoBehaviour
 // frames per second over an interval, kept in 'format'd text
 public class HUDFPS : MonoBehaviour
 {
-	public float updateInterval = 0.5f;
+	const float UpdateInterval = 0.5f;
 	public string text = "";
 	float m_Accum;
 	int m_Frames;
@@ -27,7 +27,7 @@ public class HUDFPS : MonoBehaviour
 
 	void Start()
 	{
-		m_TimeLeft = updateInterval;
+		m_TimeLeft = UpdateInterval;
 	}
 
 	void Update()
@@ -38,7 +38,7 @@ public class HUDFPS : MonoBehaviour
 		if (m_TimeLeft <= 0f)
 		{
 			text = (m_Accum / m_Frames).ToString("F2") + " FPS";
-			m_TimeLeft = updateInterval;
+			m_TimeLeft = UpdateInterval;
 			m_Accum = 0f;
 			m_Frames = 0;
 		}

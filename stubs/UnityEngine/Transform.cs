@@ -111,6 +111,7 @@ namespace UnityEngine
 			Vector3 p = m_LocalPosition + m_LocalRotation * Vector3.Scale(m_LocalScale, position);
 			return m_Parent != null ? m_Parent.TransformPoint(p) : p;
 		}
+		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 		public Vector3 InverseTransformPoint(Vector3 position)
 		{
 			Vector3 p = m_Parent != null ? m_Parent.InverseTransformPoint(position) : position;

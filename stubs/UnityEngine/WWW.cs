@@ -20,9 +20,7 @@ namespace UnityEngine
 		bool m_BundleMade;
 		public ThreadPriority threadPriority = ThreadPriority.Normal;
 
-		public WWW(string url) { Begin(url, null); }
-		public WWW(string url, byte[] postData) { Begin(url, postData); }
-		public WWW(string url, WWWForm form) { Begin(url, form != null ? form.data : null); }
+		public WWW(string url) { Begin(url); }
 
 		// gives only bundles: the bundle is opened as it arrives
 		public static WWW LoadFromCacheOrDownload(string url, int version)
@@ -32,14 +30,14 @@ namespace UnityEngine
 			return w;
 		}
 
-		void Begin(string url, byte[] postData)
+		void Begin(string url)
 		{
 			m_Url = url ?? "";
 			string lower = m_Url.ToLowerInvariant();
 			if (lower.StartsWith("http://") || lower.StartsWith("https://"))
 			{
 				// fetched at once (only loopback stand-ins are asked), so frame counts do not depend on the network's speed
-				Fetch(postData);
+				Fetch();
 				return;
 			}
 			string path = m_Url;
@@ -53,13 +51,11 @@ namespace UnityEngine
 			m_Done = true;
 		}
 
-		void Fetch(byte[] postData)
+		void Fetch()
 		{
 			try
 			{
-				HttpResponseMessage r = postData == null
-					? s_Http.GetAsync(m_Url).GetAwaiter().GetResult()
-					: s_Http.PostAsync(m_Url, new ByteArrayContent(postData)).GetAwaiter().GetResult();
+				HttpResponseMessage r = s_Http.GetAsync(m_Url).GetAwaiter().GetResult();
 				m_Bytes = r.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
 				if (!r.IsSuccessStatusCode) m_Error = (int)r.StatusCode + " " + r.ReasonPhrase;
 			}
@@ -76,7 +72,6 @@ namespace UnityEngine
 		public float progress { get { return m_Done ? 1f : 0f; } }
 		public string error { get { return m_Done ? m_Error : null; } }
 		public byte[] bytes { get { return m_Done ? m_Bytes : null; } }
-		public int size { get { return m_Done && m_Bytes != null ? m_Bytes.Length : 0; } }
 		public string text
 		{
 			get
@@ -107,26 +102,6 @@ namespace UnityEngine
 		public static string UnEscapeURL(string s) { return WebUtility.UrlDecode(s); }
 	}
 
-	public sealed class WWWForm
-	{
-		readonly List<KeyValuePair<string, string>> m_Fields = new List<KeyValuePair<string, string>>();
-		public void AddField(string fieldName, string value) { m_Fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-		public byte[] data
-		{
-			get
-			{
-				StringBuilder sb = new StringBuilder();
-				foreach (KeyValuePair<string, string> f in m_Fields)
-				{
-					if (sb.Length > 0) sb.Append('&');
-					sb.Append(WWW.EscapeURL(f.Key)).Append('=').Append(WWW.EscapeURL(f.Value));
-				}
-				return Encoding.UTF8.GetBytes(sb.ToString());
-			}
-		}
-	}
-
 	public class TextAsset : Object
 	{
 		internal byte[] m_Bytes = new byte[0];
@@ -144,8 +119,8 @@ namespace UnityEngine
 	}
 
 	// A bundle holds one asset made from its bytes: asked for as a TextAsset it gives the bytes; asked for as a
-	// GameObject (a prefab or a scene) it gives a blank placeholder named after the asset; an empty bundle's main
-	// asset is such a placeholder. Other asset kinds are blank objects of the kind asked for.
+	// GameObject (a prefab or a scene) it gives a blank placeholder named after the asset; asked for as any Object,
+	// an empty bundle gives such a placeholder and another its bytes. Other asset kinds are blank objects of the kind.
 	public sealed class AssetBundle : Object
 	{
 		static readonly List<AssetBundle> s_Loaded = new List<AssetBundle>();
@@ -175,13 +150,6 @@ namespace UnityEngine
 			return bundle;
 		}
 
-		public static AssetBundle CreateFromFile(string path)
-		{
-			if (!File.Exists(path)) return null;
-			return Open(File.ReadAllBytes(path), path);
-		}
-		public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return Open(binary, "memory:" + Guid.NewGuid()); }
-
 		internal static bool HasScene(string levelName)
 		{
 			foreach (AssetBundle b in s_Loaded)
@@ -191,11 +159,6 @@ namespace UnityEngine
 
 		internal static void ResetAll() { s_Loaded.Clear(); }
 
-		public Object mainAsset { get { return Load(m_AssetName); } }
-
-		public bool Contains(string name) { return true; }
-
-		public Object Load(string name) { return Load(name, typeof(Object)); }
 		public Object Load(string name, Type type)
 		{
 			if (m_Destroyed || type == null) return null;
@@ -207,18 +170,6 @@ namespace UnityEngine
 			if ((object)asset != null) m_Assets[key] = asset;
 			return asset;
 		}
-		public T Load<T>(string name) where T : Object { return (T)Load(name, typeof(T)); }
-
-		public AssetBundleRequest LoadAsync(string name, Type type)
-		{
-			AssetBundleRequest r = new AssetBundleRequest();
-			r.m_Asset = Load(name, type);
-			r.m_Done = true;
-			return r;
-		}
-
-		public Object[] LoadAll() { return new Object[] { mainAsset }; }
-		public Object[] LoadAll(Type type) { Object o = Load(m_AssetName, type); return (object)o != null ? new Object[] { o } : new Object[0]; }
 
 		public void Unload(bool unloadAllLoadedObjects)
 		{
@@ -249,7 +200,7 @@ namespace UnityEngine
 			Object o;
 			if (type == typeof(Texture2D))
 			{
-				Texture2D tex = new Texture2D(2, 2);
+				Texture2D tex = new Texture2D(2, 2, TextureFormat.RGBA32, false);
 				tex.LoadImage(bytes);
 				o = tex;
 			}
@@ -259,11 +210,5 @@ namespace UnityEngine
 			o.m_Name = name;
 			return o;
 		}
-	}
-
-	public class AssetBundleRequest : AsyncOperation
-	{
-		internal Object m_Asset;
-		public Object asset { get { return m_Asset; } }
 	}
 }

@@ -100,7 +100,7 @@ namespace Game
 		/// Loads the asset bundle dependencies first, then the asset itself. Textures skip the
 		/// dependency step.
 		/// </summary>
-		internal class ResourceLoadTask
+		class ResourceLoadTask
 		{
 				private int dependCount;
 				private int loadDependCount;
@@ -204,7 +204,7 @@ namespace Game
 						// The caller's fail callback runs before the manager is notified.
 						if (m_failBack != null)
 						{
-								m_failBack(obj);
+								m_failBack(obj as Object);
 						}
 						ResourceManager.Instance.LoadFail(obj);
 						ILog.Warn("Load Fail:" + m_File);

@@ -438,7 +438,7 @@ namespace Game
         {
             LoadCount++;
             m_CurrentAllTaskCount++;
-            ResData.ResourceLoadTask.ParseData(file, resUseType, action, failback, bAutoDestory);
+            ResourceLoadTask.ParseData(file, resUseType, action, failback, bAutoDestory);
         }
 
         public  void AddTaskLoad(string file, System.Action<UnityEngine.Object> action)
@@ -535,7 +535,7 @@ namespace Game
             {
                 #region   预加载怪物的资源
                 // m_MonsterCfg is read without a null check here, unlike the PVP branch.
-                int[] monsArr = WorldMap.Config.m_MonsterCfg;
+                int[] monsArr = Mgr.Prop.WorldMap.Config.m_MonsterCfg;
                 for (int i = 0; i < monsArr.Length; ++i)
                 {
                     CData_EctypeMonster_Element cfgMonstrEle = CData_EctypeMonster.GetInstance().GetValue_ByIndex(monsArr[i]);
@@ -566,7 +566,7 @@ namespace Game
                     }
                 }
                 //护送任务特殊逻辑
-                if (WorldMap.Config.m_EctypeID == 3)
+                if (Mgr.Prop.WorldMap.Config.m_EctypeID == 3)
                 {
                     // IDs 101 and 102 are loaded by number for this ectype only; they are not in
                     // its monster config.
@@ -723,7 +723,7 @@ namespace Game
                 #endregion 带玩家
                 // Only the first monster entry is loaded in PVP, and the extra effect is queued
                 // only when that entry is positive.
-                int[] monsArr = WorldMap.Config.m_MonsterCfg;
+                int[] monsArr = Mgr.Prop.WorldMap.Config.m_MonsterCfg;
                 if (monsArr != null && monsArr.Length > 0)
                 {
                     int firstMonster = monsArr[0];
