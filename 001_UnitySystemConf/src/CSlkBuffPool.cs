@@ -871,66 +871,6 @@ s)) break;
     }
 }
 /// <summary>
-/// This holds one row of the ShopActiveOpenTime table. The field order in UnSerialize and Serialize
-/// must match each other and the binary data.
-/// </summary>
-public class CData_ShopActiveOpenTime_Element
-{
-    /// <summary>
-    /// The default is true, so any element not filled by a loader reads as an error.
-    /// </summary>
-    public bool m_bError =true;
-	public int	m_ShopType;
-	public string	m_ShopName;
-	public string	m_ShopDis;
-	public string	m_ShopPicture;
-	public int	m_TimeLimit;
-	public int	m_OpenType;
-	public int[]	m_OpenDay;
-	public int[]	m_LastTime;
-	public bool GetError()
-	{
-		return m_bError;
-	}
-	public void SetError(bool bError)
-	{
-		m_bError = bError;
-	}
-    /// <summary>
-    /// Fields are read in the exact order Serialize writes them. Reordering either method breaks
-    /// existing binary data.
-    /// </summary>
-    public void UnSerialize(Packet sPack)
-    {
-		m_ShopType	=	sPack.GetInt();
-		m_ShopName	=	sPack.GetString();
-		m_ShopDis	=	sPack.GetString();
-		m_ShopPicture	=	sPack.GetString();
-		m_TimeLimit	=	sPack.GetInt();
-		m_OpenType	=	sPack.GetInt();
-		// m_OpenDay and m_LastTime are length-prefixed int arrays, read with the matching Get/Put
-		// pair.
-		m_OpenDay	=	sPack.GetIntAry1();
-		m_LastTime	=	sPack.GetIntAry1();
-    }
-    public void	Serialize(ref Packet sPack)
-    {
-			sPack.PutInt(m_ShopType);
-		
-			sPack.PutStringNoZeroEnd(m_ShopName);
-		
-			sPack.PutStringNoZeroEnd(m_ShopDis);
-		
-			sPack.PutStringNoZeroEnd(m_ShopPicture);
-		
-			sPack.PutInt(m_TimeLimit);
-		
-			sPack.PutInt(m_OpenType);
-		sPack.PutIntAry1(m_OpenDay);
-		sPack.PutIntAry1(m_LastTime);
-    }
-}
-/// <summary>
 /// This holds one row of the ShopBrush table. The binary field order below must match Serialize.
 /// </summary>
 public class CData_ShopBrush_Element

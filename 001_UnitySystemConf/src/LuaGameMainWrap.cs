@@ -89,6 +89,48 @@ public class LuaGameMainWrap
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	private static int get_m_luaReadyCallback(IntPtr L)
+	{
+		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
+		LuaGameMain luaGameMain = (LuaGameMain)luaObject;
+		if (luaGameMain == null)
+		{
+			LuaTypes luaTypes = LuaDLL.lua_type(L, 1);
+			if (luaTypes == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name m_luaReadyCallback");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index m_luaReadyCallback on a nil value");
+			}
+		}
+		LuaScriptMgr.PushObject(L, luaGameMain.m_luaReadyCallback);
+		return 1;
+	}
+
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	private static int get_m_luaResLoadProcessCallback(IntPtr L)
+	{
+		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
+		LuaGameMain luaGameMain = (LuaGameMain)luaObject;
+		if (luaGameMain == null)
+		{
+			LuaTypes luaTypes = LuaDLL.lua_type(L, 1);
+			if (luaTypes == LuaTypes.LUA_TTABLE)
+			{
+				LuaDLL.luaL_error(L, "unknown member name m_luaResLoadProcessCallback");
+			}
+			else
+			{
+				LuaDLL.luaL_error(L, "attempt to index m_luaResLoadProcessCallback on a nil value");
+			}
+		}
+		LuaScriptMgr.PushObject(L, luaGameMain.m_luaResLoadProcessCallback);
+		return 1;
+	}
+
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	private static int set_bExtractRes(IntPtr L)
 	{
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
@@ -227,6 +269,24 @@ public class LuaGameMainWrap
 		LuaGameMain luaGameMain = (LuaGameMain)LuaScriptMgr.GetUnityObjectSelf(L, 1, "LuaGameMain");
 		luaGameMain.OnResourceInited();
 		return 0;
+	}
+
+	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
+	private static int ExcuGlobalLuaFunc(IntPtr L)
+	{
+		// obj:ExcuGlobalLuaFunc(name, ...): the values after the name are the Lua function's
+		// arguments; its results come back as one object[].
+		int count = LuaDLL.lua_gettop(L);
+		LuaGameMain luaGameMain = (LuaGameMain)LuaScriptMgr.GetUnityObjectSelf(L, 1, "LuaGameMain");
+		string arg0 = LuaScriptMgr.GetLuaString(L, 2);
+		object[] args = new object[Math.Max(count - 2, 0)];
+		for (int i = 0; i < args.Length; i++)
+		{
+			args[i] = LuaScriptMgr.GetLuaObject(L, i + 3);
+		}
+		object[] o = luaGameMain.ExcuGlobalLuaFunc(arg0, args);
+		LuaScriptMgr.PushObject(L, o);
+		return 1;
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]

@@ -16,7 +16,7 @@ public class GrayscaleEffect : MonoBehaviour
 	public float rampOffset;
 }
 
-// frames per second over an interval, kept in 'format'd text
+// frames per second over half-second spans, kept as text; nothing is drawn
 public class HUDFPS : MonoBehaviour
 {
 	const float UpdateInterval = 0.5f;

@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using System.Threading;
+
+// Runs the game in-process the way the Player does (Player.Start, then frames, then console lines),
+// in a load context of its own so that each run starts with the game's static state fresh, against
+// the stand-in servers started on the repository's data folder.
+sealed class GameRun : IDisposable
+{
+	public static readonly string Repo = FindRepo();
+	public static readonly string Data = Path.Combine(Repo, "data");
+
+	public readonly GameServer.Server Server = new GameServer.Server();
+	public readonly string RunFolder = Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
+	readonly AssemblyLoadContext m_context;
+	readonly MethodInfo m_execute;
+
+	public GameRun(string script = null)
+	{
+		Server.Start(Data, script);
+		Directory.CreateDirectory(RunFolder);
+		m_context = new GameContext();
+		Assembly player = m_context.LoadFromAssemblyName(new AssemblyName("Player"));
+		m_execute = m_context.LoadFromAssemblyName(new AssemblyName("NGUI")).GetType("InputConsole").GetMethod("Execute");
+		player.GetType("Player").GetMethod("Start").Invoke(null, new object[] { Data, RunFolder });
+	}
+
+	public string Exec(string line)
+	{
+		return (string)m_execute.Invoke(null, new object[] { line });
+	}
+
+	/// <summary>
+	/// Runs frames, a little real time apart so the sockets can deliver, until `show` holds every text.
+	/// </summary>
+	public string WaitForScreen(int seconds, params string[] texts)
+	{
+		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+		string screen = "";
+		while (DateTime.UtcNow < end)
+		{
+			Exec("wait 5");
+			screen = Exec("show");
+			if (Array.TrueForAll(texts, t => screen.Contains(t)))
+				return screen;
+			Thread.Sleep(20);
+		}
+		throw new TimeoutException("the screen never showed " + string.Join(", ", texts) + ":\n" + screen);
+	}
+
+	public void Dispose()
+	{
+		Server.Stop();
+	}
+
+	static string FindRepo()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (!File.Exists(Path.Combine(dir, "Game.sln")))
+			dir = Path.GetDirectoryName(dir);
+		return dir;
+	}
+
+	// the game's own assemblies load afresh; the framework's come from the default context
+	sealed class GameContext : AssemblyLoadContext
+	{
+		static readonly string[] Own = { "Player", "Game", "UnityEngine", "NGUI", "LuaInterface", "LitJson", "ICSharpCode.SharpZipLib" };
+
+		protected override Assembly Load(AssemblyName name)
+		{
+			if (Array.IndexOf(Own, name.Name) < 0)
+				return null;
+			return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll"));
+		}
+	}
+}
