@@ -353,12 +353,6 @@ public class CData_HeroQuality_Element
 		/// Must stay last. Its value, 40, is the number of stat types and the length of m_EnumAttr.
 		/// </summary>
 		emAttr_Max,
-		// The two defences and the two defence percentages, which the quality-up screen shows as one.
-		Attr2_SingleAtk = EA_LightDef,
-		Attr3_SingleDef = EA_DarkDef,
-		Attr15_PhysicsDefEx_Per = EA_HpPer,
-		Attr17_SingleDefPer = EA_LightDefPer,
-		Attr18_SingleAtkPer = EA_DarkDefPer,
 	}
 
 	// The stat types as ints, for AddEnumAttr.

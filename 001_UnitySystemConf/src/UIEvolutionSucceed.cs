@@ -296,19 +296,19 @@ internal class UIEvolutionSucceed : UIBasePanel
                 if (!deals.ContainsKey(i))
                 {
                     //单双防暴
-                    if (i == (int)CData_HeroQuality_Element.emAttr.Attr3_SingleDef && deals.ContainsKey((int)CData_HeroQuality_Element.emAttr.Attr2_SingleAtk))//SingleDef
+                    if (i == (int)CData_HeroQuality_Element.emAttr.EA_DarkDef && deals.ContainsKey((int)CData_HeroQuality_Element.emAttr.EA_LightDef))//SingleDef
                     {
                         continue;
                     }
-                    if (i == (int)CData_HeroQuality_Element.emAttr.Attr2_SingleAtk && deals.ContainsKey((int)CData_HeroQuality_Element.emAttr.Attr3_SingleDef))//SingleDef
+                    if (i == (int)CData_HeroQuality_Element.emAttr.EA_LightDef && deals.ContainsKey((int)CData_HeroQuality_Element.emAttr.EA_DarkDef))//SingleDef
                     {
                         continue;
                     }
-                    if (i == (int)CData_HeroQuality_Element.emAttr.Attr17_SingleDefPer && deals.ContainsKey((int)CData_HeroQuality_Element.emAttr.Attr18_SingleAtkPer))//SingleDef
+                    if (i == (int)CData_HeroQuality_Element.emAttr.EA_LightDefPer && deals.ContainsKey((int)CData_HeroQuality_Element.emAttr.EA_DarkDefPer))//SingleDef
                     {
                         continue;
                     }
-                    if (i == (int)CData_HeroQuality_Element.emAttr.Attr18_SingleAtkPer && deals.ContainsKey((int)CData_HeroQuality_Element.emAttr.Attr17_SingleDefPer))//SingleDef
+                    if (i == (int)CData_HeroQuality_Element.emAttr.EA_DarkDefPer && deals.ContainsKey((int)CData_HeroQuality_Element.emAttr.EA_LightDefPer))//SingleDef
                     {
                         continue;
                     }
@@ -317,16 +317,16 @@ internal class UIEvolutionSucceed : UIBasePanel
                 //单防单暴
                 switch (i)
                 {
-                    case (int)CData_HeroQuality_Element.emAttr.Attr2_SingleAtk: s_First = "BothDef"; break;
-                    case (int)CData_HeroQuality_Element.emAttr.Attr3_SingleDef: s_First = "BothDef"; break;
-                    case (int)CData_HeroQuality_Element.emAttr.Attr17_SingleDefPer: s_First = "BothDefPer"; break;
-                    case (int)CData_HeroQuality_Element.emAttr.Attr18_SingleAtkPer: s_First = "BothDefPer"; break;
+                    case (int)CData_HeroQuality_Element.emAttr.EA_LightDef: s_First = "BothDef"; break;
+                    case (int)CData_HeroQuality_Element.emAttr.EA_DarkDef: s_First = "BothDef"; break;
+                    case (int)CData_HeroQuality_Element.emAttr.EA_LightDefPer: s_First = "BothDefPer"; break;
+                    case (int)CData_HeroQuality_Element.emAttr.EA_DarkDefPer: s_First = "BothDefPer"; break;
                 }
                 switch (i)
                 {
-                    case (int)CData_HeroQuality_Element.emAttr.Attr17_SingleDefPer:
-                    case (int)CData_HeroQuality_Element.emAttr.Attr18_SingleAtkPer:
-                    case (int)CData_HeroQuality_Element.emAttr.Attr15_PhysicsDefEx_Per:
+                    case (int)CData_HeroQuality_Element.emAttr.EA_LightDefPer:
+                    case (int)CData_HeroQuality_Element.emAttr.EA_DarkDefPer:
+                    case (int)CData_HeroQuality_Element.emAttr.EA_HpPer:
                     // Percent attributes are stored at ten times their value. Example: a stored
                     // gain of 25 is shown as 2.5%.
                     case 16: colorS = "[f9dc3e]"; addValue /= 10; s_Last = "%"; break;//战力颜色，黄色

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.Loader;
 using System.Threading;
 
@@ -55,18 +56,15 @@ sealed class GameRun : IDisposable
 		Server.Stop();
 	}
 
-	static string FindRepo()
+	static string FindRepo([CallerFilePath] string source = "")
 	{
-		string dir = AppContext.BaseDirectory;
-		while (!File.Exists(Path.Combine(dir, "Game.sln")))
-			dir = Path.GetDirectoryName(dir);
-		return dir;
+		return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));
 	}
 
 	// the game's own assemblies load afresh; the framework's come from the default context
 	sealed class GameContext : AssemblyLoadContext
 	{
-		static readonly string[] Own = { "Player", "Game", "UnityEngine", "NGUI", "LuaInterface", "LitJson", "ICSharpCode.SharpZipLib" };
+		static readonly string[] Own = { "Player", "Game", "UnityEngine", "NGUI", "LuaInterface", "LitJSON", "ICSharpCode.SharpZipLib" };
 
 		protected override Assembly Load(AssemblyName name)
 		{
