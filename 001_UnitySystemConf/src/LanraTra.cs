@@ -56,6 +56,8 @@ public class LanraTra {
     }
 
     static void InitLog(string strServerIP, int nServerPort) {
+        if (string.IsNullOrEmpty(strServerIP))
+            return;
         try {
             m_nServerPort = nServerPort;
             m_strServerIP = strServerIP;
@@ -86,9 +88,10 @@ public class LanraTra {
         // log on local
         ILog.Debug(message);
 
-        // Lets SAY work before Init; Init still needs to run to create the identifier.
+        // Lets SAY work before Init; Init still needs to run to create the identifier. The address is
+        // the remote log's (AttributeName LogSvrAddr); until it is known, SAY only logs locally.
         if (null == m_udpClient) {
-            InitLog("203.0.113.10", 6603);
+            InitLog(ILog.m_strLogServerIP, 6603);
         }
 
         if (string.IsNullOrEmpty(m_strDvDescr) && PlayerPrefs.HasKey(c_strDvDescrKey)) {
@@ -108,7 +111,7 @@ public class LanraTra {
 
     public static void Init() {
         initDevDesc();
-        InitLog("203.0.113.10", 6603);
+        InitLog(ILog.m_strLogServerIP, 6603);
 
         SAY("Client Started");
     }
