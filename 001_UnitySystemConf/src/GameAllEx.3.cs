@@ -25,8 +25,8 @@ public partial class GameAllEx : GameBaseAll
         }
         else
         {
-            // Only the first tutorial entry goes here. With any other firstLogIn value, or with no
-            // hero-selection panel, nothing is loaded in this branch.
+            // The first tutorial entry starts the tutorial battle; a role made on the create-role
+            // scene goes on to the main city.
             if (firstLogIn == 0)
             {
                 SdkConector.SdkAdjustKeyEvent(SdkConector.adjustToken102);
@@ -66,6 +66,11 @@ public partial class GameAllEx : GameBaseAll
                         UISceneLoading.Instance.StartProgress(400);
                     }
                 }
+            }
+            else if (UISceneLoading.Instance.m_SceneType == SceneType.CreatPlayer)
+            {
+                UISceneLoading.Instance.StartLoadScene(UISceneLoading.Instance.MainCitySceneName, false);
+                UISceneLoading.Instance.StartProgress(400);
             }
         }
 

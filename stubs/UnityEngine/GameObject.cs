@@ -117,8 +117,10 @@ namespace UnityEngine
 			return null;
 		}
 
+		// a placeholder holding none of the kind answers with a pair added (screens keep tweens as an in and an out, and index both)
 		public T[] GetComponents<T>()
 		{
+			if (m_Placeholder && (object)GetLocalComponent(typeof(T)) == null && (object)GetComponent(typeof(T)) != null) AddComponent(typeof(T));
 			List<T> r = new List<T>();
 			for (int i = 0; i < m_Components.Count; i++)
 				if (!m_Components[i].m_Destroyed && m_Components[i] is T) r.Add((T)(object)m_Components[i]);

@@ -14,18 +14,30 @@ sealed class GameRun : IDisposable
 	public static readonly string Data = Path.Combine(Repo, "data");
 
 	public readonly GameServer.Server Server = new GameServer.Server();
-	public readonly string RunFolder = Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
+	public readonly string RunFolder;
 	readonly AssemblyLoadContext m_context;
 	readonly MethodInfo m_execute;
+	readonly StringWriter m_log = new StringWriter();
+	readonly TextWriter m_out;
+	readonly TextWriter m_console = Console.Out;
 
-	public GameRun(string script = null)
+	public GameRun(string script = null, string runFolder = null)
 	{
+		m_out = TextWriter.Synchronized(m_log);
+		Console.SetOut(m_out);
 		Server.Start(Data, script);
+		RunFolder = runFolder ?? Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(RunFolder);
 		m_context = new GameContext();
 		Assembly player = m_context.LoadFromAssemblyName(new AssemblyName("Player"));
 		m_execute = m_context.LoadFromAssemblyName(new AssemblyName("NGUI")).GetType("InputConsole").GetMethod("Execute");
 		player.GetType("Player").GetMethod("Start").Invoke(null, new object[] { Data, RunFolder });
+	}
+
+	/// <summary>What the game and the server printed so far.</summary>
+	public string Log
+	{
+		get { lock (m_out) return m_log.ToString(); }
 	}
 
 	public string Exec(string line)
@@ -54,6 +66,7 @@ sealed class GameRun : IDisposable
 	public void Dispose()
 	{
 		Server.Stop();
+		Console.SetOut(m_console);
 	}
 
 	static string FindRepo([CallerFilePath] string source = "")

@@ -1,0 +1,91 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+// Login (issue 8): the guest button, the account check over HTTP, the game server over TCP, role
+// creation, the main city, a frozen account, the hello keep-alive and logout.
+[Collection("Game")]
+public class LoginTests
+{
+	static GameRun LogIn(string scriptFile)
+	{
+		string script = scriptFile == null ? null : File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", scriptFile));
+		GameRun game = new GameRun(script);
+		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+		game.Exec("click m_uipos/m_Button_Close");
+		game.Exec("click m_Button_Guest");
+		return game;
+	}
+
+	static ushort[] Sent(GameRun game)
+	{
+		return game.Server.Requests().Select(r => r.m_usID).ToArray();
+	}
+
+	[Fact]
+	public void AKnownAccountReachesTheMainCityWithItsNameAndLevel()
+	{
+		using (GameRun game = LogIn(null))
+		{
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]", "m_Label_AvatarLevel  UILabel  5");
+			Assert.Contains("/verify/guest?uid=", string.Join("\n", game.Server.HttpRequests()));
+			Assert.Equal(new ushort[] { 1008, 1100 }, Sent(game).Where(id => id == 1008 || id == 1100).ToArray());
+		}
+	}
+
+	[Fact]
+	public void ANewAccountCreatesARoleAfterTheEmptyNameIsRefused()
+	{
+		using (GameRun game = LogIn("newaccount.script"))
+		{
+			game.WaitForScreen(60, "UI_CreatePlayer/");
+			game.Exec("wait 90");
+			game.Exec("click m_Button_Female");
+			game.Exec("wait 10");
+			game.Exec("click m_Button_Confirm");
+			game.WaitForScreen(10, "The name length is not valid.");
+			Assert.DoesNotContain((ushort)1004, Sent(game));
+
+			game.Exec("type m_Input_PlayerName Aria");
+			game.Exec("click m_Button_Confirm");
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Aria[-]", "m_Label_AvatarLevel  UILabel  1");
+			byte[] register = game.Server.Requests().First(r => r.m_usID == 1004).m_body;
+			Assert.Equal(2, register[0]);
+			Assert.Equal("Aria", Encoding.UTF8.GetString(register, 1, 22).TrimEnd('\0'));
+		}
+	}
+
+	[Fact]
+	public void AFrozenAccountIsToldSoAndReturnsToTheLoginScreen()
+	{
+		using (GameRun game = LogIn("frozen.script"))
+		{
+			game.WaitForScreen(60, "This account is frozen. Reason: Cheating");
+			game.Exec("click m_Button_confirm");
+			string screen = game.WaitForScreen(30, "m_Label_ServerName  UILabel  Server 1");
+			Assert.DoesNotContain("This account is frozen", screen);
+			Assert.DoesNotContain((ushort)1100, Sent(game));
+		}
+	}
+
+	[Fact]
+	public void TheCitySendsTheHelloAndLogoutGoesBackToTheLoginScreen()
+	{
+		using (GameRun game = LogIn(null))
+		{
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+			game.Exec("wait 1900");
+			game.WaitForScreen(10, "m_Label_AvatarName");
+			Assert.Contains((ushort)1005, Sent(game));
+
+			game.Exec("click m_Button_AvatarMain");
+			game.Exec("wait 30");
+			game.Exec("click m_Button_backlogin");
+			game.Exec("wait 30");
+			game.Exec("click m_Button_BuyDiamond");
+			game.WaitForScreen(60, "UI_LoginServer/", "m_Label_ServerName  UILabel  Server 1");
+			Assert.Contains((ushort)1003, Sent(game));
+		}
+	}
+}
