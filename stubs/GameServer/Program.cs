@@ -6,7 +6,7 @@ namespace GameServer
 {
 	public static class Program
 	{
-		/// <summary>GameServer --data &lt;repo&gt;/data [--script FILE]: serves until killed or standard input closes.</summary>
+		/// <summary>GameServer --data &lt;repo&gt;/data [--script FILE]: serves until killed.</summary>
 		public static int Main(string[] args)
 		{
 			string data = null, script = null;
@@ -30,10 +30,7 @@ namespace GameServer
 				Console.Error.WriteLine(e.Message);
 				return 2;
 			}
-			while (Console.In.ReadLine() != null)
-			{
-			}
-			server.Stop();
+			System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
 			return 0;
 		}
 	}
