@@ -10,13 +10,14 @@ public static class ILog
     /// </summary>
     public static uint m_guID = 0;
 
+    /// <summary>
+    /// 远程日志服务器的地址
+    /// </summary>
     public static string m_strLogServerIP = string.Empty;
-    public static int m_nLogServerPort = 0;
 
     public static void InitLog(string strServerIP, int nServerPort)
     {
         m_strLogServerIP = strServerIP;
-        m_nLogServerPort = nServerPort;
     }
 
     static string Format(string msg)

@@ -37,12 +37,6 @@ public class UIPanel : UIRect
 		set { mClipOffset = value; }
 	}
 
-	public Vector4 baseClipRegion
-	{
-		get { return mClipRange; }
-		set { mClipRange = value; }
-	}
-
 	public Vector4 finalClipRegion
 	{
 		get

@@ -32,8 +32,6 @@ namespace UnityEngine
 			return done();
 		}
 
-		public static int FrameCount { get { return Time.frameCount; } }
-
 		public static bool QuitRequested { get { return Application.s_QuitRequested; } }
 
 		// live root objects, scene order
