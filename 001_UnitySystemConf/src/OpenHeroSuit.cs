@@ -250,6 +250,8 @@ internal class OpenHeroSuit : UIBasePanel
         this.m_CharmMaxLv = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, (int)UnitySystemConf.SystemData.m_ucLevel).m_SuitCharmLv;
         UIEventListener.Get(this.m_SuitInfo.m_Button_SuitUp).onClick = new UIEventListener.VoidDelegate(this.SuitUp);
         UIEventListener.Get(this.m_SuitInfo.m_Button_SuitGetOn).onClick = new UIEventListener.VoidDelegate(this.ChangeSuit);
+        UIEventListener.Get(this.m_SuitInfo.m_Button_Suit).onClick = new UIEventListener.VoidDelegate(this.SuitInterFace);
+        UIEventListener.Get(this.m_SuitInfo.m_Button_Charm).onClick = new UIEventListener.VoidDelegate(this.CharmInterFace);
         UIEventListener.Get(this.m_SuitInfo.m_Button_CharmProShow).onClick = new UIEventListener.VoidDelegate(this.ShowAndCloseCharmPro);
         UIEventListener.Get(this.m_SuitInfo.m_Sprite_ProClose.gameObject).onClick = new UIEventListener.VoidDelegate(this.ClosePro);
         UIEventListener.Get(this.m_SuitInfo.m_Sprite_CharmProClose.gameObject).onClick = new UIEventListener.VoidDelegate(this.ClosePro);

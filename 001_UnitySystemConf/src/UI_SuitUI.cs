@@ -10,11 +10,13 @@ public class UI_SuitUI : UIScriptInfo
 	public GameObject m_Anchor_Left;
 	public GameObject m_Anchor_Suit_Left;
 	public GameObject m_Anchor_Suit_Right;
+	public GameObject m_Button_Charm;
 	public GameObject m_Button_CharmProShow;
 	public GameObject m_Button_CharmUp1;
 	public GameObject m_Button_CharmUp2;
 	public GameObject m_Button_CharmUp3;
 	public GameObject m_Button_CharmUp4;
+	public GameObject m_Button_Suit;
 	public GameObject m_Button_SuitGetOn;
 	public GameObject m_Button_SuitUp;
 	public UISprite m_CharmBeSel1;
@@ -90,11 +92,13 @@ public class UI_SuitUI : UIScriptInfo
 		m_Anchor_Left = base.gameObject.transform.FindChild("m_uipos/m_Anchor_Left").gameObject;
 		m_Anchor_Suit_Left = base.gameObject.transform.FindChild("m_uipos/m_Anchor_Suit_Left").gameObject;
 		m_Anchor_Suit_Right = base.gameObject.transform.FindChild("m_uipos/m_Anchor_Suit_Right").gameObject;
+		m_Button_Charm = base.gameObject.transform.FindChild("m_uipos/m_Button_Charm").gameObject;
 		m_Button_CharmProShow = base.gameObject.transform.FindChild("m_uipos/m_Button_CharmProShow").gameObject;
 		m_Button_CharmUp1 = base.gameObject.transform.FindChild("m_uipos/m_Button_CharmUp1").gameObject;
 		m_Button_CharmUp2 = base.gameObject.transform.FindChild("m_uipos/m_Button_CharmUp2").gameObject;
 		m_Button_CharmUp3 = base.gameObject.transform.FindChild("m_uipos/m_Button_CharmUp3").gameObject;
 		m_Button_CharmUp4 = base.gameObject.transform.FindChild("m_uipos/m_Button_CharmUp4").gameObject;
+		m_Button_Suit = base.gameObject.transform.FindChild("m_uipos/m_Button_Suit").gameObject;
 		m_Button_SuitGetOn = base.gameObject.transform.FindChild("m_uipos/m_Button_SuitGetOn").gameObject;
 		m_Button_SuitUp = base.gameObject.transform.FindChild("m_uipos/m_Button_SuitUp").gameObject;
 		m_CharmBeSel1 = base.gameObject.transform.FindChild("m_uipos/m_CharmBeSel1").GetComponent<UISprite>();

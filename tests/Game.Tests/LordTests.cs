@@ -1,0 +1,78 @@
+using System.Linq;
+using Xunit;
+
+// The lord's panel (issue 14): the suits, the charm, the treasures, the lord rank and the panel's
+// tabs, from the city's lead button against the default reply script.
+[Collection("Game")]
+public class LordTests
+{
+	static GameRun InTheCity()
+	{
+		GameRun game = new GameRun();
+		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+		game.Exec("click m_uipos/m_Button_Close");
+		game.Exec("click m_Button_Guest");
+		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+		return game;
+	}
+
+	static byte[][] Sent(GameRun game, ushort id)
+	{
+		return game.Server.Requests().Where(r => r.m_usID == id).Select(r => r.m_body).ToArray();
+	}
+
+	[Fact]
+	public void TheLordPanelMakesAndWearsASuitRerollsTheCharmLevelsATreasureAndRaisesTheRank()
+	{
+		using (GameRun game = InTheCity())
+		{
+			game.Exec("click m_Lead");
+			game.WaitForScreen(30, "m_Label_CurSuitDetailName  UILabel  Field Uniform", "m_Label_CurSuitName  UILabel  Winter Coat");
+
+			// fashion: the Winter Coat lacks pieces (1 of 5) and goes to where they drop; the Desert Coat is made and worn
+			game.Exec("click m_Panel/UI_SuitInfo#3");
+			game.Exec("click m_Button_SuitUp");
+			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Winter Coat Piece");
+			Assert.Empty(Sent(game, 1162));
+			game.Exec("click m_Panel/UI_SuitInfo#2");
+			game.Exec("click m_Button_SuitUp");
+			game.WaitForScreen(10, "m_Label_ProSuitValue  UILabel  HP+50\\nAttack+20\\nDawn Defence+10", "m_Button_SuitGetOn");
+			Assert.Equal(new byte[] { 2 }, Sent(game, 1162).Single());
+			game.Exec("click m_Button_SuitGetOn");
+			game.Exec("wait 10");
+			Assert.DoesNotContain("m_Button_SuitGetOn", game.WaitForScreen(10, "m_Label_CurSuitDetailName  UILabel  Desert Coat"));
+			Assert.Equal(new byte[] { 2 }, Sent(game, 1165).Single());
+
+			// charm: the roll shows the reply's changes; keeping it adds them to the attributes
+			game.Exec("click m_Button_Charm");
+			game.WaitForScreen(10, "m_Label_CharmProNum1  UILabel  30/300", "m_Label_CharmProNum2  UILabel  20/100");
+			game.Exec("click m_Button_CharmUp");
+			game.WaitForScreen(10, "m_Label_CharmProAddNum1  UILabel  +12", "m_Label_CharmProAddNum2  UILabel  -5", "m_Label_CharmProAddNum3  UILabel  +8");
+			game.Exec("click m_Button_CharmUpConfirm");
+			game.WaitForScreen(10, "m_Label_CharmProNum1  UILabel  42/300", "m_Label_CharmProNum2  UILabel  15/100", "m_Label_CharmProNum3  UILabel  18/80");
+
+			// treasure: the Old Sword's second shard; its tip; the Old Shield lacks shards (1 of 5)
+			game.Exec("click m_TresureButton");
+			game.WaitForScreen(10, "m_Label_Treasurename_general  UILabel  Old Sword", "m_Label_NextChipIndex  UILabel  2", "m_Label_Treasurename_2  UILabel  Old Shield");
+			game.Exec("click m_Button_GetChip");
+			game.WaitForScreen(10, "m_Label_NextChipIndex  UILabel  3", "m_Label_ProTreasureValue  UILabel  HP+100\\nAttack+30");
+			Assert.Equal(new byte[] { 1 }, Sent(game, 1167).Single());
+			game.Exec("click m_Sprite_ChipPicType4_2");
+			game.WaitForScreen(10, "m_Label_TreasureAddDec  UILabel  Treasure Attack   + 30");
+			game.Exec("click m_Button_TreasureLogo_2");
+			game.Exec("click m_Button_GetChip");
+			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Shield Shard");
+			Assert.Single(Sent(game, 1167));
+
+			// lord rank: 600 exp takes the lord from level 1 to 6, a Knight
+			game.Exec("click m_LordButton");
+			game.WaitForScreen(10, "m_Label_CurRank  UILabel  Squire", "m_Label_NextRank  UILabel  Knight");
+			game.Exec("click m_Button_InjBlood");
+			game.WaitForScreen(10, "UI_PlayerLoderUp/m_uipos/m_Label_titleNext  UILabel  Knight", "m_Label_CurRank  UILabel  Knight");
+			Assert.Single(Sent(game, 1160));
+
+			game.Exec("click m_Button_Bag");
+			game.WaitForScreen(10, "UI_RoleFrame/UI_Bag/", "m_num  UILabel  5");
+		}
+	}
+}
