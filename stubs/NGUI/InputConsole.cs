@@ -129,18 +129,16 @@ public static class InputConsole
 		return path;
 	}
 
-	// The object whose path is PATH or ends with "/PATH"; an active one first. PATH#N: the Nth
-	// active one (list rows share their names).
+	// The object whose path is PATH or ends with "/PATH"; an active one first. "PATH#N": the N-th
+	// active one (1, 2, ...), for list items of the same name.
 	static GameObject Find(string path, out bool active)
 	{
 		active = false;
 		GameObject inactive = null;
 		int nth = 1;
 		int hash = path.LastIndexOf('#');
-		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out nth) && nth > 0)
-			path = path.Substring(0, hash);
-		else
-			nth = 1;
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out nth)) path = path.Substring(0, hash);
+		else nth = 1;
 		foreach (GameObject root in Host.RootObjects())
 		{
 			if (root == null) continue;
