@@ -36,6 +36,18 @@ public class ObjectOption : MonoBehaviour
     public bool NeedRegEvent = false;
 
     /// <summary>
+    /// A model whose prefab lists no render parts (the blank placeholder of missing art) is its
+    /// own one part, so that renderObject[0] is the model.
+    /// </summary>
+    void Awake()
+    {
+        if (renderObject.Count == 0)
+        {
+            renderObject.Add(gameObject);
+        }
+    }
+
+    /// <summary>
     /// The transform of a point; the model itself for a point it does not have.
     /// </summary>
     public Transform PosDef2Transform(PosEff pos)

@@ -1,4 +1,4 @@
-// Stand-in for NGUI (the Unity widget kit): the input console, standing in for the touch screen and the display (show, click, type, wait, quit).
+// Stand-in for NGUI (the Unity widget kit): the input console, standing in for the touch screen and the display (show, click, hold, type, wait, quit).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -23,6 +23,7 @@ public static class InputConsole
 			{
 				case "show": return Show();
 				case "click": return Click(Unquote(rest));
+				case "hold": return Hold(rest);
 				case "type": return TypeText(rest);
 				case "wait": return Wait(rest);
 				case "quit":
@@ -201,6 +202,34 @@ public static class InputConsole
 			UICamera.hoveredObject = null;
 		}
 		return "clicked " + full;
+	}
+
+	// A touch held down for N frames: OnPress(true), N frames, OnPress(false), then OnClick.
+	static string Hold(string rest)
+	{
+		int sp = rest.TrimEnd().LastIndexOf(' ');
+		int frames;
+		if (sp < 0 || !int.TryParse(rest.Substring(sp + 1).Trim(), out frames) || frames < 0) return "usage: hold PATH N";
+		string path = Unquote(rest.Substring(0, sp));
+		bool active;
+		GameObject go = Find(path, out active);
+		if (go == null) return "no such object: " + path;
+		if (!active) return "not active: " + PathOf(go);
+		if (!ColliderEnabled(go)) return "disabled: " + PathOf(go);
+		string full = PathOf(go);
+		UICamera.hoveredObject = go;
+		try
+		{
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			Host.Frames(frames);
+			if (go) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			if (go) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		}
+		finally
+		{
+			UICamera.hoveredObject = null;
+		}
+		return "held " + full;
 	}
 
 	static string TypeText(string rest)

@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 
 // The lord's panel (issue 14): the suits, the charm, the treasures, the lord rank and the panel's
-// tabs, from the city's lead button against the default reply script.
+// tabs; the summoners; from the city's lead button against the default reply script.
 [Collection("Game")]
 public class LordTests
 {
@@ -73,6 +73,36 @@ public class LordTests
 
 			game.Exec("click m_Button_Bag");
 			game.WaitForScreen(10, "UI_RoleFrame/UI_Bag/", "m_num  UILabel  5");
+		}
+	}
+
+	[Fact]
+	public void ASummonerIsUnlockedSetForBattleAndFed()
+	{
+		using (GameRun game = InTheCity())
+		{
+			game.Exec("click m_Lead");
+			game.Exec("click m_Button_Summon");
+			// the pet info asked for after the hero list: the Frost Wolf at level 2; the Ember Drake locked
+			game.WaitForScreen(30, "m_Summon1/m_GameObject_SummonTop/m_Label_Summon1  UILabel  Ember Drake",
+				"m_Summon1(Clone)/m_GameObject_SummonTop/m_Label_Summon1  UILabel  Frost Wolf", "m_Summon1(Clone)/m_GameObject_SummonButton/m_GameObject_SummonExp/m_Label_SummonLv  UILabel  2");
+			Assert.Single(Sent(game, 1193));
+
+			game.Exec("click m_Summon1/m_Button_Summon1");
+			game.WaitForScreen(10, "m_Label_SummonNoPet", "m_SummonNeedItem/m_Label_ItemNum  UILabel  [85ff8b]3/2[-]");
+			game.Exec("click m_GameObject_SummonLock/m_Button_Summon");
+			game.WaitForScreen(10, "m_Label_SummonLevelNum  UILabel  1", "m_Label_UpBuffLevelNameNow  UILabel  Ember Halo", "m_Label_UpBuffLevelNumNow  UILabel  (1/2)");
+			Assert.Equal(new byte[] { 14 }, Sent(game, 1182).Single());
+			// no battle summoner yet: the new one is set
+			Assert.Equal(new byte[] { 14 }, Sent(game, 1183).Single());
+
+			game.Exec("click m_Button_SummonLevelup");
+			game.WaitForScreen(10, "UI_SummonLevelup/m_uipos/m_Label_SummonLevelNum  UILabel  1", "m_Label_LevelItem0  UILabel  5");
+			game.Exec("hold m_Button_LevelItem0 4");
+			game.WaitForScreen(10, "UI_SummonLevelup/m_uipos/m_Label_SummonLevelNum  UILabel  2", "m_Label_SummonLevelNum  UILabel  2");
+			byte[] use = Sent(game, 1115).First();
+			Assert.Equal(14, use[0]);
+			Assert.Equal(1412, System.BitConverter.ToInt32(use, 1));
 		}
 	}
 }
