@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 
 // The lord's panel (issue 14): the suits, the charm, the treasures, the lord rank and the panel's
-// tabs; the summoners; from the city's lead button against the default reply script.
+// tabs; the summoners; the cannons; from the city's lead button against the default reply script.
 [Collection("Game")]
 public class LordTests
 {
@@ -103,6 +103,33 @@ public class LordTests
 			byte[] use = Sent(game, 1115).First();
 			Assert.Equal(14, use[0]);
 			Assert.Equal(1412, System.BitConverter.ToInt32(use, 1));
+		}
+	}
+
+	[Fact]
+	public void TheCannonsAreListedOneIsRaisedToAMasterLevelAndOneLacksParts()
+	{
+		using (GameRun game = InTheCity())
+		{
+			game.Exec("click m_Lead");
+			game.Exec("click m_Button_Gun");
+			game.WaitForScreen(30, "m_Label_GunName1  UILabel  Thunder Cannon", "m_Label_GunName2  UILabel  Frost Cannon",
+				"m_Label_GunLvlCurNum1  UILabel  Lv.1", "m_Label_GunTotalLvl  UILabel  Total level 1", "m_Label_MasterTitleName  UILabel  Master Lv.0");
+
+			game.Exec("click m_Gun1");
+			game.WaitForScreen(10, "UI_GunUp/m_uipos/m_Gun/m_GunName/m_Label_GunName  UILabel  Thunder Cannon", "m_Label_MetNum1  UILabel  5/3");
+			game.Exec("click m_Button_LvlUp");
+			game.WaitForScreen(10, "m_Label_GunLvlCurNum1  UILabel  Lv.2", "m_Label_GunTotalLvl  UILabel  Total level 2",
+				"UI_GunMasterUp/m_uipos/NextPro/m_Label_NextProTitle  UILabel  Master Lv.1");
+			Assert.Equal(new byte[] { 1 }, Sent(game, 1194).Single());
+
+			// the Frost Cannon needs 2 parts and 1 is held: refused with the code's tip, nothing sent
+			game.Exec("click m_Close_GunUp");
+			game.Exec("click m_Gun2");
+			game.WaitForScreen(10, "m_Label_GunName  UILabel  Frost Cannon", "m_Label_MetNum1  UILabel  1/2");
+			game.Exec("click m_Button_GunActive");
+			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Not enough cannon parts.");
+			Assert.Single(Sent(game, 1194));
 		}
 	}
 }
