@@ -6,14 +6,14 @@ namespace GameServer
 {
 	public static class Program
 	{
-		/// <summary>GameServer --data &lt;repo&gt;/data [--script FILE]: serves until killed.</summary>
+		/// <summary>GameServer --data &lt;repo&gt;/data [--script FILE]...: serves until killed (several scripts: their rules joined).</summary>
 		public static int Main(string[] args)
 		{
 			string data = null, script = null;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
 				if (args[i] == "--data") data = args[i + 1];
-				else if (args[i] == "--script") script = File.ReadAllText(args[i + 1]);
+				else if (args[i] == "--script") script += File.ReadAllText(args[i + 1]) + "\n";
 			}
 			if (data == null)
 			{

@@ -19,10 +19,13 @@ namespace GameServer
 		public short? m_shObjID;
 		public byte? m_ucLine;
 		public byte[] m_body;
+		/// <summary>"close" in place of a reply id: the server closes the connection here.</summary>
+		public bool m_bClose;
 	}
 
 	/// <summary>
-	/// The script: lines "on REQUEST: REPLY [uid=N] [dialog=N] [obj=N] [line=N] Kind:value ...".
+	/// The script: lines "on REQUEST: REPLY [uid=N] [dialog=N] [obj=N] [line=N] Kind:value ...",
+	/// or "on REQUEST: close" (the server closes the connection there, as a dropped link).
 	/// Several rules for one request are sent in file order; a line ending in '\' goes on on the next;
 	/// a line starting with '#' is a comment.
 	/// Kinds: Byte, Short, UShort, Int, UInt, Long, ULong, Float, Double, Bool, String (Packet.PutString:
@@ -65,7 +68,9 @@ namespace GameServer
 					if (words.Count == 0)
 						throw new FormatException("no reply id");
 					Reply reply = new Reply();
-					reply.m_usID = ushort.Parse(words[0]);
+					reply.m_bClose = words[0] == "close";
+					if (!reply.m_bClose)
+						reply.m_usID = ushort.Parse(words[0]);
 					Packet body = new Packet();
 					for (int i = 1; i < words.Count; i++)
 					{

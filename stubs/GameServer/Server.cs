@@ -271,6 +271,8 @@ namespace GameServer
 					Console.WriteLine(r.ToString());
 					foreach (Reply reply in m_script.RepliesTo(r.m_usID))
 					{
+						if (reply.m_bClose)
+							throw new IOException("closed by the script");
 						s.Send(Frame(reply, r));
 						Console.WriteLine("[" + port + "]   -> " + reply.m_usID + " body(" + reply.m_body.Length + ")");
 					}

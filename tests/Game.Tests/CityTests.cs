@@ -1,0 +1,55 @@
+using System.Linq;
+using Xunit;
+
+// The main city, account and profile (issue 11): server select, notices, platform login, reconnect
+// and kick, the city's header and back key, stamina and the gold hand, the profile, language,
+// posters, readme and marquee.
+[Collection("Game")]
+public class CityTests
+{
+	const string City = "m_Label_AvatarName  UILabel  [feffd2]Hero[-]";
+
+	// The start, the notice closed, the guest login, the main city; extra: reply rules after the default ones.
+	static GameRun ToCity(string extra = "")
+	{
+		GameRun game = new GameRun(GameServer.Script.Default + "\n" + extra);
+		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+		game.Exec("click m_uipos/m_Button_Close");
+		game.Exec("click m_Button_Guest");
+		game.WaitForScreen(60, City);
+		return game;
+	}
+
+	static ushort[] Sent(GameRun game)
+	{
+		return game.Server.Requests().Select(r => r.m_usID).ToArray();
+	}
+
+	[Fact]
+	public void ADroppedLinkReconnectsWithTheKeptSignAndLandsBackInTheCity()
+	{
+		using (GameRun game = ToCity("on 1005: close"))
+		{
+			// the hello drops the link: CReconnection connects again and sends the kept sign, its
+			// success reply asks for the account's info again, and the city stays
+			game.Exec("wait 1900");
+			string screen = game.WaitForScreen(20, City);
+			ushort[] sent = Sent(game);
+			int verify = System.Array.IndexOf(sent, (ushort)1009);
+			Assert.True(verify > 0, "no verify sign after the link dropped");
+			Assert.Contains((ushort)1123, sent.Skip(verify));
+			Assert.StartsWith("sign-10001\0", System.Text.Encoding.ASCII.GetString(game.Server.Requests()[verify].m_body));
+			Assert.DoesNotContain("UI_ReLoading/m_uipos/m_Sprite_juhua", screen);
+		}
+	}
+
+	[Fact]
+	public void AKickReturnsToTheLoginScreen()
+	{
+		using (GameRun game = ToCity("on 1005: 9001 UShort:1"))
+		{
+			game.Exec("wait 1900");
+			game.WaitForScreen(30, "UI_LoginServer/", "m_Label_ServerName  UILabel  Server 1", "This account has logged in elsewhere.");
+		}
+	}
+}
