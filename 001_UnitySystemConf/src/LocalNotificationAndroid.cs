@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Bridge to the Android activity that schedules local notifications. Times are given in seconds
-/// and passed on in milliseconds. Off Android, or without the activity, nothing is scheduled.
+/// and passed on in milliseconds. Without the activity (ComFunc.InstanceActivity), nothing is scheduled.
 /// </summary>
 public class LocalNotificationAndroid
 {
@@ -28,11 +28,6 @@ public class LocalNotificationAndroid
 
     private static AndroidJavaObject GetActivity()
     {
-        if (Application.platform != RuntimePlatform.Android)
-        {
-            return null;
-        }
-        AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        return player.GetStatic<AndroidJavaObject>("currentActivity");
+        return ComFunc.InstanceActivity;
     }
 }

@@ -86,6 +86,7 @@ class UINoticePanel : UIBasePanel {
 		base.ActiveComplete();
 
 		m_script.m_Label_ActText.text = noticeData.strActContent;
+		m_script.m_Label_UpdataText.text = noticeData.strBulletinContent;
 	}
 
 	private void OnInit()

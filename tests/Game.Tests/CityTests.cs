@@ -26,6 +26,33 @@ public class CityTests
 	}
 
 	[Fact]
+	public void TheNoticeServerSelectAndPlatformLoginReachTheCityOnTheServerPicked()
+	{
+		using (GameRun game = new GameRun())
+		{
+			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+			game.Exec("click m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Notice");
+			game.WaitForScreen(10, "m_Label_ActText  UILabel  Welcome! The local test servers are open.",
+				"m_Label_UpdataText  UILabel  This is a local build; no update is needed.");
+			game.Exec("click m_uipos/m_Button_Close");
+
+			game.Exec("click m_Button_ChangeServer");
+			game.Exec("click m_Button_Server(Clone)#2");
+			game.WaitForScreen(10, "m_Label_ServerName  UILabel  Server 2");
+			game.Exec("click m_Button_Server(Clone)#1");
+			game.WaitForScreen(10, "m_Label_ServerName  UILabel  Server 1");
+
+			// the sign-in stand-in answers through SdkConector; the account check is the platform's
+			game.Exec("click m_Button_FaceBook");
+			game.WaitForScreen(60, City);
+			Assert.Contains("GET /verify/fb?token=fbtoken&channel=", string.Join("\n", game.Server.HttpRequests()));
+			Assert.All(game.Server.Requests(), r => Assert.Equal(18090, r.m_iPort));
+			Assert.Contains("fbplayer", System.Text.Encoding.ASCII.GetString(game.Server.Requests().First(r => r.m_usID == 1008).m_body));
+		}
+	}
+
+	[Fact]
 	public void ADroppedLinkReconnectsWithTheKeptSignAndLandsBackInTheCity()
 	{
 		using (GameRun game = ToCity("on 1005: close"))
