@@ -135,7 +135,7 @@ public class UI_PlayerHeadMailUI : UIScriptInfo
 		m_Label_ChangeNameMainBG9 = base.gameObject.transform.FindChild("m_uipos/m_Label_ChangeNameMainBG9").GetComponent<UILabel>();
 		m_Label_HeroMaxLv = base.gameObject.transform.FindChild("m_uipos/m_Label_HeroMaxLv").GetComponent<UILabel>();
 		m_Label_HeroNums = base.gameObject.transform.FindChild("m_uipos/m_Label_HeroNums").GetComponent<UILabel>();
-		m_Label_InChangeName = base.gameObject.transform.FindChild("m_uipos/m_Label_InChangeName").GetComponent<UILabel>();
+		m_Label_InChangeName = base.gameObject.transform.FindChild("m_uipos/m_Input_InChangeName/m_Label_InChangeName").GetComponent<UILabel>();
 		m_Label_PlayerArmyName = base.gameObject.transform.FindChild("m_uipos/m_Label_PlayerArmyName").GetComponent<UILabel>();
 		m_Label_PlayerExps = base.gameObject.transform.FindChild("m_uipos/m_Label_PlayerExps").GetComponent<UILabel>();
 		m_Label_PlayerLeveMax = base.gameObject.transform.FindChild("m_uipos/m_Label_PlayerLeveMax").GetComponent<UILabel>();

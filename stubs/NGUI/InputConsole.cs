@@ -1,4 +1,4 @@
-// Stand-in for NGUI (the Unity widget kit): the input console, standing in for the touch screen and the display (show, click, type, wait, quit).
+// Stand-in for NGUI (the Unity widget kit): the input console, standing in for the touch screen and the display (show, click, type, key, wait, quit).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -25,6 +25,7 @@ public static class InputConsole
 				case "click": return Click(Unquote(rest));
 				case "type": return TypeText(rest);
 				case "wait": return Wait(rest);
+				case "key": Host.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest.Trim())); return "";
 				case "quit":
 					Quit = true;
 					return "";

@@ -58,6 +58,7 @@ namespace UnityEngine
 			{
 				// account:token:(unused):sdk type, as SdkConector.LoginResultSuccess reads it
 				case "FacebookLogin":
+				case "BindFacebookLogin":
 				case "QuickLogin":
 					Send("LoginResultSuccess", Account + ":" + Token + "::1");
 					break;

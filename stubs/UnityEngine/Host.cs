@@ -21,6 +21,14 @@ namespace UnityEngine
 
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Scene.Frame(); }
 
+		// A key press (the device's back key is Escape): one frame with the key down.
+		public static void PressKey(KeyCode key)
+		{
+			Input.s_KeyDown = key;
+			try { Scene.Frame(); }
+			finally { Input.s_KeyDown = KeyCode.None; }
+		}
+
 		// frames until done() (true) or maxFrames have run (false)
 		public static bool RunUntil(Func<bool> done, int maxFrames)
 		{

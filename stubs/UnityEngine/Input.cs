@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine): Input with no input device (nothing pressed, no touches), Touch, TouchPhase and KeyCode.
+// Stand-in for the Unity engine (UnityEngine): Input with no input device (no touches; a key is down only for the frame
+// Host.PressKey runs), Touch, TouchPhase and KeyCode.
 using System;
 
 namespace UnityEngine
@@ -22,6 +23,7 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }
 		public static bool GetMouseButtonUp(int button) { return false; }
-		public static bool GetKeyDown(KeyCode key) { return false; }
+		internal static KeyCode s_KeyDown = KeyCode.None;
+		public static bool GetKeyDown(KeyCode key) { return key != KeyCode.None && key == s_KeyDown; }
 	}
 }

@@ -53,6 +53,57 @@ public class CityTests
 	}
 
 	[Fact]
+	public void TheCityShowsTheLoginDataAndTheResourceBarBuysStaminaAndGold()
+	{
+		using (GameRun game = ToCity())
+		{
+			// the header and the resource bar from the login data (5001)
+			string screen = game.WaitForScreen(10, "m_Label_AvatarLevel  UILabel  5", "m_Label_AvatarTitle  UILabel  Squire",
+				"m_Label_PowerNum  UILabel  207", "m_Label_VipLevel  UILabel  0", "m_Label_Money  UILabel  1,000",
+				"m_Label_Diamond  UILabel  100", "m_Label_Spirt  UILabel  20/100");
+
+			// the back key closes the top screen through its close button in UIButtonCloseList
+			game.Exec("click m_Button_AvatarMain");
+			game.WaitForScreen(10, "UI_PlayerHeadMail/");
+			game.Exec("key Escape");
+			Assert.DoesNotContain("UI_PlayerHeadMail/", game.WaitForScreen(10, City));
+
+			// stamina: the price from BuyPrice, then the reply's pushes
+			game.Exec("click m_Button_Spirt");
+			game.WaitForScreen(10, "m_Labell_BuyDocument  UILabel  Bought today: 0/1", "m_Labell_DiamondNums  UILabel  50");
+			game.Exec("click m_Button_BuyConfirm");
+			game.WaitForScreen(10, "m_Label_Diamond  UILabel  50", "m_Label_Spirt  UILabel  [6496FF]140[-]/100", "Bought today: 1/1");
+			game.Exec("click m_Button_BuyClose");
+
+			// gold hand: the price from GetGold, the gold the reply gives
+			game.Exec("click m_Button_addmoney");
+			game.WaitForScreen(10, "m_Label_exchgdiamon  UILabel  10", "m_Label_exchggold  UILabel  200");
+			game.Exec("click m_Button_get1time");
+			game.WaitForScreen(10, "m_Label_Money  UILabel  1,400", "m_Label_hisgold  UILabel  400");
+			Assert.Equal(0, game.Server.Requests().First(r => r.m_usID == 1122).m_body[0]);
+		}
+	}
+
+	[Fact]
+	public void StaminaWithTooFewDiamondsIsRefusedByTheClient()
+	{
+		// the login data with 10 diamonds
+		string script = GameServer.Script.Default.Replace("Int:100 Int:1000 Int:20", "Int:10 Int:1000 Int:20");
+		using (GameRun game = new GameRun(script))
+		{
+			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+			game.Exec("click m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Guest");
+			game.WaitForScreen(60, "m_Label_Diamond  UILabel  10");
+			game.Exec("click m_Button_Spirt");
+			game.Exec("wait 10");
+			game.Exec("click m_Button_BuyConfirm");
+			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  Not enough diamonds. Recharge now?");
+			Assert.DoesNotContain((ushort)1150, Sent(game));
+		}
+	}
+
+	[Fact]
 	public void ADroppedLinkReconnectsWithTheKeptSignAndLandsBackInTheCity()
 	{
 		using (GameRun game = ToCity("on 1005: close"))
