@@ -71,6 +71,7 @@ class UIHeroAttribute : UIBasePanel
 
         m_UIInfo = m_UIView.GetComponent<UI_HeroAttributeUI>();
 
+        UIEventListener.Get(m_UIInfo.m_Button_DetailInfo).onClick = OpenDetailInfo;
         UIEventListener.Get(m_UIInfo.m_Button_addexp).onClick = AddEXP;
         UIEventListener.Get(m_UIInfo.m_Button_GoQuality).onClick = OnButton_GoQuality;
 

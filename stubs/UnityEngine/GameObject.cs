@@ -100,9 +100,18 @@ namespace UnityEngine
 		{
 			if (type == null) return null;
 			Component c = GetLocalComponent(type);
-			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface)
+			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsInterface && (type = Concrete(type)) != null)
 				c = AddComponent(type);
 			return c;
+		}
+		// an abstract kind (a screen's tween) is answered with the first concrete kind of it, by name
+		static Type Concrete(Type type)
+		{
+			if (!type.IsAbstract) return type;
+			Type found = null;
+			foreach (Type t in type.Assembly.GetTypes())
+				if (!t.IsAbstract && type.IsAssignableFrom(t) && (found == null || string.CompareOrdinal(t.Name, found.Name) < 0)) found = t;
+			return found;
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(string type)
@@ -120,7 +129,7 @@ namespace UnityEngine
 		// a placeholder holding none of the kind answers with a pair added (screens keep tweens as an in and an out, and index both)
 		public T[] GetComponents<T>()
 		{
-			if (m_Placeholder && (object)GetLocalComponent(typeof(T)) == null && (object)GetComponent(typeof(T)) != null) AddComponent(typeof(T));
+			if (m_Placeholder && !typeof(T).IsAbstract && (object)GetLocalComponent(typeof(T)) == null && (object)GetComponent(typeof(T)) != null) AddComponent(typeof(T));
 			List<T> r = new List<T>();
 			for (int i = 0; i < m_Components.Count; i++)
 				if (!m_Components[i].m_Destroyed && m_Components[i] is T) r.Add((T)(object)m_Components[i]);
