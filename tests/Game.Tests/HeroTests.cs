@@ -19,6 +19,21 @@ public class HeroTests
 		return game;
 	}
 
+	// Blade's detail, from the hero list's front-row tab
+	static void OpenBlade(GameRun game)
+	{
+		game.Exec("click Stance/m_ForButton");
+		game.Exec("click m_heroList/UI_HerolistInfo");
+		game.WaitForScreen(10, "UI_HeroCard/m_UI_pos/m_Sprite_HeroInfoBG/m_Label_name  UILabel  [feffd2]Blade[-]");
+	}
+
+	// the default script with its rule lines for a request replaced
+	static string Script(ushort request, string rules)
+	{
+		string[] lines = GameServer.Script.Default.Replace("\\\n", " ").Split('\n');
+		return string.Join("\n", lines.Where(l => !l.StartsWith("on " + request + ":"))) + "\n" + rules + "\n";
+	}
+
 	// the hero list's cards as "name power" (an unowned hero: "name stones/needed")
 	static string[] Cards(string screen)
 	{
@@ -73,6 +88,39 @@ public class HeroTests
 				"GameObject_MainAtr/HeroAT/m_Label_AT  UILabel  26", "m_GameObject_Title/m_Label_Ability  UILabel  320");
 			game.Exec("click m_HeroRelShipButton");
 			game.WaitForScreen(10, "m_Label_RelShipTitle  UILabel  Sword and Bow", "m_Label_RelShipLvl  UILabel  1", "m_Label_RelShipCurPro  UILabel  HP+50");
+		}
+	}
+
+	[Fact]
+	public void AnExpPotionLevelsBladeUpToTheRepliedExpAndTheBagCountDrops()
+	{
+		using (GameRun game = OpenHeroList())
+		{
+			OpenBlade(game);
+			game.Exec("click UI_HeroAttribute/m_uipos/m_Button_addexp");
+			game.WaitForScreen(10, "m_heroList/13/m_Label_lv  UILabel  1", "m_heroList/13/m_EXP  UISlider  0.5", "m_ItemList/UI_ItemIcon/m_num  UILabel  5");
+			game.Exec("click m_heroList/13");
+			game.WaitForScreen(10, "m_heroList/13/m_Label_lv  UILabel  2", "m_ItemList/UI_ItemIcon/m_num  UILabel  4");
+			Assert.Equal(new byte[] { 13, 1, 0, 0, 0, 1, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == 1115).m_body);
+			game.Exec("click UI_heroAddExp/View/m_CloseButton");
+			game.WaitForScreen(10, "UI_HeroAttribute/m_uipos/m_Label_HeroLv  UILabel  Lv.2", "m_ProgressBar_exp  UISlider  0.5",
+				"m_Label_HeroExp  UILabel  50", "m_Label_HeroNextExp  UILabel  100", "HeroAbilityBoard/m_Label_Ability  UILabel  320");
+		}
+	}
+
+	[Fact]
+	public void WithNoExpPotionsTheHeroEatsNothingAndThePotionShowsWhereToGetIt()
+	{
+		string script = GameServer.Script.Default.Replace("UShort:3 Short:1302 UShort:10 Short:1303 UShort:3 Short:1 UShort:5", "UShort:2 Short:1302 UShort:10 Short:1303 UShort:3");
+		using (GameRun game = OpenHeroList(script))
+		{
+			OpenBlade(game);
+			game.Exec("click UI_HeroAttribute/m_uipos/m_Button_addexp");
+			game.WaitForScreen(10, "m_heroList/13/m_Label_lv  UILabel  1");
+			game.Exec("click m_heroList/13");
+			game.Exec("click m_ItemList/UI_ItemIcon");
+			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Small Exp Potion", "Dropped in stages and sold in the shop.");
+			Assert.Equal(0, Sent(game, 1115));
 		}
 	}
 }
