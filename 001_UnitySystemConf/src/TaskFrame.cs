@@ -49,6 +49,7 @@ public class TaskFrame : UIBasePanel
 		base.InitView();
 		m_UIInfo = frameObj.GetComponent<UI_TaskUI>();
 		UIEventListener.Get(m_UIInfo.m_Close_Task).onClick = OnBtnClose;
+		UIEventListener.Get(m_UIInfo.m_Button_Achievement).onClick = OnBtnAchievement;
 		UIEventListener.Get(m_UIInfo.m_Button_box1).onClick = OnBtnDailyBox;
 		UIEventListener.Get(m_UIInfo.m_Button_box2).onClick = OnBtnDailyBox;
 		UIEventListener.Get(m_UIInfo.m_Button_box3).onClick = OnBtnDailyBox;
@@ -58,6 +59,7 @@ public class TaskFrame : UIBasePanel
 	protected override void ActiveComplete()
 	{
 		base.ActiveComplete();
+		ShowTaskFnshCue(0);
 		RefreshShow();
 	}
 
@@ -135,6 +137,7 @@ public class TaskFrame : UIBasePanel
 		{
 			TaskSort();
 			RefreshDailyBoxUI();
+			ShowTaskFnshCue(1);
 		}
 		ShowCanGetReward();
 	}
@@ -192,6 +195,12 @@ public class TaskFrame : UIBasePanel
 			}
 			return a.uiTaskID.CompareTo(b.uiTaskID);
 		});
+		GameObject powerRow = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_TaskAddPower, m_UIInfo.m_Panel);
+		if (powerRow != null)
+		{
+			ShowPowerRow(powerRow);
+			m_TaskRows.Add(powerRow);
+		}
 		for (int i = 0; i < tasks.Count; ++i)
 		{
 			GameObject row = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_TaskInfo, m_UIInfo.m_Panel);
@@ -199,7 +208,7 @@ public class TaskFrame : UIBasePanel
 			{
 				break;
 			}
-			row.transform.localPosition = new Vector3(0f, -i * RowHeight, 0f);
+			row.transform.localPosition = new Vector3(0f, -(i + 1) * RowHeight, 0f);
 			ShowTaskRow(row, tasks[i]);
 			m_TaskRows.Add(row);
 		}
@@ -245,6 +254,41 @@ public class TaskFrame : UIBasePanel
 		m_RowTaskID[info.m_ButtonGo] = task.uiTaskID;
 		UIEventListener.Get(info.m_ButtonGet).onClick = OnBtnGetReward;
 		UIEventListener.Get(info.m_ButtonGo).onClick = OnBtnGo;
+	}
+
+	/// <summary>
+	/// The daily stamina row: its button takes the stamina of the hours the server is in (noon or
+	/// evening) while it is not taken yet.
+	/// </summary>
+	private void ShowPowerRow(GameObject row)
+	{
+		UI_TaskAddPowerUI info = row.GetComponent<UI_TaskAddPowerUI>();
+		int id = IsHasPowerComplete() ? PowerNoonID : (GetAddPower2Flag() ? PowerNightID : 0);
+		info.m_ButtonGet.SetActive(id != 0);
+		info.m_Label_GetPowerNotInTime.gameObject.SetActive(id == 0);
+		info.m_GameObject_FillGet.SetActive(false);
+		m_RowTaskID[info.m_ButtonGet] = id;
+		UIEventListener.Get(info.m_ButtonGet).onClick = OnBtnGetPower;
+	}
+
+	/// <summary>
+	/// The task-done text plays (con &gt; 0) or hides.
+	/// </summary>
+	public void ShowTaskFnshCue(byte con)
+	{
+		if (m_UIInfo == null)
+		{
+			return;
+		}
+		m_UIInfo.m_GameObject_EffTextTaskDone.SetActive(con > 0);
+		if (con > 0)
+		{
+			foreach (UITweener tween in m_UIInfo.m_GameObject_EffTextTaskDone.GetComponentsInChildren<UITweener>())
+			{
+				tween.ResetToBeginning();
+				tween.PlayForward();
+			}
+		}
 	}
 
 	private void ClearRows()
@@ -383,6 +427,20 @@ public class TaskFrame : UIBasePanel
 	private void OnBtnClose(GameObject go)
 	{
 		Mgr.UI.DeActive(FrameID.TASK_FRAME);
+	}
+
+	private void OnBtnAchievement(GameObject go)
+	{
+		DeActive();
+		UILinkMgr.Instance.ReStartHistory(FrameID.ACHIEVEMENT_FRAME);
+		Mgr.UI.Active(FrameID.ACHIEVEMENT_FRAME, null, true, eUIPrioType.Prio_Default);
+	}
+
+	private void OnBtnGetPower(GameObject go)
+	{
+		C2SMsgReceiveFatigue_Req msg = new C2SMsgReceiveFatigue_Req();
+		msg.m_ucID = (byte)m_RowTaskID[go];
+		AppInvoker.CallServer((short)MessageKind.ID_C2S_RECEIVE_FATIGUE_REQ, msg);
 	}
 
 	private void OnBtnDailyBox(GameObject go)

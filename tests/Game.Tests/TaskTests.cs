@@ -1,0 +1,57 @@
+using System.Linq;
+using Xunit;
+
+// Tasks (issue 16): the city's task button, the tasks of the login data and the pushed one, a task's
+// reward, the daily stamina, the daily chests (one below its points refused).
+[Collection("Game")]
+public class TaskTests
+{
+	internal static GameRun ToCity(string script = null)
+	{
+		GameRun game = new GameRun(script);
+		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+		game.Exec("click m_uipos/m_Button_Close");
+		game.Exec("click m_Button_Guest");
+		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+		return game;
+	}
+
+	internal static byte[][] Sent(GameRun game, ushort id)
+	{
+		return game.Server.Requests().Where(r => r.m_usID == id).Select(r => r.m_body).ToArray();
+	}
+
+	[Fact]
+	public void TheTaskScreenListsTakesATaskRewardTheStaminaAndOnlyAChestWithinItsPoints()
+	{
+		using (GameRun game = ToCity())
+		{
+			game.Exec("click m_ConsumePos/m_Task");
+			game.WaitForScreen(10, "m_Label_DailyTitle  UILabel  Daily Battles", "m_Label_StoryTitle  UILabel  Lord Training", "m_ButtonGo/m_Label_value  UILabel  0/1");
+
+			// the done task is the one with a get button; its reward comes, it goes, the pushed one comes
+			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGet");
+			string screen = game.WaitForScreen(10, "Label_Item  UILabel  Gold × 500", "m_Label_DailyTitle  UILabel  Lucky Draw");
+			Assert.DoesNotContain("Daily Battles", screen);
+			Assert.Equal(new byte[] { 0x41, 0x06, 0, 0 }, Sent(game, 1121).Single());
+
+			// the noon stamina (the login's server time is 12:13)
+			game.Exec("click UI_TaskAddPower/m_uipos/m_ButtonGet");
+			screen = game.WaitForScreen(10, "m_Label_Spirt  UILabel  80/100", "m_Label_GetPowerNotInTime");
+			Assert.DoesNotContain("UI_TaskAddPower/m_uipos/m_ButtonGet", screen);
+			Assert.Equal(new byte[] { 1 }, Sent(game, 1168).Single());
+
+			// one task done today: the second chest (2 points) is refused, the first one opens
+			game.Exec("click m_Button_box2");
+			game.WaitForScreen(10, "Complete 2 tasks today");
+			Assert.StartsWith("disabled:", game.Exec("click UI_TaskDailyAward/m_uipos/m_Button_Confirm"));
+			game.Exec("click UI_TaskDailyAward/m_uipos/m_Button_Close");
+			game.Exec("click m_Button_box1");
+			game.WaitForScreen(10, "Complete 1 tasks today", "m_name  UILabel  Gold");
+			game.Exec("click UI_TaskDailyAward/m_uipos/m_Button_Confirm");
+			screen = game.WaitForScreen(10, "m_Label_Money  UILabel  2,000", "m_Label_Diamond  UILabel  110");
+			Assert.DoesNotContain("m_Background_box1", screen);
+			Assert.Equal(new byte[] { 1 }, Sent(game, 1166).Single());
+		}
+	}
+}
