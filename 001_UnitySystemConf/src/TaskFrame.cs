@@ -329,7 +329,7 @@ public class TaskFrame : UIBasePanel
 	}
 
 	/// <summary>
-	/// The task tab's red dot.
+	/// The red dots of the task and the achievement tabs.
 	/// </summary>
 	public void ShowCanGetReward()
 	{
@@ -338,6 +338,8 @@ public class TaskFrame : UIBasePanel
 			return;
 		}
 		m_UIInfo.m_Sprite_TaskPoint.gameObject.SetActive(IsHasTaskComplete() || IsHasMonthCardComplete() || IsHasPowerComplete() || GetAddPower2Flag() || IsHasDailyBoxComplete());
+		AchievementFrame achievement = Mgr.UI.GetFrame(FrameID.ACHIEVEMENT_FRAME) as AchievementFrame;
+		m_UIInfo.m_Sprite_AchievementPoint.gameObject.SetActive(achievement != null && achievement.IsHasAchieveComplete());
 	}
 
 	public bool IsHasTaskComplete()

@@ -1,0 +1,37 @@
+using Xunit;
+
+// Achievements (issue 16): the city's level bar claims its stage (the next one refused below its
+// level), the level reached by a task's reward brings the completion toast, the achievement tab of
+// the task screen lists the achievements with their progress and claims one.
+[Collection("Game")]
+public class AchievementTests
+{
+	[Fact]
+	public void TheLevelBarTheToastAndTheAchievementListClaimTheirStages()
+	{
+		using (GameRun game = TaskTests.ToCity())
+		{
+			game.Exec("click m_Button_getitem");
+			game.WaitForScreen(10, "Label_Item  UILabel  Diamond × 10", "m_Label_getitemtip1  UILabel  Reach level 6 to claim");
+			game.Exec("click m_Button_getitem");
+			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Reach level 6 to claim this reward.");
+			Assert.Single(TaskTests.Sent(game, 1118));
+
+			game.Exec("click m_ConsumePos/m_Task");
+			game.Exec("click m_Button_Achievement");
+			game.WaitForScreen(10, "m_Label_name  UILabel  Rising Lord II", "m_Label_value  UILabel  5/6", "m_Label_name  UILabel  Commander", "m_Label_value  UILabel  1/3");
+
+			// the task's exp takes the lord to level 6
+			game.Exec("click m_Button_Task");
+			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGet");
+			game.WaitForScreen(10, "UI_AchievementComplete/m_uipos/m_Label_name  UILabel  Rising Lord II");
+
+			game.Exec("click m_Button_Achievement");
+			game.WaitForScreen(10, "UI_AchievementInfo/m_uipos/m_ButtonGet");
+			game.Exec("click UI_AchievementInfo/m_uipos/m_ButtonGet");
+			string screen = game.WaitForScreen(10, "UI_AchievementInfo/m_uipos/m_Sprite_Complete");
+			Assert.DoesNotContain("UI_AchievementInfo/m_uipos/m_ButtonGet", screen);
+			Assert.Equal(2, TaskTests.Sent(game, 1118).Length);
+		}
+	}
+}
