@@ -1216,7 +1216,7 @@ internal class CUnionBuild : UIBasePanel
             }
             this.UnionBuildInfo.m_Label_UnionName.text = UnitySystemConf.SystemData.m_UnionInfo.m_szName;
             this.UnionBuildInfo.m_Label_UnionIDNum.text = UnitySystemConf.SystemData.m_UnionInfo.m_usID.ToString();
-            int num = UnitySystemConf.SystemData.m_UnionInfo.m_usMaxMemNum;
+            int num = UnitySystemConf.SystemData.m_UnionInfo.m_usMemNum;
             int num2 = num;
             CData_UnionExp_Element element = CData_UnionExp.GetInstance().GetValue_ByUnionLevel(UnitySystemConf.SystemData.m_UnionInfo.m_ucLevel);
             if (!element.GetError())

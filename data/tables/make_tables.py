@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 # Builds data/Document/android/<Name>.unity3d from each data/tables/<Name>.txt (header `type:name`, then rows;
 # tab-separated; arrays comma-separated, int[][]/string[][] inner arrays split by ';'; an empty cell is 0/""/[])
-# as back-to-back rows in the Packet encodings the rows' UnSerialize reads, and the empty placeholders in data/placeholders.txt.
+# as back-to-back rows in the Packet encodings the rows' UnSerialize reads, and the placeholders in data/placeholders.txt
+# (empty, or the label texts a prefab shows).
 import os
 import struct
 import sys
@@ -76,8 +77,14 @@ def make_table(path):
 
 
 def make_placeholders():
+    # a line starting with a tab goes on the placeholder above: "child/path<TAB>text", a text its prefab's label shows
+    target = None
     with open(os.path.join(DATA, "placeholders.txt"), encoding="utf-8") as f:
         for line in f:
+            if line.startswith("\t") and target is not None:
+                with open(target, "ab") as out:
+                    out.write(line[1:].rstrip("\r\n").encode("utf-8") + b"\n")
+                continue
             name = line.strip()
             if name == "":
                 continue

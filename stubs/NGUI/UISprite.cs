@@ -32,9 +32,15 @@ public class UISprite : UIBasicSprite
 	[SerializeField] protected UIAtlas mAtlas;
 	[SerializeField] protected string mSpriteName;
 
+	// a sprite of a prefab has its atlas: one on a blank placeholder (missing art) has a blank atlas
 	public UIAtlas atlas
 	{
-		get { return mAtlas; }
+		get
+		{
+			if (mAtlas == null && gameObject != null && gameObject.m_Placeholder)
+				mAtlas = GameObject.MakePlaceholder("Atlas", true).AddComponent<UIAtlas>();
+			return mAtlas;
+		}
 		set { mAtlas = value; }
 	}
 

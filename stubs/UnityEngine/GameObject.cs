@@ -2,6 +2,9 @@
 using System;
 using System.Collections.Generic;
 
+// the NGUI stand-in tells a blank placeholder's widgets (missing art) from those the code makes
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("NGUI")]
+
 namespace UnityEngine
 {
 	public sealed class GameObject : Object

@@ -180,10 +180,25 @@ namespace UnityEngine
 			m_Destroyed = true;
 		}
 
+		// a blank placeholder; a prefab's bundle may hold the texts its labels show, a line "child/path<TAB>text" each
+		static GameObject MakePrefab(string name, byte[] bytes)
+		{
+			GameObject go = GameObject.MakePlaceholder(name, true);
+			Type label = bytes.Length > 0 ? Scene.FindType("UILabel") : null;
+			foreach (string line in Encoding.UTF8.GetString(bytes).Split('\n'))
+			{
+				int tab = line.IndexOf('\t');
+				if (tab < 0 || label == null) continue;
+				Component c = go.transform.Find(line.Substring(0, tab)).gameObject.GetComponent(label);
+				label.GetProperty("text").SetValue(c, line.Substring(tab + 1).TrimEnd('\r'));
+			}
+			return go;
+		}
+
 		// an asset of the kind asked for, made from bytes (also used by Resources.Load)
 		internal static Object MakeAsset(string name, Type type, byte[] bytes)
 		{
-			if (type == typeof(GameObject)) return GameObject.MakePlaceholder(name, true);
+			if (type == typeof(GameObject)) return MakePrefab(name, bytes);
 			if (type == typeof(TextAsset))
 			{
 				TextAsset t = new TextAsset();
