@@ -19,7 +19,10 @@ public class DownLoadData
 /// Each request names a list of mirror urls; the file is fetched from url + file, trying the next
 /// mirror when one fails. A zip (or text) file is saved to folder + file and the callback gets the
 /// DownLoadData; a texture is handed to the callback as a Texture. A request made with bWaitContinue
-/// holds the queue after it succeeds until ContinueDownload is called (the owner unpacks it first).
+/// holds the queue after it succeeds until ContinueDownload is called (the owner unpacks it first),
+/// and counts as finished from then on. When every mirror has failed, onFail is called; a request
+/// made without onFail (the owner cannot go on without the file) is logged as an error and asked
+/// for again from the first mirror after a pause.
 /// </summary>
 public class Downloader
 {
@@ -37,6 +40,8 @@ public class Downloader
     private DownLoadTask m_curTask = null;
     private WWW m_www = null;
     private bool m_bWait = false;
+    private float m_fRetryTime = -1f;
+    private const float c_fRetryPause = 1f;
 
     /// <summary>
     /// Progress of the file being downloaded, 0 to 1.
@@ -58,6 +63,7 @@ public class Downloader
         m_curTask = null;
         m_www = null;
         m_bWait = false;
+        m_fRetryTime = -1f;
         m_fCurProcess = 0f;
         m_CurFileSize = 0;
         m_nCurCount = 0;
@@ -91,6 +97,10 @@ public class Downloader
 
     public void ContinueDownload()
     {
+        if (m_bWait)
+        {
+            m_nCurCount++;
+        }
         m_bWait = false;
     }
 
@@ -110,6 +120,11 @@ public class Downloader
 
         if (m_www == null)
         {
+            if (m_fRetryTime >= 0f && Time.realtimeSinceStartup >= m_fRetryTime)
+            {
+                m_fRetryTime = -1f;
+                StartRequest();
+            }
             return;
         }
         if (!string.IsNullOrEmpty(m_www.error))
@@ -134,8 +149,11 @@ public class Downloader
         m_curTask = null;
         m_CurFileSize = bytes.Length;
         m_fCurProcess = 1f;
-        m_nCurCount++;
         m_bWait = task.bWaitContinue;
+        if (!m_bWait)
+        {
+            m_nCurCount++;
+        }
 
         object result = task.data;
         if (task.data.type == eDownloadType.Type_Texture)
@@ -162,6 +180,13 @@ public class Downloader
     {
         m_fCurProcess = 0f;
         m_CurFileSize = 0;
+        if (m_curTask.urls != null && m_curTask.urls.Count > 0 && m_curTask.urlIndex >= m_curTask.urls.Count && m_curTask.onFail == null)
+        {
+            ILog.Error("Download failed from every mirror, asking again: " + m_curTask.data.strFile);
+            m_curTask.urlIndex = 0;
+            m_fRetryTime = Time.realtimeSinceStartup + c_fRetryPause;
+            return;
+        }
         if (m_curTask.urls == null || m_curTask.urlIndex >= m_curTask.urls.Count)
         {
             DownLoadTask task = m_curTask;

@@ -48,12 +48,12 @@ public static class ComFunc
     }
 
     /// <summary>
-    /// 重启程序：桌面上没有重启的插件，只能退出
+    /// 重启程序：设备上由重启插件做，桌面上由宿主程序（Player）退出后重新启动游戏
     /// </summary>
     public static void PluginReStart()
     {
         ILog.Warn("PluginReStart");
-        Application.Quit();
+        Host.RequestRestart();
     }
 
     /// <summary>

@@ -2,9 +2,12 @@
 # Builds data/Document/android/<Name>.unity3d from each data/tables/<Name>.txt (header `type:name`, then rows;
 # tab-separated; arrays comma-separated, int[][]/string[][] inner arrays split by ';'; an empty cell is 0/""/[])
 # as back-to-back rows in the Packet encodings the rows' UnSerialize reads, and the empty placeholders in data/placeholders.txt.
+import glob
+import hashlib
 import os
 import struct
 import sys
+import xml.etree.ElementTree as ET
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 DATA = os.path.dirname(HERE)
@@ -57,9 +60,13 @@ def put_cell(kind, text):
     raise ValueError("unknown column type " + kind)
 
 
-def make_table(path):
+def read_lines(path):
     with open(path, encoding="utf-8") as f:
-        lines = [line.rstrip("\r\n") for line in f]
+        return [line.rstrip("\r\n") for line in f]
+
+
+def make_table(path, lines=None, target=None):
+    lines = lines or read_lines(path)
     columns = [col.split(":", 1)[0] for col in lines[0].split("\t")]
     out = b""
     for number, line in enumerate(lines[1:], 2):
@@ -71,8 +78,36 @@ def make_table(path):
         for kind, cell in zip(columns, cells):
             out += put_cell(kind, cell)
     name = os.path.splitext(os.path.basename(path))[0]
-    with open(os.path.join(OUT, name + ".unity3d"), "wb") as f:
+    with open(target or os.path.join(OUT, name + ".unity3d"), "wb") as f:
         f.write(out)
+
+
+def make_patches():
+    """The update server's patches (data/update*/, issue 22): for each patch an updateinfo/Revision.xml names, the
+    rows in <patch>.tables/<Name>.txt replace the row of data/tables/<Name>.txt with the same first cell (or are
+    added at its end), built into <patch>/Document/android/<Name>.unity3d; then <patch>/filelist.xml lists every
+    file of the patch with the version, size and md5 that InitServerConfig.UpdteLocalVersion reads and checks."""
+    for revision in glob.glob(os.path.join(DATA, "update*", "updateinfo", "Revision.xml")):
+        for version in ET.parse(revision).getroot().iter("Version"):
+            patch = os.path.join(os.path.dirname(os.path.dirname(revision)), version.find("upgrade").get("filename")[:-4])
+            for source in glob.glob(patch + ".tables/*.txt"):
+                changed = read_lines(source)[1:]
+                keys = {row.split("\t")[0]: row for row in changed if row != ""}
+                lines = [keys.pop(row.split("\t")[0], row) for row in read_lines(os.path.join(HERE, os.path.basename(source)))]
+                target = os.path.join(patch, "Document", "android", os.path.basename(source)[:-4] + ".unity3d")
+                os.makedirs(os.path.dirname(target), exist_ok=True)
+                make_table(source, lines + [row for row in changed if row.split("\t")[0] in keys], target)
+            root = ET.Element("root")
+            ET.SubElement(root, "Version", public=version.get("publicversion"))
+            files = ET.SubElement(root, "filelist")
+            for path in sorted(glob.glob(os.path.join(patch, "**", "*"), recursive=True)):
+                name = os.path.relpath(path, patch).replace(os.sep, "/")
+                if os.path.isfile(path) and name != "filelist.xml":
+                    with open(path, "rb") as f:
+                        data = f.read()
+                    ET.SubElement(files, "add", filename=os.path.basename(path), path=name, size=str(len(data)),
+                                  checktype="md5", checksum=hashlib.md5(data).hexdigest())
+            ET.ElementTree(root).write(os.path.join(patch, "filelist.xml"), encoding="utf-8")
 
 
 def make_placeholders():
@@ -92,6 +127,7 @@ def main():
         if name.endswith(".txt"):
             make_table(os.path.join(HERE, name))
     make_placeholders()
+    make_patches()
 
 
 if __name__ == "__main__":

@@ -6,24 +6,25 @@ namespace GameServer
 {
 	public static class Program
 	{
-		/// <summary>GameServer --data &lt;repo&gt;/data [--script FILE]: serves until killed.</summary>
+		/// <summary>GameServer --data &lt;repo&gt;/data [--script FILE] [--update FOLDER]: serves until killed.</summary>
 		public static int Main(string[] args)
 		{
-			string data = null, script = null;
+			string data = null, script = null, update = null;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
 				if (args[i] == "--data") data = args[i + 1];
 				else if (args[i] == "--script") script = File.ReadAllText(args[i + 1]);
+				else if (args[i] == "--update") update = args[i + 1];
 			}
 			if (data == null)
 			{
-				Console.Error.WriteLine("usage: GameServer --data <repo>/data [--script FILE]");
+				Console.Error.WriteLine("usage: GameServer --data <repo>/data [--script FILE] [--update FOLDER]");
 				return 2;
 			}
 			Server server = new Server();
 			try
 			{
-				server.Start(data, script);
+				server.Start(data, script, update);
 			}
 			catch (FormatException e)
 			{

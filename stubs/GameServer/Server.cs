@@ -57,11 +57,15 @@ namespace GameServer
 		List<string> m_httpLog = new List<string>();
 		volatile bool m_running;
 
-		/// <summary>dataDir: the game's data folder; script: the reply script's text (null: default.script).</summary>
-		public void Start(string dataDir, string script)
+		/// <summary>
+		/// dataDir: the game's data folder; script: the reply script's text (null: default.script); update: the folder
+		/// the update server serves, under dataDir or a full path (null: "update", the package's own version; the
+		/// folder "update-10502" offers a newer one).
+		/// </summary>
+		public void Start(string dataDir, string script, string update = null)
 		{
 			m_script = Script.Parse(script ?? Script.Default);
-			m_updateDir = Path.GetFullPath(Path.Combine(dataDir, "update")) + Path.DirectorySeparatorChar;
+			m_updateDir = Path.GetFullPath(Path.Combine(dataDir, update ?? "update")) + Path.DirectorySeparatorChar;
 
 			// the update server's address: game_config.xml, as ServerConfig reads it
 			XElement config = XDocument.Load(Path.Combine(dataDir, "version", "android", "game_config.xml")).Root;

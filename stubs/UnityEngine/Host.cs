@@ -34,6 +34,11 @@ namespace UnityEngine
 
 		public static bool QuitRequested { get { return Application.s_QuitRequested; } }
 
+		// a restart of the game (what a device's restart plugin does for ComFunc.PluginReStart): the game quits, and the
+		// host starts it again
+		public static bool RestartRequested { get; private set; }
+		public static void RequestRestart() { RestartRequested = true; Application.Quit(); }
+
 		// live root objects, scene order
 		public static List<GameObject> RootObjects() { return Scene.Roots(); }
 
@@ -44,6 +49,7 @@ namespace UnityEngine
 			AssetBundle.ResetAll();
 			Time.Reset();
 			Application.s_QuitRequested = false;
+			RestartRequested = false;
 			Application.RegisterLogCallback(null);
 		}
 	}

@@ -7,7 +7,8 @@ using System.Threading;
 
 // Runs the game in-process the way the Player does (Player.Start, then frames, then console lines),
 // in a load context of its own so that each run starts with the game's static state fresh, against
-// the stand-in servers started on the repository's data folder.
+// the stand-in servers started on the repository's data folder. A restart the game asks for
+// (ComFunc.PluginReStart) starts it again in a fresh context, as the Player does.
 sealed class GameRun : IDisposable
 {
 	public static readonly string Repo = FindRepo();
@@ -15,19 +16,25 @@ sealed class GameRun : IDisposable
 
 	public readonly GameServer.Server Server = new GameServer.Server();
 	public readonly string RunFolder;
-	readonly AssemblyLoadContext m_context;
-	readonly MethodInfo m_execute;
+	AssemblyLoadContext m_context;
+	MethodInfo m_execute;
 	readonly StringWriter m_log = new StringWriter();
 	readonly TextWriter m_out;
 	readonly TextWriter m_console = Console.Out;
 
-	public GameRun(string script = null, string runFolder = null)
+	/// <summary>update: the folder the update server serves (see GameServer.Server.Start).</summary>
+	public GameRun(string script = null, string runFolder = null, string update = null)
 	{
 		m_out = TextWriter.Synchronized(m_log);
 		Console.SetOut(m_out);
-		Server.Start(Data, script);
+		Server.Start(Data, script, update);
 		RunFolder = runFolder ?? Path.Combine(Path.GetTempPath(), "game-run-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(RunFolder);
+		Launch();
+	}
+
+	void Launch()
+	{
 		m_context = new GameContext();
 		Assembly player = m_context.LoadFromAssemblyName(new AssemblyName("Player"));
 		m_execute = m_context.LoadFromAssemblyName(new AssemblyName("NGUI")).GetType("InputConsole").GetMethod("Execute");
@@ -42,7 +49,14 @@ sealed class GameRun : IDisposable
 
 	public string Exec(string line)
 	{
-		return (string)m_execute.Invoke(null, new object[] { line });
+		string output = (string)m_execute.Invoke(null, new object[] { line });
+		Type host = m_context.LoadFromAssemblyName(new AssemblyName("UnityEngine")).GetType("UnityEngine.Host");
+		if ((bool)host.GetProperty("RestartRequested").GetValue(null))
+		{
+			host.GetMethod("Reset").Invoke(null, null);
+			Launch();
+		}
+		return output;
 	}
 
 	/// <summary>

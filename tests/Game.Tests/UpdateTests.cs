@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using Xunit;
+
+// Version check and patch download (issue 22): InitServerConfig against an update server that offers
+// a newer version (data/update-10502): the patch is downloaded, unpacked and used after the restart;
+// a patch the server has no file for; a version below the update info's LimitVersion.
+[Collection("Game")]
+public class UpdateTests
+{
+	[Fact]
+	public void TheNewerVersionIsDownloadedAndUsedAfterTheRestartAndTheNextStartGoesStraightThrough()
+	{
+		string run;
+		using (GameRun game = new GameRun(update: "update-10502"))
+		{
+			run = game.RunFolder;
+			// the download's progress on the loading screen, with the update's notes
+			game.WaitForScreen(60, "UI_FirstLoading/m_UpdateObj/InfoObj/m_patchpercent", "the server pages are called zones now");
+			game.WaitForScreen(30, "The game data was updated. Please restart the game.");
+			game.Exec("click m_Button_confirm");
+
+			// the restarted game: the new version, and the patched table's row on the login screen
+			game.WaitForScreen(60, "UI_LoginServer/", "m_Label_Version  UILabel  1.05.02");
+			game.Exec("click m_uipos/m_Button_Close");
+			game.Exec("click m_Button_ChangeServer");
+			game.WaitForScreen(10, "Label_ServerBig  UILabel  Zones 1 - 10");
+			Assert.Single(game.Server.HttpRequests(), r => r.StartsWith("GET /patch_10501_10502.zip"));
+		}
+		using (GameRun game = new GameRun(runFolder: run, update: "update-10502"))
+		{
+			game.WaitForScreen(60, "UI_LoginServer/", "m_Label_Version  UILabel  1.05.02");
+			Assert.DoesNotContain(game.Server.HttpRequests(), r => r.Contains("patch"));
+		}
+	}
+
+	[Fact]
+	public void APatchTheServerHasNoFileForEndsInTheErrorPromptAndTheOldVersionStays()
+	{
+		// the newer version's update info without the patch beside it
+		string update = Path.Combine(Path.GetTempPath(), "update-nopatch-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Path.Combine(update, "updateinfo"));
+		foreach (string file in Directory.GetFiles(Path.Combine(GameRun.Data, "update-10502", "updateinfo")))
+			File.Copy(file, Path.Combine(update, "updateinfo", Path.GetFileName(file)));
+		using (GameRun game = new GameRun(update: update))
+		{
+			string screen = game.WaitForScreen(60, "Something went wrong. Restart the game?");
+			Assert.DoesNotContain("UI_LoginServer/", screen);
+			Assert.Contains("http GET /patch_10501_10502.zip -> 404", game.Log);
+			Assert.Contains("LocalVersion\tstring\t10501", File.ReadAllText(Path.Combine(game.RunFolder, "PlayerPrefs.txt")));
+		}
+	}
+
+	[Fact]
+	public void AVersionBelowTheLimitIsAskedToGetTheNewPackage()
+	{
+		using (GameRun game = new GameRun(update: "update-10600"))
+		{
+			game.WaitForScreen(60, "A new version (ver 1.06.00) is out.", "m_Label_confirm  UILabel  Download now", "m_Label_cancel  UILabel  Quit");
+			game.Exec("click m_Button_confirm");
+			Assert.Contains("OpenURL: http://127.0.0.1:18080/package/", game.Log);
+		}
+	}
+}
