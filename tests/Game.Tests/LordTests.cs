@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -6,9 +7,9 @@ using Xunit;
 [Collection("Game")]
 public class LordTests
 {
-	static GameRun InTheCity()
+	static GameRun InTheCity(string script = null)
 	{
-		GameRun game = new GameRun();
+		GameRun game = new GameRun(script);
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
@@ -79,7 +80,8 @@ public class LordTests
 	[Fact]
 	public void ASummonerIsUnlockedSetForBattleAndFed()
 	{
-		using (GameRun game = InTheCity())
+		string scripts = Path.Combine(GameRun.Repo, "stubs", "GameServer");
+		using (GameRun game = InTheCity(File.ReadAllText(Path.Combine(scripts, "default.script")) + "\n" + File.ReadAllText(Path.Combine(scripts, "summoner.script"))))
 		{
 			game.Exec("click m_Lead");
 			game.Exec("click m_Button_Summon");
