@@ -10,9 +10,9 @@ public class CityTests
 	const string City = "m_Label_AvatarName  UILabel  [feffd2]Hero[-]";
 
 	// The start, the notice closed, the guest login, the main city; extra: reply rules after the default ones.
-	static GameRun ToCity(string extra = "")
+	static GameRun ToCity(string extra = "", string runFolder = null)
 	{
-		GameRun game = new GameRun(GameServer.Script.Default + "\n" + extra);
+		GameRun game = new GameRun(GameServer.Script.Default + "\n" + extra, runFolder);
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
@@ -100,6 +100,52 @@ public class CityTests
 			game.Exec("click m_Button_BuyConfirm");
 			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  Not enough diamonds. Recharge now?");
 			Assert.DoesNotContain((ushort)1150, Sent(game));
+		}
+	}
+
+	[Fact]
+	public void TheProfileChangesHeadAndNameBindsTheAccountAndKeepsTheSettingsAcrossARestart()
+	{
+		string run;
+		using (GameRun game = ToCity())
+		{
+			run = game.RunFolder;
+			game.Exec("click m_Button_AvatarMain");
+			game.Exec("click m_Button_ChangeHead");
+			game.WaitForScreen(10, "UI_HeroHead2/m_Hero_HeadIcon  UISprite  HeroHead_2");
+			game.Exec("click UI_HeroHead2#2");
+			game.WaitForScreen(10, "m_Sprite_HeadIcon  UISprite  HeroHead_2");
+
+			// an empty name is refused before anything is sent
+			game.Exec("click m_Button_btChangeName");
+			game.Exec("click m_Button_CheckOk");
+			game.WaitForScreen(10, "The name length is not valid.");
+			Assert.DoesNotContain((ushort)1156, Sent(game));
+			game.Exec("type m_Input_InChangeName Hero2");
+			game.Exec("click m_Button_CheckOk");
+			game.WaitForScreen(10, "m_Label_PlayerName  UILabel  Hero2");
+			Assert.Equal("Hero2", System.Text.Encoding.UTF8.GetString(game.Server.Requests().First(r => r.m_usID == 1156).m_body).TrimEnd('\0'));
+
+			// music and push off; saved when the settings page closes
+			game.Exec("click m_Button_systemset");
+			game.Exec("click m_Button_musicsetbt1");
+			game.Exec("click m_Button_messageset1");
+			game.Exec("click m_Button_closeSetbg");
+
+			// bind: the sign-in stand-in, the platform's account check, 1299 -> 5218
+			game.Exec("click m_Button_BindingFB");
+			game.WaitForScreen(10, "The account is bound.", "m_Label_BindingComplete");
+			Assert.Contains("fbplayer", System.Text.Encoding.UTF8.GetString(game.Server.Requests().First(r => r.m_usID == 1299).m_body));
+
+			game.Exec("click m_Button_closebg");
+			game.WaitForScreen(10, "m_Head_Avatar  UISprite  HeroHead_2", "m_Label_AvatarName  UILabel  [feffd2]Hero2");
+		}
+		using (GameRun game = ToCity("", run))
+		{
+			game.Exec("click m_Button_AvatarMain");
+			string screen = game.WaitForScreen(10, "m_Background_musicsetbt2", "m_Background_messageset2", "m_Background_voicesetbt1");
+			Assert.DoesNotContain("m_Background_musicsetbt1", screen);
+			Assert.DoesNotContain("m_Background_messageset1", screen);
 		}
 	}
 
