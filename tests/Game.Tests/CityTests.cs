@@ -150,6 +150,47 @@ public class CityTests
 	}
 
 	[Fact]
+	public void PostersTheMarqueeLocalNotificationsAndTheLanguageChoiceAcrossARestart()
+	{
+		string run;
+		using (GameRun game = ToCity())
+		{
+			run = game.RunFolder;
+			// the local notifications of SystemCall's switched-on rows reach the device stand-in
+			Assert.Contains("device: SetRepeatingNotification(1, ", game.Log);
+			Assert.Contains("Your stamina gift is ready, Lord!", game.Log);
+			Assert.DoesNotContain("This one is switched off.", game.Log);
+
+			// the seven-day button shows the Poster table's posters in turn
+			game.Exec("click m_Button_NewSever");
+			game.WaitForScreen(10, "m_Sprite_PosterPic  UISprite  poster_seven_day");
+			game.Exec("click UI_Poster/m_uipos/m_Button_Close");
+			game.WaitForScreen(10, "m_Sprite_PosterPic  UISprite  poster_arena");
+			game.Exec("click UI_Poster/m_uipos/m_Button_Close");
+			game.Exec("click m_Close_7day");
+			Assert.DoesNotContain("UI_Poster/", game.WaitForScreen(10, City));
+
+			// the world notice pushed with the hello scrolls in the marquee, its text from NoticeText and NoticeCfg
+			game.Exec("wait 1900");
+			game.WaitForScreen(10, "CommonWroldNotice/ChatPanel/m_Label_SystemInfo  UILabel  Aria has defeated the Dark Knight!");
+
+			// the other language: kept, then the game restarts
+			game.Exec("click m_Button_AvatarMain");
+			game.Exec("click m_Button_ChoiceLanguage");
+			game.WaitForScreen(10, "m_Button_CountryName(Clone)/m_Sprite_CountryName  UISprite  de");
+			game.Exec("click m_Button_CountryName(Clone)#2");
+			game.Exec("click m_Button_confirm");
+			game.Exec("wait 30");
+			Assert.Contains("PluginReStart", game.Log);
+		}
+		using (GameRun game = ToCity("", run))
+		{
+			game.Exec("wait 1900");
+			game.WaitForScreen(10, "m_Label_SystemInfo  UILabel  Aria hat den Dunklen Ritter besiegt!");
+		}
+	}
+
+	[Fact]
 	public void ADroppedLinkReconnectsWithTheKeptSignAndLandsBackInTheCity()
 	{
 		using (GameRun game = ToCity("on 1005: close"))
