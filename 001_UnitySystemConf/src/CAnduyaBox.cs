@@ -117,6 +117,8 @@ class CAnduyaBox : UIBasePanel
     {
         base.InitView();
         m_UIInfo = FrameObj.GetComponent<UI_AnduyaBoxUI>();
+        // The result list scrolls with its bar (InfoSort and ClearData move it), as OpenHeroSuit joins its own.
+        m_UIInfo.m_DecList.GetComponent<UIScrollView>().verticalScrollBar = m_UIInfo.m_ScrollBar.GetComponent<UIScrollBar>();
         SetScreenAdapt();
         AnduyaRewardInfo Anduyachoosereward = m_UIInfo.m_GameObject_GetItemShow.AddComponent<AnduyaRewardInfo>();
         Anduyachoosereward.m_GetItemPos = m_UIInfo.m_GetItemPos;

@@ -129,15 +129,20 @@ public static class InputConsole
 		return path;
 	}
 
-	// The object whose path is PATH or ends with "/PATH"; an active one first.
+	// The object whose path is PATH or ends with "/PATH"; an active one first. "PATH#N": the N-th
+	// active one (1, 2, ...), for list items of the same name.
 	static GameObject Find(string path, out bool active)
 	{
 		active = false;
 		GameObject inactive = null;
+		int nth = 1;
+		int hash = path.LastIndexOf('#');
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out nth)) path = path.Substring(0, hash);
+		else nth = 1;
 		foreach (GameObject root in Host.RootObjects())
 		{
 			if (root == null) continue;
-			GameObject found = Find(root, root.name, path, ref inactive);
+			GameObject found = Find(root, root.name, path, ref inactive, ref nth);
 			if (found != null)
 			{
 				active = true;
@@ -147,18 +152,18 @@ public static class InputConsole
 		return inactive;
 	}
 
-	static GameObject Find(GameObject go, string goPath, string path, ref GameObject inactive)
+	static GameObject Find(GameObject go, string goPath, string path, ref GameObject inactive, ref int nth)
 	{
 		if (goPath == path || goPath.EndsWith("/" + path, StringComparison.Ordinal))
 		{
-			if (go.activeInHierarchy) return go;
-			if (inactive == null) inactive = go;
+			if (go.activeInHierarchy && --nth == 0) return go;
+			if (!go.activeInHierarchy && inactive == null) inactive = go;
 		}
 		Transform t = go.transform;
 		for (int i = 0; i < t.childCount; ++i)
 		{
 			GameObject child = t.GetChild(i).gameObject;
-			GameObject found = Find(child, goPath + "/" + child.name, path, ref inactive);
+			GameObject found = Find(child, goPath + "/" + child.name, path, ref inactive, ref nth);
 			if (found != null) return found;
 		}
 		return null;

@@ -307,7 +307,12 @@ namespace UnityEngine
 			if (!s_LevelIndex.TryGetValue(name, out index)) { index = s_LevelIndex.Count; s_LevelIndex[name] = index; }
 			s_LoadedLevelName = name;
 			s_LoadedLevel = index;
-			if (AssetBundle.HasScene(name)) GameObject.MakePlaceholder(name, false);
+			if (AssetBundle.HasScene(name))
+			{
+				// a blank placeholder, holding the objects its bundle names for GameObject.Find
+				GameObject scene = GameObject.MakePlaceholder(name, false);
+				foreach (string path in AssetBundle.SceneObjects(name)) scene.m_Transform.Find(path);
+			}
 			foreach (MonoBehaviour mb in s_Behaviours.ToArray())
 				if (Live(mb)) Scripts.Call(mb, Scripts.Of(mb).OnLevelWasLoaded, index);
 		}

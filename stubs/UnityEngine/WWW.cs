@@ -157,6 +157,15 @@ namespace UnityEngine
 			return false;
 		}
 
+		// the objects a scene's bundle names, a path a line (an empty bundle names none)
+		internal static string[] SceneObjects(string levelName)
+		{
+			foreach (AssetBundle b in s_Loaded)
+				if (string.Equals(b.m_AssetName, levelName, StringComparison.OrdinalIgnoreCase))
+					return Encoding.UTF8.GetString(b.m_Bytes).Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
+			return new string[0];
+		}
+
 		internal static void ResetAll() { s_Loaded.Clear(); }
 
 		public Object Load(string name, Type type)
