@@ -57,11 +57,15 @@ namespace GameServer
 		List<string> m_httpLog = new List<string>();
 		volatile bool m_running;
 
-		/// <summary>dataDir: the game's data folder; script: the reply script's text (null: default.script).</summary>
-		public void Start(string dataDir, string script)
+		/// <summary>
+		/// dataDir: the game's data folder; script: the reply script's text (null: default.script); update: the folder
+		/// the update server serves, under dataDir or a full path (null: "update", the package's own version; the
+		/// folder "update-10502" offers a newer one).
+		/// </summary>
+		public void Start(string dataDir, string script, string update = null)
 		{
 			m_script = Script.Parse(script ?? Script.Default);
-			m_updateDir = Path.GetFullPath(Path.Combine(dataDir, "update")) + Path.DirectorySeparatorChar;
+			m_updateDir = Path.GetFullPath(Path.Combine(dataDir, update ?? "update")) + Path.DirectorySeparatorChar;
 
 			// the update server's address: game_config.xml, as ServerConfig reads it
 			XElement config = XDocument.Load(Path.Combine(dataDir, "version", "android", "game_config.xml")).Root;
@@ -271,6 +275,8 @@ namespace GameServer
 					Console.WriteLine(r.ToString());
 					foreach (Reply reply in m_script.RepliesTo(r.m_usID))
 					{
+						if (reply.m_bClose)
+							throw new IOException("closed by the script");
 						s.Send(Frame(reply, r));
 						Console.WriteLine("[" + port + "]   -> " + reply.m_usID + " body(" + reply.m_body.Length + ")");
 					}

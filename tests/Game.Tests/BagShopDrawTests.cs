@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -7,9 +8,24 @@ using Xunit;
 [Collection("Game")]
 public class BagShopDrawTests
 {
-	static GameRun City()
+	// The default script, with the given rules in place of those it has for the same requests.
+	static string Script(params string[] rules)
 	{
-		GameRun game = new GameRun();
+		string[] ids = rules.Select(r => r.Substring(0, r.IndexOf(':') + 1)).ToArray();
+		string[] lines = File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", "default.script")).Split('\n');
+		bool dropping = false;
+		string kept = string.Join("\n", lines.Where(l =>
+		{
+			bool drop = dropping || ids.Any(id => l.StartsWith(id));
+			dropping = drop && l.TrimEnd().EndsWith("\\");
+			return !drop;
+		}));
+		return kept + "\n" + string.Join("\n", rules) + "\n";
+	}
+
+	static GameRun City(string script = null)
+	{
+		GameRun game = new GameRun(script);
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
@@ -26,6 +42,16 @@ public class BagShopDrawTests
 		return num.Substring(num.IndexOf("UILabel  ") + 9).Replace("  enabled", "");
 	}
 
+	// Clicks the bag's icon of this item (the bag's icons share their name).
+	static void ClickIcon(GameRun game, string screen, string icon)
+	{
+		string[] icons = screen.Split('\n').Where(l => l.Contains("/m_icons/UI_ItemIcon  UISprite  ")).ToArray();
+		int n = Array.FindIndex(icons, l => l.EndsWith("  " + icon + "  enabled")) + 1;
+		Assert.True(n > 0, icon + " is not in the bag");
+		game.Exec("click m_icons/UI_ItemIcon#" + n);
+		game.Exec("wait 5");
+	}
+
 	static byte[][] Sent(GameRun game, ushort id)
 	{
 		return game.Server.Requests().Where(r => r.m_usID == id).Select(r => r.m_body).ToArray();
@@ -34,7 +60,8 @@ public class BagShopDrawTests
 	[Fact]
 	public void TheBagListsItsItemsByKindUsesSellsOpensGiftsAndShowsWhereTheyComeFrom()
 	{
-		using (GameRun game = City())
+		// using an item: a potion less, and what a chest gives
+		using (GameRun game = City(Script("on 1115: 5021 Byte:101 UShort:1 UShort:1502 Int:-1", "on 1115: 9029 Byte:2 UInt:1501 UInt:5 UInt:51 UInt:100")))
 		{
 			// a random box waiting at the city opens in the box screen, and shows what the chest gave
 			game.WaitForScreen(30, "UI_OpenGift/m_uipos/m_Label_GiftName  UILabel  Mystery Box");
@@ -50,22 +77,27 @@ public class BagShopDrawTests
 			game.Exec("click m_Lead");
 			game.Exec("wait 10");
 			game.Exec("click m_Button_Bag");
-			string bag = game.WaitForScreen(10, "m_icons/UI_ItemIcon/m_num  UILabel  17");
+			string bag = game.WaitForScreen(10, "m_icons/UI_ItemIcon  UISprite  icon_coin");
 			Assert.Equal(new[] { "17", "4", "2", "1", "3", "4" },
 				new[] { "icon_shard", "icon_potion", "icon_chest", "icon_pack", "icon_box", "icon_coin" }.Select(i => Count(bag, i)).ToArray());
 			game.Exec("click Button_Bag2");
-			string chips = game.WaitForScreen(10, "UI_ItemInfo/m_itemName  UILabel  Iron Shard");
+			game.Exec("wait 5");
+			string chips = game.Exec("show");
 			Assert.DoesNotContain("icon_potion", chips);
+			ClickIcon(game, chips, "icon_shard");
+			game.WaitForScreen(10, "UI_ItemInfo/m_itemName  UILabel  Iron Shard");
 
 			// one sold: the gold and the bag change as the reply says
 			game.Exec("click m_ButtonDecompose");
 			game.WaitForScreen(10, "m_Label_HaveNum  UILabel  Owned: 17", "m_Label_sellnummax  UILabel  20");
 			game.Exec("click m_Button_confirm");
-			game.WaitForScreen(10, "m_Label_Money  UILabel  1,020", "m_icons/UI_ItemIcon/m_num  UILabel  16");
+			Assert.Equal("16", Count(game.WaitForScreen(10, "m_Label_Money  UILabel  1,020"), "icon_shard"));
 			Assert.Equal(new byte[] { 0xDD, 5, 0, 0, 1, 0 }, Sent(game, 1138).Single());
 
 			// a potion used
 			game.Exec("click Button_Bag4");
+			game.Exec("wait 5");
+			ClickIcon(game, game.Exec("show"), "icon_potion");
 			game.WaitForScreen(10, "UI_ItemInfo/m_itemName  UILabel  Health Potion");
 			game.Exec("click m_ButtonUse");
 			game.Exec("wait 10");
@@ -75,8 +107,7 @@ public class BagShopDrawTests
 			// the choice pack shows what it holds before it is opened
 			game.Exec("click Button_Bag0");
 			game.Exec("wait 5");
-			game.Exec("click m_icons/UI_ItemIcon#4");
-			game.Exec("wait 5");
+			ClickIcon(game, game.Exec("show"), "icon_pack");
 			game.Exec("click m_ButtonUse");
 			string pack = game.WaitForScreen(10, "UI_PackageView/m_uipos/m_Button_Confirm");
 			Assert.Equal("500", Count(pack.Substring(pack.IndexOf("UI_PackageView/")), "icon_gold"));
@@ -87,6 +118,7 @@ public class BagShopDrawTests
 			// where the shard comes from: the bar, the store and the mall; the bar's row goes there
 			game.Exec("click Button_Bag2");
 			game.Exec("wait 5");
+			ClickIcon(game, game.Exec("show"), "icon_shard");
 			game.Exec("click m_ButtonQuarry");
 			game.WaitForScreen(10, "m_Label_FubenTitle  UILabel  The bar", "m_Label_FubenTitle  UILabel  The general store", "m_Label_FubenTitle  UILabel  The mall");
 			game.Exec("click UI_ItemFromList/m_uipos/m_Button_GoingBT#1");
