@@ -115,4 +115,114 @@ public class UnionTests
 			Assert.DoesNotContain((ushort)1217, Sent(game));
 		}
 	}
+
+	static string Text(byte[] body, int start, int length)
+	{
+		return Encoding.UTF8.GetString(body, start, length).TrimEnd('\0');
+	}
+
+	static string InTheHall(GameRun game)
+	{
+		game.Exec("click m_Button_ArmyGroup");
+		return game.WaitForScreen(10, "UI_UnionBuild/m_uipos/m_Label_UnionName  UILabel  Lions", "m_Label_NoName2  UILabel  Ravens");
+	}
+
+	[Fact]
+	public void TheLeaderSeesTheHallEditsItAndManagesTheMembers()
+	{
+		using (GameRun game = InTheCity(Script("union.script")))
+		{
+			// the level and exp bar from UnionExp (level 2 needs 1200), members of the union's most
+			string hall = InTheHall(game);
+			Assert.Contains("m_Label_UnionEXPNum2  UILabel  /1200", hall);
+			Assert.Contains("m_UnionEXP  UISlider  0.375", hall);
+			Assert.Contains("m_Label_UnionPlayerNum  UILabel  2/30", hall);
+			Assert.Contains("m_Label_MyUnionGradeName  UILabel  Leader", hall);
+
+			game.Exec("click m_Button_UnionDyn");
+			game.WaitForScreen(10, "m_Label_DynDec(Clone)  UILabel  11-13 ", "Aria is now Deputy.", "Aria made a Diamond prayer: exp +60.");
+			game.Exec("click m_Button_CloseDyn");
+
+			game.Exec("click m_Button_Manifeste");
+			game.Exec("type m_Label_InputManifeste Stronger together");
+			game.Exec("click m_Button_ManifesteConfirm");
+			game.Exec("click m_Button_ChangeUnionDec");
+			game.Exec("type UI_UnionBuild/m_uipos/m_Label_UnionDec Raid at eight");
+			game.Exec("click m_Button_ChangeConfirm");
+			game.WaitForScreen(10, "m_Label_UnionDecWord  UILabel  Raid at eight", "m_Label_InputManifeste  UILabel  Stronger together");
+			Assert.Equal("Stronger together", Text(Body(game, 1227), 0, 61));
+			Assert.Equal("Raid at eight", Text(Body(game, 1228), 0, 121));
+
+			// the applications, newest first: accepting the first takes it off the list
+			game.Exec("click m_Button_ApplyList");
+			game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Corin");
+			game.Exec("click m_Button_Agree#1");
+			string left = game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Dana");
+			Assert.DoesNotContain("Corin", left);
+			Assert.Equal(new byte[] { 0x34, 0x75, 0, 0, 0 }, Body(game, 1226));
+			game.Exec("click m_Button_CloseUpl");
+
+			// the members, leader first; the third is appointed deputy, then removed
+			game.Exec("click m_Button_UnionPlayerList");
+			string members = game.WaitForScreen(10, "m_PlayerListPos/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Brann");
+			Assert.True(members.IndexOf("UILabel  Hero") < members.IndexOf("UILabel  Aria") && members.IndexOf("UILabel  Aria") < members.IndexOf("UILabel  Brann"));
+			Assert.Contains("m_Label_LastTimeNum  UILabel  1d ago", members);
+			game.Exec("click m_Button_PlayerInfo#3");
+			game.WaitForScreen(10, "UI_UnionPlayerInformation/m_uipos/m_Label_PlayerName  UILabel  Brann");
+			game.Exec("click m_Button_Appoint");
+			game.Exec("click m_Button_Deputy");
+			game.Exec("click m_Button_ConfirmAppoint");
+			game.WaitForScreen(10, "m_Button_PlayerInfo");
+			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0, 5 }, Body(game, 1223));
+			game.Exec("click m_Button_PlayerInfo#3");
+			game.WaitForScreen(10, "UI_UnionPlayerInformation/m_uipos/m_Label_PlayerName  UILabel  Brann");
+			game.Exec("click m_Button_Expel");
+			game.Exec("click m_Button_ConfirmExpel");
+			game.Exec("wait 30");
+			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0 }, Body(game, 1222));
+			Assert.DoesNotContain("UI_UnionPlayerInformation/", game.WaitForScreen(10, "m_Button_PlayerInfo"));
+		}
+	}
+
+	[Fact]
+	public void TheLeaderRefusesAnApplicationAndLeavesTheUnionToTheDeputy()
+	{
+		string script = Script("union.script").Replace("on 1226: 5141 Byte:1 Byte:0 UInt:30004 Byte:0", "on 1226: 5141 Byte:1 Byte:1 UInt:30005 Byte:0");
+		using (GameRun game = InTheCity(script))
+		{
+			InTheHall(game);
+			game.Exec("click m_Button_ApplyList");
+			game.WaitForScreen(10, "UILabel  Dana");
+			game.Exec("click m_Button_Refuse#2");
+			string left = game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Corin");
+			Assert.DoesNotContain("Dana", left);
+			Assert.Equal(new byte[] { 0x35, 0x75, 0, 0, 1 }, Body(game, 1226));
+			game.Exec("click m_Button_CloseUpl");
+
+			// the leader picks the deputy who leads next, and the union list opens
+			game.Exec("click m_Button_Quit");
+			game.WaitForScreen(10, "m_Label_NextLeader1  UILabel  Aria", "m_Label_ULQuitDec  UILabel  Pick the deputy who leads next.");
+			game.Exec("click m_Button_NextLeader1");
+			game.Exec("click m_Button_ULQuitConfirm");
+			game.WaitForScreen(10, "UI_Union/m_uipos/m_Anchor_Center/GameObject_UnionFirstStep/ButtonList/m_Button_CreateUnion");
+			Assert.DoesNotContain("UI_UnionBuild/", game.Exec("show"));
+			Assert.Equal(20002u, System.BitConverter.ToUInt32(Body(game, 1221), 0));
+		}
+	}
+
+	[Fact]
+	public void RemovedFromTheUnionTheHallClosesAndTheCityDropsItsMark()
+	{
+		// the push rides on the reply to the news
+		using (GameRun game = InTheCity(Script("union.script") + "\non 1254: 9022 UInt:10001\n"))
+		{
+			game.WaitForScreen(10, "m_Button_ArmyGroup/m_Sprite_ArmyGroupPoint  UISprite");
+			InTheHall(game);
+			game.Exec("wait 30");
+			game.Exec("click m_Button_UnionDyn");
+			string screen = game.WaitForScreen(10, "You have been removed from the union.");
+			Assert.DoesNotContain("UI_UnionBuild/", screen);
+			Assert.DoesNotContain("m_Sprite_ArmyGroupPoint", screen);
+		}
+	}
 }
