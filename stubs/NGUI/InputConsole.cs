@@ -129,8 +129,8 @@ public static class InputConsole
 		return path;
 	}
 
-	// The object whose path is PATH or ends with "/PATH"; an active one first. "PATH#N" is the N-th active
-	// one in the order `show` lists them (rows of a list share their paths).
+	// The object whose path is PATH or ends with "/PATH"; an active one first. "PATH#N": the N-th
+	// active one (1, 2, ...), for list items of the same name.
 	static GameObject Find(string path, out bool active)
 	{
 		active = false;

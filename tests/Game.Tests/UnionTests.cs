@@ -225,4 +225,40 @@ public class UnionTests
 			Assert.DoesNotContain("m_Sprite_ArmyGroupPoint", screen);
 		}
 	}
+
+	[Fact]
+	public void TheLeaderPraysAndClaimsAPrayerReward()
+	{
+		using (GameRun game = InTheCity(Script("union.script")))
+		{
+			InTheHall(game);
+			game.Exec("click m_Button_UnionLevelup");
+			// the prayers from UnionAddExp, the boxes from UnionExp level 2 (30, 60, 100, 150) at progress 40
+			string pray = game.WaitForScreen(10, "m_Label_Add1  UILabel  Progress +20\\nUnion exp +60\\nUnion coins +80", "m_Label_Point2  UILabel  60");
+			Assert.Contains("UI_UnionLvUp/m_uipos/m_Label_UnionContributionNum  UILabel  2500", pray);
+			Assert.Contains("m_Sprite_Point1  UISprite  bigmap_yy_tips10002", pray);
+			Assert.Contains("m_Sprite_Point2  UISprite  bigmap_yy_tips10001", pray);
+			Assert.Contains("m_UnionContribution2  UISlider  0.333", pray);
+
+			// 300 diamonds for the grand prayer is more than the player has
+			game.Exec("click m_Button_Add2");
+			game.Exec("click UI_UnionLvUp/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "UI_MessageConfirm");
+			Assert.DoesNotContain((ushort)1229, Sent(game));
+			game.Exec("click m_Button_CloseAddConfirm");
+
+			game.Exec("click m_Button_Add1");
+			game.Exec("click UI_UnionLvUp/m_uipos/m_Button_Confirm");
+			string prayed = game.WaitForScreen(10, "m_Label_ProcessNum1  UILabel  60", "m_Sprite_Point2  UISprite  bigmap_yy_tips10002");
+			Assert.Equal(new byte[] { 2 }, Body(game, 1229));
+			Assert.Contains("m_Label_HadAdd1", prayed);
+			Assert.DoesNotContain("m_Button_Add0", prayed);
+
+			game.Exec("click m_Button_Point1");
+			game.WaitForScreen(10, "m_Label_text  UILabel  Reach 30 prayer progress to claim.");
+			game.Exec("click UI_TaskDailyAward/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "m_Sprite_Point1  UISprite  bigmap_yy_tips10003");
+			Assert.Equal(new byte[] { 0 }, Body(game, 1232));
+		}
+	}
 }
