@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 // The union (issue 17): the list, search, application and creation for a player in no union (the default
-// script's rules, the login raised to level 30), and the union hall for one who leads a union (union.script).
+// script), and the union hall for one who leads a union (union.script).
 [Collection("Game")]
 public class UnionTests
 {
@@ -14,10 +14,10 @@ public class UnionTests
 		return File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", file));
 	}
 
-	// the default script's login at another level (the union opens at 30)
+	// the default script's login at another level (the level follows the name)
 	static string DefaultAtLevel(int level)
 	{
-		return Regex.Replace(Script("default.script"), @"^\tByte:5 Int:", "\tByte:" + level + " Int:", RegexOptions.Multiline);
+		return Regex.Replace(Script("default.script"), @"(StringNoZero:\S+ \\\n\tByte:)\d+", "${1}" + level);
 	}
 
 	static GameRun InTheCity(string script)
@@ -43,7 +43,7 @@ public class UnionTests
 	[Fact]
 	public void BelowLevel30TheCityRefusesTheUnion()
 	{
-		using (GameRun game = InTheCity(null))
+		using (GameRun game = InTheCity(DefaultAtLevel(29)))
 		{
 			game.Exec("click m_Button_ArmyGroup");
 			game.WaitForScreen(10, "Army groups open at level 30.");
@@ -55,7 +55,7 @@ public class UnionTests
 	[Fact]
 	public void APlayerInNoUnionListsSearchesAppliesAndCreatesOne()
 	{
-		using (GameRun game = InTheCity(DefaultAtLevel(30)))
+		using (GameRun game = InTheCity(null))
 		{
 			game.Exec("click m_Button_ArmyGroup");
 			string list = game.WaitForScreen(10, "m_Label_UnionName  UILabel  Wolves", "m_Label_UnionName  UILabel  Ravens");
@@ -101,7 +101,7 @@ public class UnionTests
 	[Fact]
 	public void CreatingAUnionWithTooFewDiamondsAsksForARecharge()
 	{
-		string script = Regex.Replace(DefaultAtLevel(30), @"^\tInt:100 Int:1000 ", "\tInt:50 Int:1000 ", RegexOptions.Multiline);
+		string script = Regex.Replace(Script("default.script"), @"^\tInt:100 Int:1000 ", "\tInt:50 Int:1000 ", RegexOptions.Multiline);
 		using (GameRun game = InTheCity(script))
 		{
 			game.WaitForScreen(10, "m_Label_Diamond  UILabel  50");
