@@ -155,7 +155,7 @@ namespace GameServer
 				return m_log.ToArray();
 		}
 
-		/// <summary>The HTTP requests received so far ("GET /path?query").</summary>
+		/// <summary>The HTTP requests received so far ("GET /path?query", HEAD likewise).</summary>
 		public string[] HttpRequests()
 		{
 			lock (m_httpLog)
@@ -180,7 +180,7 @@ namespace GameServer
 				try { ctx = m_http.GetContext(); }
 				catch (Exception) { return; }
 				string path = Uri.UnescapeDataString(ctx.Request.Url.AbsolutePath);
-				string line = "GET " + ctx.Request.Url.PathAndQuery;
+				string line = ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery;
 				lock (m_httpLog)
 					m_httpLog.Add(line);
 				byte[] answer = null;
@@ -206,6 +206,8 @@ namespace GameServer
 				{
 					ctx.Response.StatusCode = answer == null ? 404 : 200;
 					if (answer != null)
+						ctx.Response.ContentLength64 = answer.Length;
+					if (answer != null && ctx.Request.HttpMethod != "HEAD")
 						ctx.Response.OutputStream.Write(answer, 0, answer.Length);
 					ctx.Response.Close();
 				}

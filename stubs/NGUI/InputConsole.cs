@@ -1,4 +1,5 @@
-// Stand-in for NGUI (the Unity widget kit): the input console, standing in for the touch screen and the display (show, click, type, wait, quit).
+// Stand-in for NGUI (the Unity widget kit): the input console, standing in for the touch screen and the display (show, click, type, wait, quit)
+// and for the device's native side (send).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -25,6 +26,7 @@ public static class InputConsole
 				case "click": return Click(Unquote(rest));
 				case "type": return TypeText(rest);
 				case "wait": return Wait(rest);
+				case "send": return Send(rest);
 				case "quit":
 					Quit = true;
 					return "";
@@ -35,6 +37,17 @@ public static class InputConsole
 			return "error: " + ex;
 		}
 		return "unknown command: " + cmd;
+	}
+
+	// ---- send OBJECT METHOD [TEXT]: a message from the device's native side, as UnitySendMessage delivers it ----
+
+	static string Send(string rest)
+	{
+		string[] parts = rest.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		GameObject go = parts.Length < 2 ? null : GameObject.Find(parts[0]);
+		if (go == null) return "no object: " + rest;
+		go.SendMessage(parts[1], parts.Length > 2 ? parts[2] : "");
+		return "sent " + parts[1] + " to " + parts[0];
 	}
 
 	// ---- show ----

@@ -4,7 +4,8 @@ using Xunit;
 
 // Version check and patch download (issue 22): InitServerConfig against an update server that offers
 // a newer version (data/update-10502): the patch is downloaded, unpacked and used after the restart;
-// a patch the server has no file for; a version below the update info's LimitVersion.
+// a patch the server has no file for; a version below the update info's LimitVersion; the small
+// package's patch (MisaVia.LittlePackage) asked for at a screen it gates.
 [Collection("Game")]
 public class UpdateTests
 {
@@ -59,6 +60,35 @@ public class UpdateTests
 			game.WaitForScreen(60, "A new version (ver 1.06.00) is out.", "m_Label_confirm  UILabel  Download now", "m_Label_cancel  UILabel  Quit");
 			game.Exec("click m_Button_confirm");
 			Assert.Contains("OpenURL: http://127.0.0.1:18080/package/", game.Log);
+		}
+	}
+
+	[Fact]
+	public void TheSmallPackageIsAskedForAtTheBarAndDownloadedWhenConfirmed()
+	{
+		// the login data's ordinary map 2: the city shows the bar's button
+		using (GameRun game = new GameRun(GameServer.Script.Default.Replace("Byte:1 Byte:1 Byte:3 Byte:0", "Byte:2 Byte:1 Byte:3 Byte:0")))
+		{
+			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+			game.Exec("click m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Guest");
+			game.WaitForScreen(60, "m_Button_Bar");
+			// the device's native side says the package is the small one
+			game.Exec("send GameAll SetUseLittleDataPk");
+			game.Exec("click m_Button_Bar");
+			game.WaitForScreen(10, "UI_MessageConfirmDownload/m_uipos/m_Button_Confirm");
+
+			game.Exec("click UI_MessageConfirmDownload/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "UI_ObbDownLoader/m_LoadingBarPos/m_ratioLab");
+			game.WaitForScreen(30, "The resources are downloaded.");
+			Assert.True(File.Exists(Path.Combine(game.RunFolder, "dragon", "assets", "Scenes", "android", "zzzzz_Scene.unity3d")));
+			Assert.Contains(game.Server.HttpRequests(), r => r.StartsWith("GET /android/datapatch_10501.zip"));
+
+			// with the package's resources there, the bar opens: the city is left for its scene
+			game.Exec("click m_Button_Bar");
+			game.Exec("wait 30");
+			Assert.DoesNotContain("UI_MessageConfirmDownload/", game.Exec("show"));
+			Assert.Contains("Unload Scene 8_zhucheng", game.Log);
 		}
 	}
 }

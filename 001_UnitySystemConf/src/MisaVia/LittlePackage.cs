@@ -149,7 +149,10 @@ namespace MisaVia
             string strPlatFormDir = string.Empty;
             strPlatFormDir = "android/";
             string strPatchZipFName = getPatchZipFileName();
-            string strUrl = CLittlePkPatchInfo.m_strPatchResUrl + strPlatFormDir + strPatchZipFName;
+            //小包补丁服务器：参数表 LittlePatchUrl 有值时用它
+            CData_ParameterConfig_Element urlSetting = CData_ParameterConfig.GetInstance().GetValue_ByIndex("LittlePatchUrl");
+            string strResUrl = urlSetting.GetError() ? CLittlePkPatchInfo.m_strPatchResUrl : urlSetting.m_Value;
+            string strUrl = strResUrl + strPlatFormDir + strPatchZipFName;
             strUrl += "?ot="
                 + DateTime.Now.ToUniversalTime().Ticks;
             LanraTra.SAY("LittlePack_StartDownLoad:" + strUrl);
@@ -322,7 +325,7 @@ namespace MisaVia
         {
             if (!s_bEnableLitt)
                 return true;
-            return ResPathMgr.CheckLocalPersistentAssetFile(ResPathMgr.m_ScenesPath, s_aryFolderVerifyResNames[(int)eResFolderType.eResFolder_Scene]);
+            return ResPathMgr.CheckLocalPersistentAssetFile(ResPathMgr.m_ScenesPath, s_aryFolderVerifyResNames[(int)eResFolderType.eResFolder_Scene - 1]);
         }
         static bool isResAudioValidate()
         {
