@@ -66,8 +66,7 @@ public class UpdateTests
 	[Fact]
 	public void TheSmallPackageIsAskedForAtTheBarAndDownloadedWhenConfirmed()
 	{
-		// the login data's ordinary map 2: the city shows the bar's button
-		using (GameRun game = new GameRun(GameServer.Script.Default.Replace("Byte:1 Byte:1 Byte:3 Byte:0", "Byte:2 Byte:1 Byte:3 Byte:0")))
+		using (GameRun game = new GameRun())
 		{
 			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 			game.Exec("click m_uipos/m_Button_Close");

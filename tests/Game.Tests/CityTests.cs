@@ -1,0 +1,133 @@
+using System.Linq;
+using Xunit;
+
+// The main city, account and profile (issue 11): server select, notices, platform login, reconnect
+// and kick, the city's header and back key, stamina and the gold hand, the profile, language,
+// posters, readme and marquee.
+[Collection("Game")]
+public class CityTests
+{
+	const string City = "m_Label_AvatarName  UILabel  [feffd2]Hero[-]";
+
+	// The start, the notice closed, the guest login, the main city; extra: reply rules after the default ones.
+	static GameRun ToCity(string extra = "")
+	{
+		GameRun game = new GameRun(GameServer.Script.Default + "\n" + extra);
+		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+		game.Exec("click m_uipos/m_Button_Close");
+		game.Exec("click m_Button_Guest");
+		game.WaitForScreen(60, City);
+		return game;
+	}
+
+	static ushort[] Sent(GameRun game)
+	{
+		return game.Server.Requests().Select(r => r.m_usID).ToArray();
+	}
+
+	[Fact]
+	public void TheNoticeServerSelectAndPlatformLoginReachTheCityOnTheServerPicked()
+	{
+		using (GameRun game = new GameRun())
+		{
+			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+			game.Exec("click m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Notice");
+			game.WaitForScreen(10, "m_Label_ActText  UILabel  Welcome! The local test servers are open.",
+				"m_Label_UpdataText  UILabel  This is a local build; no update is needed.");
+			game.Exec("click m_uipos/m_Button_Close");
+
+			game.Exec("click m_Button_ChangeServer");
+			game.Exec("click m_Button_Server(Clone)#2");
+			game.WaitForScreen(10, "m_Label_ServerName  UILabel  Server 2");
+			game.Exec("click m_Button_Server(Clone)#1");
+			game.WaitForScreen(10, "m_Label_ServerName  UILabel  Server 1");
+
+			// the sign-in stand-in answers through SdkConector; the account check is the platform's
+			game.Exec("click m_Button_FaceBook");
+			game.WaitForScreen(60, City);
+			Assert.Contains("GET /verify/fb?token=fbtoken&channel=", string.Join("\n", game.Server.HttpRequests()));
+			Assert.All(game.Server.Requests(), r => Assert.Equal(18090, r.m_iPort));
+			Assert.Contains("fbplayer", System.Text.Encoding.ASCII.GetString(game.Server.Requests().First(r => r.m_usID == 1008).m_body));
+		}
+	}
+
+	[Fact]
+	public void TheCityShowsTheLoginDataAndTheResourceBarBuysStaminaAndGold()
+	{
+		using (GameRun game = ToCity())
+		{
+			// the header and the resource bar from the login data (5001)
+			string screen = game.WaitForScreen(10, "m_Label_AvatarLevel  UILabel  5", "m_Label_AvatarTitle  UILabel  Squire",
+				"m_Label_PowerNum  UILabel  207", "m_Label_VipLevel  UILabel  0", "m_Label_Money  UILabel  1,000",
+				"m_Label_Diamond  UILabel  100", "m_Label_Spirt  UILabel  20/100");
+
+			// the back key closes the top screen through its close button in UIButtonCloseList
+			game.Exec("click m_Button_AvatarMain");
+			game.WaitForScreen(10, "UI_PlayerHeadMail/");
+			game.Exec("key Escape");
+			Assert.DoesNotContain("UI_PlayerHeadMail/", game.WaitForScreen(10, City));
+
+			// stamina: the price from BuyPrice, then the reply's pushes
+			game.Exec("click m_Button_Spirt");
+			game.WaitForScreen(10, "m_Labell_BuyDocument  UILabel  Bought today: 0/1", "m_Labell_DiamondNums  UILabel  50");
+			game.Exec("click m_Button_BuyConfirm");
+			game.WaitForScreen(10, "m_Label_Diamond  UILabel  50", "m_Label_Spirt  UILabel  [6496FF]140[-]/100", "Bought today: 1/1");
+			game.Exec("click m_Button_BuyClose");
+
+			// gold hand: the price from GetGold, the gold the reply gives
+			game.Exec("click m_Button_addmoney");
+			game.WaitForScreen(10, "m_Label_exchgdiamon  UILabel  10", "m_Label_exchggold  UILabel  200");
+			game.Exec("click m_Button_get1time");
+			game.WaitForScreen(10, "m_Label_Money  UILabel  1,400", "m_Label_hisgold  UILabel  400");
+			Assert.Equal(0, game.Server.Requests().First(r => r.m_usID == 1122).m_body[0]);
+		}
+	}
+
+	[Fact]
+	public void StaminaWithTooFewDiamondsIsRefusedByTheClient()
+	{
+		// the login data with 10 diamonds
+		string script = GameServer.Script.Default.Replace("Int:100 Int:1000 Int:20", "Int:10 Int:1000 Int:20");
+		using (GameRun game = new GameRun(script))
+		{
+			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+			game.Exec("click m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Guest");
+			game.WaitForScreen(60, "m_Label_Diamond  UILabel  10");
+			game.Exec("click m_Button_Spirt");
+			game.Exec("wait 10");
+			game.Exec("click m_Button_BuyConfirm");
+			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  Not enough diamonds. Recharge now?");
+			Assert.DoesNotContain((ushort)1150, Sent(game));
+		}
+	}
+
+	[Fact]
+	public void ADroppedLinkReconnectsWithTheKeptSignAndLandsBackInTheCity()
+	{
+		using (GameRun game = ToCity("on 1005: close"))
+		{
+			// the hello drops the link: CReconnection connects again and sends the kept sign, its
+			// success reply asks for the account's info again, and the city stays
+			game.Exec("wait 1900");
+			string screen = game.WaitForScreen(20, City);
+			ushort[] sent = Sent(game);
+			int verify = System.Array.IndexOf(sent, (ushort)1009);
+			Assert.True(verify > 0, "no verify sign after the link dropped");
+			Assert.Contains((ushort)1123, sent.Skip(verify));
+			Assert.StartsWith("sign-10001\0", System.Text.Encoding.ASCII.GetString(game.Server.Requests()[verify].m_body));
+			Assert.DoesNotContain("UI_ReLoading/m_uipos/m_Sprite_juhua", screen);
+		}
+	}
+
+	[Fact]
+	public void AKickReturnsToTheLoginScreen()
+	{
+		using (GameRun game = ToCity("on 1005: 9001 UShort:1"))
+		{
+			game.Exec("wait 1900");
+			game.WaitForScreen(30, "UI_LoginServer/", "m_Label_ServerName  UILabel  Server 1", "This account has logged in elsewhere.");
+		}
+	}
+}
