@@ -580,8 +580,8 @@ class UIEmailPanel : UIBasePanel
         string szAttributeContent = string.Format(szAttributeName, "", szName);
         m_uiEmailContent.m_Label_MailMyName.text = szAttributeContent;
 
-        // \u0002是分割符
-        Regex re = new Regex("{3}");
+        // 三个\u0002是分割符
+        Regex re = new Regex("\u0002{3}");
         string[] ss = re.Split(m_EmailInfo[go].m_szContent);
 
         // 设置邮件内容

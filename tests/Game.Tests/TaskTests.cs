@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 // Tasks (issue 16): the city's task button, the tasks of the login data and the pushed one, a task's
@@ -19,6 +21,21 @@ public class TaskTests
 	internal static byte[][] Sent(GameRun game, ushort id)
 	{
 		return game.Server.Requests().Where(r => r.m_usID == id).Select(r => r.m_body).ToArray();
+	}
+
+	/// <summary>Runs frames until `show` no longer holds the text.</summary>
+	internal static string WaitForGone(GameRun game, int seconds, string text)
+	{
+		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+		string screen;
+		while ((screen = game.Exec("show")).Contains(text))
+		{
+			if (DateTime.UtcNow > end)
+				throw new TimeoutException("the screen still shows " + text + ":\n" + screen);
+			game.Exec("wait 5");
+			Thread.Sleep(20);
+		}
+		return screen;
 	}
 
 	[Fact]
