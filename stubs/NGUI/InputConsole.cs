@@ -1,4 +1,4 @@
-// Stand-in for NGUI (the Unity widget kit): the input console, standing in for the touch screen and the display (show, click, type, wait, quit).
+// Stand-in for NGUI (the Unity widget kit): the input console, standing in for the touch screen and the display (show, click, type, key, wait, quit).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -25,6 +25,7 @@ public static class InputConsole
 				case "click": return Click(Unquote(rest));
 				case "type": return TypeText(rest);
 				case "wait": return Wait(rest);
+				case "key": Host.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest.Trim())); return "";
 				case "quit":
 					Quit = true;
 					return "";
@@ -129,15 +130,20 @@ public static class InputConsole
 		return path;
 	}
 
-	// The object whose path is PATH or ends with "/PATH"; an active one first.
+	// The object whose path is PATH or ends with "/PATH"; an active one first. "PATH#N": the N-th
+	// active one (1, 2, ...), for list items of the same name.
 	static GameObject Find(string path, out bool active)
 	{
 		active = false;
 		GameObject inactive = null;
+		int nth = 1;
+		int hash = path.LastIndexOf('#');
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out nth)) path = path.Substring(0, hash);
+		else nth = 1;
 		foreach (GameObject root in Host.RootObjects())
 		{
 			if (root == null) continue;
-			GameObject found = Find(root, root.name, path, ref inactive);
+			GameObject found = Find(root, root.name, path, ref inactive, ref nth);
 			if (found != null)
 			{
 				active = true;
@@ -147,18 +153,18 @@ public static class InputConsole
 		return inactive;
 	}
 
-	static GameObject Find(GameObject go, string goPath, string path, ref GameObject inactive)
+	static GameObject Find(GameObject go, string goPath, string path, ref GameObject inactive, ref int nth)
 	{
 		if (goPath == path || goPath.EndsWith("/" + path, StringComparison.Ordinal))
 		{
-			if (go.activeInHierarchy) return go;
-			if (inactive == null) inactive = go;
+			if (go.activeInHierarchy && --nth == 0) return go;
+			if (!go.activeInHierarchy && inactive == null) inactive = go;
 		}
 		Transform t = go.transform;
 		for (int i = 0; i < t.childCount; ++i)
 		{
 			GameObject child = t.GetChild(i).gameObject;
-			GameObject found = Find(child, goPath + "/" + child.name, path, ref inactive);
+			GameObject found = Find(child, goPath + "/" + child.name, path, ref inactive, ref nth);
 			if (found != null) return found;
 		}
 		return null;

@@ -21,6 +21,14 @@ namespace UnityEngine
 
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Scene.Frame(); }
 
+		// A key press (the device's back key is Escape): one frame with the key down.
+		public static void PressKey(KeyCode key)
+		{
+			Input.s_KeyDown = key;
+			try { Scene.Frame(); }
+			finally { Input.s_KeyDown = KeyCode.None; }
+		}
+
 		// frames until done() (true) or maxFrames have run (false)
 		public static bool RunUntil(Func<bool> done, int maxFrames)
 		{
@@ -34,6 +42,11 @@ namespace UnityEngine
 
 		public static bool QuitRequested { get { return Application.s_QuitRequested; } }
 
+		// a restart of the game (what a device's restart plugin does for ComFunc.PluginReStart): the game quits, and the
+		// host starts it again
+		public static bool RestartRequested { get; private set; }
+		public static void RequestRestart() { RestartRequested = true; Application.Quit(); }
+
 		// live root objects, scene order
 		public static List<GameObject> RootObjects() { return Scene.Roots(); }
 
@@ -44,6 +57,7 @@ namespace UnityEngine
 			AssetBundle.ResetAll();
 			Time.Reset();
 			Application.s_QuitRequested = false;
+			RestartRequested = false;
 			Application.RegisterLogCallback(null);
 		}
 	}
