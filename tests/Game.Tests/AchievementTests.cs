@@ -12,16 +12,16 @@ public class AchievementTests
 		using (GameRun game = TaskTests.ToCity())
 		{
 			game.Exec("click m_Button_getitem");
-			game.WaitForScreen(10, "Label_Item  UILabel  Diamond × 10", "m_Label_getitemtip1  UILabel  Reach level 6 to claim");
+			game.WaitForScreen(10, "Label_Item  UILabel  Diamond × 10", "m_Label_getitemtip1  UILabel  Reach level 23 to claim");
 			game.Exec("click m_Button_getitem");
-			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Reach level 6 to claim this reward.");
+			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Reach level 23 to claim this reward.");
 			Assert.Single(TaskTests.Sent(game, 1118));
 
 			game.Exec("click m_ConsumePos/m_Task");
 			game.Exec("click m_Button_Achievement");
-			game.WaitForScreen(10, "m_Label_name  UILabel  Rising Lord II", "m_Label_value  UILabel  5/6", "m_Label_name  UILabel  Commander", "m_Label_value  UILabel  1/3");
+			game.WaitForScreen(10, "m_Label_name  UILabel  Rising Lord II", "m_Label_value  UILabel  22/23", "m_Label_name  UILabel  Commander", "m_Label_value  UILabel  1/3");
 
-			// the task's exp takes the lord to level 6
+			// the task's exp takes the lord to level 23
 			game.Exec("click m_Button_Task");
 			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGet");
 			game.WaitForScreen(10, "UI_AchievementComplete/m_uipos/m_Label_name  UILabel  Rising Lord II");
