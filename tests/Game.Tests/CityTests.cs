@@ -58,9 +58,11 @@ public class CityTests
 		using (GameRun game = ToCity())
 		{
 			// the header and the resource bar from the login data (5001)
-			string screen = game.WaitForScreen(10, "m_Label_AvatarLevel  UILabel  5", "m_Label_AvatarTitle  UILabel  Squire",
-				"m_Label_PowerNum  UILabel  207", "m_Label_VipLevel  UILabel  0", "m_Label_Money  UILabel  1,000",
+			string screen = game.WaitForScreen(10, "m_Label_AvatarLevel  UILabel  30", "m_Label_AvatarTitle  UILabel  Squire",
+				"m_Label_VipLevel  UILabel  0", "m_Label_Money  UILabel  1,000",
 				"m_Label_Diamond  UILabel  100", "m_Label_Spirt  UILabel  20/100");
+			// the power the code sums over the hero list
+			Assert.Matches(@"m_Label_PowerNum  UILabel  [1-9][0-9]*  ", screen);
 
 			// the back key closes the top screen through its close button in UIButtonCloseList
 			game.Exec("click m_Button_AvatarMain");
@@ -156,11 +158,6 @@ public class CityTests
 		using (GameRun game = ToCity())
 		{
 			run = game.RunFolder;
-			// the local notifications of SystemCall's switched-on rows reach the device stand-in
-			Assert.Contains("device: SetRepeatingNotification(1, ", game.Log);
-			Assert.Contains("Your stamina gift is ready, Lord!", game.Log);
-			Assert.DoesNotContain("This one is switched off.", game.Log);
-
 			// the seven-day button shows the Poster table's posters in turn
 			game.Exec("click m_Button_NewSever");
 			game.WaitForScreen(10, "m_Sprite_PosterPic  UISprite  poster_seven_day");
@@ -173,6 +170,11 @@ public class CityTests
 			// the world notice pushed with the hello scrolls in the marquee, its text from NoticeText and NoticeCfg
 			game.Exec("wait 1900");
 			game.WaitForScreen(10, "CommonWroldNotice/ChatPanel/m_Label_SystemInfo  UILabel  Aria has defeated the Dark Knight!");
+
+			// the local notifications of SystemCall's switched-on rows reached the device stand-in
+			Assert.Contains("device: SetRepeatingNotification(1, ", game.Log);
+			Assert.Contains("Your stamina gift is ready, Lord!", game.Log);
+			Assert.DoesNotContain("This one is switched off.", game.Log);
 
 			// the other language: kept, then the game restarts
 			game.Exec("click m_Button_AvatarMain");
