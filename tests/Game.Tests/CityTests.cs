@@ -141,6 +141,14 @@ public class CityTests
 
 			game.Exec("click m_Button_closebg");
 			game.WaitForScreen(10, "m_Head_Avatar  UISprite  HeroHead_2", "m_Label_AvatarName  UILabel  [feffd2]Hero2");
+
+			// the lord's panel (from the profile) opens its Readme row
+			game.Exec("click m_Button_AvatarMain");
+			game.Exec("click m_Button_ChangeLoder");
+			game.WaitForScreen(10, "m_Button_ProInfoHelp");
+			game.Exec("click m_Button_ProInfoHelp");
+			game.WaitForScreen(10, "m_Label_ReadmeTitle  UILabel  The lord's rank",
+				"m_Label_ReadmeText  UILabel  A higher rank raises every hero's attributes.\\nRank up with lord experience.");
 		}
 		using (GameRun game = ToCity("", run))
 		{
