@@ -111,7 +111,7 @@ public class HeroTests
 	[Fact]
 	public void WithNoExpPotionsTheHeroEatsNothingAndThePotionShowsWhereToGetIt()
 	{
-		string script = GameServer.Script.Default.Replace("UShort:3 Short:1302 UShort:10 Short:1303 UShort:3 Short:1 UShort:5", "UShort:2 Short:1302 UShort:10 Short:1303 UShort:3");
+		string script = GameServer.Script.Default.Replace("Short:1 UShort:5", "Short:1 UShort:0");
 		using (GameRun game = OpenHeroList(script))
 		{
 			OpenBlade(game);
@@ -121,6 +121,46 @@ public class HeroTests
 			game.Exec("click m_ItemList/UI_ItemIcon");
 			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Small Exp Potion", "Dropped in stages and sold in the shop.");
 			Assert.Equal(0, Sent(game, 1115));
+		}
+	}
+
+	[Fact]
+	public void BladeWearsComposesEnhancesUntilGoldRunsShortAndWearsTheRestWithOneKey()
+	{
+		using (GameRun game = OpenHeroList())
+		{
+			OpenBlade(game);
+			game.WaitForScreen(10, "m_Label_EquipState1  UILabel  Can equip", "m_Label_EquipState2  UILabel  Can compose", "m_Label_Ability  UILabel  220");
+			game.Exec("click UI_HeroEquips/m_uipos/m_Button1");
+			game.Exec("click UI_ItemInfo/m_Button0");
+			game.WaitForScreen(10, "UI_HeroEquips/m_uipos/m_IconEquip1  UISprite  icon_equip_1  enabled", "m_Label_Ability  UILabel  228");
+			Assert.Equal(new byte[] { 13, 0 }, game.Server.Requests().Single(r => r.m_usID == 1101).m_body);
+
+			game.Exec("click UI_HeroEquips/m_uipos/m_Button2");
+			game.Exec("click UI_ItemInfo/m_Button1");
+			game.WaitForScreen(10, "UI_ItemCompound/ItemPicPos2/PicPos1  UILabel  3/3[-]");
+			game.Exec("click Button_Compound");
+			game.WaitForScreen(10, "m_Label_EquipState2  UILabel  Can equip", "UI_ItemCompound/ItemPicPos2/PicPos1  UILabel  [ff0000]0[-]/3[-]");
+			Assert.Equal(new byte[] { 0x20, 5, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == 1109).m_body);
+			game.Exec("click UI_ItemInfo/m_Button_close");
+
+			// the second enhance costs 5000 of the 700 gold left: the gold's sources, no request
+			game.Exec("click m_IntensifyButton");
+			game.WaitForScreen(10, "m_Label_intensifyLv  UILabel  0/2", "m_Label_OneTimeneedGoldNum  UILabel  200");
+			game.Exec("click m_Button_OneTimeup");
+			game.WaitForScreen(10, "m_Label_intensifyLv  UILabel  1/2", "m_Label_LvNum1  UILabel  1", "m_Label_OneTimeneedGoldNum  UILabel  [ff0404]5000[-]", "m_Label_Ability  UILabel  233");
+			game.Exec("click m_Button_OneTimeup");
+			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Gold");
+			Assert.Equal(new byte[] { 13, 1 }, game.Server.Requests().Single(r => r.m_usID == 1103).m_body);
+
+			game.Exec("click m_EquipsButton");
+			game.Exec("click m_ButtonOnebuttonEquip");
+			game.WaitForScreen(10, "UI_HeroEquipOnebuttonInfo/m_uipos/m_Labell_NeedGold  UILabel  100");
+			game.Exec("click m_Button_Confirm");
+			game.WaitForScreen(10, "m_IconEquip2  UISprite  icon_equip_2  enabled", "m_IconEquip3  UISprite  icon_equip_3  enabled",
+				"m_IconEquip4  UISprite  icon_equip_4  enabled", "m_IconEquip5  UISprite  icon_equip_5  disabled", "m_Label_Ability  UILabel  248");
+			Assert.Equal(new byte[] { 1, 0x22, 5 }, game.Server.Requests().Single(r => r.m_usID == 1159).m_body);
+			Assert.Equal(new byte[] { 13 }, game.Server.Requests().Single(r => r.m_usID == 1158).m_body);
 		}
 	}
 }
