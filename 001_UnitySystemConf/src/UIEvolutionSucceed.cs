@@ -260,16 +260,16 @@ internal class UIEvolutionSucceed : UIBasePanel
         Dictionary<int, CData_HeroQuality_Element> allHeroQualityDatas = CData_HeroQuality.GetInstance().GetValue_ByID(m_heroId);
         CData_HeroQuality_Element heroQuality = new CData_HeroQuality_Element();
         CData_HeroQuality_Element preHeroQuality = new CData_HeroQuality_Element();
-        // Relies on the dictionary's iteration order. preHeroQuality is the row matching the
-        // current quality, and heroQuality is the row just before it. If the match is the first
-        // row, heroQuality stays default and the method bails out.
+        // Relies on the dictionary's iteration order. heroQuality is the row matching the
+        // current quality, and preHeroQuality is the row just before it. If the match is the first
+        // row, preHeroQuality stays default and the method bails out.
         foreach (var item in allHeroQualityDatas.Values)
         {
             if (nHeroQuality == item.m_QualityLv)
             {
-                preHeroQuality = item; break;
+                heroQuality = item; break;
             }
-            heroQuality = item;
+            preHeroQuality = item;
         }
         if (preHeroQuality.GetError() || heroQuality.GetError())
         {

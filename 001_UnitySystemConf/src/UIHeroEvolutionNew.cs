@@ -1053,6 +1053,7 @@ class UIHeroEvolutionNew : UIBasePanel
 
     public void UnlockNewSkill(S2CMsgUnlockNewSkill msg)
     {
+        Mgr.UI.Active(FrameID.FEAME_LEARNSKILL, CData_Skill.GetInstance().GetValue_BySkillID((int)msg.m_uiSkillID));
     }
 
 

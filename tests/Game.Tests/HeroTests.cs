@@ -52,10 +52,10 @@ public class HeroTests
 	{
 		using (GameRun game = OpenHeroList())
 		{
-			Assert.Equal(new[] { "[feffd2]Hero[-]", "207", "[feffd2]Blade[-]", "220", "10/10", "Archer", "3/10", "Mage" }, Cards(game.Exec("show")));
+			Assert.Equal(new[] { "[feffd2]Hero[-]", "207", "[feffd2]Blade[-]", "238", "10/10", "Archer", "3/10", "Mage" }, Cards(game.Exec("show")));
 
 			game.Exec("click Stance/m_ForButton");
-			Assert.Equal(new[] { "[feffd2]Blade[-]", "220" }, Cards(game.Exec("show")));
+			Assert.Equal(new[] { "[feffd2]Blade[-]", "238" }, Cards(game.Exec("show")));
 
 			game.Exec("click Stance/m_BackRecommend");
 			string screen = game.Exec("show");
@@ -77,15 +77,15 @@ public class HeroTests
 			Assert.Equal(new byte[] { 14 }, game.Server.Requests().Single(r => r.m_usID == 1114).m_body);
 			game.Exec("click UI_HeroGet/m_uipos/m_Button_Close");
 			game.Exec("click Stance/m_AllButton");
-			Assert.Equal(new[] { "[feffd2]Hero[-]", "207", "[feffd2]Blade[-]", "320", "[feffd2]Archer[-]", "320", "3/10", "Mage" }, Cards(game.Exec("show")));
+			Assert.Equal(new[] { "[feffd2]Hero[-]", "207", "[feffd2]Blade[-]", "338", "[feffd2]Archer[-]", "320", "3/10", "Mage" }, Cards(game.Exec("show")));
 
 			game.Exec("click Stance/m_ForButton");
 			game.Exec("click m_heroList/UI_HerolistInfo");
 			game.WaitForScreen(10, "UI_HeroCard/m_UI_pos/m_Sprite_HeroInfoBG/m_Label_name  UILabel  [feffd2]Blade[-]",
-				"Label_AtrName  UILabel  HP", "Label_AtrNum  UILabel  260");
+				"Label_AtrName  UILabel  HP", "Label_AtrNum  UILabel  350");
 			game.Exec("click UI_HeroAttribute/m_uipos/m_Button_DetailInfo");
-			game.WaitForScreen(10, "UI_HeroDetailInfoPro/m_UI_pos/DragBox/m_Panel/GameObject_MainAtr/m_HeroHP/m_Label_HP  UILabel  260",
-				"GameObject_MainAtr/HeroAT/m_Label_AT  UILabel  26", "m_GameObject_Title/m_Label_Ability  UILabel  320");
+			game.WaitForScreen(10, "UI_HeroDetailInfoPro/m_UI_pos/DragBox/m_Panel/GameObject_MainAtr/m_HeroHP/m_Label_HP  UILabel  350",
+				"GameObject_MainAtr/HeroAT/m_Label_AT  UILabel  35", "m_GameObject_Title/m_Label_Ability  UILabel  338");
 			game.Exec("click m_HeroRelShipButton");
 			game.WaitForScreen(10, "m_Label_RelShipTitle  UILabel  Sword and Bow", "m_Label_RelShipLvl  UILabel  1", "m_Label_RelShipCurPro  UILabel  HP+50");
 		}
@@ -104,7 +104,7 @@ public class HeroTests
 			Assert.Equal(new byte[] { 13, 1, 0, 0, 0, 1, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == 1115).m_body);
 			game.Exec("click UI_heroAddExp/View/m_CloseButton");
 			game.WaitForScreen(10, "UI_HeroAttribute/m_uipos/m_Label_HeroLv  UILabel  Lv.2", "m_ProgressBar_exp  UISlider  0.5",
-				"m_Label_HeroExp  UILabel  50", "m_Label_HeroNextExp  UILabel  100", "HeroAbilityBoard/m_Label_Ability  UILabel  320");
+				"m_Label_HeroExp  UILabel  50", "m_Label_HeroNextExp  UILabel  100", "HeroAbilityBoard/m_Label_Ability  UILabel  338");
 		}
 	}
 
@@ -130,10 +130,10 @@ public class HeroTests
 		using (GameRun game = OpenHeroList())
 		{
 			OpenBlade(game);
-			game.WaitForScreen(10, "m_Label_EquipState1  UILabel  Can equip", "m_Label_EquipState2  UILabel  Can compose", "m_Label_Ability  UILabel  220");
+			game.WaitForScreen(10, "m_Label_EquipState1  UILabel  Can equip", "m_Label_EquipState2  UILabel  Can compose", "m_Label_Ability  UILabel  238");
 			game.Exec("click UI_HeroEquips/m_uipos/m_Button1");
 			game.Exec("click UI_ItemInfo/m_Button0");
-			game.WaitForScreen(10, "UI_HeroEquips/m_uipos/m_IconEquip1  UISprite  icon_equip_1  enabled", "m_Label_Ability  UILabel  228");
+			game.WaitForScreen(10, "UI_HeroEquips/m_uipos/m_IconEquip1  UISprite  icon_equip_1  enabled", "m_Label_Ability  UILabel  246");
 			Assert.Equal(new byte[] { 13, 0 }, game.Server.Requests().Single(r => r.m_usID == 1101).m_body);
 
 			game.Exec("click UI_HeroEquips/m_uipos/m_Button2");
@@ -148,7 +148,7 @@ public class HeroTests
 			game.Exec("click m_IntensifyButton");
 			game.WaitForScreen(10, "m_Label_intensifyLv  UILabel  0/2", "m_Label_OneTimeneedGoldNum  UILabel  200");
 			game.Exec("click m_Button_OneTimeup");
-			game.WaitForScreen(10, "m_Label_intensifyLv  UILabel  1/2", "m_Label_LvNum1  UILabel  1", "m_Label_OneTimeneedGoldNum  UILabel  [ff0404]5000[-]", "m_Label_Ability  UILabel  233");
+			game.WaitForScreen(10, "m_Label_intensifyLv  UILabel  1/2", "m_Label_LvNum1  UILabel  1", "m_Label_OneTimeneedGoldNum  UILabel  [ff0404]5000[-]", "m_Label_Ability  UILabel  251");
 			game.Exec("click m_Button_OneTimeup");
 			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Gold");
 			Assert.Equal(new byte[] { 13, 1 }, game.Server.Requests().Single(r => r.m_usID == 1103).m_body);
@@ -158,9 +158,81 @@ public class HeroTests
 			game.WaitForScreen(10, "UI_HeroEquipOnebuttonInfo/m_uipos/m_Labell_NeedGold  UILabel  100");
 			game.Exec("click m_Button_Confirm");
 			game.WaitForScreen(10, "m_IconEquip2  UISprite  icon_equip_2  enabled", "m_IconEquip3  UISprite  icon_equip_3  enabled",
-				"m_IconEquip4  UISprite  icon_equip_4  enabled", "m_IconEquip5  UISprite  icon_equip_5  disabled", "m_Label_Ability  UILabel  248");
+				"m_IconEquip4  UISprite  icon_equip_4  enabled", "m_IconEquip5  UISprite  icon_equip_5  disabled", "m_Label_Ability  UILabel  266");
 			Assert.Equal(new byte[] { 1, 0x22, 5 }, game.Server.Requests().Single(r => r.m_usID == 1159).m_body);
 			Assert.Equal(new byte[] { 13 }, game.Server.Requests().Single(r => r.m_usID == 1158).m_body);
+		}
+	}
+
+	[Fact]
+	public void BladeTradesSoulStonesEvolvesThroughABreakthroughLearnsTheUnlockedSkillAndLevelsASkill()
+	{
+		// the soul-stone trade answers 1115 with the stones traded (the default script's 1115 is the exp potion's)
+		using (GameRun game = OpenHeroList(Script(1115, "on 1115: 5021 Byte:101 UShort:2 UShort:114 Int:-1 UShort:113 Int:1")))
+		{
+			OpenBlade(game);
+			game.Exec("click m_EvolutionButton");
+			game.WaitForScreen(10, "m_Sprite_ItemIcon/Anchor_LeftTop_ItemIcon/m_Label_num  UILabel  5", "m_Label_needItem  UILabel  2", "m_Label_AbilityNum  UILabel  238");
+			game.Exec("click m_Button_HCom");
+			game.WaitForScreen(10, "m_Sprite_itemHS  UISprite  icon_soul_archer", "m_Label_nextHS  UILabel  1");
+			game.Exec("click m_Button_HconBtn1");
+			game.WaitForScreen(10, "Anchor_LeftTop_ItemIcon/m_Label_num  UILabel  6");
+			Assert.Equal(new byte[] { 13, 114, 0, 0, 0, 1, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == 1115).m_body);
+
+			game.Exec("click m_Button_Bigup");
+			game.WaitForScreen(10, "UI_EvolutionSucceed/m_UI_pos/Group_add/m_Label_add0  UILabel  [3eff00]HP+10[-]",
+				"UI_LearnSkillInfo/UI_Pos/Label_SkillName  UILabel  Iron Guard", "Anchor_LeftTop_ItemIcon/m_Label_num  UILabel  4");
+			Assert.Equal(new byte[] { 0, 13 }, game.Server.Requests().Single(r => r.m_usID == 1102).m_body);
+
+			game.Exec("click m_SkillButton");
+			game.WaitForScreen(10, "m_Label_skillLV0  UILabel  Lv.1", "m_Label_skillNeed0  UILabel  150", "m_Label_skillNeedStar2  UILabel  Unlocks at star 1");
+			game.Exec("click m_Button_Up0");
+			game.WaitForScreen(10, "m_Label_skillLV0  UILabel  Lv.2", "m_Label_skillDes0  UILabel  Slashes upward.[F36336]\\nDeals 140 damage.", "m_Label_skillNeed0  UILabel  200");
+			Assert.Equal(new byte[] { 13, 0x16, 5, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == 1106).m_body);
+		}
+	}
+
+	[Fact]
+	public void TooFewSoulStonesAndTooLittleGoldAreRefusedWithWhereToGetThem()
+	{
+		string script = GameServer.Script.Default.Replace("Int:100 Int:1000 Int:20", "Int:100 Int:100 Int:20").Replace("Short:113 UShort:5", "Short:113 UShort:1");
+		using (GameRun game = OpenHeroList(script))
+		{
+			OpenBlade(game);
+			game.Exec("click m_EvolutionButton");
+			game.Exec("click m_Button_Bigup");
+			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Blade Soul Stone");
+			game.Exec("click ui_ItemFromPanel/m_Button_FromBack");
+			game.Exec("click m_SkillButton");
+			game.WaitForScreen(10, "m_Label_skillNeed0  UILabel  [f00500]150[-]");
+			game.Exec("click m_Button_Up0");
+			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Gold");
+			Assert.Equal(0, Sent(game, 1102) + Sent(game, 1106));
+		}
+	}
+
+	[Fact]
+	public void ASecretArtGoesUpAndIsCancelledAsTheRepliesSay()
+	{
+		using (GameRun game = OpenHeroList())
+		{
+			OpenBlade(game);
+			game.Exec("click m_CheatsButton");
+			game.WaitForScreen(10, "m_GameObject_Icon1Pos1/m_UI_CheatsSkillIcon(Clone)/m_Label_textlv  UILabel  0/3", "m_Label_CHAbilityNum  UILabel  238");
+			game.Exec("click m_GameObject_Icon1Pos1/m_UI_CheatsSkillIcon(Clone)/m_Sprite_CheatsIcon");
+			game.WaitForScreen(10, "m_Label_NextAddProp  UILabel  Attack+5", "m_Label_TCostM  UILabel  100");
+			game.Exec("click m_Button_TipsLvUp");
+			game.WaitForScreen(10, "m_GameObject_Icon1Pos1/m_UI_CheatsSkillIcon(Clone)/m_Label_textlv  UILabel  1/3", "m_Label_CheatsAllProp  UILabel  Attack+5",
+				"m_Label_CHAbilityNum  UILabel  248");
+			Assert.Equal(new byte[] { 0, 13, 1 }, game.Server.Requests().Single(r => r.m_usID == 1273).m_body);
+
+			game.Exec("click m_CloseCheatsTips");
+			game.Exec("click m_Button_SkillReturnBottom");
+			game.Exec("click m_GameObject_Icon1Pos1/m_UI_CheatsSkillIcon(Clone)/m_Sprite_CheatsIcon");
+			game.WaitForScreen(10, "m_Label_ReturnStuff  UILabel  Secret Scroll+1", "m_Label_SRCostZNumTips  UILabel  20");
+			game.Exec("click m_Button_SkillReturnTips");
+			game.WaitForScreen(10, "m_GameObject_Icon1Pos1/m_UI_CheatsSkillIcon(Clone)/m_Label_textlv  UILabel  0/3", "m_Label_CHAbilityNum  UILabel  238");
+			Assert.Equal(new byte[] { 13, 1 }, game.Server.Requests().Single(r => r.m_usID == 1274).m_body);
 		}
 	}
 }
