@@ -112,7 +112,7 @@ def make_patches():
 
 
 def make_placeholders():
-    # a line starting with a tab goes on the placeholder above: "child/path<TAB>text", a text its prefab's label shows
+    # a line starting with a tab goes on the placeholder above: "child/path<TAB>text", a text its prefab's label shows; in a scene, "child/path" names an object the code finds in it
     target = None
     with open(os.path.join(DATA, "placeholders.txt"), encoding="utf-8") as f:
         for line in f:
