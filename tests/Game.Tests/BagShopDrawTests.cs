@@ -125,4 +125,108 @@ public class BagShopDrawTests
 			game.WaitForScreen(30, "UI_HeroLuckDraw/m_uipos/m_TopBG/m_Close");
 		}
 	}
+
+	[Fact]
+	public void TheStoreSellsTheOnlySellItemsListsTheRepliedGoodsBuysRefreshesAndRefusesWhatCostsTooMuch()
+	{
+		using (GameRun game = City())
+		{
+			game.Exec("click UI_OpenGift/m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Shop");
+			game.WaitForScreen(10, "m_Label_ShopName  UILabel  General Store", "m_Label_ShopName  UILabel  Ranked Exchange", "m_Label_LockDec  UILabel  The mall opens at level 35.");
+			game.Exec("click UI_ShopAllListInfo/m_uipos/m_Button_Shop#1");
+
+			// the only-sell items in the bag are offered first, sold together, and the gold grows by the reply
+			game.WaitForScreen(10, "UI_ShopSells/m_UI_pos/m_ItemIcon_List/UI_ItemIcon/m_name  UILabel  Old Coin", "m_Labell_SellGolds  UILabel  200");
+			game.Exec("click m_Button_SellConfirm");
+			string shop = game.WaitForScreen(10, "m_Label_Money  UILabel  1,200", "m_Label_ItemName  UILabel  Health Potion×2");
+			Assert.Equal(new byte[] { 0xE2, 5, 0, 0 }, Sent(game, 1136).Single().Take(4).ToArray());
+			Assert.Contains("m_Label_ItemName  UILabel  Iron Shard×5", shop);
+			Assert.Equal(new byte[] { 0, 0 }, Sent(game, 1112).Single());
+
+			// 500 diamonds is more than the 100 held: no buying screen
+			game.Exec("click UI_ShopItemCommon/m_uipos/m_Button_choose#2");
+			game.Exec("wait 5");
+			Assert.DoesNotContain("UI_ItemInfo/m_ShopGroup", game.Exec("show"));
+
+			// bought: the money and the bag change as the reply says, the goods show sold out
+			game.Exec("click UI_ShopItemCommon/m_uipos/m_Button_choose#1");
+			game.WaitForScreen(10, "UI_ItemInfo/m_ShopGroup/m_Price  UILabel  80");
+			game.Exec("click m_Buttonbuy");
+			game.WaitForScreen(10, "m_Label_Money  UILabel  920", "UI_ShopItemCommon/m_uipos/m_Sprite_SellOut");
+			Assert.Equal(new byte[] { 0, 0 }, Sent(game, 1113).Single());
+
+			// a refresh costs what the refresh table says, and asks for the goods again
+			game.Exec("click m_Button_Refresh");
+			game.WaitForScreen(10, "m_Label_BuyConfirmText  UILabel  Refresh the goods for 20Diamond?");
+			game.Exec("click m_Button_BuyConfirm");
+			game.Exec("wait 30");
+			Assert.Equal(new byte[] { 0, 1 }, Sent(game, 1112).Last());
+
+			// the honour shop's open goods are bought with the achievement shop's request
+			game.Exec("click m_Button_shop2");
+			game.WaitForScreen(10, "UI_ShopItemBig/m_uipos/m_Label_DescTip  UILabel  Honour Chest");
+			game.Exec("click UI_ShopItemBig/m_uipos/m_Button_choose");
+			game.WaitForScreen(10, "UI_ShopGetItem/");
+			game.Exec("click UI_ShopGetItem/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "m_Label_Money  UILabel  800", "UI_ShopItemBig/m_uipos/m_Sprite_SellOut");
+			Assert.Equal(new byte[] { 1 }, Sent(game, 1187).Single());
+
+			// back in the store with nothing only-sell left: nothing is offered to sell
+			game.Exec("click m_Button_Closeshop");
+			game.Exec("wait 30");
+			game.Exec("click m_Button_Shop");
+			game.Exec("wait 10");
+			game.Exec("click UI_ShopAllListInfo/m_uipos/m_Button_Shop#1");
+			game.WaitForScreen(10, "m_Label_ItemName  UILabel  Iron Shard×5");
+			Assert.DoesNotContain("UI_ShopSells/", game.Exec("show"));
+			Assert.Single(Sent(game, 1136));
+		}
+	}
+
+	[Fact]
+	public void TheMallAndTheRankedExchangeListTheirGoodsAndTheMallBuysWhatTheTokensPayFor()
+	{
+		using (GameRun game = City())
+		{
+			// the mall, from where the Iron Shard comes from
+			game.Exec("click UI_OpenGift/m_uipos/m_Button_Close");
+			game.Exec("click m_Lead");
+			game.Exec("wait 10");
+			game.Exec("click m_Button_Bag");
+			game.Exec("click Button_Bag2");
+			game.Exec("wait 5");
+			ClickIcon(game, game.Exec("show"), "icon_shard");
+			game.Exec("click m_ButtonQuarry");
+			game.WaitForScreen(10, "m_Label_FubenTitle  UILabel  The mall");
+			game.Exec("click UI_ItemFromList/m_uipos/m_Button_GoingBT#3");
+			string mall = game.WaitForScreen(10, "UI_ShopNew/", "m_Label_ItemName  UILabel  Health Potion");
+			Assert.Contains("m_Label_ItemName  UILabel  Iron Shard", mall);
+			Assert.DoesNotContain("m_Label_ItemName  UILabel  Mystery Box", mall);
+
+			// 100 tokens a stack, 500 held: ten more stacks stop at the five the tokens pay for; two are bought
+			game.Exec("click UI_ShopItemCommonNew/m_uipos/m_Button_choose#1");
+			game.WaitForScreen(10, "UI_ItemBuyInfo/", "m_Label_BuyPrice1  UILabel  100");
+			game.Exec("click m_Button_add10");
+			game.WaitForScreen(10, "m_Label_BuyNum  UILabel  5", "m_Label_BuyPrice1  UILabel  500");
+			game.Exec("click m_Button_reduce10");
+			game.Exec("click m_Button_add");
+			game.WaitForScreen(10, "m_Label_BuyNum  UILabel  2", "m_Label_BuyPrice1  UILabel  200");
+			game.Exec("click UI_ItemBuyInfo/m_uipos/m_Button_confirm");
+			game.Exec("wait 10");
+			Assert.Equal(new byte[] { 201, 1, 0, 0, 0, 0xDD, 5, 0, 0, 2, 0, 0, 0 }, Sent(game, 1262).Single());
+			Assert.DoesNotContain("UI_ItemBuyInfo/", game.WaitForScreen(10, "UI_ShopNew/"));
+
+			// the ranked exchange, from the shop list
+			game.Exec("click UI_ShopNew/m_uipos/m_TopTitle/m_CloseButton");
+			game.Exec("wait 10");
+			game.Exec("click UI_RoleFrame/m_uipos/m_TopBG/m_CloseButton");
+			game.Exec("wait 10");
+			game.Exec("click m_Button_Shop");
+			game.Exec("wait 10");
+			game.Exec("click UI_ShopAllListInfo/m_uipos/m_Button_Shop#3");
+			string pvp = game.WaitForScreen(10, "UI_PVPShopNew/", "m_Label_ItemName  UILabel  Iron Shard");
+			Assert.Contains("m_Label_ItemName  UILabel  Health Potion", pvp);
+		}
+	}
 }
