@@ -229,4 +229,44 @@ public class BagShopDrawTests
 			Assert.Contains("m_Label_ItemName  UILabel  Health Potion", pvp);
 		}
 	}
+
+	[Fact]
+	public void TheBarDrawsOnceShowsTheRepliedHeroAndItemsRefusesTenWithTooFewDiamondsAndDrawsFromTheHotChest()
+	{
+		using (GameRun game = City())
+		{
+			game.Exec("click UI_OpenGift/m_uipos/m_Button_Close");
+			// after the city's first loads: opened at once, the bar stays on its loading screen
+			game.Exec("wait 100");
+			game.Exec("click m_Button_Bar");
+			game.WaitForScreen(30, "m_Label_diamandBuy1TimeFree_Out  UILabel  Free: 1/1");
+			Assert.Contains((ushort)1271, game.Server.Requests().Select(r => r.m_usID));
+
+			// the diamond chest and its help
+			game.Exec("click m_Button_diamandBox");
+			game.Exec("wait 5");
+			game.Exec("click m_Button_RewardShow");
+			game.WaitForScreen(10, "UI_LuckyDrawIns/Pos/m_Sprite_bg/m_Label_bg1  UILabel  The diamond chest");
+			game.Exec("click UI_LuckyDrawIns/Pos/m_Button_Close");
+
+			// the free draw: the hero and the shards the reply gives are shown, the hero card is used
+			game.Exec("click m_Button_DiamondBuy1Time");
+			string drawn = game.WaitForScreen(10, "m_10TimesItemPos/UI_ItemIcon/m_name  UILabel  Heroine", "m_10TimesItemPos/UI_ItemIcon/m_name  UILabel  Iron Shard", "m_Label_heroNameinfo  UILabel  Heroine");
+			Assert.Equal(new byte[] { 11, 1 }, Sent(game, 1177).Single());
+			Assert.Equal(new byte[] { 0, 0xEA, 3, 0, 0, 1, 0, 0, 0 }, Sent(game, 1115).Single());
+
+			// ten draws cost 450 diamonds, 100 are held: the recharge screen instead
+			game.Exec("wait 40");
+			game.Exec("click m_Button_Confirm");
+			game.Exec("wait 5");
+			game.Exec("click m_Button_DiamondBuy10Time");
+			game.WaitForScreen(10, "UI_RechargeVip/");
+			Assert.Single(Sent(game, 1177));
+
+			// the hot chest at the reply's price of 50
+			game.Exec("click m_Button_UltimateBuy1Time");
+			game.WaitForScreen(10, "UI_ItemIcon/m_name  UILabel  Health Potion");
+			Assert.Equal(new byte[] { 21 }, Sent(game, 1272).Single());
+		}
+	}
 }
