@@ -20,7 +20,8 @@ public class CFriendSystem
 	public Dictionary<uint, CAddFriendApplication> m_addFriendsList = new Dictionary<uint, CAddFriendApplication>();
 
 	/// <summary>
-	/// A new login: the lists of the last account are dropped and its chat history is read.
+	/// A new login: the lists of the last account are dropped, its chat history is read and the
+	/// friend requests waiting for it are asked for.
 	/// </summary>
 	public void Init()
 	{
@@ -29,6 +30,7 @@ public class CFriendSystem
 		m_recomFriendsList.Clear();
 		m_addFriendsList.Clear();
 		CFriendChatSystem.Instance.Init();
+		SendMsgAddFriendsList();
 	}
 
 	public bool BeFriend(uint accId)
@@ -79,7 +81,8 @@ public class CFriendSystem
 	}
 
 	/// <summary>
-	/// The conversation with accId has been read.
+	/// The conversation with accId has been read; the lines it left while the player was away are
+	/// asked for.
 	/// </summary>
 	public void SetIsReadMsg(uint accId)
 	{
@@ -87,6 +90,20 @@ public class CFriendSystem
 		if (msg != null)
 		{
 			msg.m_beNewMsg = false;
+		}
+		if (BeFriend(accId) && m_friendsInfo.m_vecFriends[accId].m_ucOfflineMsgCount > 0)
+		{
+			m_friendsInfo.m_vecFriends[accId].m_ucOfflineMsgCount = 0;
+			C2SMsgReqFriendOfflineChatMsg req = new C2SMsgReqFriendOfflineChatMsg();
+			req.m_uiAccountID = accId;
+			AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_FRIEND_OFFLINE_CHATMSG, req);
+		}
+		else if (m_nearFriendsList.ContainsKey(accId) && m_nearFriendsList[accId].m_ucOfflineMsgCount > 0)
+		{
+			m_nearFriendsList[accId].m_ucOfflineMsgCount = 0;
+			C2SMsgReqContacterOfflineChatMsg req = new C2SMsgReqContacterOfflineChatMsg();
+			req.m_uiAccountID = accId;
+			AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_CONTACTER_OFFLINE_CHATMSG, req);
 		}
 		RefreshRedPointMainCity();
 	}
@@ -156,6 +173,11 @@ public class CFriendSystem
 		AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_CONTACTERS_LIST, new C2SMsgReqContactersList());
 	}
 
+	public void SendMsgAddFriendsList()
+	{
+		AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_ADD_FRIENDS_LIST, new C2SMsgReqAddFriendsList());
+	}
+
 	public void SendMsgRecomNewFriends()
 	{
 		AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_RECOM_NEW_FRIENDS, new C2SMsgReqRecomNewFriends());
@@ -215,11 +237,18 @@ public class CFriendSystem
 	}
 
 	/// <summary>
-	/// A line to a player goes as a private talk; the answer comes back through ReceiveMsgTalkToPlayer.
+	/// A line to a player of this server goes as a private talk (CSMsgRequestTalk, as CreatePlayerChat
+	/// sends one to a player of its own server); the answer's private type brings it back through
+	/// ReceiveMsgTalkToPlayer.
 	/// </summary>
 	public void SendMsgToFriendMsg(uint accId, string text)
 	{
-		CChatNew.Instance().SendMsgWithString(ChatInfoType.PrivateChat, text, 0, accId);
+		CSMsgRequestTalk msg = new CSMsgRequestTalk();
+		msg.m_ucType = (byte)ChatInfoType.PrivateChat;
+		msg.m_uiDstAccID = accId;
+		msg.m_usContentLen = (ushort)System.Text.Encoding.UTF8.GetByteCount(text);
+		msg.m_szContent = text;
+		AppInvoker.CallServer((short)MessageKind.ID_C2S_REQUESTTALK, msg);
 	}
 	#endregion
 

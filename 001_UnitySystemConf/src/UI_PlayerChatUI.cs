@@ -74,5 +74,7 @@ public class UI_PlayerChatUI : UIScriptInfo
 		m_Sprite_chatPoint1 = base.gameObject.transform.FindChild("m_uipos/m_Sprite_chatPoint1").GetComponent<UISprite>();
 		m_Sprite_chatPoint2 = base.gameObject.transform.FindChild("m_uipos/m_Sprite_chatPoint2").GetComponent<UISprite>();
 		m_Sprite_chatPoint3 = base.gameObject.transform.FindChild("m_uipos/m_Sprite_chatPoint3").GetComponent<UISprite>();
+		// The input shows what is typed on m_Label_ChatInputbg (its UIInput.label), where CreatePlayerChat reads it.
+		m_Input_ChatInputbg.GetComponent<UIInput>().label = m_Label_ChatInputbg;
 	}
 }

@@ -104,7 +104,12 @@ namespace UnityEngine
 			if (type == null) return null;
 			Component c = GetLocalComponent(type);
 			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsInterface && (type = Concrete(type)) != null)
+			{
 				c = AddComponent(type);
+				// a view script found on a blank placeholder binds its widgets, as the game's prefab loader has it do
+				System.Reflection.MethodInfo initView = type.GetMethod("InitView", Type.EmptyTypes);
+				if ((object)c != null && initView != null) initView.Invoke(c, null);
+			}
 			return c;
 		}
 		// an abstract kind (a screen's tween) is answered with the first concrete kind of it, by name

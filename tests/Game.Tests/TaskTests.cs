@@ -14,7 +14,7 @@ public class TaskTests
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
-		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]", "UI_ChatInfoMini/m_uipos/m_Button_Friend");
 		return game;
 	}
 

@@ -1,0 +1,82 @@
+using System.Linq;
+using System.Text;
+using Xunit;
+
+// Chat (issue 16): the city's chat button; an empty line refused; a world line and the pushes (another
+// player's line, the horns, a union mate's line) in the chat and the mini chat; the union channel
+// refused without a union; the GM lines; the emoji panel; a player's info, a private line to him and
+// the black list.
+[Collection("Game")]
+public class ChatTests
+{
+	const string Chat = "UI_PlayerChat/m_uipos/";
+
+	[Fact]
+	public void TheChatSendsWorldPrivateAndGmLinesShowsThePushesAndKeepsABlackList()
+	{
+		using (GameRun game = TaskTests.ToCity())
+		{
+			game.Exec("click m_Button_chatinto");
+			game.WaitForScreen(10, "m_Label_ChatInputbg  UILabel  Tap here to chat");
+			game.Exec("click " + Chat + "m_Button_EnterChat");
+			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Type something to send.");
+			Assert.Empty(TaskTests.Sent(game, 1296));
+
+			game.Exec("type " + Chat + "m_Input_ChatInputbg Hello");
+			game.Exec("click " + Chat + "m_Button_EnterChat");
+			game.WaitForScreen(10, "Label_MyChatInfo  UILabel  Hello", "Label_Myplayername  UILabel  Me", "Label_playername  UILabel  Aria",
+				"Label_ChatInfo  UILabel  Selling a rare sword!", "Label_ChatInfo  UILabel  Union war at 8!",
+				"m_ChatInfoMini  UILabel  [66cbff][Hero]: [-]Hello", "m_ChatInfoMini  UILabel  [66cbff][Cora]: [-]Ready up.");
+			byte[] world = TaskTests.Sent(game, 1296).Single();
+			Assert.Equal(1, world[0]);
+			Assert.Contains("Hello", Encoding.UTF8.GetString(world));
+
+			game.Exec("click m_Button_ArmyChatRoom");
+			game.Exec("wait 2");
+			game.Exec("type " + Chat + "m_Input_ChatInputbg Hi union");
+			game.Exec("click " + Chat + "m_Button_EnterChat");
+			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Join a union to chat there.");
+
+			// past the world line's cool-down: a client GM line goes nowhere, a server one as a talk of type GM,
+			// whose new-horn push makes the open chat ask for new lines
+			game.Exec("click m_Button_WorldChatRoom");
+			game.Exec("wait 200");
+			game.Exec("type " + Chat + "m_Input_ChatInputbg @Sound");
+			game.Exec("click " + Chat + "m_Button_EnterChat");
+			game.Exec("wait 5");
+			Assert.Empty(TaskTests.Sent(game, 1006));
+			game.Exec("type " + Chat + "m_Input_ChatInputbg /gold 100");
+			game.Exec("click " + Chat + "m_Button_EnterChat");
+			game.WaitForScreen(10, "Label_ChatInfo  UILabel  Anyone for arena?");
+			byte[] gm = TaskTests.Sent(game, 1006).Single();
+			Assert.Equal(6, gm[0]);
+			Assert.Contains("/gold 100", Encoding.UTF8.GetString(gm));
+			for (int i = 0; i < 100 && TaskTests.Sent(game, 1296).Length < 2; i++)
+				game.WaitForScreen(1, "UI_PlayerChat");
+			Assert.Equal(2, TaskTests.Sent(game, 1296).Length);
+
+			game.Exec("click m_Button_Emotion");
+			game.Exec("click m_Button_EmotionIcon(Clone)");
+			game.WaitForScreen(10, "m_Label_ChatInputbg  UILabel  ##01");
+
+			// a player's info; a private line to him goes to the friend screen
+			game.Exec("click GameObject_ChatInfos/m_ChatInfo_HeadIcon");
+			game.WaitForScreen(10, "m_Label_theplayername  UILabel  Aria");
+			game.Exec("click m_Button_siliao");
+			game.WaitForScreen(10, "m_Label_PlayerNameOn  UILabel  Aria");
+			game.Exec("type m_GameObject_Chat/m_Input_ChatInputbg Hi!!");
+			game.Exec("click m_GameObject_Chat/m_Input_ChatInputbg/m_Button_EnterChat");
+			game.WaitForScreen(10, "m_Label_MyChatInfo  UILabel  Hi!!");
+			byte[] whisper = TaskTests.Sent(game, 1006).Last();
+			Assert.Equal(new byte[] { 2, 0x22, 0x4E, 0, 0 }, whisper.Take(5).ToArray());
+
+			game.Exec("click UI_Friend/m_UI_Pos/m_Anchor_Top/m_TopTitle/m_Button_Close");
+			game.Exec("click m_Button_chatinto");
+			game.Exec("click GameObject_ChatInfos/m_ChatInfo_HeadIcon");
+			game.Exec("click m_Button_lahei");
+			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  The player is on your black list now.");
+			game.Exec("click m_Button_BlackList");
+			game.WaitForScreen(10, "m_BlackListSamplexx(Clone)/m_Label_PlayerName  UILabel  Aria");
+		}
+	}
+}
