@@ -3,7 +3,7 @@ using System.Text;
 using Xunit;
 
 // Chat (issue 16): the city's chat button; an empty line refused; a world line and the pushes (another
-// player's line, the horns, a union mate's line) in the chat and the mini chat; the union channel
+// player's line, the horns (one with a barred word starred), a union mate's line) in the chat and the mini chat; the union channel
 // refused without a union; the GM lines; the emoji panel; a player's info, a private line to him and
 // the black list.
 [Collection("Game")]
@@ -25,7 +25,7 @@ public class ChatTests
 			game.Exec("type " + Chat + "m_Input_ChatInputbg Hello");
 			game.Exec("click " + Chat + "m_Button_EnterChat");
 			game.WaitForScreen(10, "Label_MyChatInfo  UILabel  Hello", "Label_Myplayername  UILabel  Me", "Label_playername  UILabel  Aria",
-				"Label_ChatInfo  UILabel  Selling a rare sword!", "Label_ChatInfo  UILabel  Union war at 8!",
+				"Label_ChatInfo  UILabel  **********", "Label_ChatInfo  UILabel  Union war at 8!",
 				"m_ChatInfoMini  UILabel  [66cbff][Hero]: [-]Hello", "m_ChatInfoMini  UILabel  [66cbff][Cora]: [-]Ready up.");
 			byte[] world = TaskTests.Sent(game, 1296).Single();
 			Assert.Equal(1, world[0]);
