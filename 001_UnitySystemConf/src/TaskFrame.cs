@@ -161,10 +161,12 @@ public class TaskFrame : UIBasePanel
 	}
 
 	/// <summary>
-	/// Back on the map that a task's Go button asked for: the ectype screen of the chosen pass opens.
+	/// Back on the map that a task's Go button asked for: the task screen gives way to the ectype
+	/// screen of the chosen pass.
 	/// </summary>
 	public void OpenEctypePassView()
 	{
+		Mgr.UI.DeActive(FrameID.TASK_FRAME);
 		Mgr.UI.Active(FrameID.ECTYPEPASS_FRAME, null, true, eUIPrioType.Prio_Window);
 	}
 
@@ -468,11 +470,11 @@ public class TaskFrame : UIBasePanel
 	}
 
 	/// <summary>
-	/// Goes to the world map to do the task; the ectype screen opens once the map is there.
+	/// Goes to the world map to do the task; the screen stays until the map is there (Enter_WorldMap
+	/// opens the ectype screen only from an open task screen).
 	/// </summary>
 	private void OnBtnGo(GameObject go)
 	{
-		Mgr.UI.DeActive(FrameID.TASK_FRAME);
 		Mgr.Prop.WorldMap.BeEnterMap = MapSource.task;
 		Mgr.RPC.Remote.worldMap(Mgr.Prop.WorldMap.MapID);
 	}

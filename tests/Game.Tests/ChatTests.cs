@@ -51,9 +51,7 @@ public class ChatTests
 			byte[] gm = TaskTests.Sent(game, 1006).Single();
 			Assert.Equal(6, gm[0]);
 			Assert.Contains("/gold 100", Encoding.UTF8.GetString(gm));
-			for (int i = 0; i < 100 && TaskTests.Sent(game, 1296).Length < 2; i++)
-				game.WaitForScreen(1, "UI_PlayerChat");
-			Assert.Equal(2, TaskTests.Sent(game, 1296).Length);
+			TaskTests.WaitForRequests(game, 10, 1296, 2);
 
 			game.Exec("click m_Button_Emotion");
 			game.Exec("click m_Button_EmotionIcon(Clone)");

@@ -4,7 +4,7 @@ using System.Threading;
 using Xunit;
 
 // Tasks (issue 16): the city's task button, the tasks of the login data and the pushed one, a task's
-// reward, the daily stamina, the daily chests (one below its points refused).
+// reward, the daily stamina, the daily chests (one below its points refused), a task's Go.
 [Collection("Game")]
 public class TaskTests
 {
@@ -38,6 +38,19 @@ public class TaskTests
 		return screen;
 	}
 
+	/// <summary>Runs frames until the server has had count requests of the id.</summary>
+	internal static void WaitForRequests(GameRun game, int seconds, ushort id, int count)
+	{
+		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+		while (Sent(game, id).Length < count)
+		{
+			if (DateTime.UtcNow > end)
+				throw new TimeoutException("the server never had " + count + " of request " + id);
+			game.Exec("wait 5");
+			Thread.Sleep(20);
+		}
+	}
+
 	[Fact]
 	public void TheTaskScreenListsTakesATaskRewardTheStaminaAndOnlyAChestWithinItsPoints()
 	{
@@ -69,6 +82,11 @@ public class TaskTests
 			screen = game.WaitForScreen(10, "m_Label_Money  UILabel  2,000", "m_Label_Diamond  UILabel  110");
 			Assert.DoesNotContain("m_Background_box1", screen);
 			Assert.Equal(new byte[] { 1 }, Sent(game, 1166).Single());
+
+			// a task's Go asks for the world map; the task screen waits for it
+			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGo");
+			WaitForRequests(game, 10, 1107, 1);
+			Assert.Contains("UI_Task/m_uipos/m_TopTitle", game.Exec("show"));
 		}
 	}
 }
