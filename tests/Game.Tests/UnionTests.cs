@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 // The union (issue 17): the list, search, application and creation for a player in no union (the default
-// script's rules, the login raised to level 30), and the union hall for one who leads a union (union.script).
+// script), and the union hall for one who leads a union (union.script).
 [Collection("Game")]
 public class UnionTests
 {
@@ -14,10 +14,10 @@ public class UnionTests
 		return File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", file));
 	}
 
-	// the default script's login at another level (the union opens at 30)
+	// the default script's login at another level (the level follows the name)
 	static string DefaultAtLevel(int level)
 	{
-		return Regex.Replace(Script("default.script"), @"^\tByte:5 Int:", "\tByte:" + level + " Int:", RegexOptions.Multiline);
+		return Regex.Replace(Script("default.script"), @"(StringNoZero:\S+ \\\n\tByte:)\d+", "${1}" + level);
 	}
 
 	static GameRun InTheCity(string script)
@@ -43,7 +43,7 @@ public class UnionTests
 	[Fact]
 	public void BelowLevel30TheCityRefusesTheUnion()
 	{
-		using (GameRun game = InTheCity(null))
+		using (GameRun game = InTheCity(DefaultAtLevel(29)))
 		{
 			game.Exec("click m_Button_ArmyGroup");
 			game.WaitForScreen(10, "Army groups open at level 30.");
@@ -55,7 +55,7 @@ public class UnionTests
 	[Fact]
 	public void APlayerInNoUnionListsSearchesAppliesAndCreatesOne()
 	{
-		using (GameRun game = InTheCity(DefaultAtLevel(30)))
+		using (GameRun game = InTheCity(null))
 		{
 			game.Exec("click m_Button_ArmyGroup");
 			string list = game.WaitForScreen(10, "m_Label_UnionName  UILabel  Wolves", "m_Label_UnionName  UILabel  Ravens");
@@ -101,7 +101,7 @@ public class UnionTests
 	[Fact]
 	public void CreatingAUnionWithTooFewDiamondsAsksForARecharge()
 	{
-		string script = Regex.Replace(DefaultAtLevel(30), @"^\tInt:100 Int:1000 ", "\tInt:50 Int:1000 ", RegexOptions.Multiline);
+		string script = Regex.Replace(Script("default.script"), @"^\tInt:100 Int:1000 ", "\tInt:50 Int:1000 ", RegexOptions.Multiline);
 		using (GameRun game = InTheCity(script))
 		{
 			game.WaitForScreen(10, "m_Label_Diamond  UILabel  50");
@@ -113,6 +113,152 @@ public class UnionTests
 			game.Exec("click m_GameObject_CreateUnion/m_Button_CreateUnion");
 			string screen = game.WaitForScreen(10, "UI_MessageConfirm");
 			Assert.DoesNotContain((ushort)1217, Sent(game));
+		}
+	}
+
+	static string Text(byte[] body, int start, int length)
+	{
+		return Encoding.UTF8.GetString(body, start, length).TrimEnd('\0');
+	}
+
+	static string InTheHall(GameRun game)
+	{
+		game.Exec("click m_Button_ArmyGroup");
+		return game.WaitForScreen(10, "UI_UnionBuild/m_uipos/m_Label_UnionName  UILabel  Lions", "m_Label_NoName2  UILabel  Ravens");
+	}
+
+	[Fact]
+	public void TheLeaderSeesTheHallEditsItAndManagesTheMembers()
+	{
+		using (GameRun game = InTheCity(Script("union.script")))
+		{
+			// the level and exp bar from UnionExp (level 2 needs 1200), members of the union's most
+			string hall = InTheHall(game);
+			Assert.Contains("m_Label_UnionEXPNum2  UILabel  /1200", hall);
+			Assert.Contains("m_UnionEXP  UISlider  0.375", hall);
+			Assert.Contains("m_Label_UnionPlayerNum  UILabel  2/30", hall);
+			Assert.Contains("m_Label_MyUnionGradeName  UILabel  Leader", hall);
+
+			game.Exec("click m_Button_UnionDyn");
+			game.WaitForScreen(10, "m_Label_DynDec(Clone)  UILabel  11-13 ", "Aria is now Deputy.", "Aria made a Diamond prayer: exp +60.");
+			game.Exec("click m_Button_CloseDyn");
+
+			game.Exec("click m_Button_Manifeste");
+			game.Exec("type m_Label_InputManifeste Stronger together");
+			game.Exec("click m_Button_ManifesteConfirm");
+			game.Exec("click m_Button_ChangeUnionDec");
+			game.Exec("type UI_UnionBuild/m_uipos/m_Label_UnionDec Raid at eight");
+			game.Exec("click m_Button_ChangeConfirm");
+			game.WaitForScreen(10, "m_Label_UnionDecWord  UILabel  Raid at eight", "m_Label_InputManifeste  UILabel  Stronger together");
+			Assert.Equal("Stronger together", Text(Body(game, 1227), 0, 61));
+			Assert.Equal("Raid at eight", Text(Body(game, 1228), 0, 121));
+
+			// the applications, newest first: accepting the first takes it off the list
+			game.Exec("click m_Button_ApplyList");
+			game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Corin");
+			game.Exec("click m_Button_Agree#1");
+			string left = game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Dana");
+			Assert.DoesNotContain("Corin", left);
+			Assert.Equal(new byte[] { 0x34, 0x75, 0, 0, 0 }, Body(game, 1226));
+			game.Exec("click m_Button_CloseUpl");
+
+			// the members, leader first; the third is appointed deputy, then removed
+			game.Exec("click m_Button_UnionPlayerList");
+			string members = game.WaitForScreen(10, "m_PlayerListPos/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Brann");
+			Assert.True(members.IndexOf("UILabel  Hero") < members.IndexOf("UILabel  Aria") && members.IndexOf("UILabel  Aria") < members.IndexOf("UILabel  Brann"));
+			Assert.Contains("m_Label_LastTimeNum  UILabel  1d ago", members);
+			game.Exec("click m_Button_PlayerInfo#3");
+			game.WaitForScreen(10, "UI_UnionPlayerInformation/m_uipos/m_Label_PlayerName  UILabel  Brann");
+			game.Exec("click m_Button_Appoint");
+			game.Exec("click m_Button_Deputy");
+			game.Exec("click m_Button_ConfirmAppoint");
+			game.WaitForScreen(10, "m_Button_PlayerInfo");
+			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0, 5 }, Body(game, 1223));
+			game.Exec("click m_Button_PlayerInfo#3");
+			game.WaitForScreen(10, "UI_UnionPlayerInformation/m_uipos/m_Label_PlayerName  UILabel  Brann");
+			game.Exec("click m_Button_Expel");
+			game.Exec("click m_Button_ConfirmExpel");
+			game.Exec("wait 30");
+			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0 }, Body(game, 1222));
+			Assert.DoesNotContain("UI_UnionPlayerInformation/", game.WaitForScreen(10, "m_Button_PlayerInfo"));
+		}
+	}
+
+	[Fact]
+	public void TheLeaderRefusesAnApplicationAndLeavesTheUnionToTheDeputy()
+	{
+		string script = Script("union.script").Replace("on 1226: 5141 Byte:1 Byte:0 UInt:30004 Byte:0", "on 1226: 5141 Byte:1 Byte:1 UInt:30005 Byte:0");
+		using (GameRun game = InTheCity(script))
+		{
+			InTheHall(game);
+			game.Exec("click m_Button_ApplyList");
+			game.WaitForScreen(10, "UILabel  Dana");
+			game.Exec("click m_Button_Refuse#2");
+			string left = game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Corin");
+			Assert.DoesNotContain("Dana", left);
+			Assert.Equal(new byte[] { 0x35, 0x75, 0, 0, 1 }, Body(game, 1226));
+			game.Exec("click m_Button_CloseUpl");
+
+			// the leader picks the deputy who leads next, and the union list opens
+			game.Exec("click m_Button_Quit");
+			game.WaitForScreen(10, "m_Label_NextLeader1  UILabel  Aria", "m_Label_ULQuitDec  UILabel  Pick the deputy who leads next.");
+			game.Exec("click m_Button_NextLeader1");
+			game.Exec("click m_Button_ULQuitConfirm");
+			game.WaitForScreen(10, "UI_Union/m_uipos/m_Anchor_Center/GameObject_UnionFirstStep/ButtonList/m_Button_CreateUnion");
+			Assert.DoesNotContain("UI_UnionBuild/", game.Exec("show"));
+			Assert.Equal(20002u, System.BitConverter.ToUInt32(Body(game, 1221), 0));
+		}
+	}
+
+	[Fact]
+	public void RemovedFromTheUnionTheHallClosesAndTheCityDropsItsMark()
+	{
+		// the push rides on the reply to the news
+		using (GameRun game = InTheCity(Script("union.script") + "\non 1254: 9022 UInt:10001\n"))
+		{
+			game.WaitForScreen(10, "m_Button_ArmyGroup/m_Sprite_ArmyGroupPoint  UISprite");
+			InTheHall(game);
+			game.Exec("wait 30");
+			game.Exec("click m_Button_UnionDyn");
+			string screen = game.WaitForScreen(10, "You have been removed from the union.");
+			Assert.DoesNotContain("UI_UnionBuild/", screen);
+			Assert.DoesNotContain("m_Sprite_ArmyGroupPoint", screen);
+		}
+	}
+
+	[Fact]
+	public void TheLeaderPraysAndClaimsAPrayerReward()
+	{
+		using (GameRun game = InTheCity(Script("union.script")))
+		{
+			InTheHall(game);
+			game.Exec("click m_Button_UnionLevelup");
+			// the prayers from UnionAddExp, the boxes from UnionExp level 2 (30, 60, 100, 150) at progress 40
+			string pray = game.WaitForScreen(10, "m_Label_Add1  UILabel  Progress +20\\nUnion exp +60\\nUnion coins +80", "m_Label_Point2  UILabel  60");
+			Assert.Contains("UI_UnionLvUp/m_uipos/m_Label_UnionContributionNum  UILabel  2500", pray);
+			Assert.Contains("m_Sprite_Point1  UISprite  bigmap_yy_tips10002", pray);
+			Assert.Contains("m_Sprite_Point2  UISprite  bigmap_yy_tips10001", pray);
+			Assert.Contains("m_UnionContribution2  UISlider  0.333", pray);
+
+			// 300 diamonds for the grand prayer is more than the player has
+			game.Exec("click m_Button_Add2");
+			game.Exec("click UI_UnionLvUp/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "UI_MessageConfirm");
+			Assert.DoesNotContain((ushort)1229, Sent(game));
+			game.Exec("click m_Button_CloseAddConfirm");
+
+			game.Exec("click m_Button_Add1");
+			game.Exec("click UI_UnionLvUp/m_uipos/m_Button_Confirm");
+			string prayed = game.WaitForScreen(10, "m_Label_ProcessNum1  UILabel  60", "m_Sprite_Point2  UISprite  bigmap_yy_tips10002");
+			Assert.Equal(new byte[] { 2 }, Body(game, 1229));
+			Assert.Contains("m_Label_HadAdd1", prayed);
+			Assert.DoesNotContain("m_Button_Add0", prayed);
+
+			game.Exec("click m_Button_Point1");
+			game.WaitForScreen(10, "m_Label_text  UILabel  Reach 30 prayer progress to claim.");
+			game.Exec("click UI_TaskDailyAward/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "m_Sprite_Point1  UISprite  bigmap_yy_tips10003");
+			Assert.Equal(new byte[] { 0 }, Body(game, 1232));
 		}
 	}
 }
