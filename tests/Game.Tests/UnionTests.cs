@@ -261,4 +261,43 @@ public class UnionTests
 			Assert.Equal(new byte[] { 0 }, Body(game, 1232));
 		}
 	}
+
+	[Fact]
+	public void TheLeaderFeedsTheSacredBeastUntilTheOfferingsRunOutAndRaisesASkill()
+	{
+		using (GameRun game = InTheCity(Script("union.script")))
+		{
+			InTheHall(game);
+			game.Exec("click m_Button_UnionSacred");
+			// level 2 of UnionSacred: 800 exp, 3 offerings a feed; the skills of UnionSkill, Fury locked below level 3
+			string sacred = game.WaitForScreen(10, "m_Label_UnionSacredEXPNum2  UILabel  /800", "m_Label_SacredFeedDes  UILabel  Each feed uses 3 offerings.");
+			Assert.Contains("m_Union_sacred_EXP  UISlider  0.375", sacred);
+			Assert.Contains("m_Label_SacredFeedStuffCount  UILabel  [29b609]6[-]", sacred);
+			Assert.Contains("Brann fed the beast. Critical x3! Exp +150, contribution +30. Got []Skill Stone[-] x1.", sacred);
+			Assert.Contains("m_Lable_Ssunlocklv  UILabel  Opens at sacred level 3", sacred);
+
+			game.Exec("click m_Button_Sacredfeed");
+			string fed = game.WaitForScreen(10, "Hero fed the beast. Critical x2! Exp +100, contribution +20.", "m_Label_UnionSacredEXPNum1  UILabel  400");
+			Assert.Contains("m_Label_SacredFeedStuffCount  UILabel  [29b609]3[-]", fed);
+			Assert.Contains("UI_UnionSacred/m_uipos/m_Sprite_FeedCrit", fed);
+			Assert.Equal(new byte[] { 8, 0, 0, 0, 0xF0, 0xC9, 0x53, 0x65 }, Body(game, 1267));
+			game.Exec("click m_Button_Sacredfeed");
+			game.WaitForScreen(10, "m_Label_SacredFeedStuffCount  UILabel  [FF0000]0[-]");
+			// no offerings left: where to get them, and no third feed
+			game.Exec("click m_Button_Sacredfeed");
+			game.WaitForScreen(10, "UI_ItemFromInfo/");
+			Assert.Equal(2, Sent(game).Count(id => id == 1267));
+
+			// Vitality from level 1 to 2, its last level
+			game.Exec("click m_Button_SacredSkillUp#1");
+			string raised = game.WaitForScreen(10, "m_Label_SacredSkillLevelNum  UILabel  2", "m_Lable_Sacredskilllvmax");
+			Assert.Equal(new byte[] { 1, 0 }, Body(game, 1268));
+			Assert.Contains("m_Label_SacredSkillProp1  UILabel  HP+300", raised);
+
+			// the whole feed list: the two feeds and the two of the beast info
+			game.Exec("click m_Button_feedlistName");
+			string list = game.WaitForScreen(10, "UI_UnionSacredFeedList/");
+			Assert.Equal(4, Regex.Matches(list, @"UI_UnionSacredFeedList/\S*  UILabel  [^\n]* fed the beast\.").Count);
+		}
+	}
 }
