@@ -293,6 +293,7 @@ class CHallFame : UIBasePanel
             AddHallHero(data.Key);
             count++;
         }
+        MonoMethodUtil.Instance.StartCoroutine(SetWorldAnimation());
 
         ShowModel();
         // Foot effects load one after another, starting from rank 1; see ShowEffect.
@@ -654,21 +655,37 @@ class CHallFame : UIBasePanel
             Label_PlayerPowerNum.text = m_PlayerInfos[nRank].m_uiPower.ToString();
         }
 
+        // Only the player's own place has the signature button and the word label SetMyTalk rewrites.
+        bool isSelf = m_PlayerInfos[nRank].m_uiAccountID == UnitySystemConf.SystemData.uID;
         UIButton Button_input = PlayerPrefab.transform.FindChild("Button_input").GetComponent<UIButton>();
         if (Button_input != null)
         {
-            Button_input.gameObject.SetActive(false);
+            Button_input.gameObject.SetActive(isSelf);
             // The rank is stored in the button name; OpenInput parses it back, so the name must
             // stay numeric.
             Button_input.name = nRank.ToString();
             UIEventListener.Get(Button_input.gameObject).onClick = OpenInput;
         }
 
+        // The kudo button and its count, which OnBtnPraise and RefKudoNu find by rank.
+        GameObject Button_Praise = PlayerPrefab.transform.FindChild("Button_Praise").gameObject;
+        UIEventListener.Get(Button_Praise).onClick = OnBtnPraise;
+        mHallBtnPraise.Add(Button_Praise, nRank);
+        UILabel Label_PraiseNum = Button_Praise.transform.FindChild("Label_PraiseNum").GetComponent<UILabel>();
+        Label_PraiseNum.text = m_PlayerInfos[nRank].m_uiKudoCnt.ToString();
+        mHallNemLabelPraise.Add(Label_PraiseNum.gameObject, nRank);
+
         //玩家留言板
         GameObject Sprite_MessageBox = PlayerPrefab.transform.FindChild("GameObject_Word").gameObject;
         if (Sprite_MessageBox == null)
         {
             return;
+        }
+        UILabel Label_Word = Sprite_MessageBox.transform.FindChild("Label_Word").GetComponent<UILabel>();
+        Label_Word.text = m_PlayerInfos[nRank].m_strFameSign;
+        if (isSelf)
+        {
+            MyTalkText = Label_Word.gameObject;
         }
         TweenScale tween = Sprite_MessageBox.GetComponent<TweenScale>();
         tween.enabled = false;
