@@ -1,14 +1,15 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
 // The lord's panel (issue 14): the suits, the charm, the treasures, the lord rank and the panel's
-// tabs, from the city's lead button against the default reply script.
+// tabs; the summoners; the cannons; from the city's lead button against the default reply script.
 [Collection("Game")]
 public class LordTests
 {
-	static GameRun InTheCity()
+	static GameRun InTheCity(string script = null)
 	{
-		GameRun game = new GameRun();
+		GameRun game = new GameRun(script);
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
@@ -73,6 +74,64 @@ public class LordTests
 
 			game.Exec("click m_Button_Bag");
 			game.WaitForScreen(10, "UI_RoleFrame/UI_Bag/", "m_num  UILabel  5");
+		}
+	}
+
+	[Fact]
+	public void ASummonerIsUnlockedSetForBattleAndFed()
+	{
+		string scripts = Path.Combine(GameRun.Repo, "stubs", "GameServer");
+		using (GameRun game = InTheCity(File.ReadAllText(Path.Combine(scripts, "default.script")) + "\n" + File.ReadAllText(Path.Combine(scripts, "summoner.script"))))
+		{
+			game.Exec("click m_Lead");
+			game.Exec("click m_Button_Summon");
+			// the pet info asked for after the hero list: the Frost Wolf at level 2; the Ember Drake locked
+			game.WaitForScreen(30, "m_Summon1/m_GameObject_SummonTop/m_Label_Summon1  UILabel  Ember Drake",
+				"m_Summon1(Clone)/m_GameObject_SummonTop/m_Label_Summon1  UILabel  Frost Wolf", "m_Summon1(Clone)/m_GameObject_SummonButton/m_GameObject_SummonExp/m_Label_SummonLv  UILabel  2");
+			Assert.Single(Sent(game, 1193));
+
+			game.Exec("click m_Summon1/m_Button_Summon1");
+			game.WaitForScreen(10, "m_Label_SummonNoPet", "m_SummonNeedItem/m_Label_ItemNum  UILabel  [85ff8b]3/2[-]");
+			game.Exec("click m_GameObject_SummonLock/m_Button_Summon");
+			game.WaitForScreen(10, "m_Label_SummonLevelNum  UILabel  1", "m_Label_UpBuffLevelNameNow  UILabel  Ember Halo", "m_Label_UpBuffLevelNumNow  UILabel  (1/2)");
+			Assert.Equal(new byte[] { 14 }, Sent(game, 1182).Single());
+			// no battle summoner yet: the new one is set
+			Assert.Equal(new byte[] { 14 }, Sent(game, 1183).Single());
+
+			game.Exec("click m_Button_SummonLevelup");
+			game.WaitForScreen(10, "UI_SummonLevelup/m_uipos/m_Label_SummonLevelNum  UILabel  1", "m_Label_LevelItem0  UILabel  5");
+			game.Exec("hold m_Button_LevelItem0 4");
+			game.WaitForScreen(10, "UI_SummonLevelup/m_uipos/m_Label_SummonLevelNum  UILabel  2", "m_Label_SummonLevelNum  UILabel  2");
+			byte[] use = Sent(game, 1115).First();
+			Assert.Equal(14, use[0]);
+			Assert.Equal(1412, System.BitConverter.ToInt32(use, 1));
+		}
+	}
+
+	[Fact]
+	public void TheCannonsAreListedOneIsRaisedToAMasterLevelAndOneLacksParts()
+	{
+		using (GameRun game = InTheCity())
+		{
+			game.Exec("click m_Lead");
+			game.Exec("click m_Button_Gun");
+			game.WaitForScreen(30, "m_Label_GunName1  UILabel  Thunder Cannon", "m_Label_GunName2  UILabel  Frost Cannon",
+				"m_Label_GunLvlCurNum1  UILabel  Lv.1", "m_Label_GunTotalLvl  UILabel  Total level 1", "m_Label_MasterTitleName  UILabel  Master Lv.0");
+
+			game.Exec("click m_Gun1");
+			game.WaitForScreen(10, "UI_GunUp/m_uipos/m_Gun/m_GunName/m_Label_GunName  UILabel  Thunder Cannon", "m_Label_MetNum1  UILabel  5/3");
+			game.Exec("click m_Button_LvlUp");
+			game.WaitForScreen(10, "m_Label_GunLvlCurNum1  UILabel  Lv.2", "m_Label_GunTotalLvl  UILabel  Total level 2",
+				"UI_GunMasterUp/m_uipos/NextPro/m_Label_NextProTitle  UILabel  Master Lv.1");
+			Assert.Equal(new byte[] { 1 }, Sent(game, 1194).Single());
+
+			// the Frost Cannon needs 2 parts and 1 is held: refused with the code's tip, nothing sent
+			game.Exec("click m_Close_GunUp");
+			game.Exec("click m_Gun2");
+			game.WaitForScreen(10, "m_Label_GunName  UILabel  Frost Cannon", "m_Label_MetNum1  UILabel  1/2");
+			game.Exec("click m_Button_GunActive");
+			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Not enough cannon parts.");
+			Assert.Single(Sent(game, 1194));
 		}
 	}
 }
