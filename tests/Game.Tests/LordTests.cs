@@ -134,4 +134,22 @@ public class LordTests
 			Assert.Single(Sent(game, 1194));
 		}
 	}
+
+	[Fact]
+	public void TheFrostWolfsHaloRisesWhenBladeEvolves()
+	{
+		using (GameRun game = InTheCity())
+		{
+			// Blade's evolution (issue 13's screens and reply): quality 19 to 20, the Frost Wolf's halo level 2 needs 20
+			game.Exec("click m_ConsumePos/m_HeroList");
+			game.Exec("wait 30");
+			game.Exec("click Stance/m_ForButton");
+			game.Exec("click m_heroList/UI_HerolistInfo");
+			game.Exec("wait 30");
+			game.Exec("click m_EvolutionButton");
+			game.Exec("wait 30");
+			game.Exec("click m_Button_Bigup");
+			game.WaitForScreen(20, "UI_SummonHaloLvUp/m_uipos/m_Label_SummonName  UILabel  Frost Wolf", "m_Label_SummonInfo  UILabel  Its halo rises to level 2.");
+		}
+	}
 }
