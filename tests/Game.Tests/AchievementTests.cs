@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Achievements (issue 16): the city's level bar claims its stage (the next one refused below its
@@ -9,7 +10,9 @@ public class AchievementTests
 	[Fact]
 	public void TheLevelBarTheToastAndTheAchievementListClaimTheirStages()
 	{
-		using (GameRun game = TaskTests.ToCity())
+		// the default login at level 22 with 520 exp: below the level bar's second stage (23)
+		string script = Regex.Replace(GameServer.Script.Default, @"(StringNoZero:Hero \\\n\t)Byte:\d+ Int:\d+ ", "${1}Byte:22 Int:520 ");
+		using (GameRun game = TaskTests.ToCity(script))
 		{
 			game.Exec("click m_Button_getitem");
 			game.WaitForScreen(10, "Label_Item  UILabel  Diamond × 10", "m_Label_getitemtip1  UILabel  Reach level 23 to claim");
