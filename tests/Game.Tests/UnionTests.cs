@@ -259,6 +259,16 @@ public class UnionTests
 			game.Exec("click UI_TaskDailyAward/m_uipos/m_Button_Confirm");
 			game.WaitForScreen(10, "m_Sprite_Point1  UISprite  bigmap_yy_tips10003");
 			Assert.Equal(new byte[] { 0 }, Body(game, 1232));
+
+			// the union shop: its goods for union coins, and the feats a union's level unlocks (level 2: the first)
+			game.Exec("click m_Button_Close");
+			game.Exec("click m_Button_UnionShop");
+			string shop = game.WaitForScreen(10, "m_ItemList1/UI_ShopItemCommon/m_uipos/m_Label_ItemName  UILabel  Skill Stone", "m_Label_UnionCoin  UILabel  2,500");
+			Assert.Equal(new byte[] { 8, 0 }, Body(game, 1112));
+			Assert.Contains("m_Price/m_Label_Buy  UILabel  [00FFFF]300[-]", shop);
+			game.Exec("click m_Button_Shop2");
+			string feats = game.WaitForScreen(10, "m_ItemList2/UI_ShopItemBig/m_uipos/m_Label_DescTip  UILabel  Stone Cache");
+			Assert.Equal(1, Regex.Matches(feats, @"UI_ShopItemBig/m_uipos/m_Sprite_SellLock  UISprite").Count);
 		}
 	}
 
