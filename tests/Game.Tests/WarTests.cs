@@ -1,0 +1,128 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// War activities (issue 20): the city's war list, territory patrols, hunter's home, dark hunting, hard challenge,
+// spring hunting, the vortex and no man's land.
+[Collection("Game")]
+public class WarTests
+{
+	static GameRun InTheCity(string script = null)
+	{
+		GameRun game = new GameRun(script);
+		try
+		{
+			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+			game.Exec("click m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Guest");
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+			return game;
+		}
+		catch
+		{
+			game.Dispose();
+			throw;
+		}
+	}
+
+	static byte[] Body(GameRun game, ushort id)
+	{
+		return game.Server.Requests().Last(r => r.m_usID == id).m_body;
+	}
+
+	static int Count(GameRun game, ushort id)
+	{
+		return game.Server.Requests().Count(r => r.m_usID == id);
+	}
+
+	[Fact]
+	public void TheWarListOpensTheTerritoriesWhoseFindsArePatrolledTakenAndEnded()
+	{
+		using (GameRun game = InTheCity())
+		{
+			// the city's war list: one slot an activity, by their ActiveID levels
+			string city = game.WaitForScreen(10, "m_ActInfo/m_Title/m_Label_Title  UILabel  No Man's Land");
+			string[] titles = Regex.Matches(city, @"UI_WarChoice/m_uipos/m_ActInfo/m_Title/m_Label_Title  UILabel  ([^\n]*)  enabled")
+				.Select(m => m.Groups[1].Value).ToArray();
+			Assert.Equal(new[] { "Dark Hunting", "Hunter's Home", "Territory", "Spring Hunting", "Hard Challenge", "Vortex", "No Man's Land" }, titles);
+
+			// the Old Forest's next event (30 s after the login) asks for the territories again
+			int asked = Count(game, 1210);
+			game.Exec("wait 900");
+			game.WaitForScreen(10, "m_Label_AvatarName");
+			Assert.True(Count(game, 1210) > asked);
+
+			// the territories: the Old Forest patrolled with two events, the Frost Peak above the level
+			game.Exec("click m_Button_war#3");
+			string map = game.WaitForScreen(10, "m_Label_PointName  UILabel  Red Canyon", "m_Label_PointDecNum  UILabel  Level 40");
+			Assert.Contains("m_GameObject_HeveReward/m_Label_HeveRewardNum  UILabel  2", map);
+			game.Exec("click m_Button_OpenExplore#1");
+			string forest = game.WaitForScreen(10, "m_Label_MapExploring  UILabel  No.1 Blade drove off the bandits and found 3 Iron Shard.\\nNo.2 Blade dug up 1 Health Potion by the river.");
+			Assert.Contains("m_Label_MapTime  UILabel  Time left: 03:", forest);
+			Assert.Contains("m_Hero_HeadIcon  UISprite  head_blade", forest);
+
+			game.Exec("click m_Button_GetReward");
+			game.Exec("click m_Button_StopTerritory");
+			game.WaitForScreen(10, "m_Label_MapTitle  UILabel  Old Forest");
+			Assert.Equal(new byte[] { 1 }, Body(game, 1212));
+			Assert.Equal(new byte[] { 1 }, Body(game, 1302));
+
+			// a patrol of the Red Canyon with the lead; the long one is refused below VIP 3
+			game.Exec("click m_Button_CloseMap");
+			game.Exec("click m_Button_OpenExplore#2");
+			game.Exec("click m_Button_AddHero");
+			game.Exec("click m_Button_TwoHour");
+			game.WaitForScreen(10, "Long patrols open at VIP 3.");
+			game.Exec("click m_HeroList/UI_SelHeroHead");
+			game.WaitForScreen(10, "m_Label_RewardQuality  UILabel  1 heroes: an event every 15 min");
+			game.Exec("click m_Button_Confirm");
+			game.Exec("wait 30");
+			Assert.Equal(new byte[] { 2, 1, 1, 1, 0, 0, 0 }, Body(game, 1211));
+		}
+	}
+
+	[Fact]
+	public void TheHuntersHomeShowsItsHuntsRefreshesThemAndSendsOneToTheTeam()
+	{
+		using (GameRun game = InTheCity())
+		{
+			game.Exec("click m_Button_war#2");
+			string home = game.WaitForScreen(10, "m_Label_HunterTaskNam2  UILabel  Troll Bridge");
+			// the level's hunts (EctypeHunterExp: 5 a day, 2 done), the exp to the next level, each hunt's rewards
+			Assert.Contains("m_Label_HunterTitle  UILabel  Novice Hunter", home);
+			Assert.Contains("m_Label_HunterTaskTimeNum  UILabel  3", home);
+			Assert.Contains("m_Label_HunterExpNum1  UILabel  60", home);
+			Assert.Contains("m_Label_HunterExpNum2  UILabel  100", home);
+			Assert.Contains("m_RewardPos1/UI_ItemIcon/m_num  UILabel  1000", home);
+			Assert.Contains("m_RewardPos2/UI_ItemIcon  UIButton  icon_chest", home);
+
+			// a five-star hunt asks before new hunts are bought
+			game.Exec("click m_Button_Refresh");
+			game.WaitForScreen(10, "m_UI_BuyTaskRefresh/button_BuyTaskRefresh");
+			Assert.Equal(0, Count(game, 1203));
+			game.Exec("click m_Button_BuyConfirm");
+			game.WaitForScreen(10, "m_Label_HunterTaskNam0  UILabel  Troll Bridge", "m_Label_HunterTaskNam1  UILabel  Wolf Pack");
+
+			game.Exec("click m_Button_HunterTitlePic");
+			string info = game.WaitForScreen(10, "m_Label_HunterPowerNum2  UILabel  50%");
+			Assert.Contains("m_Label_HunterPowerNumN1  UILabel  8", info);
+
+			game.Exec("click GameObject_HunterTask0/2003");
+			game.WaitForScreen(10, "SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead/m_uipos/HeadPos/m_Hero_HeadIcon  UISprite  head_blade");
+		}
+	}
+
+	[Fact]
+	public void AHuntIsRefusedWhenTheDaysHuntsAreDone()
+	{
+		using (GameRun game = InTheCity(GameServer.Script.Default.Replace("on 1202: 5117 Byte:2", "on 1202: 5117 Byte:5")))
+		{
+			game.Exec("click m_Button_war#2");
+			game.WaitForScreen(10, "m_Label_HunterTaskTimeNum  UILabel  0");
+			game.Exec("click GameObject_HunterTask0/2001");
+			string screen = game.WaitForScreen(10, "No hunts left today.");
+			Assert.DoesNotContain("SelHero/", screen);
+		}
+	}
+}
