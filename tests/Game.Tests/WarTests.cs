@@ -125,4 +125,30 @@ public class WarTests
 			Assert.DoesNotContain("SelHero/", screen);
 		}
 	}
+
+	[Fact]
+	public void DarkHuntingShowsTheDaysStagesAndSendsAnOpenOneToTheTeam()
+	{
+		using (GameRun game = InTheCity())
+		{
+			// the daily stages from the activity data, the random ones from the push
+			game.WaitForScreen(10, "m_ActInfo/Times/m_Label_LeftTime  UILabel  Stages left: 1");
+			game.Exec("click m_Button_war#1");
+			string map = game.WaitForScreen(10, "m_Label_GoldRandName1  UILabel  Lv.20 Goblin Hoard", "m_Label_ExpRandName1  UILabel  Lv.25 Lost Library");
+			Assert.Contains("m_Label_GoldDailyName  UILabel  Lv.13 Gold Mine", map);
+			Assert.Contains("m_Label_ExpDailyName  UILabel  Lv.13 Sunken Ruins", map);
+
+			// a stage done today can't be fought again
+			game.Exec("click m_GameObject_ExpDaily");
+			string done = game.WaitForScreen(10, "m_Label_BattleText  UILabel  Spirits haunt the sunken ruins.");
+			Assert.Contains("m_GameObject_BattleIntro/m_Label_BattleFinished", done);
+			Assert.DoesNotContain("m_GameObject_BattleIntro/m_Button_Battle", done);
+
+			game.Exec("click m_GameObject_GoldDaily");
+			string mine = game.WaitForScreen(10, "m_Label_BattleText  UILabel  Goblins guard the old gold mine.");
+			Assert.Contains("m_RewardPos1/UI_ItemIcon/m_GameObject_InterZoneNum/m_num2  UILabel  1200", mine);
+			game.Exec("click m_Button_Battle");
+			game.WaitForScreen(10, "SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead/m_uipos/HeadPos/m_Hero_HeadIcon  UISprite  head_blade");
+		}
+	}
 }
