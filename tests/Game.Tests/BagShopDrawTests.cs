@@ -231,7 +231,7 @@ public class BagShopDrawTests
 	}
 
 	[Fact]
-	public void TheBarDrawsOnceShowsTheRepliedHeroAndItemsRefusesTenWithTooFewDiamondsAndDrawsFromTheHotChest()
+	public void TheBarDrawsOnceShowsTheRepliedHeroAndItemsRefusesTenWithTooFewDiamondsDrawsFromTheHotChestAndTenForGold()
 	{
 		using (GameRun game = City())
 		{
@@ -267,6 +267,15 @@ public class BagShopDrawTests
 			game.Exec("click m_Button_UltimateBuy1Time");
 			game.WaitForScreen(10, "UI_ItemIcon/m_name  UILabel  Health Potion");
 			Assert.Equal(new byte[] { 21 }, Sent(game, 1272).Single());
+
+			// ten gold draws: 900 of the 1,000 gold, not free
+			game.Exec("wait 40");
+			game.Exec("click m_Button_Confirm");
+			game.Exec("click m_Button_goldBox");
+			game.Exec("wait 40");
+			game.Exec("click m_Button_GoldBuy10Time");
+			game.WaitForScreen(10, "m_10TimesItemPos/UI_ItemIcon/m_name  UILabel  Iron Shard");
+			Assert.Equal(new byte[] { 2, 0 }, Sent(game, 1177).Last());
 		}
 	}
 }
