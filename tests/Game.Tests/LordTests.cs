@@ -10,11 +10,20 @@ public class LordTests
 	static GameRun InTheCity(string script = null)
 	{
 		GameRun game = new GameRun(script);
-		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
-		game.Exec("click m_uipos/m_Button_Close");
-		game.Exec("click m_Button_Guest");
-		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
-		return game;
+		try
+		{
+			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+			game.Exec("click m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Guest");
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+			return game;
+		}
+		catch
+		{
+			// the servers' ports are freed for the tests that follow
+			game.Dispose();
+			throw;
+		}
 	}
 
 	static byte[][] Sent(GameRun game, ushort id)
