@@ -20,11 +20,16 @@ sealed class GameRun : IDisposable
 	MethodInfo m_execute;
 	readonly StringWriter m_log = new StringWriter();
 	readonly TextWriter m_out;
-	readonly TextWriter m_console = Console.Out;
+	readonly TextWriter m_console;
 
 	/// <summary>update: the folder the update server serves (see GameServer.Server.Start).</summary>
 	public GameRun(string script = null, string runFolder = null, string update = null)
 	{
+		// a run whose test failed before it was disposed still holds the servers' ports
+		if (s_last != null)
+			s_last.Dispose();
+		s_last = this;
+		m_console = Console.Out;
 		m_out = TextWriter.Synchronized(m_log);
 		Console.SetOut(m_out);
 		Server.Start(Data, script, update);
@@ -76,6 +81,8 @@ sealed class GameRun : IDisposable
 		}
 		throw new TimeoutException("the screen never showed " + string.Join(", ", texts) + ":\n" + screen);
 	}
+
+	static GameRun s_last;
 
 	public void Dispose()
 	{
