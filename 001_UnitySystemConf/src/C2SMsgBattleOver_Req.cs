@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// 客户端通知服务器，当前副本PASS
 /// </summary>
-[StructLayout(LayoutKind.Sequential, Pack = 1)]
 class C2SMsgBattleOver_Req : Wrapper
 {
     public int m_uiPassID;

@@ -36,6 +36,24 @@ public class ObjectOption : MonoBehaviour
     public bool NeedRegEvent = false;
 
     /// <summary>
+    /// A point the model does not have is the model itself, as PosDef2Transform answers.
+    /// </summary>
+    void Awake()
+    {
+        Transform[] points = { pos_Head, pos_Body, pos_LeftHand, pos_RightHand, pos_Foot, attPos, attPos2, attPos3, attPos4, attPos5, attPos6, attPos7, attPos8, headbox };
+        for (int i = 0; i < points.Length; i++)
+        {
+            if (points[i] == null)
+            {
+                points[i] = transform;
+            }
+        }
+        pos_Head = points[0]; pos_Body = points[1]; pos_LeftHand = points[2]; pos_RightHand = points[3]; pos_Foot = points[4];
+        attPos = points[5]; attPos2 = points[6]; attPos3 = points[7]; attPos4 = points[8]; attPos5 = points[9];
+        attPos6 = points[10]; attPos7 = points[11]; attPos8 = points[12]; headbox = points[13];
+    }
+
+    /// <summary>
     /// The transform of a point; the model itself for a point it does not have.
     /// </summary>
     public Transform PosDef2Transform(PosEff pos)

@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 # Builds data/Document/android/<Name>.unity3d from each data/tables/<Name>.txt (header `type:name`, then rows;
 # tab-separated; arrays comma-separated, int[][]/string[][] inner arrays split by ';'; an empty cell is 0/""/[])
-# as back-to-back rows in the Packet encodings the rows' UnSerialize reads, and the empty placeholders in data/placeholders.txt.
+# as back-to-back rows in the Packet encodings the rows' UnSerialize reads, and the placeholders in data/placeholders.txt
+# (empty, or for a prefab or scene a few lines that describe it).
 import os
 import struct
 import sys
@@ -78,12 +79,14 @@ def make_table(path):
 def make_placeholders():
     with open(os.path.join(DATA, "placeholders.txt"), encoding="utf-8") as f:
         for line in f:
-            name = line.strip()
-            if name == "":
+            # a prefab or scene may describe objects after the path, tab-separated (see AssetBundle.Describe in stubs/UnityEngine)
+            parts = line.strip().split("\t")
+            if parts[0] == "":
                 continue
-            target = os.path.join(DATA, name)
+            target = os.path.join(DATA, parts[0])
             os.makedirs(os.path.dirname(target), exist_ok=True)
-            open(target, "wb").close()
+            with open(target, "wb") as out:
+                out.write("".join(p + "\n" for p in parts[1:]).encode("utf-8"))
 
 
 def main():

@@ -19,10 +19,14 @@ namespace GameServer
 		public short? m_shObjID;
 		public byte? m_ucLine;
 		public byte[] m_body;
+		// "on ID @N=V:" the rule holds only for a request whose body byte N is V
+		public int m_iWhenAt = -1;
+		public byte m_ucWhenIs;
 	}
 
 	/// <summary>
-	/// The script: lines "on REQUEST: REPLY [uid=N] [dialog=N] [obj=N] [line=N] Kind:value ...".
+	/// The script: lines "on REQUEST [@N=V]: REPLY [uid=N] [dialog=N] [obj=N] [line=N] Kind:value ..." (with @N=V the
+	/// rule holds only when the request's body byte N is V, e.g. a result the client sends).
 	/// Several rules for one request are sent in file order; a line ending in '\' goes on on the next;
 	/// a line starting with '#' is a comment.
 	/// Kinds: Byte, Short, UShort, Int, UInt, Long, ULong, Float, Double, Bool, String (Packet.PutString:
@@ -60,11 +64,17 @@ namespace GameServer
 					if (!line.StartsWith("on ") || line.IndexOf(':') < 0)
 						throw new FormatException("a rule reads \"on ID: REPLY values...\"");
 					int colon = line.IndexOf(':');
-					ushort request = ushort.Parse(line.Substring(3, colon - 3).Trim());
+					string[] on = line.Substring(3, colon - 3).Trim().Split(new char[] { ' ', '@', '=' }, StringSplitOptions.RemoveEmptyEntries);
+					ushort request = ushort.Parse(on[0]);
 					List<string> words = Split(line.Substring(colon + 1));
 					if (words.Count == 0)
 						throw new FormatException("no reply id");
 					Reply reply = new Reply();
+					if (on.Length == 3)
+					{
+						reply.m_iWhenAt = int.Parse(on[1]);
+						reply.m_ucWhenIs = byte.Parse(on[2]);
+					}
 					reply.m_usID = ushort.Parse(words[0]);
 					Packet body = new Packet();
 					for (int i = 1; i < words.Count; i++)
@@ -89,10 +99,12 @@ namespace GameServer
 			return script;
 		}
 
-		public List<Reply> RepliesTo(ushort request)
+		public List<Reply> RepliesTo(ushort request, byte[] body)
 		{
 			List<Reply> replies;
-			return m_rules.TryGetValue(request, out replies) ? replies : new List<Reply>();
+			if (!m_rules.TryGetValue(request, out replies))
+				return new List<Reply>();
+			return replies.FindAll(r => r.m_iWhenAt < 0 || (r.m_iWhenAt < body.Length && body[r.m_iWhenAt] == r.m_ucWhenIs));
 		}
 
 		static void Put(Packet body, string word)

@@ -269,7 +269,7 @@ namespace GameServer
 					lock (m_log)
 						m_log.Add(r);
 					Console.WriteLine(r.ToString());
-					foreach (Reply reply in m_script.RepliesTo(r.m_usID))
+					foreach (Reply reply in m_script.RepliesTo(r.m_usID, r.m_body))
 					{
 						s.Send(Frame(reply, r));
 						Console.WriteLine("[" + port + "]   -> " + reply.m_usID + " body(" + reply.m_body.Length + ")");

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): GameObject (active flags, layer, tag, components, Find, messages) and the blank placeholders made from bundles.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -11,6 +12,8 @@ namespace UnityEngine
 		[NonSerialized] internal bool m_ActiveSelf = true;
 		// made from a bundle: answers every child path and component looked up (see Transform.Find, GetComponent)
 		[NonSerialized] internal bool m_Placeholder;
+		// the kinds of component a placeholder's prefab is known not to hold (see AssetBundle.Describe)
+		[NonSerialized] internal HashSet<string> m_Lacks;
 		[NonSerialized] internal bool m_DontDestroyOnLoad;
 		// an asset loaded from a bundle (a prefab): not in the scene, its scripts do not run
 		[NonSerialized] internal bool m_Asset;
@@ -100,11 +103,20 @@ namespace UnityEngine
 		{
 			if (type == null) return null;
 			Component c = GetLocalComponent(type);
-			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface)
+			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface
+				&& (m_Lacks == null || !m_Lacks.Contains(type.Name)))
 				c = AddComponent(type);
 			return c;
 		}
-		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public T GetComponent<T>()
+		{
+			Component c = GetComponent(typeof(T));
+			// a placeholder asked for an abstract kind (a tween) answers with the first concrete kind of it, by name
+			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(T).IsAbstract && typeof(Component).IsAssignableFrom(typeof(T)))
+				foreach (Type t in typeof(T).Assembly.GetTypes().Where(x => !x.IsAbstract && typeof(T).IsAssignableFrom(x)).OrderBy(x => x.Name))
+					return (T)(object)AddComponent(t);
+			return (T)(object)c;
+		}
 		public Component GetComponent(string type)
 		{
 			for (int i = 0; i < m_Components.Count; i++)

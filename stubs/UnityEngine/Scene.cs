@@ -223,6 +223,7 @@ namespace UnityEngine
 			dst.layer = src.layer;
 			dst.tag = src.tag;
 			dst.m_Placeholder = src.m_Placeholder;
+			dst.m_Lacks = src.m_Lacks;
 			map[src] = dst;
 			map[src.m_Transform] = dst.m_Transform;
 			pairs.Add(new KeyValuePair<Component, Component>(src.m_Transform, dst.m_Transform));
@@ -307,7 +308,8 @@ namespace UnityEngine
 			if (!s_LevelIndex.TryGetValue(name, out index)) { index = s_LevelIndex.Count; s_LevelIndex[name] = index; }
 			s_LoadedLevelName = name;
 			s_LoadedLevel = index;
-			if (AssetBundle.HasScene(name)) GameObject.MakePlaceholder(name, false);
+			AssetBundle scene = AssetBundle.SceneBundle(name);
+			if (scene != null) scene.Describe(GameObject.MakePlaceholder(name, false));
 			foreach (MonoBehaviour mb in s_Behaviours.ToArray())
 				if (Live(mb)) Scripts.Call(mb, Scripts.Of(mb).OnLevelWasLoaded, index);
 		}

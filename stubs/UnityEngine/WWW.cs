@@ -152,9 +152,39 @@ namespace UnityEngine
 
 		internal static bool HasScene(string levelName)
 		{
+			return SceneBundle(levelName) != null;
+		}
+
+		internal static AssetBundle SceneBundle(string levelName)
+		{
 			foreach (AssetBundle b in s_Loaded)
-				if (string.Equals(b.m_AssetName, levelName, StringComparison.OrdinalIgnoreCase)) return true;
-			return false;
+				if (string.Equals(b.m_AssetName, levelName, StringComparison.OrdinalIgnoreCase)) return b;
+			return null;
+		}
+
+		// A prefab's or a scene's bundle may describe what the blank placeholder can't guess, one object a line
+		// (PATH "." is the asset itself): "PATH=TAG[:Component,...]" an object the code finds by tag, with those
+		// components; "PATH-Component,..." kinds the object doesn't hold, which the placeholder won't make up.
+		internal void Describe(GameObject root)
+		{
+			foreach (string raw in Encoding.UTF8.GetString(m_Bytes).Split('\n'))
+			{
+				string line = raw.Trim();
+				int sep = line.IndexOfAny(new char[] { '=', '-' });
+				if (sep <= 0) continue;
+				string path = line.Substring(0, sep);
+				GameObject go = path == "." ? root : root.transform.Find(path).gameObject;
+				string[] parts = line.Substring(sep + 1).Split(':');
+				if (line[sep] == '-')
+				{
+					go.m_Lacks = new HashSet<string>(parts[0].Split(','));
+					continue;
+				}
+				go.tag = parts[0];
+				if (parts.Length > 1)
+					foreach (string part in parts[1].Split(','))
+						go.AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + part) ?? Scene.FindType(part));
+			}
 		}
 
 		internal static void ResetAll() { s_Loaded.Clear(); }
@@ -167,6 +197,7 @@ namespace UnityEngine
 			Object asset;
 			if (m_Assets.TryGetValue(key, out asset) && asset) return asset;
 			asset = MakeAsset(name, type, m_Bytes);
+			if (asset is GameObject) Describe((GameObject)asset);
 			if ((object)asset != null) m_Assets[key] = asset;
 			return asset;
 		}

@@ -229,6 +229,9 @@ namespace ResMgr.Resource
             if (resObj == null)
                 return;
             s_loadMgr.DestroyAssetLoaderTask(resObj);
+            // a load given up on its way still reports to those waiting for it: they count their loads
+            if (resObj.Status == Status.Loading)
+                resObj.InvokeFailCallback();
             pool.ReleaseResObj(resObj, bDestoryAllAsset);
         }
 
