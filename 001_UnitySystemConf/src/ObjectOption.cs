@@ -36,10 +36,16 @@ public class ObjectOption : MonoBehaviour
     public bool NeedRegEvent = false;
 
     /// <summary>
-    /// A point the model does not have is the model itself, as PosDef2Transform answers.
+    /// A model whose prefab lists no render parts (the blank placeholder of missing art) is its
+    /// own one part, so that renderObject[0] is the model; a point the model does not have is the
+    /// model itself, as PosDef2Transform answers.
     /// </summary>
     void Awake()
     {
+        if (renderObject.Count == 0)
+        {
+            renderObject.Add(gameObject);
+        }
         Transform[] points = { pos_Head, pos_Body, pos_LeftHand, pos_RightHand, pos_Foot, attPos, attPos2, attPos3, attPos4, attPos5, attPos6, attPos7, attPos8, headbox };
         for (int i = 0; i < points.Length; i++)
         {

@@ -19,6 +19,8 @@ namespace GameServer
 		public short? m_shObjID;
 		public byte? m_ucLine;
 		public byte[] m_body;
+		/// <summary>"close" in place of a reply id: the server closes the connection here.</summary>
+		public bool m_bClose;
 		// "on ID @N=V:" the rule holds only for a request whose body byte N is V
 		public int m_iWhenAt = -1;
 		public byte m_ucWhenIs;
@@ -26,7 +28,8 @@ namespace GameServer
 
 	/// <summary>
 	/// The script: lines "on REQUEST [@N=V]: REPLY [uid=N] [dialog=N] [obj=N] [line=N] Kind:value ..." (with @N=V the
-	/// rule holds only when the request's body byte N is V, e.g. a result the client sends).
+	/// rule holds only when the request's body byte N is V, e.g. a result the client sends),
+	/// or "on REQUEST: close" (the server closes the connection there, as a dropped link).
 	/// Several rules for one request are sent in file order; a line ending in '\' goes on on the next;
 	/// a line starting with '#' is a comment.
 	/// Kinds: Byte, Short, UShort, Int, UInt, Long, ULong, Float, Double, Bool, String (Packet.PutString:
@@ -75,7 +78,9 @@ namespace GameServer
 						reply.m_iWhenAt = int.Parse(on[1]);
 						reply.m_ucWhenIs = byte.Parse(on[2]);
 					}
-					reply.m_usID = ushort.Parse(words[0]);
+					reply.m_bClose = words[0] == "close";
+					if (!reply.m_bClose)
+						reply.m_usID = ushort.Parse(words[0]);
 					Packet body = new Packet();
 					for (int i = 1; i < words.Count; i++)
 					{

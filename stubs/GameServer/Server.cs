@@ -57,11 +57,15 @@ namespace GameServer
 		List<string> m_httpLog = new List<string>();
 		volatile bool m_running;
 
-		/// <summary>dataDir: the game's data folder; script: the reply script's text (null: default.script).</summary>
-		public void Start(string dataDir, string script)
+		/// <summary>
+		/// dataDir: the game's data folder; script: the reply script's text (null: default.script); update: the folder
+		/// the update server serves, under dataDir or a full path (null: "update", the package's own version; the
+		/// folder "update-10502" offers a newer one).
+		/// </summary>
+		public void Start(string dataDir, string script, string update = null)
 		{
 			m_script = Script.Parse(script ?? Script.Default);
-			m_updateDir = Path.GetFullPath(Path.Combine(dataDir, "update")) + Path.DirectorySeparatorChar;
+			m_updateDir = Path.GetFullPath(Path.Combine(dataDir, update ?? "update")) + Path.DirectorySeparatorChar;
 
 			// the update server's address: game_config.xml, as ServerConfig reads it
 			XElement config = XDocument.Load(Path.Combine(dataDir, "version", "android", "game_config.xml")).Root;
@@ -151,7 +155,7 @@ namespace GameServer
 				return m_log.ToArray();
 		}
 
-		/// <summary>The HTTP requests received so far ("GET /path?query").</summary>
+		/// <summary>The HTTP requests received so far ("GET /path?query", HEAD likewise).</summary>
 		public string[] HttpRequests()
 		{
 			lock (m_httpLog)
@@ -176,7 +180,7 @@ namespace GameServer
 				try { ctx = m_http.GetContext(); }
 				catch (Exception) { return; }
 				string path = Uri.UnescapeDataString(ctx.Request.Url.AbsolutePath);
-				string line = "GET " + ctx.Request.Url.PathAndQuery;
+				string line = ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery;
 				lock (m_httpLog)
 					m_httpLog.Add(line);
 				byte[] answer = null;
@@ -202,6 +206,8 @@ namespace GameServer
 				{
 					ctx.Response.StatusCode = answer == null ? 404 : 200;
 					if (answer != null)
+						ctx.Response.ContentLength64 = answer.Length;
+					if (answer != null && ctx.Request.HttpMethod != "HEAD")
 						ctx.Response.OutputStream.Write(answer, 0, answer.Length);
 					ctx.Response.Close();
 				}
@@ -271,6 +277,8 @@ namespace GameServer
 					Console.WriteLine(r.ToString());
 					foreach (Reply reply in m_script.RepliesTo(r.m_usID, r.m_body))
 					{
+						if (reply.m_bClose)
+							throw new IOException("closed by the script");
 						s.Send(Frame(reply, r));
 						Console.WriteLine("[" + port + "]   -> " + reply.m_usID + " body(" + reply.m_body.Length + ")");
 					}

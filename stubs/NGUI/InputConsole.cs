@@ -1,4 +1,5 @@
-// Stand-in for NGUI (the Unity widget kit): the input console, standing in for the touch screen and the display (show, click, type, wait, quit).
+// Stand-in for NGUI (the Unity widget kit): the input console, standing in for the touch screen and the display (show, click, hold, type, key, wait, quit)
+// and for the device's native side (send).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -23,8 +24,11 @@ public static class InputConsole
 			{
 				case "show": return Show();
 				case "click": return Click(Unquote(rest));
+				case "hold": return Hold(rest);
 				case "type": return TypeText(rest);
 				case "wait": return Wait(rest);
+				case "key": Host.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest.Trim())); return "";
+				case "send": return Send(rest);
 				case "quit":
 					Quit = true;
 					return "";
@@ -35,6 +39,17 @@ public static class InputConsole
 			return "error: " + ex;
 		}
 		return "unknown command: " + cmd;
+	}
+
+	// ---- send OBJECT METHOD [TEXT]: a message from the device's native side, as UnitySendMessage delivers it ----
+
+	static string Send(string rest)
+	{
+		string[] parts = rest.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		GameObject go = parts.Length < 2 ? null : GameObject.Find(parts[0]);
+		if (go == null) return "no object: " + rest;
+		go.SendMessage(parts[1], parts.Length > 2 ? parts[2] : "");
+		return "sent " + parts[1] + " to " + parts[0];
 	}
 
 	// ---- show ----
@@ -129,15 +144,20 @@ public static class InputConsole
 		return path;
 	}
 
-	// The object whose path is PATH or ends with "/PATH"; an active one first.
+	// The object whose path is PATH or ends with "/PATH"; an active one first. "PATH#N": the N-th
+	// active one (1, 2, ...), for list items of the same name.
 	static GameObject Find(string path, out bool active)
 	{
 		active = false;
 		GameObject inactive = null;
+		int nth = 1;
+		int hash = path.LastIndexOf('#');
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out nth)) path = path.Substring(0, hash);
+		else nth = 1;
 		foreach (GameObject root in Host.RootObjects())
 		{
 			if (root == null) continue;
-			GameObject found = Find(root, root.name, path, ref inactive);
+			GameObject found = Find(root, root.name, path, ref inactive, ref nth);
 			if (found != null)
 			{
 				active = true;
@@ -147,18 +167,18 @@ public static class InputConsole
 		return inactive;
 	}
 
-	static GameObject Find(GameObject go, string goPath, string path, ref GameObject inactive)
+	static GameObject Find(GameObject go, string goPath, string path, ref GameObject inactive, ref int nth)
 	{
 		if (goPath == path || goPath.EndsWith("/" + path, StringComparison.Ordinal))
 		{
-			if (go.activeInHierarchy) return go;
-			if (inactive == null) inactive = go;
+			if (go.activeInHierarchy && --nth == 0) return go;
+			if (!go.activeInHierarchy && inactive == null) inactive = go;
 		}
 		Transform t = go.transform;
 		for (int i = 0; i < t.childCount; ++i)
 		{
 			GameObject child = t.GetChild(i).gameObject;
-			GameObject found = Find(child, goPath + "/" + child.name, path, ref inactive);
+			GameObject found = Find(child, goPath + "/" + child.name, path, ref inactive, ref nth);
 			if (found != null) return found;
 		}
 		return null;
@@ -196,6 +216,34 @@ public static class InputConsole
 			UICamera.hoveredObject = null;
 		}
 		return "clicked " + full;
+	}
+
+	// A touch held down for N frames: OnPress(true), N frames, OnPress(false), then OnClick.
+	static string Hold(string rest)
+	{
+		int sp = rest.TrimEnd().LastIndexOf(' ');
+		int frames;
+		if (sp < 0 || !int.TryParse(rest.Substring(sp + 1).Trim(), out frames) || frames < 0) return "usage: hold PATH N";
+		string path = Unquote(rest.Substring(0, sp));
+		bool active;
+		GameObject go = Find(path, out active);
+		if (go == null) return "no such object: " + path;
+		if (!active) return "not active: " + PathOf(go);
+		if (!ColliderEnabled(go)) return "disabled: " + PathOf(go);
+		string full = PathOf(go);
+		UICamera.hoveredObject = go;
+		try
+		{
+			go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			Host.Frames(frames);
+			if (go) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			if (go) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		}
+		finally
+		{
+			UICamera.hoveredObject = null;
+		}
+		return "held " + full;
 	}
 
 	static string TypeText(string rest)

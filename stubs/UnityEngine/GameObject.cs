@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine): GameObject (active flags, layer, tag, components, Find, messages) and the blank placeholders made from bundles.
 using System;
 using System.Collections.Generic;
-using System.Linq;
+
+// the NGUI stand-in tells a blank placeholder's widgets (missing art) from those the code makes
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("NGUI")]
 
 namespace UnityEngine
 {
@@ -103,20 +105,21 @@ namespace UnityEngine
 		{
 			if (type == null) return null;
 			Component c = GetLocalComponent(type);
-			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface
+			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsInterface && (type = Concrete(type)) != null
 				&& (m_Lacks == null || !m_Lacks.Contains(type.Name)))
 				c = AddComponent(type);
 			return c;
 		}
-		public T GetComponent<T>()
+		// an abstract kind (a screen's tween) is answered with the first concrete kind of it, by name
+		static Type Concrete(Type type)
 		{
-			Component c = GetComponent(typeof(T));
-			// a placeholder asked for an abstract kind (a tween) answers with the first concrete kind of it, by name
-			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(T).IsAbstract && typeof(Component).IsAssignableFrom(typeof(T)))
-				foreach (Type t in typeof(T).Assembly.GetTypes().Where(x => !x.IsAbstract && typeof(T).IsAssignableFrom(x)).OrderBy(x => x.Name))
-					return (T)(object)AddComponent(t);
-			return (T)(object)c;
+			if (!type.IsAbstract) return type;
+			Type found = null;
+			foreach (Type t in type.Assembly.GetTypes())
+				if (!t.IsAbstract && type.IsAssignableFrom(t) && (found == null || string.CompareOrdinal(t.Name, found.Name) < 0)) found = t;
+			return found;
 		}
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(string type)
 		{
 			for (int i = 0; i < m_Components.Count; i++)
@@ -132,7 +135,7 @@ namespace UnityEngine
 		// a placeholder holding none of the kind answers with a pair added (screens keep tweens as an in and an out, and index both)
 		public T[] GetComponents<T>()
 		{
-			if (m_Placeholder && (object)GetLocalComponent(typeof(T)) == null && (object)GetComponent(typeof(T)) != null) AddComponent(typeof(T));
+			if (m_Placeholder && !typeof(T).IsAbstract && (object)GetLocalComponent(typeof(T)) == null && (object)GetComponent(typeof(T)) != null) AddComponent(typeof(T));
 			List<T> r = new List<T>();
 			for (int i = 0; i < m_Components.Count; i++)
 				if (!m_Components[i].m_Destroyed && m_Components[i] is T) r.Add((T)(object)m_Components[i]);

@@ -309,7 +309,7 @@ namespace UnityEngine
 			s_LoadedLevelName = name;
 			s_LoadedLevel = index;
 			AssetBundle scene = AssetBundle.SceneBundle(name);
-			if (scene != null) scene.Describe(GameObject.MakePlaceholder(name, false));
+			if (scene != null) scene.DescribeScene(GameObject.MakePlaceholder(name, false));
 			foreach (MonoBehaviour mb in s_Behaviours.ToArray())
 				if (Live(mb)) Scripts.Call(mb, Scripts.Of(mb).OnLevelWasLoaded, index);
 		}

@@ -162,30 +162,38 @@ namespace UnityEngine
 			return null;
 		}
 
-		// A prefab's or a scene's bundle may describe what the blank placeholder can't guess, one object a line
-		// (PATH "." is the asset itself): "PATH=TAG[:Component,...]" an object the code finds by tag, with those
-		// components; "PATH-Component,..." kinds the object doesn't hold, which the placeholder won't make up.
-		internal void Describe(GameObject root)
+		// A prefab's or a scene's bundle may describe what its blank placeholder can't guess, an object a line ("." the
+		// asset itself): "PATH<TAB>text" a text its label shows; "PATH" an object the code finds in it; "PATH=TAG[:Component,...]"
+		// an object the code finds by tag, with those components; "PATH!Component,..." kinds of script the object doesn't hold.
+		internal static void Describe(GameObject root, byte[] bytes)
 		{
-			foreach (string raw in Encoding.UTF8.GetString(m_Bytes).Split('\n'))
+			foreach (string raw in Encoding.UTF8.GetString(bytes).Split('\n'))
 			{
-				string line = raw.Trim();
-				int sep = line.IndexOfAny(new char[] { '=', '-' });
-				if (sep <= 0) continue;
-				string path = line.Substring(0, sep);
+				string line = raw.TrimEnd('\r');
+				int sep = line.IndexOfAny(new char[] { '\t', '=', '!' });
+				string path = sep < 0 ? line.Trim() : line.Substring(0, sep);
+				if (path.Length == 0) continue;
 				GameObject go = path == "." ? root : root.transform.Find(path).gameObject;
-				string[] parts = line.Substring(sep + 1).Split(':');
-				if (line[sep] == '-')
+				if (sep < 0) continue;
+				string rest = line.Substring(sep + 1);
+				if (line[sep] == '\t')
 				{
-					go.m_Lacks = new HashSet<string>(parts[0].Split(','));
-					continue;
+					Type label = Scene.FindType("UILabel");
+					label.GetProperty("text").SetValue(go.GetComponent(label), rest);
 				}
-				go.tag = parts[0];
-				if (parts.Length > 1)
-					foreach (string part in parts[1].Split(','))
-						go.AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + part) ?? Scene.FindType(part));
+				else if (line[sep] == '!') go.m_Lacks = new HashSet<string>(rest.Split(','));
+				else
+				{
+					string[] parts = rest.Split(':');
+					go.tag = parts[0];
+					if (parts.Length > 1)
+						foreach (string part in parts[1].Split(','))
+							go.AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + part) ?? Scene.FindType(part));
+				}
 			}
 		}
+
+		internal void DescribeScene(GameObject root) { Describe(root, m_Bytes); }
 
 		internal static void ResetAll() { s_Loaded.Clear(); }
 
@@ -197,7 +205,6 @@ namespace UnityEngine
 			Object asset;
 			if (m_Assets.TryGetValue(key, out asset) && asset) return asset;
 			asset = MakeAsset(name, type, m_Bytes);
-			if (asset is GameObject) Describe((GameObject)asset);
 			if ((object)asset != null) m_Assets[key] = asset;
 			return asset;
 		}
@@ -211,10 +218,18 @@ namespace UnityEngine
 			m_Destroyed = true;
 		}
 
+		// a blank placeholder, as its bundle describes it
+		static GameObject MakePrefab(string name, byte[] bytes)
+		{
+			GameObject go = GameObject.MakePlaceholder(name, true);
+			Describe(go, bytes);
+			return go;
+		}
+
 		// an asset of the kind asked for, made from bytes (also used by Resources.Load)
 		internal static Object MakeAsset(string name, Type type, byte[] bytes)
 		{
-			if (type == typeof(GameObject)) return GameObject.MakePlaceholder(name, true);
+			if (type == typeof(GameObject)) return MakePrefab(name, bytes);
 			if (type == typeof(TextAsset))
 			{
 				TextAsset t = new TextAsset();
