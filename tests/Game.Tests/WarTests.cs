@@ -114,19 +114,6 @@ public class WarTests
 	}
 
 	[Fact]
-	public void AHuntIsRefusedWhenTheDaysHuntsAreDone()
-	{
-		using (GameRun game = InTheCity(GameServer.Script.Default.Replace("on 1202: 5117 Byte:2", "on 1202: 5117 Byte:5")))
-		{
-			game.Exec("click m_Button_war#2");
-			game.WaitForScreen(10, "m_Label_HunterTaskTimeNum  UILabel  0");
-			game.Exec("click GameObject_HunterTask0/2001");
-			string screen = game.WaitForScreen(10, "No hunts left today.");
-			Assert.DoesNotContain("SelHero/", screen);
-		}
-	}
-
-	[Fact]
 	public void DarkHuntingShowsTheDaysStagesAndSendsAnOpenOneToTheTeam()
 	{
 		using (GameRun game = InTheCity())
@@ -149,6 +136,63 @@ public class WarTests
 			Assert.Contains("m_RewardPos1/UI_ItemIcon/m_GameObject_InterZoneNum/m_num2  UILabel  1200", mine);
 			game.Exec("click m_Button_Battle");
 			game.WaitForScreen(10, "SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead/m_uipos/HeadPos/m_Hero_HeadIcon  UISprite  head_blade");
+		}
+	}
+
+	[Fact]
+	public void TheHardChallengeShowsItsFlagsAndBossesAndSweepsAWonOne()
+	{
+		using (GameRun game = InTheCity())
+		{
+			game.Exec("click m_Button_war#5");
+			string main = game.WaitForScreen(10, "m_ModelPos2/UI_Point_All/m_HardChallenge_Name/m_Label_HardChallenge_Name  UILabel  Lich Queen");
+			Assert.Contains("m_ModelPos1/UI_Point_All/m_HardChallenge_Name/m_Label_HardChallenge_Name  UILabel  Ogre Chief", main);
+			Assert.Contains("m_Button_Flag(Clone)  UILabel  Flag 2", main);
+			Assert.Contains("m_Label_TimeLeftNum  UILabel  5", main);
+
+			// the second flag's boss, and back
+			game.Exec("click m_Button_Flag(Clone)");
+			game.WaitForScreen(10, "m_ModelPos1/UI_Point_All/m_HardChallenge_Name/m_Label_HardChallenge_Name  UILabel  Stone Giant");
+			game.Exec("click m_Button_Flag");
+			game.WaitForScreen(10, "m_ModelPos1/UI_Point_All/m_HardChallenge_Name/m_Label_HardChallenge_Name  UILabel  Ogre Chief");
+
+			// the won Ogre Chief is swept: one of the day's five challenges
+			game.Exec("click m_ModelPos1");
+			game.WaitForScreen(10, "m_GameObject_After/m_Button_Rush");
+			game.Exec("click m_Button_Rush");
+			string swept = game.WaitForScreen(10, "m_GameObject_ItemPos3/UI_ItemIcon/m_num  UILabel  3", "m_Label_TimeLeftNum  UILabel  4");
+			Assert.Contains("m_Label_SweepRound  UILabel  Sweep 1 times", swept);
+			Assert.Equal(new byte[] { 1, 0x35, 8, 0, 0 }, Body(game, 1143));
+
+			// a boss not yet won: its line-up, rewards and first-win diamonds, and the way to its team
+			game.Exec("click m_ModelPos2");
+			string queen = game.WaitForScreen(10, "m_Label_Descript  UILabel  The lich queen raises the dead.");
+			Assert.Contains("m_EnemylineupGroup/UI_MonsterHead/m_Label_lv  UILabel  28", queen);
+			Assert.Contains("m_GameObject_FirstWinRewadPos/UI_ItemIcon/m_num  UILabel  50", queen);
+			game.Exec("click m_Button_Enter");
+			game.WaitForScreen(10, "SelHero/m_Anchor_BottomCenter/m_Enter");
+		}
+	}
+
+	[Fact]
+	public void WithTheDaysAttemptsUsedAHuntAndAChallengeAreRefused()
+	{
+		string script = GameServer.Script.Default.Replace("on 1202: 5117 Byte:2", "on 1202: 5117 Byte:5")
+			.Replace("5039 Bytes:5 UInt:0 Bytes:4", "5039 Bytes:5 UInt:0 Byte:0 Byte:5 Bytes:2");
+		using (GameRun game = InTheCity(script))
+		{
+			game.Exec("click m_Button_war#2");
+			game.WaitForScreen(10, "m_Label_HunterTaskTimeNum  UILabel  0");
+			game.Exec("click GameObject_HunterTask0/2001");
+			string screen = game.WaitForScreen(10, "No hunts left today.");
+			Assert.DoesNotContain("SelHero/", screen);
+			game.Exec("click UI_HunterHome/m_uipos/m_TopTitle/m_CloseButton");
+
+			game.Exec("click m_Button_war#5");
+			game.WaitForScreen(10, "m_Label_TimeLeftNum  UILabel  [ff0000]0[-]");
+			game.Exec("click m_ModelPos2");
+			screen = game.WaitForScreen(10, "Today's challenges are used up.");
+			Assert.DoesNotContain("HardTypePassFrame/", screen);
 		}
 	}
 }
