@@ -112,12 +112,10 @@ public class CSMsgResponseCrusadeRestart : Wrapper
 
     public override void Serialize(Packet pack)
     {
-        // This reply is written rather than read, so decoding it on the client leaves m_ucResult
-        // at its default of zero.
-        pack.PutByte(m_ucResult);
     }
 
     public override void UnSerialize(Packet pack)
     {
+        m_ucResult = pack.GetByte();
     }
 }

@@ -195,4 +195,72 @@ public class WarTests
 			Assert.DoesNotContain("HardTypePassFrame/", screen);
 		}
 	}
+
+	[Fact]
+	public void SpringHuntingSweepsToTheRoadsChestBuysYesterdaysRewardAndShowsTheNextBoss()
+	{
+		using (GameRun game = InTheCity())
+		{
+			game.Exec("click m_Button_war#4");
+			string road = game.WaitForScreen(10, "m_Button_Sweep/m_Label_Sweep  UILabel  Sweep to stage 3", "m_Label_CurStepNum  UILabel  Stage 1");
+			Assert.Contains("m_MonsterPos3/UI_Point_All/m_SpringHunting_Name/m_Label_SpringHunting_Name  UILabel  Stage 3", road);
+			Assert.Contains("m_Button_Reward/m_Label_Reward  UILabel  3", road);
+			// the stages passed before are swept before a fight
+			game.Exec("click m_Button_Battle");
+			game.WaitForScreen(10, "Sweep the stages you have passed first.");
+
+			// yesterday's reward (EctypeCrusadeReward row 3) at its price
+			game.Exec("click m_Button_Reward");
+			string offer = game.WaitForScreen(10, "m_Label_DiscountBuyItemName  UILabel  Supply Chest");
+			Assert.Contains("m_Label_OriPriceNum  UILabel  40", offer);
+			game.Exec("click m_Button_DiscountBuy");
+			game.Exec("wait 30");
+			Assert.Equal(new byte[] { 2, 3 }, Body(game, 1171));
+
+			game.Exec("click m_Button_Sweep");
+			game.WaitForScreen(10, "m_Label_SweepRound  UILabel  Stage 3 swept");
+			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
+			game.Exec("click m_GameObject_Top/m_Button_close");
+			game.Exec("click m_Button_war#4");
+			game.WaitForScreen(10, "m_Label_CurStepNum  UILabel  Stage 4");
+
+			// the road's chest, then the next road's boss with the blood it lost before
+			game.Exec("click m_Button_Chest");
+			game.WaitForScreen(10, "UI_BaoXiangGetInfo/m_ItemGroup/UI_ItemIcon/m_name  UILabel  Supply Chest", "UI_BaoXiangGetInfo/m_Button_Close  UIEventListener");
+			Assert.Equal(new byte[] { 3 }, Body(game, 1169));
+			game.Exec("click UI_BaoXiangGetInfo/m_Button_Close");
+			game.Exec("wait 300");                              // the hero walks on and the map changes
+			game.WaitForScreen(10, "m_MonsterPos1/UI_Point_All/m_SpringHunting_Name/m_Label_SpringHunting_Name  UILabel  Stage 4");
+			game.Exec("click m_Button_Battle");
+			string boss = game.WaitForScreen(10, "m_Label_Descript  UILabel  The Forest Troll blocks the spring road.");
+			Assert.Contains("m_EnemyLineup/UI_MonsterHead/m_HPv  UISlider  0.6", boss);
+			game.Exec("click UI_ActSpringHuntingBattleInfo/m_uipos/m_Enter");
+			game.WaitForScreen(10, "SelHero/m_Anchor_BottomCenter/m_Enter");
+		}
+	}
+
+	[Fact]
+	public void ARestartTheServerRefusesLeavesTheSpringHuntWhereItWas()
+	{
+		// VIP 8 may start the spring hunt again once its passed stages are swept
+		string script = GameServer.Script.Default.Replace("Byte:30 Int:520 Byte:1 Int:0 Byte:0 Int:0", "Byte:30 Int:520 Byte:1 Int:0 Byte:8 Int:0")
+			.Replace("on 1189: 5104 Byte:0", "on 1189: 5104 Byte:1");
+		using (GameRun game = InTheCity(script))
+		{
+			game.Exec("click m_Button_war#4");
+			game.WaitForScreen(10, "m_Label_CurStepNum  UILabel  Stage 1");
+			game.Exec("click m_Button_Sweep");
+			game.WaitForScreen(10, "m_Label_SweepRound  UILabel  Stage 3 swept");
+			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
+			game.Exec("click m_GameObject_Top/m_Button_close");
+			game.Exec("click m_Button_war#4");
+			game.WaitForScreen(10, "m_Label_CurStepNum  UILabel  Stage 4", "UI_ActSpringHunting/m_uipos/m_Button_Reset");
+			game.Exec("click m_Button_Reset");
+			game.Exec("click UI_MessageConfirm/m_uipos/m_Button_BuyDiamond");
+			game.Exec("wait 30");
+			Assert.Equal(1, Count(game, 1189));
+			string road = game.WaitForScreen(10, "UI_ActSpringHunting/m_uipos/m_Button_Reset");
+			Assert.DoesNotContain("UI_ActSpringHunting/m_uipos/m_Button_Sweep", road);
+		}
+	}
 }
