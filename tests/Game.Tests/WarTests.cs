@@ -263,4 +263,50 @@ public class WarTests
 			Assert.DoesNotContain("UI_ActSpringHunting/m_uipos/m_Button_Sweep", road);
 		}
 	}
+
+	[Fact]
+	public void TheVortexShowsItsWorldTakesAStarBoxSweepsAThreeStarStageAndRefusesABuyAboveTheVip()
+	{
+		using (GameRun game = InTheCity())
+		{
+			// the frontier world (the second: the first cleared), its stars, the day's fights left (VortexNum 5, 3 fought)
+			game.Exec("click m_Button_war#6");
+			string vortex = game.WaitForScreen(10, "m_Label_VortexTitleName  UILabel  Frozen Vortex", "m_Label_VortexTimeNum  UILabel  2");
+			Assert.Contains("m_Label_Box1  UILabel  3", vortex);
+			Assert.Contains("m_Label_StarNum2  UILabel  6", vortex);
+			Assert.Contains("m_GameObject_Group2Pos_0/UI_VortexPoint/m_Sprite_BossPointBgWin", vortex);
+			Assert.Contains("m_GameObject_Group2Pos_1/UI_VortexPoint/m_Sprite_BossPointBg", vortex);
+
+			// the first star box (3 stars reached): EctypeStarReward 204 taken, the world asked for again
+			game.Exec("click m_Button_Box1");
+			game.WaitForScreen(10, "m_Label_WinNumTitle  UILabel  3 stars in the Frozen Vortex");
+			int asked = Count(game, 1264);
+			game.Exec("click UI_Vortex_GetReward/m_GameObject_GetReward/m_Button_Confirm");
+			game.Exec("wait 30");
+			Assert.Equal(new byte[] { 204, 0, 0, 0 }, Body(game, 1108));
+			Assert.True(Count(game, 1264) > asked);
+
+			// a three-star stage is swept: one fight of the day's
+			game.Exec("click m_GameObject_Group2Pos_0/UI_VortexPoint/m_Sprite_BossPointBgWin");
+			game.WaitForScreen(10, "m_Label_LevelTitle2  UILabel  Ice Gate", "m_Label_sweep10time  UILabel  Sweep 2 times");
+			game.Exec("click m_Button_sweep1time");
+			game.WaitForScreen(10, "UI_SweepInfo/m_GameObject_SweepList/m_GameObject_ItemRewardPos/m_GameObject_ItemPos1/UI_ItemIcon/m_num  UILabel  2",
+				"m_Label_VortexTimeNum  UILabel  1");
+			Assert.Equal(new byte[] { 1, 0, 9, 0, 0 }, Body(game, 1143));
+			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
+			game.Exec("click UI_VortexBattleInfo/m_uipos/m_TopTitle/m_Button_Close");
+
+			// no buys at VIP 0
+			game.Exec("click m_Button_BuyVortexTime");
+			game.Exec("click UI_Vortex/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "UI_MessageConfirm/m_uipos/m_Label_MessageConfirmText");
+			Assert.Equal(0, Count(game, 1265));
+
+			// the next stage's team
+			game.Exec("click m_GameObject_Group2Pos_1/UI_VortexPoint/m_Sprite_BossPointBg");
+			game.WaitForScreen(10, "m_Label_LevelTitle2  UILabel  Frost Queen");
+			game.Exec("click UI_VortexBattleInfo/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter");
+			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead/m_uipos/HeadPos/m_Hero_HeadIcon  UISprite  head_blade");
+		}
+	}
 }
