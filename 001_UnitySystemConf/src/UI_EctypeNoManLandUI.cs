@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Binds the controls that CNoManLand uses, by path under m_uipos.
+/// Binds the controls that CNoManLand uses, by path under m_uipos; a foe's widgets sit in the entry template
+/// m_GameObject_EctypeEnter and a rank row's in m_Sprite_ScoreRankSinglePlayer, which CNoManLand clones.
 /// </summary>
 public class UI_EctypeNoManLandUI : UIScriptInfo
 {
@@ -64,7 +65,7 @@ public class UI_EctypeNoManLandUI : UIScriptInfo
 		m_Button_BuyTime = base.gameObject.transform.FindChild("m_uipos/m_Button_BuyTime").gameObject;
 		m_Button_ClosePrice = base.gameObject.transform.FindChild("m_uipos/m_Button_ClosePrice").gameObject;
 		m_Button_Confirm = base.gameObject.transform.FindChild("m_uipos/m_Button_Confirm").gameObject;
-		m_Button_EctypeEnter = base.gameObject.transform.FindChild("m_uipos/m_Button_EctypeEnter").gameObject;
+		m_Button_EctypeEnter = base.gameObject.transform.FindChild("m_uipos/m_GameObject_EctypeEnter/m_Button_EctypeEnter").gameObject;
 		m_Button_Readme = base.gameObject.transform.FindChild("m_uipos/m_Button_Readme").gameObject;
 		m_Button_Refresh = base.gameObject.transform.FindChild("m_uipos/m_Button_Refresh").gameObject;
 		m_Button_UnionPvPAllRank = base.gameObject.transform.FindChild("m_uipos/m_Button_UnionPvPAllRank").gameObject;
@@ -88,25 +89,25 @@ public class UI_EctypeNoManLandUI : UIScriptInfo
 		m_GameObject_ScoreRankList = base.gameObject.transform.FindChild("m_uipos/m_GameObject_ScoreRankList").gameObject;
 		m_GameObject_Time = base.gameObject.transform.FindChild("m_uipos/m_GameObject_Time").gameObject;
 		m_Label_BuyNum = base.gameObject.transform.FindChild("m_uipos/m_Label_BuyNum").GetComponent<UILabel>();
-		m_Label_MonsterDiffText_1 = base.gameObject.transform.FindChild("m_uipos/m_Label_MonsterDiffText_1").GetComponent<UILabel>();
-		m_Label_MonsterDiffText_2 = base.gameObject.transform.FindChild("m_uipos/m_Label_MonsterDiffText_2").GetComponent<UILabel>();
-		m_Label_MonsterDiffText_3 = base.gameObject.transform.FindChild("m_uipos/m_Label_MonsterDiffText_3").GetComponent<UILabel>();
-		m_Label_MonsterLv = base.gameObject.transform.FindChild("m_uipos/m_Label_MonsterLv").GetComponent<UILabel>();
-		m_Label_MonsterName = base.gameObject.transform.FindChild("m_uipos/m_Label_MonsterName").GetComponent<UILabel>();
+		m_Label_MonsterDiffText_1 = base.gameObject.transform.FindChild("m_uipos/m_GameObject_EctypeEnter/m_Label_MonsterDiffText_1").GetComponent<UILabel>();
+		m_Label_MonsterDiffText_2 = base.gameObject.transform.FindChild("m_uipos/m_GameObject_EctypeEnter/m_Label_MonsterDiffText_2").GetComponent<UILabel>();
+		m_Label_MonsterDiffText_3 = base.gameObject.transform.FindChild("m_uipos/m_GameObject_EctypeEnter/m_Label_MonsterDiffText_3").GetComponent<UILabel>();
+		m_Label_MonsterLv = base.gameObject.transform.FindChild("m_uipos/m_GameObject_EctypeEnter/m_Label_MonsterLv").GetComponent<UILabel>();
+		m_Label_MonsterName = base.gameObject.transform.FindChild("m_uipos/m_GameObject_EctypeEnter/m_Label_MonsterName").GetComponent<UILabel>();
 		m_Label_Price = base.gameObject.transform.FindChild("m_uipos/m_Label_Price").GetComponent<UILabel>();
 		m_Label_PriceNum = base.gameObject.transform.FindChild("m_uipos/m_Label_PriceNum").GetComponent<UILabel>();
 		m_Label_RefreshFreeTimeNum = base.gameObject.transform.FindChild("m_uipos/m_Label_RefreshFreeTimeNum").GetComponent<UILabel>();
 		m_Label_RefreshPriceNum = base.gameObject.transform.FindChild("m_uipos/m_Label_RefreshPriceNum").GetComponent<UILabel>();
-		m_Label_ScoreRanking = base.gameObject.transform.FindChild("m_uipos/m_Label_ScoreRanking").GetComponent<UILabel>();
-		m_Label_ScoreRankPlayerName = base.gameObject.transform.FindChild("m_uipos/m_Label_ScoreRankPlayerName").GetComponent<UILabel>();
-		m_Label_ScoreRankPlayerNum = base.gameObject.transform.FindChild("m_uipos/m_Label_ScoreRankPlayerNum").GetComponent<UILabel>();
+		m_Label_ScoreRanking = base.gameObject.transform.FindChild("m_uipos/m_Sprite_ScoreRankSinglePlayer/m_Label_ScoreRanking").GetComponent<UILabel>();
+		m_Label_ScoreRankPlayerName = base.gameObject.transform.FindChild("m_uipos/m_Sprite_ScoreRankSinglePlayer/m_Label_ScoreRankPlayerName").GetComponent<UILabel>();
+		m_Label_ScoreRankPlayerNum = base.gameObject.transform.FindChild("m_uipos/m_Sprite_ScoreRankSinglePlayer/m_Label_ScoreRankPlayerNum").GetComponent<UILabel>();
 		m_Label_TodayLeftOverTime = base.gameObject.transform.FindChild("m_uipos/m_Label_TodayLeftOverTime").GetComponent<UILabel>();
 		m_Label_TotalScore = base.gameObject.transform.FindChild("m_uipos/m_Label_TotalScore").GetComponent<UILabel>();
 		m_NoManland_OutTime = base.gameObject.transform.FindChild("m_uipos/m_NoManland_OutTime").gameObject;
-		m_Sprite_DiffFram_1 = base.gameObject.transform.FindChild("m_uipos/m_Sprite_DiffFram_1").GetComponent<UISprite>();
-		m_Sprite_DiffFram_2 = base.gameObject.transform.FindChild("m_uipos/m_Sprite_DiffFram_2").GetComponent<UISprite>();
-		m_Sprite_DiffFram_3 = base.gameObject.transform.FindChild("m_uipos/m_Sprite_DiffFram_3").GetComponent<UISprite>();
-		m_Sprite_MonsterHead = base.gameObject.transform.FindChild("m_uipos/m_Sprite_MonsterHead").GetComponent<UISprite>();
+		m_Sprite_DiffFram_1 = base.gameObject.transform.FindChild("m_uipos/m_GameObject_EctypeEnter/m_Sprite_DiffFram_1").GetComponent<UISprite>();
+		m_Sprite_DiffFram_2 = base.gameObject.transform.FindChild("m_uipos/m_GameObject_EctypeEnter/m_Sprite_DiffFram_2").GetComponent<UISprite>();
+		m_Sprite_DiffFram_3 = base.gameObject.transform.FindChild("m_uipos/m_GameObject_EctypeEnter/m_Sprite_DiffFram_3").GetComponent<UISprite>();
+		m_Sprite_MonsterHead = base.gameObject.transform.FindChild("m_uipos/m_GameObject_EctypeEnter/m_Sprite_MonsterHead").GetComponent<UISprite>();
 		m_Sprite_ScoreRankSinglePlayer = base.gameObject.transform.FindChild("m_uipos/m_Sprite_ScoreRankSinglePlayer").GetComponent<UISprite>();
 		m_Sprite_ScoreRankTOP10 = base.gameObject.transform.FindChild("m_uipos/m_Sprite_ScoreRankTOP10").GetComponent<UISprite>();
 		m_TopTitle = base.gameObject.transform.FindChild("m_uipos/m_TopTitle").gameObject;

@@ -309,4 +309,50 @@ public class WarTests
 			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead/m_uipos/HeadPos/m_Hero_HeadIcon  UISprite  head_blade");
 		}
 	}
+
+	[Fact]
+	public void NoMansLandShowsItsFoesBuysAFightRefreshesShowsAFoeAndTheRanksAndTheirRewards()
+	{
+		using (GameRun game = InTheCity())
+		{
+			// three foes, each a stage's monster with its EctypeNoManLandAddValueCfg mood; the top three
+			game.Exec("click m_Button_war#7");
+			string land = game.WaitForScreen(10, "m_GameObject_EctypeEnter(Clone)/m_Label_MonsterName  UILabel  [e878ff]Savage Stone Giant[-]",
+				"m_Label_ScoreRankPlayerName  UILabel  Brann");
+			Assert.Contains("m_GameObject_EctypeEnter(Clone)/m_Label_MonsterName  UILabel  [8cd96b]Weak Ogre Chief[-]", land);
+			Assert.Contains("m_Label_TotalScore  UILabel  340", land);
+			Assert.Equal(new byte[] { 1 }, Body(game, 1279));
+
+			// the day's ten free fights used: the buy button, one bought
+			Assert.Contains("m_Label_TodayLeftOverTime  UILabel  Fights left today: 0", land);
+			game.Exec("click m_Button_BuyTime");
+			game.Exec("click UI_EctypeNoManLand/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "m_Label_TodayLeftOverTime  UILabel  Fights left today: 1", "m_Label_BuyNum  UILabel  1/6");
+
+			// new foes (a free refresh), once the foes have all come in
+			game.WaitForScreen(10, "UI_EctypeNoManLand/m_uipos/m_Button_Refresh  UIButton  -  enabled");
+			game.Exec("click m_Button_Refresh");
+			string fresh = game.WaitForScreen(10, "m_GameObject_EctypeEnter(Clone)/m_Label_MonsterName  UILabel  [5aa0ff]Savage Ogre Chief[-]",
+				"m_Label_RefreshFreeTimeNum  UILabel  2");
+			Assert.Contains("m_Label_MonsterName  UILabel  [8cd96b]Weak Stone Giant[-]", fresh);
+			Assert.Equal(1, Count(game, 1277));
+
+			game.Exec("click m_Button_EctypeEnter#2");
+			string foe = game.WaitForScreen(10, "UI_EctypeNoManLandInfo/GameObject_pos/m_Label_EctypeName  UILabel  [5aa0ff]Savage Ogre Chief[-]");
+			Assert.Contains("m_Label_AddValueProperty  UILabel  HP +50%Attack +30%", foe);
+			Assert.Contains("m_Label_KillScore  UILabel  120", foe);
+			game.Exec("click UI_EctypeNoManLandInfo/GameObject_pos/m_Enter");
+			game.WaitForScreen(10, "SelHero/m_Anchor_BottomCenter/m_Enter");
+			game.Exec("click SelHero/m_Back");
+
+			// the ranks with the players, then the rank rewards (EctypeNoManLandReward)
+			game.Exec("click m_Button_UnionPvPAllRank");
+			string ranks = game.WaitForScreen(10, "m_RankSigle(Clone)/m_Label_PersonName  UILabel  Brann", "m_Label_MyRank  UILabel  Rank 2");
+			Assert.Contains("m_RankSigle(Clone)/m_Label_PersonLvNum  UILabel  32", ranks);
+			Assert.Equal(new byte[] { 0 }, Body(game, 1279));
+			game.Exec("click m_Button_RewardList");
+			string rewards = game.WaitForScreen(10, "m_GameObject_RankMainRewardView(Clone)/m_Label_RankMainRewardNum1  UILabel  Rank 2 - 3");
+			Assert.Contains("m_GameObject_RankMainRewardView(Clone)/m_Label_RankMainRewardNum2  UILabel  Rank 4 - 10", rewards);
+		}
+	}
 }
