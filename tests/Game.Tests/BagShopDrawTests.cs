@@ -26,11 +26,20 @@ public class BagShopDrawTests
 	static GameRun City(string script = null)
 	{
 		GameRun game = new GameRun(script);
-		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
-		game.Exec("click m_uipos/m_Button_Close");
-		game.Exec("click m_Button_Guest");
-		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
-		return game;
+		try
+		{
+			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+			game.Exec("click m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Guest");
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+			return game;
+		}
+		catch
+		{
+			// the servers' ports are freed for the next test
+			game.Dispose();
+			throw;
+		}
 	}
 
 	// The number an item icon shows: its m_num label, the line after the icon's sprite.
