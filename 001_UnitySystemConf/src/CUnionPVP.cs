@@ -5,7 +5,8 @@ using UnityEngine;
 /// <summary>
 /// The union daily match (UI_UnionPvP): the player's points and battles left, the opponents the
 /// server drew (CPVPEnter keeps them), the defence team, and the top ten by points. A challenge
-/// goes through the hero selection (CSelHeroMorePvP) and comes back in SendChallengeMsg. The match
+/// goes through the hero selection (CSelHeroMorePvP) and comes back in SendChallengeMsg; the battle reports open
+/// in CPvpRankWarDate. The match
 /// is open on the configured week days between the start and end hour (UI_CityMainLogic reads them
 /// from the ParameterConfig table).
 /// </summary>
@@ -25,6 +26,7 @@ public class CUnionPVP : UIBasePanel
 	private GameObject m_Button_Defence;
 	private GameObject m_Button_Buy;
 	private GameObject m_Button_Reward;
+	private GameObject m_Button_Report;
 	private UISprite m_Sprite_RewardRed;
 	private UISprite m_Sprite_ReportRed;
 	private UILabel m_Label_MyScore;
@@ -55,6 +57,7 @@ public class CUnionPVP : UIBasePanel
 		m_Button_Buy = root.FindChild("m_uipos/m_Button_Buy").gameObject;
 		m_Button_Reward = root.FindChild("m_uipos/m_Button_Reward").gameObject;
 		m_Sprite_RewardRed = root.FindChild("m_uipos/m_Button_Reward/m_Sprite_RewardRed").GetComponent<UISprite>();
+		m_Button_Report = root.FindChild("m_uipos/m_Button_Report").gameObject;
 		m_Sprite_ReportRed = root.FindChild("m_uipos/m_Button_Report/m_Sprite_ReportRed").GetComponent<UISprite>();
 		m_Label_MyScore = root.FindChild("m_uipos/m_Label_MyScore").GetComponent<UILabel>();
 		m_Label_UnionScore = root.FindChild("m_uipos/m_Label_UnionScore").GetComponent<UILabel>();
@@ -73,6 +76,7 @@ public class CUnionPVP : UIBasePanel
 		UIEventListener.Get(m_Button_BuyConfirm).onClick = OnBtnBuyConfirm;
 		UIEventListener.Get(m_Button_ClosePrice).onClick = OnBtnClosePrice;
 		UIEventListener.Get(m_Button_Reward).onClick = OnBtnReward;
+		UIEventListener.Get(m_Button_Report).onClick = OnBtnReport;
 	}
 
 	protected override void ActiveComplete()
@@ -346,6 +350,16 @@ public class CUnionPVP : UIBasePanel
 	private void OnBtnReward(GameObject go)
 	{
 		Mgr.UI.Active(FrameID.FRAME_UNITIONPVPREWARD);
+	}
+
+	/// <summary>
+	/// Asks for the union match's battle reports; the reply opens them (CPvpRankWarDate).
+	/// </summary>
+	private void OnBtnReport(GameObject go)
+	{
+		CSMsgRequestGetBattleReport msg = new CSMsgRequestGetBattleReport();
+		msg.m_ucType = (byte)CPvpRankWarDate.WarDateType.WDT_UnionPVP;
+		AppInvoker.CallServer((short)MessageKind.ID_C2S_REQ_GET_BATTLE_REPORT, msg);
 	}
 
 	private void OnBtnClose(GameObject go)
