@@ -91,6 +91,7 @@ public class WarTests
 			string home = game.WaitForScreen(10, "m_Label_HunterTaskNam2  UILabel  Troll Bridge");
 			// the level's hunts (EctypeHunterExp: 5 a day, 2 done), the exp to the next level, each hunt's rewards
 			Assert.Contains("m_Label_HunterTitle  UILabel  Novice Hunter", home);
+			Assert.Contains("GameObject_HunterTitle/m_Label_DoubleMarkDec  UILabel  Double rewards today!", home);
 			Assert.Contains("m_Label_HunterTaskTimeNum  UILabel  3", home);
 			Assert.Contains("m_Label_HunterExpNum1  UILabel  60", home);
 			Assert.Contains("m_Label_HunterExpNum2  UILabel  100", home);
@@ -124,6 +125,8 @@ public class WarTests
 			string map = game.WaitForScreen(10, "m_Label_GoldRandName1  UILabel  Lv.20 Goblin Hoard", "m_Label_ExpRandName1  UILabel  Lv.25 Lost Library");
 			Assert.Contains("m_Label_GoldDailyName  UILabel  Lv.13 Gold Mine", map);
 			Assert.Contains("m_Label_ExpDailyName  UILabel  Lv.13 Sunken Ruins", map);
+			// a Wednesday: ActiveDouble row 1's double rewards
+			Assert.Contains("UI_ActDarkHunting/m_uipos/m_Label_DoubleMarkDec  UILabel  Double dark hunting rewards today!", map);
 
 			// a stage done today can't be fought again
 			game.Exec("click m_GameObject_ExpDaily");
