@@ -276,6 +276,7 @@ public class WarTests
 			game.Exec("click m_Button_war#6");
 			string vortex = game.WaitForScreen(10, "m_Label_VortexTitleName  UILabel  Frozen Vortex", "m_Label_VortexTimeNum  UILabel  2");
 			Assert.Contains("m_Label_Box1  UILabel  3", vortex);
+			Assert.Contains("UI_Vortex/m_uipos/m_Label_TopTitle  UILabel  Vortex", vortex);      // WarEnterCfg's war 6
 			Assert.Contains("m_Label_StarNum2  UILabel  6", vortex);
 			Assert.Contains("m_GameObject_Group2Pos_0/UI_VortexPoint/m_Sprite_BossPointBgWin", vortex);
 			Assert.Contains("m_GameObject_Group2Pos_1/UI_VortexPoint/m_Sprite_BossPointBg", vortex);
