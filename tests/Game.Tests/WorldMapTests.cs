@@ -36,12 +36,13 @@ public class WorldMapTests
 			game.Exec("click MapPoint_normal/1202");
 			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Slime Meadow", "m_Label_NeedPower  UILabel  6");
 			game.Exec("click GameObject_EctypePassFrame/m_Enter");
-			game.WaitForScreen(10, "SelHero/m_Anchor_BottomCenter/m_Enter");
+			game.WaitForScreen(10, "m_HeroGroup/UI_SelHeroHead/m_uipos/NamePos/m_Label_HeroName  UILabel  [feffd2]Blade[-]");
+			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");    // Blade joins the main hero, who is always in
 			game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
 			string win = game.WaitForScreen(60, "UI_EctypeResultWin/m_ButtoneNext", "m_ItemGroup/1201/m_num  UILabel  2", "m_Label_AccountExp  UILabel  +20");
 
 			byte[] begin = Body(game, 1116);
-			Assert.Equal(1, begin[0]);                          // the main hero in the first slot
+			Assert.Equal(new byte[] { 1, 13, 0 }, begin.Take(3).ToArray());   // the main hero and Blade
 			Assert.Equal(1204, System.BitConverter.ToInt32(begin, 14));
 			byte[] over = Body(game, 1117);
 			Assert.Equal(1204, System.BitConverter.ToInt32(over, 0));
