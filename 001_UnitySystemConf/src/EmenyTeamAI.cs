@@ -28,13 +28,13 @@ public class EmenyTeamAI : BaseUnitAI
     {
         if (myTeam == TeamType.EmenyTeam)//敌人
         {
-            // curreWave is 1-based, so wave 1 maps to index 0; this throws if the wave is 0 or
-            // past the list.
-            return baseBt.emenyAllList[baseBt.curreWave - 1].emenyList;
+            return baseBt.playerList;
         }
         else
         {
-            return baseBt.playerList;
+            // curreWave is 1-based, so wave 1 maps to index 0; this throws if the wave is 0 or
+            // past the list.
+            return baseBt.emenyAllList[baseBt.curreWave - 1].emenyList;
         }
     }
     //override

@@ -315,8 +315,8 @@ public class UI_BattleUIMainUI : UIScriptInfo
 		m_GameObject_BackupHeroHeadTarget = base.gameObject.transform.FindChild("m_uipos/m_GameObject_BackupHeroHeadTarget").gameObject;
 		m_GameObject_BackupHeroList = base.gameObject.transform.FindChild("m_uipos/m_GameObject_BackupHeroList").gameObject;
 		m_GameObject_BackupHeroNum = base.gameObject.transform.FindChild("m_uipos/m_GameObject_BackupHeroNum").gameObject;
-		m_GameObject_BackupHeroShow = base.gameObject.transform.FindChild("m_uipos/m_GameObject_BackupHeroShow").gameObject;
-		m_GameObject_BackupHeroShowEnemy = base.gameObject.transform.FindChild("m_uipos/m_GameObject_BackupHeroShowEnemy").gameObject;
+		m_GameObject_BackupHeroShow = base.gameObject.transform.FindChild("m_uipos/BackupHeroShow/m_GameObject_BackupHeroShow").gameObject;
+		m_GameObject_BackupHeroShowEnemy = base.gameObject.transform.FindChild("m_uipos/BackupHeroShowEnemy/m_GameObject_BackupHeroShowEnemy").gameObject;
 		m_GameObject_BaoXiangDrop = base.gameObject.transform.FindChild("m_uipos/m_GameObject_BaoXiangDrop").gameObject;
 		m_GameObject_BatiTip = base.gameObject.transform.FindChild("m_uipos/m_GameObject_BatiTip").gameObject;
 		m_GameObject_BossBrokenBarEffpos = base.gameObject.transform.FindChild("m_uipos/m_GameObject_BossBrokenBarEffpos").gameObject;

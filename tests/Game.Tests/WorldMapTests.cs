@@ -1,21 +1,35 @@
+using System;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 // World map, stages, the PvE battle and its result, sweep (issue 12): the city's mission button, the
-// chapter's stage flags with the stars of the world reply, a stage's panel, the team, and the battle
-// fought by the code's own AI on the engine stand-in until one side falls.
+// chapter's flags with the stars of the world reply, the chapter's star chest and the box on the map, a
+// stage's panel, the team, and the battle fought by the code's own AI on the engine stand-in until one
+// side falls; buying an elite stage's attempts, the sweep, the pause screen; the damage rule.
 [Collection("Game")]
 public class WorldMapTests
 {
-	static GameRun ToTheMap(string script = null)
+	static GameRun ToTheMap()
 	{
-		GameRun game = new GameRun(script);
+		GameRun game = new GameRun();
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
 		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
 		game.Exec("click m_MissionEnter");
+		game.WaitForScreen(30, "m_Label_AreaName  UILabel  Green Vale (Normal)");
+		game.Exec("wait 60");                                   // the camera flies down to the flags
 		return game;
+	}
+
+	// the stage's team: Blade joins the main hero, who is always in; then into the battle
+	static void Fight(GameRun game)
+	{
+		game.Exec("click GameObject_EctypePassFrame/m_Enter");
+		game.WaitForScreen(10, "m_HeroGroup/UI_SelHeroHead/m_uipos/NamePos/m_Label_HeroName  UILabel  [feffd2]Blade[-]");
+		game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
+		game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
 	}
 
 	static byte[] Body(GameRun game, ushort id)
@@ -24,29 +38,130 @@ public class WorldMapTests
 	}
 
 	[Fact]
-	public void TheMapShowsTheStarsAndAStageWonOpensTheWinScreen()
+	public void TheMapShowsTheStarsItsChestAndBoxAndAStageWonOpensTheWinScreen()
 	{
 		using (GameRun game = ToTheMap())
 		{
-			// the reply's stars: stage 1 three, 2 two, 3 one of the first flag; none yet on the second
-			string map = game.WaitForScreen(30, "MapPoint_normal/GameObject_ui/UI_MapPoint_All/m_UI_MapPoint_normal/star_normal/m_Label_StarNum_normal  UILabel  6/9",
-				"m_Label_StarNum_normal  UILabel  0/3", "m_Label_baoxiang  UILabel  6/12", "m_Label_EctypeName_normal  UILabel  Slime Meadow");
+			// the reply's stars: stage 1 three, 2 two, 3 one on the first flag, none yet on the second
+			game.WaitForScreen(10, "MapPoint_normal/GameObject_ui/UI_MapPoint_All/m_UI_MapPoint_normal/star_normal/m_Label_StarNum_normal  UILabel  6/9",
+				"m_Label_StarNum_normal  UILabel  0/3", "m_Label_EctypeName_normal  UILabel  Slime Meadow", "m_Label_baoxiang  UILabel  6/12");
 
-			game.Exec("wait 60");                               // the camera flies down to the flags
+			// the chapter's chest: 12 stars are too few for the second reward, the first is taken
+			game.Exec("click m_Sprite_baoxiang");
+			game.WaitForScreen(10, "m_GameObject_RewardListPanel/1202/m_Label_NeedStarNumber  UILabel  12");
+			Assert.StartsWith("disabled:", game.Exec("click m_GameObject_RewardListPanel/1202/m_Button_GetItem"));
+			game.Exec("click m_GameObject_RewardListPanel/1201/m_Button_GetItem");
+			game.WaitForScreen(10, "m_GameObject_RewardListPanel/1201/m_Button_GetItem/m_Sprite_GetItem  UISprite  battleintroduse_yy_10028");
+			Assert.Equal(new byte[] { 0xB1, 4, 0, 0 }, Body(game, 1108));   // reward 1201, and nothing for 1202
+			game.Exec("click m_Close_StarReward");
+
+			// the box the world reply put on the map opens with the drops of the reply
+			game.Exec("click map_baoxiang_02_keep/Collider");
+			game.WaitForScreen(10, "UI_BaoXiangGetInfo/m_ItemGroup/UI_ItemIcon/m_name  UILabel  Slime Jelly", "m_ItemGroup/UI_ItemIcon/m_num  UILabel  3");
+			Assert.Equal(1210, BitConverter.ToInt32(Body(game, 1120), 0));
+
+			// the stage's panel with its drops, then the battle
 			game.Exec("click MapPoint_normal/1202");
-			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Slime Meadow", "m_Label_NeedPower  UILabel  6");
-			game.Exec("click GameObject_EctypePassFrame/m_Enter");
-			game.WaitForScreen(10, "m_HeroGroup/UI_SelHeroHead/m_uipos/NamePos/m_Label_HeroName  UILabel  [feffd2]Blade[-]");
-			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");    // Blade joins the main hero, who is always in
-			game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
-			string win = game.WaitForScreen(60, "UI_EctypeResultWin/m_ButtoneNext", "m_ItemGroup/1201/m_num  UILabel  2", "m_Label_AccountExp  UILabel  +20");
+			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Slime Meadow", "m_Label_NeedPower  UILabel  6", "m_RewardItemGroup/UI_ItemIcon  UISprite  icon_jelly");
+			Fight(game);
+			game.WaitForScreen(60, "UI_EctypeResultWin/m_ButtoneNext", "m_ItemGroup/1201/m_num  UILabel  2", "m_Label_AccountExp  UILabel  +20");
 
 			byte[] begin = Body(game, 1116);
-			Assert.Equal(new byte[] { 1, 13, 0 }, begin.Take(3).ToArray());   // the main hero and Blade
-			Assert.Equal(1204, System.BitConverter.ToInt32(begin, 14));
+			Assert.Equal(new byte[] { 1, 13, 0 }, begin.Take(3).ToArray());
+			Assert.Equal(1204, BitConverter.ToInt32(begin, 14));
 			byte[] over = Body(game, 1117);
-			Assert.Equal(1204, System.BitConverter.ToInt32(over, 0));
-			Assert.Equal(0, over[4]);                           // the code's outcome: a win
+			Assert.Equal(1204, BitConverter.ToInt32(over, 0));
+			Assert.Equal(0, over[4]);                               // the code's outcome: a win
+			Assert.Equal(1, over[5]);                               // with three stars (4 - 3): nobody fell
 		}
+	}
+
+	[Fact]
+	public void AnEliteStagesAttemptsAreBoughtAndItsKingBeatsTheHeroes()
+	{
+		using (GameRun game = ToTheMap())
+		{
+			game.Exec("click m_Button_HardType");
+			game.WaitForScreen(10, "m_Label_AreaName  UILabel  Green Vale (Elite)", "m_Label_EctypeName_hard  UILabel  Wolf Den");
+			game.Exec("wait 60");
+			game.Exec("click MapPoint_hard/1203");
+			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Wolf King", "m_Label_TodayLeft  UILabel  Attempts left today: 0/3", "m_Label_TodayLeftPrice  UILabel  20");
+
+			game.Exec("click m_Button_TodayLeftBuy");
+			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  Spend 20 diamonds for 3 more attempts? Bought 0/1 today.");
+			game.Exec("click m_Button_BuyDiamond");
+			game.WaitForScreen(10, "m_Label_TodayLeft  UILabel  Attempts left today: 3/3", "m_Label_Diamond  UILabel  80");
+			Assert.Equal(1205, BitConverter.ToInt32(Body(game, 1151), 0));
+
+			Fight(game);
+			game.WaitForScreen(60, "UI_EctypeResultLose/m_uipos/m_ButtoneNext");
+			byte[] over = Body(game, 1117);
+			Assert.Equal(1205, BitConverter.ToInt32(over, 0));
+			Assert.Equal(1, over[4]);                               // the heroes fell: a loss
+		}
+	}
+
+	[Fact]
+	public void OnlyAThreeStarStageSweepsAndThePauseScreenHoldsResumesAndQuitsTheBattle()
+	{
+		using (GameRun game = ToTheMap())
+		{
+			game.Exec("click MapPoint_normal/1");
+			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Training Ground 3");
+			Assert.StartsWith("disabled:", game.Exec("click m_Onesweep"));   // one star only
+			game.Exec("click m_PassItemGroup/m_Button_PassItem#1");
+			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Training Ground 1");
+			game.Exec("click m_Onesweep");
+			game.WaitForScreen(10, "UI_SweepInfo/m_GameObject_SweepList/GameObject_SweepInfoTitle/m_Label_SweepRound  UILabel  Sweep 1",
+				"m_GameObject_ItemPos3/UI_ItemIcon  UISprite  icon_jelly");
+			Assert.Equal(new byte[] { 1, 1, 0, 0, 0 }, Body(game, 1143));   // one round of stage 1
+			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
+			game.Exec("click EctypePassFrame/m_uipos/m_TopTitle/m_Close");
+
+			game.Exec("wait 30");
+			game.Exec("click MapPoint_normal/1202");
+			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Slime Meadow");
+			Fight(game);
+			game.WaitForScreen(60, "UI_BattleUIMain/m_uipos/m_Button_pause");
+			game.Exec("click m_Button_pause");
+			string held = Timer(game.Exec("show"));
+			game.Exec("wait 90");
+			Assert.Equal(held, Timer(game.WaitForScreen(10, "UI_BattlePause/m_uipos/m_Button_Continue")));
+			game.Exec("click m_Button_Continue");
+			game.Exec("wait 90");
+			Assert.NotEqual(held, Timer(game.Exec("show")));
+
+			game.Exec("click m_Button_pause");
+			game.Exec("click m_Button_Exit");
+			game.WaitForScreen(30, "EctypePassFrame/m_uipos/m_TopTitle/m_Close");
+			Assert.Equal(2, Body(game, 1117)[4]);                  // left the battle
+		}
+	}
+
+	static string Timer(string screen)
+	{
+		return screen.Split('\n').First(l => l.Contains("m_Label_EctypeTime  UILabel"));
+	}
+
+	// The damage rule (AccountBase, the effect's operation 1): attack over defence, the attacker's
+	// level when the defence is higher, half as much again on a crit.
+	[Fact]
+	public void DamageIsAttackOverDefenceAtLeastTheLevelAndACritAddsHalf()
+	{
+		HeroProperty wolf = new GameObject("wolf").AddComponent<HeroProperty>();
+		HeroProperty hero = new GameObject("hero").AddComponent<HeroProperty>();
+		wolf.maxAtt = 400;
+		wolf.maxLightDef = 50;
+		wolf.heroLevel = 10;
+		hero.maxAtt = 30;
+		hero.maxLightDef = 20;
+		hero.heroLevel = 3;
+		Func<HeroProperty, HeroProperty, int, int> hit = (from, to, crit) => AccountBase.Instance().GetAccountFun(
+			new AccountBase.CAccountArg { m_player = from, m_enemy = to, m_id = 1, m_v1 = 1, m_v2 = 1, m_beCrit = crit });
+		Assert.Equal(380, hit(wolf, hero, 0));
+		Assert.Equal(570, hit(wolf, hero, 1));
+		Assert.Equal(3, hit(hero, wolf, 0));
+		wolf.m_CritMultAdd = 250;
+		Assert.Equal(665, hit(wolf, hero, 1));
 	}
 }
