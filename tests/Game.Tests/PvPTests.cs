@@ -1,20 +1,41 @@
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // PvP (issue 18): the hub and the arena, the ranked ladder and its chests, 3-v-3, union PvP and the union finals.
 [Collection("Game")]
 public class PvPTests
 {
-	static GameRun InTheHub(string script = null)
+	static string Script(string file)
 	{
-		GameRun game = new GameRun(script);
+		return File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", file));
+	}
+
+	static void ToCity(GameRun game)
+	{
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
 		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+	}
+
+	static void ToHub(GameRun game)
+	{
+		ToCity(game);
 		game.Exec("click m_Pvp");
 		game.WaitForScreen(10, "UI_PVPEnter/m_uipos/m_Famous");
-		return game;
+	}
+
+	// runs frames until the server has had the request
+	static byte[] Await(GameRun game, ushort id)
+	{
+		for (int i = 0; i < 200 && Count(game, id) == 0; i++)
+		{
+			game.Exec("wait 5");
+			System.Threading.Thread.Sleep(20);
+		}
+		return Body(game, id);
 	}
 
 	static int Count(GameRun game, ushort id)
@@ -32,8 +53,9 @@ public class PvPTests
 	[Fact]
 	public void TheLadderShowsTheSeasonTheRewardsTheChestsAndAMatch()
 	{
-		using (GameRun game = InTheHub())
+		using (GameRun game = new GameRun())
 		{
+			ToHub(game);
 			// the ladder: the login's rank from PVPArenaSetting, the season's end from PVPAneraSeasonTime; last season's
 			// reward, then the defence log
 			game.Exec("click m_Button_PVP#1");
@@ -74,6 +96,119 @@ public class PvPTests
 			game.Exec("click m_Button_Fight");
 			game.WaitForScreen(10, "Pick at least one hero.");
 			Assert.Equal(0, Count(game, 1353));
+		}
+	}
+
+	const string Row = "m_GameObject_PlayerPos/m_GameObject_Player0(Clone)/";
+
+	[Fact]
+	public void ThreeVThreeListsTheOpponentsAndTheChestsAndStartsAChallengeWithTheTeam()
+	{
+		using (GameRun game = new GameRun())
+		{
+			ToHub(game);
+			// the battles left from the login's arena data; the opponents of the reply, the weakest first, the one
+			// already fought marked won
+			game.Exec("click m_Button_PVP#2");
+			string list = game.WaitForScreen(10, Row + "Label_Player0  UILabel  Sentry", "m_Label_LastTimeNum  UILabel  8 hours left");
+			Assert.Contains("m_GameObject_PVPTypeMoreHero/m_Label_LastTimePvpMoreHero  UILabel  3", list);
+			Assert.Equal(new[] { "Sentry", "Brann", "Aria" }, Regex.Matches(list, Regex.Escape(Row) + @"Label_Player0  UILabel  (\w+)").Select(m => m.Groups[1].Value));
+			Assert.Equal(2, Regex.Matches(list, Regex.Escape(Row + "m_Button_Challenge1  UIEventListener")).Count);
+			Assert.Single(Regex.Matches(list, Regex.Escape(Row + "Label_Win0  UILabel")));
+			// two wins today: the third's chest shows the PVPMoreHeroMain row of the login's level
+			Assert.Contains("m_Label_DoubleMarkDec  UILabel  Double rewards today!", list);
+			game.Exec("click m_Sprite_RewardBox1");
+			string chest = game.WaitForScreen(10, "m_Label_Title1Preview  UILabel  The chest for 3 wins");
+			Assert.Contains("m_RewardPosPreview/UI_ItemIcon/m_num  UILabel  2000", chest);
+			game.Exec("click m_Button_ConfirmPreview");
+
+			// the teams: the second is refused before the first is full; the first goes to the server with the challenge
+			game.Exec("click " + Row + "m_Button_Challenge1#1");
+			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
+			game.Exec("click m_Button_SecondTeam");
+			game.WaitForScreen(10, "Fill the first team before the second.");
+			game.Exec("click m_Enter");
+			Assert.Equal(new byte[] { 2, 1, 1 }, Await(game, 1207));
+		}
+	}
+
+	[Fact]
+	public void BelowLevel18TheHubHidesThreeVThree()
+	{
+		string script = Regex.Replace(Script("default.script"), @"(StringNoZero:\S+ \\\n\tByte:)\d+", "${1}17");
+		using (GameRun game = new GameRun(script))
+		{
+			ToHub(game);
+			string hub = game.WaitForScreen(10, "m_Label_LvLimit");
+			Assert.Single(Regex.Matches(hub, "UI_PVPChoice/m_uipos/m_Button_PVP  UIEventListener"));
+			Assert.DoesNotContain("m_Label_LastTimePvpMoreHero", hub);
+			Assert.Equal(0, Count(game, 1206));
+		}
+	}
+
+	const string Enemy = "m_GameObject_EnemyList/Enemy";
+
+	static void ToUnionMatch(GameRun game)
+	{
+		ToCity(game);
+		game.Exec("click m_Button_ArmyGroup");
+		game.WaitForScreen(10, "UI_UnionBuild/m_uipos/m_Label_UnionName  UILabel  Lions");
+		game.Exec("click m_Button_PlayerListClose");
+		game.Exec("click m_Button_UnionPvP1");
+	}
+
+	[Fact]
+	public void TheUnionMatchShowsThePointsReportsRewardsTakesADefenceBuysABattleAndChallenges()
+	{
+		using (GameRun game = new GameRun(Script("union.script") + Script("unionpvp.script")))
+		{
+			// the points of the login's match data, then of the push; the battles left from UnionDayMatchNum
+			ToUnionMatch(game);
+			string match = game.WaitForScreen(10, Enemy + "1(Clone)/m_Label_Name(Clone)  UILabel  Brann", "m_Label_MyScore  UILabel  170");
+			Assert.Contains("m_Label_BattleNum  UILabel  3", match);
+			Assert.Contains("m_GameObject_DefHero  UILabel  1 13", match);
+
+			// the union match's battle reports
+			game.Exec("click m_Button_Report");
+			game.WaitForScreen(10, "UI_UnionPvPWarDateInfo/m_uipos/m_Label_UnionName  UILabel  Ravens", "UI_UnionPvPWarDateInfo/m_uipos/m_Label_PlayerName  UILabel  Brann");
+			Assert.Equal(new byte[] { 1 }, Body(game, 1215));
+			game.Exec("click UI_PvPRankWarDate/m_uipos/m_Button_Close");
+
+			// a battle bought; the points rewards of UnionBattlePointReward: the one reached is taken
+			game.Exec("click m_Button_Buy");
+			game.Exec("click m_GameObject_BuyNum/m_Button_Confirm");
+			game.WaitForScreen(10, "m_Label_BattleNum  UILabel  4");
+			game.Exec("click m_Button_Reward");
+			string rewards = game.WaitForScreen(10, "m_InfoName/m_Label_InfoName  UILabel  500");
+			Assert.Contains("m_GetItemGroup/m_ButtonGet  UIButton  -  disabled", rewards);
+			game.Exec("click m_ButtonGet#1");
+			game.WaitForScreen(10, "m_GetItemGroup/m_Sprite_Complete");
+			Assert.Equal(new byte[] { 1 }, Body(game, 1239));
+			game.Exec("click UI_UnionPvPReward/m_uipos/m_Button_Close");
+
+			// the defence team, then a challenge with the team picked
+			game.Exec("click m_Button_Defence");
+			game.Exec("click m_Button_UnionWarConfirm");
+			game.WaitForScreen(10, "m_GameObject_DefHero  UILabel  1");
+			Assert.Equal(1, Body(game, 1237)[2]);
+			game.Exec("click " + Enemy + "0(Clone)/m_Button_Challenge(Clone)");
+			game.Exec("click m_Enter");
+			Assert.Equal(new byte[] { 0, 1, 1 }, Await(game, 1234));
+		}
+	}
+
+	[Fact]
+	public void AfterItsHoursTheUnionMatchTakesNoChallenge()
+	{
+		// the login at 23:30, past UnionDayMatchEndTime
+		string script = Script("union.script").Replace("Short:0 UInt:1700000000", "Short:0 UInt:1700004600") + Script("unionpvp.script");
+		using (GameRun game = new GameRun(script))
+		{
+			ToUnionMatch(game);
+			game.WaitForScreen(10, Enemy + "0(Clone)/m_Button_Challenge(Clone)");
+			game.Exec("click " + Enemy + "0(Clone)/m_Button_Challenge(Clone)");
+			game.Exec("wait 10");
+			Assert.DoesNotContain("UI_SelHeroMorePvP/", game.Exec("show"));
 		}
 	}
 }
