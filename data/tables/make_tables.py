@@ -2,7 +2,7 @@
 # Builds data/Document/android/<Name>.unity3d from each data/tables/<Name>.txt (header `type:name`, then rows;
 # tab-separated; arrays comma-separated, int[][]/string[][] inner arrays split by ';'; an empty cell is 0/""/[])
 # as back-to-back rows in the Packet encodings the rows' UnSerialize reads, and the placeholders in data/placeholders.txt
-# (empty, or the label texts a prefab shows).
+# (empty, or a few lines that describe a prefab or a scene, see AssetBundle.Describe in stubs/UnityEngine).
 import glob
 import hashlib
 import os
@@ -113,6 +113,7 @@ def make_patches():
 
 def make_placeholders():
     # a line starting with a tab goes on the placeholder above: "child/path<TAB>text", a text its prefab's label shows; in a scene, "child/path" names an object the code finds in it
+    # (and see AssetBundle.Describe in stubs/UnityEngine: "PATH=TAG[:Component,...]", "PATH!Component,...")
     target = None
     with open(os.path.join(DATA, "placeholders.txt"), encoding="utf-8") as f:
         for line in f:

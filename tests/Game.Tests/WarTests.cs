@@ -1,0 +1,198 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// War activities (issue 20): the city's war list, territory patrols, hunter's home, dark hunting, hard challenge,
+// spring hunting, the vortex and no man's land.
+[Collection("Game")]
+public class WarTests
+{
+	static GameRun InTheCity(string script = null)
+	{
+		GameRun game = new GameRun(script);
+		try
+		{
+			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+			game.Exec("click m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Guest");
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+			return game;
+		}
+		catch
+		{
+			game.Dispose();
+			throw;
+		}
+	}
+
+	static byte[] Body(GameRun game, ushort id)
+	{
+		return game.Server.Requests().Last(r => r.m_usID == id).m_body;
+	}
+
+	static int Count(GameRun game, ushort id)
+	{
+		return game.Server.Requests().Count(r => r.m_usID == id);
+	}
+
+	[Fact]
+	public void TheWarListOpensTheTerritoriesWhoseFindsArePatrolledTakenAndEnded()
+	{
+		using (GameRun game = InTheCity())
+		{
+			// the city's war list: one slot an activity, by their ActiveID levels
+			string city = game.WaitForScreen(10, "m_ActInfo/m_Title/m_Label_Title  UILabel  No Man's Land");
+			string[] titles = Regex.Matches(city, @"UI_WarChoice/m_uipos/m_ActInfo/m_Title/m_Label_Title  UILabel  ([^\n]*)  enabled")
+				.Select(m => m.Groups[1].Value).ToArray();
+			Assert.Equal(new[] { "Dark Hunting", "Hunter's Home", "Territory", "Spring Hunting", "Hard Challenge", "Vortex", "No Man's Land" }, titles);
+
+			// the Old Forest's next event (30 s after the login) asks for the territories again
+			int asked = Count(game, 1210);
+			game.Exec("wait 900");
+			game.WaitForScreen(10, "m_Label_AvatarName");
+			Assert.True(Count(game, 1210) > asked);
+
+			// the territories: the Old Forest patrolled with two events, the Frost Peak above the level
+			game.Exec("click m_Button_war#3");
+			string map = game.WaitForScreen(10, "m_Label_PointName  UILabel  Red Canyon", "m_Label_PointDecNum  UILabel  Level 40");
+			Assert.Contains("m_GameObject_HeveReward/m_Label_HeveRewardNum  UILabel  2", map);
+			game.Exec("click m_Button_OpenExplore#1");
+			string forest = game.WaitForScreen(10, "m_Label_MapExploring  UILabel  No.1 Blade drove off the bandits and found 3 Iron Shard.\\nNo.2 Blade dug up 1 Health Potion by the river.");
+			Assert.Contains("m_Label_MapTime  UILabel  Time left: 03:", forest);
+			Assert.Contains("m_Hero_HeadIcon  UISprite  head_blade", forest);
+
+			game.Exec("click m_Button_GetReward");
+			game.Exec("click m_Button_StopTerritory");
+			game.WaitForScreen(10, "m_Label_MapTitle  UILabel  Old Forest");
+			Assert.Equal(new byte[] { 1 }, Body(game, 1212));
+			Assert.Equal(new byte[] { 1 }, Body(game, 1302));
+
+			// a patrol of the Red Canyon with the lead; the long one is refused below VIP 3
+			game.Exec("click m_Button_CloseMap");
+			game.Exec("click m_Button_OpenExplore#2");
+			game.Exec("click m_Button_AddHero");
+			game.Exec("click m_Button_TwoHour");
+			game.WaitForScreen(10, "Long patrols open at VIP 3.");
+			game.Exec("click m_HeroList/UI_SelHeroHead");
+			game.WaitForScreen(10, "m_Label_RewardQuality  UILabel  1 heroes: an event every 15 min");
+			game.Exec("click m_Button_Confirm");
+			game.Exec("wait 30");
+			Assert.Equal(new byte[] { 2, 1, 1, 1, 0, 0, 0 }, Body(game, 1211));
+		}
+	}
+
+	[Fact]
+	public void TheHuntersHomeShowsItsHuntsRefreshesThemAndSendsOneToTheTeam()
+	{
+		using (GameRun game = InTheCity())
+		{
+			game.Exec("click m_Button_war#2");
+			string home = game.WaitForScreen(10, "m_Label_HunterTaskNam2  UILabel  Troll Bridge");
+			// the level's hunts (EctypeHunterExp: 5 a day, 2 done), the exp to the next level, each hunt's rewards
+			Assert.Contains("m_Label_HunterTitle  UILabel  Novice Hunter", home);
+			Assert.Contains("m_Label_HunterTaskTimeNum  UILabel  3", home);
+			Assert.Contains("m_Label_HunterExpNum1  UILabel  60", home);
+			Assert.Contains("m_Label_HunterExpNum2  UILabel  100", home);
+			Assert.Contains("m_RewardPos1/UI_ItemIcon/m_num  UILabel  1000", home);
+			Assert.Contains("m_RewardPos2/UI_ItemIcon  UIButton  icon_chest", home);
+
+			// a five-star hunt asks before new hunts are bought
+			game.Exec("click m_Button_Refresh");
+			game.WaitForScreen(10, "m_UI_BuyTaskRefresh/button_BuyTaskRefresh");
+			Assert.Equal(0, Count(game, 1203));
+			game.Exec("click m_Button_BuyConfirm");
+			game.WaitForScreen(10, "m_Label_HunterTaskNam0  UILabel  Troll Bridge", "m_Label_HunterTaskNam1  UILabel  Wolf Pack");
+
+			game.Exec("click m_Button_HunterTitlePic");
+			string info = game.WaitForScreen(10, "m_Label_HunterPowerNum2  UILabel  50%");
+			Assert.Contains("m_Label_HunterPowerNumN1  UILabel  8", info);
+
+			game.Exec("click GameObject_HunterTask0/2003");
+			game.WaitForScreen(10, "SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead/m_uipos/HeadPos/m_Hero_HeadIcon  UISprite  head_blade");
+		}
+	}
+
+	[Fact]
+	public void DarkHuntingShowsTheDaysStagesAndSendsAnOpenOneToTheTeam()
+	{
+		using (GameRun game = InTheCity())
+		{
+			// the daily stages from the activity data, the random ones from the push
+			game.WaitForScreen(10, "m_ActInfo/Times/m_Label_LeftTime  UILabel  Stages left: 1");
+			game.Exec("click m_Button_war#1");
+			string map = game.WaitForScreen(10, "m_Label_GoldRandName1  UILabel  Lv.20 Goblin Hoard", "m_Label_ExpRandName1  UILabel  Lv.25 Lost Library");
+			Assert.Contains("m_Label_GoldDailyName  UILabel  Lv.13 Gold Mine", map);
+			Assert.Contains("m_Label_ExpDailyName  UILabel  Lv.13 Sunken Ruins", map);
+
+			// a stage done today can't be fought again
+			game.Exec("click m_GameObject_ExpDaily");
+			string done = game.WaitForScreen(10, "m_Label_BattleText  UILabel  Spirits haunt the sunken ruins.");
+			Assert.Contains("m_GameObject_BattleIntro/m_Label_BattleFinished", done);
+			Assert.DoesNotContain("m_GameObject_BattleIntro/m_Button_Battle", done);
+
+			game.Exec("click m_GameObject_GoldDaily");
+			string mine = game.WaitForScreen(10, "m_Label_BattleText  UILabel  Goblins guard the old gold mine.");
+			Assert.Contains("m_RewardPos1/UI_ItemIcon/m_GameObject_InterZoneNum/m_num2  UILabel  1200", mine);
+			game.Exec("click m_Button_Battle");
+			game.WaitForScreen(10, "SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead/m_uipos/HeadPos/m_Hero_HeadIcon  UISprite  head_blade");
+		}
+	}
+
+	[Fact]
+	public void TheHardChallengeShowsItsFlagsAndBossesAndSweepsAWonOne()
+	{
+		using (GameRun game = InTheCity())
+		{
+			game.Exec("click m_Button_war#5");
+			string main = game.WaitForScreen(10, "m_ModelPos2/UI_Point_All/m_HardChallenge_Name/m_Label_HardChallenge_Name  UILabel  Lich Queen");
+			Assert.Contains("m_ModelPos1/UI_Point_All/m_HardChallenge_Name/m_Label_HardChallenge_Name  UILabel  Ogre Chief", main);
+			Assert.Contains("m_Button_Flag(Clone)  UILabel  Flag 2", main);
+			Assert.Contains("m_Label_TimeLeftNum  UILabel  5", main);
+
+			// the second flag's boss, and back
+			game.Exec("click m_Button_Flag(Clone)");
+			game.WaitForScreen(10, "m_ModelPos1/UI_Point_All/m_HardChallenge_Name/m_Label_HardChallenge_Name  UILabel  Stone Giant");
+			game.Exec("click m_Button_Flag");
+			game.WaitForScreen(10, "m_ModelPos1/UI_Point_All/m_HardChallenge_Name/m_Label_HardChallenge_Name  UILabel  Ogre Chief");
+
+			// the won Ogre Chief is swept: one of the day's five challenges
+			game.Exec("click m_ModelPos1");
+			game.WaitForScreen(10, "m_GameObject_After/m_Button_Rush");
+			game.Exec("click m_Button_Rush");
+			string swept = game.WaitForScreen(10, "m_GameObject_ItemPos3/UI_ItemIcon/m_num  UILabel  3", "m_Label_TimeLeftNum  UILabel  4");
+			Assert.Contains("m_Label_SweepRound  UILabel  Sweep 1 times", swept);
+			Assert.Equal(new byte[] { 1, 0x35, 8, 0, 0 }, Body(game, 1143));
+
+			// a boss not yet won: its line-up, rewards and first-win diamonds, and the way to its team
+			game.Exec("click m_ModelPos2");
+			string queen = game.WaitForScreen(10, "m_Label_Descript  UILabel  The lich queen raises the dead.");
+			Assert.Contains("m_EnemylineupGroup/UI_MonsterHead/m_Label_lv  UILabel  28", queen);
+			Assert.Contains("m_GameObject_FirstWinRewadPos/UI_ItemIcon/m_num  UILabel  50", queen);
+			game.Exec("click m_Button_Enter");
+			game.WaitForScreen(10, "SelHero/m_Anchor_BottomCenter/m_Enter");
+		}
+	}
+
+	[Fact]
+	public void WithTheDaysAttemptsUsedAHuntAndAChallengeAreRefused()
+	{
+		string script = GameServer.Script.Default.Replace("on 1202: 5117 Byte:2", "on 1202: 5117 Byte:5")
+			.Replace("5039 Bytes:5 UInt:0 Bytes:4", "5039 Bytes:5 UInt:0 Byte:0 Byte:5 Bytes:2");
+		using (GameRun game = InTheCity(script))
+		{
+			game.Exec("click m_Button_war#2");
+			game.WaitForScreen(10, "m_Label_HunterTaskTimeNum  UILabel  0");
+			game.Exec("click GameObject_HunterTask0/2001");
+			string screen = game.WaitForScreen(10, "No hunts left today.");
+			Assert.DoesNotContain("SelHero/", screen);
+			game.Exec("click UI_HunterHome/m_uipos/m_TopTitle/m_CloseButton");
+
+			game.Exec("click m_Button_war#5");
+			game.WaitForScreen(10, "m_Label_TimeLeftNum  UILabel  [ff0000]0[-]");
+			game.Exec("click m_ModelPos2");
+			screen = game.WaitForScreen(10, "Today's challenges are used up.");
+			Assert.DoesNotContain("HardTypePassFrame/", screen);
+		}
+	}
+}
