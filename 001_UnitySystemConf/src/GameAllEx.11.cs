@@ -424,7 +424,7 @@ public partial class GameAllEx : GameBaseAll
 
     /// <summary>
     /// Gift code reply: each failure kind has its own tip. Unknown results are handled like a plain
-    /// error. Success shows nothing here.
+    /// error. Success shows the items of the gift the reply names.
     /// </summary>
     public void CardVerifyRet(Packet stPacket)
     {
@@ -444,6 +444,7 @@ public partial class GameAllEx : GameBaseAll
                 MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 10097, null);
                 return;
             case S2CMsgResCardVerify.RetType.eCR_Success:
+                Mgr.UI.GetPanel<CBusPresentCode>(FrameID.FRAME_BUSPRESENTCODE).ShowSuccessRet((int)stRet.m_uiID);
                 return;
             default:
                 Mgr.UI.GetPanel<CBusPresentCode>(FrameID.FRAME_BUSPRESENTCODE).ShowErrorRet();

@@ -189,7 +189,8 @@ namespace UnityEngine
 			m_Destroyed = true;
 		}
 
-		// a blank placeholder; a prefab's bundle may hold the texts its labels show, a line "child/path<TAB>text" each
+		// a blank placeholder; a prefab's bundle may hold the texts its labels show, a line "child/path<TAB>text" each,
+		// and the objects the code finds by name in it (GameObject.Find), a line "child/path" each
 		static GameObject MakePrefab(string name, byte[] bytes)
 		{
 			GameObject go = GameObject.MakePlaceholder(name, true);
@@ -197,6 +198,7 @@ namespace UnityEngine
 			foreach (string line in Encoding.UTF8.GetString(bytes).Split('\n'))
 			{
 				int tab = line.IndexOf('\t');
+				if (tab < 0 && line.Trim() != "") go.transform.Find(line.Trim());
 				if (tab < 0 || label == null) continue;
 				Component c = go.transform.Find(line.Substring(0, tab)).gameObject.GetComponent(label);
 				label.GetProperty("text").SetValue(c, line.Substring(tab + 1).TrimEnd('\r'));

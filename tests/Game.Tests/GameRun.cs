@@ -41,6 +41,15 @@ sealed class GameRun : IDisposable
 		player.GetType("Player").GetMethod("Start").Invoke(null, new object[] { Data, RunFolder });
 	}
 
+	/// <summary>
+	/// Sets a static field of a type in the game's own assemblies, as loaded for this run (e.g. the billing
+	/// stand-in's "UnityEngine", "UnityEngine.AndroidActivity", "Paid"): a test's own call.
+	/// </summary>
+	public void SetStatic(string assembly, string type, string field, object value)
+	{
+		m_context.LoadFromAssemblyName(new AssemblyName(assembly)).GetType(type).GetField(field).SetValue(null, value);
+	}
+
 	/// <summary>What the game and the server printed so far.</summary>
 	public string Log
 	{

@@ -27,6 +27,8 @@ public class UnionTests
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
 		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+		// the day's first login pops up the activity centre's sign-in (issue 19), which sets the resource bar's coins
+		game.WaitForScreen(10, "UI_MonthReward/");
 		return game;
 	}
 
