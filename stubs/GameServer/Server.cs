@@ -275,7 +275,7 @@ namespace GameServer
 					lock (m_log)
 						m_log.Add(r);
 					Console.WriteLine(r.ToString());
-					foreach (Reply reply in m_script.RepliesTo(r.m_usID))
+					foreach (Reply reply in m_script.RepliesTo(r.m_usID, r.m_body))
 					{
 						if (reply.m_bClose)
 							throw new IOException("closed by the script");

@@ -14,6 +14,8 @@ namespace UnityEngine
 		[NonSerialized] internal bool m_ActiveSelf = true;
 		// made from a bundle: answers every child path and component looked up (see Transform.Find, GetComponent)
 		[NonSerialized] internal bool m_Placeholder;
+		// the kinds of component a placeholder's prefab is known not to hold (see AssetBundle.Describe)
+		[NonSerialized] internal HashSet<string> m_Lacks;
 		[NonSerialized] internal bool m_DontDestroyOnLoad;
 		// an asset loaded from a bundle (a prefab): not in the scene, its scripts do not run
 		[NonSerialized] internal bool m_Asset;
@@ -103,7 +105,8 @@ namespace UnityEngine
 		{
 			if (type == null) return null;
 			Component c = GetLocalComponent(type);
-			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsInterface && (type = Concrete(type)) != null)
+			if ((object)c == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsInterface && (type = Concrete(type)) != null
+				&& (m_Lacks == null || !m_Lacks.Contains(type.Name)))
 			{
 				c = AddComponent(type);
 				// a view script found on a blank placeholder binds its widgets, as the game's prefab loader has it do

@@ -152,19 +152,48 @@ namespace UnityEngine
 
 		internal static bool HasScene(string levelName)
 		{
-			foreach (AssetBundle b in s_Loaded)
-				if (string.Equals(b.m_AssetName, levelName, StringComparison.OrdinalIgnoreCase)) return true;
-			return false;
+			return SceneBundle(levelName) != null;
 		}
 
-		// the objects a scene's bundle names, a path a line (an empty bundle names none)
-		internal static string[] SceneObjects(string levelName)
+		internal static AssetBundle SceneBundle(string levelName)
 		{
 			foreach (AssetBundle b in s_Loaded)
-				if (string.Equals(b.m_AssetName, levelName, StringComparison.OrdinalIgnoreCase))
-					return Encoding.UTF8.GetString(b.m_Bytes).Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
-			return new string[0];
+				if (string.Equals(b.m_AssetName, levelName, StringComparison.OrdinalIgnoreCase)) return b;
+			return null;
 		}
+
+		// A prefab's or a scene's bundle may describe what its blank placeholder can't guess, an object a line ("." the
+		// asset itself): "PATH<TAB>text" a text its label shows; "PATH" an object the code finds in it; "PATH=TAG[:Component,...]"
+		// an object the code finds by tag, with those components; "PATH!Component,..." kinds of script the object doesn't hold.
+		internal static void Describe(GameObject root, byte[] bytes)
+		{
+			foreach (string raw in Encoding.UTF8.GetString(bytes).Split('\n'))
+			{
+				string line = raw.TrimEnd('\r');
+				int sep = line.IndexOfAny(new char[] { '\t', '=', '!' });
+				string path = sep < 0 ? line.Trim() : line.Substring(0, sep);
+				if (path.Length == 0) continue;
+				GameObject go = path == "." ? root : root.transform.Find(path).gameObject;
+				if (sep < 0) continue;
+				string rest = line.Substring(sep + 1);
+				if (line[sep] == '\t')
+				{
+					Type label = Scene.FindType("UILabel");
+					label.GetProperty("text").SetValue(go.GetComponent(label), rest);
+				}
+				else if (line[sep] == '!') go.m_Lacks = new HashSet<string>(rest.Split(','));
+				else
+				{
+					string[] parts = rest.Split(':');
+					go.tag = parts[0];
+					if (parts.Length > 1)
+						foreach (string part in parts[1].Split(','))
+							go.AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + part) ?? Scene.FindType(part));
+				}
+			}
+		}
+
+		internal void DescribeScene(GameObject root) { Describe(root, m_Bytes); }
 
 		internal static void ResetAll() { s_Loaded.Clear(); }
 
@@ -189,20 +218,11 @@ namespace UnityEngine
 			m_Destroyed = true;
 		}
 
-		// a blank placeholder; a prefab's bundle may hold the texts its labels show, a line "child/path<TAB>text" each,
-		// and the objects the code finds by name in it (GameObject.Find), a line "child/path" each
+		// a blank placeholder, as its bundle describes it
 		static GameObject MakePrefab(string name, byte[] bytes)
 		{
 			GameObject go = GameObject.MakePlaceholder(name, true);
-			Type label = bytes.Length > 0 ? Scene.FindType("UILabel") : null;
-			foreach (string line in Encoding.UTF8.GetString(bytes).Split('\n'))
-			{
-				int tab = line.IndexOf('\t');
-				if (tab < 0 && line.Trim() != "") go.transform.Find(line.Trim());
-				if (tab < 0 || label == null) continue;
-				Component c = go.transform.Find(line.Substring(0, tab)).gameObject.GetComponent(label);
-				label.GetProperty("text").SetValue(c, line.Substring(tab + 1).TrimEnd('\r'));
-			}
+			Describe(go, bytes);
 			return go;
 		}
 
