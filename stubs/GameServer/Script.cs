@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace GameServer
@@ -21,14 +22,14 @@ namespace GameServer
 		public byte[] m_body;
 		/// <summary>"close" in place of a reply id: the server closes the connection here.</summary>
 		public bool m_bClose;
-		// "on ID @N=V:" the rule holds only for a request whose body byte N is V
-		public int m_iWhenAt = -1;
-		public byte m_ucWhenIs;
+		// "on ID @N=V [@N=V ...]:" the rule holds only for a request whose body byte N is V (each of them)
+		public int[] m_aiWhenAt = new int[0];
+		public byte[] m_aucWhenIs = new byte[0];
 	}
 
 	/// <summary>
-	/// The script: lines "on REQUEST [@N=V]: REPLY [uid=N] [dialog=N] [obj=N] [line=N] Kind:value ..." (with @N=V the
-	/// rule holds only when the request's body byte N is V, e.g. a result the client sends),
+	/// The script: lines "on REQUEST [@N=V ...]: REPLY [uid=N] [dialog=N] [obj=N] [line=N] Kind:value ..." (with @N=V the
+	/// rule holds only when the request's body byte N is V, each of them, e.g. a result the client sends),
 	/// or "on REQUEST: close" (the server closes the connection there, as a dropped link).
 	/// Several rules for one request are sent in file order; a line ending in '\' goes on on the next;
 	/// a line starting with '#' is a comment.
@@ -73,10 +74,12 @@ namespace GameServer
 					if (words.Count == 0)
 						throw new FormatException("no reply id");
 					Reply reply = new Reply();
-					if (on.Length == 3)
+					reply.m_aiWhenAt = new int[(on.Length - 1) / 2];
+					reply.m_aucWhenIs = new byte[reply.m_aiWhenAt.Length];
+					for (int c = 0; c < reply.m_aiWhenAt.Length; c++)
 					{
-						reply.m_iWhenAt = int.Parse(on[1]);
-						reply.m_ucWhenIs = byte.Parse(on[2]);
+						reply.m_aiWhenAt[c] = int.Parse(on[1 + 2 * c]);
+						reply.m_aucWhenIs[c] = byte.Parse(on[2 + 2 * c]);
 					}
 					reply.m_bClose = words[0] == "close";
 					if (!reply.m_bClose)
@@ -109,7 +112,7 @@ namespace GameServer
 			List<Reply> replies;
 			if (!m_rules.TryGetValue(request, out replies))
 				return new List<Reply>();
-			return replies.FindAll(r => r.m_iWhenAt < 0 || (r.m_iWhenAt < body.Length && body[r.m_iWhenAt] == r.m_ucWhenIs));
+			return replies.FindAll(r => r.m_aiWhenAt.Select((at, c) => at < body.Length && body[at] == r.m_aucWhenIs[c]).All(b => b));
 		}
 
 		static void Put(Packet body, string word)

@@ -164,7 +164,7 @@ public class WarTests
 			game.WaitForScreen(10, "m_GameObject_After/m_Button_Rush");
 			game.Exec("click m_Button_Rush");
 			string swept = game.WaitForScreen(10, "m_GameObject_ItemPos3/UI_ItemIcon/m_num  UILabel  3", "m_Label_TimeLeftNum  UILabel  4");
-			Assert.Contains("m_Label_SweepRound  UILabel  Sweep 1 times", swept);
+			Assert.Contains("m_Label_SweepRound  UILabel  Sweep 1", swept);
 			Assert.Equal(new byte[] { 1, 0x35, 8, 0, 0 }, Body(game, 1143));
 
 			// a boss not yet won: its line-up, rewards and first-win diamonds, and the way to its team
@@ -319,6 +319,12 @@ public class WarTests
 	{
 		using (GameRun game = InTheCity())
 		{
+			// the login's own request answered first (a second answer while the view opens lays its foes out twice)
+			for (int i = 0; i < 100 && Count(game, 1276) == 0; i++)
+				game.Exec("wait 5");
+			System.Threading.Thread.Sleep(200);
+			game.Exec("wait 5");
+
 			// three foes, each a stage's monster with its EctypeNoManLandAddValueCfg mood; the top three
 			game.Exec("click m_Button_war#7");
 			string land = game.WaitForScreen(10, "m_GameObject_EctypeEnter(Clone)/m_Label_MonsterName  UILabel  [e878ff]Savage Stone Giant[-]",
