@@ -178,16 +178,26 @@ public class WarTests
 	}
 
 	[Fact]
-	public void WithTheDaysAttemptsUsedAHuntAndAChallengeAreRefused()
+	public void WithTheDaysAttemptsUsedAHuntAChallengeAVortexFightAndAPatrolAreRefused()
 	{
+		// the day's hunts (5), challenges (5) and vortex fights (5) used; the territories' reply brings the fatigue down to 5
 		string script = GameServer.Script.Default.Replace("on 1202: 5117 Byte:2", "on 1202: 5117 Byte:5")
-			.Replace("5039 Bytes:5 UInt:0 Bytes:4", "5039 Bytes:5 UInt:0 Byte:0 Byte:5 Bytes:2");
+			.Replace("5039 Bytes:5 UInt:0 Bytes:4", "5039 Bytes:5 UInt:0 Byte:0 Byte:5 Bytes:2")
+			.Replace("on 1264: 5182 Byte:1 Byte:3 Byte:0", "on 1264: 5182 Byte:1 Byte:5 Byte:0")
+			+ "\non 1210: 5023 Byte:3 Byte:0 UInt:5 Int:0\n";
 		using (GameRun game = InTheCity(script))
 		{
+			game.Exec("click m_Button_war#6");
+			game.WaitForScreen(10, "m_Label_VortexTimeNum  UILabel  0");
+			game.Exec("click m_GameObject_Group2Pos_1/UI_VortexPoint/m_Sprite_BossPointBg");
+			string screen = game.WaitForScreen(10, "No vortex fights left today.");
+			Assert.DoesNotContain("UI_VortexBattleInfo/", screen);
+			game.Exec("click UI_Vortex/m_uipos/m_CloseButton");
+
 			game.Exec("click m_Button_war#2");
 			game.WaitForScreen(10, "m_Label_HunterTaskTimeNum  UILabel  0");
 			game.Exec("click GameObject_HunterTask0/2001");
-			string screen = game.WaitForScreen(10, "No hunts left today.");
+			screen = game.WaitForScreen(10, "No hunts left today.");
 			Assert.DoesNotContain("SelHero/", screen);
 			game.Exec("click UI_HunterHome/m_uipos/m_TopTitle/m_CloseButton");
 
@@ -196,6 +206,17 @@ public class WarTests
 			game.Exec("click m_ModelPos2");
 			screen = game.WaitForScreen(10, "Today's challenges are used up.");
 			Assert.DoesNotContain("HardTypePassFrame/", screen);
+			game.Exec("click m_Close_HardChallengeMain");
+
+			// a patrol of the Red Canyon needs 10 fatigue: the buy prompt, no patrol begun
+			game.Exec("click m_Button_war#3");
+			game.WaitForScreen(10, "m_Label_PointName  UILabel  Red Canyon", "m_Label_Spirt  UILabel  5/");
+			game.Exec("click m_Button_OpenExplore#2");
+			game.Exec("click m_Button_AddHero");
+			game.Exec("click m_HeroList/UI_SelHeroHead");
+			game.Exec("click m_Button_Confirm");
+			screen = game.WaitForScreen(10, "UI_BuyFatigueBrush/m_uipos/m_Labell_BuyDocument  UILabel  Bought today: 0/1");
+			Assert.Equal(0, Count(game, 1211));
 		}
 	}
 
