@@ -139,6 +139,15 @@ public class WarTests
 			Assert.Contains("m_RewardPos1/UI_ItemIcon/m_GameObject_InterZoneNum/m_num2  UILabel  1200", mine);
 			game.Exec("click m_Button_Battle");
 			game.WaitForScreen(10, "SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead/m_uipos/HeadPos/m_Hero_HeadIcon  UISprite  head_blade");
+
+			// the fight won: DarkHuntWin's reward from the EctypeActIndex band the enemies' lost blood falls in, doubled on a Wednesday
+			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
+			game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
+			string win = game.WaitForScreen(60, "UI_BlackHuntWin/m_uipos/m_ItemGroup/51/m_num  UILabel");
+			int hurt = int.Parse(Regex.Match(win, @"m_DestoryNum  UILabel  (\d+)%").Groups[1].Value);
+			int gold = hurt <= 30 ? 300 : hurt <= 60 ? 600 : hurt <= 80 ? 900 : hurt <= 95 ? 1200 : 1500;
+			Assert.Contains("UI_BlackHuntWin/m_uipos/m_ItemGroup/51/m_num  UILabel  " + 2 * gold + "  ", win);
+			Assert.Equal(2011, System.BitConverter.ToInt32(Body(game, 1117), 0));
 		}
 	}
 
