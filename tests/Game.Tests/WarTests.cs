@@ -182,7 +182,13 @@ public class WarTests
 			Assert.Contains("m_EnemylineupGroup/UI_MonsterHead/m_Label_lv  UILabel  28", queen);
 			Assert.Contains("m_GameObject_FirstWinRewadPos/UI_ItemIcon/m_num  UILabel  50", queen);
 			game.Exec("click m_Button_Enter");
-			game.WaitForScreen(10, "SelHero/m_Anchor_BottomCenter/m_Enter");
+			game.WaitForScreen(10, "m_HeroGroup/UI_SelHeroHead/m_uipos/NamePos/m_Label_HeroName  UILabel  [feffd2]Blade[-]");
+			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
+			game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
+			// won: the stage's EctypeCondition goals met, then the first win's rewards (UIHardChallengeReward) with its 50 diamonds
+			string won = game.WaitForScreen(60, "UI_HardChallengeReward/m_RewardItemPos/pos/50/m_num  UILabel  50");
+			Assert.Contains("m_Label_ChallengeCon2  UILabel  [74E551]Lose no more than 2 heroes.[-]", won);
+			Assert.Equal(2102, System.BitConverter.ToInt32(Body(game, 1117), 0));
 		}
 	}
 
