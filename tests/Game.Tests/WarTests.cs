@@ -347,6 +347,14 @@ public class WarTests
 			game.WaitForScreen(10, "m_Label_LevelTitle2  UILabel  Frost Queen");
 			game.Exec("click UI_VortexBattleInfo/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter");
 			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead/m_uipos/HeadPos/m_Hero_HeadIcon  UISprite  head_blade");
+
+			// the fight won: CvortexWin with the stage's star goals (EctypeCondition) and the battle's drops
+			game.Exec("click UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#2");
+			game.Exec("click UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
+			string won = game.WaitForScreen(60, "UI_VortexWin/m_uipos/m_ChallengeCon/m_Label_ChallengeCon2  UILabel  Lose no more than 2 heroes.",
+				"UI_VortexWin/m_uipos/m_ItemPos/UI_ItemIcon(Clone)/m_num  UILabel  100");
+			Assert.Contains("UI_VortexWin/m_uipos/m_Offset/Star1/m_Sprite_Star1  UISprite  -  enabled", won);
+			Assert.Equal(2305, System.BitConverter.ToInt32(Body(game, 1117), 0));
 		}
 	}
 
