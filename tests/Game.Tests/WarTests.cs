@@ -407,6 +407,16 @@ public class WarTests
 			game.Exec("click m_Button_RewardList");
 			string rewards = game.WaitForScreen(10, "m_GameObject_RankMainRewardView(Clone)/m_Label_RankMainRewardNum1  UILabel  Rank 2 - 3");
 			Assert.Contains("m_GameObject_RankMainRewardView(Clone)/m_Label_RankMainRewardNum2  UILabel  Rank 4 - 10", rewards);
+
+			// the foe fought and won: UIBloodPartyWin's no man's land title and the stage's 1000 gold (EctypeCfg 2401) beside the drops
+			game.Exec("click UI_EctypeNoManLandRankReward/m_uipos/m_Button_Close");
+			game.Exec("click m_Button_EctypeEnter#2");
+			game.Exec("click UI_EctypeNoManLandInfo/GameObject_pos/m_Enter");
+			game.WaitForScreen(10, "m_HeroGroup/UI_SelHeroHead/m_uipos/NamePos/m_Label_HeroName  UILabel  [feffd2]Blade[-]");
+			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
+			game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
+			game.WaitForScreen(60, "UI_BloodFeastWin/m_uipos/m_ItemGroup/pos/51/m_num  UILabel  1000", "UI_BloodFeastWin/m_uipos/m_BattleWinBG/m_Label_VictoryNomanland");
+			Assert.Equal(2401, System.BitConverter.ToInt32(Body(game, 1117), 0));
 		}
 	}
 }
