@@ -275,6 +275,13 @@ public class WarTests
 			Assert.Contains("m_EnemyLineup/UI_MonsterHead/m_HPv  UISlider  0.6", boss);
 			game.Exec("click UI_ActSpringHuntingBattleInfo/m_uipos/m_Enter");
 			game.WaitForScreen(10, "SelHero/m_Anchor_BottomCenter/m_Enter");
+
+			// the fight won: the blood the bosses lost sent in battle (1170), the win screen with the stage's gold
+			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
+			game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
+			game.WaitForScreen(60, "UI_EctypeResultWin/m_ItemList/m_ItemGroup/51/m_num  UILabel  2100");
+			Assert.Equal(1, Count(game, 1170));
+			Assert.Equal(2204, System.BitConverter.ToInt32(Body(game, 1117), 0));
 		}
 	}
 
