@@ -195,8 +195,9 @@ public class WarTests
 	[Fact]
 	public void WithTheDaysAttemptsUsedAHuntAChallengeAVortexFightAndAPatrolAreRefused()
 	{
-		// the day's hunts (5), challenges (5) and vortex fights (5) used; the territories' reply brings the fatigue down to 5
-		string script = GameServer.Script.Default.Replace("on 1202: 5117 Byte:2", "on 1202: 5117 Byte:5")
+		// the day's hunts (5), challenges (5) and vortex fights (5) used; the territories' reply brings the fatigue down to 5; VIP 1
+		string script = GameServer.Script.Default.Replace("Byte:30 Int:520 Byte:1 Int:0 Byte:0 Int:0", "Byte:30 Int:520 Byte:1 Int:0 Byte:1 Int:0")
+			.Replace("on 1202: 5117 Byte:2", "on 1202: 5117 Byte:5")
 			.Replace("5039 Bytes:5 UInt:0 Bytes:4", "5039 Bytes:5 UInt:0 Byte:0 Byte:5 Bytes:2")
 			.Replace("on 1264: 5182 Byte:1 Byte:3 Byte:0", "on 1264: 5182 Byte:1 Byte:5 Byte:0")
 			+ "\non 1210: 5023 Byte:3 Byte:0 UInt:5 Int:0\n";
@@ -207,6 +208,12 @@ public class WarTests
 			game.Exec("click m_GameObject_Group2Pos_1/UI_VortexPoint/m_Sprite_BossPointBg");
 			string screen = game.WaitForScreen(10, "No vortex fights left today.");
 			Assert.DoesNotContain("UI_VortexBattleInfo/", screen);
+			// VIP 1 buys one fight a day (Vip's m_Vortex)
+			game.Exec("click m_Button_BuyVortexTime");
+			game.WaitForScreen(10, "m_Label_BuyNum  UILabel  0/1");
+			game.Exec("click UI_Vortex/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "m_Label_VortexTimeNum  UILabel  1");
+			Assert.Equal(1, Count(game, 1265));
 			game.Exec("click UI_Vortex/m_uipos/m_CloseButton");
 
 			game.Exec("click m_Button_war#2");
@@ -230,7 +237,7 @@ public class WarTests
 			game.Exec("click m_Button_AddHero");
 			game.Exec("click m_HeroList/UI_SelHeroHead");
 			game.Exec("click m_Button_Confirm");
-			screen = game.WaitForScreen(10, "UI_BuyFatigueBrush/m_uipos/m_Labell_BuyDocument  UILabel  Bought today: 0/1");
+			screen = game.WaitForScreen(10, "UI_BuyFatigueBrush/m_uipos/m_Labell_BuyDocument  UILabel  Bought today: 0/2");
 			Assert.Equal(0, Count(game, 1211));
 		}
 	}
