@@ -268,7 +268,8 @@ namespace UnityEngine
 		{
 			Type t;
 			if (s_Types.TryGetValue(name, out t)) return t;
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+			// the game's own load context only (a host may run several games side by side, each in its own)
+			foreach (Assembly a in System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(Scene).Assembly).Assemblies)
 			{
 				Type[] types;
 				try { types = a.GetTypes(); }
