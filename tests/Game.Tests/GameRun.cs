@@ -74,6 +74,19 @@ sealed class GameRun : IDisposable
 	}
 
 	/// <summary>
+	/// Clicks the active copy of PATH (a list's items, cloned under one name) that shows LINE ("child  kind  text"
+	/// as `show` prints it), so that a test finds an item by what it shows rather than by its place in the list.
+	/// </summary>
+	public string ClickWhere(string path, string line)
+	{
+		string child = "/" + line.Substring(0, line.IndexOf("  ")) + "  ";
+		string[] items = Array.FindAll(Exec("show").Split('\n'), l => l.Contains(path + "/") && l.Contains(child));
+		int nth = Array.FindIndex(items, l => l.Contains("/" + line));
+		if (nth < 0) throw new InvalidOperationException("no " + path + " shows " + line);
+		return Exec("click " + path + "#" + (nth + 1));
+	}
+
+	/// <summary>
 	/// Runs frames, a little real time apart so the sockets can deliver, until `show` holds every text.
 	/// </summary>
 	public string WaitForScreen(int seconds, params string[] texts)

@@ -23,7 +23,7 @@ public class HeroTests
 	static int OpenBlade(GameRun game)
 	{
 		game.Exec("click Stance/m_ForButton");
-		game.Exec("click m_heroList/UI_HerolistInfo");
+		game.ClickWhere("m_heroList/UI_HerolistInfo", "m_Label_HeroName  UILabel  [feffd2]Blade[-]");
 		string screen = game.WaitForScreen(10, "UI_HeroCard/m_UI_pos/m_Sprite_HeroInfoBG/m_Label_name  UILabel  [feffd2]Blade[-]");
 		return Number(screen, "HeroAbilityBoard/m_Label_Ability");
 	}
@@ -65,7 +65,7 @@ public class HeroTests
 			int blade = int.Parse(cards[3]);
 
 			game.Exec("click Stance/m_ForButton");
-			Assert.Equal(new[] { "[feffd2]Blade[-]", cards[3] }, Cards(game.Exec("show")));
+			Assert.Equal(new[] { "[feffd2]Hero[-]", cards[1], "[feffd2]Blade[-]", cards[3] }, Cards(game.Exec("show")));
 
 			game.Exec("click Stance/m_BackRecommend");
 			string screen = game.Exec("show");
@@ -92,7 +92,7 @@ public class HeroTests
 			Assert.Equal(new[] { "3/10", "Mage" }, cards.Skip(6));
 
 			game.Exec("click Stance/m_ForButton");
-			game.Exec("click m_heroList/UI_HerolistInfo");
+			game.ClickWhere("m_heroList/UI_HerolistInfo", "m_Label_HeroName  UILabel  [feffd2]Blade[-]");
 			screen = game.WaitForScreen(10, "UI_HeroCard/m_UI_pos/m_Sprite_HeroInfoBG/m_Label_name  UILabel  [feffd2]Blade[-]", "Label_AtrName  UILabel  HP");
 			int hp = Number(screen, "m_GameObject_SecAtr(Clone)/Label_AtrNum");
 			game.Exec("click UI_HeroAttribute/m_uipos/m_Button_DetailInfo");

@@ -153,7 +153,7 @@ public class LordTests
 			game.Exec("click m_ConsumePos/m_HeroList");
 			game.Exec("wait 30");
 			game.Exec("click Stance/m_ForButton");
-			game.Exec("click m_heroList/UI_HerolistInfo");
+			game.ClickWhere("m_heroList/UI_HerolistInfo", "m_Label_HeroName  UILabel  [feffd2]Blade[-]");
 			game.Exec("wait 30");
 			game.Exec("click m_EvolutionButton");
 			game.Exec("wait 30");
