@@ -215,8 +215,10 @@ public class UnionTests
 	[Fact]
 	public void RemovedFromTheUnionTheHallClosesAndTheCityDropsItsMark()
 	{
-		// the push rides on the reply to the news
-		using (GameRun game = InTheCity(Script("union.script") + "\non 1254: 9022 UInt:10001\n"))
+		// the push rides on the reply to the news; the login an hour later (23:13), after the union match's hours,
+		// whose battles left would light the mark as well (UnionDayMatch* in ParameterConfig)
+		string script = Script("union.script").Replace("Short:0 UInt:1700000000", "Short:0 UInt:1700003600");
+		using (GameRun game = InTheCity(script + "\non 1254: 9022 UInt:10001\n"))
 		{
 			game.WaitForScreen(10, "m_Button_ArmyGroup/m_Sprite_ArmyGroupPoint  UISprite");
 			InTheHall(game);
