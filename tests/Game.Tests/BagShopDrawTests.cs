@@ -92,7 +92,8 @@ public class BagShopDrawTests
 			game.Exec("click Button_Bag2");
 			game.Exec("wait 5");
 			string chips = game.Exec("show");
-			Assert.DoesNotContain("icon_potion", chips);
+			// (the bag's own icons: the day's sign-in popped up at login shows potions as well)
+			Assert.DoesNotContain("/m_icons/UI_ItemIcon  UISprite  icon_potion", chips);
 			ClickIcon(game, chips, "icon_shard");
 			game.WaitForScreen(10, "UI_ItemInfo/m_itemName  UILabel  Iron Shard");
 
