@@ -563,6 +563,8 @@ public class CLuaFightStoryLine
                             }
 
                             mBM.playerList.Remove(item);
+                            // The skill buttons index the player list: they follow the removal.
+                            UIBattleMain.Instance().resetHeroButtons();
 
                             break;
                         }

@@ -379,7 +379,8 @@ public class StoryLineCamera
 	/// <param name="anim">Anim.</param>
 	public void PlayAnim(string anim)
 	{
-		if(mgoCamAnim.animation[anim])
+		// The story camera is made only on the story path (Create); the create-role scene has none.
+		if(mgoCamAnim && mgoCamAnim.animation[anim])
 	    {
             ILog.Debug("PlayCamAnim:" + anim);
 			mgoCamAnim.animation[anim].wrapMode = WrapMode.Once;

@@ -49,6 +49,9 @@ public class LoginTests
 
 			game.Exec("type m_Input_PlayerName Aria");
 			game.Exec("click m_Button_Confirm");
+			// the opening story goes on to its end, on the world map (issue 21)
+			game.WaitForScreen(60, "MapFrame/m_BackHome");
+			game.Exec("click m_BackHome");
 			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Aria[-]", "m_Label_AvatarLevel  UILabel  1");
 			byte[] register = game.Server.Requests().First(r => r.m_usID == 1004).m_body;
 			Assert.Equal(2, register[0]);

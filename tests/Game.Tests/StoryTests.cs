@@ -1,0 +1,45 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+// The opening story and the tutorial (issue 21): a new account's story path (the game-start screen, the
+// scripted intro battle of stage 3 with EctypeMonster 301's Lua story line, role creation at its pause and the
+// chosen hero's ending), the tutorial's steps and the story dialogue of a stage.
+[Collection("Game")]
+public class StoryTests
+{
+	static GameRun LogIn(string scriptFile)
+	{
+		GameRun game = new GameRun(scriptFile == null ? null : File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", scriptFile)));
+		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+		game.Exec("click m_uipos/m_Button_Close");
+		game.Exec("click m_Button_Guest");
+		return game;
+	}
+
+	[Fact]
+	public void ANewAccountPlaysTheIntroBattleMakesItsRoleAtThePauseAndSeesItsHerosEnding()
+	{
+		using (GameRun game = LogIn("newaccount.script"))
+		{
+			game.WaitForScreen(60, "UI_Gamestart/m_gamestart1  UILabel  The kingdom burned for seven days.");
+			// the story line the Lua script queued: its talks, then the pause opens role creation with the warrior chosen
+			game.WaitForScreen(60, "UI_TalkAnimation/m_Label_talk  UILabel  Warrior: The gate has fallen. Hold the line!");
+			game.WaitForScreen(30, "UI_TalkAnimation/m_Label_talk  UILabel  Heroine: They are too many. Who will lead us?");
+			game.WaitForScreen(30, "UI_CreatePlayer/m_Button_Male/m_Sprite_SelectMale");
+			Assert.DoesNotContain("UI_BattleMain/", game.Exec("show"));
+
+			game.Exec("wait 60");
+			game.Exec("click m_Button_Female");
+			game.Exec("type m_Input_PlayerName Aria");
+			game.Exec("click m_Button_Confirm");
+			// gamestar_woman's line with the new name, then the tutorial battle ends on the world map
+			game.WaitForScreen(30, "UI_TalkAnimation/m_Label_talk  UILabel  Aria: Stand with me. We fight!");
+			game.WaitForScreen(60, "MapFrame/m_BackHome");
+			ushort[] sent = game.Server.Requests().Select(r => r.m_usID).ToArray();
+			Assert.DoesNotContain((ushort)1116, sent);   // the tutorial battle asks the server for nothing
+			Assert.DoesNotContain((ushort)1117, sent);
+			Assert.DoesNotContain("Exception: System.", game.Log);
+		}
+	}
+}
