@@ -164,7 +164,8 @@ namespace UnityEngine
 
 		// A prefab's or a scene's bundle may describe what its blank placeholder can't guess, an object a line ("." the
 		// asset itself): "PATH<TAB>text" a text its label shows; "PATH" an object the code finds in it; "PATH=TAG[:Component,...]"
-		// an object the code finds by tag, with those components; "PATH!Component,..." kinds of script the object doesn't hold.
+		// an object the code finds by tag, with those components (a component "Kind(field=value)" with a field of its own set,
+		// as a tween's group); "PATH!Component,..." kinds of script the object doesn't hold.
 		internal static void Describe(GameObject root, byte[] bytes)
 		{
 			foreach (string raw in Encoding.UTF8.GetString(bytes).Split('\n'))
@@ -188,7 +189,15 @@ namespace UnityEngine
 					go.tag = parts[0];
 					if (parts.Length > 1)
 						foreach (string part in parts[1].Split(','))
-							go.AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + part) ?? Scene.FindType(part));
+						{
+							string[] kind = part.TrimEnd(')').Split('(', '=');
+							Component c = go.AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + kind[0]) ?? Scene.FindType(kind[0]));
+							if (kind.Length == 3)
+							{
+								System.Reflection.FieldInfo f = c.GetType().GetField(kind[1]);
+								f.SetValue(c, Convert.ChangeType(kind[2], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+							}
+						}
 				}
 			}
 		}

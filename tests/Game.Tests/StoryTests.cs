@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 // The opening story and the tutorial (issue 21): a new account's story path (the game-start screen, the
@@ -40,6 +42,51 @@ public class StoryTests
 			Assert.DoesNotContain((ushort)1116, sent);   // the tutorial battle asks the server for nothing
 			Assert.DoesNotContain((ushort)1117, sent);
 			Assert.DoesNotContain("Exception: System.", game.Log);
+		}
+	}
+
+	/// <summary>Runs frames until the server has been told the rookie step (1186).</summary>
+	static void WaitForSavedStep(GameRun game, byte step)
+	{
+		DateTime end = DateTime.UtcNow.AddSeconds(10);
+		while (!game.Server.Requests().Any(r => r.m_usID == 1186 && r.m_body[0] == step))
+		{
+			if (DateTime.UtcNow > end)
+				throw new TimeoutException("rookie step " + step + " never saved");
+			game.Exec("wait 5");
+			Thread.Sleep(20);
+		}
+	}
+
+	[Fact]
+	public void TheTutorialPointsAtEachStepSavesItWaitsThroughAClickElsewhereAndTheLevelUpStartsItsGuide()
+	{
+		using (GameRun game = LogIn("tutorial.script"))
+		{
+			// the login's rookie step 10: the city's frame starts guide 11, pointing at the lord's button
+			game.WaitForScreen(60, "UI_Tutorial/m_uipos/m_Label_TalkInfo  UILabel  Your lord waits for you. Open his panel.", "UI_Tutorial/m_uipos/m_Lead");
+			game.Exec("click UI_Tutorial/m_uipos/m_Sprite_BlackBG");
+			game.Exec("wait 10");
+			string screen = game.Exec("show");
+			Assert.Contains("UI_Tutorial/m_uipos/m_Lead", screen);
+			Assert.DoesNotContain("UI_RoleFrame/", screen);
+
+			game.Exec("click UI_Tutorial/m_uipos/m_Lead");
+			game.WaitForScreen(30, "m_Label_TalkInfo  UILabel  Your spoils are kept in the bag.", "UI_Tutorial/m_uipos/m_Button_Bag", "UI_RoleFrame/");
+			game.Exec("click UI_Tutorial/m_uipos/m_Button_Bag");
+			game.WaitForScreen(30, "UI_RoleFrame/UI_Bag/");
+			WaitForSavedStep(game, 11);
+
+			// the task's exp takes the lord to level 2 (TC_LevelUP): its guide points at the level-up screen's button
+			game.Exec("click m_TopBG/m_CloseButton");
+			game.Exec("click m_ConsumePos/m_Task");
+			game.WaitForScreen(30, "UI_TaskInfo/m_uipos/m_ButtonGet");
+			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGet");
+			game.WaitForScreen(30, "m_Label_TalkInfo  UILabel  Level 2! New roads open to you.", "UI_Tutorial/m_uipos/m_Button_Close", "UI_Levelup/");
+			game.Exec("click UI_Tutorial/m_uipos/m_Button_Close");
+			WaitForSavedStep(game, 12);
+			screen = TaskTests.WaitForGone(game, 10, "UI_Levelup/");
+			Assert.DoesNotContain("UI_Tutorial/", screen);
 		}
 	}
 }
