@@ -45,14 +45,14 @@ public class StoryTests
 		}
 	}
 
-	/// <summary>Runs frames until the server has been told the rookie step (1186).</summary>
-	static void WaitForSavedStep(GameRun game, byte step)
+	/// <summary>Runs frames until the server has had the request that the test looks for.</summary>
+	static void WaitForRequest(GameRun game, ushort id, Func<byte[], bool> match)
 	{
 		DateTime end = DateTime.UtcNow.AddSeconds(10);
-		while (!game.Server.Requests().Any(r => r.m_usID == 1186 && r.m_body[0] == step))
+		while (!game.Server.Requests().Any(r => r.m_usID == id && match(r.m_body)))
 		{
 			if (DateTime.UtcNow > end)
-				throw new TimeoutException("rookie step " + step + " never saved");
+				throw new TimeoutException("request " + id + " never sent");
 			game.Exec("wait 5");
 			Thread.Sleep(20);
 		}
@@ -75,7 +75,7 @@ public class StoryTests
 			game.WaitForScreen(30, "m_Label_TalkInfo  UILabel  Your spoils are kept in the bag.", "UI_Tutorial/m_uipos/m_Button_Bag", "UI_RoleFrame/");
 			game.Exec("click UI_Tutorial/m_uipos/m_Button_Bag");
 			game.WaitForScreen(30, "UI_RoleFrame/UI_Bag/");
-			WaitForSavedStep(game, 11);
+			WaitForRequest(game, 1186, b => b[0] == 11);   // the step saved
 
 			// the task's exp takes the lord to level 2 (TC_LevelUP): its guide points at the level-up screen's button
 			game.Exec("click m_TopBG/m_CloseButton");
@@ -84,9 +84,43 @@ public class StoryTests
 			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGet");
 			game.WaitForScreen(30, "m_Label_TalkInfo  UILabel  Level 2! New roads open to you.", "UI_Tutorial/m_uipos/m_Button_Close", "UI_Levelup/");
 			game.Exec("click UI_Tutorial/m_uipos/m_Button_Close");
-			WaitForSavedStep(game, 12);
+			WaitForRequest(game, 1186, b => b[0] == 12);
 			screen = TaskTests.WaitForGone(game, 10, "UI_Levelup/");
 			Assert.DoesNotContain("UI_Tutorial/", screen);
+		}
+	}
+
+	[Fact]
+	public void AStageWithAStoryPlaysItsTalkLineByLineBeforeTheBattleAndAFinishedTutorialShowsNone()
+	{
+		using (GameRun game = LogIn(null))
+		{
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+			game.Exec("click m_MissionEnter");
+			game.WaitForScreen(30, "m_Label_AreaName  UILabel  Green Vale (Normal)");
+			game.Exec("wait 90");                                   // the camera flies down to the flags
+			game.Exec("click MapPoint_normal/1");
+			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Training Ground 3");
+			game.Exec("click m_PassItemGroup/m_Button_PassItem#2");
+			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Training Ground 2");
+			game.Exec("click GameObject_EctypePassFrame/m_Enter");
+			game.WaitForScreen(10, "m_HeroGroup/UI_SelHeroHead/m_uipos/NamePos/m_Label_HeroName  UILabel  [feffd2]Blade[-]");
+			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
+			game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
+
+			// stage 2's story (EctypeStoryCfg: talk 2105 before the battle): each line's speaker and text, a click goes on
+			game.WaitForScreen(10, "UI_Talk/m_TalkGroup1/SpeakerName/m_Label_name  UILabel  Warrior", "m_TalkGroup1/m_Label_text  UILabel  Slimes again. Stay behind me.");
+			game.Exec("click UI_Talk");
+			game.WaitForScreen(10, "m_TalkGroup2/SpeakerName2/m_Label_name2  UILabel  Heroine", "m_TalkGroup2/m_Label_text2  UILabel  I can hold my own, Hero.");
+			game.Exec("click UI_Talk");
+			game.WaitForScreen(10, "m_TalkGroup1/m_Label_text  UILabel  Then show me. Forward!");
+			Assert.DoesNotContain(game.Server.Requests(), r => r.m_usID == 1116);
+			Assert.DoesNotContain("UI_Tutorial/", game.Exec("show"));   // the default account's rookie step 255
+
+			// the last line's click closes the talk, and the battle begins
+			game.Exec("click UI_Talk");
+			WaitForRequest(game, 1116, b => BitConverter.ToInt32(b, 14) == 2);
+			Assert.DoesNotContain("UI_Talk/", game.Exec("show"));
 		}
 	}
 }
