@@ -166,8 +166,10 @@ public class TaskFrame : UIBasePanel
 	/// </summary>
 	public void OpenEctypePassView()
 	{
+		// the stage the player's progress has reached
+		CData_EctypeCfg_Element pass = Mgr.Prop.WorldMap.GetShowPass(UnitySystemConf.SystemData.m_ucNowOrdinaryMapID, 1);
 		Mgr.UI.DeActive(FrameID.TASK_FRAME);
-		Mgr.UI.Active(FrameID.ECTYPEPASS_FRAME, null, true, eUIPrioType.Prio_Window);
+		StaticMethod.OpenEctypeView(pass.m_EctypeID);
 	}
 
 	/// <summary>

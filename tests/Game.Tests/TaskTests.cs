@@ -83,10 +83,10 @@ public class TaskTests
 			Assert.DoesNotContain("m_Background_box1", screen);
 			Assert.Equal(new byte[] { 1 }, Sent(game, 1166).Single());
 
-			// a task's Go asks for the world map; the task screen waits for it
+			// a task's Go asks for the world map and opens the stage the progress has reached
 			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGo");
 			WaitForRequests(game, 10, 1107, 1);
-			Assert.Contains("UI_Task/m_uipos/m_TopTitle", game.Exec("show"));
+			game.WaitForScreen(30, "EctypePassFrame/m_uipos/m_TopTitle/m_Label_LevelTitle  UILabel  Slime Meadow");
 		}
 	}
 }
