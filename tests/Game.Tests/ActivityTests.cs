@@ -33,6 +33,16 @@ public class ActivityTests
 		Assert.Contains(text, game.Log);
 	}
 
+	static void WaitForGone(GameRun game, string text)
+	{
+		for (int i = 0; i < 100 && game.Exec("show").Contains(text); i++)
+		{
+			game.Exec("wait 5");
+			System.Threading.Thread.Sleep(20);
+		}
+		Assert.DoesNotContain(text, game.Exec("show"));
+	}
+
 	static int Count(GameRun game, ushort id)
 	{
 		return game.Server.Requests().Count(r => r.m_usID == id);
@@ -106,7 +116,7 @@ public class ActivityTests
 	}
 
 	[Fact]
-	public void AVipPlayerRetroSignsAMissedDayAndTakesTheDoubles()
+	public void AVipPlayerRetroSignsAMissedDayAndTakesTheDoublesAndTheFirstRecharge()
 	{
 		using (GameRun game = SignIn(Script("vip.script")))
 		{
@@ -121,6 +131,55 @@ public class ActivityTests
 			string done = game.WaitForScreen(10, "UIGrid/1/m_Sprite_GetComplatevip  UISprite  -  enabled");
 			Assert.DoesNotContain("m_Button_GetVipItem", done);
 			Assert.Equal(new[] { 1, 1, 1 }, new ushort[] { 1125, 1139, 1137 }.Select(id => Count(game, id)).ToArray());
+
+			// the first recharge (VIP exp, its reward not yet taken): BusActWell 5-1's items, taken; the panel and the city's button go
+			game.Exec("click UI_BusAct/m_uipos/m_TopTitle/m_Button_close");
+			game.WaitForScreen(10, "m_Close_7day");
+			game.Exec("click m_Close_7day");
+			game.Exec("click m_FirstRecharge");
+			game.WaitForScreen(10, "UI_RechargeFrist/m_uipos/m_Iconpos/UI_ItemIcon/m_num  UILabel  2000", "UI_RechargeFrist/m_uipos/m_Button_GetConfirm");
+			game.Exec("click m_Button_GetConfirm");
+			string taken = game.WaitForScreen(10, "m_Label_Money  UILabel  3,000", "m_Label_Diamond  UILabel  200");
+			Assert.DoesNotContain("UI_RechargeFrist/", taken);
+			Assert.DoesNotContain("Buttonpos/m_FirstRecharge  ", taken);
+			Assert.Equal(new byte[] { 5, 1 }, game.Server.Requests().Single(r => r.m_usID == 1185).m_body);
+		}
+	}
+
+	[Fact]
+	public void TheActivityCentresSpendingChallengeAndVipGiftTabsListTheirTiersAndTakeOne()
+	{
+		using (GameRun game = SignIn())
+		{
+			// today's spending (BusActWell type 2): its tiers against today's recharge
+			game.Exec("click m_Button_BusActInfo#3");
+			game.WaitForScreen(10, "m_Label_ConditionNum  UILabel  Recharge 0 diamonds today", "m_Label_ConditionNum  UILabel  Recharge 300 diamonds today");
+
+			// today's challenge (type 3): the first tier (0 stamina used) is taken, the second (120) is out of reach
+			game.Exec("click m_Button_BusActInfo#5");
+			game.WaitForScreen(10, "m_Label_ConditionNum  UILabel  Use 0 stamina today", "m_Label_ConditionNum  UILabel  Use 120 stamina today",
+				"UI_BusActChallenge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get  ");
+			game.Exec("click UI_BusActChallenge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get");
+			WaitForGone(game, "UI_BusActChallenge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get  ");
+			Assert.Contains("m_Label_ConditionNum  UILabel  Use 0 stamina today", game.Exec("show"));
+			Assert.Equal(new byte[] { 3, 1 }, game.Server.Requests().Single(r => r.m_usID == 1185).m_body);
+
+			// the VIP gifts (type 4): a bag for each VIP level; VIP 0's bought for its 50 diamonds, then VIP 1's shows
+			game.Exec("click m_Button_BusActInfo#4");
+			game.WaitForScreen(10, "m_Label_GiftInfoTitle1  UILabel  VIP 0", "m_Label_GiftVIPPriceNum  UILabel  50", "m_Label_BagIcon  UILabel  Lv2");
+			game.Exec("click m_Button_GiftBuy");
+			game.WaitForScreen(10, "m_Label_Diamond  UILabel  50", "m_Label_Money  UILabel  2,000", "m_yigouuipos/m_Label_BagIconyigou  UILabel  Lv0",
+				"m_Label_GiftInfoTitle1  UILabel  VIP 1");
+			Assert.Equal(new byte[] { 4, 1 }, game.Server.Requests().Last(r => r.m_usID == 1185).m_body);
+
+			// the city's wheel button opens the centre on the shooting wheel
+			game.Exec("click UI_BusAct/m_uipos/m_TopTitle/m_Button_close");
+			game.WaitForScreen(10, "UI_RechargePack/");
+			game.Exec("click UI_RechargePack/m_UI_Pos/m_Anchor_Middle/m_Button_Close");
+			game.WaitForScreen(10, "m_Close_7day");
+			game.Exec("click m_Close_7day");
+			game.Exec("click m_Button_TurnTable");
+			game.WaitForScreen(10, "UI_BusShotTurntable/", "m_Label_OneCostNum  UILabel  20");
 		}
 	}
 
@@ -254,7 +313,7 @@ public class ActivityTests
 	}
 
 	[Fact]
-	public void TheFestivalGivesTheDaysComeSoFarAndRefusesTheDaysToCome()
+	public void TheFestivalGivesTheDaysComeSoFarRefusesTheDaysToComeAndSellsInItsShop()
 	{
 		using (GameRun game = SignIn())
 		{
@@ -267,6 +326,14 @@ public class ActivityTests
 			game.Exec("click UI_FestivalActivityInfo/m_uipos/m_GameObject_FestivalA1/m_GetItemGroup/m_ButtonGet#1");
 			game.WaitForScreen(10, "m_GetItemGroup/m_Sprite_Complete  UISprite");
 			Assert.Equal(new byte[] { 1, 1 }, game.Server.Requests().Single(r => r.m_usID == 1230).m_body);
+
+			// the festival shop (ShopActiveItem's shop 101): 2 tokens for 3 Health Potions, bought once of 3
+			game.Exec("click m_Button_ActInfo(Clone)#3");
+			game.WaitForScreen(10, "m_Label_Dec1  UILabel  Harvest goods for festival tokens.", "m_GameObject_FestivalA2/m_Label_lackNum  UILabel  0/3",
+				"m_GameObject_FestivalA2/m_Label_lackNum  UILabel  0/1");
+			game.Exec("click UI_FestivalActivityInfo/m_uipos/m_GameObject_FestivalA2/m_Button_exchange#1");
+			game.WaitForScreen(10, "m_GameObject_FestivalA2/m_Label_lackNum  UILabel  1/3");
+			Assert.Equal(new byte[] { 101, 0 }, game.Server.Requests().Single(r => r.m_usID == 1196).m_body);
 		}
 	}
 }
