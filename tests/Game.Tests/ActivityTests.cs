@@ -143,6 +143,19 @@ public class ActivityTests
 			Assert.DoesNotContain("UI_RechargeFrist/", taken);
 			Assert.DoesNotContain("Buttonpos/m_FirstRecharge  ", taken);
 			Assert.Equal(new byte[] { 5, 1 }, game.Server.Requests().Single(r => r.m_usID == 1185).m_body);
+
+			// VIP 1's privilege pack (Vip row 1: 100 diamonds) bought; VIP 2's (250) is more than the 100 left: the recharge prompt
+			game.Exec("click m_Button_addDiamond");
+			game.Exec("click m_Button_seevip");
+			game.WaitForScreen(10, "m_Label_VipLevel  UILabel  VIP 1 privileges", "m_Label_rebatenew  UILabel  Was: 200", "m_Label_rebateold  UILabel  Price: 100",
+				"m_vipuipos/m_Button_sellvip  ");
+			game.Exec("click m_Button_sellvip");
+			string bought = game.WaitForScreen(10, "m_Label_Diamond  UILabel  100");
+			Assert.DoesNotContain("m_vipuipos/m_Button_sellvip  ", bought);
+			game.Exec("click m_Button_uppage");
+			game.Exec("click m_Button_sellvip");
+			game.WaitForScreen(10, "m_Label_VipLevel  UILabel  VIP 2 privileges", "m_Label_MessageConfirmText  UILabel  Not enough diamonds. Recharge now?");
+			Assert.Equal(new byte[] { 5, 0, 1, 0 }, game.Server.Requests().Single(r => r.m_usID == 1161).m_body);
 		}
 	}
 
