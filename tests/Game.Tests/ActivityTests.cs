@@ -116,7 +116,7 @@ public class ActivityTests
 	}
 
 	[Fact]
-	public void AVipPlayerRetroSignsAMissedDayAndTakesTheDoublesAndTheFirstRecharge()
+	public void AVipPlayerRetroSignsTakesTheDoublesTheFirstRechargeAndAPrivilegePack()
 	{
 		using (GameRun game = SignIn(Script("vip.script")))
 		{
@@ -156,6 +156,14 @@ public class ActivityTests
 			game.Exec("click m_Button_sellvip");
 			game.WaitForScreen(10, "m_Label_VipLevel  UILabel  VIP 2 privileges", "m_Label_MessageConfirmText  UILabel  Not enough diamonds. Recharge now?");
 			Assert.Equal(new byte[] { 5, 0, 1, 0 }, game.Server.Requests().Single(r => r.m_usID == 1161).m_body);
+
+			// with the first recharge's reward taken, the centre shows the recharge rebate: BusActWell 5-2's 500 against the VIP exp
+			game.Exec("click m_Button_BuyCancel");
+			game.Exec("click m_Close_Recharge");
+			game.Exec("click m_Signin");
+			game.WaitForScreen(10, "m_Label_BusActInfo  UILabel  Recharge rebate");
+			game.Exec("click m_Button_BusActInfo#11");
+			game.WaitForScreen(10, "m_Label_RechargeTarget  UILabel  Recharge 500 in all for the reward", "m_Label_NowRechageValue  UILabel  100/500");
 		}
 	}
 
@@ -184,6 +192,13 @@ public class ActivityTests
 			game.WaitForScreen(10, "m_Label_Diamond  UILabel  50", "m_Label_Money  UILabel  2,000", "m_yigouuipos/m_Label_BagIconyigou  UILabel  Lv0",
 				"m_Label_GiftInfoTitle1  UILabel  VIP 1");
 			Assert.Equal(new byte[] { 4, 1 }, game.Server.Requests().Last(r => r.m_usID == 1185).m_body);
+
+			// the VIP gift packs: each VIP level's pack at its VIP price; VIP 0's to buy, those above the player's VIP 0 only a recharge
+			game.Exec("click m_Button_BusActInfo#7");
+			string packs = game.WaitForScreen(10, "m_Label_RewardCondition  UILabel  VIP 0 gift pack", "m_Label_RewardCondition  UILabel  VIP 2 gift pack",
+				"m_Label_lackNum  UILabel  250");
+			Assert.Single(packs.Split('\n'), l => l.Contains("UI_BusActVIPSingleGift/") && l.EndsWith("/m_Button_buy  UIEventListener  -  enabled"));
+			Assert.Equal(2, packs.Split('\n').Count(l => l.Contains("UI_BusActVIPSingleGift/") && l.EndsWith("/m_Button_charge  UIEventListener  -  enabled")));
 
 			// the city's wheel button opens the centre on the shooting wheel
 			game.Exec("click UI_BusAct/m_uipos/m_TopTitle/m_Button_close");
