@@ -800,6 +800,7 @@ internal class CBusAct : UIBasePanel
                 this.AddBtnUI(pair3.Key);
             }
         }
+        this.AddLimitChargeBtnUI();
     }
 
     public void ShowUI(CBusAct.ActType eType)

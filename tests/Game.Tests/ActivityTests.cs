@@ -168,7 +168,7 @@ public class ActivityTests
 	}
 
 	[Fact]
-	public void TheActivityCentresSpendingChallengeAndVipGiftTabsListTheirTiersAndTakeOne()
+	public void TheActivityCentresSpendingChallengeVipAndLimitedRechargeTabsListTheirTiersAndTakeOne()
 	{
 		using (GameRun game = SignIn())
 		{
@@ -199,6 +199,14 @@ public class ActivityTests
 				"m_Label_lackNum  UILabel  250");
 			Assert.Single(packs.Split('\n'), l => l.Contains("UI_BusActVIPSingleGift/") && l.EndsWith("/m_Button_buy  UIEventListener  -  enabled"));
 			Assert.Equal(2, packs.Split('\n').Count(l => l.Contains("UI_BusActVIPSingleGift/") && l.EndsWith("/m_Button_charge  UIEventListener  -  enabled")));
+
+			// the limited recharge (HolidayDate type 3, its row after the tabs): HolidayReward's tiers against the 300 recharged in the event
+			game.Exec("click m_Button_BusActInfo#11");
+			game.WaitForScreen(10, "m_Label_BusActInfo  UILabel  Limited recharge", "UI_BusLimitCharge/m_uipos/m_Label_num  UILabel  300",
+				"m_Label_AchievementProgress  UILabel  100 / 100", "m_Label_AchievementProgress  UILabel  300 / 500");
+			game.Exec("click UI_BusLimitCharge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get");
+			WaitForGone(game, "UI_BusLimitCharge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get  ");
+			Assert.Equal(new byte[] { 3, 1 }, game.Server.Requests().Single(r => r.m_usID == 1230).m_body);
 
 			// the city's wheel button opens the centre on the shooting wheel
 			game.Exec("click UI_BusAct/m_uipos/m_TopTitle/m_Button_close");
@@ -346,7 +354,7 @@ public class ActivityTests
 		using (GameRun game = SignIn())
 		{
 			game.Exec("click m_Button_FestivalActivity");
-			string festival = game.WaitForScreen(10, "m_Label_ActInfo  UILabel  Daily gifts", "m_Label_ActInfo  UILabel  Festival shop",
+			string festival = game.WaitForScreen(10, "m_Label_ActInfo  UILabel  Daily gifts", "m_Label_ActInfo  UILabel  Limited recharge", "m_Label_ActInfo  UILabel  Festival shop",
 				"m_Label_InfoName1  UILabel  Day 7", "m_Label_LastTime  UILabel  11/13 05:00 - 11/20 05:00");
 			// the festival began on the 13th: days 1-3 can be taken, 4-7 not yet
 			Assert.Equal(3, festival.Split('\n').Count(l => l.EndsWith("/m_ButtonGet  UIButton  -  enabled")));
@@ -356,7 +364,7 @@ public class ActivityTests
 			Assert.Equal(new byte[] { 1, 1 }, game.Server.Requests().Single(r => r.m_usID == 1230).m_body);
 
 			// the festival shop (ShopActiveItem's shop 101): 2 tokens for 3 Health Potions, bought once of 3
-			game.Exec("click m_Button_ActInfo(Clone)#3");
+			game.Exec("click m_Button_ActInfo(Clone)#4");
 			game.WaitForScreen(10, "m_Label_Dec1  UILabel  Harvest goods for festival tokens.", "m_GameObject_FestivalA2/m_Label_lackNum  UILabel  0/3",
 				"m_GameObject_FestivalA2/m_Label_lackNum  UILabel  0/1");
 			game.Exec("click UI_FestivalActivityInfo/m_uipos/m_GameObject_FestivalA2/m_Button_exchange#1");
