@@ -220,6 +220,34 @@ public class ActivityTests
 	}
 
 	[Fact]
+	public void TheDownloadRewardIsTakenOnceTheSmallPackagesResourcesAreDownloaded()
+	{
+		using (GameRun game = SignIn())
+		{
+			// the device's native side says the package is the small one: the centre, opened again, lists the download reward
+			game.Exec("send GameAll SetUseLittleDataPk");
+			game.Exec("click UI_BusAct/m_uipos/m_TopTitle/m_Button_close");
+			game.WaitForScreen(10, "UI_RechargePack/");
+			game.Exec("click UI_RechargePack/m_UI_Pos/m_Anchor_Middle/m_Button_Close");
+			game.WaitForScreen(10, "m_Close_7day");
+			game.Exec("click m_Close_7day");
+			game.Exec("click m_Signin");
+			game.WaitForScreen(10, "m_Label_BusActInfo  UILabel  Download reward");
+			game.Exec("click m_Button_BusActInfo#10");
+			// the reward (ParameterConfig's ShareReward: Present 1902) waits for the resources
+			string before = game.WaitForScreen(10, "UI_BusActDownload/m_uipos/m_Button_StartDownload  ", "m_GetItem_Pos/UI_ItemIcon/m_num  UILabel  500");
+			Assert.DoesNotContain("UI_BusActDownload/m_uipos/m_Button_Get  ", before);
+			game.Exec("click UI_BusActDownload/m_uipos/m_Button_StartDownload");
+			game.WaitForScreen(30, "UI_BusActDownload/m_uipos/m_Button_Get  ");
+			// taking it shares first (type 1), then asks for the reward (type 2)
+			game.Exec("click UI_BusActDownload/m_uipos/m_Button_Get");
+			string taken = game.WaitForScreen(10, "UI_BusActDownload/m_uipos/m_Sprite_Got", "m_Label_Money  UILabel  1,500");
+			Assert.DoesNotContain("UI_BusActDownload/m_uipos/m_Button_Get  ", taken);
+			Assert.Equal(new byte[] { 3, 1, 2 }, game.Server.Requests().Where(r => r.m_usID == 1298).Select(r => r.m_body[0]).ToArray());
+		}
+	}
+
+	[Fact]
 	public void TheSevenDayGoalsShowTheirProgressClaimAndRefuseADayNotYetOpen()
 	{
 		using (GameRun game = SignIn())
