@@ -168,7 +168,7 @@ public class ActivityTests
 	}
 
 	[Fact]
-	public void TheActivityCentresSpendingChallengeVipAndLimitedRechargeTabsListTheirTiersAndTakeOne()
+	public void TheActivityCentresOtherTabsListTheirTiersAndTakeTheReachedOnes()
 	{
 		using (GameRun game = SignIn())
 		{
@@ -199,6 +199,11 @@ public class ActivityTests
 				"m_Label_lackNum  UILabel  250");
 			Assert.Single(packs.Split('\n'), l => l.Contains("UI_BusActVIPSingleGift/") && l.EndsWith("/m_Button_buy  UIEventListener  -  enabled"));
 			Assert.Equal(2, packs.Split('\n').Count(l => l.Contains("UI_BusActVIPSingleGift/") && l.EndsWith("/m_Button_charge  UIEventListener  -  enabled")));
+
+			// the level rewards (Achievement's level type) against the total recharged (none yet): both only a recharge
+			game.Exec("click m_Button_BusActInfo#9");
+			string levels = game.WaitForScreen(10, "m_Label_AchievementProgress  UILabel  0 / 5", "m_Label_AchievementProgress  UILabel  0 / 23");
+			Assert.Equal(2, levels.Split('\n').Count(l => l.Contains("UI_BusAchievement/") && l.EndsWith("/m_Button_charge  UIEventListener  -  enabled")));
 
 			// the limited recharge (HolidayDate type 3, its row after the tabs): HolidayReward's tiers against the 300 recharged in the event
 			game.Exec("click m_Button_BusActInfo#11");
