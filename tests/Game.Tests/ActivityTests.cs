@@ -33,6 +33,16 @@ public class ActivityTests
 		Assert.Contains(text, game.Log);
 	}
 
+	static void WaitForGone(GameRun game, string text)
+	{
+		for (int i = 0; i < 100 && game.Exec("show").Contains(text); i++)
+		{
+			game.Exec("wait 5");
+			System.Threading.Thread.Sleep(20);
+		}
+		Assert.DoesNotContain(text, game.Exec("show"));
+	}
+
 	static int Count(GameRun game, ushort id)
 	{
 		return game.Server.Requests().Count(r => r.m_usID == id);
@@ -106,7 +116,7 @@ public class ActivityTests
 	}
 
 	[Fact]
-	public void AVipPlayerRetroSignsAMissedDayAndTakesTheDoubles()
+	public void AVipPlayerRetroSignsTakesTheDoublesTheFirstRechargeAndAPrivilegePack()
 	{
 		using (GameRun game = SignIn(Script("vip.script")))
 		{
@@ -121,6 +131,124 @@ public class ActivityTests
 			string done = game.WaitForScreen(10, "UIGrid/1/m_Sprite_GetComplatevip  UISprite  -  enabled");
 			Assert.DoesNotContain("m_Button_GetVipItem", done);
 			Assert.Equal(new[] { 1, 1, 1 }, new ushort[] { 1125, 1139, 1137 }.Select(id => Count(game, id)).ToArray());
+
+			// the first recharge (VIP exp, its reward not yet taken): BusActWell 5-1's items, taken; the panel and the city's button go
+			game.Exec("click UI_BusAct/m_uipos/m_TopTitle/m_Button_close");
+			game.WaitForScreen(10, "m_Close_7day");
+			game.Exec("click m_Close_7day");
+			game.Exec("click m_FirstRecharge");
+			game.WaitForScreen(10, "UI_RechargeFrist/m_uipos/m_Iconpos/UI_ItemIcon/m_num  UILabel  2000", "UI_RechargeFrist/m_uipos/m_Button_GetConfirm");
+			game.Exec("click m_Button_GetConfirm");
+			string taken = game.WaitForScreen(10, "m_Label_Money  UILabel  3,000", "m_Label_Diamond  UILabel  200");
+			Assert.DoesNotContain("UI_RechargeFrist/", taken);
+			Assert.DoesNotContain("Buttonpos/m_FirstRecharge  ", taken);
+			Assert.Equal(new byte[] { 5, 1 }, game.Server.Requests().Single(r => r.m_usID == 1185).m_body);
+
+			// VIP 1's privilege pack (Vip row 1: 100 diamonds) bought; VIP 2's (250) is more than the 100 left: the recharge prompt
+			game.Exec("click m_Button_addDiamond");
+			game.Exec("click m_Button_seevip");
+			game.WaitForScreen(10, "m_Label_VipLevel  UILabel  VIP 1 privileges", "m_Label_rebatenew  UILabel  Was: 200", "m_Label_rebateold  UILabel  Price: 100",
+				"m_vipuipos/m_Button_sellvip  ");
+			game.Exec("click m_Button_sellvip");
+			string bought = game.WaitForScreen(10, "m_Label_Diamond  UILabel  100");
+			Assert.DoesNotContain("m_vipuipos/m_Button_sellvip  ", bought);
+			game.Exec("click m_Button_uppage");
+			game.Exec("click m_Button_sellvip");
+			game.WaitForScreen(10, "m_Label_VipLevel  UILabel  VIP 2 privileges", "m_Label_MessageConfirmText  UILabel  Not enough diamonds. Recharge now?");
+			Assert.Equal(new byte[] { 5, 0, 1, 0 }, game.Server.Requests().Single(r => r.m_usID == 1161).m_body);
+
+			// with the first recharge's reward taken, the centre shows the recharge rebate: BusActWell 5-2's 500 against the VIP exp
+			game.Exec("click m_Button_BuyCancel");
+			game.Exec("click m_Close_Recharge");
+			game.Exec("click m_Signin");
+			game.WaitForScreen(10, "m_Label_BusActInfo  UILabel  Recharge rebate");
+			game.Exec("click m_Button_BusActInfo#11");
+			game.WaitForScreen(10, "m_Label_RechargeTarget  UILabel  Recharge 500 in all for the reward", "m_Label_NowRechageValue  UILabel  100/500");
+		}
+	}
+
+	[Fact]
+	public void TheActivityCentresOtherTabsListTheirTiersAndTakeTheReachedOnes()
+	{
+		using (GameRun game = SignIn())
+		{
+			// today's spending (BusActWell type 2): its tiers against today's recharge
+			game.Exec("click m_Button_BusActInfo#3");
+			game.WaitForScreen(10, "m_Label_ConditionNum  UILabel  Recharge 0 diamonds today", "m_Label_ConditionNum  UILabel  Recharge 300 diamonds today");
+
+			// today's challenge (type 3): the first tier (0 stamina used) is taken, the second (120) is out of reach
+			game.Exec("click m_Button_BusActInfo#5");
+			game.WaitForScreen(10, "m_Label_ConditionNum  UILabel  Use 0 stamina today", "m_Label_ConditionNum  UILabel  Use 120 stamina today",
+				"UI_BusActChallenge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get  ");
+			game.Exec("click UI_BusActChallenge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get");
+			WaitForGone(game, "UI_BusActChallenge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get  ");
+			Assert.Contains("m_Label_ConditionNum  UILabel  Use 0 stamina today", game.Exec("show"));
+			Assert.Equal(new byte[] { 3, 1 }, game.Server.Requests().Single(r => r.m_usID == 1185).m_body);
+
+			// the VIP gifts (type 4): a bag for each VIP level; VIP 0's bought for its 50 diamonds, then VIP 1's shows
+			game.Exec("click m_Button_BusActInfo#4");
+			game.WaitForScreen(10, "m_Label_GiftInfoTitle1  UILabel  VIP 0", "m_Label_GiftVIPPriceNum  UILabel  50", "m_Label_BagIcon  UILabel  Lv2");
+			game.Exec("click m_Button_GiftBuy");
+			game.WaitForScreen(10, "m_Label_Diamond  UILabel  50", "m_Label_Money  UILabel  2,000", "m_yigouuipos/m_Label_BagIconyigou  UILabel  Lv0",
+				"m_Label_GiftInfoTitle1  UILabel  VIP 1");
+			Assert.Equal(new byte[] { 4, 1 }, game.Server.Requests().Last(r => r.m_usID == 1185).m_body);
+
+			// the VIP gift packs: each VIP level's pack at its VIP price; VIP 0's to buy, those above the player's VIP 0 only a recharge
+			game.Exec("click m_Button_BusActInfo#7");
+			string packs = game.WaitForScreen(10, "m_Label_RewardCondition  UILabel  VIP 0 gift pack", "m_Label_RewardCondition  UILabel  VIP 2 gift pack",
+				"m_Label_lackNum  UILabel  250");
+			Assert.Single(packs.Split('\n'), l => l.Contains("UI_BusActVIPSingleGift/") && l.EndsWith("/m_Button_buy  UIEventListener  -  enabled"));
+			Assert.Equal(2, packs.Split('\n').Count(l => l.Contains("UI_BusActVIPSingleGift/") && l.EndsWith("/m_Button_charge  UIEventListener  -  enabled")));
+
+			// the level rewards (Achievement's level type) against the total recharged (none yet): both only a recharge
+			game.Exec("click m_Button_BusActInfo#9");
+			string levels = game.WaitForScreen(10, "m_Label_AchievementProgress  UILabel  0 / 5", "m_Label_AchievementProgress  UILabel  0 / 23");
+			Assert.Equal(2, levels.Split('\n').Count(l => l.Contains("UI_BusAchievement/") && l.EndsWith("/m_Button_charge  UIEventListener  -  enabled")));
+
+			// the limited recharge (HolidayDate type 3, its row after the tabs): HolidayReward's tiers against the 300 recharged in the event
+			game.Exec("click m_Button_BusActInfo#11");
+			game.WaitForScreen(10, "m_Label_BusActInfo  UILabel  Limited recharge", "UI_BusLimitCharge/m_uipos/m_Label_num  UILabel  300",
+				"m_Label_AchievementProgress  UILabel  100 / 100", "m_Label_AchievementProgress  UILabel  300 / 500");
+			game.Exec("click UI_BusLimitCharge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get");
+			WaitForGone(game, "UI_BusLimitCharge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get  ");
+			Assert.Equal(new byte[] { 3, 1 }, game.Server.Requests().Single(r => r.m_usID == 1230).m_body);
+
+			// the city's wheel button opens the centre on the shooting wheel
+			game.Exec("click UI_BusAct/m_uipos/m_TopTitle/m_Button_close");
+			game.WaitForScreen(10, "UI_RechargePack/");
+			game.Exec("click UI_RechargePack/m_UI_Pos/m_Anchor_Middle/m_Button_Close");
+			game.WaitForScreen(10, "m_Close_7day");
+			game.Exec("click m_Close_7day");
+			game.Exec("click m_Button_TurnTable");
+			game.WaitForScreen(10, "UI_BusShotTurntable/", "m_Label_OneCostNum  UILabel  20");
+		}
+	}
+
+	[Fact]
+	public void TheDownloadRewardIsTakenOnceTheSmallPackagesResourcesAreDownloaded()
+	{
+		using (GameRun game = SignIn())
+		{
+			// the device's native side says the package is the small one: the centre, opened again, lists the download reward
+			game.Exec("send GameAll SetUseLittleDataPk");
+			game.Exec("click UI_BusAct/m_uipos/m_TopTitle/m_Button_close");
+			game.WaitForScreen(10, "UI_RechargePack/");
+			game.Exec("click UI_RechargePack/m_UI_Pos/m_Anchor_Middle/m_Button_Close");
+			game.WaitForScreen(10, "m_Close_7day");
+			game.Exec("click m_Close_7day");
+			game.Exec("click m_Signin");
+			game.WaitForScreen(10, "m_Label_BusActInfo  UILabel  Download reward");
+			game.Exec("click m_Button_BusActInfo#10");
+			// the reward (ParameterConfig's ShareReward: Present 1902) waits for the resources
+			string before = game.WaitForScreen(10, "UI_BusActDownload/m_uipos/m_Button_StartDownload  ", "m_GetItem_Pos/UI_ItemIcon/m_num  UILabel  500");
+			Assert.DoesNotContain("UI_BusActDownload/m_uipos/m_Button_Get  ", before);
+			game.Exec("click UI_BusActDownload/m_uipos/m_Button_StartDownload");
+			game.WaitForScreen(30, "UI_BusActDownload/m_uipos/m_Button_Get  ");
+			// taking it shares first (type 1), then asks for the reward (type 2)
+			game.Exec("click UI_BusActDownload/m_uipos/m_Button_Get");
+			string taken = game.WaitForScreen(10, "UI_BusActDownload/m_uipos/m_Sprite_Got", "m_Label_Money  UILabel  1,500");
+			Assert.DoesNotContain("UI_BusActDownload/m_uipos/m_Button_Get  ", taken);
+			Assert.Equal(new byte[] { 3, 1, 2 }, game.Server.Requests().Where(r => r.m_usID == 1298).Select(r => r.m_body[0]).ToArray());
 		}
 	}
 
@@ -254,12 +382,12 @@ public class ActivityTests
 	}
 
 	[Fact]
-	public void TheFestivalGivesTheDaysComeSoFarAndRefusesTheDaysToCome()
+	public void TheFestivalGivesTheDaysComeSoFarRefusesTheDaysToComeAndSellsInItsShop()
 	{
 		using (GameRun game = SignIn())
 		{
 			game.Exec("click m_Button_FestivalActivity");
-			string festival = game.WaitForScreen(10, "m_Label_ActInfo  UILabel  Daily gifts", "m_Label_ActInfo  UILabel  Festival shop",
+			string festival = game.WaitForScreen(10, "m_Label_ActInfo  UILabel  Daily gifts", "m_Label_ActInfo  UILabel  Limited recharge", "m_Label_ActInfo  UILabel  Festival shop",
 				"m_Label_InfoName1  UILabel  Day 7", "m_Label_LastTime  UILabel  11/13 05:00 - 11/20 05:00");
 			// the festival began on the 13th: days 1-3 can be taken, 4-7 not yet
 			Assert.Equal(3, festival.Split('\n').Count(l => l.EndsWith("/m_ButtonGet  UIButton  -  enabled")));
@@ -267,6 +395,14 @@ public class ActivityTests
 			game.Exec("click UI_FestivalActivityInfo/m_uipos/m_GameObject_FestivalA1/m_GetItemGroup/m_ButtonGet#1");
 			game.WaitForScreen(10, "m_GetItemGroup/m_Sprite_Complete  UISprite");
 			Assert.Equal(new byte[] { 1, 1 }, game.Server.Requests().Single(r => r.m_usID == 1230).m_body);
+
+			// the festival shop (ShopActiveItem's shop 101): 2 tokens for 3 Health Potions, bought once of 3
+			game.Exec("click m_Button_ActInfo(Clone)#4");
+			game.WaitForScreen(10, "m_Label_Dec1  UILabel  Harvest goods for festival tokens.", "m_GameObject_FestivalA2/m_Label_lackNum  UILabel  0/3",
+				"m_GameObject_FestivalA2/m_Label_lackNum  UILabel  0/1");
+			game.Exec("click UI_FestivalActivityInfo/m_uipos/m_GameObject_FestivalA2/m_Button_exchange#1");
+			game.WaitForScreen(10, "m_GameObject_FestivalA2/m_Label_lackNum  UILabel  1/3");
+			Assert.Equal(new byte[] { 101, 0 }, game.Server.Requests().Single(r => r.m_usID == 1196).m_body);
 		}
 	}
 }
