@@ -111,6 +111,11 @@ public class WarTests
 
 			game.Exec("click GameObject_HunterTask0/2003");
 			game.WaitForScreen(10, "SelHero/m_AllHero/m_HeroGroup/UI_SelHeroHead/m_uipos/HeadPos/m_Hero_HeadIcon  UISprite  head_blade");
+
+			// the hunt won: its EctypeHunterReward row (1: 500 gold, 20 hunter exp) beside the battle's 100 gold
+			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
+			game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
+			game.WaitForScreen(60, "UI_EctypeResultWin/m_ItemList/m_ItemGroup/59/m_num  UILabel  20", "UI_EctypeResultWin/m_ItemList/m_ItemGroup/51/m_num  UILabel  600");
 		}
 	}
 
