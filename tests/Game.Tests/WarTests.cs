@@ -91,6 +91,7 @@ public class WarTests
 			string home = game.WaitForScreen(10, "m_Label_HunterTaskNam2  UILabel  Troll Bridge");
 			// the level's hunts (EctypeHunterExp: 5 a day, 2 done), the exp to the next level, each hunt's rewards
 			Assert.Contains("m_Label_HunterTitle  UILabel  Novice Hunter", home);
+			Assert.Contains("GameObject_HunterTitle/m_Label_DoubleMarkDec  UILabel  Double rewards today!", home);
 			Assert.Contains("m_Label_HunterTaskTimeNum  UILabel  3", home);
 			Assert.Contains("m_Label_HunterExpNum1  UILabel  60", home);
 			Assert.Contains("m_Label_HunterExpNum2  UILabel  100", home);
@@ -124,6 +125,8 @@ public class WarTests
 			string map = game.WaitForScreen(10, "m_Label_GoldRandName1  UILabel  Lv.20 Goblin Hoard", "m_Label_ExpRandName1  UILabel  Lv.25 Lost Library");
 			Assert.Contains("m_Label_GoldDailyName  UILabel  Lv.13 Gold Mine", map);
 			Assert.Contains("m_Label_ExpDailyName  UILabel  Lv.13 Sunken Ruins", map);
+			// a Wednesday: ActiveDouble row 1's double rewards
+			Assert.Contains("UI_ActDarkHunting/m_uipos/m_Label_DoubleMarkDec  UILabel  Double dark hunting rewards today!", map);
 
 			// a stage done today can't be fought again
 			game.Exec("click m_GameObject_ExpDaily");
@@ -193,6 +196,166 @@ public class WarTests
 			game.Exec("click m_ModelPos2");
 			screen = game.WaitForScreen(10, "Today's challenges are used up.");
 			Assert.DoesNotContain("HardTypePassFrame/", screen);
+		}
+	}
+
+	[Fact]
+	public void SpringHuntingSweepsToTheRoadsChestBuysYesterdaysRewardAndShowsTheNextBoss()
+	{
+		using (GameRun game = InTheCity())
+		{
+			game.Exec("click m_Button_war#4");
+			string road = game.WaitForScreen(10, "m_Button_Sweep/m_Label_Sweep  UILabel  Sweep to stage 3", "m_Label_CurStepNum  UILabel  Stage 1");
+			Assert.Contains("m_MonsterPos3/UI_Point_All/m_SpringHunting_Name/m_Label_SpringHunting_Name  UILabel  Stage 3", road);
+			Assert.Contains("m_Button_Reward/m_Label_Reward  UILabel  3", road);
+			// the stages passed before are swept before a fight
+			game.Exec("click m_Button_Battle");
+			game.WaitForScreen(10, "Sweep the stages you have passed first.");
+
+			// yesterday's reward (EctypeCrusadeReward row 3) at its price
+			game.Exec("click m_Button_Reward");
+			string offer = game.WaitForScreen(10, "m_Label_DiscountBuyItemName  UILabel  Supply Chest");
+			Assert.Contains("m_Label_OriPriceNum  UILabel  40", offer);
+			game.Exec("click m_Button_DiscountBuy");
+			game.Exec("wait 30");
+			Assert.Equal(new byte[] { 2, 3 }, Body(game, 1171));
+
+			game.Exec("click m_Button_Sweep");
+			game.WaitForScreen(10, "m_Label_SweepRound  UILabel  Stage 3 swept");
+			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
+			game.Exec("click m_GameObject_Top/m_Button_close");
+			game.Exec("click m_Button_war#4");
+			game.WaitForScreen(10, "m_Label_CurStepNum  UILabel  Stage 4");
+
+			// the road's chest, then the next road's boss with the blood it lost before
+			game.Exec("click m_Button_Chest");
+			game.WaitForScreen(10, "UI_BaoXiangGetInfo/m_ItemGroup/UI_ItemIcon/m_name  UILabel  Supply Chest", "UI_BaoXiangGetInfo/m_Button_Close  UIEventListener");
+			Assert.Equal(new byte[] { 3 }, Body(game, 1169));
+			game.Exec("click UI_BaoXiangGetInfo/m_Button_Close");
+			game.Exec("wait 300");                              // the hero walks on and the map changes
+			game.WaitForScreen(10, "m_MonsterPos1/UI_Point_All/m_SpringHunting_Name/m_Label_SpringHunting_Name  UILabel  Stage 4");
+			game.Exec("click m_Button_Battle");
+			string boss = game.WaitForScreen(10, "m_Label_Descript  UILabel  The Forest Troll blocks the spring road.");
+			Assert.Contains("m_EnemyLineup/UI_MonsterHead/m_HPv  UISlider  0.6", boss);
+			game.Exec("click UI_ActSpringHuntingBattleInfo/m_uipos/m_Enter");
+			game.WaitForScreen(10, "SelHero/m_Anchor_BottomCenter/m_Enter");
+		}
+	}
+
+	[Fact]
+	public void ARestartTheServerRefusesLeavesTheSpringHuntWhereItWas()
+	{
+		// VIP 8 may start the spring hunt again once its passed stages are swept
+		string script = GameServer.Script.Default.Replace("Byte:30 Int:520 Byte:1 Int:0 Byte:0 Int:0", "Byte:30 Int:520 Byte:1 Int:0 Byte:8 Int:0")
+			.Replace("on 1189: 5104 Byte:0", "on 1189: 5104 Byte:1");
+		using (GameRun game = InTheCity(script))
+		{
+			game.Exec("click m_Button_war#4");
+			game.WaitForScreen(10, "m_Label_CurStepNum  UILabel  Stage 1");
+			game.Exec("click m_Button_Sweep");
+			game.WaitForScreen(10, "m_Label_SweepRound  UILabel  Stage 3 swept");
+			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
+			game.Exec("click m_GameObject_Top/m_Button_close");
+			game.Exec("click m_Button_war#4");
+			game.WaitForScreen(10, "m_Label_CurStepNum  UILabel  Stage 4", "UI_ActSpringHunting/m_uipos/m_Button_Reset");
+			game.Exec("click m_Button_Reset");
+			game.Exec("click UI_MessageConfirm/m_uipos/m_Button_BuyDiamond");
+			game.Exec("wait 30");
+			Assert.Equal(1, Count(game, 1189));
+			string road = game.WaitForScreen(10, "UI_ActSpringHunting/m_uipos/m_Button_Reset");
+			Assert.DoesNotContain("UI_ActSpringHunting/m_uipos/m_Button_Sweep", road);
+		}
+	}
+
+	[Fact]
+	public void TheVortexShowsItsWorldTakesAStarBoxSweepsAThreeStarStageAndRefusesABuyAboveTheVip()
+	{
+		using (GameRun game = InTheCity())
+		{
+			// the frontier world (the second: the first cleared), its stars, the day's fights left (VortexNum 5, 3 fought)
+			game.Exec("click m_Button_war#6");
+			string vortex = game.WaitForScreen(10, "m_Label_VortexTitleName  UILabel  Frozen Vortex", "m_Label_VortexTimeNum  UILabel  2");
+			Assert.Contains("m_Label_Box1  UILabel  3", vortex);
+			Assert.Contains("m_Label_StarNum2  UILabel  6", vortex);
+			Assert.Contains("m_GameObject_Group2Pos_0/UI_VortexPoint/m_Sprite_BossPointBgWin", vortex);
+			Assert.Contains("m_GameObject_Group2Pos_1/UI_VortexPoint/m_Sprite_BossPointBg", vortex);
+
+			// the first star box (3 stars reached): EctypeStarReward 204 taken, the world asked for again
+			game.Exec("click m_Button_Box1");
+			game.WaitForScreen(10, "m_Label_WinNumTitle  UILabel  3 stars in the Frozen Vortex");
+			int asked = Count(game, 1264);
+			game.Exec("click UI_Vortex_GetReward/m_GameObject_GetReward/m_Button_Confirm");
+			game.Exec("wait 30");
+			Assert.Equal(new byte[] { 204, 0, 0, 0 }, Body(game, 1108));
+			Assert.True(Count(game, 1264) > asked);
+
+			// a three-star stage is swept: one fight of the day's
+			game.Exec("click m_GameObject_Group2Pos_0/UI_VortexPoint/m_Sprite_BossPointBgWin");
+			game.WaitForScreen(10, "m_Label_LevelTitle2  UILabel  Ice Gate", "m_Label_sweep10time  UILabel  Sweep 2 times");
+			game.Exec("click m_Button_sweep1time");
+			game.WaitForScreen(10, "UI_SweepInfo/m_GameObject_SweepList/m_GameObject_ItemRewardPos/m_GameObject_ItemPos1/UI_ItemIcon/m_num  UILabel  2",
+				"m_Label_VortexTimeNum  UILabel  1");
+			Assert.Equal(new byte[] { 1, 0, 9, 0, 0 }, Body(game, 1143));
+			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
+			game.Exec("click UI_VortexBattleInfo/m_uipos/m_TopTitle/m_Button_Close");
+
+			// no buys at VIP 0
+			game.Exec("click m_Button_BuyVortexTime");
+			game.Exec("click UI_Vortex/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "UI_MessageConfirm/m_uipos/m_Label_MessageConfirmText");
+			Assert.Equal(0, Count(game, 1265));
+
+			// the next stage's team
+			game.Exec("click m_GameObject_Group2Pos_1/UI_VortexPoint/m_Sprite_BossPointBg");
+			game.WaitForScreen(10, "m_Label_LevelTitle2  UILabel  Frost Queen");
+			game.Exec("click UI_VortexBattleInfo/m_uipos/Anchor_Bottom/GameObject_LeveInt/m_Button_Enter");
+			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead/m_uipos/HeadPos/m_Hero_HeadIcon  UISprite  head_blade");
+		}
+	}
+
+	[Fact]
+	public void NoMansLandShowsItsFoesBuysAFightRefreshesShowsAFoeAndTheRanksAndTheirRewards()
+	{
+		using (GameRun game = InTheCity())
+		{
+			// three foes, each a stage's monster with its EctypeNoManLandAddValueCfg mood; the top three
+			game.Exec("click m_Button_war#7");
+			string land = game.WaitForScreen(10, "m_GameObject_EctypeEnter(Clone)/m_Label_MonsterName  UILabel  [e878ff]Savage Stone Giant[-]",
+				"m_Label_ScoreRankPlayerName  UILabel  Brann");
+			Assert.Contains("m_GameObject_EctypeEnter(Clone)/m_Label_MonsterName  UILabel  [8cd96b]Weak Ogre Chief[-]", land);
+			Assert.Contains("m_Label_TotalScore  UILabel  340", land);
+			Assert.Equal(new byte[] { 1 }, Body(game, 1279));
+
+			// the day's ten free fights used: the buy button, one bought
+			Assert.Contains("m_Label_TodayLeftOverTime  UILabel  Fights left today: 0", land);
+			game.Exec("click m_Button_BuyTime");
+			game.Exec("click UI_EctypeNoManLand/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "m_Label_TodayLeftOverTime  UILabel  Fights left today: 1", "m_Label_BuyNum  UILabel  1/6");
+
+			// new foes (a free refresh), once the foes have all come in
+			game.WaitForScreen(10, "UI_EctypeNoManLand/m_uipos/m_Button_Refresh  UIButton  -  enabled");
+			game.Exec("click m_Button_Refresh");
+			string fresh = game.WaitForScreen(10, "m_GameObject_EctypeEnter(Clone)/m_Label_MonsterName  UILabel  [5aa0ff]Savage Ogre Chief[-]",
+				"m_Label_RefreshFreeTimeNum  UILabel  2");
+			Assert.Contains("m_Label_MonsterName  UILabel  [8cd96b]Weak Stone Giant[-]", fresh);
+			Assert.Equal(1, Count(game, 1277));
+
+			game.Exec("click m_Button_EctypeEnter#2");
+			string foe = game.WaitForScreen(10, "UI_EctypeNoManLandInfo/GameObject_pos/m_Label_EctypeName  UILabel  [5aa0ff]Savage Ogre Chief[-]");
+			Assert.Contains("m_Label_AddValueProperty  UILabel  HP +50%Attack +30%", foe);
+			Assert.Contains("m_Label_KillScore  UILabel  120", foe);
+			game.Exec("click UI_EctypeNoManLandInfo/GameObject_pos/m_Enter");
+			game.WaitForScreen(10, "SelHero/m_Anchor_BottomCenter/m_Enter");
+			game.Exec("click SelHero/m_Back");
+
+			// the ranks with the players, then the rank rewards (EctypeNoManLandReward)
+			game.Exec("click m_Button_UnionPvPAllRank");
+			string ranks = game.WaitForScreen(10, "m_RankSigle(Clone)/m_Label_PersonName  UILabel  Brann", "m_Label_MyRank  UILabel  Rank 2");
+			Assert.Contains("m_RankSigle(Clone)/m_Label_PersonLvNum  UILabel  32", ranks);
+			Assert.Equal(new byte[] { 0 }, Body(game, 1279));
+			game.Exec("click m_Button_RewardList");
+			string rewards = game.WaitForScreen(10, "m_GameObject_RankMainRewardView(Clone)/m_Label_RankMainRewardNum1  UILabel  Rank 2 - 3");
+			Assert.Contains("m_GameObject_RankMainRewardView(Clone)/m_Label_RankMainRewardNum2  UILabel  Rank 4 - 10", rewards);
 		}
 	}
 }
