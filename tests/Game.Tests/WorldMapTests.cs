@@ -18,8 +18,9 @@ public class WorldMapTests
 		game.Exec("click m_Button_Guest");
 		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
 		game.Exec("click m_MissionEnter");
-		game.WaitForScreen(30, "m_Label_AreaName  UILabel  Green Vale (Normal)");
-		game.Exec("wait 60");                                   // the camera flies down to the flags
+		// the flags stand once the leader's model has loaded; the camera then flies down to them
+		game.WaitForScreen(30, "m_Label_AreaName  UILabel  Green Vale (Normal)", "m_Label_StarNum_normal  UILabel  6/9");
+		game.Exec("wait 60");
 		return game;
 	}
 
@@ -64,7 +65,8 @@ public class WorldMapTests
 			game.Exec("click MapPoint_normal/1202");
 			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Slime Meadow", "m_Label_NeedPower  UILabel  6", "m_RewardItemGroup/UI_ItemIcon  UISprite  icon_jelly");
 			Fight(game);
-			game.WaitForScreen(60, "UI_EctypeResultWin/m_ButtoneNext", "m_ItemGroup/1201/m_num  UILabel  2", "m_Label_AccountExp  UILabel  +20");
+			game.WaitForScreen(60, "UI_EctypeResultWin/m_ButtoneNext", "m_ItemGroup/1201/m_num  UILabel  2", "m_Label_AccountExp  UILabel  +20",
+				"m_Reward/m_AccountExp  UISlider  0.4", "m_HeroList/m_HeroHead(Clone)/m_ExpGroup/m_HeroExp  UISlider  0.83");   // the lord's bar and Blade's moved on
 
 			byte[] begin = Body(game, 1116);
 			Assert.Equal(new byte[] { 1, 13, 0 }, begin.Take(3).ToArray());
