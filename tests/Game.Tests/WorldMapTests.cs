@@ -114,7 +114,7 @@ public class WorldMapTests
 			game.Exec("click m_PassItemGroup/m_Button_PassItem#1");
 			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Training Ground 1");
 			game.Exec("click m_Onesweep");
-			game.WaitForScreen(10, "UI_SweepInfo/m_GameObject_SweepList/GameObject_SweepInfoTitle/m_Label_SweepRound  UILabel  Sweep 1",
+			game.WaitForScreen(10, "UI_SweepInfo/m_GameObject_SweepList/GameObject_SweepInfoTitle/m_Label_SweepRound  UILabel  Sweep 1 times",
 				"m_GameObject_ItemPos3/UI_ItemIcon  UISprite  icon_jelly");
 			Assert.Equal(new byte[] { 1, 1, 0, 0, 0 }, Body(game, 1143));   // one round of stage 1
 			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
