@@ -48,6 +48,39 @@ public class PvPTests
 		return game.Server.Requests().Last(r => r.m_usID == id).m_body;
 	}
 
+	const string MyRank = "UI_RankList/m_uipos/m_RankView/MyRank/";
+
+	[Fact]
+	public void TheHubAndTheArenaRanksShowTheArenaDataOfTheStartAndItsHourlyPoints()
+	{
+		using (GameRun game = new GameRun())
+		{
+			// the hub's cards: the arena rank and 3-v-3's battles from the login's arena data, the season
+			ToHub(game);
+			string hub = game.WaitForScreen(10, "m_GameObject_PVPTypeRank/GameObject_Rank/m_Label_RankNum  UILabel  35", "m_Label_PVP_Season  UILabel  Season 3");
+			Assert.Contains("m_GameObject_PVPTypeMoreHero/m_Label_LastTimePvpMoreHero  UILabel  3", hub);
+			Assert.Equal(new byte[] { 1, 0, 0, 0, 0 }, Body(game, 1140));
+
+			// the city's arena ranks: the lists asked one after another, the own place and the defence team's power
+			game.Exec("click UI_PVPEnter/m_uipos/m_TopTitle/m_Button_close");
+			game.Exec("click m_Button_Rank");
+			game.WaitForScreen(10, "UI_RankList/m_uipos/RankType/TypePanel/m_Button_PVPRank1");
+			game.Exec("click m_Button_PVPRank1");
+			string ranks = game.WaitForScreen(10, MyRank + "m_Label_TodayRank  UILabel  35", "m_UI_PvPRankInfo(Clone)/m_Label_PlayerName  UILabel  Brann");
+			Assert.Equal(new byte[] { 4, 5, 6, 7, 8 }, game.Server.Requests().Where(r => r.m_usID == 1140).Skip(1).Select(r => r.m_body[0]));
+			Assert.Contains(MyRank + "m_GameObject_MyPower/m_Label_MyPowerBg  UILabel  637", ranks);
+
+			// the points: the login's, then an hour's share of PVPIntegralReward for rank 35 five minutes on
+			game.Exec("click m_Button_PVPRank2");
+			game.WaitForScreen(10, MyRank + "m_GameObject_MyPlayerPoint/m_Label_MyPointNum  UILabel  1200");
+			game.Exec("wait 9000");
+			game.Exec("click m_Button_PVPRank1");
+			game.WaitForScreen(10, MyRank + "m_Label_TodayRank  UILabel  35");
+			game.Exec("click m_Button_PVPRank2");
+			game.WaitForScreen(10, MyRank + "m_GameObject_MyPlayerPoint/m_Label_MyPointNum  UILabel  1212");
+		}
+	}
+
 	const string Case = "m_GameObject_Case/m_GameObject_CasePos";
 
 	[Fact]
