@@ -244,4 +244,102 @@ public class PvPTests
 			Assert.DoesNotContain("UI_SelHeroMorePvP/", game.Exec("show"));
 		}
 	}
+
+	const string Area0 = "m_GameObject_WarMapPos0/UI_UnionPvPFinalMapInfo/m_uipos/";
+	const string Post = "m_GameObject_PointList1/UI_UnionPvPFinalInfo/m_uipos/";
+
+	// unionfinal.script at another time of the finals' Saturday (17:13 the first defence, 18:45 the defence set,
+	// 20:28 the battle) and 1253's stage byte
+	static string FinalsAt(uint time, int stage)
+	{
+		return Script("unionfinal.script").Replace("UInt:1700327600", "UInt:" + time).Replace("on 1253: 5171 Byte:2 Byte:1", "on 1253: 5171 Byte:2 Byte:" + stage);
+	}
+
+	static void ToFinals(GameRun game)
+	{
+		ToCity(game);
+		game.Exec("click m_Button_ArmyGroup");
+		game.WaitForScreen(10, "UI_UnionBuild/m_uipos/m_Label_UnionName  UILabel  Lions");
+		game.Exec("click m_Button_PvP2");
+		game.Exec("click m_Button_UnionPvP2");
+	}
+
+	[Fact]
+	public void TheFinalsShowTheOpponentAndTheAreasSignTheTeamsAndRefuseTheOneKeyOnTheFirstDay()
+	{
+		using (GameRun game = new GameRun(Script("unionfinal.script")))
+		{
+			// the opposing union and points, the result so far, each area's posts (UnionFinalMatchMain) less those taken
+			ToFinals(game);
+			string finals = game.WaitForScreen(10, "GameObject_Process/m_Label_UnionName1  UILabel  Ravens", Area0 + "m_Label_MapLastNum  UILabel  2");
+			Assert.Contains("GameObject_Process/m_Label_UnionNum0  UILabel  120", finals);
+			Assert.Contains("m_Label_PvPFinalType  UILabel  The grand final", finals);
+			Assert.Contains(Area0 + "m_Label_Map  UILabel  High Keep", finals);
+			Assert.Contains("m_GameObject_WarMapPos2/UI_UnionPvPFinalMapInfo/m_uipos/m_Label_MapLastNum  UILabel  5", finals);
+
+			// sending every team at once is refused on the first day
+			game.Exec("click m_Button_OneAddTeam");
+			game.WaitForScreen(10, "On the first day the teams are placed by hand.");
+			Assert.Equal(0, Count(game, 1252));
+
+			// the own teams, then signing them (the teams short of five go as none)
+			game.Exec("click UI_UnionPvPFinal/m_uipos/m_Anchor_Center/m_GameObject_ProcessFirst/m_Button_EditTeam");
+			game.WaitForScreen(10, "UI_UnionPvPFinalShowTeam/m_uipos/m_Button_EditTeam");
+			Assert.Equal(1, Count(game, 1248));
+			game.Exec("click UI_UnionPvPFinalShowTeam/m_uipos/m_Button_EditTeam");
+			game.WaitForScreen(10, "UI_UnionPvPFinalEditTeam/m_uipos/m_Label_MainTeamNum0  UILabel  1/5");
+			game.Exec("click m_Button_TeamUpdateInfoConfirm");
+			Assert.Equal(new byte[] { 0 }, Await(game, 1251));
+			game.WaitForScreen(10, "UI_UnionPvPFinalShowTeam/");
+			Assert.Equal(2, Count(game, 1248));
+		}
+	}
+
+	[Fact]
+	public void OnceTheDefenceIsSetTheTeamsArePlacedTakenOffAndSentAtOnce()
+	{
+		using (GameRun game = new GameRun(FinalsAt(1700333100, 1)))
+		{
+			// the High Keep: Aria's team on the second post; the player's team to the first empty one
+			ToFinals(game);
+			game.WaitForScreen(10, Area0 + "m_Button_Map");
+			game.Exec("click " + Area0 + "m_Button_Map");
+			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  AriaTeam 2");
+			game.Exec("click UI_UnionPvPFinalMap/m_uipos/m_Button_AddTeam");
+			game.WaitForScreen(10, "m_GameObject_FirstLeader/m_Button_AddTeam");
+			game.Exec("click m_GameObject_FirstLeader/m_Button_AddTeam#1");
+			game.Exec("click UI_UnionPvPFinalTeamList/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  HeroTeam 1");
+			Assert.Equal(new byte[] { 0x11, 0x27, 0, 0, 0, 0, 0 }, Body(game, 1243));
+
+			// Aria's team taken off; the push puts it on the Middle Keep
+			game.Exec("click " + Post + "m_Button_DelTeam#2");
+			Assert.Equal(new byte[] { 0x22, 0x4E, 0, 0, 0, 0, 1 }, Await(game, 1250));
+			game.Exec("click UI_UnionPvPFinalMap/m_uipos/m_CloseButton");
+			game.WaitForScreen(10, "m_GameObject_WarMapPos1/UI_UnionPvPFinalMapInfo/m_uipos/m_Label_MapLastNum  UILabel  3", Area0 + "m_Label_MapLastNum  UILabel  2");
+
+			// every signed team sent at once
+			game.Exec("click m_Button_OneAddTeam");
+			game.Exec("click UI_UnionPvPFinal/m_uipos/m_GameObject_Tip/m_Button_Confirm");
+			game.WaitForScreen(10, "The teams are sent to their posts.");
+		}
+	}
+
+	[Fact]
+	public void InTheBattleAPostOfTheOpponentIsAttacked()
+	{
+		using (GameRun game = new GameRun(FinalsAt(1700339300, 3)))
+		{
+			// the opponent's High Gate: Corin on the second post
+			ToFinals(game);
+			game.WaitForScreen(10, Area0 + "m_Button_Map");
+			game.Exec("click " + Area0 + "m_Button_Map");
+			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  CorinTeam 1", "UI_UnionPvPFinalMap/m_uipos/m_Label_MapName  UILabel  High Gate");
+			game.Exec("click " + Post + "m_Button_Battle#2");
+			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
+			Assert.Equal(1, Count(game, 1255));
+			game.Exec("click m_Enter");
+			Assert.Equal(new byte[] { 0, 1, 1, 1 }, Await(game, 1246));
+		}
+	}
 }
