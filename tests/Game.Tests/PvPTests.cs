@@ -23,6 +23,10 @@ public class PvPTests
 	static void ToHub(GameRun game)
 	{
 		ToCity(game);
+		// the season (1280) is asked late in the login and the hub shows it as it opens
+		Await(game, 1280);
+		System.Threading.Thread.Sleep(50);
+		game.Exec("wait 5");
 		game.Exec("click m_Pvp");
 		game.WaitForScreen(10, "UI_PVPEnter/m_uipos/m_Famous");
 	}
@@ -84,7 +88,7 @@ public class PvPTests
 	const string Case = "m_GameObject_Case/m_GameObject_CasePos";
 
 	[Fact]
-	public void TheLadderShowsTheSeasonTheRewardsTheChestsAndAMatch()
+	public void TheLadderShowsTheSeasonTheRewardsTheChestsAndAMatchFought()
 	{
 		using (GameRun game = new GameRun())
 		{
@@ -129,13 +133,26 @@ public class PvPTests
 			game.Exec("click m_Button_Fight");
 			game.WaitForScreen(10, "Pick at least one hero.");
 			Assert.Equal(0, Count(game, 1353));
+
+			// a hero picked, the fight against Aria's team: lost, the points and the rank of the reply
+			game.Exec("click m_Button_Choose");
+			game.WaitForScreen(10, "m_HeroGroup/UI_SelHeroHead");
+			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
+			game.Exec("click m_Button_PvPConfirm");
+			game.Exec("wait 10");
+			game.Exec("click m_Button_Fight");
+			string end = game.WaitForScreen(90, "m_RankLose/m_Label_RankNumLose  UILabel  13", "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  1985");
+			Assert.Contains("m_RankLose/m_Label_RankAddNumLose  UILabel  1", end);
+			Assert.Equal(0, Body(game, 1354)[0]);
 		}
 	}
 
 	const string Row = "m_GameObject_PlayerPos/m_GameObject_Player0(Clone)/";
 
+	const string Cards = "UI_RandomReward/m_uipos/GameObject_Reward/GameObject_LuckReward";
+
 	[Fact]
-	public void ThreeVThreeListsTheOpponentsAndTheChestsAndStartsAChallengeWithTheTeam()
+	public void ThreeVThreeListsTheOpponentsAndTheChestsAndAChallengeWonTurnsACard()
 	{
 		using (GameRun game = new GameRun())
 		{
@@ -162,6 +179,16 @@ public class PvPTests
 			game.WaitForScreen(10, "Fill the first team before the second.");
 			game.Exec("click m_Enter");
 			Assert.Equal(new byte[] { 2, 1, 1 }, Await(game, 1207));
+
+			// the fight against Sentry's team, won: the end asked with the code's outcome, then the turn cards of the push;
+			// a card turned gives what the reply held
+			game.WaitForScreen(90, Cards + "3/m_GameObject_RewardIcon3/UI_ItemIcon/m_name  UILabel  Gold");
+			Assert.Equal(new byte[] { 1, 1, 1 }, Body(game, 1208).Take(3));
+			game.Exec("click m_Button_confirm");
+			game.Exec("wait 100");
+			game.Exec("click m_Button_pay0");
+			game.WaitForScreen(10, Cards + "0/m_GameObject_RewardIcon0/UI_ItemIcon/m_name  UILabel  Health Potion");
+			Assert.Equal(new byte[] { 1 }, Body(game, 1178));
 		}
 	}
 
@@ -191,7 +218,7 @@ public class PvPTests
 	}
 
 	[Fact]
-	public void TheUnionMatchShowsThePointsReportsRewardsTakesADefenceBuysABattleAndChallenges()
+	public void TheUnionMatchShowsThePointsReportsRewardsTakesADefenceBuysABattleAndWinsAChallenge()
 	{
 		using (GameRun game = new GameRun(Script("union.script") + Script("unionpvp.script")))
 		{
@@ -227,6 +254,10 @@ public class PvPTests
 			game.Exec("click " + Enemy + "0(Clone)/m_Button_Challenge(Clone)");
 			game.Exec("click m_Enter");
 			Assert.Equal(new byte[] { 0, 1, 1 }, Await(game, 1234));
+
+			// the fight, won: UnionMatchNum's fixed points for level 35, then the reply's extra points
+			game.WaitForScreen(90, "m_Label_UnionPointPvPGetNumRegular  UILabel  20", "m_Label_UnionPointPvPGetNum  UILabel  30");
+			Assert.Equal(1, Body(game, 1235)[0]);
 		}
 	}
 
@@ -326,7 +357,7 @@ public class PvPTests
 	}
 
 	[Fact]
-	public void InTheBattleAPostOfTheOpponentIsAttacked()
+	public void InTheBattleAPostOfTheOpponentIsAttackedAndWon()
 	{
 		using (GameRun game = new GameRun(FinalsAt(1700339300, 3)))
 		{
@@ -340,6 +371,11 @@ public class PvPTests
 			Assert.Equal(1, Count(game, 1255));
 			game.Exec("click m_Enter");
 			Assert.Equal(new byte[] { 0, 1, 1, 1 }, Await(game, 1246));
+
+			// the fight, won: the High Keep's points and rewards (UnionFinalMatchMain) against Corin
+			string won = game.WaitForScreen(90, "m_uiposWin/m_Label_PlayerName2  UILabel  Corin", "m_uiposWin/m_Label_PointScoreNum  UILabel  30");
+			Assert.Contains("m_RewardPos/UI_ItemIcon/m_num  UILabel  1000", won);
+			Assert.Equal(1, Body(game, 1247)[0]);
 		}
 	}
 }
