@@ -167,6 +167,10 @@ public class PvPTests
 			Assert.Single(Regex.Matches(list, Regex.Escape(Row + "Label_Win0  UILabel")));
 			// two wins today: the third's chest shows the PVPMoreHeroMain row of the login's level
 			Assert.Contains("m_Label_DoubleMarkDec  UILabel  Double rewards today!", list);
+			// the weakest's team
+			game.Exec("click Button_Player0#1");
+			game.WaitForScreen(10, "UI_PvPMoreHeroCheckList/GameObject_pos/m_Label_PlayerName  UILabel  Sentry", "m_FristTeamGroupPos/UI_HeroHead2/m_Label_lv  UILabel  28");
+			game.Exec("click UI_PvPMoreHeroCheckList/GameObject_pos/m_Button_Close");
 			game.Exec("click m_Sprite_RewardBox1");
 			string chest = game.WaitForScreen(10, "m_Label_Title1Preview  UILabel  The chest for 3 wins");
 			Assert.Contains("m_RewardPosPreview/UI_ItemIcon/m_num  UILabel  2000", chest);
@@ -273,6 +277,28 @@ public class PvPTests
 			game.Exec("click " + Enemy + "0(Clone)/m_Button_Challenge(Clone)");
 			game.Exec("wait 10");
 			Assert.DoesNotContain("UI_SelHeroMorePvP/", game.Exec("show"));
+		}
+	}
+
+	const string Rewards = "m_GameObject_UnionRankMainReward(Clone)/m_GameObject_UnionRankMainRewardView/";
+
+	[Fact]
+	public void TheUnionMatchsRanksListTheRewardsOfUnionMatchReward()
+	{
+		using (GameRun game = new GameRun(Script("union.script")))
+		{
+			ToCity(game);
+			game.Exec("click m_Button_ArmyGroup");
+			game.WaitForScreen(10, "UI_UnionBuild/m_uipos/m_Label_UnionName  UILabel  Lions");
+			game.Exec("click m_Button_Top10");
+			game.WaitForScreen(10, "UI_UnionPvPRank/m_Button_ChagneRankingReward");
+			// the unions' rewards (match type 1), then the players' (3)
+			game.Exec("click m_Button_ChagneRankingReward");
+			string unions = game.WaitForScreen(10, Rewards + "m_Label_UnionRankMainRewardNum  UILabel  Rank 3", "m_GameObject_MyUnion/m_Label_MuDec3  UILabel  Rank 7");
+			Assert.Contains(Rewards + "m_GameObject_UnionRankMainRewardPos1/UI_ItemIcon/m_num  UILabel  50K", unions);
+			game.Exec("click m_Button_ChagneRanking2Reward");
+			string players = game.WaitForScreen(10, Rewards + "m_GameObject_UnionRankMainRewardPos1/UI_ItemIcon/m_num  UILabel  10K");
+			Assert.Equal(2, Regex.Matches(players, Regex.Escape(Rewards + "m_Label_UnionRankMainRewardNum  UILabel")).Count);
 		}
 	}
 
