@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Text;
 
 namespace GameServer
@@ -22,14 +21,13 @@ namespace GameServer
 		public byte[] m_body;
 		/// <summary>"close" in place of a reply id: the server closes the connection here.</summary>
 		public bool m_bClose;
-		// "on ID @N=V [@N=V ...]:" the rule holds only for a request whose body byte N is V (each of them)
-		public int[] m_aiWhenAt = new int[0];
-		public byte[] m_aucWhenIs = new byte[0];
+		// "on ID @N=V @M=W:" the rule holds only for a request whose body byte N is V and byte M is W
+		public List<KeyValuePair<int, byte>> m_When = new List<KeyValuePair<int, byte>>();
 	}
 
 	/// <summary>
 	/// The script: lines "on REQUEST [@N=V ...]: REPLY [uid=N] [dialog=N] [obj=N] [line=N] Kind:value ..." (with @N=V the
-	/// rule holds only when the request's body byte N is V, each of them, e.g. a result the client sends),
+	/// rule holds only when the request's body byte N is V, e.g. a result the client sends; with several, all of them),
 	/// or "on REQUEST: close" (the server closes the connection there, as a dropped link).
 	/// Several rules for one request are sent in file order; a line ending in '\' goes on on the next;
 	/// a line starting with '#' is a comment.
@@ -74,13 +72,10 @@ namespace GameServer
 					if (words.Count == 0)
 						throw new FormatException("no reply id");
 					Reply reply = new Reply();
-					reply.m_aiWhenAt = new int[(on.Length - 1) / 2];
-					reply.m_aucWhenIs = new byte[reply.m_aiWhenAt.Length];
-					for (int c = 0; c < reply.m_aiWhenAt.Length; c++)
-					{
-						reply.m_aiWhenAt[c] = int.Parse(on[1 + 2 * c]);
-						reply.m_aucWhenIs[c] = byte.Parse(on[2 + 2 * c]);
-					}
+					if (on.Length % 2 != 1)
+						throw new FormatException("a condition reads @N=V");
+					for (int i = 1; i + 1 < on.Length; i += 2)
+						reply.m_When.Add(new KeyValuePair<int, byte>(int.Parse(on[i]), byte.Parse(on[i + 1])));
 					reply.m_bClose = words[0] == "close";
 					if (!reply.m_bClose)
 						reply.m_usID = ushort.Parse(words[0]);
@@ -112,7 +107,7 @@ namespace GameServer
 			List<Reply> replies;
 			if (!m_rules.TryGetValue(request, out replies))
 				return new List<Reply>();
-			return replies.FindAll(r => r.m_aiWhenAt.Select((at, c) => at < body.Length && body[at] == r.m_aucWhenIs[c]).All(b => b));
+			return replies.FindAll(r => r.m_When.TrueForAll(w => w.Key < body.Length && body[w.Key] == w.Value));
 		}
 
 		static void Put(Packet body, string word)

@@ -23,6 +23,10 @@ public class PvPTests
 	static void ToHub(GameRun game)
 	{
 		ToCity(game);
+		// the season (1280) is asked late in the login and the hub shows it as it opens
+		Await(game, 1280);
+		System.Threading.Thread.Sleep(50);
+		game.Exec("wait 5");
 		game.Exec("click m_Pvp");
 		game.WaitForScreen(10, "UI_PVPEnter/m_uipos/m_Famous");
 	}
@@ -48,10 +52,43 @@ public class PvPTests
 		return game.Server.Requests().Last(r => r.m_usID == id).m_body;
 	}
 
+	const string MyRank = "UI_RankList/m_uipos/m_RankView/MyRank/";
+
+	[Fact]
+	public void TheHubAndTheArenaRanksShowTheArenaDataOfTheStartAndItsHourlyPoints()
+	{
+		using (GameRun game = new GameRun())
+		{
+			// the hub's cards: the arena rank and 3-v-3's battles from the login's arena data, the season
+			ToHub(game);
+			string hub = game.WaitForScreen(10, "m_GameObject_PVPTypeRank/GameObject_Rank/m_Label_RankNum  UILabel  35", "m_Label_PVP_Season  UILabel  Season 3");
+			Assert.Contains("m_GameObject_PVPTypeMoreHero/m_Label_LastTimePvpMoreHero  UILabel  3", hub);
+			Assert.Equal(new byte[] { 1, 0, 0, 0, 0 }, Body(game, 1140));
+
+			// the city's arena ranks: the lists asked one after another, the own place and the defence team's power
+			game.Exec("click UI_PVPEnter/m_uipos/m_TopTitle/m_Button_close");
+			game.Exec("click m_Button_Rank");
+			game.WaitForScreen(10, "UI_RankList/m_uipos/RankType/TypePanel/m_Button_PVPRank1");
+			game.Exec("click m_Button_PVPRank1");
+			string ranks = game.WaitForScreen(10, MyRank + "m_Label_TodayRank  UILabel  35", "m_UI_PvPRankInfo(Clone)/m_Label_PlayerName  UILabel  Brann");
+			Assert.Equal(new byte[] { 4, 5, 6, 7, 8 }, game.Server.Requests().Where(r => r.m_usID == 1140).Skip(1).Select(r => r.m_body[0]));
+			Assert.Contains(MyRank + "m_GameObject_MyPower/m_Label_MyPowerBg  UILabel  637", ranks);
+
+			// the points: the login's, then an hour's share of PVPIntegralReward for rank 35 five minutes on
+			game.Exec("click m_Button_PVPRank2");
+			game.WaitForScreen(10, MyRank + "m_GameObject_MyPlayerPoint/m_Label_MyPointNum  UILabel  1200");
+			game.Exec("wait 9000");
+			game.Exec("click m_Button_PVPRank1");
+			game.WaitForScreen(10, MyRank + "m_Label_TodayRank  UILabel  35");
+			game.Exec("click m_Button_PVPRank2");
+			game.WaitForScreen(10, MyRank + "m_GameObject_MyPlayerPoint/m_Label_MyPointNum  UILabel  1212");
+		}
+	}
+
 	const string Case = "m_GameObject_Case/m_GameObject_CasePos";
 
 	[Fact]
-	public void TheLadderShowsTheSeasonTheRewardsTheChestsAndAMatch()
+	public void TheLadderShowsTheSeasonTheRewardsTheChestsAndAMatchFought()
 	{
 		using (GameRun game = new GameRun())
 		{
@@ -96,13 +133,26 @@ public class PvPTests
 			game.Exec("click m_Button_Fight");
 			game.WaitForScreen(10, "Pick at least one hero.");
 			Assert.Equal(0, Count(game, 1353));
+
+			// a hero picked, the fight against Aria's team: lost, the points and the rank of the reply
+			game.Exec("click m_Button_Choose");
+			game.WaitForScreen(10, "m_HeroGroup/UI_SelHeroHead");
+			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
+			game.Exec("click m_Button_PvPConfirm");
+			game.Exec("wait 10");
+			game.Exec("click m_Button_Fight");
+			string end = game.WaitForScreen(90, "m_RankLose/m_Label_RankNumLose  UILabel  13", "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  1985");
+			Assert.Contains("m_RankLose/m_Label_RankAddNumLose  UILabel  1", end);
+			Assert.Equal(0, Body(game, 1354)[0]);
 		}
 	}
 
 	const string Row = "m_GameObject_PlayerPos/m_GameObject_Player0(Clone)/";
 
+	const string Cards = "UI_RandomReward/m_uipos/GameObject_Reward/GameObject_LuckReward";
+
 	[Fact]
-	public void ThreeVThreeListsTheOpponentsAndTheChestsAndStartsAChallengeWithTheTeam()
+	public void ThreeVThreeListsTheOpponentsAndTheChestsAndAChallengeWonTurnsACard()
 	{
 		using (GameRun game = new GameRun())
 		{
@@ -117,6 +167,10 @@ public class PvPTests
 			Assert.Single(Regex.Matches(list, Regex.Escape(Row + "Label_Win0  UILabel")));
 			// two wins today: the third's chest shows the PVPMoreHeroMain row of the login's level
 			Assert.Contains("m_Label_DoubleMarkDec  UILabel  Double rewards today!", list);
+			// the weakest's team
+			game.Exec("click Button_Player0#1");
+			game.WaitForScreen(10, "UI_PvPMoreHeroCheckList/GameObject_pos/m_Label_PlayerName  UILabel  Sentry", "m_FristTeamGroupPos/UI_HeroHead2/m_Label_lv  UILabel  28");
+			game.Exec("click UI_PvPMoreHeroCheckList/GameObject_pos/m_Button_Close");
 			game.Exec("click m_Sprite_RewardBox1");
 			string chest = game.WaitForScreen(10, "m_Label_Title1Preview  UILabel  The chest for 3 wins");
 			Assert.Contains("m_RewardPosPreview/UI_ItemIcon/m_num  UILabel  2000", chest);
@@ -129,6 +183,16 @@ public class PvPTests
 			game.WaitForScreen(10, "Fill the first team before the second.");
 			game.Exec("click m_Enter");
 			Assert.Equal(new byte[] { 2, 1, 1 }, Await(game, 1207));
+
+			// the fight against Sentry's team, won: the end asked with the code's outcome, then the turn cards of the push;
+			// a card turned gives what the reply held
+			game.WaitForScreen(90, Cards + "3/m_GameObject_RewardIcon3/UI_ItemIcon/m_name  UILabel  Gold");
+			Assert.Equal(new byte[] { 1, 1, 1 }, Body(game, 1208).Take(3));
+			game.Exec("click m_Button_confirm");
+			game.Exec("wait 100");
+			game.Exec("click m_Button_pay0");
+			game.WaitForScreen(10, Cards + "0/m_GameObject_RewardIcon0/UI_ItemIcon/m_name  UILabel  Health Potion");
+			Assert.Equal(new byte[] { 1 }, Body(game, 1178));
 		}
 	}
 
@@ -158,7 +222,7 @@ public class PvPTests
 	}
 
 	[Fact]
-	public void TheUnionMatchShowsThePointsReportsRewardsTakesADefenceBuysABattleAndChallenges()
+	public void TheUnionMatchShowsThePointsReportsRewardsTakesADefenceBuysABattleAndWinsAChallenge()
 	{
 		using (GameRun game = new GameRun(Script("union.script") + Script("unionpvp.script")))
 		{
@@ -194,6 +258,10 @@ public class PvPTests
 			game.Exec("click " + Enemy + "0(Clone)/m_Button_Challenge(Clone)");
 			game.Exec("click m_Enter");
 			Assert.Equal(new byte[] { 0, 1, 1 }, Await(game, 1234));
+
+			// the fight, won: UnionMatchNum's fixed points for level 35, then the reply's extra points
+			game.WaitForScreen(90, "m_Label_UnionPointPvPGetNumRegular  UILabel  20", "m_Label_UnionPointPvPGetNum  UILabel  30");
+			Assert.Equal(1, Body(game, 1235)[0]);
 		}
 	}
 
@@ -209,6 +277,131 @@ public class PvPTests
 			game.Exec("click " + Enemy + "0(Clone)/m_Button_Challenge(Clone)");
 			game.Exec("wait 10");
 			Assert.DoesNotContain("UI_SelHeroMorePvP/", game.Exec("show"));
+		}
+	}
+
+	const string Rewards = "m_GameObject_UnionRankMainReward(Clone)/m_GameObject_UnionRankMainRewardView/";
+
+	[Fact]
+	public void TheUnionMatchsRanksListTheRewardsOfUnionMatchReward()
+	{
+		using (GameRun game = new GameRun(Script("union.script")))
+		{
+			ToCity(game);
+			game.Exec("click m_Button_ArmyGroup");
+			game.WaitForScreen(10, "UI_UnionBuild/m_uipos/m_Label_UnionName  UILabel  Lions");
+			game.Exec("click m_Button_Top10");
+			game.WaitForScreen(10, "UI_UnionPvPRank/m_Button_ChagneRankingReward");
+			// the unions' rewards (match type 1), then the players' (3)
+			game.Exec("click m_Button_ChagneRankingReward");
+			string unions = game.WaitForScreen(10, Rewards + "m_Label_UnionRankMainRewardNum  UILabel  Rank 3", "m_GameObject_MyUnion/m_Label_MuDec3  UILabel  Rank 7");
+			Assert.Contains(Rewards + "m_GameObject_UnionRankMainRewardPos1/UI_ItemIcon/m_num  UILabel  50K", unions);
+			game.Exec("click m_Button_ChagneRanking2Reward");
+			string players = game.WaitForScreen(10, Rewards + "m_GameObject_UnionRankMainRewardPos1/UI_ItemIcon/m_num  UILabel  10K");
+			Assert.Equal(2, Regex.Matches(players, Regex.Escape(Rewards + "m_Label_UnionRankMainRewardNum  UILabel")).Count);
+		}
+	}
+
+	const string Area0 = "m_GameObject_WarMapPos0/UI_UnionPvPFinalMapInfo/m_uipos/";
+	const string Post = "m_GameObject_PointList1/UI_UnionPvPFinalInfo/m_uipos/";
+
+	// unionfinal.script at another time of the finals' Saturday (17:13 the first defence, 18:45 the defence set,
+	// 20:28 the battle) and 1253's stage byte
+	static string FinalsAt(uint time, int stage)
+	{
+		return Script("unionfinal.script").Replace("UInt:1700327600", "UInt:" + time).Replace("on 1253: 5171 Byte:2 Byte:1", "on 1253: 5171 Byte:2 Byte:" + stage);
+	}
+
+	static void ToFinals(GameRun game)
+	{
+		ToCity(game);
+		game.Exec("click m_Button_ArmyGroup");
+		game.WaitForScreen(10, "UI_UnionBuild/m_uipos/m_Label_UnionName  UILabel  Lions");
+		game.Exec("click m_Button_PvP2");
+		game.Exec("click m_Button_UnionPvP2");
+	}
+
+	[Fact]
+	public void TheFinalsShowTheOpponentAndTheAreasSignTheTeamsAndRefuseTheOneKeyOnTheFirstDay()
+	{
+		using (GameRun game = new GameRun(Script("unionfinal.script")))
+		{
+			// the opposing union and points, the result so far, each area's posts (UnionFinalMatchMain) less those taken
+			ToFinals(game);
+			string finals = game.WaitForScreen(10, "GameObject_Process/m_Label_UnionName1  UILabel  Ravens", Area0 + "m_Label_MapLastNum  UILabel  2");
+			Assert.Contains("GameObject_Process/m_Label_UnionNum0  UILabel  120", finals);
+			Assert.Contains("m_Label_PvPFinalType  UILabel  The grand final", finals);
+			Assert.Contains(Area0 + "m_Label_Map  UILabel  High Keep", finals);
+			Assert.Contains("m_GameObject_WarMapPos2/UI_UnionPvPFinalMapInfo/m_uipos/m_Label_MapLastNum  UILabel  5", finals);
+
+			// sending every team at once is refused on the first day
+			game.Exec("click m_Button_OneAddTeam");
+			game.WaitForScreen(10, "On the first day the teams are placed by hand.");
+			Assert.Equal(0, Count(game, 1252));
+
+			// the own teams, then signing them (the teams short of five go as none)
+			game.Exec("click UI_UnionPvPFinal/m_uipos/m_Anchor_Center/m_GameObject_ProcessFirst/m_Button_EditTeam");
+			game.WaitForScreen(10, "UI_UnionPvPFinalShowTeam/m_uipos/m_Button_EditTeam");
+			Assert.Equal(1, Count(game, 1248));
+			game.Exec("click UI_UnionPvPFinalShowTeam/m_uipos/m_Button_EditTeam");
+			game.WaitForScreen(10, "UI_UnionPvPFinalEditTeam/m_uipos/m_Label_MainTeamNum0  UILabel  1/5");
+			game.Exec("click m_Button_TeamUpdateInfoConfirm");
+			Assert.Equal(new byte[] { 0 }, Await(game, 1251));
+			game.WaitForScreen(10, "UI_UnionPvPFinalShowTeam/");
+			Assert.Equal(2, Count(game, 1248));
+		}
+	}
+
+	[Fact]
+	public void OnceTheDefenceIsSetTheTeamsArePlacedTakenOffAndSentAtOnce()
+	{
+		using (GameRun game = new GameRun(FinalsAt(1700333100, 1)))
+		{
+			// the High Keep: Aria's team on the second post; the player's team to the first empty one
+			ToFinals(game);
+			game.WaitForScreen(10, Area0 + "m_Button_Map");
+			game.Exec("click " + Area0 + "m_Button_Map");
+			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  AriaTeam 2");
+			game.Exec("click UI_UnionPvPFinalMap/m_uipos/m_Button_AddTeam");
+			game.WaitForScreen(10, "m_GameObject_FirstLeader/m_Button_AddTeam");
+			game.Exec("click m_GameObject_FirstLeader/m_Button_AddTeam#1");
+			game.Exec("click UI_UnionPvPFinalTeamList/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  HeroTeam 1");
+			Assert.Equal(new byte[] { 0x11, 0x27, 0, 0, 0, 0, 0 }, Body(game, 1243));
+
+			// Aria's team taken off; the push puts it on the Middle Keep
+			game.Exec("click " + Post + "m_Button_DelTeam#2");
+			Assert.Equal(new byte[] { 0x22, 0x4E, 0, 0, 0, 0, 1 }, Await(game, 1250));
+			game.Exec("click UI_UnionPvPFinalMap/m_uipos/m_CloseButton");
+			game.WaitForScreen(10, "m_GameObject_WarMapPos1/UI_UnionPvPFinalMapInfo/m_uipos/m_Label_MapLastNum  UILabel  3", Area0 + "m_Label_MapLastNum  UILabel  2");
+
+			// every signed team sent at once
+			game.Exec("click m_Button_OneAddTeam");
+			game.Exec("click UI_UnionPvPFinal/m_uipos/m_GameObject_Tip/m_Button_Confirm");
+			game.WaitForScreen(10, "The teams are sent to their posts.");
+		}
+	}
+
+	[Fact]
+	public void InTheBattleAPostOfTheOpponentIsAttackedAndWon()
+	{
+		using (GameRun game = new GameRun(FinalsAt(1700339300, 3)))
+		{
+			// the opponent's High Gate: Corin on the second post
+			ToFinals(game);
+			game.WaitForScreen(10, Area0 + "m_Button_Map");
+			game.Exec("click " + Area0 + "m_Button_Map");
+			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  CorinTeam 1", "UI_UnionPvPFinalMap/m_uipos/m_Label_MapName  UILabel  High Gate");
+			game.Exec("click " + Post + "m_Button_Battle#2");
+			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
+			Assert.Equal(1, Count(game, 1255));
+			game.Exec("click m_Enter");
+			Assert.Equal(new byte[] { 0, 1, 1, 1 }, Await(game, 1246));
+
+			// the fight, won: the High Keep's points and rewards (UnionFinalMatchMain) against Corin
+			string won = game.WaitForScreen(90, "m_uiposWin/m_Label_PlayerName2  UILabel  Corin", "m_uiposWin/m_Label_PointScoreNum  UILabel  30");
+			Assert.Contains("m_RewardPos/UI_ItemIcon/m_num  UILabel  1000", won);
+			Assert.Equal(1, Body(game, 1247)[0]);
 		}
 	}
 }

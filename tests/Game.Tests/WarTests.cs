@@ -178,7 +178,7 @@ public class WarTests
 			game.WaitForScreen(10, "m_GameObject_After/m_Button_Rush");
 			game.Exec("click m_Button_Rush");
 			string swept = game.WaitForScreen(10, "m_GameObject_ItemPos3/UI_ItemIcon/m_num  UILabel  3", "m_Label_TimeLeftNum  UILabel  4");
-			Assert.Contains("m_Label_SweepRound  UILabel  Sweep 1", swept);
+			Assert.Contains("m_Label_SweepRound  UILabel  Sweep 1 times", swept);
 			Assert.Equal(new byte[] { 1, 0x35, 8, 0, 0 }, Body(game, 1143));
 
 			// a boss not yet won: its line-up, rewards and first-win diamonds, and the way to its team
