@@ -372,7 +372,7 @@ public class WarTests
 			game.Exec("click UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
 			string won = game.WaitForScreen(60, "UI_VortexWin/m_uipos/m_ChallengeCon/m_Label_ChallengeCon2  UILabel  Lose no more than 2 heroes.",
 				"UI_VortexWin/m_uipos/m_ItemPos/UI_ItemIcon(Clone)/m_num  UILabel  100");
-			Assert.Contains("UI_VortexWin/m_uipos/m_Offset/Star1/m_Sprite_Star1  UISprite  -  enabled", won);
+			game.WaitForScreen(10, "UI_VortexWin/m_uipos/m_Offset/Star1/m_Sprite_Star1  UISprite  -  enabled");
 			Assert.Equal(2305, System.BitConverter.ToInt32(Body(game, 1117), 0));
 		}
 	}
