@@ -161,4 +161,44 @@ public class LordTests
 			game.WaitForScreen(20, "UI_SummonHaloLvUp/m_uipos/m_Label_SummonName  UILabel  Frost Wolf", "m_Label_SummonInfo  UILabel  Its halo rises to level 2.");
 		}
 	}
+	[Fact]
+	public void TheLaddersTeamSelectPicksTheBattleSummonerAndTheCannon()
+	{
+		// this login owns the Frost Cannon too (level 1)
+		string script = File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", "default.script"))
+			.Replace("Byte:1 UInt:1421 Byte:0 UInt:0", "Byte:1 UInt:1421 Byte:1 UInt:1422");
+		using (GameRun game = InTheCity(script))
+		{
+			// the season (1280) is asked late in the login; the ladder's team select from its match (issue 18's lines)
+			for (int i = 0; i < 200 && Sent(game, 1280).Length == 0; i++)
+				game.Exec("wait 5");
+			game.Exec("click m_Pvp");
+			game.Exec("click m_Button_PVP#1");
+			game.Exec("click m_Button_TipsYes");
+			game.Exec("click m_Button_TipsYes");
+			game.Exec("click m_Button_LaddingMate");
+			game.WaitForScreen(20, "m_Label_EnemyPlayerName  UILabel  Aria", "m_Button_Fight");
+			game.Exec("click m_Button_Choose");
+			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
+
+			// SelSummon: the Frost Wolf, owned, set for battle
+			game.Exec("click m_Button_SelSummon");
+			game.WaitForScreen(10, "UI_SelSummon/m_uipos/m_Label_SummonName  UILabel  Frost Wolf");
+			game.Exec("click UI_SelSummon/m_uipos/GameObject_SummonBg/m_Sprite_SummonBg#2");
+			game.WaitForScreen(10, "m_SelSummonIcon/m_Label_SummonName  UILabel  Frost Wolf", "m_SelSummonIcon/m_Label_SummonLevel  UILabel  2");
+			Assert.Equal(new byte[] { 15 }, Sent(game, 1183).Single());
+
+			// CSelGun: the Thunder Cannon is the ladder's gun until the Frost Cannon is picked; the fight's end carries it
+			game.Exec("click m_Button_SelGun");
+			game.WaitForScreen(10, "m_Button_Gun(Clone)/Label_Gun  UILabel  Frost Cannon");
+			game.Exec("click m_Button_Gun(Clone)#2");
+			game.WaitForScreen(10, "m_Button_SelGun/m_Label_SelGun  UILabel  Frost Cannon");
+			game.Exec("click m_Button_PvPConfirm");
+			game.Exec("wait 10");
+			game.Exec("click m_Button_Fight");
+			game.WaitForScreen(90, "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  1985");
+			byte[] end = Sent(game, 1354).Single();
+			Assert.Equal(2, end[2 + end[1]]);
+		}
+	}
 }
