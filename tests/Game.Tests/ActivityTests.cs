@@ -13,16 +13,6 @@ public class ActivityTests
 		return File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", file));
 	}
 
-	static GameRun City(string script = null)
-	{
-		GameRun game = new GameRun(script);
-		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
-		game.Exec("click m_uipos/m_Button_Close");
-		game.Exec("click m_Button_Guest");
-		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
-		return game;
-	}
-
 	static void WaitForLog(GameRun game, string text)
 	{
 		for (int i = 0; i < 200 && !game.Log.Contains(text); i++)
@@ -51,7 +41,7 @@ public class ActivityTests
 	// The activity centre pops up at the day's first login on its monthly sign-in (MonthReward's days).
 	static GameRun SignIn(string script = null)
 	{
-		GameRun game = City(script);
+		GameRun game = TaskTests.ToCity(script);
 		game.WaitForScreen(20, "UI_MonthReward/m_uipos/UIGrid/30/m_ItemIcon/m_Label_day  UILabel  Day 30");
 		return game;
 	}

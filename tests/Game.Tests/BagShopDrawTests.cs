@@ -23,25 +23,6 @@ public class BagShopDrawTests
 		return kept + "\n" + string.Join("\n", rules) + "\n";
 	}
 
-	static GameRun City(string script = null)
-	{
-		GameRun game = new GameRun(script);
-		try
-		{
-			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
-			game.Exec("click m_uipos/m_Button_Close");
-			game.Exec("click m_Button_Guest");
-			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
-			return game;
-		}
-		catch
-		{
-			// the servers' ports are freed for the next test
-			game.Dispose();
-			throw;
-		}
-	}
-
 	// The number an item icon shows: its m_num label, the line after the icon's sprite.
 	static string Count(string screen, string icon)
 	{
@@ -70,7 +51,7 @@ public class BagShopDrawTests
 	public void TheBagListsItsItemsByKindUsesSellsOpensGiftsAndShowsWhereTheyComeFrom()
 	{
 		// using an item: a potion less, and what a chest gives
-		using (GameRun game = City(Script("on 1115: 5021 Byte:101 UShort:1 UShort:1502 Int:-1", "on 1115: 9029 Byte:2 UInt:1501 UInt:5 UInt:51 UInt:100")))
+		using (GameRun game = TaskTests.ToCity(Script("on 1115: 5021 Byte:101 UShort:1 UShort:1502 Int:-1", "on 1115: 9029 Byte:2 UInt:1501 UInt:5 UInt:51 UInt:100")))
 		{
 			// a random box waiting at the city opens in the box screen, and shows what the chest gave
 			game.WaitForScreen(30, "UI_OpenGift/m_uipos/m_Label_GiftName  UILabel  Mystery Box");
@@ -139,7 +120,7 @@ public class BagShopDrawTests
 	[Fact]
 	public void TheStoreSellsTheOnlySellItemsListsTheRepliedGoodsBuysRefreshesAndRefusesWhatCostsTooMuch()
 	{
-		using (GameRun game = City())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			game.Exec("click UI_OpenGift/m_uipos/m_Button_Close");
 			game.Exec("click m_Button_Shop");
@@ -197,7 +178,7 @@ public class BagShopDrawTests
 	[Fact]
 	public void TheMallAndTheRankedExchangeListTheirGoodsAndTheMallBuysWhatTheTokensPayFor()
 	{
-		using (GameRun game = City())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			// the mall, from where the Iron Shard comes from
 			game.Exec("click UI_OpenGift/m_uipos/m_Button_Close");
@@ -243,7 +224,7 @@ public class BagShopDrawTests
 	[Fact]
 	public void TheBarDrawsOnceShowsTheRepliedHeroAndItemsRefusesTenWithTooFewDiamondsDrawsFromTheHotChestAndTenForGold()
 	{
-		using (GameRun game = City())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			game.Exec("click UI_OpenGift/m_uipos/m_Button_Close");
 			// after the city's first loads: opened at once, the bar stays on its loading screen

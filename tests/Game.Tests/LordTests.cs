@@ -7,24 +7,6 @@ using Xunit;
 [Collection("Game")]
 public class LordTests
 {
-	static GameRun InTheCity(string script = null)
-	{
-		GameRun game = new GameRun(script);
-		try
-		{
-			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
-			game.Exec("click m_uipos/m_Button_Close");
-			game.Exec("click m_Button_Guest");
-			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
-			return game;
-		}
-		catch
-		{
-			// the servers' ports are freed for the tests that follow
-			game.Dispose();
-			throw;
-		}
-	}
 
 	static byte[][] Sent(GameRun game, ushort id)
 	{
@@ -34,7 +16,7 @@ public class LordTests
 	[Fact]
 	public void TheLordPanelMakesAndWearsASuitRerollsTheCharmLevelsATreasureAndRaisesTheRank()
 	{
-		using (GameRun game = InTheCity())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			game.Exec("click m_Lead");
 			game.WaitForScreen(30, "m_Label_CurSuitDetailName  UILabel  Field Uniform", "m_Label_CurSuitName  UILabel  Winter Coat");
@@ -90,7 +72,7 @@ public class LordTests
 	public void ASummonerIsUnlockedSetForBattleAndFed()
 	{
 		string scripts = Path.Combine(GameRun.Repo, "stubs", "GameServer");
-		using (GameRun game = InTheCity(File.ReadAllText(Path.Combine(scripts, "default.script")) + "\n" + File.ReadAllText(Path.Combine(scripts, "summoner.script"))))
+		using (GameRun game = TaskTests.ToCity(File.ReadAllText(Path.Combine(scripts, "default.script")) + "\n" + File.ReadAllText(Path.Combine(scripts, "summoner.script"))))
 		{
 			game.Exec("click m_Lead");
 			game.Exec("click m_Button_Summon");
@@ -120,7 +102,7 @@ public class LordTests
 	[Fact]
 	public void TheCannonsAreListedOneIsRaisedToAMasterLevelAndOneLacksParts()
 	{
-		using (GameRun game = InTheCity())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			game.Exec("click m_Lead");
 			game.Exec("click m_Button_Gun");
@@ -147,7 +129,7 @@ public class LordTests
 	[Fact]
 	public void TheFrostWolfsHaloRisesWhenBladeEvolves()
 	{
-		using (GameRun game = InTheCity())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			// Blade's evolution (issue 13's screens and reply): quality 19 to 20, the Frost Wolf's halo level 2 needs 20
 			game.Exec("click m_ConsumePos/m_HeroList");
@@ -167,7 +149,7 @@ public class LordTests
 		// this login owns the Frost Cannon too (level 1)
 		string script = File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", "default.script"))
 			.Replace("Byte:1 UInt:1421 Byte:0 UInt:0", "Byte:1 UInt:1421 Byte:1 UInt:1422");
-		using (GameRun game = InTheCity(script))
+		using (GameRun game = TaskTests.ToCity(script))
 		{
 			// the season (1280) is asked late in the login; the ladder's team select from its match (issue 18's lines)
 			for (int i = 0; i < 200 && Sent(game, 1280).Length == 0; i++)

@@ -8,23 +8,6 @@ using Xunit;
 [Collection("Game")]
 public class WarTests
 {
-	static GameRun InTheCity(string script = null)
-	{
-		GameRun game = new GameRun(script);
-		try
-		{
-			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
-			game.Exec("click m_uipos/m_Button_Close");
-			game.Exec("click m_Button_Guest");
-			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
-			return game;
-		}
-		catch
-		{
-			game.Dispose();
-			throw;
-		}
-	}
 
 	static byte[] Body(GameRun game, ushort id)
 	{
@@ -39,7 +22,7 @@ public class WarTests
 	[Fact]
 	public void TheWarListOpensTheTerritoriesWhoseFindsArePatrolledTakenAndEnded()
 	{
-		using (GameRun game = InTheCity())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			// the city's war list: one slot an activity, by their ActiveID levels
 			string city = game.WaitForScreen(10, "m_ActInfo/m_Title/m_Label_Title  UILabel  No Man's Land");
@@ -85,7 +68,7 @@ public class WarTests
 	[Fact]
 	public void TheHuntersHomeShowsItsHuntsRefreshesThemAndSendsOneToTheTeam()
 	{
-		using (GameRun game = InTheCity())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			game.Exec("click m_Button_war#2");
 			string home = game.WaitForScreen(10, "m_Label_HunterTaskNam2  UILabel  Troll Bridge");
@@ -122,7 +105,7 @@ public class WarTests
 	[Fact]
 	public void DarkHuntingShowsTheDaysStagesAndSendsAnOpenOneToTheTeam()
 	{
-		using (GameRun game = InTheCity())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			// the daily stages from the activity data, the random ones from the push
 			game.WaitForScreen(10, "m_ActInfo/Times/m_Label_LeftTime  UILabel  Stages left: 1");
@@ -159,7 +142,7 @@ public class WarTests
 	[Fact]
 	public void TheHardChallengeShowsItsFlagsAndBossesAndSweepsAWonOne()
 	{
-		using (GameRun game = InTheCity())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			game.Exec("click m_Button_war#5");
 			string main = game.WaitForScreen(10, "m_ModelPos2/UI_Point_All/m_HardChallenge_Name/m_Label_HardChallenge_Name  UILabel  Lich Queen");
@@ -206,7 +189,7 @@ public class WarTests
 			.Replace("5039 Bytes:5 UInt:0 Bytes:4", "5039 Bytes:5 UInt:0 Byte:0 Byte:5 Bytes:2")
 			.Replace("on 1264: 5182 Byte:1 Byte:3 Byte:0", "on 1264: 5182 Byte:1 Byte:5 Byte:0")
 			+ "\non 1210: 5023 Byte:3 Byte:0 UInt:5 Int:0\n";
-		using (GameRun game = InTheCity(script))
+		using (GameRun game = TaskTests.ToCity(script))
 		{
 			game.Exec("click m_Button_war#6");
 			game.WaitForScreen(10, "m_Label_VortexTimeNum  UILabel  0");
@@ -250,7 +233,7 @@ public class WarTests
 	[Fact]
 	public void SpringHuntingSweepsToTheRoadsChestBuysYesterdaysRewardAndShowsTheNextBoss()
 	{
-		using (GameRun game = InTheCity())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			game.Exec("click m_Button_war#4");
 			string road = game.WaitForScreen(10, "m_Button_Sweep/m_Label_Sweep  UILabel  Sweep to stage 3", "m_Label_CurStepNum  UILabel  Stage 1");
@@ -303,7 +286,7 @@ public class WarTests
 		// VIP 8 may start the spring hunt again once its passed stages are swept
 		string script = GameServer.Script.Default.Replace("Byte:30 Int:520 Byte:1 Int:0 Byte:0 Int:0", "Byte:30 Int:520 Byte:1 Int:0 Byte:8 Int:0")
 			.Replace("on 1189: 5104 Byte:0", "on 1189: 5104 Byte:1");
-		using (GameRun game = InTheCity(script))
+		using (GameRun game = TaskTests.ToCity(script))
 		{
 			game.Exec("click m_Button_war#4");
 			game.WaitForScreen(10, "m_Label_CurStepNum  UILabel  Stage 1");
@@ -325,7 +308,7 @@ public class WarTests
 	[Fact]
 	public void TheVortexShowsItsWorldTakesAStarBoxSweepsAThreeStarStageAndRefusesABuyAboveTheVip()
 	{
-		using (GameRun game = InTheCity())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			// the frontier world (the second: the first cleared), its stars, the day's fights left (VortexNum 5, 3 fought)
 			game.Exec("click m_Button_war#6");
@@ -380,7 +363,7 @@ public class WarTests
 	[Fact]
 	public void NoMansLandShowsItsFoesBuysAFightRefreshesShowsAFoeAndTheRanksAndTheirRewards()
 	{
-		using (GameRun game = InTheCity())
+		using (GameRun game = TaskTests.ToCity())
 		{
 			// the login's own request answered first (a second answer while the view opens lays its foes out twice)
 			for (int i = 0; i < 100 && Count(game, 1276) == 0; i++)
