@@ -83,10 +83,10 @@ public class UpdateTests
 			Assert.True(File.Exists(Path.Combine(game.RunFolder, "dragon", "assets", "Scenes", "android", "zzzzz_Scene.unity3d")));
 			Assert.Contains(game.Server.HttpRequests(), r => r.StartsWith("GET /android/datapatch_10501.zip"));
 
-			// with the package's resources there, the bar opens: the city is left for its scene
+			// with the package's resources there, the bar opens: the city is left for its scene, the downloaded one
 			game.Exec("click m_Button_Bar");
 			game.Exec("wait 30");
-			Assert.DoesNotContain("UI_MessageConfirmDownload/", game.Exec("show"));
+			Assert.DoesNotContain("UI_MessageConfirmDownload/", game.WaitForScreen(30, "m_Label_diamandBuy1TimeFree_Out  UILabel  Free: 1/1"));
 			Assert.Contains("Unload Scene 8_zhucheng", game.Log);
 		}
 	}
