@@ -879,6 +879,7 @@ internal class UI_CityMainLogic : UIBasePanel
 
     public void ShowWar()
     {
+        Mgr.UI.Active(FrameID.FRAME_WARENTER);
     }
 
     public override void Update()

@@ -39,9 +39,9 @@ public class ActivityTests
 	}
 
 	// The activity centre pops up at the day's first login on its monthly sign-in (MonthReward's days).
-	static GameRun SignIn(string script = null)
+	static GameRun SignIn(string script = null, string runFolder = null)
 	{
-		GameRun game = TaskTests.ToCity(script);
+		GameRun game = TaskTests.ToCity(script, runFolder);
 		game.WaitForScreen(20, "UI_MonthReward/m_uipos/UIGrid/30/m_ItemIcon/m_Label_day  UILabel  Day 30");
 		return game;
 	}
@@ -264,6 +264,66 @@ public class ActivityTests
 			string locked = game.WaitForScreen(10, "m_Label_name  UILabel  Raise the lead to quality 2", "m_Button_day3_Lock");
 			Assert.DoesNotContain("m_ButtonGet", locked);
 			Assert.DoesNotContain("m_ButtonGoto", locked);
+		}
+
+		// created a day earlier, day 3 is open: the spring hunt goal's Go opens the war entry panel, whose card opens the spring hunt
+		using (GameRun game = SignIn(GameServer.Script.Default.Replace("Byte:255 UInt:1700000000", "Byte:255 UInt:1699913600")))
+		{
+			game.Exec("click m_Button_NewSever");
+			game.Exec("click m_Button_day3");
+			game.Exec("click m_Button_game");
+			game.WaitForScreen(10, "m_Label_name  UILabel  Reach spring hunt stage 8", "m_GetItemGroup/m_Label_value  UILabel  5/8");
+			game.Exec("click UI_7dayInfo/m_uipos/m_GetItemGroup/m_ButtonGoto");
+			game.WaitForScreen(10, "UI_WarEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_Panel/UI_WarChoice/m_uipos/m_ActInfo/m_Title/m_Label_Title  UILabel  Spring Hunting");
+			game.Exec("click UI_WarEnter/m_uipos/m_Anchor_BottomCenter/m_ChoiceBox/m_Panel/UI_WarChoice/m_uipos/m_Button_war#3");
+			game.WaitForScreen(10, "UI_ActSpringHunting/m_uipos/CurStep/m_Label_CurStepNum  UILabel  Stage 1");
+		}
+	}
+
+	[Fact]
+	public void TheTimedGiftAndTheLevelGiftListTheirGiftsRefuseALevelBelowAndDropABoughtOrRunOutLevelGift()
+	{
+		// the Level 20 Gift (charge 21) bought: bit 20 of the login's gold flag
+		string run;
+		using (GameRun game = SignIn(GameServer.Script.Default.Replace("UInt:0 UInt:1702000000", "UInt:1048576 UInt:1702000000")))
+		{
+			run = game.RunFolder;
+			// HolidayDate 6 is on: its type-6 packs, each with its diamonds, items, price and the holiday's countdown
+			game.Exec("click m_Button_RechargeGift");
+			string gifts = game.WaitForScreen(10, "UI_RechargeInfo/m_uipos/m_Label_name  UILabel  Supply Pack", "m_Label_moneynums  UILabel  USD 1.99",
+				"UI_RechargeInfo/m_uipos/m_Label_name  UILabel  Champion Pack", "m_Label_moneynums  UILabel  USD 9.99", "m_Label_RechargeGiftReward  UILabel  500 diamonds",
+				"m_GameObject_RechargeGift/UI_ItemIcon(Clone)/m_num  UILabel  5", "m_Label_TimeLimit  UILabel  4 day 16:4");
+			// the Champion Pack is from level 40: refused at 30; the Supply Pack goes to the billing, which answers unpaid
+			game.Exec("click UI_RechargeGiftNew/m_uipos/m_GameObject_ItemList/m_ItemList/UI_RechargeInfo/m_uipos/m_Button_choose#2");
+			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Reach level 40 to claim this reward.");
+			Assert.Equal(0, Count(game, 1175));
+			game.Exec("click UI_RechargeGiftNew/m_uipos/m_GameObject_ItemList/m_ItemList/UI_RechargeInfo/m_uipos/m_Button_choose#1");
+			WaitForLog(game, "device: payment(");
+			Assert.Equal(new byte[] { 5 }, game.Server.Requests().Single(r => r.m_usID == 1175).m_body);
+			Assert.Equal(0, Count(game, 1010));
+
+			// back from the world map the city, the recharge list in, starts the level gifts' day: the Level 10 Gift's, not the bought one's
+			game.Exec("click UI_RechargeGiftNew/m_uipos/m_TopTitle/m_CloseButton");
+			game.Exec("click m_MissionEnter");
+			game.WaitForScreen(60, "MapFrame/m_BackHome");
+			game.Exec("click m_BackHome");
+			game.WaitForScreen(60, "m_Button_LevelGift/m_Label_LevelGiftTime  UILabel  23:59:");
+			game.Exec("click m_Button_LevelGift");
+			string level = game.WaitForScreen(10, "UI_RechargeInfo/m_uipos/m_Label_name  UILabel  Level 10 Gift", "m_Label_moneynums  UILabel  USD 0.99",
+				"m_GameObject_RechargeGift/m_Label_TimeLimit  UILabel  23:59:");
+			Assert.Single(level.Split('\n'), l => l.Contains("UI_RechargeGiftNew/") && l.EndsWith("/m_Label_name  UILabel  Level 10 Gift  enabled"));
+			Assert.DoesNotContain(level.Split('\n'), l => l.Contains("UI_RechargeGiftNew/") && l.Contains("/m_Label_name  UILabel  ") && !l.Contains("Level 10 Gift"));
+		}
+
+		// two days on (the login's server time), the Level 10 Gift's day has run out: no level gift in the city
+		using (GameRun game = SignIn(GameServer.Script.Default.Replace("Short:0 UInt:1700050400", "Short:0 UInt:1700223200"), run))
+		{
+			game.Exec("click m_MissionEnter");
+			game.WaitForScreen(60, "MapFrame/m_BackHome");
+			game.Exec("click m_BackHome");
+			TaskTests.WaitForGone(game, 60, "MapFrame/");
+			game.Exec("wait 60");
+			Assert.DoesNotContain("m_Button_LevelGift", game.WaitForScreen(10, "Buttonpos/m_Button_RechargeGift  "));
 		}
 	}
 

@@ -8,9 +8,9 @@ using Xunit;
 [Collection("Game")]
 public class TaskTests
 {
-	internal static GameRun ToCity(string script = null)
+	internal static GameRun ToCity(string script = null, string runFolder = null)
 	{
-		GameRun game = new GameRun(script);
+		GameRun game = new GameRun(script, runFolder);
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
