@@ -167,11 +167,11 @@ public class HeroTests
 
 			game.Exec("click m_EquipsButton");
 			game.Exec("click m_ButtonOnebuttonEquip");
-			game.WaitForScreen(10, "UI_HeroEquipOnebuttonInfo/m_uipos/m_Labell_NeedGold  UILabel  100");
+			game.WaitForScreen(10, "UI_HeroEquipOnebuttonInfo/m_uipos/m_Labell_NeedGold  UILabel  200");
 			game.Exec("click m_Button_Confirm");
 			game.WaitForScreen(10, "m_IconEquip2  UISprite  icon_equip_2  enabled", "m_IconEquip3  UISprite  icon_equip_3  enabled",
-				"m_IconEquip4  UISprite  icon_equip_4  enabled", "m_IconEquip5  UISprite  icon_equip_5  disabled", "m_Label_Ability  UILabel  " + (power + 28));
-			Assert.Equal(new byte[] { 1, 0x22, 5 }, game.Server.Requests().Single(r => r.m_usID == 1159).m_body);
+				"m_IconEquip4  UISprite  icon_equip_4  enabled", "m_IconEquip5  UISprite  icon_equip_5  enabled", "m_Label_Ability  UILabel  " + (power + 31));
+			Assert.Equal(new byte[] { 2, 0x22, 5, 0x23, 5 }, game.Server.Requests().Single(r => r.m_usID == 1159).m_body);
 			Assert.Equal(new byte[] { 13 }, game.Server.Requests().Single(r => r.m_usID == 1158).m_body);
 		}
 	}
@@ -204,13 +204,36 @@ public class HeroTests
 		}
 	}
 
+	// Blade's five pieces worn (the hero list's equip mask 31)
+	const string AllWorn = "Byte:13 Byte:1 Int:150 Byte:19 Byte:0 Byte:31";
+
+	[Fact]
+	public void BladeWithFivePiecesWornGoesUpAStageAndTheResultShowsItsGainsAndNewSkill()
+	{
+		using (GameRun game = OpenHeroList(GameServer.Script.Default.Replace("Byte:13 Byte:1 Int:150 Byte:19 Byte:0 Byte:0", AllWorn)))
+		{
+			OpenBlade(game);
+			game.WaitForScreen(10, "UI_HeroEquips/m_uipos/m_Button7up  UIEventListener");
+			game.Exec("click m_Button7up");
+			string screen = game.WaitForScreen(10, "UI_HeroEquipUpInfo/m_uipos/m_Label_ConsumeNum  UILabel  300",
+				"m_GameObject_NewSkill(Clone)/Label_SkillName  UILabel  Iron Guard", "m_IconEquip5  UISprite  icon_equip_5  disabled");
+			Assert.Equal(new[] { "HP", "+40", "Attack", "+12" }, screen.Split('\n').Where(l => l.Contains("m_GameObject_UP(Clone)/Label_att") && !l.Contains("Label_attvalue"))
+				.Select(l => l.Split(new[] { "  " }, System.StringSplitOptions.None)[2]));
+			Assert.Equal(new byte[] { 1, 13 }, game.Server.Requests().Single(r => r.m_usID == 1102).m_body);
+		}
+	}
+
 	[Fact]
 	public void TooFewSoulStonesAndTooLittleGoldAreRefusedWithWhereToGetThem()
 	{
-		string script = GameServer.Script.Default.Replace("Int:100 Int:1000 Int:20", "Int:100 Int:100 Int:20").Replace("Short:113 UShort:5", "Short:113 UShort:1");
+		// the stage-up costs 300 gold (HeroEquip 13/0) of the 100: refused (MessageTip's ShowMsg_Enough_Money has no text), no 1102
+		string script = GameServer.Script.Default.Replace("Int:100 Int:1000 Int:20", "Int:100 Int:100 Int:20").Replace("Short:113 UShort:5", "Short:113 UShort:1")
+			.Replace("Byte:13 Byte:1 Int:150 Byte:19 Byte:0 Byte:0", AllWorn);
 		using (GameRun game = OpenHeroList(script))
 		{
 			OpenBlade(game);
+			game.WaitForScreen(10, "UI_HeroEquips/m_uipos/m_Button7up  UIEventListener");
+			game.Exec("click m_Button7up");
 			game.Exec("click m_EvolutionButton");
 			game.Exec("click m_Button_Bigup");
 			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Blade Soul Stone");
