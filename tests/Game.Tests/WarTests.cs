@@ -136,6 +136,10 @@ public class WarTests
 			int gold = hurt <= 30 ? 300 : hurt <= 60 ? 600 : hurt <= 80 ? 900 : hurt <= 95 ? 1200 : 1500;
 			Assert.Contains("UI_BlackHuntWin/m_uipos/m_ItemGroup/51/m_num  UILabel  " + 2 * gold + "  ", win);
 			Assert.Equal(2011, System.BitConverter.ToInt32(Body(game, 1117), 0));
+			// the battle's statistics: the two heroes' damage and the enemies'
+			string[] data = WorldMapTests.BattleData(game, "UI_BlackHuntWin/m_uipos/m_ButtoneNext");
+			Assert.Equal(new[] { "Blade", "Hero" }, data.Take(2).Select(d => d.Split(' ')[0]));
+			Assert.True(data.Length > 2, string.Join(", ", data));
 		}
 	}
 
@@ -419,6 +423,9 @@ public class WarTests
 			game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
 			game.WaitForScreen(60, "UI_BloodFeastWin/m_uipos/m_ItemGroup/pos/51/m_num  UILabel  1000", "UI_BloodFeastWin/m_uipos/m_BattleWinBG/m_Label_VictoryNomanland");
 			Assert.Equal(2401, System.BitConverter.ToInt32(Body(game, 1117), 0));
+			string[] data = WorldMapTests.BattleData(game, "UI_BloodFeastWin/m_uipos/m_ButtoneNext");
+			Assert.Equal(new[] { "Blade", "Hero" }, data.Take(2).Select(d => d.Split(' ')[0]));
+			Assert.True(data.Length > 2, string.Join(", ", data));
 		}
 	}
 }

@@ -33,6 +33,18 @@ public class WorldMapTests
 		game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
 	}
 
+	// a win screen's battle statistics (FRAME_BATTLEDATA): "name damage" of each hero, then of each enemy
+	internal static string[] BattleData(GameRun game, string win)
+	{
+		game.WaitForScreen(60, win + "/m_Button_BattleData  UIEventListener");
+		game.Exec("click " + win + "/m_Button_BattleData");
+		string[] rows = game.WaitForScreen(10, "UI_BattleData/m_uipos/m_RightData/m_EnemyData(Clone)/Label_EnemyDamageValue").Split('\n')
+			.Where(l => l.Contains("UI_BattleData/") && (l.Contains("m_Label_HeroName") || l.Contains("m_Label_EnemyName") || l.Contains("DamageValue")))
+			.Select(l => l.Split(new[] { "  " }, StringSplitOptions.None)[2]).ToArray();
+		game.Exec("click UI_BattleData/m_uipos/m_Button_BuyClose");
+		return Enumerable.Range(0, rows.Length / 2).Select(i => rows[2 * i] + " " + rows[2 * i + 1]).ToArray();
+	}
+
 	static byte[] Body(GameRun game, ushort id)
 	{
 		return game.Server.Requests().Last(r => r.m_usID == id).m_body;
@@ -75,6 +87,11 @@ public class WorldMapTests
 			Assert.Equal(1204, BitConverter.ToInt32(over, 0));
 			Assert.Equal(0, over[4]);                               // the code's outcome: a win
 			Assert.Equal(1, over[5]);                               // with three stars (4 - 3): nobody fell
+
+			// the battle's statistics: each side's damage, the two heroes' and the two slimes'
+			string[] data = BattleData(game, "UI_EctypeResultWin/m_ButtoneNext");
+			Assert.Equal(new[] { "Blade", "Hero", "Slime", "Slime" }, data.Select(d => d.Split(' ')[0]));
+			Assert.True(data.All(d => int.Parse(d.Split(' ')[1]) >= 0) && int.Parse(data[1].Split(' ')[1]) > 0, string.Join(", ", data));
 		}
 	}
 
