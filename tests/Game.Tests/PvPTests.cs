@@ -127,6 +127,14 @@ public class PvPTests
 			Assert.Contains("m_RankInfoxx(Clone)/m_GameObject_PVPRank/Rank/m_RankNomal/m_Label_Place  UILabel  12", top);
 			game.Exec("click m_Button_RankList");
 
+			// the rules: the top tier (the last row of PVPArenaSetting), then the ranks below it
+			game.Exec("click m_Button_Rules");
+			string rules = game.WaitForScreen(10, "UI_PvPRankInstruction/", "m_Label_EndRankName  UILabel  Gold Blade");
+			Assert.Equal(new[] { "3", "Gold Blade", "1", "Bronze Blade", "2", "Silver Blade" }, rules.Split('\n')
+				.Where(l => l.Contains("UI_PvPRankInstruction/") && Regex.IsMatch(l, "m_Label_(End)?(Num|RankName)  "))
+				.Select(l => l.Split(new[] { "  " }, System.StringSplitOptions.None)[2]));
+			game.Exec("click UI_PvPRankInstruction/m_UI_Pos/m_Anchor_Middle/m_Button_Close");
+
 			// a match: the opponent of the reply; no hero picked is refused
 			game.Exec("click m_Button_LaddingMate");
 			game.WaitForScreen(20, "m_Label_EnemyPlayerName  UILabel  Aria", "m_Button_Fight");
