@@ -96,6 +96,26 @@ public class WorldMapTests
 	}
 
 	[Fact]
+	public void TheBloodFeastsButtonFindsItsMarkerWhoseStageShowsItsFoesAndRewards()
+	{
+		using (GameRun game = ToTheMap())
+		{
+			// the world reply's blood party (stage 1801) on the chapter: the button and the marker with the stage's name
+			game.WaitForScreen(10, "MapFrame/m_Button_BloodFeast/m_Label_BloodFeastLimitTime", "m_UI_MapPoint_blood/m_Label_EctypeName_blood  UILabel  Blood Feast");
+			game.Exec("click m_Button_BloodFeast");
+			game.Exec("click MapPoint_blood/Collider");
+			string stage = game.WaitForScreen(10, "UI_EctypeInfoGeneral/m_Label_Title  UILabel  Blood Feast",
+				"m_Label_Descript  UILabel  A slime and the Wolf King feast on the road.");
+			string[] lines = stage.Split('\n');
+			Assert.Equal(new[] { "1", "10" }, lines.Where(l => l.Contains("m_EnemyLineup/UI_MonsterHead/m_Label_lv  UILabel  ")).Select(l => l.Split(new[] { "  " }, StringSplitOptions.None)[2]));
+			Assert.Equal(new[] { "icon_exp 50", "icon_gold 500", "icon_jelly" }, lines.Where(l => l.Contains("m_RewardItem/UI_ItemIcon  UISprite  "))
+				.Select(l => l.Split(new[] { "  " }, StringSplitOptions.None)[2])
+				.Zip(lines.Where(l => l.Contains("m_RewardItem/UI_ItemIcon/m_num  UILabel  ")).Select(l => l.Split(new[] { "  " }, StringSplitOptions.None)[2]),
+					(icon, num) => num == "-" ? icon : icon + " " + num));
+		}
+	}
+
+	[Fact]
 	public void AnEliteStagesAttemptsAreBoughtAndItsKingBeatsTheHeroes()
 	{
 		using (GameRun game = ToTheMap())
