@@ -313,10 +313,10 @@ public partial class GameAllEx : GameBaseAll
                 //聊天动画的显示
                 Mgr.UI.GetPanel<ChatAct>(FrameID.FRAME_CHATACT).RefreshChatIconShow();
                 // The private chat prompt opens on any scene here while unread private messages
-                // remain.
+                // remain, on the newest line's sender.
                 if (SystemData.m_lPrivateChatInfo.m_unReadChatMsgNum != 0)
                 {
-                    Mgr.UI.Active(FrameID.FRAME_CHATSOLEACT, null, true);
+                    Mgr.UI.Active(FrameID.FRAME_CHATSOLEACT, SystemData.m_lPrivateChatInfo.m_ChatMsg[SystemData.m_lPrivateChatInfo.m_ChatMsg.Count - 1].m_uiSrcAccountID, true);
                 }
                 break;
             case SceneType.map:
@@ -326,7 +326,7 @@ public partial class GameAllEx : GameBaseAll
                 Mgr.UI.GetPanel<ChatAct>(FrameID.FRAME_CHATACT).RefreshChatIconShow();
                 if (SystemData.m_lPrivateChatInfo.m_unReadChatMsgNum != 0)
                 {
-                    Mgr.UI.Active(FrameID.FRAME_CHATSOLEACT, null, true);
+                    Mgr.UI.Active(FrameID.FRAME_CHATSOLEACT, SystemData.m_lPrivateChatInfo.m_ChatMsg[SystemData.m_lPrivateChatInfo.m_ChatMsg.Count - 1].m_uiSrcAccountID, true);
                 }
                 break;
             case SceneType.BarScene:
@@ -334,13 +334,13 @@ public partial class GameAllEx : GameBaseAll
                 Mgr.UI.GetPanel<ChatAct>(FrameID.FRAME_CHATACT).RefreshChatIconShow();
                 if (SystemData.m_lPrivateChatInfo.m_unReadChatMsgNum != 0)
                 {
-                    Mgr.UI.Active(FrameID.FRAME_CHATSOLEACT, null, true);
+                    Mgr.UI.Active(FrameID.FRAME_CHATSOLEACT, SystemData.m_lPrivateChatInfo.m_ChatMsg[SystemData.m_lPrivateChatInfo.m_ChatMsg.Count - 1].m_uiSrcAccountID, true);
                 }
                 break;
             case SceneType.battle: //进战斗场景
                 if (SystemData.m_lPrivateChatInfo.m_unReadChatMsgNum != 0)
                 {
-                    Mgr.UI.Active(FrameID.FRAME_CHATSOLEACT, null, true);
+                    Mgr.UI.Active(FrameID.FRAME_CHATSOLEACT, SystemData.m_lPrivateChatInfo.m_ChatMsg[SystemData.m_lPrivateChatInfo.m_ChatMsg.Count - 1].m_uiSrcAccountID, true);
                 }
                 break;
             case SceneType.initBattle:

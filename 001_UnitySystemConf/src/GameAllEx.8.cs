@@ -390,9 +390,11 @@ public partial class GameAllEx : GameBaseAll
             CreatePlayerChat createPlayer = Mgr.UI.GetPanel<CreatePlayerChat>(FrameID.FRAME_CREATEPLAERCHAT);
 
             // Type 1 is a one-to-one talk and goes to the friend system. It is never added to the
-            // mini chat box.
+            // mini chat box; it is kept unread for the private-chat bubble of the next scene.
             if (msg.m_ucType == (byte)1)
             {
+                SystemData.m_lPrivateChatInfo.m_ChatMsg.Add(chat);
+                SystemData.m_lPrivateChatInfo.m_unReadChatMsgNum++;
                 CFriendSystem.Instance.ReceiveMsgTalkToPlayer(msg.m_uiSrcAccID, msg.m_szContent, 1);
                 return;
             }

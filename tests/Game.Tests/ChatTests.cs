@@ -5,7 +5,7 @@ using Xunit;
 // Chat (issue 16): the city's chat button; an empty line refused; a world line and the pushes (another
 // player's line, the horns (one with a barred word starred), a union mate's line) in the chat and the mini chat; the union channel
 // refused without a union; the GM lines; the emoji panel; a player's info, a private line to him and
-// the black list.
+// the black list; the floating chat icon and the private-chat bubble (issue 28).
 [Collection("Game")]
 public class ChatTests
 {
@@ -75,6 +75,36 @@ public class ChatTests
 			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  The player is on your black list now.");
 			game.Exec("click m_Button_BlackList");
 			game.WaitForScreen(10, "m_BlackListSamplexx(Clone)/m_Label_PlayerName  UILabel  Aria");
+		}
+	}
+
+	[Fact]
+	public void TheChatFloatsAsAnIconAndAnUnreadPrivateLineBringsItsBubbleOnTheNextScene()
+	{
+		using (GameRun game = TaskTests.ToCity())
+		{
+			// a world line: the pushes bring a union mate's line and Aria's private line
+			game.Exec("click m_Button_chatinto");
+			game.Exec("type " + Chat + "m_Input_ChatInputbg Hello");
+			game.Exec("click " + Chat + "m_Button_EnterChat");
+			game.WaitForScreen(10, "m_ChatInfoMini  UILabel  [66cbff][Cora]: [-]Ready up.");
+
+			// the chat goes into the floating icon, with the union line unread; the city's chat button goes
+			game.Exec("click m_Button_FloatingWindow1");
+			string city = game.WaitForScreen(10, "UI_ChatAct/m_uipos/m_Label_unionchatPointNum  UILabel  1");
+			Assert.DoesNotContain("m_Button_chatinto  UIEventListener", city);
+			Assert.DoesNotContain("UI_PlayerChat/", city);
+
+			// the next scene (the world map): the icon stays, the bubble opens Aria's private chat
+			game.Exec("click m_MissionEnter");
+			game.WaitForScreen(30, "UI_ChatSoloAct/m_uipos/m_Button_ChatSoloAct", "UI_ChatAct/m_uipos/m_Button_ChatAct");
+			game.Exec("click m_Button_ChatSoloAct");
+			game.WaitForScreen(10, "m_Label_PlayerNameOn  UILabel  Aria", "m_Label_ChatInfo  UILabel  Are you there?");
+			game.Exec("click UI_Friend/m_UI_Pos/m_Anchor_Top/m_TopTitle/m_Button_Close");
+
+			// the icon opens the chat on the world lines
+			game.Exec("click m_Button_ChatAct");
+			game.WaitForScreen(10, "Label_MyChatInfo  UILabel  Hello", "Label_ChatInfo  UILabel  Anyone for arena?");
 		}
 	}
 }
