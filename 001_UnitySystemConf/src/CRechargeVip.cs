@@ -107,7 +107,8 @@ internal class CRechargeVip : UIBasePanel
         this._dicChargeInfo.Clear();
         foreach (KeyValuePair<byte, SystemData.ChargeInfo> pair in SystemData.m_DicChargeInfo)
         {
-            if (pair.Value.m_ucType == 1)
+            // Diamond tiers (type 1) and the tiered gifts (type 5, listed by AddRechargeInfo_ForType5).
+            if (pair.Value.m_ucType == 1 || pair.Value.m_ucType == 5)
             {
                 if (this._dicChargeInfo.ContainsKey(pair.Value.m_ucTabID))
                 {

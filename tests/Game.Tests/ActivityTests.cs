@@ -294,6 +294,13 @@ public class ActivityTests
 			game.WaitForScreen(10, "UI_RechargeInfo/m_uipos/m_Label_name  UILabel  300 Diamonds", "m_Label_FristCardreward  UILabel  600",
 				"m_Label_moneynums  UILabel  USD 9.99", "m_Label_conditions1  UILabel  Recharge 100 more for VIP 1");
 			Assert.Contains((ushort)2901, game.Server.Requests().Select(r => r.m_usID));
+
+			// the tiered gift (type 5, charge 8) beside the tiers: its detail lists the reply's items and base diamonds
+			game.Exec("click UI_RechargeGiftInfo/m_uipos/8");
+			string gift = game.WaitForScreen(10, "UI_RechargeGift/m_uipos/m_Label_ItemName  UILabel  Power Pack", "UI_RechargeGift/m_uipos/m_GameObject_ValueAddGroup/m_Label_ValueAdd  UILabel  20%");
+			Assert.Equal(new[] { "3", "150", "10" }, gift.Split('\n').Where(l => l.Contains("UI_RechargeGift/m_uipos/GameObject_ItemPos/m_Buttonpos/UI_ItemIcon/m_num  UILabel  "))
+				.Select(l => l.Split(new[] { "  " }, System.StringSplitOptions.None)[2]));
+			game.Exec("click UI_RechargeGift/m_uipos/m_Button_Close");
 			game.Exec("click m_Button_seevip");
 			game.Exec("click m_Button_uppage");
 			game.WaitForScreen(10, "m_Label_VipText  UILabel  VIP 1: two retro-signs a month, two gold hands a day.");
