@@ -349,6 +349,8 @@ public class PvPTests
 			Assert.Equal(new byte[] { 0 }, Await(game, 1251));
 			game.WaitForScreen(10, "UI_UnionPvPFinalShowTeam/");
 			Assert.Equal(2, Count(game, 1248));
+			// meanwhile a deputy took Aria's team off the High Keep (the push)
+			game.WaitForScreen(10, Area0 + "m_Label_MapLastNum  UILabel  3");
 		}
 	}
 
@@ -395,6 +397,8 @@ public class PvPTests
 			game.Exec("click " + Post + "m_Button_Battle#2");
 			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
 			Assert.Equal(1, Count(game, 1255));
+			// meanwhile a member took Dana's post: the Lions' points and the Middle Gate's count of posts taken (the push)
+			game.WaitForScreen(10, "GameObject_Process/m_Label_UnionNum0  UILabel  140", "m_GameObject_WarMapPos1/UI_UnionPvPFinalMapInfo/m_uipos/m_Label_MapThirdAttNumEnemy  UILabel  1");
 			game.Exec("click m_Enter");
 			Assert.Equal(new byte[] { 0, 1, 1, 1 }, Await(game, 1246));
 
@@ -402,6 +406,57 @@ public class PvPTests
 			string won = game.WaitForScreen(90, "m_uiposWin/m_Label_PlayerName2  UILabel  Corin", "m_uiposWin/m_Label_PointScoreNum  UILabel  30");
 			Assert.Contains("m_RewardPos/UI_ItemIcon/m_num  UILabel  1000", won);
 			Assert.Equal(1, Body(game, 1247)[0]);
+		}
+	}
+
+	const string Member = "UI_UnionPvPFinalPlayerInfo/m_uipos/";
+
+	[Fact]
+	public void BeforeTheBattleTheLeaderCallsMembersOntoTheOpponentsPostsAndSetsThePowerTheyNeed()
+	{
+		using (GameRun game = new GameRun(FinalsAt(1700335800, 2)))
+		{
+			// at 19:30 the opponent's High Gate; Corin's team: its two heroes, power and union
+			ToFinals(game);
+			game.WaitForScreen(10, Area0 + "m_Button_Map");
+			game.Exec("click " + Area0 + "m_Button_Map");
+			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  CorinTeam 1", "m_Label_MapNeedPowerNum  UILabel  3000");
+			game.Exec("click " + Post + "m_Button_Information#2");
+			string team = game.WaitForScreen(10, "m_Label_UnionPlayerName  UILabel  Union: Ravens", "m_Label_AllPowerValue  UILabel  3900");
+			Assert.Equal(2, Regex.Matches(team, "m_FristTeamGroupPos/UI_HeroHead2/m_Label_lv  UILabel  31").Count);
+			game.Exec("click UI_PvPMoreHeroCheckList/GameObject_pos/m_Button_Close");
+
+			// the members with their teams' power; Aria, called onto three posts already, is refused
+			game.Exec("click " + Post + "m_Button_DispatchTeam");
+			string members = game.WaitForScreen(10, Member + "m_Label_PlayerName  UILabel  Brann");
+			Assert.Contains(Member + "m_Label_PowerNum1  UILabel  4100", members);
+			game.Exec("click " + Member + "m_Button_Dispatch#2");
+			game.WaitForScreen(10, "No more teams can be called on.");
+			Assert.Equal(0, Count(game, 1244));
+
+			// Brann called onto Corin's post; the deputy's call of the player (the push) marks the Low Gate; taken back
+			game.Exec("click " + Member + "m_Button_Dispatch#3");
+			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0, 0, 1 }, Await(game, 1244));
+			game.WaitForScreen(10, Post + "m_Label_TeamName  UILabel  For Brann", "m_GameObject_WarMapPos2/UI_UnionPvPFinalMapInfo/m_uipos/m_Sprite_MapAttention");
+			game.Exec("click " + Post + "m_Button_BackoutTeam");
+			game.WaitForScreen(10, Post + "m_Button_DispatchTeam");
+			Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 1 }, Body(game, 1244));
+
+			// the power the High Gate's attackers need: not a number is not sent; 3500 is, and kept as the map opens again
+			game.Exec("click m_Button_InputPower");
+			game.Exec("type m_Label_EditPower 3.5k");
+			game.Exec("click m_Button_EditPowerConfirm");
+			game.Exec("wait 10");
+			Assert.Equal(0, Count(game, 1245));
+			game.Exec("type m_Label_EditPower 3500");
+			game.Exec("click m_Button_EditPowerConfirm");
+			Assert.Equal(new byte[] { 0xAC, 0x0D, 0, 0, 0 }, Await(game, 1245));
+			game.WaitForScreen(10, "m_Label_MapNeedPowerNum  UILabel  3500");
+			game.Exec("click UI_UnionPvPFinalMap/m_uipos/m_CloseButton");
+			game.Exec("click " + Area0 + "m_Button_Map");
+			game.WaitForScreen(10, "m_Label_MapNeedPowerNum  UILabel  3500");
+			// a deputy's sending every team at once (the push): the own posts are asked again
+			Assert.Equal(2, game.Server.Requests().Count(r => r.m_usID == 1242 && r.m_body[0] == 0));
 		}
 	}
 }
