@@ -29,6 +29,16 @@ public class AchievementTests
 			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGet");
 			game.WaitForScreen(10, "UI_AchievementComplete/m_uipos/m_Label_name  UILabel  Rising Lord II");
 
+			// the level-up screen's unlocks (Exp's row 23); closed, the unlock popup, whose tap in its first second is ignored
+			game.WaitForScreen(10, "m_Label_FunctionTitle1  UILabel  Spring Hunting", "m_GameObject_FunctionInt2/m_Label_LevelNum2  UILabel  25");
+			game.Exec("click UI_Levelup/m_uipos/m_Button_Close");
+			game.WaitForScreen(10, "UI_LevelupUnlock/m_uipos/UnLockContent/m_Label_UnLockContent  UILabel  Spring Hunting", "m_Label_UnLockInfo  UILabel  Hunt the spring roads for gold.");
+			game.Exec("click UI_LevelupUnlock/m_Button_Close");
+			Assert.Contains("UI_LevelupUnlock/", game.Exec("show"));
+			game.Exec("wait 40");
+			game.Exec("click UI_LevelupUnlock/m_Button_Close");
+			TaskTests.WaitForGone(game, 10, "UI_LevelupUnlock/");
+
 			game.Exec("click m_Button_Achievement");
 			game.WaitForScreen(10, "UI_AchievementInfo/m_uipos/m_ButtonGet");
 			game.Exec("click UI_AchievementInfo/m_uipos/m_ButtonGet");

@@ -16,7 +16,10 @@ public class LordTests
 	[Fact]
 	public void TheLordPanelMakesAndWearsASuitRerollsTheCharmLevelsATreasureAndRaisesTheRank()
 	{
-		using (GameRun game = TaskTests.ToCity())
+		// the Old Sword at level 3 of its 4 (the login's treasures), the reply's level 4
+		string script = File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", "default.script"))
+			.Replace("UShort:2 Byte:1 Byte:0 UShort:4", "UShort:2 Byte:3 Byte:0 UShort:4").Replace("on 1167: 5081 Byte:1 Byte:2", "on 1167: 5081 Byte:1 Byte:4");
+		using (GameRun game = TaskTests.ToCity(script))
 		{
 			game.Exec("click m_Lead");
 			game.WaitForScreen(30, "m_Label_CurSuitDetailName  UILabel  Field Uniform", "m_Label_CurSuitName  UILabel  Winter Coat");
@@ -43,12 +46,14 @@ public class LordTests
 			game.Exec("click m_Button_CharmUpConfirm");
 			game.WaitForScreen(10, "m_Label_CharmProNum1  UILabel  42/300", "m_Label_CharmProNum2  UILabel  15/100", "m_Label_CharmProNum3  UILabel  18/80");
 
-			// treasure: the Old Sword's second shard; its tip; the Old Shield lacks shards (1 of 5)
+			// treasure: the Old Sword's last shard, its top level's reward (Treasure's last row); its tip; the Old Shield lacks shards (1 of 5)
 			game.Exec("click m_TresureButton");
-			game.WaitForScreen(10, "m_Label_Treasurename_general  UILabel  Old Sword", "m_Label_NextChipIndex  UILabel  2", "m_Label_Treasurename_2  UILabel  Old Shield");
+			game.WaitForScreen(10, "m_Label_Treasurename_general  UILabel  Old Sword", "m_Label_NextChipIndex  UILabel  4", "m_Label_Treasurename_2  UILabel  Old Shield");
 			game.Exec("click m_Button_GetChip");
-			game.WaitForScreen(10, "m_Label_NextChipIndex  UILabel  3", "m_Label_ProTreasureValue  UILabel  HP+100\\nAttack+30");
+			game.WaitForScreen(10, "m_Label_ProTreasureValue  UILabel  HP+100\\nAttack+30\\nDawn Defence+20\\nDark Defence+20", "UI_GetItemNew/m_uipos/m_RewardPos/UI_ItemIcon/m_num  UILabel  5");
 			Assert.Equal(new byte[] { 1 }, Sent(game, 1167).Single());
+			Assert.Contains("UI_GetItemNew/m_uipos/m_RewardPos/UI_ItemIcon  UISprite  icon_scroll", game.Exec("show"));
+			game.Exec("click UI_GetItemNew/m_uipos/m_Button_Confirm");
 			game.Exec("click m_Sprite_ChipPicType4_2");
 			game.WaitForScreen(10, "m_Label_TreasureAddDec  UILabel  Treasure Attack   + 30");
 			game.Exec("click m_Button_TreasureLogo_2");

@@ -236,6 +236,12 @@ public class PvPTests
 			game.Exec("click m_Button_Report");
 			game.WaitForScreen(10, "UI_UnionPvPWarDateInfo/m_uipos/m_Label_UnionName  UILabel  Ravens", "UI_UnionPvPWarDateInfo/m_uipos/m_Label_PlayerName  UILabel  Brann");
 			Assert.Equal(new byte[] { 1 }, Body(game, 1215));
+			// a report's line-up: Brann's two heroes, his power and union
+			game.Exec("click m_Sprite_bg1#1");
+			string lineUp = game.WaitForScreen(10, "UI_PvPMoreHeroCheckList/GameObject_pos/m_Label_PlayerName  UILabel  Brann", "m_Label_AllPowerValue  UILabel  7600");
+			Assert.Contains("m_Label_UnionPlayerName  UILabel  Union: Wolves", lineUp);
+			Assert.Equal(new[] { "head_archer", "head_blade" }, Regex.Matches(lineUp, @"m_FristTeamGroupPos/UI_HeroHead2/m_Hero_HeadIcon  UISprite  (\w+)").Select(m => m.Groups[1].Value));
+			game.Exec("click UI_PvPMoreHeroCheckList/GameObject_pos/m_Button_Close");
 			game.Exec("click UI_PvPRankWarDate/m_uipos/m_Button_Close");
 
 			// a battle bought; the points rewards of UnionBattlePointReward: the one reached is taken
