@@ -102,6 +102,13 @@ public class ActivityTests
 			game.Exec("click UI_BusExchangeShopInfo/m_uipos/m_Button_exchange#3");
 			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  Not enough diamonds. Recharge now?");
 			Assert.Equal(new byte[] { 3, 0 }, game.Server.Requests().Single(r => r.m_usID == 1196).m_body);
+
+			// back in the city from the world map: the wheel's next shot (EctypeShoot's second, 30 diamonds) is within the 110, its push
+			game.Exec("click m_Button_BuyCancel");
+			game.Exec("click m_MissionEnter");
+			game.WaitForScreen(30, "MapFrame/m_BackHome");
+			game.Exec("click m_BackHome");
+			game.WaitForScreen(30, "UI_ShotTurntable_Push/m_uipos/m_Label_HaveGem  UILabel  You have 110 diamonds: the wheel is ready for a shot!");
 		}
 	}
 

@@ -163,7 +163,8 @@ public class CityTests
 	public void PostersTheMarqueeLocalNotificationsAndTheLanguageChoiceAcrossARestart()
 	{
 		string run;
-		using (GameRun game = ToCity())
+		// a system notice (type 0, its own text) pushed with the hello too
+		using (GameRun game = ToCity("on 1005: 9007 Byte:0 String: UInt:0 UInt:0 UInt:0 \"String:The servers restart at 22:00.\""))
 		{
 			run = game.RunFolder;
 			// the seven-day button shows the Poster table's posters in turn
@@ -175,9 +176,11 @@ public class CityTests
 			game.Exec("click m_Close_7day");
 			Assert.DoesNotContain("UI_Poster/", game.WaitForScreen(10, City));
 
-			// the world notice pushed with the hello scrolls in the marquee, its text from NoticeText and NoticeCfg
+			// the world notice pushed with the hello scrolls in the marquee, its text from NoticeText and NoticeCfg; the system one
+			// in the global marquee
 			game.Exec("wait 1900");
-			game.WaitForScreen(10, "CommonWroldNotice/ChatPanel/m_Label_SystemInfo  UILabel  Aria has defeated the Dark Knight!");
+			game.WaitForScreen(10, "CommonWroldNotice/ChatPanel/m_Label_SystemInfo  UILabel  Aria has defeated the Dark Knight!",
+				"GlobalWorldNotice/ChatPanel/m_Label_SystemInfo  UILabel  [fffdf6]The servers restart at 22:00.[-]");
 
 			// the local notifications of SystemCall's switched-on rows reached the device stand-in
 			Assert.Contains("device: SetRepeatingNotification(1, ", game.Log);

@@ -86,7 +86,7 @@ public class TaskTests
 			// a task's Go asks for the world map and opens the stage the progress has reached
 			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGo");
 			WaitForRequests(game, 10, 1107, 1);
-			game.WaitForScreen(30, "EctypePassFrame/m_uipos/m_TopTitle/m_Label_LevelTitle  UILabel  Slime Meadow");
+			game.WaitForScreen(30, "EctypePassFrame/m_uipos/m_TopTitle/m_Label_LevelTitle  UILabel  Goblin Woods");
 		}
 	}
 }

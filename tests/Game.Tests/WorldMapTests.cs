@@ -10,9 +10,9 @@ using Xunit;
 [Collection("Game")]
 public class WorldMapTests
 {
-	static GameRun ToTheMap()
+	static GameRun ToTheMap(string script = null)
 	{
-		GameRun game = new GameRun();
+		GameRun game = new GameRun(script);
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
@@ -41,11 +41,12 @@ public class WorldMapTests
 	[Fact]
 	public void TheMapShowsTheStarsItsChestAndBoxAndAStageWonOpensTheWinScreen()
 	{
-		using (GameRun game = ToTheMap())
+		// the login's progress at Slime Meadow, the last stage of its flag
+		using (GameRun game = ToTheMap(GameServer.Script.Default.Replace("\tByte:1 Byte:1 Byte:15 Byte:0 \\", "\tByte:1 Byte:1 Byte:3 Byte:0 \\")))
 		{
 			// the reply's stars: stage 1 three, 2 two, 3 one on the first flag, none yet on the second
 			game.WaitForScreen(10, "MapPoint_normal/GameObject_ui/UI_MapPoint_All/m_UI_MapPoint_normal/star_normal/m_Label_StarNum_normal  UILabel  6/9",
-				"m_Label_StarNum_normal  UILabel  0/3", "m_Label_EctypeName_normal  UILabel  Slime Meadow", "m_Label_baoxiang  UILabel  6/12");
+				"m_Label_StarNum_normal  UILabel  0/3", "m_Label_EctypeName_normal  UILabel  Slime Meadow", "m_Label_baoxiang  UILabel  6/15");
 
 			// the chapter's chest: 12 stars are too few for the second reward, the first is taken
 			game.Exec("click m_Sprite_baoxiang");
@@ -75,6 +76,13 @@ public class WorldMapTests
 			Assert.Equal(1204, BitConverter.ToInt32(over, 0));
 			Assert.Equal(0, over[4]);                               // the code's outcome: a win
 			Assert.Equal(1, over[5]);                               // with three stars (4 - 3): nobody fell
+
+			// back on the map the flag's treasure (its last stage's EctypeCfg m_SpecShowReward), then the next flag unlocks
+			game.Exec("click UI_EctypeResultWin/m_ButtoneNext");
+			game.WaitForScreen(30, "UI_TreasureDrop/m_uipos/m_TreasureDrop/m_Label_TreasureName  UILabel  Iron Sword x 1", "UI_TreasureDrop/m_Button_Confirm  UIEventListener");
+			game.Exec("click UI_TreasureDrop/m_Button_Confirm");
+			game.WaitForScreen(30, "UI_EctypeActUnlockShow/m_uipos/GameObject_ActName/m_Label_ActNum  UILabel  Goblin Woods",
+				"m_Label_ActName  UILabel  The road through the woods is open.");
 		}
 	}
 
@@ -86,7 +94,7 @@ public class WorldMapTests
 			game.Exec("click m_Button_HardType");
 			game.WaitForScreen(10, "m_Label_AreaName  UILabel  Green Vale (Elite)", "m_Label_EctypeName_hard  UILabel  Wolf Den");
 			game.Exec("wait 60");
-			game.Exec("click MapPoint_hard/1203");
+			game.Exec("click MapPoint_hard/1213");
 			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Wolf King", "m_Label_TodayLeft  UILabel  Attempts left today: 0/3", "m_Label_TodayLeftPrice  UILabel  20");
 
 			game.Exec("click m_Button_TodayLeftBuy");
