@@ -11,7 +11,7 @@ public class AchievementTests
 	public void TheLevelBarTheToastAndTheAchievementListClaimTheirStages()
 	{
 		// the default login at level 22 with 520 exp: below the level bar's second stage (23)
-		string script = Regex.Replace(GameServer.Script.Default, @"(StringNoZero:Hero \\\n\t)Byte:\d+ Int:\d+ ", "${1}Byte:22 Int:520 ");
+		string script = Regex.Replace(GameServer.Script.Default, @"(String:Hero \\\n\t)Byte:\d+ Int:\d+ ", "${1}Byte:22 Int:520 ");
 		using (GameRun game = TaskTests.ToCity(script))
 		{
 			game.Exec("click m_Button_getitem");

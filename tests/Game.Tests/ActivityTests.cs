@@ -200,7 +200,8 @@ public class ActivityTests
 			game.WaitForScreen(10, "m_Label_BusActInfo  UILabel  Limited recharge", "UI_BusLimitCharge/m_uipos/m_Label_num  UILabel  300",
 				"m_Label_AchievementProgress  UILabel  100 / 100", "m_Label_AchievementProgress  UILabel  300 / 500");
 			game.Exec("click UI_BusLimitCharge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get");
-			WaitForGone(game, "UI_BusLimitCharge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get  ");
+			// the 9020 push with it: 600 recharged in the event, the 500 tier reached
+			game.WaitForScreen(10, "UI_BusLimitCharge/m_uipos/m_Label_num  UILabel  600", "m_Label_AchievementProgress  UILabel  500 / 500");
 			Assert.Equal(new byte[] { 3, 1 }, game.Server.Requests().Single(r => r.m_usID == 1230).m_body);
 
 			// the city's wheel button opens the centre on the shooting wheel
@@ -308,11 +309,18 @@ public class ActivityTests
 			// paid (the test's own call): the receipt is verified, the diamonds and VIP exp are the reply's
 			game.SetStatic("UnityEngine", "UnityEngine.AndroidActivity", "Paid", true);
 			game.Exec("click UI_RechargeInfo/m_uipos/m_Button_choose#1");
-			game.WaitForScreen(10, "m_Label_Describe  UILabel  VIP exp +120", "m_Label_VipLevel1  UILabel  1", "m_Label_vipschedulebar  UILabel  120/500");
+			string paid = game.WaitForScreen(10, "m_Label_Describe  UILabel  VIP exp +120", "m_Label_VipLevel1  UILabel  1", "m_Label_vipschedulebar  UILabel  120/500");
 			Assert.Equal(1, Count(game, 1010));
+			// the 9010 push: the first tier's double used
+			Assert.DoesNotContain("m_Label_FristCardreward  UILabel  600", paid);
 			// (the recharge button closed the day's activity centre, whose next pop-up, the recharge packs, hides the resource bar)
 			game.Exec("click UI_RechargePack/m_UI_Pos/m_Anchor_Middle/m_Button_Close");
 			game.WaitForScreen(10, "m_Label_Diamond  UILabel  700");
+			// the 9012 push: 5 recharged in all, the level rewards' first tier reached
+			game.Exec("click m_Close_7day");
+			game.Exec("click m_Signin");
+			game.Exec("click m_Button_BusActInfo#9");
+			game.WaitForScreen(10, "m_Label_AchievementProgress  UILabel  5 / 5", "m_Label_AchievementProgress  UILabel  5 / 23");
 		}
 	}
 
@@ -362,8 +370,9 @@ public class ActivityTests
 		using (GameRun game = SignIn())
 		{
 			game.Exec("click m_Button_Activity");
+			// the list's 9058 push: a place lost
 			string rank = game.WaitForScreen(10, "m_Label_ActivityAName  UILabel  Aria", "m_Label_ActivityALevel  UILabel  5200",
-				"m_Label_ActivityAName  UILabel  Cato", "m_Label_ActivityTime  UILabel  Ends in 4 day");
+				"m_Label_ActivityAName  UILabel  Cato", "m_Label_ActivityTime  UILabel  Ends in 4 day", "m_Label_MessageTip  UILabel  You dropped to place 4 in the activity rank.");
 			Assert.Equal(new byte[] { 1 }, game.Server.Requests().Last(r => r.m_usID == 1381).m_body);
 			// the first place's rewards (ActivityRank rows 1-1): 500 diamonds and 5,000 gold
 			Assert.Contains("UI_ItemIcon(Clone)/m_num  UILabel  500", rank);
@@ -378,7 +387,7 @@ public class ActivityTests
 		{
 			game.Exec("click m_Button_FestivalActivity");
 			string festival = game.WaitForScreen(10, "m_Label_ActInfo  UILabel  Daily gifts", "m_Label_ActInfo  UILabel  Limited recharge", "m_Label_ActInfo  UILabel  Festival shop",
-				"m_Label_InfoName1  UILabel  Day 7", "m_Label_LastTime  UILabel  11/13 05:00 - 11/20 05:00");
+				"m_Label_InfoName1  UILabel  Day 7", "m_Label_LastTime  UILabel  11/13 05:00 - 11/20 05:00", "m_Label_bg1  UILabel  Harvest Festival");
 			// the festival began on the 13th: days 1-3 can be taken, 4-7 not yet
 			Assert.Equal(3, festival.Split('\n').Count(l => l.EndsWith("/m_ButtonGet  UIButton  -  enabled")));
 			Assert.Equal(4, festival.Split('\n').Count(l => l.EndsWith("/m_ButtonGet  UIButton  -  disabled")));

@@ -7,7 +7,7 @@ using Xunit;
 [Collection("Game")]
 public class CityTests
 {
-	const string City = "m_Label_AvatarName  UILabel  [feffd2]Hero[-]";
+	const string City = "m_Label_AvatarName  UILabel  [feffd2]Hero";
 
 	// The start, the notice closed, the guest login, the main city; extra: reply rules after the default ones.
 	static GameRun ToCity(string extra = "", string runFolder = null)
@@ -75,6 +75,10 @@ public class CityTests
 			game.WaitForScreen(10, "m_Labell_BuyDocument  UILabel  Bought today: 0/1", "m_Labell_DiamondNums  UILabel  50");
 			game.Exec("click m_Button_BuyConfirm");
 			game.WaitForScreen(10, "m_Label_Diamond  UILabel  50", "m_Label_Spirt  UILabel  [6496FF]140[-]/100", "Bought today: 1/1");
+			// VIP 0's one buy a day used: the VIP prompt
+			game.Exec("click m_Button_BuyConfirm");
+			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  You have bought all your stamina for today.");
+			game.Exec("click UI_MessageConfirm/m_uipos/m_Button_BuyCancel");
 			game.Exec("click m_Button_BuyClose");
 
 			// gold hand: the price from GetGold, the gold the reply gives
@@ -83,6 +87,10 @@ public class CityTests
 			game.Exec("click m_Button_get1time");
 			game.WaitForScreen(10, "m_Label_Money  UILabel  1,400", "m_Label_hisgold  UILabel  400");
 			Assert.Equal(0, game.Server.Requests().First(r => r.m_usID == 1122).m_body[0]);
+			// VIP 0's one use a day made: the VIP prompt
+			game.Exec("click m_Button_get1time");
+			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  The gold hand is used up for today.");
+			Assert.Single(game.Server.Requests(), r => r.m_usID == 1122);
 		}
 	}
 
@@ -221,8 +229,22 @@ public class CityTests
 	[Fact]
 	public void AKickReturnsToTheLoginScreen()
 	{
-		using (GameRun game = ToCity("on 1005: 9001 UShort:1"))
+		// the other reasons, pushed with a stamina buy (2: cheating), a gold hand (3: the server closed), a head change
+		// (4: a game master) and a bind (9: any other)
+		using (GameRun game = ToCity("on 1005: 9001 UShort:1\non 1150: 9001 UShort:2\non 1122: 9001 UShort:3\non 1157: 9001 UShort:4\non 1299: 9001 UShort:9"))
 		{
+			foreach (string[] kick in new[] {
+				new[] { "click m_Button_Spirt", "click m_Button_BuyConfirm", "You were taken offline: cheating was detected." },
+				new[] { "click m_Button_addmoney", "click m_Button_get1time", "The server has closed. Log in again later." },
+				new[] { "click m_Button_AvatarMain", "click m_Button_ChangeHead", "click UI_HeroHead2#2", "A game master has taken you offline." },
+				new[] { "click m_Button_AvatarMain", "click m_Button_BindingFB", "You have been disconnected." } })
+			{
+				foreach (string line in kick.Take(kick.Length - 1))
+					game.Exec(line);
+				game.WaitForScreen(30, "UI_LoginServer/", kick.Last());
+				game.Exec("click m_Button_Guest");
+				game.WaitForScreen(60, City);
+			}
 			game.Exec("wait 1900");
 			game.WaitForScreen(30, "UI_LoginServer/", "m_Label_ServerName  UILabel  Server 1", "This account has logged in elsewhere.");
 		}

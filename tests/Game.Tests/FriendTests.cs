@@ -3,7 +3,7 @@ using Xunit;
 
 // Friends (issue 16): the mini chat's friend button; recommended players, asking one, the requests
 // waiting and the pushed one (accepted, denied), the search (an empty name refused), the friend list
-// with a friend's offline line, taking and giving stamina, deleting a friend.
+// with a friend's offline line, taking and giving stamina, deleting a friend, a friend's deleting the player.
 [Collection("Game")]
 public class FriendTests
 {
@@ -51,8 +51,10 @@ public class FriendTests
 			game.Exec("click m_Button_More");
 			game.Exec("click m_Button_Delete");
 			game.Exec("click UI_MessageConfirm/m_uipos/m_Button_BuyDiamond");
-			screen = game.WaitForScreen(10, "m_Label_FriendNumber  UILabel  1/50");
+			// the 9038 push with it: Bram has removed the player too
+			screen = game.WaitForScreen(10, "m_Label_FriendNumber  UILabel  0/50");
 			Assert.DoesNotContain("m_Label_FriendName  UILabel  Aria", screen);
+			Assert.DoesNotContain("m_Label_FriendName  UILabel  Bram", screen);
 			Assert.Equal(20002u, System.BitConverter.ToUInt32(TaskTests.Sent(game, 1336).Single(), 0));
 		}
 	}

@@ -101,7 +101,7 @@ sealed class GameRun : IDisposable
 				return screen;
 			Thread.Sleep(20);
 		}
-		throw new TimeoutException("the screen never showed " + string.Join(", ", texts) + ":\n" + screen);
+		throw new TimeoutException("the screen never showed " + string.Join(", ", texts) + ":\n" + screen.Replace("\0", "\\0"));   // a name's trailing zero would end the message
 	}
 
 	static GameRun s_last;

@@ -12,7 +12,7 @@ public class HallFameTests
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
-		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
 		game.Exec("click m_Pvp");
 		game.WaitForScreen(10, "UI_PVPEnter/m_uipos/m_Famous");
 		game.Exec("wait 30");

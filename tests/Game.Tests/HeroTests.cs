@@ -13,7 +13,7 @@ public class HeroTests
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
-		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
 		game.Exec("click m_ConsumePos/m_HeroList");
 		game.WaitForScreen(10, "UI_herolist/");
 		return game;
@@ -61,11 +61,11 @@ public class HeroTests
 		using (GameRun game = OpenHeroList())
 		{
 			string[] cards = Cards(game.Exec("show"));
-			Assert.Equal(new[] { "[feffd2]Hero[-]", "[feffd2]Blade[-]", "10/10", "Archer", "3/10", "Mage" }, cards.Where((c, i) => i != 1 && i != 3));
+			Assert.Equal(new[] { "[feffd2]Hero\0[-]", "[feffd2]Blade[-]", "10/10", "Archer", "3/10", "Mage" }, cards.Where((c, i) => i != 1 && i != 3));
 			int blade = int.Parse(cards[3]);
 
 			game.Exec("click Stance/m_ForButton");
-			Assert.Equal(new[] { "[feffd2]Hero[-]", cards[1], "[feffd2]Blade[-]", cards[3] }, Cards(game.Exec("show")));
+			Assert.Equal(new[] { "[feffd2]Hero\0[-]", cards[1], "[feffd2]Blade[-]", cards[3] }, Cards(game.Exec("show")));
 
 			game.Exec("click Stance/m_BackRecommend");
 			string screen = game.Exec("show");
@@ -99,7 +99,15 @@ public class HeroTests
 			game.WaitForScreen(10, "UI_HeroDetailInfoPro/m_UI_pos/DragBox/m_Panel/GameObject_MainAtr/m_HeroHP/m_Label_HP  UILabel  " + hp,
 				"m_GameObject_Title/m_Label_Ability  UILabel  " + (blade + 100));
 			game.Exec("click m_HeroRelShipButton");
-			game.WaitForScreen(10, "m_Label_RelShipTitle  UILabel  Sword and Bow", "m_Label_RelShipLvl  UILabel  1", "m_Label_RelShipCurPro  UILabel  HP+50");
+			game.WaitForScreen(10, "m_Label_RelShipTitle  UILabel  Sword and Bow", "m_Label_RelShipLvl  UILabel  Lv.1", "m_Label_RelShipCurPro  UILabel  HP+50");
+
+			// the lead has no bond ("0"): its page opens empty
+			game.Exec("click UI_HeroDetailInfo/m_TopTitle/m_CloseButton");
+			game.Exec("click m_heroList/UI_HerolistInfo");
+			game.Exec("click UI_HeroAttribute/m_uipos/m_Button_DetailInfo");
+			Assert.DoesNotContain("error", game.Exec("click m_HeroRelShipButton"));
+			game.Exec("wait 10");
+			Assert.DoesNotContain("IndexOutOfRange", game.Log);
 		}
 	}
 

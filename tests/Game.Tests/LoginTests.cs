@@ -28,7 +28,7 @@ public class LoginTests
 	{
 		using (GameRun game = LogIn(null))
 		{
-			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]", "m_Label_AvatarLevel  UILabel  30");
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero", "m_Label_AvatarLevel  UILabel  30");
 			Assert.Contains("/verify/guest?uid=", string.Join("\n", game.Server.HttpRequests()));
 			Assert.Equal(new ushort[] { 1008, 1100 }, Sent(game).Where(id => id == 1008 || id == 1100).ToArray());
 		}
@@ -77,7 +77,7 @@ public class LoginTests
 	{
 		using (GameRun game = LogIn(null))
 		{
-			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
 			game.Exec("wait 1900");
 			game.WaitForScreen(10, "m_Label_AvatarName");
 			Assert.Contains((ushort)1005, Sent(game));

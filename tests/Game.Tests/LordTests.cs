@@ -14,6 +14,19 @@ public class LordTests
 	}
 
 	[Fact]
+	public void BelowLevel22TheLordRankIsRefused()
+	{
+		string script = System.Text.RegularExpressions.Regex.Replace(GameServer.Script.Default, @"(String:Hero \\\n\t)Byte:\d+ ", "${1}Byte:21 ");
+		using (GameRun game = TaskTests.ToCity(script))
+		{
+			game.Exec("click m_Lead");
+			game.Exec("click m_LordButton");
+			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  The lord's rank opens at level 22.");
+			Assert.DoesNotContain("UI_LordRank/", game.Exec("show"));
+		}
+	}
+
+	[Fact]
 	public void TheLordPanelMakesAndWearsASuitRerollsTheCharmLevelsATreasureAndRaisesTheRank()
 	{
 		using (GameRun game = TaskTests.ToCity())

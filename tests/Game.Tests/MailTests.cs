@@ -16,7 +16,8 @@ public class MailTests
 			game.WaitForScreen(10, "m_Label_NewMailTitle  UILabel  Welcome", "m_Label_NewMailTitle  UILabel  Arena Prize", "m_Label_NewMailTitle  UILabel  Notice");
 
 			game.Exec("click m_Panel/UI_EmailInfo");
-			game.WaitForScreen(10, "m_Label_MailContents  UILabel  Welcome to the front, commander.", "m_Itempos1/UI_ItemIcon/m_num  UILabel  50", "m_Itempos2/UI_ItemIcon/m_num  UILabel  1000");
+			game.WaitForScreen(10, "m_Label_MailContents  UILabel  Welcome to the front, commander.", "m_Itempos1/UI_ItemIcon/m_num  UILabel  50", "m_Itempos2/UI_ItemIcon/m_num  UILabel  1000",
+				"m_Label_MailMyName  UILabel  To: Hero");
 			game.Exec("click m_Button_GetItem");
 			string screen = game.WaitForScreen(10, "m_Label_NewMailTitle  UILabel  Arena Prize");
 			Assert.DoesNotContain("Title  UILabel  Welcome", screen);

@@ -17,7 +17,7 @@ public class PvPTests
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
-		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
 	}
 
 	static void ToHub(GameRun game)
@@ -141,7 +141,9 @@ public class PvPTests
 			game.Exec("click m_Button_PvPConfirm");
 			game.Exec("wait 10");
 			game.Exec("click m_Button_Fight");
-			string end = game.WaitForScreen(90, "m_RankLose/m_Label_RankNumLose  UILabel  13", "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  1985");
+			// the fight's end cuts the opening chest's time (9057)
+			string end = game.WaitForScreen(90, "m_RankLose/m_Label_RankNumLose  UILabel  13", "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  1985",
+				"m_Label_MessageTip  UILabel  The chest opens 30 minutes sooner.");
 			Assert.Contains("m_RankLose/m_Label_RankAddNumLose  UILabel  1", end);
 			Assert.Equal(0, Body(game, 1354)[0]);
 		}
@@ -191,7 +193,8 @@ public class PvPTests
 			game.Exec("click m_Button_confirm");
 			game.Exec("wait 100");
 			game.Exec("click m_Button_pay0");
-			game.WaitForScreen(10, Cards + "0/m_GameObject_RewardIcon0/UI_ItemIcon/m_name  UILabel  Health Potion");
+			// the next card's price: DrawTheFlop's row for level 30
+			game.WaitForScreen(10, Cards + "0/m_GameObject_RewardIcon0/UI_ItemIcon/m_name  UILabel  Health Potion", "m_Label_NeedMoney1  UILabel  Cost: 2000");
 			Assert.Equal(new byte[] { 1 }, Body(game, 1178));
 		}
 	}
@@ -199,7 +202,7 @@ public class PvPTests
 	[Fact]
 	public void BelowLevel18TheHubHidesThreeVThree()
 	{
-		string script = Regex.Replace(Script("default.script"), @"(StringNoZero:\S+ \\\n\tByte:)\d+", "${1}17");
+		string script = Regex.Replace(Script("default.script"), @"(String:\S+ \\\n\tByte:)\d+", "${1}17");
 		using (GameRun game = new GameRun(script))
 		{
 			ToHub(game);
@@ -234,7 +237,8 @@ public class PvPTests
 
 			// the union match's battle reports
 			game.Exec("click m_Button_Report");
-			game.WaitForScreen(10, "UI_UnionPvPWarDateInfo/m_uipos/m_Label_UnionName  UILabel  Ravens", "UI_UnionPvPWarDateInfo/m_uipos/m_Label_PlayerName  UILabel  Brann");
+			string reports = game.WaitForScreen(10, "UI_UnionPvPWarDateInfo/m_uipos/m_Label_UnionName  UILabel  Ravens", "UI_UnionPvPWarDateInfo/m_uipos/m_Label_PlayerName  UILabel  Brann");
+			Assert.Matches(@"m_Label_WarTime1  UILabel  1h2\dmin\d+s ago  ", reports);
 			Assert.Equal(new byte[] { 1 }, Body(game, 1215));
 			game.Exec("click UI_PvPRankWarDate/m_uipos/m_Button_Close");
 

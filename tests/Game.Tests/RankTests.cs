@@ -15,7 +15,7 @@ public class RankTests
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
-		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
 		return game;
 	}
 

@@ -95,7 +95,7 @@ public class StoryTests
 	{
 		using (GameRun game = LogIn(null))
 		{
-			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
 			game.Exec("click m_MissionEnter");
 			game.WaitForScreen(30, "m_Label_AreaName  UILabel  Green Vale (Normal)");
 			game.Exec("wait 90");                                   // the camera flies down to the flags
@@ -111,7 +111,7 @@ public class StoryTests
 			// stage 2's story (EctypeStoryCfg: talk 2105 before the battle): each line's speaker and text, a click goes on
 			game.WaitForScreen(10, "UI_Talk/m_TalkGroup1/SpeakerName/m_Label_name  UILabel  Warrior", "m_TalkGroup1/m_Label_text  UILabel  Slimes again. Stay behind me.");
 			game.Exec("click UI_Talk");
-			game.WaitForScreen(10, "m_TalkGroup2/SpeakerName2/m_Label_name2  UILabel  Heroine", "m_TalkGroup2/m_Label_text2  UILabel  I can hold my own, Hero.");
+			game.WaitForScreen(10, "m_TalkGroup2/SpeakerName2/m_Label_name2  UILabel  Heroine", "m_TalkGroup2/m_Label_text2  UILabel  I can hold my own, Hero\0.");   // the login's name with its trailing zero
 			game.Exec("click UI_Talk");
 			game.WaitForScreen(10, "m_TalkGroup1/m_Label_text  UILabel  Then show me. Forward!");
 			Assert.DoesNotContain(game.Server.Requests(), r => r.m_usID == 1116);

@@ -14,7 +14,7 @@ public class TaskTests
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
-		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]", "UI_ChatInfoMini/m_uipos/m_Button_Friend");
+		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero", "UI_ChatInfoMini/m_uipos/m_Button_Friend");
 		return game;
 	}
 
@@ -82,6 +82,8 @@ public class TaskTests
 			screen = game.WaitForScreen(10, "m_Label_Money  UILabel  2,000", "m_Label_Diamond  UILabel  110");
 			Assert.DoesNotContain("m_Background_box1", screen);
 			Assert.Equal(new byte[] { 1 }, Sent(game, 1166).Single());
+			// the day's reset pushed with it (9016): the day's task taken is back at its start
+			game.WaitForScreen(10, "m_Label_DailyTitle  UILabel  Daily Battles", "m_ButtonGo/m_Label_value  UILabel  0/3");
 
 			// a task's Go asks for the world map and opens the stage the progress has reached
 			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGo");

@@ -17,7 +17,7 @@ public class UnionTests
 	// the default script's login at another level (the level follows the name)
 	static string DefaultAtLevel(int level)
 	{
-		return Regex.Replace(Script("default.script"), @"(StringNoZero:\S+ \\\n\tByte:)\d+", "${1}" + level);
+		return Regex.Replace(Script("default.script"), @"(String:\S+ \\\n\tByte:)\d+", "${1}" + level);
 	}
 
 	static GameRun InTheCity(string script)
@@ -26,7 +26,7 @@ public class UnionTests
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
-		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
 		// the day's first login pops up the activity centre's sign-in (issue 19), which sets the resource bar's coins
 		game.WaitForScreen(10, "UI_MonthReward/");
 		return game;

@@ -85,9 +85,21 @@ public class UpdateTests
 
 			// with the package's resources there, the bar opens: the city is left for its scene
 			game.Exec("click m_Button_Bar");
-			game.Exec("wait 30");
-			Assert.DoesNotContain("UI_MessageConfirmDownload/", game.Exec("show"));
+			Assert.DoesNotContain("UI_MessageConfirmDownload/", game.WaitForScreen(30, "m_Label_diamandBuy1TimeFree_Out  UILabel  Free: 1/1"));
 			Assert.Contains("Unload Scene 8_zhucheng", game.Log);
+		}
+	}
+
+	[Fact]
+	public void AnOutdatedClientIsToldByTheServerToUpdateAndItsLinkCloses()
+	{
+		// outdated.script: the hello a minute into the city pushes the tip 107
+		string script = GameServer.Script.Default + "\n" + File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", "outdated.script"));
+		using (GameRun game = TaskTests.ToCity(script))
+		{
+			game.Exec("wait 1900");
+			game.WaitForScreen(30, "UI_SystemTip/m_uipos/GameObject_Tip/m_Label_Tip  UILabel  A new version is out. Restart the game to update.");
+			Assert.Contains("] closed", game.Log);                     // the client closed the link
 		}
 	}
 }

@@ -327,6 +327,7 @@ public class WarTests
 			game.Exec("wait 30");
 			Assert.Equal(new byte[] { 204, 0, 0, 0 }, Body(game, 1108));
 			Assert.True(Count(game, 1264) > asked);
+			Assert.Contains("m_Label_Money  UILabel  1,000", game.Exec("show"));      // none of the map's chest's gold
 
 			// a three-star stage is swept: one fight of the day's
 			game.Exec("click m_GameObject_Group2Pos_0/UI_VortexPoint/m_Sprite_BossPointBgWin");

@@ -16,7 +16,7 @@ public class WorldMapTests
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
-		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
 		game.Exec("click m_MissionEnter");
 		// the flags stand once the leader's model has loaded; the camera then flies down to them
 		game.WaitForScreen(30, "m_Label_AreaName  UILabel  Green Vale (Normal)", "m_Label_StarNum_normal  UILabel  6/9");
@@ -75,6 +75,8 @@ public class WorldMapTests
 			Assert.Equal(1204, BitConverter.ToInt32(over, 0));
 			Assert.Equal(0, over[4]);                               // the code's outcome: a win
 			Assert.Equal(1, over[5]);                               // with three stars (4 - 3): nobody fell
+			// the login's achievements reach the combo's and the interrupts' the won battle counts
+			Assert.DoesNotContain("Index was outside the bounds of the array.", game.Log);
 		}
 	}
 
@@ -88,6 +90,8 @@ public class WorldMapTests
 			game.Exec("wait 60");
 			game.Exec("click MapPoint_hard/1203");
 			game.WaitForScreen(10, "m_Label_FlagTitle  UILabel  Wolf King", "m_Label_TodayLeft  UILabel  Attempts left today: 0/3", "m_Label_TodayLeftPrice  UILabel  20");
+			game.Exec("click GameObject_EctypePassFrame/m_Enter");
+			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  No attempts left today. Buy more to enter.");
 
 			game.Exec("click m_Button_TodayLeftBuy");
 			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  Spend 20 diamonds for 3 more attempts? Bought 0/1 today.");
@@ -118,6 +122,9 @@ public class WorldMapTests
 				"m_GameObject_ItemPos3/UI_ItemIcon  UISprite  icon_jelly");
 			Assert.Equal(new byte[] { 1, 1, 0, 0, 0 }, Body(game, 1143));   // one round of stage 1
 			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
+			// the offer to go dark hunting
+			game.WaitForScreen(10, "UI_GuideTalk/SpeakerName/m_Label_name  UILabel  Scout", "UI_GuideTalk/m_Label_text  UILabel  Stuck on this stage?");
+			game.Exec("click UI_GuideTalk/ButtonTween/m_Button_Cancel");
 			game.Exec("click EctypePassFrame/m_uipos/m_TopTitle/m_Close");
 
 			game.Exec("wait 30");
