@@ -90,4 +90,17 @@ public class UpdateTests
 			Assert.Contains("Unload Scene 8_zhucheng", game.Log);
 		}
 	}
+
+	[Fact]
+	public void AnOutdatedClientIsToldByTheServerToUpdateAndItsLinkCloses()
+	{
+		// outdated.script: the hello a minute into the city pushes the tip 107
+		string script = GameServer.Script.Default + "\n" + File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", "outdated.script"));
+		using (GameRun game = TaskTests.ToCity(script))
+		{
+			game.Exec("wait 1900");
+			game.WaitForScreen(30, "UI_SystemTip/m_uipos/GameObject_Tip/m_Label_Tip  UILabel  A new version is out. Restart the game to update.");
+			Assert.Contains("] closed", game.Log);                     // the client closed the link
+		}
+	}
 }
