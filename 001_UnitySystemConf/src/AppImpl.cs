@@ -61,10 +61,10 @@ class AppImpl : AppInterface
             }
             // Ladder PVP sends 1 for a win and 0 for a loss, the opposite of isWin where 0 means a
             // win.
-            byte win = 1;
+            byte win = 0;
             if (0 == isWin)
             {
-                win = 0;
+                win = 1;
             }
 
             {

@@ -4805,7 +4805,8 @@ public class BetterMain : UnitySystemConf.BetterMainBase
     /// <summary>
     /// PVP auto skill: every 0.7 s outside a lock, the ready unit with the highest MpFullSum casts,
     /// ties going to the one earlier in the queue. Failing that, the player's gun is tried, then
-    /// the enemy's gun, which empties enemy rage if it fires.
+    /// the enemy's gun, which empties enemy rage if it fires. Like stopMoveToFight, it starts no
+    /// skill while a forced end (the time-out's failure) waits for everyone to be idle.
     /// </summary>
     void pvpCheckAutoSkill2()
     {
@@ -4813,7 +4814,7 @@ public class BetterMain : UnitySystemConf.BetterMainBase
             return;
         if (isLockScr() || AutoFtAckSklTm < 0.7f)
             return;
-        if (!m_Fighting)
+        if (!m_Fighting || ForceTerminateType != SituationType.Req_Err)
             return;
         if (null == m_lstPvpPlayerQueue)
             return;

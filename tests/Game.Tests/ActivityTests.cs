@@ -284,10 +284,18 @@ public class ActivityTests
 		}
 	}
 
+	// default.script refuses every receipt (5219 result 1); this test's server accepts one: result 0, the order, 600 diamonds,
+	// 120 VIP exp
+	static string Paying()
+	{
+		return Script("default.script").Replace("on 1010: 5219 Byte:1", "on 1010: 5219 Byte:0\non 1010: 9100 ULong:90001 Byte:1 Int:499\n"
+			+ "on 1010: 5022 Byte:50 UInt:100 Int:600 Byte:0\non 1010: 5023 Byte:6 Byte:0 UInt:0 Int:120");
+	}
+
 	[Fact]
 	public void ARechargeTierGoesToTheBillingWhichAnswersUnpaidUnlessTheTestPays()
 	{
-		using (GameRun game = SignIn())
+		using (GameRun game = SignIn(Paying()))
 		{
 			// the tiers from the reload list, then the VIP privileges
 			game.Exec("click m_Button_addDiamond");
@@ -313,6 +321,22 @@ public class ActivityTests
 			// (the recharge button closed the day's activity centre, whose next pop-up, the recharge packs, hides the resource bar)
 			game.Exec("click UI_RechargePack/m_UI_Pos/m_Anchor_Middle/m_Button_Close");
 			game.WaitForScreen(10, "m_Label_Diamond  UILabel  700");
+		}
+	}
+
+	[Fact]
+	public void AReceiptTheChatsGmLineQueuesIsVerifiedAndRefused()
+	{
+		using (GameRun game = TaskTests.ToCity())
+		{
+			// default.script answers every receipt with 5219 result 1: nothing is credited
+			game.Exec("click m_Button_chatinto");
+			game.Exec("type UI_PlayerChat/m_uipos/m_Input_ChatInputbg @verpay a b c d");
+			game.Exec("click UI_PlayerChat/m_uipos/m_Button_EnterChat");
+			WaitForLog(game, "OnNetMsgAckVerifyReceipt :1");
+			Assert.Equal(1, Count(game, 1010));
+			game.Exec("wait 30");
+			Assert.Contains("m_Label_Diamond  UILabel  100", game.Exec("show"));
 		}
 	}
 

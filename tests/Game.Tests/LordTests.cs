@@ -178,7 +178,7 @@ public class LordTests
 			game.Exec("click m_Button_PvPConfirm");
 			game.Exec("wait 10");
 			game.Exec("click m_Button_Fight");
-			game.WaitForScreen(90, "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  1985");
+			game.WaitForScreen(90, "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  2030");
 			byte[] end = Sent(game, 1354).Single();
 			Assert.Equal(2, end[2 + end[1]]);
 		}

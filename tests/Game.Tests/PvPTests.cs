@@ -134,16 +134,69 @@ public class PvPTests
 			game.WaitForScreen(10, "Pick at least one hero.");
 			Assert.Equal(0, Count(game, 1353));
 
-			// a hero picked, the fight against Aria's team: lost, the points and the rank of the reply
-			game.Exec("click m_Button_Choose");
-			game.WaitForScreen(10, "m_HeroGroup/UI_SelHeroHead");
-			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
-			game.Exec("click m_Button_PvPConfirm");
-			game.Exec("wait 10");
-			game.Exec("click m_Button_Fight");
-			string end = game.WaitForScreen(90, "m_RankLose/m_Label_RankNumLose  UILabel  13", "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  1985");
-			Assert.Contains("m_RankLose/m_Label_RankAddNumLose  UILabel  1", end);
+			// a hero picked, the fight against Aria's team: won by the code's count, 1 sent; the win's points and rank
+			Fight(game);
+			string end = game.WaitForScreen(90, "m_RankWin/m_Label_RankNumWin  UILabel  10", "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  2030");
+			Assert.Contains("m_RankWin/m_Label_RankAddNumWin  UILabel  2", end);
+			Assert.Equal(1, Body(game, 1354)[0]);
+		}
+	}
+
+	// the ladder's team select from the match: Blade joins the Hero, the fight starts
+	static void Fight(GameRun game)
+	{
+		game.Exec("click m_Button_Choose");
+		game.WaitForScreen(10, "m_HeroGroup/UI_SelHeroHead");
+		game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
+		game.Exec("click m_Button_PvPConfirm");
+		game.Exec("wait 10");
+		game.Exec("click m_Button_Fight");
+	}
+
+	// PvP fights are decided by both teams' rows: Aria with the lead, the Archer and the Mage at command level 12 (Lords:
+	// +600 hp, +120 attack each) kills the Hero and Blade; Sentry's Blade, whose skills strike himself, at quality 20,
+	// command level 12, cannon master level 3 (GunsMaster: +600 hp) and all five equips (1,560 hp) outlasts the 90 seconds
+	// against the Hero's 11 a hit, and the time-out is a loss
+	[Fact]
+	public void TheLadderAndThreeVThreeAreLostToTeamsFarStrongerByTheirRows()
+	{
+		string hero = " UInt:0 Byte:{0} Byte:0 Byte:0 Bytes:5 Byte:1 Byte:0 Byte:0 Byte:0 Bytes:3 Bytes:18 Byte:0";
+		string script = Regex.Replace(Script("default.script"), @"(on 1352: .* Byte:40 )Byte:1( .*\\\n\s*)Byte:1 (Byte:14 Byte:38)",
+			"${1}Byte:12${2}Byte:3 Byte:1 Byte:40" + string.Format(hero, 1) + " Byte:15 Byte:40" + string.Format(hero, 10) + " $3");
+		script = Regex.Replace(script, @"(on 1207: .* Byte:28 )Byte:1( Byte:0 Byte:0 Byte:0 Byte:0 Byte:0 )Byte:0( \\\n\s*)Byte:1 Byte:14 Byte:28 UInt:0 Byte:10 Byte:0 Byte:0",
+			"${1}Byte:12${2}Byte:3${3}Byte:1 Byte:13 Byte:28 UInt:0 Byte:20 Byte:0 Byte:31");
+		script = Regex.Replace(script, @"on 1208: 5093 .*\n", "").Replace("on 1208: 5123 Byte:0 Byte:1", "on 1208: 5123 Byte:0 Byte:0");
+		using (GameRun game = new GameRun(script))
+		{
+			// the ladder: the Hero and Blade fall, 0 sent; the loss's points and rank
+			ToHub(game);
+			game.Exec("click m_Button_PVP#1");
+			game.WaitForScreen(10, "m_GameObject_SeasonReward/m_Label_SeasonArenaGrade  UILabel  Silver Blade");
+			game.Exec("click m_Button_TipsYes");
+			game.WaitForScreen(10, "m_Label_DefDescription  UILabel  You held off 3 attacks.");
+			game.Exec("click m_Button_TipsYes");
+			game.Exec("click m_Button_LaddingMate");
+			game.WaitForScreen(20, "m_Label_EnemyPlayerName  UILabel  Aria", "m_Button_Fight");
+			Fight(game);
+			game.WaitForScreen(90, "m_RankLose/m_Label_RankNumLose  UILabel  13", "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  1985");
 			Assert.Equal(0, Body(game, 1354)[0]);
+
+			// 3-v-3 against Sentry: the clock runs out with both standing, 2 (a loss) sent
+			game.Exec("click m_GameObject_Stars/m_Button_Close");
+			game.WaitForScreen(30, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+			game.Exec("click m_Pvp");
+			game.WaitForScreen(10, "UI_PVPEnter/m_uipos/m_Famous");
+			game.Exec("click m_Button_PVP#2");
+			game.WaitForScreen(10, Row + "Label_Player0  UILabel  Sentry");
+			game.Exec("click " + Row + "m_Button_Challenge1#1");
+			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
+			game.Exec("click m_Enter");
+			for (int i = 0; i < 2000 && Count(game, 1208) == 0; i++)
+			{
+				game.Exec("wait 5");
+				System.Threading.Thread.Sleep(5);
+			}
+			Assert.Equal(new byte[] { 2 }, game.Server.Requests().Where(r => r.m_usID == 1208).Select(r => r.m_body[0]));
 		}
 	}
 
