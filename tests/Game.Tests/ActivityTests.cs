@@ -352,10 +352,20 @@ public class ActivityTests
 		}
 	}
 
+	// default.script refuses every receipt (5219 result 1); this test's server accepts one: result 0, the order, 600 diamonds,
+	// 120 VIP exp; the pushes 9010 (the gold flag: bit 0, the first tier's double used; the month cards' ends as at login) and
+	// 9012 (recharged in all 5, today 300)
+	static string Paying()
+	{
+		return Script("default.script").Replace("on 1010: 5219 Byte:1", "on 1010: 5219 Byte:0\non 1010: 9100 ULong:90001 Byte:1 Int:499\n"
+			+ "on 1010: 5022 Byte:50 UInt:100 Int:600 Byte:0\non 1010: 5023 Byte:6 Byte:0 UInt:0 Int:120\n"
+			+ "on 1010: 9010 UInt:1 UInt:1702000000 UInt:0\non 1010: 9012 UInt:5 UInt:300");
+	}
+
 	[Fact]
 	public void ARechargeTierGoesToTheBillingWhichAnswersUnpaidUnlessTheTestPays()
 	{
-		using (GameRun game = SignIn())
+		using (GameRun game = SignIn(Paying()))
 		{
 			// the tiers from the reload list, then the VIP privileges
 			game.Exec("click m_Button_addDiamond");
@@ -395,6 +405,22 @@ public class ActivityTests
 			game.Exec("click m_Signin");
 			game.Exec("click m_Button_BusActInfo#9");
 			game.WaitForScreen(10, "m_Label_AchievementProgress  UILabel  5 / 5", "m_Label_AchievementProgress  UILabel  5 / 23");
+		}
+	}
+
+	[Fact]
+	public void AReceiptTheChatsGmLineQueuesIsVerifiedAndRefused()
+	{
+		using (GameRun game = TaskTests.ToCity())
+		{
+			// default.script answers every receipt with 5219 result 1: nothing is credited
+			game.Exec("click m_Button_chatinto");
+			game.Exec("type UI_PlayerChat/m_uipos/m_Input_ChatInputbg @verpay a b c d");
+			game.Exec("click UI_PlayerChat/m_uipos/m_Button_EnterChat");
+			WaitForLog(game, "OnNetMsgAckVerifyReceipt :1");
+			Assert.Equal(1, Count(game, 1010));
+			game.Exec("wait 30");
+			Assert.Contains("m_Label_Diamond  UILabel  100", game.Exec("show"));
 		}
 	}
 
