@@ -353,13 +353,13 @@ public class ActivityTests
 	}
 
 	// default.script refuses every receipt (5219 result 1); this test's server accepts one: result 0, the order, 600 diamonds,
-	// 120 VIP exp; the pushes 9010 (the gold flag: bit 0, the first tier's double used; the month cards' ends as at login) and
-	// 9012 (recharged in all 5, today 300)
+	// 120 VIP exp; the pushes 9010 (the gold flag: bit 0, the first tier's double used; the month cards' ends as at login),
+	// 9012 (recharged in all 5, today 300) and 9036 (the limit flag: nibble 2, the Power Pack's (index 3) one buy, used)
 	static string Paying()
 	{
 		return Script("default.script").Replace("on 1010: 5219 Byte:1", "on 1010: 5219 Byte:0\non 1010: 9100 ULong:90001 Byte:1 Int:499\n"
 			+ "on 1010: 5022 Byte:50 UInt:100 Int:600 Byte:0\non 1010: 5023 Byte:6 Byte:0 UInt:0 Int:120\n"
-			+ "on 1010: 9010 UInt:1 UInt:1702000000 UInt:0\non 1010: 9012 UInt:5 UInt:300");
+			+ "on 1010: 9010 UInt:1 UInt:1702000000 UInt:0\non 1010: 9012 UInt:5 UInt:300\non 1010: 9036 UInt:256");
 	}
 
 	[Fact]
@@ -395,8 +395,9 @@ public class ActivityTests
 			game.Exec("click UI_RechargeInfo/m_uipos/m_Button_choose#1");
 			string paid = game.WaitForScreen(10, "m_Label_Describe  UILabel  VIP exp +120", "m_Label_VipLevel1  UILabel  1", "m_Label_vipschedulebar  UILabel  120/500");
 			Assert.Equal(1, Count(game, 1010));
-			// the 9010 push: the first tier's double used
+			// the 9010 push: the first tier's double used; the 9036 push: the Power Pack bought out leaves the open screen
 			Assert.DoesNotContain("m_Label_FristCardreward  UILabel  600", paid);
+			Assert.DoesNotContain("UI_RechargeGiftInfo/m_uipos/8", paid);
 			// (the recharge button closed the day's activity centre, whose next pop-up, the recharge packs, hides the resource bar)
 			game.Exec("click UI_RechargePack/m_UI_Pos/m_Anchor_Middle/m_Button_Close");
 			game.WaitForScreen(10, "m_Label_Diamond  UILabel  700");

@@ -197,7 +197,7 @@ public class PvPTests
 
 			// 3-v-3 against Sentry: the clock runs out with both standing, 2 (a loss) sent
 			game.Exec("click m_GameObject_Stars/m_Button_Close");
-			game.WaitForScreen(30, "m_Label_AvatarName  UILabel  [feffd2]Hero[-]");
+			game.WaitForScreen(30, "m_Label_AvatarName  UILabel  [feffd2]Hero");
 			game.Exec("click m_Pvp");
 			game.WaitForScreen(10, "UI_PVPEnter/m_uipos/m_Famous");
 			game.Exec("click m_Button_PVP#2");
