@@ -139,7 +139,7 @@ public class WarTests
 			// the battle's statistics: the two heroes' damage and the enemies'
 			string[] data = WorldMapTests.BattleData(game, "UI_BlackHuntWin/m_uipos/m_ButtoneNext");
 			Assert.Equal(new[] { "Blade", "Hero" }, data.Take(2).Select(d => d.Split(' ')[0]));
-			Assert.True(data.Length > 2, string.Join(", ", data));
+			Assert.True(data.Length > 2 && data.Take(2).All(d => int.Parse(d.Split(' ')[1]) > 0), string.Join(", ", data));
 		}
 	}
 
@@ -426,7 +426,7 @@ public class WarTests
 			Assert.Equal(2401, System.BitConverter.ToInt32(Body(game, 1117), 0));
 			string[] data = WorldMapTests.BattleData(game, "UI_BloodFeastWin/m_uipos/m_ButtoneNext");
 			Assert.Equal(new[] { "Blade", "Hero" }, data.Take(2).Select(d => d.Split(' ')[0]));
-			Assert.True(data.Length > 2, string.Join(", ", data));
+			Assert.True(data.Length > 2 && data.Take(2).All(d => int.Parse(d.Split(' ')[1]) > 0), string.Join(", ", data));
 		}
 	}
 }

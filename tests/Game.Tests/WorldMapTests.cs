@@ -91,10 +91,10 @@ public class WorldMapTests
 			// the login's achievements reach the combo's and the interrupts' the won battle counts
 			Assert.DoesNotContain("Index was outside the bounds of the array.", game.Log);
 
-			// the battle's statistics: each side's damage, the two heroes' and the two slimes'
+			// the battle's statistics: each side's damage, the two heroes' (each hits by his normal skill's row) and the two slimes'
 			string[] data = BattleData(game, "UI_EctypeResultWin/m_ButtoneNext");
 			Assert.Equal(new[] { "Blade", "Hero", "Slime", "Slime" }, data.Select(d => d.Split(' ')[0]));
-			Assert.True(data.All(d => int.Parse(d.Split(' ')[1]) >= 0) && int.Parse(data[1].Split(' ')[1]) > 0, string.Join(", ", data));
+			Assert.True(data.All(d => int.Parse(d.Split(' ')[1]) >= 0) && data.Take(2).All(d => int.Parse(d.Split(' ')[1]) > 0), string.Join(", ", data));
 
 			// back on the map the flag's treasure (its last stage's EctypeCfg m_SpecShowReward), then the next flag unlocks
 			game.Exec("click UI_EctypeResultWin/m_ButtoneNext");
