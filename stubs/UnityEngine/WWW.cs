@@ -165,16 +165,19 @@ namespace UnityEngine
 		// A prefab's or a scene's bundle may describe what its blank placeholder can't guess, an object a line ("." the
 		// asset itself): "PATH<TAB>text" a text its label shows; "PATH" an object the code finds in it; "PATH=TAG[:Component,...]"
 		// an object the code finds by tag, with those components (a component "Kind(field=value)" with a field of its own set,
-		// as a tween's group); "PATH!Component,..." kinds of script the object doesn't hold.
+		// as a tween's group); "PATH!Component,..." kinds of script the object doesn't hold; "-PATH" an object that starts hidden.
 		internal static void Describe(GameObject root, byte[] bytes)
 		{
 			foreach (string raw in Encoding.UTF8.GetString(bytes).Split('\n'))
 			{
 				string line = raw.TrimEnd('\r');
+				bool hidden = line.StartsWith('-');
+				if (hidden) line = line.Substring(1);
 				int sep = line.IndexOfAny(new char[] { '\t', '=', '!' });
 				string path = sep < 0 ? line.Trim() : line.Substring(0, sep);
 				if (path.Length == 0) continue;
 				GameObject go = path == "." ? root : root.transform.Find(path).gameObject;
+				if (hidden) go.SetActive(false);
 				if (sep < 0) continue;
 				string rest = line.Substring(sep + 1);
 				if (line[sep] == '\t')

@@ -370,12 +370,13 @@ public class ActivityTests
 			// the tiers from the reload list, then the VIP privileges
 			game.Exec("click m_Button_addDiamond");
 			game.WaitForScreen(10, "UI_RechargeInfo/m_uipos/m_Label_name  UILabel  300 Diamonds", "m_Label_FristCardreward  UILabel  600",
-				"m_Label_moneynums  UILabel  USD 9.99", "m_Label_conditions1  UILabel  Recharge 100 more for VIP 1");
+				"m_Label_moneynums  UILabel  USD 9.99", "m_Label_conditions1  UILabel  Recharge 100 more for VIP 1",
+				"UI_RechargeGiftInfo/m_uipos/m_Label_moneynums  UILabel  USD 2.99", "UI_RechargeGiftInfo/m_uipos/m_Label_OriginalPriceMoneynums  UILabel  USD 4.49");
 			Assert.Contains((ushort)2901, game.Server.Requests().Select(r => r.m_usID));
 
 			// the tiered gift (type 5, charge 8) beside the tiers: its detail lists the reply's items and base diamonds
 			game.Exec("click UI_RechargeGiftInfo/m_uipos/8");
-			string gift = game.WaitForScreen(10, "UI_RechargeGift/m_uipos/m_Label_ItemName  UILabel  Power Pack", "UI_RechargeGift/m_uipos/m_GameObject_ValueAddGroup/m_Label_ValueAdd  UILabel  20%");
+			string gift = game.WaitForScreen(10, "UI_RechargeGift/m_uipos/m_Label_ItemName  UILabel  Power Pack", "UI_RechargeGift/m_uipos/m_GameObject_ValueAddGroup/m_Label_ValueAdd  UILabel  150%");
 			Assert.Equal(new[] { "3", "150", "10" }, gift.Split('\n').Where(l => l.Contains("UI_RechargeGift/m_uipos/GameObject_ItemPos/m_Buttonpos/UI_ItemIcon/m_num  UILabel  "))
 				.Select(l => l.Split(new[] { "  " }, System.StringSplitOptions.None)[2]));
 			game.Exec("click UI_RechargeGift/m_uipos/m_Button_Close");
@@ -435,7 +436,7 @@ public class ActivityTests
 			game.Exec("click UI_RechargeHeroPack/m_UI_Pos/m_Anchor_Middle/m_Button_Close");
 			game.Exec("click m_Button_RechargePack");
 			game.WaitForScreen(10, "UI_RechargePackInfo/m_UI_Pos/m_Label_name  UILabel  Supply Pack", "UI_RechargePackInfo/m_UI_Pos/m_Label_name  UILabel  Shard Pack",
-				"m_Label_TimeLimit  UILabel  1 day ");
+				"m_Label_TimeLimit  UILabel  1 day ", "m_Label_moneynums  UILabel  USD 1.99", "m_Label_OriginalPriceMoneynums  UILabel  USD 3.98", "m_Label_ValueAdd  UILabel  200%");
 			game.Exec("click UI_RechargePackInfo/m_UI_Pos/m_GameObject_BuyButtonGroup/5");
 			WaitForLog(game, "device: payment(");
 			Assert.Equal(new byte[] { 5 }, game.Server.Requests().Single(r => r.m_usID == 1175).m_body);

@@ -135,10 +135,11 @@ public class BagShopDrawTests
 			Assert.Contains("m_Label_ItemName  UILabel  Iron Shard×5", shop);
 			Assert.Equal(new byte[] { 0, 0 }, Sent(game, 1112).Single());
 
-			// 500 diamonds is more than the 100 held: no buying screen
+			// 500 diamonds is more than the 100 held: no buying screen, the recharge prompt (hidden until then)
+			Assert.DoesNotContain("m_GameObject_GoToCharge/", shop);
 			game.Exec("click UI_ShopItemCommon/m_uipos/m_Button_choose#2");
-			game.Exec("wait 5");
-			Assert.DoesNotContain("UI_ItemInfo/m_ShopGroup", game.Exec("show"));
+			Assert.DoesNotContain("UI_ItemInfo/m_ShopGroup", game.WaitForScreen(10, "m_GameObject_GoToCharge/m_Button_GoToChargeClose"));
+			game.Exec("click m_Button_GoToChargeClose");
 
 			// bought: the money and the bag change as the reply says, the goods show sold out
 			game.Exec("click UI_ShopItemCommon/m_uipos/m_Button_choose#1");

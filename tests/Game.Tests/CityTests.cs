@@ -85,7 +85,7 @@ public class CityTests
 			game.Exec("click m_Button_addmoney");
 			game.WaitForScreen(10, "m_Label_exchgdiamon  UILabel  10", "m_Label_exchggold  UILabel  200");
 			game.Exec("click m_Button_get1time");
-			game.WaitForScreen(10, "m_Label_Money  UILabel  1,400", "m_Label_hisgold  UILabel  400");
+			game.WaitForScreen(10, "m_Label_Money  UILabel  1,400", "m_Label_hisgold  UILabel  400", "m_Label_hiscrits  UILabel  Crit x2!");
 			Assert.Equal(0, game.Server.Requests().First(r => r.m_usID == 1122).m_body[0]);
 			// VIP 0's one use a day made: the VIP prompt
 			game.Exec("click m_Button_get1time");

@@ -81,9 +81,11 @@ public class WarTests
 			Assert.Contains("m_RewardPos1/UI_ItemIcon/m_num  UILabel  1000", home);
 			Assert.Contains("m_RewardPos2/UI_ItemIcon  UIButton  icon_chest", home);
 
-			// a five-star hunt asks before new hunts are bought
+			// a five-star hunt asks before new hunts are bought (the question hidden until then)
+			Assert.DoesNotContain("m_UI_BuyTaskRefresh/", home);
 			game.Exec("click m_Button_Refresh");
-			game.WaitForScreen(10, "m_UI_BuyTaskRefresh/button_BuyTaskRefresh");
+			game.WaitForScreen(10, "button_BuyTaskRefresh/m_Label_BuyConfirmText  UILabel  A five-star hunt is on offer. Refresh the hunts anyway?",
+				"button_BuyTaskRefresh/m_Label_BuyConfirmnums  UILabel  20");
 			Assert.Equal(0, Count(game, 1203));
 			game.Exec("click m_Button_BuyConfirm");
 			game.WaitForScreen(10, "m_Label_HunterTaskNam0  UILabel  Troll Bridge", "m_Label_HunterTaskNam1  UILabel  Wolf Pack");
