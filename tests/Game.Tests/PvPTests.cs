@@ -170,16 +170,15 @@ public class PvPTests
 	// PvP fights are decided by both teams' rows: Aria with the lead, the Archer and the Mage at command level 12 (Lords:
 	// +600 hp, +120 attack each) kills the Hero and Blade; Sentry's Blade, whose skills strike himself, at quality 20,
 	// command level 12, cannon master level 3 (GunsMaster: +600 hp) and all five equips (1,560 hp) outlasts the 90 seconds
-	// against the Hero's 11 a hit, and the time-out is a loss
+	// against the Hero's 11 a hit, and the time-out is a loss; the replies to a loss (2 sent) show the loss screen
 	[Fact]
-	public void TheLadderAndThreeVThreeAreLostToTeamsFarStrongerByTheirRows()
+	public void PvPFightsAreLostToTeamsFarStrongerByTheirRows()
 	{
 		string hero = " UInt:0 Byte:{0} Byte:0 Byte:0 Bytes:5 Byte:1 Byte:0 Byte:0 Byte:0 Bytes:3 Bytes:18 Byte:0";
 		string script = Regex.Replace(Script("default.script"), @"(on 1352: .* Byte:40 )Byte:1( .*\\\n\s*)Byte:1 (Byte:14 Byte:38)",
 			"${1}Byte:12${2}Byte:3 Byte:1 Byte:40" + string.Format(hero, 1) + " Byte:15 Byte:40" + string.Format(hero, 10) + " $3");
 		script = Regex.Replace(script, @"(on 1207: .* Byte:28 )Byte:1( Byte:0 Byte:0 Byte:0 Byte:0 Byte:0 )Byte:0( \\\n\s*)Byte:1 Byte:14 Byte:28 UInt:0 Byte:10 Byte:0 Byte:0",
 			"${1}Byte:12${2}Byte:3${3}Byte:1 Byte:13 Byte:28 UInt:0 Byte:20 Byte:0 Byte:31");
-		script = Regex.Replace(script, @"on 1208: 5093 .*\n", "").Replace("on 1208: 5123 Byte:0 Byte:1", "on 1208: 5123 Byte:0 Byte:0");
 		using (GameRun game = new GameRun(script))
 		{
 			// the ladder: the Hero and Blade fall, 0 sent; the loss's points and rank
@@ -211,6 +210,33 @@ public class PvPTests
 				System.Threading.Thread.Sleep(5);
 			}
 			Assert.Equal(new byte[] { 2 }, game.Server.Requests().Where(r => r.m_usID == 1208).Select(r => r.m_body[0]));
+			// the loss's reply: the loss screen, no turn cards
+			Assert.DoesNotContain("UI_RandomReward/", game.WaitForScreen(30, "UI_EctypeResultLose/"));
+		}
+
+		// the union match and the finals against a Corin of Aria's heroes at command level 12: 2 sent, the loss screen
+		string corin = @"(on 12(?:34|46): .*Corin Byte:4 Byte:1 Byte:31 )Byte:1((?:.*\\\n\s*)+?)Byte:1 (Byte:15 Byte:31)";
+		string strong = "${1}Byte:12${2}Byte:3 Byte:1 Byte:40" + string.Format(hero, 1) + " Byte:14 Byte:40" + string.Format(hero, 10) + " $3";
+		using (GameRun game = new GameRun(Regex.Replace(Script("union.script") + Script("unionpvp.script"), corin, strong)))
+		{
+			ToUnionMatch(game);
+			game.WaitForScreen(10, Enemy + "0(Clone)/m_Button_Challenge(Clone)");
+			game.Exec("click " + Enemy + "0(Clone)/m_Button_Challenge(Clone)");
+			game.Exec("click m_Enter");
+			Assert.DoesNotContain("UI_UnionPointPvPWin/", game.WaitForScreen(90, "UI_EctypeResultLose/"));
+			Assert.Equal(2, Body(game, 1235)[0]);
+		}
+		using (GameRun game = new GameRun(Regex.Replace(FinalsAt(1700339300, 3), corin, strong)))
+		{
+			ToFinals(game);
+			game.WaitForScreen(10, Area0 + "m_Button_Map");
+			game.Exec("click " + Area0 + "m_Button_Map");
+			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  CorinTeam 1");
+			game.Exec("click " + Post + "m_Button_Battle#2");
+			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
+			game.Exec("click m_Enter");
+			Assert.DoesNotContain("UI_UnionPvPFinalWin/", game.WaitForScreen(90, "UI_EctypeResultLose/"));
+			Assert.Equal(2, Body(game, 1247)[0]);
 		}
 	}
 
