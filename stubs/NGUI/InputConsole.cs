@@ -78,7 +78,7 @@ public static class InputConsole
 
 	static void ShowTree(GameObject go, string path, StringBuilder sb)
 	{
-		if (!go.activeInHierarchy) return;
+		if (!go.activeInHierarchy || Scene.Doomed(go)) return;
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 		{
 			string kind;
@@ -169,6 +169,7 @@ public static class InputConsole
 
 	static GameObject Find(GameObject go, string goPath, string path, ref GameObject inactive, ref int nth)
 	{
+		if (Scene.Doomed(go)) return null;
 		if (goPath == path || goPath.EndsWith("/" + path, StringComparison.Ordinal))
 		{
 			if (go.activeInHierarchy && --nth == 0) return go;

@@ -132,6 +132,9 @@ namespace UnityEngine
 			s_PendingDestroy.Add(new KeyValuePair<Object, float>(obj, t > 0f ? Time.time + t : float.NegativeInfinity));
 		}
 
+		// destroyed at this frame's end, before Unity draws it (the console's display and touches skip it)
+		public static bool Doomed(Object obj) { return s_PendingDestroy.Exists(p => (object)p.Key == obj && p.Value == float.NegativeInfinity); }
+
 		static void ProcessDestroys()
 		{
 			if (s_PendingDestroy.Count == 0) return;
