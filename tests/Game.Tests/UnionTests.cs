@@ -289,6 +289,7 @@ public class UnionTests
 			Assert.Contains("m_Label_SacredFeedStuffCount  UILabel  [29b609]6[-]", sacred);
 			Assert.Contains("Brann fed the beast. Critical x3! Exp +150, contribution +30. Got []Skill Stone[-] x1.", sacred);
 			Assert.Contains("m_Lable_Ssunlocklv  UILabel  Opens at sacred level 3", sacred);
+			game.Exec("wait 30");   // the beast's model loads (GetBossCallBack): a feed answered before it throws in UpdateExp2
 
 			game.Exec("click m_Button_Sacredfeed");
 			string fed = game.WaitForScreen(10, "Hero fed the beast. Critical x2! Exp +100, contribution +20.", "m_Label_UnionSacredEXPNum1  UILabel  400");
