@@ -14,6 +14,7 @@ public class AchievementTests
 		string script = Regex.Replace(GameServer.Script.Default, @"(String:Hero \\\n\t)Byte:\d+ Int:\d+ ", "${1}Byte:22 Int:520 ");
 		using (GameRun game = TaskTests.ToCity(script))
 		{
+			game.WaitForScreen(10, "You dropped to place 4 in the activity rank.");   // the login's last reply (1381's 9058): its tip would cover the level bar's
 			game.Exec("click m_Button_getitem");
 			game.WaitForScreen(10, "Label_Item  UILabel  Diamond × 10", "m_Label_getitemtip1  UILabel  Reach level 23 to claim");
 			game.Exec("click m_Button_getitem");

@@ -471,6 +471,7 @@ public class ActivityTests
 		using (GameRun game = SignIn())
 		{
 			game.Exec("click m_Button_Activity");
+			game.WaitForScreen(10, "UI_ItemIcon(Clone)/m_num  UILabel  5000");   // the places' rewards, filled a frame after the names
 			// the list's 9058 push: a place lost
 			string rank = game.WaitForScreen(10, "m_Label_ActivityAName  UILabel  Aria", "m_Label_ActivityALevel  UILabel  5200",
 				"m_Label_ActivityAName  UILabel  Cato", "m_Label_ActivityTime  UILabel  Ends in 4 day", "m_Label_MessageTip  UILabel  You dropped to place 4 in the activity rank.");

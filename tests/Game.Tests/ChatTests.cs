@@ -48,6 +48,7 @@ public class ChatTests
 			game.Exec("type " + Chat + "m_Input_ChatInputbg /gold 100");
 			game.Exec("click " + Chat + "m_Button_EnterChat");
 			game.WaitForScreen(10, "Label_ChatInfo  UILabel  Anyone for arena?");
+			TaskTests.WaitForRequests(game, 10, 1006, 1);
 			byte[] gm = TaskTests.Sent(game, 1006).Single();
 			Assert.Equal(6, gm[0]);
 			Assert.Contains("/gold 100", Encoding.UTF8.GetString(gm));

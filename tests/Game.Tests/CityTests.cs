@@ -120,6 +120,7 @@ public class CityTests
 		using (GameRun game = ToCity())
 		{
 			run = game.RunFolder;
+			game.WaitForScreen(10, "You dropped to place 4 in the activity rank.");   // the login's last reply (1381's 9058): its tip would cover the name's
 			game.Exec("click m_Button_AvatarMain");
 			game.Exec("click m_Button_ChangeHead");
 			game.WaitForScreen(10, "UI_HeroHead2/m_Hero_HeadIcon  UISprite  HeroHead_2");

@@ -48,6 +48,7 @@ public class HallFameTests
 			// a kudo: the count goes up, one fewer is left, and the player's voice is fetched and played
 			game.Exec("click " + Aria + "Button_Praise");
 			game.WaitForScreen(10, Aria + "Button_Praise/Label_PraiseNum  UILabel  13", "m_Label_LastPraiseTime  UILabel  4");
+			for (int i = 0; i < 200 && !game.Log.Contains("play success"); i++) { game.Exec("wait 5"); System.Threading.Thread.Sleep(20); }   // the voice's reply (5129) plays it
 			Assert.Equal(new byte[] { 0x22, 0x4E, 0, 0 }, Body(game, 1297));
 			Assert.Equal(new byte[] { 5, 1, 0, 0x22, 0x4E, 0, 0 }, Body(game, 1214));
 			Assert.Contains("play success", game.Log);

@@ -121,6 +121,7 @@ public class HeroTests
 			game.WaitForScreen(10, "m_heroList/13/m_Label_lv  UILabel  1", "m_heroList/13/m_EXP  UISlider  0.5", "m_ItemList/UI_ItemIcon/m_num  UILabel  5");
 			game.Exec("click m_heroList/13");
 			game.WaitForScreen(10, "m_heroList/13/m_Label_lv  UILabel  2", "m_ItemList/UI_ItemIcon/m_num  UILabel  4");
+			TaskTests.WaitForRequests(game, 10, 1115, 1);
 			Assert.Equal(new byte[] { 13, 1, 0, 0, 0, 1, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == 1115).m_body);
 			game.Exec("click UI_heroAddExp/View/m_CloseButton");
 			game.WaitForScreen(10, "UI_HeroAttribute/m_uipos/m_Label_HeroLv  UILabel  Lv.2", "m_ProgressBar_exp  UISlider  0.5",

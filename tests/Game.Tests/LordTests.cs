@@ -48,6 +48,7 @@ public class LordTests
 			Assert.Equal(new byte[] { 2 }, Sent(game, 1162).Single());
 			game.Exec("click m_Button_SuitGetOn");
 			game.Exec("wait 10");
+			TaskTests.WaitForGone(game, 10, "m_Button_SuitGetOn");   // the reply wears the suit
 			Assert.DoesNotContain("m_Button_SuitGetOn", game.WaitForScreen(10, "m_Label_CurSuitDetailName  UILabel  Desert Coat"));
 			Assert.Equal(new byte[] { 2 }, Sent(game, 1165).Single());
 
@@ -105,6 +106,7 @@ public class LordTests
 			game.WaitForScreen(10, "m_Label_SummonLevelNum  UILabel  1", "m_Label_UpBuffLevelNameNow  UILabel  Ember Halo", "m_Label_UpBuffLevelNumNow  UILabel  (1/2)");
 			Assert.Equal(new byte[] { 14 }, Sent(game, 1182).Single());
 			// no battle summoner yet: the new one is set
+			TaskTests.WaitForRequests(game, 10, 1183, 1);
 			Assert.Equal(new byte[] { 14 }, Sent(game, 1183).Single());
 
 			game.Exec("click m_Button_SummonLevelup");
@@ -186,6 +188,7 @@ public class LordTests
 			game.WaitForScreen(10, "UI_SelSummon/m_uipos/m_Label_SummonName  UILabel  Frost Wolf");
 			game.Exec("click UI_SelSummon/m_uipos/GameObject_SummonBg/m_Sprite_SummonBg#2");
 			game.WaitForScreen(10, "m_SelSummonIcon/m_Label_SummonName  UILabel  Frost Wolf", "m_SelSummonIcon/m_Label_SummonLevel  UILabel  2");
+			TaskTests.WaitForRequests(game, 10, 1183, 1);
 			Assert.Equal(new byte[] { 15 }, Sent(game, 1183).Single());
 
 			// CSelGun: the Thunder Cannon is the ladder's gun until the Frost Cannon is picked; the fight's end carries it

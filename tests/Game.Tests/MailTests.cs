@@ -19,6 +19,7 @@ public class MailTests
 			game.WaitForScreen(10, "m_Label_MailContents  UILabel  Welcome to the front, commander.", "m_Itempos1/UI_ItemIcon/m_num  UILabel  50", "m_Itempos2/UI_ItemIcon/m_num  UILabel  1000",
 				"m_Label_MailMyName  UILabel  To: Hero");
 			game.Exec("click m_Button_GetItem");
+			TaskTests.WaitForGone(game, 10, "Title  UILabel  Welcome");   // the reply takes the mail away
 			string screen = game.WaitForScreen(10, "m_Label_NewMailTitle  UILabel  Arena Prize");
 			Assert.DoesNotContain("Title  UILabel  Welcome", screen);
 

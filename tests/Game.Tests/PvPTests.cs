@@ -63,6 +63,7 @@ public class PvPTests
 			ToHub(game);
 			string hub = game.WaitForScreen(10, "m_GameObject_PVPTypeRank/GameObject_Rank/m_Label_RankNum  UILabel  35", "m_Label_PVP_Season  UILabel  Season 3");
 			Assert.Contains("m_GameObject_PVPTypeMoreHero/m_Label_LastTimePvpMoreHero  UILabel  3", hub);
+			TaskTests.WaitForRequests(game, 10, 1140, 1);
 			Assert.Equal(new byte[] { 1, 0, 0, 0, 0 }, Body(game, 1140));
 
 			// the city's arena ranks: the lists asked one after another, the own place and the defence team's power
@@ -329,6 +330,7 @@ public class PvPTests
 			game.Exec("click m_Button_Defence");
 			game.Exec("click m_Button_UnionWarConfirm");
 			game.WaitForScreen(10, "m_GameObject_DefHero  UILabel  1");
+			TaskTests.WaitForRequests(game, 10, 1237, 1);
 			Assert.Equal(1, Body(game, 1237)[2]);
 			game.Exec("click " + Enemy + "0(Clone)/m_Button_Challenge(Clone)");
 			game.Exec("click m_Enter");

@@ -159,6 +159,7 @@ public class UnionTests
 			game.Exec("click m_Button_ApplyList");
 			game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Corin");
 			game.Exec("click m_Button_Agree#1");
+			TaskTests.WaitForGone(game, 10, "UILabel  Corin");   // the acceptance's reply takes Corin off the list
 			string left = game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Dana");
 			Assert.DoesNotContain("Corin", left);
 			Assert.Equal(new byte[] { 0x34, 0x75, 0, 0, 0 }, Body(game, 1226));
@@ -196,6 +197,7 @@ public class UnionTests
 			game.Exec("click m_Button_ApplyList");
 			game.WaitForScreen(10, "UILabel  Dana");
 			game.Exec("click m_Button_Refuse#2");
+			TaskTests.WaitForGone(game, 10, "UILabel  Dana");   // the refusal's reply takes Dana off the list
 			string left = game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Corin");
 			Assert.DoesNotContain("Dana", left);
 			Assert.Equal(new byte[] { 0x35, 0x75, 0, 0, 1 }, Body(game, 1226));

@@ -48,6 +48,7 @@ public class WarTests
 			game.Exec("click m_Button_GetReward");
 			game.Exec("click m_Button_StopTerritory");
 			game.WaitForScreen(10, "m_Label_MapTitle  UILabel  Old Forest");
+			TaskTests.WaitForRequests(game, 10, 1302, 1);
 			Assert.Equal(new byte[] { 1 }, Body(game, 1212));
 			Assert.Equal(new byte[] { 1 }, Body(game, 1302));
 
@@ -253,6 +254,7 @@ public class WarTests
 			Assert.Contains("m_Label_OriPriceNum  UILabel  40", offer);
 			game.Exec("click m_Button_DiscountBuy");
 			game.Exec("wait 30");
+			TaskTests.WaitForRequests(game, 10, 1171, 1);
 			Assert.Equal(new byte[] { 2, 3 }, Body(game, 1171));
 
 			game.Exec("click m_Button_Sweep");
@@ -303,6 +305,7 @@ public class WarTests
 			game.Exec("click m_Button_Reset");
 			game.Exec("click UI_MessageConfirm/m_uipos/m_Button_BuyDiamond");
 			game.Exec("wait 30");
+			TaskTests.WaitForRequests(game, 10, 1189, 1);
 			Assert.Equal(1, Count(game, 1189));
 			string road = game.WaitForScreen(10, "UI_ActSpringHunting/m_uipos/m_Button_Reset");
 			Assert.DoesNotContain("UI_ActSpringHunting/m_uipos/m_Button_Sweep", road);
@@ -329,6 +332,7 @@ public class WarTests
 			int asked = Count(game, 1264);
 			game.Exec("click UI_Vortex_GetReward/m_GameObject_GetReward/m_Button_Confirm");
 			game.Exec("wait 30");
+			TaskTests.WaitForRequests(game, 10, 1264, asked + 1);   // asked once 1108's reply is in
 			Assert.Equal(new byte[] { 204, 0, 0, 0 }, Body(game, 1108));
 			Assert.True(Count(game, 1264) > asked);
 			Assert.Contains("m_Label_Money  UILabel  1,000", game.Exec("show"));      // none of the map's chest's gold
