@@ -14,9 +14,10 @@ public class AchievementTests
 		string script = Regex.Replace(GameServer.Script.Default, @"(String:Hero \\\n\t)Byte:\d+ Int:\d+ ", "${1}Byte:22 Int:520 ");
 		using (GameRun game = TaskTests.ToCity(script))
 		{
-			game.WaitForScreen(10, "You dropped to place 4 in the activity rank.");   // the login's last reply (1381's 9058): its tip would cover the level bar's
 			game.Exec("click m_Button_getitem");
 			game.WaitForScreen(10, "Label_Item  UILabel  Diamond × 10", "m_Label_getitemtip1  UILabel  Reach level 23 to claim");
+			TaskTests.WaitForRequests(game, 10, 1118, 1);
+			game.Exec("wait 30");   // as the README's line: the claim's reply (1118) closes the screen and opens it again 0.5 s later
 			game.Exec("click m_Button_getitem");
 			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Reach level 23 to claim this reward.");
 			Assert.Single(TaskTests.Sent(game, 1118));

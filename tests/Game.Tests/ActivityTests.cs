@@ -127,6 +127,7 @@ public class ActivityTests
 			game.Exec("click UI_MonthRewardVIPGet/m_uipos/m_Button_Confirm");
 			string done = game.WaitForScreen(10, "UIGrid/1/m_Sprite_GetComplatevip  UISprite  -  enabled");
 			Assert.DoesNotContain("m_Button_GetVipItem", done);
+			TaskTests.WaitForRequests(game, 10, 1137, 1);
 			Assert.Equal(new[] { 1, 1, 1 }, new ushort[] { 1125, 1139, 1137 }.Select(id => Count(game, id)).ToArray());
 
 			// the first recharge (VIP exp, its reward not yet taken): BusActWell 5-1's items, taken; the panel and the city's button go

@@ -66,6 +66,7 @@ public class ChatTests
 			game.Exec("type m_GameObject_Chat/m_Input_ChatInputbg Hi!!");
 			game.Exec("click m_GameObject_Chat/m_Input_ChatInputbg/m_Button_EnterChat");
 			game.WaitForScreen(10, "m_Label_MyChatInfo  UILabel  Hi!!");
+			TaskTests.WaitForRequests(game, 10, 1006, 2);
 			byte[] whisper = TaskTests.Sent(game, 1006).Last();
 			Assert.Equal(new byte[] { 2, 0x22, 0x4E, 0, 0 }, whisper.Take(5).ToArray());
 

@@ -123,6 +123,7 @@ public class HeroTests
 			game.WaitForScreen(10, "m_heroList/13/m_Label_lv  UILabel  2", "m_ItemList/UI_ItemIcon/m_num  UILabel  4");
 			TaskTests.WaitForRequests(game, 10, 1115, 1);
 			Assert.Equal(new byte[] { 13, 1, 0, 0, 0, 1, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == 1115).m_body);
+			game.Exec("wait 5");   // its reply (5023) in before the view closes
 			game.Exec("click UI_heroAddExp/View/m_CloseButton");
 			game.WaitForScreen(10, "UI_HeroAttribute/m_uipos/m_Label_HeroLv  UILabel  Lv.2", "m_ProgressBar_exp  UISlider  0.5",
 				"m_Label_HeroExp  UILabel  50", "m_Label_HeroNextExp  UILabel  100", "HeroAbilityBoard/m_Label_Ability  UILabel  " + (power + 100));

@@ -176,12 +176,14 @@ public class UnionTests
 			game.Exec("click m_Button_Deputy");
 			game.Exec("click m_Button_ConfirmAppoint");
 			game.WaitForScreen(10, "m_Button_PlayerInfo");
+			TaskTests.WaitForGone(game, 10, "UI_UnionPlayerInformation/");   // the appointment's reply closes the card
 			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0, 5 }, Body(game, 1223));
 			game.Exec("click m_Button_PlayerInfo#3");
 			game.WaitForScreen(10, "UI_UnionPlayerInformation/m_uipos/m_Label_PlayerName  UILabel  Brann");
 			game.Exec("click m_Button_Expel");
 			game.Exec("click m_Button_ConfirmExpel");
 			game.Exec("wait 30");
+			TaskTests.WaitForGone(game, 10, "UI_UnionPlayerInformation/");   // the expulsion's reply closes the card
 			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0 }, Body(game, 1222));
 			Assert.DoesNotContain("UI_UnionPlayerInformation/", game.WaitForScreen(10, "m_Button_PlayerInfo"));
 		}

@@ -62,6 +62,7 @@ public class WarTests
 			game.WaitForScreen(10, "m_Label_RewardQuality  UILabel  1 heroes: an event every 15 min");
 			game.Exec("click m_Button_Confirm");
 			game.Exec("wait 30");
+			TaskTests.WaitForRequests(game, 10, 1211, 1);
 			Assert.Equal(new byte[] { 2, 1, 1, 1, 0, 0, 0 }, Body(game, 1211));
 		}
 	}
@@ -332,7 +333,8 @@ public class WarTests
 			int asked = Count(game, 1264);
 			game.Exec("click UI_Vortex_GetReward/m_GameObject_GetReward/m_Button_Confirm");
 			game.Exec("wait 30");
-			TaskTests.WaitForRequests(game, 10, 1264, asked + 1);   // asked once 1108's reply is in
+			TaskTests.WaitForRequests(game, 10, 1264, asked + 1);
+			TaskTests.WaitForRequests(game, 10, 1108, 1);
 			Assert.Equal(new byte[] { 204, 0, 0, 0 }, Body(game, 1108));
 			Assert.True(Count(game, 1264) > asked);
 			Assert.Contains("m_Label_Money  UILabel  1,000", game.Exec("show"));      // none of the map's chest's gold
