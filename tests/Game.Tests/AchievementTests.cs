@@ -16,6 +16,8 @@ public class AchievementTests
 		{
 			game.Exec("click m_Button_getitem");
 			game.WaitForScreen(10, "Label_Item  UILabel  Diamond × 10", "m_Label_getitemtip1  UILabel  Reach level 23 to claim");
+			TaskTests.WaitForRequests(game, 10, 1118, 1);
+			game.Exec("wait 30");   // as the README's line: the claim's reply (1118) closes the screen and opens it again 0.5 s later
 			game.Exec("click m_Button_getitem");
 			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Reach level 23 to claim this reward.");
 			Assert.Single(TaskTests.Sent(game, 1118));

@@ -127,6 +127,7 @@ public class ActivityTests
 			game.Exec("click UI_MonthRewardVIPGet/m_uipos/m_Button_Confirm");
 			string done = game.WaitForScreen(10, "UIGrid/1/m_Sprite_GetComplatevip  UISprite  -  enabled");
 			Assert.DoesNotContain("m_Button_GetVipItem", done);
+			TaskTests.WaitForRequests(game, 10, 1137, 1);
 			Assert.Equal(new[] { 1, 1, 1 }, new ushort[] { 1125, 1139, 1137 }.Select(id => Count(game, id)).ToArray());
 
 			// the first recharge (VIP exp, its reward not yet taken): BusActWell 5-1's items, taken; the panel and the city's button go
@@ -472,6 +473,7 @@ public class ActivityTests
 		using (GameRun game = SignIn())
 		{
 			game.Exec("click m_Button_Activity");
+			game.WaitForScreen(10, "UI_ItemIcon(Clone)/m_num  UILabel  5000");   // the places' rewards, filled a frame after the names
 			// the list's 9058 push: a place lost
 			string rank = game.WaitForScreen(10, "m_Label_ActivityAName  UILabel  Aria", "m_Label_ActivityALevel  UILabel  5200",
 				"m_Label_ActivityAName  UILabel  Cato", "m_Label_ActivityTime  UILabel  Ends in 4 day", "m_Label_MessageTip  UILabel  You dropped to place 4 in the activity rank.");

@@ -159,6 +159,7 @@ public class UnionTests
 			game.Exec("click m_Button_ApplyList");
 			game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Corin");
 			game.Exec("click m_Button_Agree#1");
+			TaskTests.WaitForGone(game, 10, "UILabel  Corin");   // the acceptance's reply takes Corin off the list
 			string left = game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Dana");
 			Assert.DoesNotContain("Corin", left);
 			Assert.Equal(new byte[] { 0x34, 0x75, 0, 0, 0 }, Body(game, 1226));
@@ -175,12 +176,14 @@ public class UnionTests
 			game.Exec("click m_Button_Deputy");
 			game.Exec("click m_Button_ConfirmAppoint");
 			game.WaitForScreen(10, "m_Button_PlayerInfo");
+			TaskTests.WaitForGone(game, 10, "UI_UnionPlayerInformation/");   // the appointment's reply closes the card
 			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0, 5 }, Body(game, 1223));
 			game.Exec("click m_Button_PlayerInfo#3");
 			game.WaitForScreen(10, "UI_UnionPlayerInformation/m_uipos/m_Label_PlayerName  UILabel  Brann");
 			game.Exec("click m_Button_Expel");
 			game.Exec("click m_Button_ConfirmExpel");
 			game.Exec("wait 30");
+			TaskTests.WaitForGone(game, 10, "UI_UnionPlayerInformation/");   // the expulsion's reply closes the card
 			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0 }, Body(game, 1222));
 			Assert.DoesNotContain("UI_UnionPlayerInformation/", game.WaitForScreen(10, "m_Button_PlayerInfo"));
 		}
@@ -196,6 +199,7 @@ public class UnionTests
 			game.Exec("click m_Button_ApplyList");
 			game.WaitForScreen(10, "UILabel  Dana");
 			game.Exec("click m_Button_Refuse#2");
+			TaskTests.WaitForGone(game, 10, "UILabel  Dana");   // the refusal's reply takes Dana off the list
 			string left = game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Corin");
 			Assert.DoesNotContain("Dana", left);
 			Assert.Equal(new byte[] { 0x35, 0x75, 0, 0, 1 }, Body(game, 1226));
@@ -289,6 +293,7 @@ public class UnionTests
 			Assert.Contains("m_Label_SacredFeedStuffCount  UILabel  [29b609]6[-]", sacred);
 			Assert.Contains("Brann fed the beast. Critical x3! Exp +150, contribution +30. Got []Skill Stone[-] x1.", sacred);
 			Assert.Contains("m_Lable_Ssunlocklv  UILabel  Opens at sacred level 3", sacred);
+			game.Exec("wait 30");   // the beast's model loads (GetBossCallBack): a feed answered before it throws in UpdateExp2
 
 			game.Exec("click m_Button_Sacredfeed");
 			string fed = game.WaitForScreen(10, "Hero fed the beast. Critical x2! Exp +100, contribution +20.", "m_Label_UnionSacredEXPNum1  UILabel  400");
