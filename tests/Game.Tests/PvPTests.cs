@@ -274,13 +274,14 @@ public class PvPTests
 			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
 			game.Exec("click m_Button_SecondTeam");
 			game.WaitForScreen(10, "Fill the first team before the second.");
+			game.Exec("click UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#2");
 			game.Exec("click m_Enter");
-			Assert.Equal(new byte[] { 2, 1, 1 }, Await(game, 1207));
+			Assert.Equal(new byte[] { 2, 2, 13, 1 }, Await(game, 1207));
 
 			// the fight against Sentry's team, won: the end asked with the code's outcome, then the turn cards of the push;
 			// a card turned gives what the reply held
 			game.WaitForScreen(90, Cards + "3/m_GameObject_RewardIcon3/UI_ItemIcon/m_name  UILabel  Gold");
-			Assert.Equal(new byte[] { 1, 1, 1 }, Body(game, 1208).Take(3));
+			Assert.Equal(new byte[] { 1, 2, 13 }, Body(game, 1208).Take(3));
 			game.Exec("click m_Button_confirm");
 			game.Exec("wait 100");
 			game.Exec("click m_Button_pay0");
@@ -357,8 +358,10 @@ public class PvPTests
 			game.WaitForScreen(10, "m_GameObject_DefHero  UILabel  1");
 			Assert.Equal(1, Body(game, 1237)[2]);
 			game.Exec("click " + Enemy + "0(Clone)/m_Button_Challenge(Clone)");
+			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
+			game.Exec("click UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#2");
 			game.Exec("click m_Enter");
-			Assert.Equal(new byte[] { 0, 1, 1 }, Await(game, 1234));
+			Assert.Equal(new byte[] { 0, 2, 13, 1 }, Await(game, 1234));
 
 			// the fight, won: UnionMatchNum's fixed points for level 35, then the reply's extra points
 			game.WaitForScreen(90, "m_Label_UnionPointPvPGetNumRegular  UILabel  20", "m_Label_UnionPointPvPGetNum  UILabel  30");
@@ -500,8 +503,9 @@ public class PvPTests
 			Assert.Equal(1, Count(game, 1255));
 			// meanwhile a member took Dana's post: the Lions' points and the Middle Gate's count of posts taken (the push)
 			game.WaitForScreen(10, "GameObject_Process/m_Label_UnionNum0  UILabel  140", "m_GameObject_WarMapPos1/UI_UnionPvPFinalMapInfo/m_uipos/m_Label_MapThirdAttNumEnemy  UILabel  1");
+			game.Exec("click UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#2");
 			game.Exec("click m_Enter");
-			Assert.Equal(new byte[] { 0, 1, 1, 1 }, Await(game, 1246));
+			Assert.Equal(new byte[] { 0, 1, 2, 13, 1 }, Await(game, 1246));
 
 			// the fight, won: the High Keep's points and rewards (UnionFinalMatchMain) against Corin
 			string won = game.WaitForScreen(90, "m_uiposWin/m_Label_PlayerName2  UILabel  Corin", "m_uiposWin/m_Label_PointScoreNum  UILabel  30");
