@@ -108,6 +108,11 @@ public class ActivityTests
 			game.Exec("click m_MissionEnter");
 			game.WaitForScreen(30, "MapFrame/m_BackHome");
 			game.Exec("click m_BackHome");
+			// (about one trip to the map in ten brings the recharge packs back first, StaticMethod.IsMustPopRechargePack: their close goes on to the push)
+			string home = "";
+			for (System.DateTime end = System.DateTime.UtcNow.AddSeconds(30); !home.Contains("UI_ShotTurntable_Push/") && !home.Contains("UI_RechargePack/") && System.DateTime.UtcNow < end; System.Threading.Thread.Sleep(20))
+				home = game.Exec("wait 5") + game.Exec("show");
+			game.Exec("click UI_RechargePack/m_UI_Pos/m_Anchor_Middle/m_Button_Close");
 			game.WaitForScreen(30, "UI_ShotTurntable_Push/m_uipos/m_Label_HaveGem  UILabel  You have 110 diamonds: the wheel is ready for a shot!");
 		}
 	}
