@@ -169,7 +169,7 @@ public class PvPTests
 	}
 
 	// PvP fights are decided by both teams' rows: Aria with the lead, the Archer and the Mage at command level 12 (Lords:
-	// +600 hp, +120 attack each) kills the Hero and Blade; Sentry's Blade, whose skills strike himself, at quality 20,
+	// +600 hp, +120 attack each) kills the Hero and Blade; Sentry's Blade at quality 20,
 	// command level 12, cannon master level 3 (GunsMaster: +600 hp) and all five equips (1,560 hp) outlasts the 90 seconds
 	// against the Hero's 11 a hit, and the time-out is a loss; the replies to a loss (2 sent) show the loss screen
 	[Fact]
@@ -229,12 +229,7 @@ public class PvPTests
 		}
 		using (GameRun game = new GameRun(Regex.Replace(FinalsAt(1700339300, 3), corin, strong)))
 		{
-			ToFinals(game);
-			game.WaitForScreen(10, Area0 + "m_Button_Map");
-			game.Exec("click " + Area0 + "m_Button_Map");
-			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  CorinTeam 1");
-			game.Exec("click " + Post + "m_Button_Battle#2");
-			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
+			ToCorinsPost(game);
 			game.Exec("click m_Enter");
 			Assert.DoesNotContain("UI_UnionPvPFinalWin/", game.WaitForScreen(90, "UI_EctypeResultLose/"));
 			Assert.Equal(2, Body(game, 1247)[0]);
@@ -427,6 +422,17 @@ public class PvPTests
 		game.Exec("click m_Button_UnionPvP2");
 	}
 
+	// in the battle, the opponent's High Gate: Corin on the second post, attacked
+	static void ToCorinsPost(GameRun game)
+	{
+		ToFinals(game);
+		game.WaitForScreen(10, Area0 + "m_Button_Map");
+		game.Exec("click " + Area0 + "m_Button_Map");
+		game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  CorinTeam 1", "UI_UnionPvPFinalMap/m_uipos/m_Label_MapName  UILabel  High Gate");
+		game.Exec("click " + Post + "m_Button_Battle#2");
+		game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
+	}
+
 	[Fact]
 	public void TheFinalsShowTheOpponentAndTheAreasSignTheTeamsAndRefuseTheOneKeyOnTheFirstDay()
 	{
@@ -495,13 +501,7 @@ public class PvPTests
 	{
 		using (GameRun game = new GameRun(FinalsAt(1700339300, 3)))
 		{
-			// the opponent's High Gate: Corin on the second post
-			ToFinals(game);
-			game.WaitForScreen(10, Area0 + "m_Button_Map");
-			game.Exec("click " + Area0 + "m_Button_Map");
-			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  CorinTeam 1", "UI_UnionPvPFinalMap/m_uipos/m_Label_MapName  UILabel  High Gate");
-			game.Exec("click " + Post + "m_Button_Battle#2");
-			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
+			ToCorinsPost(game);
 			Assert.Equal(1, Count(game, 1255));
 			// meanwhile a member took Dana's post: the Lions' points and the Middle Gate's count of posts taken (the push)
 			game.WaitForScreen(10, "GameObject_Process/m_Label_UnionNum0  UILabel  140", "m_GameObject_WarMapPos1/UI_UnionPvPFinalMapInfo/m_uipos/m_Label_MapThirdAttNumEnemy  UILabel  1");
