@@ -10,8 +10,6 @@ namespace UnityEngine
 {
 	public class WWW : IDisposable
 	{
-		static readonly HttpClient s_Http = new HttpClient() { Timeout = TimeSpan.FromSeconds(30) };
-
 		string m_Url;
 		byte[] m_Bytes;
 		string m_Error;
@@ -53,9 +51,11 @@ namespace UnityEngine
 
 		void Fetch()
 		{
+			// a client of its own, as each WWW is: no kept-alive connection that the server may have dropped
 			try
 			{
-				HttpResponseMessage r = s_Http.GetAsync(m_Url).GetAwaiter().GetResult();
+				using HttpClient http = new HttpClient() { Timeout = TimeSpan.FromSeconds(30) };
+				HttpResponseMessage r = http.GetAsync(m_Url).GetAwaiter().GetResult();
 				m_Bytes = r.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
 				if (!r.IsSuccessStatusCode) m_Error = (int)r.StatusCode + " " + r.ReasonPhrase;
 			}
