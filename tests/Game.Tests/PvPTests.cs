@@ -150,8 +150,12 @@ public class PvPTests
 				"m_Label_MessageTip  UILabel  The chest opens 30 minutes sooner.");
 			Assert.Contains("m_RankWin/m_Label_RankAddNumWin  UILabel  2", end);
 			Assert.Equal(1, Body(game, 1354)[0]);
-			// the win's 9055: past the day's first-win rewards, the new chest
+			// the win's 9055: past the day's first-win rewards (Silver Blade's row of PVPArenaSetting), the new chest
 			game.Exec("click UI_PvPPointUP/m_UI_Pos/m_Anchor_Middle/m_GameObject_Stars/m_Button_Close");
+			string firstWin = game.WaitForScreen(10, "m_FirstWinItemPos/UI_ItemIcon(Clone)  UISprite  icon_shard");
+			Assert.Equal(new[] { "icon_gold", "2000", "icon_potion", "2", "icon_shard", "5" }, firstWin.Split('\n')
+				.Where(l => Regex.IsMatch(l, "m_FirstWinItemPos/UI_ItemIcon\\(Clone\\)(  UISprite|/m_num  UILabel)  "))
+				.Select(l => l.Split(new[] { "  " }, System.StringSplitOptions.None)[2]));
 			game.Exec("click m_Button_FirstWinClose");
 			game.WaitForScreen(10, "UI_PVPCaseGet/m_UI_Pos/m_Anchor_Middle/m_GameObject_Shake/m_Label_CaseName  UILabel  Gold Chest");
 		}
