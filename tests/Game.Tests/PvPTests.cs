@@ -294,7 +294,7 @@ public class PvPTests
 		using (GameRun game = new GameRun(script))
 		{
 			ToHub(game);
-			string hub = game.WaitForScreen(10, "m_Label_LvLimit");
+			string hub = game.WaitForScreen(10, "m_Label_LvLimit  UILabel  Opens at level 18.");
 			Assert.Single(Regex.Matches(hub, "UI_PVPChoice/m_uipos/m_Button_PVP  UIEventListener"));
 			Assert.DoesNotContain("m_Label_LastTimePvpMoreHero", hub);
 			Assert.Equal(0, Count(game, 1206));

@@ -75,7 +75,7 @@ public class UpdateTests
 			// the device's native side says the package is the small one
 			game.Exec("send GameAll SetUseLittleDataPk");
 			game.Exec("click m_Button_Bar");
-			game.WaitForScreen(10, "UI_MessageConfirmDownload/m_uipos/m_Button_Confirm");
+			game.WaitForScreen(10, "UI_MessageConfirmDownload/m_uipos/m_Button_Confirm", "m_Label_MessageConfirmText  UILabel  The rest of the game's resources are not downloaded yet. Download them now? The first download brings these rewards.");
 
 			game.Exec("click UI_MessageConfirmDownload/m_uipos/m_Button_Confirm");
 			game.WaitForScreen(10, "UI_ObbDownLoader/m_LoadingBarPos/m_ratioLab");
