@@ -71,7 +71,7 @@ public class TaskTests
 			Assert.DoesNotContain("UI_TaskAddPower/m_uipos/m_ButtonGet", screen);
 			Assert.Equal(new byte[] { 1 }, Sent(game, 1168).Single());
 
-			// one task done today: the second chest (2 points) is refused, the first one opens
+			// one task done today: the second chest (2 points) only shows its preview, its confirm greyed; the first one opens
 			game.Exec("click m_Button_box2");
 			game.WaitForScreen(10, "Complete 2 tasks today");
 			Assert.StartsWith("disabled:", game.Exec("click UI_TaskDailyAward/m_uipos/m_Button_Confirm"));

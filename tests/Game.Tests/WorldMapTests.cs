@@ -166,9 +166,9 @@ public class WorldMapTests
 			game.WaitForScreen(10, "UI_SweepInfo/m_GameObject_SweepList/GameObject_SweepInfoTitle/m_Label_SweepRound  UILabel  Sweep 1 times",
 				"m_GameObject_ItemPos3/UI_ItemIcon  UISprite  icon_jelly");
 			Assert.Equal(new byte[] { 1, 1, 0, 0, 0 }, Body(game, 1143));   // one round of stage 1
-			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
-			// the offer to go dark hunting
+			// the offer to go dark hunting, up with the sweep's result
 			game.WaitForScreen(10, "UI_GuideTalk/SpeakerName/m_Label_name  UILabel  Scout", "UI_GuideTalk/m_Label_text  UILabel  Stuck on this stage?");
+			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
 			game.Exec("click UI_GuideTalk/ButtonTween/m_Button_Cancel");
 			game.Exec("click EctypePassFrame/m_uipos/m_TopTitle/m_Close");
 
