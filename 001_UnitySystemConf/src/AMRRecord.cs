@@ -102,7 +102,7 @@ public class AMRRecord
         {
             TimeSpan ts = DateTime.Now - m_tRecStartTime;
             Microphone.End(null);
-            long ndatalength = (long)(m_acRecClip.frequency * ts.TotalSeconds * m_acRecClip.channels);
+            long ndatalength = Math.Min((long)(m_acRecClip.frequency * ts.TotalSeconds * m_acRecClip.channels), (long)m_acRecClip.samples * m_acRecClip.channels);
             seconds = ts.TotalSeconds;
             data = new float[ndatalength];
             Int16[] buf = new Int16[160];
@@ -152,7 +152,7 @@ public class AMRRecord
 
     /// <summary>
     /// Decodes each frame into 160 samples, and stops at a truncated frame or when outbuffer is
-    /// full. outlength counts samples, not bytes. The file header bytes are read as frames too.
+    /// full. outlength counts samples, not bytes. A leading file header is skipped.
     /// </summary>
     public void Decode( Byte[] amrbuffer,int length, Int16[] outbuffer, out long outlength)
     {
@@ -163,7 +163,7 @@ public class AMRRecord
         
         outlength = 0;
         int inlength = Math.Min(length, amrbuffer.Length);
-        for (index = 0; index < inlength; index++)
+        for (index = StartsWithHeader(amrbuffer, inlength) ? m_iHeaderLength : 0; index < inlength; index++)
         {
             size = sizes[(amrbuffer[index] >> 3) & 0x0f];
             if (index + size + 1 > inlength || outcount + 160 > outbuffer.Length)
@@ -189,6 +189,21 @@ public class AMRRecord
         }    
         Decoder_Interface_exit_unity(state);
     }    
+    private bool StartsWithHeader(Byte[] buf, int len)
+    {
+        if (len < m_iHeaderLength)
+        {
+            return false;
+        }
+        for (int i = 0; i < m_iHeaderLength; i++)
+        {
+            if (buf[i] != header[i])
+            {
+                return false;
+            }
+        }
+        return true;
+    }
     /// <summary>
     /// The numeric values are passed straight to the native encoder, so their order must not
     /// change.

@@ -12,6 +12,7 @@ namespace UnityEngine
 		public float length { get { return m_Frequency > 0 ? (float)m_Samples / m_Frequency : 0f; } }
 		public int channels { get { return m_Channels; } }
 		public int frequency { get { return m_Frequency; } }
+		public int samples { get { return m_Samples; } }
 
 		internal static AudioClip Create(string name, int lengthSamples, int channels, int frequency)
 		{
