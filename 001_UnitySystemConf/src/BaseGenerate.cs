@@ -55,7 +55,7 @@ public class BaseGenerate
 
 
 
-				m_NguiFont = GameAllEx.FindObjectOfType<GameAllEx>() != null ? GameAllEx.FindObjectOfType<GameAllEx>().font : GameAllEx.FindObjectOfType<GameAllEx>().font;
+				m_NguiFont = GameAllEx.FindObjectOfType<GameAllEx>() != null ? GameAllEx.FindObjectOfType<GameAllEx>().font : null;
 
 
 
@@ -417,7 +417,7 @@ public class BaseGenerate
 
 
 
-		label.effectStyle = UILabel.Effect.Outline;
+		label.effectStyle = effect;
 
 
 
