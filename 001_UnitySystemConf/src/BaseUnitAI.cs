@@ -699,7 +699,7 @@ public class BaseUnitAI : BaseUnitAIBase
         {
             return true;
         }
-        return  m_SkillState.state != SkillState.SS_WaitFnsh || m_SkillState.waitfnstm >= waitfnstm;
+        return  m_SkillState.state == SkillState.SS_WaitFnsh && m_SkillState.waitfnstm >= waitfnstm;
     }
 
     /// <summary>
@@ -1334,6 +1334,7 @@ public class BaseUnitAI : BaseUnitAIBase
             {
                 stopMoveToFight();
             }
+            return;
         }
         // HP of 0.1 or less counts as death here as well.
         if (m_Pro.curHP <= 0.1f)
@@ -3848,7 +3849,6 @@ public class BaseUnitAI : BaseUnitAIBase
                 }
             }
             loopEffAtt.Clear();
-            loopEffAtt = null;
         }
         EffectsPool.OnRecycleAll(gameObject);
     }
