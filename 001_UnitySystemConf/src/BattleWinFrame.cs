@@ -390,10 +390,10 @@ class BattleWinFrame : UIBasePanel
     /// 关通关
     void WinSurfacePassHead()
     {
-        for (int a = 0; a < m_cfgElement.m_Condition.Length; a++)
+        for (int a = 0; a < m_cfgElement.m_Condition.Length && a < battleWinOffsetScript.Condition.Length; a++)
         {
             // The config may list more conditions than there are label slots. A missing slot skips
-            // that condition, and the loop still indexes Condition by config length.
+            // that condition, and the loop stops at the last label slot.
             if (battleWinOffsetScript.Condition[a] == null)
                 continue;
             battleWinOffsetScript.Condition[a].gameObject.SetActive(true);
@@ -1298,8 +1298,8 @@ class BattleWinFrame : UIBasePanel
             }
             // Fill ratio of the hunter bar within the current level band. Example: band 1000..1500
             // with 1200 exp gives (1200-1000)/(1500-1000) = 0.4. maxExp stays 0 unless the next
-            // level row was read, so the divisor can be negative or zero.
-            finalValue = (float)(UnitySystemConf.SystemData.m_HunterExp - preMaxExp) / (float)(maxExp - preMaxExp);
+            // level row was read; without a valid band the bar is drawn full.
+            finalValue = maxExp > preMaxExp ? (float)(UnitySystemConf.SystemData.m_HunterExp - preMaxExp) / (float)(maxExp - preMaxExp) : 1f;
             // A ratio of exactly 0 is drawn as a full bar, so a player sitting on a band boundary
             // sees 100% instead of an empty bar.
             if (finalValue == 0)
