@@ -1731,7 +1731,7 @@ public class BetterCreater : BetterCreaterBase
 			{
                 // Passive triggers load only when the needed skill has been learned. The learned
                 // skill's level becomes the trigger level.
-                int isactive = IsSkillActive(nHeroId, trigerEle.m_NeedSkill);	//被动技能ID
+                int isactive = IsSkillActive(nHeroId, trigerEle.m_NeedSkill, isSelf);	//被动技能ID
 				if (isactive <= 0)
 					continue;
 				BaseAttack atk = atp;
@@ -2047,7 +2047,7 @@ public class BetterCreater : BetterCreaterBase
 				atp.m_ActionsList.Add(new UnitSkill());
 				int nGunIndex = atp.m_ActionsList.Count - 1;
 				atp.m_ActionsList[nGunIndex].grouptime = skillInfo.m_SkillCD;
-				SetMonsterSkill(player, j, monsterOrg.m_Skill[j], (int)(pro.heroLevel));
+				SetMonsterSkill(player, nGunIndex, monsterOrg.m_Skill[j], (int)(pro.heroLevel));
 				atp.m_ActionsList[nGunIndex].allSk++;
                 do
                 {
@@ -2056,7 +2056,7 @@ public class BetterCreater : BetterCreaterBase
                     {
                         break;
                     }
-                    SetMonsterSkill(player, j, skillActive[0], (int)(pro.heroLevel));
+                    SetMonsterSkill(player, nGunIndex, skillActive[0], (int)(pro.heroLevel));
                     atp.m_ActionsList[nGunIndex].allSk++;
                     skillInfo = CData_Skill.GetInstance().GetValue_BySkillID(skillActive[0]);
 				}while(!skillInfo.GetError());
@@ -2081,7 +2081,7 @@ public class BetterCreater : BetterCreaterBase
 					}
                     if (monsterModel.m_FootEffect.Length >= 2)
                     {
-                        EffectScaler.Instance.UpdateScaler(instEft, float.Parse(monsterModel.m_FootEffect[1]));
+                        EffectScaler.Instance.UpdateScaler(instEft, float.Parse(monsterModel.m_FootEffect[1], System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
             }
