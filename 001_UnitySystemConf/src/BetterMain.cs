@@ -1610,17 +1610,17 @@ public class BetterMain : UnitySystemConf.BetterMainBase
                 return;
             if (curreWave == totleWave || ForceTerminateType == SituationType.Req_Win)
             {
-                // Type 1 dungeons raise the level cap and the finished dungeon ID on the client
-                // side before the result is sent.
-                if (1 == SystemGlobal.m_EctypeTypeID)
-                {
-                    ++SystemGlobal.m_LvLimit;
-                    ++SystemGlobal.m_FinishEctypeID;
-                }
                 // Clearing every enemy is not enough: any unmet pass condition turns the result
                 // into a failure.
                 if (EctypeCondition.IsAllGoalReached())
                 {
+                    // Type 1 dungeons raise the level cap and the finished dungeon ID on the client
+                    // side before a win is sent.
+                    if (1 == SystemGlobal.m_EctypeTypeID)
+                    {
+                        ++SystemGlobal.m_LvLimit;
+                        ++SystemGlobal.m_FinishEctypeID;
+                    }
                     GoToMain(SituationType.Req_Win);
                 }
                 else
@@ -2774,9 +2774,9 @@ public class BetterMain : UnitySystemConf.BetterMainBase
     {
         bodyscale = 1.0f;
         unitname = "";
-        // Uses the same 1-based wave index as elsewhere, so the last wave never reports a born
+        // Uses the same 1-based wave index as elsewhere; waves past the list report no born
         // effect.
-        if (wave >= emenyAllList.Count)
+        if (wave > emenyAllList.Count)
             return 0;
         foreach (BaseUnitAI sa in emenyAllList[wave - 1].emenyList)
         {
