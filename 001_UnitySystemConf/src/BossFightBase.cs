@@ -122,7 +122,7 @@ public class BossFightBase : MonoBehaviour {
 	public void UpdateBossSafeValueByCombo() {
 		if (targetBoss != null && targetBoss.GetComponent<BaseUnitAI>().isRealDead()) {
 			//结束boss击打模式
-			ResetBeatingMode(false);
+			ResetBeatingMode(true);
 			return;
 		}
 		if (isInColdTime()) {
@@ -160,7 +160,7 @@ public class BossFightBase : MonoBehaviour {
 	public void UpdateBossSafeValueByHurt(int hurt) {
 		if (targetBoss != null && targetBoss.GetComponent<BaseUnitAI>().isRealDead()) {
 			//结束boss击打模式
-			ResetBeatingMode(false);
+			ResetBeatingMode(true);
 			return;
 		}
 		if (isInColdTime()) {
