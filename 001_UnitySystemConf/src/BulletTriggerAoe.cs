@@ -623,7 +623,7 @@ public class BulletTriggerAoe : BulletHurt
                 for (int i = 0; i < demList.Count; i++)
                 {
                     // The arrival effect is played once for each listed unit.
-                    OnHitEffect(GetComponent<Bullet_tg>());
+                    OnHitEffect(GetComponent<Bullet_tg>(), demList[i]);
                     onBulletHited(demList[i], ratt);
                 }
 
@@ -800,9 +800,9 @@ public class BulletTriggerAoe : BulletHurt
             float ttmlf = float.Parse(eff.bot_eff[i][1]);
 
             UnitySystemConf.PosEff hitPos = ((UnitySystemConf.PartoceSystemManagerBase)pfx).EffPosSet;
-            // The position still comes from target, not tg, so every unit in the list gets its
-            // effect at the target's position.
-            Vector3 tgEffPos = BaseUnitAI.PosDef2Pos(hitPos, target.GetComponent<BaseUnitAI>(), Vector3.zero);
+            // The position comes from tg, so every unit in the list gets its effect at its own
+            // position.
+            Vector3 tgEffPos = BaseUnitAI.PosDef2Pos(hitPos, tg.GetComponent<BaseUnitAI>(), Vector3.zero);
             GameObject ef = EffectsPool.newEffect(obj.name, ttmlf, tgEffPos);
             if (null != ef)
             {
