@@ -76,8 +76,8 @@ class CBattlePause : UIBasePanel
 			AppInvoker.CallServer(1186, _params);
 		}
 		
-		// Restore the time scale saved by ShowUI; the check skips the restore when ShowUI returned
-		// early and the saved value is still the 1.0 set in Initialization, or was never above
+		// Restore the time scale saved by ShowUI; the check skips the restore when ShowUI found the
+		// game already paused and the saved value is still the 1.0 set in Initialization, or was never above
 		// zero.
 		if (m_fOldTimeScale > float.Epsilon)
 		{
@@ -153,13 +153,12 @@ class CBattlePause : UIBasePanel
 	void ShowUI()
 	{
 		// 已经暂停（多在回放）
-		if (Time.timeScale <= float.Epsilon)
+		if (Time.timeScale > float.Epsilon)
 		{
-			return;
+			// Save the current scale so the buttons can restore it, then freeze the battle with zero.
+			m_fOldTimeScale = Time.timeScale;
+			Time.timeScale = 0;
 		}
-		// Save the current scale so the buttons can restore it, then freeze the battle with zero.
-		m_fOldTimeScale = Time.timeScale;
-		Time.timeScale = 0;
 		
 		m_bm = BetterMain.s_BattleInst;
 		
