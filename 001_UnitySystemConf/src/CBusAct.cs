@@ -866,6 +866,7 @@ internal class CBusAct : UIBasePanel
         base.Update();
         if (this.bNextFrame)
         {
+            this.bNextFrame = false;
             base.ActiveComplete();
         }
     }
