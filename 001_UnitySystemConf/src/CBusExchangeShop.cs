@@ -22,6 +22,7 @@ internal class CBusExchangeShop : UIBasePanel
     private int m_CurShopID;
     private int m_CurShopItemIndex = -1;
     private float fTimeTemp1s = 0;
+    private bool m_bEndReset = false;
     private DateTime dt_End;
     private string strDay = string.Empty;
     private string strHour = string.Empty;
@@ -58,6 +59,7 @@ internal class CBusExchangeShop : UIBasePanel
         base.Active(arg);
         //刷新倒计时
         fTimeTemp1s = Time.time;
+        m_bEndReset = false;
     }
     protected override void ActiveComplete()
     {
@@ -498,12 +500,10 @@ internal class CBusExchangeShop : UIBasePanel
         int sec = -ts.Seconds;
         int day = -ts.Days;
 
-        // A positive seconds part means the end has passed, so the label shows 0 and no reset
-        // runs.
+        // A positive seconds part means the end has passed, so the label shows 0.
         if (sec < 0)        //特殊情况
         {
-            m_UIinfo.m_Label_LastTimeNum.text = "0";
-            return;
+            strTemp = "0";
         }
         if (day >= 0 && -ts.TotalSeconds >= 0)
         {
@@ -526,10 +526,11 @@ internal class CBusExchangeShop : UIBasePanel
 
         m_UIinfo.m_Label_LastTimeNum.text = strTemp;
 
-        // At exactly zero left, the shop list is cleared, the list is asked for again with shop 0,
+        // Once the end is reached, the shop list is cleared, the list is asked for again with shop 0,
         // and the activity closes.
-        if (day == 0 && hour == 0 && min == 0 && sec == 0)
+        if (ts.TotalSeconds >= 0 && !m_bEndReset)
         {
+            m_bEndReset = true;
             UnitySystemConf.SystemData.m_ActShopListInfo.Clear();
             Mgr.UI.GetPanel<CBusExchangeShop>(FrameID.FRAME_BUSEXCHANGESHOP).SendGetActShopInfo(0);
             Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).OnBtnClose(null);
