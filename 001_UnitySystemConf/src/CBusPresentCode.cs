@@ -184,6 +184,14 @@ class CBusPresentCode : UIBasePanel
         if (!m_ItemInfos.ContainsKey(dataArrGift.m_ItemID5))
             m_ItemInfos.Add(dataArrGift.m_ItemID5, dataArrGift.m_ItemNums5);
 
+        Transform itemPos = m_UIInfo.m_CodeItemPos.transform;
+        for (int i = itemPos.childCount - 1; i >= 0; i--)
+        {
+            Transform child = itemPos.GetChild(i);
+            if (child.GetComponent<UIEquipPro>() != null)
+                Object.Destroy(child.gameObject);
+        }
+
         int nIndex = 0;
         foreach (KeyValuePair<int, int> _Item in m_ItemInfos)
         {
