@@ -199,7 +199,7 @@ class CBusShotTurntable : UIBasePanel
         {
             ulreward[a].text = m_vecItems[a].ToString();
         }
-        m_UIinfo.m_Label_DimandNum.text = m_uiTotalGetGold.ToString();
+        m_UIinfo.m_Label_DimandNum.text = unchecked((int)m_uiTotalGetGold).ToString();
         // Spins left out of 6; the spin button is disabled once all 6 are used.
         m_UIinfo.m_Label_BulltNum.text = (6 - m_ucCurShootNum).ToString();
         m_UIinfo.m_Label_OneCostNum.text = m_uiCurCostGold.ToString();
