@@ -16,8 +16,8 @@ class CC2SMsgResMomanlandRankBase : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
-        // This byte is discarded and m_usRank is never set here.
-        pack.GetByte();
+        // This byte is the current rank.
+        m_usRank = pack.GetByte();
 
         byte usCnt = pack.GetByte();
 
