@@ -4,6 +4,7 @@ using System.Collections.Generic;
 {
 public string m_Index;
 public string m_Name;
+internal string m_Key;
 public bool GetError()
 {
  return m_bError;
@@ -15,15 +16,15 @@ public void SetError(bool bError)
 public void UnSerialize(Packet sPack)
 {
  m_Index = sPack.GetString();
- m_Name = sPack.GetString();
+ m_Key = sPack.GetString();
     // The name is turned into the current language as it is read, so the stored name is the shown
     // text, not the raw key.
-    m_Name = CLanguage.getLanStr(m_Name);
+    m_Name = CLanguage.getLanStr(m_Key);
 }
 public void Serialize(ref Packet sPack)
 {
  sPack.PutStringNoZeroEnd(m_Index);
- sPack.PutStringNoZeroEnd(m_Name);
+ sPack.PutStringNoZeroEnd(m_Key);
 }
     public bool    m_bError = true;
 };
@@ -98,6 +99,7 @@ public class CData_AttributeName  : CData_VirBase
 					string szCell = table[rowIdx][tableColIdx];
                     // Text rows are localized the same way as binary rows, so both load paths give
                     // the same names.
+                    element.m_Key = szCell;
                     element.m_Name = CLanguage.getLanStr(szCell);
                     ++tableColIdx;
             }
@@ -190,7 +192,7 @@ public class CData_AttributeName  : CData_VirBase
     //序列化
     public override void Serialize( ref Packet sPack)
     {
-        // Writes only the index and the localized name, in the same order UnSerialize reads them.
+        // Writes only the index and the name key, in the same order UnSerialize reads them.
         foreach (KeyValuePair<string, CData_AttributeName_Element> kv in m_Data)
         {
                 kv.Value.Serialize(ref sPack);
