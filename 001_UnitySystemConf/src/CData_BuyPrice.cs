@@ -119,13 +119,16 @@ public class CData_BuyPrice : CData_VirBase
 			ele.m_Price = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray( strValue, ';'));
 			j ++;
 
-			// Checks the header after the last field but reads no value there; a too-short header
-			// throws as for any other column.
+			// Checks the header after the last field but reads no value there; a header that ends
+			// at the last field skips this check.
+			if( j < rows[1].Length )
+			{
 			strDataLen = rows[1][j];
 			strDataTypeLen = rows[2][j];
 			if( strDataLen == "" && strDataTypeLen == "" )
 			{//数据长度和数据类型都空白，认为是注释，跳过。
 				j++;
+			}
 			}
 			if( j > rows[1].Length )
 			{//长度已经超出，跳出继续
