@@ -459,6 +459,11 @@ public class CData_EctypeCfg : CData_VirBase
 				result_str = e.Message;
 				break;
 			}
+			catch(System.IndexOutOfRangeException)
+			{
+				// A column past the end of the header rows or of this row leaves the row unadded.
+				continue;
+			}
 			// Reached only after a row was added or rejected. If nothing is in the table at that
 			// point, loading stops with an error.
 			if(m_Data.Count == 0)
