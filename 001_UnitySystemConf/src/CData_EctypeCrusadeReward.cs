@@ -132,7 +132,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tabCon[1].Length )
+                if (j >= tabCon[1].Length || j >= tabCon[i].Length)
                 {
                     continue;
                 }
@@ -148,7 +148,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tabCon[1].Length )
+                if (j >= tabCon[1].Length || j >= tabCon[i].Length)
                 {
                     continue;
                 }
@@ -162,7 +162,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tabCon[1].Length )
+                if (j >= tabCon[1].Length || j >= tabCon[i].Length)
                 {
                     continue;
                 }
@@ -176,7 +176,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tabCon[1].Length )
+                if (j >= tabCon[1].Length || j >= tabCon[i].Length)
                 {
                     continue;
                 }
@@ -190,7 +190,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tabCon[1].Length )
+                if (j >= tabCon[1].Length || j >= tabCon[i].Length)
                 {
                     continue;
                 }
@@ -204,7 +204,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tabCon[1].Length )
+                if (j >= tabCon[1].Length || j >= tabCon[i].Length)
                 {
                     continue;
                 }
@@ -218,7 +218,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tabCon[1].Length )
+                if (j >= tabCon[1].Length || j >= tabCon[i].Length)
                 {
                     continue;
                 }
@@ -232,7 +232,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tabCon[1].Length )
+                if (j >= tabCon[1].Length || j >= tabCon[i].Length)
                 {
                     continue;
                 }
@@ -246,7 +246,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tabCon[1].Length )
+                if (j >= tabCon[1].Length || j >= tabCon[i].Length)
                 {
                     continue;
                 }
@@ -260,7 +260,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tabCon[1].Length )
+                if (j >= tabCon[1].Length || j >= tabCon[i].Length)
                 {
                     continue;
                 }
@@ -274,7 +274,7 @@ public class CData_EctypeCrusadeReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tabCon[1].Length )
+                if (j >= tabCon[1].Length || j >= tabCon[i].Length)
                 {
                     continue;
                 }
