@@ -211,12 +211,15 @@ public class CData_EctypeHunterReward : CData_VirBase
                 element.m_HunterExp = System.Convert.ToInt32(strTemp);
                 j++;
 
-                // This extra spacer check reads the header at the column just past the last field.
-                tableRow = tabCon[1][j];
-                tableRow2 = tabCon[2][j];
-                if ((tableRow.Equals("")) && (tableRow2.Equals("")))
+                // This extra spacer check reads the header at the column just past the last field, when the header has one.
+                if (j < tabCon[1].Length && j < tabCon[2].Length)
                 {
-                    j++;
+                    tableRow = tabCon[1][j];
+                    tableRow2 = tabCon[2][j];
+                    if ((tableRow.Equals("")) && (tableRow2.Equals("")))
+                    {
+                        j++;
+                    }
                 }
                 if (j > tabCon[1].Length )
                 {
