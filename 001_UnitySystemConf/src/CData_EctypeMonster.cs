@@ -221,13 +221,17 @@ public class CData_EctypeMonster : CData_VirBase
                     element.m_MonsterID6 = System.Convert.ToInt32(s11);
                     n_row++;
                     element.AddEnumAttr((int)CData_EctypeMonster_Element.emAttr.EA_MonsterID6, element.m_MonsterID6);
+                    if (n_row >= szTextArray[1].Length)	//数组长度超过了当前现有的数组
+                    {
+                        continue;
+                    }
                     check = szTextArray[1][n_row];
                     check1 = szTextArray[2][n_row];
                     if (check == "" && check1 == "")  //动态列名检测
                     {
                         n_row++;
                     }
-                    if (n_row > szTextArray[1].Length)	//数组长度超过了当前现有的数组
+                    if (n_row >= szTextArray[1].Length)	//数组长度超过了当前现有的数组
                     {
                         continue;
                     }
