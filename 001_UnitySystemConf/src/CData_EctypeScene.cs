@@ -246,17 +246,20 @@ public class CData_EctypeScene : CData_VirBase
 					element.m_HelperPos = SystemOperation.StringToVector3(SystemTextManager.OnGetStringArray(data,';'));
 					index += 1;
 
-					head_1 = aa[1][index];
-
-					head_2 = aa[2][index];
-
-					if(head_1.Equals("")&&head_2.Equals(""))
+					if(index < aa[1].Length)
 					{
-						index += 1;
+						head_1 = aa[1][index];
+
+						head_2 = aa[2][index];
+
+						if(head_1.Equals("")&&head_2.Equals(""))
+						{
+							index += 1;
+						}
 					}
 
-					// This check after the last field means a row is stored only if header row 1
-					// reaches past the last column read.
+					// This check after the last field does not skip a row, since the trailing
+					// header is read only when header row 1 has that column.
 					if(index > aa[1].Length)
 					{
 						continue;
