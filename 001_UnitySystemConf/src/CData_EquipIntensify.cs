@@ -371,8 +371,8 @@ public class CData_EquipIntensify : CData_VirBase
                         ++j;
                     }
                     // This check uses >, so j equal to chars[1].Length still passes and the reads
-                    // that follow would throw IndexOutOfRangeException, which the catch below does
-                    // not handle.
+                    // that follow would throw IndexOutOfRangeException, which the catch below
+                    // handles by dropping the row.
                     if(j > chars[1].Length)
                     {
 				        continue;
@@ -1142,6 +1142,11 @@ public class CData_EquipIntensify : CData_VirBase
                 Debug.LogError( szChange );
                 string text  = e.Message;
                 continue;	
+            }
+            catch (System.IndexOutOfRangeException)
+            {
+                Debug.LogError( "error:table[EquipIntensify]" + " line[" + i + "] " + "error!" );
+                continue;
             }
 
             //加入容器
