@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -517,10 +518,10 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				// float.Parse uses the current culture. Whether a cell such as 1.5 parses depends
-				// on the decimal separator of the machine running the load, and a failure raises
-				// FormatException.
-				tempData.m_HeroScale = float.Parse(converse);
+				// float.Parse uses the invariant culture, so a cell such as 1.5 parses the same
+				// whatever the decimal separator of the machine running the load, and a failure
+				// raises FormatException.
+				tempData.m_HeroScale = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
@@ -548,7 +549,7 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				tempData.m_CraneScale = float.Parse(converse);
+				tempData.m_CraneScale = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
@@ -562,7 +563,7 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				tempData.m_Modelcicun = float.Parse(converse);
+				tempData.m_Modelcicun = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
@@ -576,7 +577,7 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				tempData.m_Model360 = float.Parse(converse);
+				tempData.m_Model360 = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
@@ -590,7 +591,7 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				tempData.m_GetHeroModelcicun = float.Parse(converse);
+				tempData.m_GetHeroModelcicun = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
@@ -604,7 +605,7 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				tempData.m_GetHeroModel360 = float.Parse(converse);
+				tempData.m_GetHeroModel360 = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
@@ -618,7 +619,7 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				tempData.m_CloseCameraPX = float.Parse(converse);
+				tempData.m_CloseCameraPX = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
@@ -632,7 +633,7 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				tempData.m_CloseCameraPY = float.Parse(converse);
+				tempData.m_CloseCameraPY = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
@@ -646,7 +647,7 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				tempData.m_CloseCameraPZ = float.Parse(converse);
+				tempData.m_CloseCameraPZ = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
@@ -660,7 +661,7 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				tempData.m_CloseCameraRX = float.Parse(converse);
+				tempData.m_CloseCameraRX = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
@@ -674,7 +675,7 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				tempData.m_CloseCameraRY = float.Parse(converse);
+				tempData.m_CloseCameraRY = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
@@ -688,7 +689,7 @@ public class CData_Hero : CData_VirBase
 					continue;
 
 				converse = data[idx][idx2];
-				tempData.m_CloseCameraRZ = float.Parse(converse);
+				tempData.m_CloseCameraRZ = float.Parse(converse, CultureInfo.InvariantCulture);
 				idx2++;
 
 				loaderCollum = data [1] [idx2];
