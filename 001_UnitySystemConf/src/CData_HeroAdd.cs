@@ -252,7 +252,7 @@ public class CData_HeroAdd:CData_VirBase
                         temp_idx ++;
                     }
 					
-					if( temp_idx > split_1[ 1 ].Length )
+					if( temp_idx >= split_1[ 1 ].Length )
 					{
                     	continue;
 					}
