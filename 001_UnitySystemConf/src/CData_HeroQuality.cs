@@ -84,7 +84,7 @@ public class CData_HeroQuality : CData_VirBase
 				// of columns is skipped per field.
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -100,7 +100,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -115,7 +115,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -130,7 +130,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -143,7 +143,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -156,7 +156,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -169,7 +169,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -182,7 +182,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -195,7 +195,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -208,7 +208,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -221,7 +221,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -234,7 +234,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -247,7 +247,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -260,7 +260,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -273,7 +273,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -291,7 +291,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -305,7 +305,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -319,7 +319,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -333,7 +333,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -347,7 +347,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -361,7 +361,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -375,7 +375,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -389,7 +389,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -403,7 +403,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -417,7 +417,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -431,7 +431,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -445,7 +445,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -459,7 +459,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -473,7 +473,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -487,7 +487,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -501,7 +501,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -515,7 +515,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -529,7 +529,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -543,7 +543,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -557,7 +557,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -571,7 +571,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -585,7 +585,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -599,7 +599,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -613,7 +613,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -627,7 +627,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -641,7 +641,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -655,7 +655,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -669,7 +669,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -683,7 +683,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -697,7 +697,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -711,7 +711,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -725,7 +725,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -739,7 +739,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -753,7 +753,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -767,7 +767,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -781,7 +781,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -795,7 +795,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -809,7 +809,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
@@ -823,7 +823,7 @@ public class CData_HeroQuality : CData_VirBase
 				str_Type = ContentArray[2][indexOfData];
 				if (str_Describe == "" && str_Type == "")
 					indexOfData++;
-				if (indexOfData > ContentArray[1].Length)
+				if (indexOfData >= ContentArray[1].Length || indexOfData >= ContentArray[i].Length)
 				{
 					continue;
 				}
