@@ -67,9 +67,8 @@ public class CData_HeroTeam : CData_VirBase
                 {
                     j++;
                 }
-                // The test uses '>', so j equal to the header length still goes on and reads past
-                // the end; a short row stops only when the index passes that length.
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                // An index at or past the end of the header or of this row skips the row.
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
@@ -86,7 +85,7 @@ public class CData_HeroTeam : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
@@ -100,7 +99,7 @@ public class CData_HeroTeam : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
@@ -114,7 +113,7 @@ public class CData_HeroTeam : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
