@@ -131,8 +131,8 @@ public class CData_HolidayReward : CData_VirBase
                 {
                     j++;
                 }
-                // The '>' test lets an index equal to the header length through.
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                // A column past the end of the header or of the row skips the row.
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
@@ -148,7 +148,7 @@ public class CData_HolidayReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
@@ -163,7 +163,7 @@ public class CData_HolidayReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
@@ -177,7 +177,7 @@ public class CData_HolidayReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
@@ -193,7 +193,7 @@ public class CData_HolidayReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
@@ -208,7 +208,7 @@ public class CData_HolidayReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
@@ -222,7 +222,7 @@ public class CData_HolidayReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
@@ -236,7 +236,7 @@ public class CData_HolidayReward : CData_VirBase
                 {
                     j++;
                 }
-                if (j > tableArray[(int)tableARRAY.type].Length)
+                if (j >= tableArray[(int)tableARRAY.type].Length || j >= tableArray[i].Length)
                 {
                     continue;
                 }
