@@ -192,9 +192,9 @@ public class CData_MonsterModle : CData_VirBase
                 if (str_FieldType == "" && str_FieldName == "") rowIndex++;       //客户端处理，直接忽略多余列
                 if (rowIndex > table[1].Length) continue;   //默认向下兼容，不再有客户端处理多项处理
                 str_Data = table[line][rowIndex];
-                // float.Parse follows the current culture, so a decimal point can fail to parse
-                // under a culture that uses a comma.
-                info.m_Scale = float.Parse(str_Data);
+                // float.Parse uses the invariant culture here, so a decimal point parses under any
+                // device culture.
+                info.m_Scale = float.Parse(str_Data, System.Globalization.CultureInfo.InvariantCulture);
                 rowIndex++;
                 //CraneProfeb String
                 str_FieldType = table[1][rowIndex];
