@@ -349,9 +349,9 @@ public class CData_PVPArenaReward : CData_VirBase
 				}
 
                 data = table[i][row];
-                // float.Parse follows the current culture, so the decimal separator in the table
-                // must match it.
-                element.m_DiamondReward = float.Parse(data);
+                // float.Parse uses the invariant culture, so the table must use '.' as the decimal
+                // separator.
+                element.m_DiamondReward = float.Parse(data, System.Globalization.CultureInfo.InvariantCulture);
                 ++row;
 
 				first = table[1][row];
