@@ -71,9 +71,9 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		// The check uses greater-than, so an index equal to the header length passes and
-        		// the read below throws IndexOutOfRange, which the catch does not handle.
-        		if(nIndex>szTemplateRow[1].Length)
+        		// The check covers both the header and the data row, so an index past either one
+        		// skips the row before the read below.
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -90,7 +90,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -104,7 +104,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -118,7 +118,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -132,7 +132,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -146,7 +146,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -160,7 +160,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -174,7 +174,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -188,7 +188,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -202,7 +202,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -216,7 +216,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -230,7 +230,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -244,7 +244,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
@@ -258,7 +258,7 @@ public class CData_PVPMoreHeroMain : CData_VirBase
                 {
                     nIndex++;
                 }
-        		if(nIndex>szTemplateRow[1].Length)
+        		if(nIndex>=szTemplateRow[1].Length || nIndex>=szTemplateRow[row].Length)
 				{
 					continue;	
 				}
