@@ -109,12 +109,15 @@ public class CData_ParameterConfig : CData_VirBase
 				sColum = text[j][i];
 				element.m_Value = sColum;
 				i += 1;
-				sinfo = text[1][i];
-				sinfo2 = text[2][i];
-				
-				if (sinfo == "" && sinfo2 == "")
+				if (i < text[1].Length)
 				{
-					i += 1;
+					sinfo = text[1][i];
+					sinfo2 = text[2][i];
+					
+					if (sinfo == "" && sinfo2 == "")
+					{
+						i += 1;
+					}
 				}
 				if (i > (text[1].Length))
 				{
