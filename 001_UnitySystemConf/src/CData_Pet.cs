@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 //CData_Pet.cs
@@ -466,9 +467,9 @@ public class CData_Pet : CData_VirBase
 				}
 				
 				sColum = text[j][i];
-				// float.Parse uses the current culture, so the sheet's decimal separator must
-				// match it. A bad value raises FormatException.
-				element.m_ModelScale = float.Parse(sColum);
+				// float.Parse uses the invariant culture, so the sheet's decimal separator must
+				// be '.'. A bad value raises FormatException.
+				element.m_ModelScale = float.Parse(sColum, CultureInfo.InvariantCulture);
 				i += 1;
 				sinfo = text[1][i];
 				sinfo2 = text[2][i];
@@ -483,7 +484,7 @@ public class CData_Pet : CData_VirBase
 				}
 				
 				sColum = text[j][i];
-				element.m_ModelAngle = float.Parse(sColum);
+				element.m_ModelAngle = float.Parse(sColum, CultureInfo.InvariantCulture);
 				i += 1;
 				sinfo = text[1][i];
 				sinfo2 = text[2][i];
