@@ -227,9 +227,9 @@ public class CData_PvpRankReward: CData_VirBase
 				}
 
 				szData = szTemplateRow[row][nIndex];
-				// float.Parse uses the current culture, so a decimal comma locale reads "1.5"
-				// differently or fails.
-				config_element.m_ItemNums1 = float.Parse(szData);
+				// float.Parse uses the invariant culture, so a decimal comma locale reads "1.5"
+				// the same way.
+				config_element.m_ItemNums1 = float.Parse(szData, System.Globalization.CultureInfo.InvariantCulture);
 				nIndex++;
 				szRow = szTemplateRow[1][nIndex];
 				szChange = szTemplateRow[2][nIndex];
@@ -257,7 +257,7 @@ public class CData_PvpRankReward: CData_VirBase
 				}
 
 				szData = szTemplateRow[row][nIndex];
-				config_element.m_ItemNums2 = float.Parse(szData);
+				config_element.m_ItemNums2 = float.Parse(szData, System.Globalization.CultureInfo.InvariantCulture);
 				nIndex++;
 				szRow = szTemplateRow[1][nIndex];
 				szChange = szTemplateRow[2][nIndex];
@@ -285,7 +285,7 @@ public class CData_PvpRankReward: CData_VirBase
 				}
 
 				szData = szTemplateRow[row][nIndex];
-				config_element.m_ItemNums3 = float.Parse(szData);
+				config_element.m_ItemNums3 = float.Parse(szData, System.Globalization.CultureInfo.InvariantCulture);
 				nIndex++;
 				szRow = szTemplateRow[1][nIndex];
 				szChange = szTemplateRow[2][nIndex];
@@ -299,7 +299,7 @@ public class CData_PvpRankReward: CData_VirBase
 				}
 
 				szData = szTemplateRow[row][nIndex];
-				config_element.m_DiamondReward = float.Parse(szData);
+				config_element.m_DiamondReward = float.Parse(szData, System.Globalization.CultureInfo.InvariantCulture);
 				nIndex++;
 				szRow = szTemplateRow[1][nIndex];
 				szChange = szTemplateRow[2][nIndex];
@@ -313,7 +313,7 @@ public class CData_PvpRankReward: CData_VirBase
 				}
 
 				szData = szTemplateRow[row][nIndex];
-				config_element.m_CoinReward = float.Parse(szData);
+				config_element.m_CoinReward = float.Parse(szData, System.Globalization.CultureInfo.InvariantCulture);
 				nIndex++;
 				szRow = szTemplateRow[1][nIndex];
 				szChange = szTemplateRow[2][nIndex];
@@ -327,7 +327,7 @@ public class CData_PvpRankReward: CData_VirBase
 				}
 
 				szData = szTemplateRow[row][nIndex];
-				config_element.m_BattleReward = float.Parse(szData);
+				config_element.m_BattleReward = float.Parse(szData, System.Globalization.CultureInfo.InvariantCulture);
 				nIndex++;
 				szRow = szTemplateRow[1][nIndex];
 				szChange = szTemplateRow[2][nIndex];
