@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 #endregion
@@ -319,9 +320,9 @@ temp++;
 if( temp > table[1].Length )
 continue;
 srect = table[i][temp];
-// float.Parse uses the current culture. A cell like "1.5" relies on '.' being the decimal
+// float.Parse uses the invariant culture, so a cell like "1.5" reads with '.' as the decimal
 // separator.
-element.m_SkillStartSpeed = float.Parse( srect) ;
+element.m_SkillStartSpeed = float.Parse( srect, CultureInfo.InvariantCulture) ;
 temp++;
 
  szErrorFielName =  table[1][temp];
@@ -341,7 +342,7 @@ temp++;
 if( temp > table[1].Length )
 continue;
 srect = table[i][temp];
-element.m_SkillLoopSpeed = float.Parse( srect) ;
+element.m_SkillLoopSpeed = float.Parse( srect, CultureInfo.InvariantCulture) ;
 temp++;
 
  szErrorFielName =  table[1][temp];
@@ -361,7 +362,7 @@ temp++;
 if( temp > table[1].Length )
 continue;
 srect = table[i][temp];
-element.m_SkillAttackSpeed = float.Parse( srect) ;
+element.m_SkillAttackSpeed = float.Parse( srect, CultureInfo.InvariantCulture) ;
 temp++;
 
  szErrorFielName =  table[1][temp];
@@ -381,7 +382,7 @@ temp++;
 if( temp > table[1].Length )
 continue;
 srect = table[i][temp];
-element.m_SkillLoopAttackSpeed = float.Parse( srect) ;
+element.m_SkillLoopAttackSpeed = float.Parse( srect, CultureInfo.InvariantCulture) ;
 temp++;
 
  szErrorFielName =  table[1][temp];
@@ -553,7 +554,7 @@ temp++;
 if( temp > table[1].Length )
 continue;
 srect = table[i][temp];
-element.m_FlySpeed = float.Parse( srect) ;
+element.m_FlySpeed = float.Parse( srect, CultureInfo.InvariantCulture) ;
 temp++;
 
  szErrorFielName =  table[1][temp];
@@ -573,7 +574,7 @@ temp++;
 if( temp > table[1].Length )
 continue;
 srect = table[i][temp];
-element.m_BulletType = float.Parse( srect) ;
+element.m_BulletType = float.Parse( srect, CultureInfo.InvariantCulture) ;
 temp++;
 
  szErrorFielName =  table[1][temp];
