@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -103,7 +104,7 @@ public class CData_SkillCameraEffect : CData_VirBase
                     continue;
                 }
                 string szSkillCameraAngle = m_TableArray[line][row];
-                element.m_SkillCameraAngle = float.Parse(szSkillCameraAngle);
+                element.m_SkillCameraAngle = float.Parse(szSkillCameraAngle, CultureInfo.InvariantCulture);
                 row++;
                 // 摄像机与人物距离
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
@@ -117,7 +118,7 @@ public class CData_SkillCameraEffect : CData_VirBase
                     continue;
                 }
                 string szSkillCameraDistance = m_TableArray[line][row];
-                element.m_SkillCameraDistance = float.Parse(szSkillCameraDistance);
+                element.m_SkillCameraDistance = float.Parse(szSkillCameraDistance, CultureInfo.InvariantCulture);
                 row++;
                 // 相机高度
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
@@ -131,7 +132,7 @@ public class CData_SkillCameraEffect : CData_VirBase
                     continue;
                 }
                 string szSkillCameraHight = m_TableArray[line][row];
-                element.m_SkillCameraHight = float.Parse(szSkillCameraHight);
+                element.m_SkillCameraHight = float.Parse(szSkillCameraHight, CultureInfo.InvariantCulture);
                 row++;
                 // 相机持续时间
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
@@ -189,7 +190,7 @@ public class CData_SkillCameraEffect : CData_VirBase
                     continue;
                 }
                 string szRotCameraSpeed = m_TableArray[line][row];
-                element.m_RotCameraSpeed = float.Parse(szRotCameraSpeed);
+                element.m_RotCameraSpeed = float.Parse(szRotCameraSpeed, CultureInfo.InvariantCulture);
                 row++;
                 // 旋转弧度
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
@@ -203,7 +204,7 @@ public class CData_SkillCameraEffect : CData_VirBase
                     continue;
                 }
                 string szRotCameraAngle = m_TableArray[line][row];
-                element.m_RotCameraAngle = float.Parse(szRotCameraAngle);
+                element.m_RotCameraAngle = float.Parse(szRotCameraAngle, CultureInfo.InvariantCulture);
                 row++;
                 // 旋转镜头相机射线长度
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
