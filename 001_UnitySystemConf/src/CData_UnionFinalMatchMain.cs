@@ -378,9 +378,9 @@ public class CData_UnionFinalMatchMain : CData_VirBase
                 }
 
                 data = tables[nRow][ncolms];
-                // float.Parse uses the current culture, so a decimal point may be read differently
+                // float.Parse uses the invariant culture, so a decimal point is read the same
                 // on systems whose decimal separator is a comma.
-                element.m_DiamondReward = float.Parse(data);
+                element.m_DiamondReward = float.Parse(data, System.Globalization.CultureInfo.InvariantCulture);
                 ncolms ++;
                 col1 = tables[1][ncolms];
                 col2 = tables[2][ncolms];
