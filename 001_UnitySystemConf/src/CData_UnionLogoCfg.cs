@@ -102,9 +102,8 @@ public class CData_UnionLogoCfg : CData_VirBase
                 {
                     ncolms ++;
                 }
-                // Greater-than lets an index equal to the length through, and the read after it
-                // throws an uncaught index exception.
-                if (ncolms > tables[1].Length)
+                // Skips the row when the column index reaches the header length.
+                if (ncolms >= tables[1].Length)
                 {
                     continue;
                 }
@@ -120,7 +119,7 @@ public class CData_UnionLogoCfg : CData_VirBase
                 {
                     ncolms ++;
                 }
-                if (ncolms > tables[1].Length)
+                if (ncolms >= tables[1].Length)
                 {
                     continue;
                 }
@@ -136,7 +135,7 @@ public class CData_UnionLogoCfg : CData_VirBase
                 {
                     ncolms ++;
                 }
-                if (ncolms > tables[1].Length)
+                if (ncolms >= tables[1].Length)
                 {
                     continue;
                 }
@@ -161,6 +160,11 @@ public class CData_UnionLogoCfg : CData_VirBase
                 UnityEngine.Debug.LogError(chError);
                 chError = e.Message;
                 break;
+            }
+            catch (IndexOutOfRangeException)
+            {
+                // A row or header too short for the needed columns is skipped.
+                continue;
             }
 
             // 读取数据数量不能为0 , 否则认为出错.
