@@ -101,9 +101,8 @@ public class CData_UnionMatchNum : CData_VirBase
                 {
                     ncolms ++;
                 }
-                // An index equal to the header length passes, and the next read throws an index
-                // exception that is not caught.
-                if (ncolms > tables[1].Length)
+                // An index at or past the header length skips the row.
+                if (ncolms >= tables[1].Length)
                 {
                     continue;
                 }
@@ -119,7 +118,7 @@ public class CData_UnionMatchNum : CData_VirBase
                 {
                     ncolms ++;
                 }
-                if (ncolms > tables[1].Length)
+                if (ncolms >= tables[1].Length)
                 {
                     continue;
                 }
@@ -133,7 +132,7 @@ public class CData_UnionMatchNum : CData_VirBase
                 {
                     ncolms ++;
                 }
-                if (ncolms > tables[1].Length)
+                if (ncolms >= tables[1].Length)
                 {
                     continue;
                 }
