@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 	
 /// <summary>
@@ -87,7 +88,7 @@ public class CData_WorldCamera : CData_VirBase
                     continue;
 
 				szNumber = dataArray[loopj][loopk];
-				element.m_MLeft = float.Parse(szNumber);
+				element.m_MLeft = float.Parse(szNumber, CultureInfo.InvariantCulture);
 				loopk++;
 				szRow = dataArray[1][loopk];
 				szChange = dataArray[2][loopk];
@@ -96,7 +97,7 @@ public class CData_WorldCamera : CData_VirBase
                     continue;
 
 				szNumber = dataArray[loopj][loopk];
-				element.m_MRight = float.Parse(szNumber);
+				element.m_MRight = float.Parse(szNumber, CultureInfo.InvariantCulture);
 				loopk++;
 				szRow = dataArray[1][loopk];
 				szChange = dataArray[2][loopk];
@@ -105,7 +106,7 @@ public class CData_WorldCamera : CData_VirBase
                     continue;
 
 				szNumber = dataArray[loopj][loopk];
-				element.m_MTop = float.Parse(szNumber);
+				element.m_MTop = float.Parse(szNumber, CultureInfo.InvariantCulture);
 				loopk++;
 				szRow = dataArray[1][loopk];
 				szChange = dataArray[2][loopk];
@@ -114,7 +115,7 @@ public class CData_WorldCamera : CData_VirBase
                     continue;
 
 				szNumber = dataArray[loopj][loopk];
-				element.m_Mbottom = float.Parse(szNumber);
+				element.m_Mbottom = float.Parse(szNumber, CultureInfo.InvariantCulture);
 				loopk++;
 				szRow = dataArray[1][loopk];
 				szChange = dataArray[2][loopk];
@@ -123,7 +124,7 @@ public class CData_WorldCamera : CData_VirBase
                     continue;
 
 				szNumber = dataArray[loopj][loopk];
-				element.m_PY = float.Parse(szNumber);
+				element.m_PY = float.Parse(szNumber, CultureInfo.InvariantCulture);
 				loopk++;
 				szRow = dataArray[1][loopk];
 				szChange = dataArray[2][loopk];
@@ -132,7 +133,7 @@ public class CData_WorldCamera : CData_VirBase
                     continue;
 
 				szNumber = dataArray[loopj][loopk];
-				element.m_RX = float.Parse(szNumber);
+				element.m_RX = float.Parse(szNumber, CultureInfo.InvariantCulture);
 				loopk++;
 				szRow = dataArray[1][loopk];
 				szChange = dataArray[2][loopk];
@@ -152,7 +153,7 @@ public class CData_WorldCamera : CData_VirBase
                     continue;
 
 				szNumber = dataArray[loopj][loopk];
-				element.m_HeroScale = float.Parse(szNumber);
+				element.m_HeroScale = float.Parse(szNumber, CultureInfo.InvariantCulture);
 				loopk++;
 				
 			}
