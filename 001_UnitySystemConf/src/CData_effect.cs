@@ -432,7 +432,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Value0 = float.Parse( szContent ); 
+				element.m_Value0 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -451,7 +451,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Value1 = float.Parse( szContent ); 
+				element.m_Value1 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -470,7 +470,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Value2 = float.Parse( szContent ); 
+				element.m_Value2 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -489,7 +489,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Value3 = float.Parse( szContent ); 
+				element.m_Value3 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1253,7 +1253,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_LvupNum = float.Parse( szContent ); 
+				element.m_LvupNum = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1272,7 +1272,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Layer1Para1 = float.Parse( szContent ); 
+				element.m_Layer1Para1 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1291,7 +1291,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Layer1Para2 = float.Parse( szContent ); 
+				element.m_Layer1Para2 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1310,7 +1310,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Layer1Para3 = float.Parse( szContent ); 
+				element.m_Layer1Para3 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1329,7 +1329,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Layer2Para1 = float.Parse( szContent ); 
+				element.m_Layer2Para1 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1348,7 +1348,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Layer2Para2 = float.Parse( szContent ); 
+				element.m_Layer2Para2 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1367,7 +1367,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Layer2Para3 = float.Parse( szContent ); 
+				element.m_Layer2Para3 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1386,7 +1386,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Layer3Para1 = float.Parse( szContent ); 
+				element.m_Layer3Para1 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1405,7 +1405,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Layer3Para2 = float.Parse( szContent ); 
+				element.m_Layer3Para2 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1424,7 +1424,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_Layer3Para3 = float.Parse( szContent ); 
+				element.m_Layer3Para3 = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1522,7 +1522,7 @@ public class CData_effect : CData_VirBase
 				
 				szContent = tableArray[i][col];
 
-				element.m_AfterimageInfo = float.Parse( szContent ); 
+				element.m_AfterimageInfo = float.Parse( szContent, System.Globalization.CultureInfo.InvariantCulture ); 
 				col++;
 				
 				
@@ -1561,6 +1561,12 @@ public class CData_effect : CData_VirBase
 				// The first bad cell stops the whole load. Rows before it stay in m_Data and every
 				// row after it is skipped.
 				break;
+			}
+			catch( System.IndexOutOfRangeException )
+			{
+				szName = "error:table[effect]line[" + i + "] col[" + col + "] missing!";
+				UnityEngine.Debug.LogError( szName );
+				continue;
 			}
 			
 			// With a duplicate ID the first row wins. The later row is logged by _addItem and
