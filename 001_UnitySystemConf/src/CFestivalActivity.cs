@@ -166,17 +166,17 @@ class CFestivalActivity : UIBasePanel
 
     private bool IsShopOpen(int nShopID)
     {
-        // Both ends are compared with the server-zone time. Only the seconds component of each
-        // span is used, not the total.
+        // Both ends are compared with the server-zone time. The total of each span is used, not
+        // only its seconds component.
         DateTime dtStart = CTools.Instance().GetTimeForActShop_End(nShopID);
         DateTime dtEnd = CTools.Instance().GetTimeForActShop_Start(nShopID);
 
         TimeSpan ts1 = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime()).Subtract(dtStart);
         TimeSpan ts2 = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime()).Subtract(dtEnd);
-        int nCutDay1 = -ts1.Seconds;
+        double nCutDay1 = -ts1.TotalSeconds;
 
         bool bRet = nCutDay1 >= 0;
-        bRet &= ts2.Seconds >= 0;
+        bRet &= ts2.TotalSeconds >= 0;
         return bRet;
     }
 
@@ -584,7 +584,7 @@ class CFestivalActivity : UIBasePanel
             return;
         }
 
-        CData_HolidayDate_Element TemEnd = CData_HolidayDate.GetInstance().GetValue_ByType((int)eTypeFestivalActivity.eFA_Login);
+        CData_HolidayDate_Element TemEnd = CData_HolidayDate.GetInstance().GetValue_ByType(en != null && en.m_Type == 1 ? 1 : (int)eTypeFestivalActivity.eFA_Login);
         if (TemEnd.GetError())
         {
             return;
@@ -744,8 +744,9 @@ class CFestivalActivity : UIBasePanel
                 UIInfo.m_Sprite_Complete.gameObject.SetActive(nHave >= nCount);
 
                 // Parses m_Dis when it is present and discards the result. Text that is not a
-                // number throws a FormatException here.
-                if (!string.IsNullOrEmpty(en.m_Dis)) int.Parse(en.m_Dis);
+                // number is ignored here.
+                int nDis;
+                if (!string.IsNullOrEmpty(en.m_Dis)) int.TryParse(en.m_Dis, out nDis);
                 m_DayRewardBtnUIInfos.Add(UIInfo.m_ButtonGet, en.m_Index);
             }
             else
@@ -1026,9 +1027,9 @@ class CFestivalActivity : UIBasePanel
         int nCutMin = -ts2.Minutes;
         int nCutSec = -ts2.Seconds;
         int nCutDay = -ts2.Days;
-        // Once the end has passed, the seconds component turns positive, its negation goes below
-        // zero, and the label shows "0" instead of a countdown.
-        if (nCutSec < 0)
+        // Once the end has passed, the span turns positive and the label shows "0" instead of a
+        // countdown.
+        if (ts2.TotalSeconds > 0)
         {
             m_UIinfo.m_Label_Countdown.text = "0";
             return;
