@@ -155,7 +155,7 @@ public class CFriendChatSystem
             oldList.Add(newInfo);
         }
 
-        SaveMsgToLocal(msgData, beFriend);
+        SaveMsgToLocal(msgData, beFriend, accId);
     }
 
     public void AddNewMsg(uint accId, string talkStr, byte chatFrom)
@@ -186,7 +186,7 @@ public class CFriendChatSystem
         msgData[accId].m_beNewMsg = true;
         msgData[accId].m_vecOfflineMsgs.Add(msgInfo);
 
-        SaveMsgToLocal(msgData, beFriend);
+        SaveMsgToLocal(msgData, beFriend, accId);
     }
 
     
@@ -247,7 +247,7 @@ public class CFriendChatSystem
         }
     }
 
-    void SaveMsgToLocal(Dictionary<uint, CPlayerTalkMsg> msgData, bool beFriend)
+    void SaveMsgToLocal(Dictionary<uint, CPlayerTalkMsg> msgData, bool beFriend, uint newAccId = 0)
     {
         int maxCount =beFriend ?  CFriendSystem.Instance.MaxFriendCount : CFriendSystem.Instance.MaxNearFriendCount;
 
@@ -256,6 +256,18 @@ public class CFriendChatSystem
         {
             var keyList = new List<uint>(msgData.Keys);
             var deleteAccId = keyList[0];
+            uint oldestTime = uint.MaxValue;
+            foreach (var item in msgData)
+            {
+                var msgs = item.Value.m_vecOfflineMsgs;
+                uint lastTime = msgs.Count > 0 ? msgs[msgs.Count - 1].m_uiTimeStamp : 0;
+                // The conversation the new message went to is never the one evicted.
+                if (item.Key != newAccId && lastTime < oldestTime)
+                {
+                    oldestTime = lastTime;
+                    deleteAccId = item.Key;
+                }
+            }
             msgData.Remove(deleteAccId);
         }
 
