@@ -520,9 +520,8 @@ class CGetHero : UIBasePanel
 
         ShowHeroText();
 
-        // The effect loads only when effObj2 already exists, so the first load has to come from
-        // elsewhere.
-        if (effObj2 != null && !string.IsNullOrEmpty(strEffect4))
+        // The effect loads only when effObj2 does not exist yet, so it is not created twice.
+        if (effObj2 == null && !string.IsNullOrEmpty(strEffect4))
         {
             Game.ResourceManager.Instance.AddTaskLoad(strEffect4, PlayEffStart2);
         }
