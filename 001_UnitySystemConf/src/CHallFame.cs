@@ -944,10 +944,15 @@ class CHallFame : UIBasePanel
 
         CSMsgRequestEditFameSign msg = new CSMsgRequestEditFameSign();
         msg.m_ucType = rankType;
-        // The declaration buffer is fixed at 50 bytes. Trimmed UTF-8 text longer than that makes
-        // CopyTo throw; shorter text leaves the rest as zeros.
+        // The declaration buffer is fixed at 50 bytes. Trimmed UTF-8 text longer than that is cut
+        // at the last whole character that fits; shorter text leaves the rest as zeros.
         msg.m_szFameSign = new byte[50];
-        array.CopyTo(msg.m_szFameSign, 0);
+        int len = Math.Min(array.Length, msg.m_szFameSign.Length);
+        while (len > 0 && len < array.Length && (array[len] & 0xC0) == 0x80)
+        {
+            len--;
+        }
+        Array.Copy(array, msg.m_szFameSign, len);
 
         object[] param = new object[] { msg };
         AppInvoker.CallServer(1204, param);
