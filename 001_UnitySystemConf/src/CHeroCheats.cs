@@ -1336,11 +1336,10 @@ internal class CHeroCheats : UIBasePanel
             {
                 // Config keys are 1-based skill types, so key - 1 indexes the level list.
                 int lv = UnitySystemConf.SystemData.m_heroInfos[heroId].m_vecCheatSkill[ones.Key - 1];
-                // When a dependent at level 0 is reached, the whole loop over dependents stops,
-                // not only that branch.
+                // A dependent at level 0 is skipped, and the loop goes on to the other dependents.
                 if (lv <= 0)
                 {
-                    break;
+                    continue;
                 }
                 GetProSkill(heroId, ones.Key);
             }
