@@ -167,9 +167,13 @@ internal class CHerolistInt : UIBasePanel
 
     private void OnPressSkill(GameObject go, bool IsPress)
     {
-        // Only buttons filled during ShowHeroInfo are in dic_Skill; pressing a button whose slot
-        // had no skill would throw KeyNotFoundException.
-        int skillid = dic_Skill[go];
+        // Only buttons filled during ShowHeroInfo are in dic_Skill; a button whose slot had no
+        // skill is ignored.
+        int skillid;
+        if (!dic_Skill.TryGetValue(go, out skillid))
+        {
+            return;
+        }
         m_UIinfo.m_GameObject_SkillDec.SetActive(IsPress);
         CData_Skill_Element mElement = CData_Skill.GetInstance().GetValue_BySkillID(skillid);
         if (!mElement.GetError())
@@ -296,6 +300,14 @@ internal class CHerolistInt : UIBasePanel
 
         //当前技能
         dic_Skill.Clear();
+        for (int i = 0; i < HeroSkillBtn.Length; i++)
+        {
+            HeroSkillSprite[i].spriteName = string.Empty;
+            HeroSkillLabel[i].text = string.Empty;
+            HeroSkillTip[i].text = string.Empty;
+            HeroSkillLv[i].gameObject.SetActive(false);
+            HeroSkillLock[i].gameObject.SetActive(false);
+        }
 
         //英雄的数据
         CData_Hero_Element mElement = CData_Hero.GetInstance().GetValue_ByID(nCurHeroID);
@@ -487,6 +499,10 @@ internal class CHerolistInt : UIBasePanel
     //创建3d
     private void CreatModel(UnityEngine.Object obj)
     {
+        if (!actived)
+        {
+            return;
+        }
         CData_Hero_Element mElement = CData_Hero.GetInstance().GetValue_ByID(nCurHeroID);
         if (mElement.GetError())
         {
