@@ -97,7 +97,7 @@ public class CLanguage
                 s_id2str.Add(idx, ori_chstr);
                 ++idx;
             }
-        } catch (IOException ex)
+        } catch (Exception ex)
         {
             Debug.LogError(ex.Message);
         }
@@ -129,6 +129,9 @@ public class CLanguage
             } catch (ArithmeticException ex2)
             {
                 Debug.Log(ex2.Message);
+            } catch (FormatException ex3)
+            {
+                Debug.Log(ex3.Message);
             }
         }
 
