@@ -217,6 +217,8 @@ public class CLuaFightStoryLine
     {
 
 
+        bool bWasRunning = m_bIsNeedUpdate;
+
         // Runs before anything else, so the Set* calls that queue entries for this story line must
         // come after SetCamera.
         EndStoryLine();
@@ -256,9 +258,10 @@ public class CLuaFightStoryLine
         UIBattleMain.Instance().RefreshEctypePass();
 
         
-        // Saves the player's game speed so that the real end can restore it, then forces speed 0
-        // while the story line plays.
-        mgameSpeed = UIBattleMain.s_GameSpeedIdx;
+        // Saves the player's game speed, unless a story line was already running, so that the real
+        // end can restore it, then forces speed 0 while the story line plays.
+        if (!bWasRunning)
+            mgameSpeed = UIBattleMain.s_GameSpeedIdx;
         UIBattleMain.s_GameSpeedIdx = 0;//速度0
 
         mBM.SetTimeScale = 1.0f;
@@ -487,6 +490,7 @@ public class CLuaFightStoryLine
     public void EndStoryLine(bool RealEnd = false)
     {
         m_bIsNeedUpdate = false;
+        System.Delegate onComplete = null;
 
         EndSceneBg();
 
@@ -525,10 +529,7 @@ public class CLuaFightStoryLine
 
         if (RealEnd)
         {
-            if (storyLineComplete!=null)
-            {
-                storyLineComplete.DynamicInvoke();
-            }
+            onComplete = storyLineComplete;
             storyLineComplete = null;
             UIBattleMain.s_GameSpeedIdx = mgameSpeed;
             UIBattleMain.Instance().setGameSpeedIdx(UIBattleMain.s_GameSpeedIdx);
@@ -585,8 +586,13 @@ public class CLuaFightStoryLine
             ForcePlayBlackLine();
         }
 
-        // Cleared last, since the real-end branch above reads it.
+        // Cleared after the real-end branch above, since that branch reads it.
         m_StoryLinePauseTm = 0.0f;
+
+        if (onComplete != null)
+        {
+            onComplete.DynamicInvoke();
+        }
     }
 
     /// <summary>
@@ -692,6 +698,8 @@ public class CLuaFightStoryLine
                 // it can match.
                 if (item.Value.m_goMonster.transform.position == item1.Value.m_MVTG)
                 {
+                    List<float> lMoveDel = new List<float>(m_lNeedDelList);
+                    m_lNeedDelList.Clear();
                     if (Vector3.zero != item1.Value.m_Rot)
                     {
                         Vector3 v3Rot = item1.Value.m_Rot;
@@ -733,6 +741,7 @@ public class CLuaFightStoryLine
                         }
                     }
                     m_bIsNeedDel = true;
+                    m_lNeedDelList.AddRange(lMoveDel);
                     m_lNeedDelList.Add(item1.Key);
                 }
 
