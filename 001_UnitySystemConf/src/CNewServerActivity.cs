@@ -67,6 +67,7 @@ class CNewServerActivity : UIBasePanel
     private DateTime dt_End;
     private int nCurWeek = 0;
     private Dictionary<GameObject,GameObject> dicBtnObj = new Dictionary<GameObject,GameObject>();
+    private bool bRebuildingAct = false;
 
     public CNewServerActivity(FrameID id, Enum_PrefabName resName, eUIPrioType impower = eUIPrioType.Prio_Default)
         :base(id,resName,impower)
@@ -855,10 +856,18 @@ class CNewServerActivity : UIBasePanel
         // Rebuilds the tabs at the daily reset hour, which defaults to 0 when the setting is
         // missing or not a number. This only happens if a tick lands on the first second past the
         // hour.
-        if (tempDateTime.Hour == nTimeHour && tempDateTime.Minute == 0 && tempDateTime.Second == 1)
+        if (!bRebuildingAct && tempDateTime.Hour == nTimeHour && tempDateTime.Minute == 0 && tempDateTime.Second == 1)
         {
-            ShowUI();
-            ShowFirstAct();
+            bRebuildingAct = true;
+            try
+            {
+                ShowUI();
+                ShowFirstAct();
+            }
+            finally
+            {
+                bRebuildingAct = false;
+            }
         }
 
         // cha is now minus end, so every field is negative or zero before the end and is negated
