@@ -706,22 +706,24 @@ class CPVPEnter : UIBasePanel
             m_GetPVPEnterInfo.m_Label_PVP_Lefttime.text = string.Empty;
             return;
         }
-        DateTime now = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime());
+        // The fields below count to 19:59:59, so the time is taken one second back to count to
+        // 20:00:00.
+        DateTime now = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime() - 1);
         int _currentDay = (int)now.DayOfWeek;       //当天情况
         // Days are counted toward Sunday. DayOfWeek is 0 on Sunday, which gives 0, and 3 on
         // Wednesday, which gives 4.
         int _day = 7 - _currentDay < 7 ? 7 - _currentDay : 0;
 
         int _hour = 0;
-        // The target hour is 20. At 21:00 or later the hours wrap past midnight and one day is
+        // The target hour is 20. At 20:00 or later the hours wrap past midnight and one day is
         // taken off, with Sunday going to 6.
-        if (20 >= now.Hour)
+        if (20 > now.Hour)
         {
-            _hour = 20 - now.Hour;
+            _hour = 19 - now.Hour;
         }
         else
         {
-            _hour = 23 + 1 + 20 - now.Hour;
+            _hour = 23 + 20 - now.Hour;
             if (_day == 0)
             {
                 _day = 6;
@@ -730,10 +732,10 @@ class CPVPEnter : UIBasePanel
                 _day = _day - 1;
         }
 
-        // Example: Wednesday at 15:30:20 gives 4 days, 5 hours, 29 minutes and 40 seconds, shown
-        // as "4 <Day> 05:29:40".
+        // Example: Wednesday at 15:30:20 gives 4 days, 4 hours, 29 minutes and 40 seconds, shown
+        // as "4 <Day> 04:29:40".
         int _min = 59 - now.Minute;
-        int _second = 60 - now.Second;
+        int _second = 59 - now.Second;
 
         string time = string.Empty;
         if (_day >= 0)
