@@ -91,10 +91,10 @@ internal class CPvpRankWarDate : UIBasePanel
 			component.m_Label_RockNum.text = "";
 			int usNewRank = cBattleReport.m_usNewRank;
 			int usOldRank = cBattleReport.m_usOldRank;
-			// A guild row counts as a loss only when the new rank is lower than the old one; equal
-			// ranks show as a win.
-			component.m_Sprite_lose.gameObject.SetActive(usNewRank - usOldRank < 0);
-			component.m_Sprite_Win.gameObject.SetActive(usNewRank - usOldRank >= 0);
+			// A guild row counts as a loss only when the new rank number is higher than the old one;
+			// equal ranks show as a win.
+			component.m_Sprite_lose.gameObject.SetActive(usNewRank - usOldRank > 0);
+			component.m_Sprite_Win.gameObject.SetActive(usNewRank - usOldRank <= 0);
 			if (usNewRank - usOldRank != 0)
 			{
 				component.m_Label_Dec3.gameObject.SetActive(true);
