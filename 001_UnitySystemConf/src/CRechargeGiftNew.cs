@@ -233,6 +233,7 @@ class CRechargeGiftNew : UIBasePanel
 					{
 						// An empty countdown text means the time ran out, and the list is rebuilt.
 						ShowUI();
+						return;
 					}
 				}
 			}
