@@ -99,8 +99,8 @@ class CSelGun : UIBasePanel
 	// show UI
 	public void ShowUI()
 	{
-		// Only the two ranked modes preload the current gun, so only they can show a selection
-		// marker when the panel opens.
+		// Each mode preloads its saved gun, so the current one shows a selection marker when the
+		// panel opens.
 		switch((PVPActType)CPVPEnter.Instance().m_nPVPActTyp)
 		{
 		case PVPActType.PVPRankAtt:
@@ -110,6 +110,23 @@ class CSelGun : UIBasePanel
 			m_nCurGunID = UnitySystemConf.SystemData.m_GurPVPSelGun;
 			break;
 		case PVPActType.PVPMoreHero:
+			m_nCurGunID = UnitySystemConf.SystemData.m_PVPMoreHeroGunID;
+			break;
+		case PVPActType.UnionPVPDef:
+			m_nCurGunID = UnitySystemConf.SystemData.m_UnionPVPInfo.m_ucGunID;
+			break;
+		case PVPActType.UnionPVPAtt:
+			m_nCurGunID = UnitySystemConf.SystemData.m_CurUnionPVPAttGunID;
+			break;
+		case PVPActType.UnionPvpFinalAtt:
+			m_nCurGunID = UnitySystemConf.SystemData.m_CurFinalAttGunID;
+			break;
+		default:
+			// 26 is the vortex dungeon difficulty, as in OnConfirm.
+			if (CPVPEnter.Instance().m_nPVPActTyp == -1 && Mgr.Prop.WorldMap.Config.m_EctypeDifficulty == 26)
+				m_nCurGunID = UnitySystemConf.SystemData.m_CurVortexGunID;
+			else
+				m_nCurGunID = 0;
 			break;
 		}
 		
