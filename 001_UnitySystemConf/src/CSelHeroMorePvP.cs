@@ -716,11 +716,13 @@ class CSelHeroMorePvP : UIBasePanel
                 if (temparr.Length != 6)
                 {
                     ILog.WarnFormat("color error,heroId={0}", key);
-                    return;
                 }
+                else
+                {
                 
-                m_Label_PowerSkillInfoText.gradientTop = new Color(temparr[0] / 255.0000f, temparr[1] / 255.0000f, temparr[2] / 255.0000f);
-                m_Label_PowerSkillInfoText.gradientBottom = new Color(temparr[3] / 255.0000f, temparr[4] / 255.0000f, temparr[5] / 255.0000f);
+                    m_Label_PowerSkillInfoText.gradientTop = new Color(temparr[0] / 255.0000f, temparr[1] / 255.0000f, temparr[2] / 255.0000f);
+                    m_Label_PowerSkillInfoText.gradientBottom = new Color(temparr[3] / 255.0000f, temparr[4] / 255.0000f, temparr[5] / 255.0000f);
+                }
 
                 temp.HeroIconFrame.m_heroskilltype.enabled = true;
 
