@@ -274,16 +274,16 @@ public class CData_ShopBrush : CData_VirBase
 					if (str0 == "" && str1 == "") column++;
 					if (column > aStr[1].Length)	continue;
 					str = aStr[row][column];
-					// float.Parse follows the current culture, so a value such as "1.5" depends on
-					// the decimal mark in effect.
-					s.m_Modelcicun = float.Parse(str);
+					// float.Parse uses the invariant culture, so a value such as "1.5" reads the
+					// same whatever decimal mark the device uses.
+					s.m_Modelcicun = float.Parse(str, System.Globalization.CultureInfo.InvariantCulture);
 					column++;
 					str0 = aStr[1][column];
 					str1 = aStr[2][column];
 					if (str0 == "" && str1 == "") column++;
 					if (column > aStr[1].Length)	continue;
 					str = aStr[row][column];
-					s.m_Model360 = float.Parse(str);
+					s.m_Model360 = float.Parse(str, System.Globalization.CultureInfo.InvariantCulture);
 					column++;
 					str0 = aStr[1][column];
 					str1 = aStr[2][column];
