@@ -232,13 +232,13 @@ public class StoryLineShake
                     mCurShakeTm = 0;
                 }
 
-                shakeObj.transform.position = Vector3.zero;
+                shakeObj.transform.position = oriPos;
             }
         }
 
         if (IsNeedToRemove(STtm))
         {
-            shakeObj.transform.position = Vector3.zero;
+            shakeObj.transform.position = oriPos;
         }
     }
 
