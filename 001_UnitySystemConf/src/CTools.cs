@@ -985,8 +985,8 @@ public class CTools
             return dt_End;
         }
 
-        // Device-local time of now. The weekday and the hour below come from the device zone.
-        dt_End = dt_End.AddSeconds(GetSeverTime()).ToLocalTime();
+        // Server wall time of now. The weekday and the hour below come from the server zone.
+        dt_End = TransTimeToServerZone((int)GetSeverTime());
 
         if (1 == element.m_OpenType)
         {
@@ -1019,7 +1019,7 @@ public class CTools
             if (dt_End.Hour < nResetHour)
             {
                 int nSecond = ((nResetHour - 1) - dt_End.Hour) * 3600 + (59 - dt_End.Minute) * 60 + 60 - dt_End.Second;
-                dt_Start = dt_Start.AddSeconds(GetSeverTime() + nRemainingDay * 24 * 3600 + nSecond).ToLocalTime();
+                dt_Start = TransTimeToServerZone((int)(GetSeverTime() + nRemainingDay * 24 * 3600 + nSecond));
             }
             else
             {
@@ -1027,7 +1027,7 @@ public class CTools
                 // Before the reset hour, the countdown to today's reset counts as part of the
                 // current day. After it, one day is taken off because the reset falls the next
                 // day.
-                dt_Start = dt_Start.AddSeconds(GetSeverTime() + (nRemainingDay - 1) * 24 * 3600 + nSecond).ToLocalTime();
+                dt_Start = TransTimeToServerZone((int)(GetSeverTime() + (nRemainingDay - 1) * 24 * 3600 + nSecond));
             }
         }
         else
@@ -1121,12 +1121,12 @@ public class CTools
         TimeSpan tsMinus = GetServerTm().Subtract(dtEnd);
         TimeSpan tsMinus1 = GetServerTm().Subtract(dtStart);
 
-        // Uses the Seconds component of the span, not TotalSeconds.
-        int nSecond = -tsMinus.Seconds;
+        // Uses the TotalSeconds of the span.
+        double nSecond = -tsMinus.TotalSeconds;
         bool bOpen = nSecond >= 0 ? true : false;
         if (2 == element.m_OpenType)
         {
-            bOpen &= tsMinus1.Seconds >= 0 ? true : false;
+            bOpen &= tsMinus1.TotalSeconds >= 0 ? true : false;
         }
         
       
@@ -1559,7 +1559,7 @@ public class CTools
     /// Scales a price string by nMultiple percent and keeps its currency text. It guesses the
     /// decimal mark: a lone ',' followed by fewer than three digits, or a ',' after a '.', means
     /// comma decimals. Example: "$1,234.50" at 200 gives "$2,469.00". "12,50" at 200 gives "25,00".
-    /// The ToString("N") output follows the current culture.
+    /// The number is parsed and formatted in the invariant culture.
     /// </summary>
     public string GetNewPrice(string strOldPrice, int nMultiple)
     {
@@ -1607,12 +1607,12 @@ public class CTools
         }
 
         float fMoney = 0.0f;
-        if (float.TryParse(strTemp, out fMoney))
+        if (float.TryParse(strTemp, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out fMoney))
         {
             fMoney = fMoney * nMultiple / 100;
         }
 
-        string strTemp1 = fMoney.ToString("N");//格式不定
+        string strTemp1 = fMoney.ToString("N", System.Globalization.CultureInfo.InvariantCulture);//格式不定
 
         if (nTypeFormat == 2)
         {
