@@ -17,6 +17,7 @@ public class CTutorial
     static CData_Tutorial_Element s_cfg = null;
     private static BetterMain s_bm = null;
     private static float s_fWaitSec = 0;
+    private static bool s_lastStepLocked = false;
 
     public static string mapFrameSpecial = "MapFrame;Flag";
     public static int barid = 101;
@@ -390,6 +391,7 @@ public class CTutorial
 		s_bm = bm;
 		s_fWaitSec = 0;
         s_NextStepWaitMs = 0;
+        s_lastStepLocked = false;
 
         if (UnitySystemConf.SystemData.m_ucRookieStep == (byte)s_TurtorID)
         {
@@ -425,6 +427,7 @@ public class CTutorial
         s_bm = bm;
         s_fWaitSec = 0;
         s_NextStepWaitMs = 0;
+        s_lastStepLocked = false;
 
         if (UnitySystemConf.SystemData.m_ucRookieStep == (byte)s_TurtorID)
         {
@@ -445,9 +448,10 @@ public class CTutorial
     // 下一步
     private static bool NextStep()
     {
-        // This flag is read from the same step that is about to run, so the unlock branch below
-        // never runs; this method only ever locks.
-        bool lastStepHasLocked = (s_cfg != null && s_cfg.m_pause > 0);
+        // This flag comes from the step that ran before, so a lock it left is released when the
+        // step about to run does not pause.
+        bool lastStepHasLocked = s_lastStepLocked;
+        s_lastStepLocked = (s_cfg != null && s_cfg.m_pause > 0);
 
         if (s_cfg.m_pause > 0)
         {
@@ -525,7 +529,7 @@ public class CTutorial
         {
             if (s_cfg.m_args.Length < 1)
                 return false;
-            s_fWaitSec = Single.Parse(s_cfg.m_args[0]);
+            s_fWaitSec = Single.Parse(s_cfg.m_args[0], System.Globalization.CultureInfo.InvariantCulture);
             // Waits are clamped to at least half a second, e.g. a configured 0.2 becomes 0.5.
             if (s_fWaitSec < 0.5f)
                 s_fWaitSec = 0.5f;
@@ -647,7 +651,10 @@ public class CTutorial
             if (!CheckGuide())
                 Quit(false);
             else
+            {
                 s_NextStepWaitMs = 200;
+                return;
+            }
         }
         Mgr.UI.Active(FrameID.FRAME_FOCUSUI);
 
@@ -660,7 +667,7 @@ public class CTutorial
     private static IEnumerator ShowGuide()
     {
         // The second show-condition field is the delay in seconds before the highlight appears.
-        yield return new WaitForSeconds(Single.Parse(s_cfg.m_condition1[1]));
+        yield return new WaitForSeconds(Single.Parse(s_cfg.m_condition1[1], System.Globalization.CultureInfo.InvariantCulture));
 
         if (s_cfg.m_args.Length > 1)
         {
@@ -703,9 +710,10 @@ public class CTutorial
                 if (CTutorialFocus.GetInstance().findCtrlInFrame3(ctrlName, path, scroviewname) == null)
                     return false;
 
-                // m_skip[0] is read without a length check on this path, unlike the plain focus
-                // path below.
-                CTutorialFocus.GetInstance().ShowSkipBtn(s_cfg.m_skip[0]);
+                // m_skip[0] is read only when skip entries exist, as on the plain focus path
+                // below.
+                if (s_cfg.m_skip.Length > 0)
+                    CTutorialFocus.GetInstance().ShowSkipBtn(s_cfg.m_skip[0]);
                 CTutorialFocus.GetInstance().ShowTalkArrow(s_cfg.m_Showarrow > 0, s_cfg.m_Showtext, s_cfg.m_Showgirl, s_cfg.m_Showvoice);
             }
         }
