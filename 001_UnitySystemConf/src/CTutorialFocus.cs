@@ -295,7 +295,10 @@ class CTutorialFocus : UIBasePanel
         {
             m_UIinfo.m_Finger.SetActive(isShowArrow);
             if (m_UIinfo != null && m_UIinfo.m_Sprite_BlackBG != null)
+            {
+                UIEventListener.Get(m_UIinfo.m_Sprite_BlackBG.gameObject).onClick -= OnClkBg;
                 UIEventListener.Get(m_UIinfo.m_Sprite_BlackBG.gameObject).onClick += OnClkBg;
+            }
             if (m_target)
             {
                 Vector3 pos = new Vector3();
