@@ -313,8 +313,12 @@ internal class CUnionBuild : UIBasePanel
             this.m_NextLeaderMem[k][1].GetComponent<UILabel>().text = deputyList[k].m_szName;
             UIEventListener.Get(this.m_NextLeaderMem[k][0]).onClick = new UIEventListener.VoidDelegate(this.OnSelect);
             CGroupPlayerDBData data = deputyList[k];
-            // The Add throws if the same account is added twice. ClearData, reached by cancelling,
-            // empties this map before the dialog is reopened.
+            // The map is emptied before the first slot is filled, so reopening the dialog starts
+            // from a clean map.
+            if (k == 0)
+            {
+                this.m_SelectInfoList.Clear();
+            }
             this.m_SelectInfoList.Add(data.m_uiAccountID, this.m_NextLeaderMem[k][0]);
         }
     }
@@ -1035,15 +1039,15 @@ internal class CUnionBuild : UIBasePanel
             itemInfo.m_GameObject_NextLeaderChoice.SetActive(true);
         }
         string spriteName = "";
-        // Frame ID 1 uses a quality rim. Any other frame looks up a head frame from the local
-        // player's frame ID, not the member's.
+        // Frame ID 1 uses a quality rim. Any other frame looks up a head frame from the member's
+        // frame ID.
         if (playerData.m_ucFrameID == 1)
         {
             spriteName = StaticMethod.QualityRimName(playerData.m_ucQuality);
         }
         else
         {
-            spriteName = CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID(2, UnitySystemConf.SystemData.m_ucFrameID).m_HeadIcon;
+            spriteName = CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID(2, playerData.m_ucFrameID).m_HeadIcon;
         }
         itemInfo.m_Sprite_quality.spriteName = spriteName;
         itemInfo.m_Label_lv.text = playerData.m_ucLvl.ToString();
@@ -1166,6 +1170,7 @@ internal class CUnionBuild : UIBasePanel
         {
             // The server list is reversed in place, which also changes the caller's list, before
             // the rows are stacked top to bottom.
+            this.ClearApplyList();
             dataList.Reverse();
             for (int i = 0; i < dataList.Count; i++)
             {
@@ -1183,8 +1188,8 @@ internal class CUnionBuild : UIBasePanel
                     this.SetUnionMemberData(playerData, component, MemberListType.MLT_ApplyList);
                     UIEventListener.Get(component.m_Button_Agree).onClick = new UIEventListener.VoidDelegate(this.OnAgree);
                     UIEventListener.Get(component.m_Button_Refuse).onClick = new UIEventListener.VoidDelegate(this.OnRefuse);
-                    // The account ID keys all three maps. A duplicate ID in one response, or a
-                    // refresh while rows from an earlier response are still held, makes Add throw.
+                    // The account ID keys all three maps. A duplicate ID in one response makes Add
+                    // throw.
                     this.m_AgreeList.Add(playerData.m_uiAccountID, component.m_Button_Agree);
                     this.m_RefuseList.Add(playerData.m_uiAccountID, component.m_Button_Refuse);
                     this.m_ApplyList.Add(playerData.m_uiAccountID, go);
