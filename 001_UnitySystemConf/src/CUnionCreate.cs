@@ -40,7 +40,7 @@ internal class CUnionCreate : UIBasePanel
     }
 
     //最大图标数量
-    private int maxValue = CData_UnionExp.GetInstance().GetAll().Count;
+    private int maxValue = CData_UnionLogoCfg.GetInstance().GetAll().Count;
 
     public override void DeActive()
     {
