@@ -177,6 +177,7 @@ class CUnionPlayerInformation : UIBasePanel
     private void OnAppoint(GameObject go)
     {
         UnionPlayerInfo.m_GameObject_Appoint.SetActive(true);
+        unionPosition = (CUnion.UNION_POSITION)GetPlayerData().m_ucJob;
         // All option buttons are re-enabled so that no choice from an earlier opening still looks
         // selected.
         for (int i = 0; i < m_AppontList.Count; i++)
@@ -252,7 +253,7 @@ class CUnionPlayerInformation : UIBasePanel
     {
         CGroupPlayerDBData playerdata = GetPlayerData();
         // Appointing a member to the job they already hold closes the panels without a request.
-        // unionPosition keeps its value from the last option picked, even from an earlier opening.
+        // unionPosition starts at the member's current job each time the appoint panel opens.
         if (playerdata.m_ucJob == (byte)unionPosition)
         {
             OnCloseAppointPnl(null);
