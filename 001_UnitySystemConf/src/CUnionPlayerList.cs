@@ -54,8 +54,9 @@ class CUnionPlayerList : UIBasePanel
             UIEventListener.Get(UnionPlayerInfo.m_Button_AbilityRank).onClick = SortByAbility;
             UIEventListener.Get(UnionPlayerInfo.m_Button_ContriRank).onClick = SortByContribution;
             UIEventListener.Get(UnionPlayerInfo.m_Button_Close).onClick = OnClosePanel;
-            // This marks the ability button as selected, but sortType is not reset. A reopened
-            // panel keeps the last sort while showing ability as chosen.
+            // This marks the ability button as selected and resets sortType to match, so a
+            // reopened panel starts with ability as the chosen sort.
+            sortType = SortType.Ability;
             SetBtnState(UnionPlayerInfo.m_Button_AbilityRank);
         }
     }
