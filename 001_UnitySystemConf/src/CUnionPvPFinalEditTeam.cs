@@ -901,8 +901,8 @@ class CUnionPvpFinalEditTeam : UIBasePanel
         if (beLimit)
         {
             index = 0;
-            // The pose count only covers the heroes before the insert point, because the loop
-            // stops at the first hero with a lower m_Sort.
+            // The insert point is the first hero with a lower m_Sort, while the pose count covers
+            // every starter in the list.
             for (int i = 0; i < heroList.Count; i++)
             {
                 CData_Hero_Element element = CData_Hero.GetInstance().GetValue_ByID(heroList[i]);
@@ -910,12 +910,10 @@ class CUnionPvpFinalEditTeam : UIBasePanel
                 {
                     posNum++;
                 }
-                if (heroE.m_Sort > element.m_Sort)
+                if (index == i && heroE.m_Sort <= element.m_Sort)
                 {
-                    index = i;
-                    break;
+                    index++;
                 }
-                index++;
             }
         }
         if (beLimit && posNum >= 3)
