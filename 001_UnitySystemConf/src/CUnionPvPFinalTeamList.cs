@@ -320,6 +320,18 @@ class CUnionPvPFinalTeamList : UIBasePanel//团队列表
         UnionPvpFinalTeamList.m_Sprite_On.gameObject.SetActive(!visable);
         UnionPvpFinalTeamList.m_Background_Hide.gameObject.SetActive(visable);
         SetTeamData(m_allTeamsList, !visable);
+        foreach (KeyValuePair<GameObject, CUnionPvPFinalTeamList.CTeamHero> vTeam in m_FlagFinalTeamList)
+        {
+            List<int> pickedIds;
+            if (m_SelectTeamId.TryGetValue(vTeam.Value.m_uiAccountID, out pickedIds) && pickedIds.Contains(vTeam.Value.m_ucTeamID))
+            {
+                UI_UnionPvPFinalTeamInfoUI uiFT = vTeam.Key.GetComponent<UI_UnionPvPFinalTeamInfoUI>();
+                uiFT.m_Button_AddTeam.SetActive(false);
+                uiFT.m_Sprite_BgOn.gameObject.SetActive(true);
+                uiFT.m_Button_DelTeam.SetActive(true);
+                m_SelectTeamList.Add(vTeam.Key);
+            }
+        }
     }
     // 确认按钮
     private void OnConfirm(GameObject go)
