@@ -625,7 +625,8 @@ class CUnionPvpFinal : UIBasePanel
         object[] param = (object[])arg;
         TimeSpan span = (TimeSpan)param[0];
         int timeId = (int)param[1];
-        m_LastTime[timeId].text = span.ToString();
+        if (timeId < m_LastTime.Length)
+            m_LastTime[timeId].text = span.ToString();
     }
 
     void OnTimeOver(object arg)
