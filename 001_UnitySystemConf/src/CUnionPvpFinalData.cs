@@ -53,8 +53,8 @@ public class CUnionPvpFinalData
             return;
         }
 
-        // Placeholder used when the group ID matches neither side; it is then written into the
-        // enemy grid by the else branch further down.
+        // Placeholder until the matching side's slot is read; a notify whose group ID matches
+        // neither side is dropped.
         CUnionPvpFinalData.CFinalPosData TargetPosData = new CUnionPvpFinalData.CFinalPosData();
         // A matching group ID also decides which score field takes m_uiPoint, so the same notify
         // updates the opponent summary.
@@ -73,6 +73,10 @@ public class CUnionPvpFinalData
 
             //防守队伍积分
             m_FinalOppoGroup.m_uiPoint = notifyFinalPosStatus.m_uiPoint;
+        }
+        else
+        {
+            return;
         }
 
         //数据未初始化，退出
