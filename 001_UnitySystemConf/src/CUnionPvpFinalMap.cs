@@ -290,7 +290,7 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             this.m_uiUnionPvpFinalMap.m_Label_MapNeedPowerNum.text = resFinalDispPower.m_uiDispPower.ToString();
         }
-        CUnionPvpFinalData.Instance().m_myUnionPvpFinalPos.m_astPosInfo[(int)resFinalDispPower.m_ucAreaIndex].m_uiPowerLimit = resFinalDispPower.m_uiDispPower;
+        CUnionPvpFinalData.Instance().m_enemyUnionPvpFinalPos.m_astPosInfo[(int)resFinalDispPower.m_ucAreaIndex].m_uiPowerLimit = resFinalDispPower.m_uiDispPower;
     }
 
     public void OnManualAddTeamClicked(GameObject go)
@@ -481,7 +481,9 @@ internal class CUnionPvpFinalMap : UIBasePanel
         
 
         // 下阵/战队名称
-        bool bNoStatus = unionDataInfo == null || (unionDataInfo != null && unionDataInfo.m_stDefTeamBase.m_uiAccountID == 1);
+        // Account 0 is a point without a defender; account 1 is the entry CUnionPvpFinalData makes
+        // from a status notify alone, with no team details to show.
+        bool bNoStatus = unionDataInfo == null || (unionDataInfo != null && (unionDataInfo.m_stDefTeamBase.m_uiAccountID == 0u || unionDataInfo.m_stDefTeamBase.m_uiAccountID == 1u));
         data.m_GameObject_Common.SetActive(!bNoStatus && unionDataInfo != null);
         // During setDef an empty point shows the "no team" label instead of the placeholder block.
         data.m_GameObject_Common_ai.SetActive(bNoStatus && !bPvpStatusDef);
@@ -530,7 +532,7 @@ internal class CUnionPvpFinalMap : UIBasePanel
         // before any field of a null entry is read.
         if (bNoStatus)
         {
-            Transform heroParent = data.transform.Find("heroParent");
+            Transform heroParent = data.m_GameObject_HeroPos.transform.Find("heroParent");
             if (null != heroParent)
             {
                 NGUITools.Destroy(heroParent);
