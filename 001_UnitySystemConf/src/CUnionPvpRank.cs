@@ -625,7 +625,8 @@ class CUnionPvpRank : UIBasePanel
             // The player's own battle point is stored before the rows are built, because
             // ShowMyInfo reads it from there.
             UnitySystemConf.SystemData.m_UnionInfo.m_uiBattlePoint = (uint)_cs.m_uiSelfVal;
-            CreateUninInfo();
+            if (CurRankType == (int)enRankType.RT_Union)
+                CreateUninInfo();
         }
     }
 }
