@@ -113,6 +113,15 @@ class CVortex : UIBasePanel
         }
         m_uiPoint.Clear();
 
+        foreach (var value in _uiPointCache)
+        {
+            if (value.Value != null)
+            {
+                GameObject.Destroy(value.Value.gameObject);
+            }
+        }
+        _uiPointCache.Clear();
+
         if (_leader != null)
         {
             GameObject.Destroy(_leader.gameObject);
@@ -587,7 +596,7 @@ class CVortex : UIBasePanel
             _vortexData.m_ucDayPassCnt--;
         }
 
-        if (m_UIInfo == null || !FrameObj.activeSelf)
+        if (m_UIInfo == null || !FrameObj.activeSelf || _vortexData == null)
         {
             return;
         }
@@ -652,6 +661,10 @@ class CVortex : UIBasePanel
 
     private void ChangeFlagAnimation(bool beLeft)
     {
+        if (_uiPointCache.Count > 0)
+        {
+            return;
+        }
         CData_EctypeWorldCfg_Element curWorldCfg = GetWorldCfgByFlag(_curFlagId);
         int curWorldPos = (int)curWorldCfg.m_EctypePos[0];
         if (!m_uiPointGroup.ContainsKey(curWorldPos))
@@ -1042,14 +1055,15 @@ class CVortex : UIBasePanel
 
         bool beCanBattle = BeCanBattleByIndex(cfg.m_EctypeWorldCfgID, cfg.m_index);
         UISprite curLine = null;
-        if (beCanBattle && m_uiPointGroup.ContainsKey(cfg.m_EctypeWorldCfgID))
+        int lineGroup = (int)GetWorldCfgByFlag(cfg.m_EctypeWorldCfgID).m_EctypePos[0];
+        if (beCanBattle && m_uiPointGroup.ContainsKey(lineGroup))
         {
             // Line k joins point k+1 to point k+2, so stage index 2 maps to line 0. Stage 1 has no
             // incoming line, and with ten points there are nine lines.
             int index = curIndex - 2;
-            if (index >= 0 && index < m_uiPointGroup[cfg.m_EctypeWorldCfgID].m_Lines.Length)
+            if (index >= 0 && index < m_uiPointGroup[lineGroup].m_Lines.Length)
             {
-                curLine = m_uiPointGroup[cfg.m_EctypeWorldCfgID].m_Lines[index];
+                curLine = m_uiPointGroup[lineGroup].m_Lines[index];
             }
         }
         if (curLine != null)
@@ -1076,6 +1090,11 @@ class CVortex : UIBasePanel
             conditionUI.gameObject.SetActive(true);
         }
 
+
+        foreach (UIMonsterhead oldHead in m_uiPoint[curIndex].m_BossHerdPos.GetComponentsInChildren<UIMonsterhead>(true))
+        {
+            GameObject.Destroy(oldHead.gameObject);
+        }
 
         bool beBoss = false;
         // Only the last monster group of a stage decides whether it is a boss stage.
