@@ -135,7 +135,8 @@ public class ChapterHeroTalK
 	{
 		if(m_fFinalTriggDelayTm > 0)
 		{
-			m_fFinalTriggDelayTm -= UnityEngine.Time.deltaTime/UnityEngine.Time.timeScale;
+			if(UnityEngine.Time.timeScale > 0)
+				m_fFinalTriggDelayTm -= UnityEngine.Time.deltaTime/UnityEngine.Time.timeScale;
 			if(m_fFinalTriggDelayTm <= 0)
 			{			
 				ShowTalk.Instance.Start (mTalkID, new ShowTalk.OnTalkFinish (OnTalkFinish));
