@@ -139,9 +139,9 @@ class ChestInfoFrame : UIBasePanel
 			//传入位置
 			TweenPosition childNodeTweenPos = goItem.AddComponent<TweenPosition>();
 			childNodeTweenPos.from = new Vector3(0.0f,-150.0f,0.0f);
-			// Items are spaced 134 units apart from x = -201; from the sixth item (i > 4) y drops
-			// by 175, but x keeps growing, e.g. i = 5 lands at (469, -175).
-			childNodeTweenPos.to = new Vector3(StartPointX+temp*i,StartPointY + Nexty * ((i > 4)?1:0),0.0f);
+			// Items are spaced 134 units apart from x = -201, five per row; each further row drops
+			// y by 175 and x restarts, e.g. i = 5 lands at (-201, -175).
+			childNodeTweenPos.to = new Vector3(StartPointX+temp*(i%5),StartPointY + Nexty * (i/5),0.0f);
 			childNodeTweenPos.duration = 0.2f;
 			// Each item starts 0.4 s after the previous one, so N items take about 0.4 * (N - 1) +
 			// 0.2 s to appear.
