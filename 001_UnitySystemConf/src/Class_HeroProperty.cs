@@ -266,11 +266,12 @@ public class Class_HeroProperty
             ILog.Warn("equip is incorrect, id: " + tempItem.m_ItemID);
             return;
         }
+        ClearData(equipAttr);
         m_Ability[equipAttr] = tempEquip.m_Ability;
         for (int id = 0; id < tempEquip.m_EnumAttr.Length; id++)
         {
-            // Zero entries are skipped, so attributes this item does not list keep their previous
-            // value in this row and are not reset.
+            // Zero entries are skipped. The row was cleared above, so attributes this item does
+            // not list stay at zero.
             if (!tempEquip.GetError() && tempEquip.m_EnumAttr[id] != 0)
             {
                 int a1 = (int)Enum.Parse(typeof(CData_Hero_Element.emAttr), ((CData_Equip_Element.emAttr)id).ToString());
@@ -471,7 +472,7 @@ public class Class_HeroProperty
         }
         else
         {
-            BhouseLv = pvpInfo.m_ucCommandLv;
+            BhouseLv = pvpInfo.m_ucGunMasterLv;
         }
         CData_GunsMaster_Element gunMaster = CData_GunsMaster.GetInstance().GetValue_ByMasterLv(BhouseLv);
         int gulMasterAbility = gunMaster.m_Ability;
