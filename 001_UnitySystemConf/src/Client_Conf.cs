@@ -3,6 +3,7 @@ using ResMgr;
 using Resource = ResMgr.Resource;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using LitJson;
 
 public class CData_Item : CData_VirBase
@@ -209,9 +210,9 @@ public class CData_Item : CData_VirBase
                     continue;
                 }
                 temp = table[j][pos];
-                // float.Parse uses the current culture, so a decimal point in the sheet can fail
-                // where the comma is the decimal separator.
-                element.m_BuyMoney50 = float.Parse(temp);
+                // float.Parse uses the invariant culture, so a decimal point in the sheet parses
+                // the same on every device.
+                element.m_BuyMoney50 = float.Parse(temp, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -224,7 +225,7 @@ public class CData_Item : CData_VirBase
                     continue;
                 }
                 temp = table[j][pos];
-                element.m_BuyMoney51 = float.Parse(temp);
+                element.m_BuyMoney51 = float.Parse(temp, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -237,7 +238,7 @@ public class CData_Item : CData_VirBase
                     continue;
                 }
                 temp = table[j][pos];
-                element.m_BuyMoney53 = float.Parse(temp);
+                element.m_BuyMoney53 = float.Parse(temp, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -250,7 +251,7 @@ public class CData_Item : CData_VirBase
                     continue;
                 }
                 temp = table[j][pos];
-                element.m_BuyMoney54 = float.Parse(temp);
+                element.m_BuyMoney54 = float.Parse(temp, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -263,7 +264,7 @@ public class CData_Item : CData_VirBase
                     continue;
                 }
                 temp = table[j][pos];
-                element.m_BuyMoney55 = float.Parse(temp);
+                element.m_BuyMoney55 = float.Parse(temp, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -276,7 +277,7 @@ public class CData_Item : CData_VirBase
                     continue;
                 }
                 temp = table[j][pos];
-                element.m_BuyMoney56 = float.Parse(temp);
+                element.m_BuyMoney56 = float.Parse(temp, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -289,7 +290,7 @@ public class CData_Item : CData_VirBase
                     continue;
                 }
                 temp = table[j][pos];
-                element.m_BuyMoney58 = float.Parse(temp);
+                element.m_BuyMoney58 = float.Parse(temp, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -302,7 +303,7 @@ public class CData_Item : CData_VirBase
                     continue;
                 }
                 temp = table[j][pos];
-                element.m_BuyMoney62 = float.Parse(temp);
+                element.m_BuyMoney62 = float.Parse(temp, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -943,11 +944,10 @@ public class CData_LeadHero : CData_VirBase
 			// The attribute array is filled from the parsed field, matching what UnSerialize does
 			// for binary data.
 			element.AddEnumAttr((int)CData_LeadHero_Element.emAttr.EA_MpTimeGrowth, element.m_MpTimeGrowth);
-            // This reads the header one past the last used column. A sheet with no trailing column
-            // throws IndexOutOfRangeException here, which is not caught, so the hero sheet needs
-            // an extra column after MpTimeGrowth.
-            dataType = table[1][pos];
-            dataEnd = table[2][pos];
+            // This reads the header one past the last used column when it exists. A sheet with no
+            // trailing column after MpTimeGrowth reads no header here.
+            dataType = pos < table[1].Length ? table[1][pos] : null;
+            dataEnd = pos < table[2].Length ? table[2][pos] : null;
             if ((dataType == "") && (dataEnd == ""))
             {
                 pos++;
