@@ -42,8 +42,8 @@ public class CombEffect : MonoBehaviour
 		// stays identity, which avoids dividing by a tiny x.
 		if (Mathf.Abs(dir.x) > 0.005f)
 		{
-			// Pitch around z from the y/x slope, negative when pointing down.
-			float f0 = Mathf.Atan( Mathf.Abs(dir.y / dir.x) );
+			// Pitch around z from y over the horizontal length, negative when pointing down.
+			float f0 = Mathf.Atan( Mathf.Abs(dir.y / new Vector2(dir.x, dir.z).magnitude) );
 			f0 *= Mathf.Rad2Deg;
 			
 			if (dir.y < 0)
@@ -283,12 +283,16 @@ public class CombEffect : MonoBehaviour
 			if (m_fDelayTm <= 0f)
 			{
 				setVisible(true);
+				if (m_comType == CombType.P2P)
+				{
+					checkLine(m_v0, m_v1);
+				}
 			}
 			
 			return;
 		}
 		
-		// P2P beams are never recomputed; ends whose objects are destroyed stop being tracked and
+		// P2P beams are only recomputed when the delay ends; ends whose objects are destroyed stop being tracked and
 		// the beam stays where it was.
 		if (m_comType == CombType.P2O)
 		{
