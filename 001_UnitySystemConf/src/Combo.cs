@@ -148,6 +148,10 @@ public class Combo : MonoBehaviour {
         // no hits.
         beFade = true;
 
+        TweenAlpha fade = GetComponent<TweenAlpha>();
+        fade.enabled = false;
+        fade.ResetToBeginning();
+
         curFadeTime = 0f;
         PlusCombo();
         m_ComboHurt += num;
