@@ -128,11 +128,11 @@ class CreatePlayer : UIBasePanel
     {
         if (obj == null) return;
 
-        // The female model starts hidden; ChoseFemale shows it once chosen.
+        // The female model is shown only while female is the current choice.
         m_goFemale = GameObject.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject;
         m_goFemale.transform.parent = m_goCam3d.transform;
         m_goFemale.transform.localScale = Vector3.one;
-        m_goFemale.SetActive(false);
+        m_goFemale.SetActive(m_HeroSexID == (byte)Data_Hero.E_SextType.Female);
     }
 
     void PlayMaleEff(UnityEngine.Object obj)
@@ -142,6 +142,7 @@ class CreatePlayer : UIBasePanel
         m_goMale = GameObject.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject;
         m_goMale.transform.parent = m_goCam3d.transform;
         m_goMale.transform.localScale = Vector3.one;
+        m_goMale.SetActive(m_HeroSexID != (byte)Data_Hero.E_SextType.Female);
     }
 
     bool bInitScreenAdapt = false;
@@ -471,6 +472,8 @@ class CreatePlayer : UIBasePanel
 
         // Counts seconds since the last gender switch; the cooldown checks read this.
         m_gapTmStart += Time.deltaTime;
+
+        UpdateLock(Time.deltaTime);
 
         // The preview models follow the 3D camera's pose every frame.
         if (m_goFemale && m_goCam3d)
