@@ -50,7 +50,7 @@ class CreatePlayerChat : UIBasePanel
         CData_ParameterConfig_Element value = CData_ParameterConfig.GetInstance().GetValue_ByIndex("ChatCD");
         if (!value.GetError())
         {
-            m_worldChatCD = float.Parse(value.m_Value)+1f;
+            m_worldChatCD = float.Parse(value.m_Value, System.Globalization.CultureInfo.InvariantCulture)+1f;
         }
         m_curWorldChatCD = -1f;
     }
@@ -432,6 +432,7 @@ class CreatePlayerChat : UIBasePanel
     public void WisperToArmyMember(string dstName, uint dstAccountID)
     {
         m_uicurChatID = dstAccountID;
+        m_uiDestServerID = 0;
         m_sCurChatName = dstName;
         OnSiLiaoClicked(null);
     }
@@ -1126,6 +1127,7 @@ class CreatePlayerChat : UIBasePanel
                 StaticMethod.SetPlayHeadPic(m_uiPlayerChat.m_ChatInfo_HeadIcon, UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[index].m_ucFlag1);
                 m_uiPlayerChat.m_ChatInfo_HeadWide.spriteName = CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID(2, (int)UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[index].m_ucFlag2).m_HeadIcon;
                 m_uicurChatID = UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[index].m_uiSrcAccountID;
+                m_uiDestServerID = UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[index].m_iSrcServerID;
                 m_sCurChatName = UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[index].m_szSrcName;
                 playerInfo tempInfo;
                 tempInfo.m_accId = UnitySystemConf.SystemData.m_lArmyChatInfo.m_ChatMsg[index].m_uiSrcAccountID;
