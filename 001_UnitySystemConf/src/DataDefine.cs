@@ -1009,6 +1009,11 @@ public class CData_Lords : CData_VirBase
                 // after it are never read.
                 break;
             }
+            catch (IndexOutOfRangeException)
+            {
+                Debug.LogError("error:table[Lords] line[" + row + "] column count error!");
+                continue;
+            }
             // Checked after each parsed row. It fires when no row has been stored, logs an error
             // and stops.
             if (m_Data.Count == 0)
