@@ -25,6 +25,7 @@ public class DataHelper
 	};
 	public static List<string> timeListNew = new List<string>();
 	private static bool bInitOK = false;
+	private static HashSet<CData_AttributeName_Element> processedNames = new HashSet<CData_AttributeName_Element>();
 
 	/// <summary>
 	/// Runs the conversion once. Later calls return early while timeListNew has entries. Text
@@ -66,7 +67,7 @@ public class DataHelper
 		CData_AttributeName_Element element = CData_AttributeName.GetInstance().GetValue_ByIndex(Index);
 		// Text is post-processed only for entries that were found: "/n" becomes a line break, then
 		// times are shifted.
-		if (!element.GetError())
+		if (!element.GetError() && !processedNames.Contains(element))
 		{
 			element.m_Name = element.m_Name.Replace("/n", "\n");
 			if (InitServerConfig.bIosReview)
@@ -78,6 +79,10 @@ public class DataHelper
 				}
 			}
 			element.m_Name = GetValue_ByIndex_AttributeName_ChangeTime(element.m_Name);
+			if (bInitOK && timeListNew.Count != 0)
+			{
+				processedNames.Add(element);
+			}
 		}
 		return element;
 	}
@@ -98,8 +103,7 @@ public class DataHelper
 	/// <summary>
 	/// posList holds the spot of each time already replaced. For example, if "05:00" shifts to
 	/// "06:00", the later "06:00" entry finds that same spot and is skipped, so a time is not
-	/// shifted twice. Only the first match's position is recorded, while Replace changes every
-	/// match.
+	/// shifted twice. Each match is replaced and recorded on its own.
 	/// </summary>
 	public static string GetValue_ByIndex_AttributeName_ChangeTime(string strText)
 	{
@@ -109,10 +113,26 @@ public class DataHelper
 			for (int i = 0; i < timeList.Count && i < timeListNew.Count; i++)
 			{
 				int pos = strText.IndexOf(timeList[i]);
-				if (!posList.Contains(pos) && pos != -1)
+				while (pos != -1)
 				{
-					posList.Add(pos);
-					strText = strText.Replace(timeList[i], timeListNew[i]);
+					if (!posList.Contains(pos))
+					{
+						int delta = timeListNew[i].Length - timeList[i].Length;
+						for (int j = 0; j < posList.Count; j++)
+						{
+							if (posList[j] > pos)
+							{
+								posList[j] += delta;
+							}
+						}
+						posList.Add(pos);
+						strText = strText.Remove(pos, timeList[i].Length).Insert(pos, timeListNew[i]);
+						pos = strText.IndexOf(timeList[i], pos + timeListNew[i].Length);
+					}
+					else
+					{
+						pos = strText.IndexOf(timeList[i], pos + 1);
+					}
 				}
 			}
 		}
