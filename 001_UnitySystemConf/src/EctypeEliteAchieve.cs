@@ -245,13 +245,12 @@ class EctypeEliteAchieve : UIBasePanel
             }
         }
 
-        // Each boss id rewrites the mark on every head, so with two or more bosses only heads
-        // matching the last boss id keep their mark.
+        // Each head keeps the boss mark when its id matches any boss id in the lineup.
         for (int i = 0; i < _monsterInfo.Count; i++)
         {
             for (int j = 0; j < enemylineupList.Count; j++)
             {
-                if (_monsterInfo[i] == enemylineupList[j].GetComponent<UIMonsterhead>().m_MonsterID)
+                if (_monsterInfo.Contains(enemylineupList[j].GetComponent<UIMonsterhead>().m_MonsterID))
                 {
                     enemylineupList[j].GetComponent<UIMonsterhead>().m_UIInfo.m_Sprite_BossMark.gameObject.SetActive(true);
                 }
@@ -295,11 +294,10 @@ class EctypeEliteAchieve : UIBasePanel
             }
             conDescIndex++;
         }
-        // Capped at 2, so the third row is always hidden, even when three valid conditions were
-        // written.
-        if(conDescIndex >=2)
+        // Capped at 3, so only rows without a written condition are hidden.
+        if(conDescIndex >=3)
         {
-            conDescIndex = 2;
+            conDescIndex = 3;
         }
         for (byte i = conDescIndex; i < 3; i++ )
         {
