@@ -511,6 +511,7 @@ class EctypeEliteAchieveWin : UIBasePanel
     {
         GameObject winEffect = NGUITools.AddChild(m_UIInfo.m_Eff_VictoryWing, obj as GameObject);
         ChangeRenderQueue.SetGoBehindTarget(winEffect, m_UIInfo.m_Sprite_lightBG);
+        m_finishEffect.Add(winEffect);
     }
 
     private void CreaateFinishEffect1(Object obj)
