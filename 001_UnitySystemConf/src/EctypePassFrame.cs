@@ -613,9 +613,9 @@ class EctypePassFrame : UIBasePanel
         // the key belonging to the current elem.
         foreach (CData_EctypeCfg_Element elem in passDict.Values)
         {
-            if (_proPassId == 0 && elem.m_EctypeID == passID)
+            if (_proPassId == 0 && elem.m_EctypeID == passID && index > 0)
             {
-                _proPassId = passes[index];
+                _proPassId = passes[index - 1];
             }
             ItemList(elem.m_EctypeID, index);
             index++;
