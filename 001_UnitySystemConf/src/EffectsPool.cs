@@ -138,9 +138,11 @@ public class EffectsPool
 		if (null != sameSclList)
 		{
 			// The scaler is given the ratio to the instance's current scale, e.g. a scale of 1.5
-			// on an instance stored at 50 gives 3.
+			// on an instance stored at 50 gives 3, for the particles it multiplies; the root
+			// takes the requested scale itself, as the scaler sets it to the ratio.
 			float f = sc / (sameSclList.nScale * 0.01f);
 			EffectScaler.Instance.UpdateScaler(sameSclList.objEffInst, f);
+			sameSclList.objEffInst.transform.localScale = new Vector3(sc, sc, sc);
 			sameSclList.nScale = (int)(sc * 100);
 			return sameSclList.objEffInst;
 		}
