@@ -154,12 +154,14 @@ public class FightCamera : MonoBehaviour {
 				hostTime -= Time.deltaTime;
 				// Turns by camAngle over cameraSpeed seconds, e.g. 90 degrees over 2 gives 45
 				// degrees per second.
-				transform.RotateAround(targetObj.transform.localPosition, Vector3.up, camAngle * (Time.deltaTime / cameraSpeed));
+				if(targetObj != null)
+				{
+					transform.RotateAround(targetObj.transform.localPosition, Vector3.up, camAngle * (Time.deltaTime / cameraSpeed));
+				}
 				
-				// The target must still exist here; its BaseUnitAI is read before the null check
-				// below.
-				BaseUnitAI bai = targetObj.GetComponent<BaseUnitAI>();
-				ObjectOption oo = bai.getOOption();
+				// The target's BaseUnitAI is read only while the target still exists.
+				BaseUnitAI bai = targetObj != null ? targetObj.GetComponent<BaseUnitAI>() : null;
+				ObjectOption oo = bai != null ? bai.getOOption() : null;
 				
 				if(targetObj != null && oo != null)
 				{
