@@ -21,7 +21,10 @@ public class AccountCacheClient
 		pack.PutByte(m_ucFrameID);
 		pack.PutUInt(m_uiOfflineTime);
 		pack.PutUInt(m_uiGuildID);
-		pack.PutString(m_strGuildName);
+		if (m_uiGuildID != 0)
+		{
+			pack.PutString(m_strGuildName);
+		}
 		pack.PutByte(m_bIsOnline);
 	}
 
