@@ -260,9 +260,9 @@ public partial class GameAllEx : GameBaseAll
         int iOldTotalCashAdd = (int)SystemData.m_uiTotalCashAdd;
         S2CMsgNotifyTotalAddChange stRet = (S2CMsgNotifyTotalAddChange)PackUtil.Unpack(typeof(S2CMsgNotifyTotalAddChange), stPacket);
         SystemData.m_uiTotalCashAdd = stRet.m_uiTotalAdd;
-        // Notifies the achievement tracker only when the int-cast old total is greater than the
+        // Notifies the achievement tracker only when the int-cast old total is less than the
         // new one, passing old and new as they are.
-        if (iOldTotalCashAdd > (int)SystemData.m_uiTotalCashAdd)
+        if (iOldTotalCashAdd < (int)SystemData.m_uiTotalCashAdd)
         {
             CAchievementCompleteTipMgr.onAchievementValueChanged((int)enAchieveType.enAchieveType_TouZi, iOldTotalCashAdd, (int)SystemData.m_uiTotalCashAdd);
         }
