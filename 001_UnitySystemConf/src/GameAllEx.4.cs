@@ -275,9 +275,9 @@ public partial class GameAllEx : GameBaseAll
         //假日 运营活动礼包
         DisPatch.AddEvent(MessageKind.ID_S2C_RES_GET_HOLIDAY, new OnMsgRetCallback(ReceiveGetHolidayInfo));
         DisPatch.AddEvent(MessageKind.ID_S2C_RES_GET_HOLIDAY_REWARD, new OnMsgRetCallback(ReceiveGetHolidayReward));
-        // The holiday request is paired with the holiday reward reply id. It is not paired with
-        // the RES_GET_HOLIDAY info reply registered just above.
-        SetMsgIDLockMap(MessageKind.ID_C2S_REQ_GET_HOLIDAY, MessageKind.ID_S2C_RES_GET_HOLIDAY_REWARD);
+        // The holiday request is paired with the RES_GET_HOLIDAY info reply registered just above.
+        // It is not paired with the holiday reward reply id.
+        SetMsgIDLockMap(MessageKind.ID_C2S_REQ_GET_HOLIDAY, MessageKind.ID_S2C_RES_GET_HOLIDAY);
         DisPatch.AddEvent(MessageKind.ID_S2C_NOTIFY_HOLIDAY_FLAG3, new OnMsgRetCallback(ReceiveNotifyHolidayFlag3));
 
         //商城
