@@ -774,10 +774,9 @@ public partial class GameAllEx : GameBaseAll
 					// at the end stay.
 					if (SystemData.m_UnionSacredInfo.m_FeedNews.Count > 20)
 					{
-						for (int j =0; j < SystemData.m_UnionSacredInfo.m_FeedNews.Count; j ++)
+						while (SystemData.m_UnionSacredInfo.m_FeedNews.Count > 20)
 						{
-							if (SystemData.m_UnionSacredInfo.m_FeedNews.Count != 20)
-								SystemData.m_UnionSacredInfo.m_FeedNews.Remove(SystemData.m_UnionSacredInfo.m_FeedNews[j]);
+							SystemData.m_UnionSacredInfo.m_FeedNews.RemoveAt(0);
 						}
 					}
 				}
