@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections;
 using System;
 using UnityEngine;
 
@@ -54,8 +55,8 @@ public class GameTimeMgr : MonoBehaviour
 
     void Update()
     {
-        // Repeating timers live only in m_RepeatTimers and are driven by InvokeRepeating, not by
-        // this loop.
+        // Repeating timers live only in m_RepeatTimers and are driven by their own coroutines, not
+        // by this loop.
         if (m_AllTimeList.Count == 0)
             return;
 
@@ -134,14 +135,15 @@ public class GameTimeMgr : MonoBehaviour
     {
         if (tcallback == null || tocallback == null)
             return;
-        // Matching timers get the new countdown, but a new entry is still added below, so the same
-        // observer and arg can end up with two timers.
+        // A matching timer gets the new countdown and no second countdown entry is added.
         foreach (TimeBase t in m_AllTimeList)
         {
             // arg is compared by reference, so boxed value types never match.
             if (t.observer == obj && t.arg == arg)
             {
                 t.needTime = time;
+                if (tc == TimeCircle.TC_Normal)
+                    return;
             }
         }
 
@@ -153,11 +155,16 @@ public class GameTimeMgr : MonoBehaviour
         info.needTime = time;
         if (tc == TimeCircle.TC_Repeat)
         {
-            // Each repeat registration starts another InvokeRepeating of RepeatTime, so every
-            // repeat timer fires once per registration; the first call happens right away.
-            InvokeRepeating("RepeatTime", 0, time);
+            // Each repeat timer runs its own loop at its own interval; the first call happens right
+            // away. A timer with the same observer and arg already running is not started again.
+            foreach (TimeBase t in m_RepeatTimers)
+            {
+                if (t.observer == obj && t.arg == arg)
+                    return;
+            }
             info.timecircle = TimeCircle.TC_Repeat;
             m_RepeatTimers.Add(info);
+            StartCoroutine(RepeatRoutine(info, time));
         }
         else
             m_AllTimeList.Add(info);
@@ -225,6 +232,15 @@ public class GameTimeMgr : MonoBehaviour
         {
             if (t.timecircle == TimeCircle.TC_Repeat)
                 t.timeOverCallBack(t.arg);
+        }
+    }
+
+    private IEnumerator RepeatRoutine(TimeBase info, float interval)
+    {
+        while (m_RepeatTimers.Contains(info))
+        {
+            info.timeOverCallBack(info.arg);
+            yield return new WaitForSeconds(interval);
         }
     }
 
