@@ -32,7 +32,7 @@ public class GameUtility
                 {
                     ReplaceWord += "*";
                 }
-                tempWord = tempWord.Replace(tempWord, ReplaceWord);
+                tempWord = System.Text.RegularExpressions.Regex.Replace(tempWord, System.Text.RegularExpressions.Regex.Escape(item.m_Unduewords), ReplaceWord, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
         }
         return tempWord;
