@@ -654,15 +654,15 @@ class GrowFund : UIBasePanel
             {
                 // Slot i must exist in both UI maps before it is indexed. A slot of 0 means no
                 // countdown is stored.
-                if (i <= m_GetGrowFundCalTimeUIs.Count && uiTime != 0)
+                if (m_GetGrowFundCalTimeUIs.ContainsKey(i) && m_GetGrowFundDoubleRechargeUIs.ContainsKey(i) && uiTime != 0)
                 {
                     if (bStateBuy)
                     {
                         m_GetGrowFundCalTimeUIs[i].gameObject.SetActive(true);
-                        // The stored value is Unix seconds, but it is compared against
-                        // DateTime.Now as a local time.
-                        System.DateTime dt = new System.DateTime(1970, 1, 1);
-                        dt = dt.AddSeconds(uiTime);
+                        // The stored value is Unix seconds, converted to local time before it
+                        // is compared against DateTime.Now.
+                        System.DateTime dt = new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc);
+                        dt = dt.AddSeconds(uiTime).ToLocalTime();
                         TimeSpan sp;
 
                         sp = DateTime.Now.Subtract(dt);
