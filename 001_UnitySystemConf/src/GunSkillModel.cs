@@ -12,6 +12,7 @@ public class GunSkillModel
     public UIWidget backgroundObject;
     public GameObject parent;
     public bool isGunHave;
+    private bool isReleased = false;
 
     public GunSkillModel(string modelName, UIWidget backgroundObject, GameObject parent, bool isGunHave)
     {
@@ -25,12 +26,13 @@ public class GunSkillModel
     {
         // The load is asynchronous, so gunModel stays null until CreateModel runs. That is why the
         // other members check it first.
+        isReleased = false;
         Game.ResourceManager.Instance.AddTaskLoad(modelName, CreateModel);
     }
 
     private void CreateModel(UnityEngine.Object obj)
     {
-        if (obj == null)
+        if (obj == null || isReleased)
         {
             return;
         }
@@ -85,6 +87,7 @@ public class GunSkillModel
 
     public void Release()
     {
+        isReleased = true;
         GameObject.Destroy(gunModel);
     }
 
