@@ -317,9 +317,9 @@ class GunSkillUp : UIBasePanel
 
             m_uiGunSkillUp.m_GameObject_NeedMoney.SetActive(0 == data.m_Needmoney ? false : true);
             m_uiGunSkillUp.m_Label_NeedMoney.color = GetColorByCompare(UnitySystemConf.SystemData.m_uiGold, data.m_Needmoney);
-            // Gold counts as sufficient only when the cost is non-zero and covered. A zero cost
-            // therefore also routes the click to the gold source panel.
-            _beHaveGold = data.m_Needmoney == 0 || UnitySystemConf.SystemData.m_uiGold < data.m_Needmoney ? false : true;
+            // Gold counts as sufficient when the cost is covered. A zero cost is always
+            // covered.
+            _beHaveGold = UnitySystemConf.SystemData.m_uiGold < data.m_Needmoney ? false : true;
 
             // With no second material, the gold block moves into the empty second slot so no gap
             // is left.
