@@ -9,6 +9,7 @@ class HC_EffectObject
 {
     public GameObject m_EffectObject = null;
     bool m_bShow = false;
+    bool m_bDestroyed = false;
 
     GameObject m_ParentObj = null;
     UIWidget m_BaseWidget = null;
@@ -29,7 +30,7 @@ class HC_EffectObject
 
     void CreateModel(Object tObj)
     {
-        if (tObj == null)
+        if (tObj == null || m_bDestroyed)
         {
             return;
         }
@@ -63,6 +64,7 @@ class HC_EffectObject
 
     public void DestroyModel()
     {
+        m_bDestroyed = true;
         Object.Destroy(m_EffectObject);
     }
 }
