@@ -45,8 +45,8 @@ class HeroProp : UnitProp
     }
 
     /// <summary>
-    /// Follows each born skill's chain through m_SkillActive[0] until 0. Nothing is added to
-    /// skillInfo, which stays empty after Clear.
+    /// Follows each born skill's chain through m_SkillActive[0] until 0, storing each skill of
+    /// the chain in skillInfo under its born skill id.
     /// </summary>
     protected override void GetAllSkill()
     {
@@ -54,9 +54,12 @@ class HeroProp : UnitProp
         for (int i = 0; i < BornSkill.Length; i++)
         {
             int end = BornSkill[i];
+            Dictionary<int, CData_Skill_Element> chain = new Dictionary<int, CData_Skill_Element>();
+            skillInfo[BornSkill[i]] = chain;
             while (end != 0)
             {
                 CData_Skill_Element sen = CData_Skill.GetInstance().GetValue_BySkillID(end);
+                chain[end] = sen;
                 end = sen.m_SkillActive[0];
             }
         }
