@@ -95,7 +95,8 @@ class HeroRelShip : UIBasePanel
             var pai = Mgr.UI.GetPanel<UIHeroDetailInfo>(FrameID.FRAME_HERODETAILINFO);
             pai.m_infoPage[pai.m_curShowIndex] = mHeroRelShipUI;
             m_HeroRelShipUIInfo = mHeroRelShipUI.GetComponent<UI_HeroRelShipUI>();
-            pai.m_curModel.SetActive(true);
+            if ((bool)pai.m_curModel)
+                pai.m_curModel.SetActive(true);
             Mgr.UI.AddFrameChild(FrameID.FRAME_HERODETAILINFO, this.frameObj);
             SetScreenAdapt();
         }
