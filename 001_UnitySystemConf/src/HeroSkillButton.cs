@@ -67,8 +67,9 @@ public class HeroSkillButton : MonoBehaviour
         if (m_fFinalTriggDelayTm > 0f)
         {
             // Dividing by timeScale counts the final delay in unscaled seconds, so a sped-up or
-            // slowed battle waits the same real time; a timeScale of zero would divide by zero.
-            m_fFinalTriggDelayTm -= Time.deltaTime / Time.timeScale;
+            // slowed battle waits the same real time; the countdown holds while timeScale is zero.
+            if (Time.timeScale > 0f)
+                m_fFinalTriggDelayTm -= Time.deltaTime / Time.timeScale;
             if ((m_fFinalTriggDelayTm <= 0f) && (!checkBattleOverTalk()))
             {
                 OnBattleOverTalkFnsh(0);
@@ -215,9 +216,12 @@ public class HeroSkillButton : MonoBehaviour
             return true;
 
         // If the dialogue would not start, the finish handler runs directly so the battle still
-        // ends; it returns false, so Update does not call the handler a second time.
+        // ends; it returns true, so Update does not call the handler a second time.
         if (nTalkId > 0)
+        {
             OnBattleOverTalkFnsh(0);
+            return true;
+        }
 
         return false;
     }
