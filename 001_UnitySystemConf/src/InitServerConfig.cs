@@ -186,6 +186,7 @@ public class InitServerConfig : MonoBehaviour
                     SystemTipData data_1 = SystemTipData.ParseData(eSystemTipType.SimpleTxt_Confirm, str, OnRestartApp);
                     data_1.strCmd = DataHelper.LanguageFormat("RestartGame", "");
                     Mgr.UI.Active(FrameID.FRAME_SYSTEMTIP, data_1, true, eUIPrioType.Prio_Default);
+                    GotoState(eFileSystemState.File_OK);
                 }
                 else
                     bUpdatePackageCompte = true;
