@@ -139,7 +139,7 @@ public class LocalNotificationForAll
                     timeToRemind = (long)(end - serverTimeForGame).TotalSeconds;
                     //通知的最小单位是秒
                     LocalNotificationAndroid.SendRepeatingNotification(kee.Value.m_ID + index * 10, timeToRemind,
-                        86400L, kee.Value.m_Title, kee.Value.m_Message, new Color32(0xff, 0x44, 0x44, 0xFF), true, true, true, "");
+                        7 * 86400L, kee.Value.m_Title, kee.Value.m_Message, new Color32(0xff, 0x44, 0x44, 0xFF), true, true, true, "");
                     // index counts every scheduled notification across all entries. The stored IDs
                     // let RemoveAndroidNotification cancel exactly these.
                     allidlist.Add(kee.Value.m_ID + index * 10);
