@@ -119,7 +119,7 @@ public class LuaGameMain : MonoBehaviour
 
             www = new WWW(infile);
             yield return www;
-            if (www.isDone)
+            if (www.isDone && string.IsNullOrEmpty(www.error))
             {
                 File.WriteAllBytes(outfile, www.bytes);
             }
