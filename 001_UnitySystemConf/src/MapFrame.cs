@@ -351,11 +351,11 @@ class MapFrame : UIBasePanel
         ResetView();
         ChangePassDifficulty(targetType);
         //更改地图路线显示
-        if (m_Leader.m_MapNomalLine != null && (bool)m_Leader.m_MapNomalLine == isElite)
+        if (m_Leader != null && m_Leader.m_MapNomalLine != null && (bool)m_Leader.m_MapNomalLine == isElite)
         {
             m_Leader.m_MapNomalLine.SetActive(!isElite);
         }
-        if (m_Leader.m_MapHardLine != null && (bool)m_Leader.m_MapHardLine != isElite)
+        if (m_Leader != null && m_Leader.m_MapHardLine != null && (bool)m_Leader.m_MapHardLine != isElite)
         {
             m_Leader.m_MapHardLine.SetActive(isElite);
         }
@@ -794,7 +794,7 @@ class MapFrame : UIBasePanel
             Ray ray = ca.ScreenPointToRay(Input.mousePosition);
             int layer = 1 << LayerMask.NameToLayer("player");
 
-            if (Physics.Raycast(ray, out hitinfo, layer))
+            if (Physics.Raycast(ray, out hitinfo, Mathf.Infinity, layer))
             {
                 Debug.DrawLine(ray.origin, hitinfo.point);
                 if (hitinfo.transform != null)
@@ -1242,6 +1242,7 @@ class MapFrame : UIBasePanel
                     // monsters get the passed state.
                     if (obj == null || passEctype)
                     {
+                        m_MonsterTask.Remove(item);
                         return;
                     }
                     monster = GameObject.Instantiate(obj, targetPos, Quaternion.Euler(targetRote)) as GameObject;
