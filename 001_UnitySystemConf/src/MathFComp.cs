@@ -26,9 +26,8 @@ public class MathFComp
 		{
 			return true;
 		}
-		// The equal case uses exact equality, so values within the tolerance but not identical,
-		// such as 1.00005 and 1, give false.
-		return object.Equals(a, b);
+		// The equal case uses the same 0.0001 tolerance, so values such as 1.00005 and 1 give true.
+		return Equal(a, b);
 	}
 	
 	public static bool LessThan(float a, float b)
@@ -46,12 +45,12 @@ public class MathFComp
 		{
 			return true;
 		}
-		return object.Equals(a, b);
+		return Equal(a, b);
 	}
 	
 	public static bool Equal(float a, float b)
 	{
-		// Unlike MoreEqThan and LessEqThan, this uses the 0.0001 tolerance.
+		// Like MoreEqThan and LessEqThan, this uses the 0.0001 tolerance.
 		return Mathf.Abs(a - b) < 0.0001f;
 	}
 }
