@@ -342,9 +342,10 @@ class MessageConfirm : UIBasePanel
 
 	private void GoBack(GameObject go)
 	{
-		// FindGameObjectWithTag returns null when no object has the tag, and GetComponent on it
-		// would then throw.
-		UIMainCity cUIMainCity = GameObject.FindGameObjectWithTag("MainCityLogic").GetComponent<UIMainCity>();
+		// FindGameObjectWithTag returns null when no object has the tag, so GetComponent is only
+		// called when it was found.
+		GameObject cMainCityObj = GameObject.FindGameObjectWithTag("MainCityLogic");
+		UIMainCity cUIMainCity = cMainCityObj != null ? cMainCityObj.GetComponent<UIMainCity>() : null;
 		if (cUIMainCity != null)
 		{
 			cUIMainCity.ClearData();
