@@ -220,6 +220,7 @@ public class MessageTip
             m_UI_MessageTipinfo.m_Label_MessageTip.width = txtWidth;
             m_UI_MessageTipinfo.m_Background_MessageTip.width = bgWidth;
             m_UI_MessageTipinfo.m_Background_MessageTip.height = bgHeight;
+            m_UI_MessageTipinfo.m_Sprite_ActivityRankBG.gameObject.SetActive(false);
 
         }
     }
