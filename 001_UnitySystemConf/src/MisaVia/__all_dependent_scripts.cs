@@ -391,8 +391,10 @@ namespace MisaVia
 			{
 				HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
 				request.Method = "HEAD";
-				HttpWebResponse response = request.GetResponse() as HttpWebResponse;
-				return response.ContentLength;
+				using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
+				{
+					return response.ContentLength;
+				}
 			}
 			catch (Exception ex)
 			{
@@ -486,7 +488,10 @@ internal class InitDependencies
 	{
 		if (this.baseDependBundle != null)
 		{
-			this.baseDependBundle.assetBundle.Unload(false);
+			if (this.baseDependBundle.assetBundle != null)
+			{
+				this.baseDependBundle.assetBundle.Unload(false);
+			}
 			this.baseDependBundle.Dispose();
 		}
 		MonoMethodUtil.Instance.StartCoroutine(this.OnLoadDepend());
