@@ -152,7 +152,7 @@ class MonMgr
     }
 
     /// <summary>
-    /// Same hiding rules as ShowAllMon, except monster 2 tests raw progress+1 instead of its node.
+    /// Same hiding rules as ShowAllMon.
     /// </summary>
     public bool GetMonVisibleByIndex(int index)
     {
@@ -179,7 +179,7 @@ class MonMgr
                 }
                 break;
             case 2:
-                if ((progress + 1) >= 4 && GetDstNode(progress + 1) != 5)
+                if (GetDstNode(progress + 1) >= 4 && GetDstNode(progress + 1) != 5)
                 {
                     return false;
                 }
