@@ -483,6 +483,9 @@ public class PvPTests
 			game.Exec("click UI_UnionPvPFinalMap/m_uipos/m_Button_AddTeam");
 			game.WaitForScreen(10, "m_GameObject_FirstLeader/m_Button_AddTeam");
 			game.Exec("click m_GameObject_FirstLeader/m_Button_AddTeam#1");
+			// the filter that hides the placed teams keeps the pick shown as picked
+			game.Exec("click UI_UnionPvPFinalTeamList/m_uipos/m_Button_Hide");
+			Assert.Contains("m_GameObject_FirstLeader/m_Button_DelTeam", game.Exec("show"));
 			game.Exec("click UI_UnionPvPFinalTeamList/m_uipos/m_Button_Confirm");
 			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  HeroTeam 1");
 			Assert.Equal(new byte[] { 0x11, 0x27, 0, 0, 0, 0, 0 }, Body(game, 1243));
