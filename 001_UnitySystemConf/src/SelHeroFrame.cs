@@ -636,15 +636,16 @@ class SelHeroFrame : UIBasePanel
 				_labelPowerSkillInfoText.applyGradient = true;
 				int[] colors = hero.Config.m_PowerSkillTypeColar;
 				// The color list must hold six values, RGB top then RGB bottom, each 0–255. Any
-				// other length logs a warning and returns from InitTotalHero at once. That skips
-				// the rest of the heroes, the m_Total.Add for this hero, and the final sort.
+				// other length logs a warning and skips only this hero's gradient.
 				if(colors.Length != 6)
 				{
 					ILog.WarnFormat("color error,heroId={0}" , id);
-					return;
 				}
-				_labelPowerSkillInfoText.gradientTop = new Color((float)colors[0]/255.0f, (float)colors[1]/255.0f, (float)colors[2]/255.0f);
-				_labelPowerSkillInfoText.gradientBottom = new Color((float)colors[3]/255.0f, (float)colors[4]/255.0f, (float)colors[5]/255.0f);
+				else
+				{
+					_labelPowerSkillInfoText.gradientTop = new Color((float)colors[0]/255.0f, (float)colors[1]/255.0f, (float)colors[2]/255.0f);
+					_labelPowerSkillInfoText.gradientBottom = new Color((float)colors[3]/255.0f, (float)colors[4]/255.0f, (float)colors[5]/255.0f);
+				}
 				hero.HeroIconFrame.m_heroskilltype.enabled = true;
 				
 				string spriteName = (hero.Config.m_CampType != 1 ? "herologolight_" + hero.Config.m_HeroSing : "herologodark_" + hero.Config.m_HeroSing);
