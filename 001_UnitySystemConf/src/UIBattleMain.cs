@@ -940,17 +940,18 @@ internal class UIBattleMain : UIBasePanel
 
                 m_heroSkillTypeText[index].applyGradient = true;
                 var powerSkillTypeColorData = heroInfo.m_PowerSkillTypeColar;
-                // Same six-byte rule as in RefreshView. Returning here also skips the rest of the
-                // buttons and RefreshHeroMp.
+                // Same six-byte rule as in RefreshView. A bad row only skips this hero's gradient.
                 if (powerSkillTypeColorData.Length != 6)
                 {
                     ILog.WarnFormat("color error,heroId={0}", heroID);
-                    return;
                 }
-                m_heroSkillTypeText[index].gradientTop = new Color(powerSkillTypeColorData[0]/255f,
-                    powerSkillTypeColorData[1]/255f, powerSkillTypeColorData[2]/255f);
-                m_heroSkillTypeText[index].gradientBottom = new Color(powerSkillTypeColorData[3]/255f,
-                    powerSkillTypeColorData[4]/255f, powerSkillTypeColorData[5]/255f);
+                else
+                {
+                    m_heroSkillTypeText[index].gradientTop = new Color(powerSkillTypeColorData[0]/255f,
+                        powerSkillTypeColorData[1]/255f, powerSkillTypeColorData[2]/255f);
+                    m_heroSkillTypeText[index].gradientBottom = new Color(powerSkillTypeColorData[3]/255f,
+                        powerSkillTypeColorData[4]/255f, powerSkillTypeColorData[5]/255f);
+                }
 
                 m_heroSkillType[index].alpha = m_heroPic2[index].alpha;
             }
@@ -1206,17 +1207,18 @@ internal class UIBattleMain : UIBasePanel
                 m_heroSkillTypeText[i].applyGradient = true;
                 var powerSkillTypeColorData = heroInfo.m_PowerSkillTypeColar;
                 // A gradient needs exactly six bytes (top RGB, then bottom RGB). Each byte is
-                // divided by 255, so 255 → 1.0. A bad row stops the whole refresh at this hero,
-                // leaving the remaining slots unset.
+                // divided by 255, so 255 → 1.0. A bad row only skips this hero's gradient.
                 if (powerSkillTypeColorData.Length != 6)
                 {
                     ILog.WarnFormat("color error,heroId={0}", heroId);
-                    return;
                 }
-                m_heroSkillTypeText[i].gradientTop = new Color(powerSkillTypeColorData[0]/255f,
-                    powerSkillTypeColorData[1]/255f, powerSkillTypeColorData[2]/255f);
-                m_heroSkillTypeText[i].gradientBottom = new Color(powerSkillTypeColorData[3]/255f,
-                    powerSkillTypeColorData[4]/255f, powerSkillTypeColorData[5]/255f);
+                else
+                {
+                    m_heroSkillTypeText[i].gradientTop = new Color(powerSkillTypeColorData[0]/255f,
+                        powerSkillTypeColorData[1]/255f, powerSkillTypeColorData[2]/255f);
+                    m_heroSkillTypeText[i].gradientBottom = new Color(powerSkillTypeColorData[3]/255f,
+                        powerSkillTypeColorData[4]/255f, powerSkillTypeColorData[5]/255f);
+                }
 
                 m_heroSkillType[i].alpha = m_heroPic2[i].alpha;
             }
@@ -3696,7 +3698,7 @@ internal class UIBattleMain : UIBasePanel
 
     /// <summary>
     /// Lists bench heroes not yet in battle, 100 per row on a 163 × 190 grid. Every listed hero
-    /// must be in m_heroInfos and in Data_HeroProperty. A bad colour row stops listing there.
+    /// must be in m_heroInfos and in Data_HeroProperty. A bad colour row skips only its gradient.
     /// </summary>
     private void initBenchHeroList()
     {
@@ -3765,10 +3767,12 @@ internal class UIBattleMain : UIBasePanel
             if (colorData.Length != 6)
             {
                 ILog.WarnFormat("color error,heroId={0}", heroId);
-                return;
             }
-            roScript.gradientTop = new Color(colorData[0]/255f, colorData[1]/255f, colorData[2]/255f);
-            roScript.gradientBottom = new Color(colorData[3]/255f, colorData[4]/255f, colorData[5]/255f);
+            else
+            {
+                roScript.gradientTop = new Color(colorData[0]/255f, colorData[1]/255f, colorData[2]/255f);
+                roScript.gradientBottom = new Color(colorData[3]/255f, colorData[4]/255f, colorData[5]/255f);
+            }
 
             heroScript.HeroIconFrame.m_heroskilltype.enabled = true;
             string sing = (1 != heroScript.Config.m_CampType ? "herologolight_" : "herologodark_") +
