@@ -132,9 +132,9 @@ public class CData_ActiveDouble : CData_VirBase
                     continue;
                 }
                 strTmp = tableArray[i][j];
-                // float.Parse uses the current culture, so a decimal separator in the table that
-                // differs from the culture's throws FormatException.
-                element.m_Multiple	= float.Parse( strTmp );
+                // float.Parse uses the invariant culture, so the table's decimal separator is '.'
+                // whatever the device's culture.
+                element.m_Multiple	= float.Parse(strTmp, System.Globalization.CultureInfo.InvariantCulture);
                 j++;
                 desci = tableArray[1][j];
                 descf = tableArray[2][j];
