@@ -78,7 +78,7 @@ szValue = szValue.Replace("\n", ""); 					element.m_LineID = System.Convert.ToIn
 						continue;
 					}
 					szValue=szSelect[i][col];
-					element.m_Facing = float.Parse(szValue);
+					element.m_Facing = float.Parse(szValue, System.Globalization.CultureInfo.InvariantCulture);
 					col++;
 					szKey = szSelect[1][col];
 					szValue1 = szSelect[2][col];
