@@ -339,9 +339,9 @@ public class CData_EctypeWorldCfg : CData_VirBase
                 }
 
                 string0 = tables[row][column];
-                // float.Parse follows the current culture, and a malformed value throws a
-                // FormatException that ends the load.
-                arg.m_MonsterFace = float.Parse(	string0);
+                // float.Parse uses the invariant culture ('.' as the decimal separator), and a
+                // malformed value throws a FormatException that ends the load.
+                arg.m_MonsterFace = float.Parse(string0, System.Globalization.CultureInfo.InvariantCulture);
                 column++;
                 string0 = tables[1][column];
                 string1 = tables[2][column];
