@@ -166,9 +166,9 @@ public class CData_HardChallengeCfg : CData_VirBase
                 }
 
                 string strSize = sArray[i][itemb];
-                // float.Parse follows the current culture's number format. A cell it cannot read
+                // float.Parse uses the invariant culture's number format. A cell it cannot read
                 // throws FormatException and ends the load.
-                item.m_Size = float.Parse(strSize);
+                item.m_Size = float.Parse(strSize, System.Globalization.CultureInfo.InvariantCulture);
 
                 itemb++;
 
