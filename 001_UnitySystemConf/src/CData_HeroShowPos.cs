@@ -179,7 +179,7 @@ public class CData_HeroShowPos : CData_VirBase
 				str_Data = ContentArray[i][indexOfData];
 				// float.Parse throws a FormatException on a malformed number, which ends the load
 				// in the catch below.
-				element.m_HeroScale = float.Parse(str_Data);
+				element.m_HeroScale = float.Parse(str_Data, System.Globalization.CultureInfo.InvariantCulture);
 				indexOfData++;
 			
 				//添加PosID数据
@@ -233,7 +233,7 @@ public class CData_HeroShowPos : CData_VirBase
 					continue;
 				}
 				str_Data = ContentArray[i][indexOfData];
-				element.m_RotationFix = float.Parse(str_Data);
+				element.m_RotationFix = float.Parse(str_Data, System.Globalization.CultureInfo.InvariantCulture);
 				indexOfData++;
 			
 				//添加MainPosAction数据
