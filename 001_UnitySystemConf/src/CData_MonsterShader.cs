@@ -113,9 +113,9 @@ public class CData_MonsterShader : CData_VirBase
                 if (str_FieldType == "" && str_FieldName == "") rowIndex++;       //客户端处理，直接忽略多余列
                 if (rowIndex > table[1].Length) continue;   //默认向下兼容，不再有客户端处理多项处理
                 str_Data = table[line][rowIndex];
-                // float.Parse follows the current culture, so a decimal point can fail to parse
-                // under a culture that uses a comma.
-                info.m_RimWidth = float.Parse(str_Data);
+                // float.Parse uses the invariant culture, so a decimal point parses under any
+                // culture.
+                info.m_RimWidth = float.Parse(str_Data, System.Globalization.CultureInfo.InvariantCulture);
                 rowIndex++;
                 //RimColor StringArray
                 str_FieldType = table[1][rowIndex];
