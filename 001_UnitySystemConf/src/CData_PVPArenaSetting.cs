@@ -139,18 +139,18 @@ public class CData_PVPArenaSetting : CData_VirBase
 					cData_PVPArenaSetting_Element.m_PVPRankPowerMax = Convert.ToInt32(tableArray[i][num]);
 					num++;
 					if (!_nextColumn(tableArray, ref num)) continue;
-					// float.Parse uses the current culture, so a decimal separator other than the
-					// culture's fails here.
-					cData_PVPArenaSetting_Element.m_PVPRankValue0 = float.Parse(tableArray[i][num]);
+					// float.Parse uses the invariant culture, so the decimal separator is '.' under
+					// any culture.
+					cData_PVPArenaSetting_Element.m_PVPRankValue0 = float.Parse(tableArray[i][num], System.Globalization.CultureInfo.InvariantCulture);
 					num++;
 					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PVPRankValue1 = float.Parse(tableArray[i][num]);
+					cData_PVPArenaSetting_Element.m_PVPRankValue1 = float.Parse(tableArray[i][num], System.Globalization.CultureInfo.InvariantCulture);
 					num++;
 					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PVPRankValue2 = float.Parse(tableArray[i][num]);
+					cData_PVPArenaSetting_Element.m_PVPRankValue2 = float.Parse(tableArray[i][num], System.Globalization.CultureInfo.InvariantCulture);
 					num++;
 					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PVPRankValue3 = float.Parse(tableArray[i][num]);
+					cData_PVPArenaSetting_Element.m_PVPRankValue3 = float.Parse(tableArray[i][num], System.Globalization.CultureInfo.InvariantCulture);
 					num++;
 					if (!_nextColumn(tableArray, ref num)) continue;
 					cData_PVPArenaSetting_Element.m_RankUp = Convert.ToInt32(tableArray[i][num]);
@@ -210,7 +210,7 @@ public class CData_PVPArenaSetting : CData_VirBase
 					cData_PVPArenaSetting_Element.m_LimitItemNum3 = Convert.ToInt32(tableArray[i][num]);
 					num++;
 					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_AdvancedDiamondReward = float.Parse(tableArray[i][num]);
+					cData_PVPArenaSetting_Element.m_AdvancedDiamondReward = float.Parse(tableArray[i][num], System.Globalization.CultureInfo.InvariantCulture);
 					num++;
 					if (!_nextColumn(tableArray, ref num)) continue;
 					cData_PVPArenaSetting_Element.m_AdvancedRewardID1 = Convert.ToInt32(tableArray[i][num]);
