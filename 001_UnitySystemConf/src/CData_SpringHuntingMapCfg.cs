@@ -109,7 +109,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
                     continue;
                 }
                 string szPlayerScale = m_TableArray[line][row];
-                element.m_PlayerScale = float.Parse(szPlayerScale);
+                element.m_PlayerScale = float.Parse(szPlayerScale, System.Globalization.CultureInfo.InvariantCulture);
                 row++;
                 // 玩家面向方向
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
@@ -153,7 +153,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
                     continue;
                 }
                 string szMonScale1 = m_TableArray[line][row];
-                element.m_MonScale1 = float.Parse(szMonScale1);
+                element.m_MonScale1 = float.Parse(szMonScale1, System.Globalization.CultureInfo.InvariantCulture);
                 row++;
                 // 怪物面向方向
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
@@ -181,7 +181,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
                     continue;
                 }
                 string szMonBaseScale1 = m_TableArray[line][row];
-                element.m_MonBaseScale1 = float.Parse(szMonBaseScale1);
+                element.m_MonBaseScale1 = float.Parse(szMonBaseScale1, System.Globalization.CultureInfo.InvariantCulture);
                 row++;
                 // 怪物模型
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
@@ -209,7 +209,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
                     continue;
                 }
                 string szMonScale2 = m_TableArray[line][row];
-                element.m_MonScale2 = float.Parse(szMonScale2);
+                element.m_MonScale2 = float.Parse(szMonScale2, System.Globalization.CultureInfo.InvariantCulture);
                 row++;
                 // 怪物面向方向
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
@@ -237,7 +237,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
                     continue;
                 }
                 string szMonBaseScale2 = m_TableArray[line][row];
-                element.m_MonBaseScale2 = float.Parse(szMonBaseScale2);
+                element.m_MonBaseScale2 = float.Parse(szMonBaseScale2, System.Globalization.CultureInfo.InvariantCulture);
                 row++;
                 // 怪物模型
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
@@ -265,7 +265,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
                     continue;
                 }
                 string szMonScale3 = m_TableArray[line][row];
-                element.m_MonScale3 = float.Parse(szMonScale3);
+                element.m_MonScale3 = float.Parse(szMonScale3, System.Globalization.CultureInfo.InvariantCulture);
                 row++;
                 // 怪物面向方向
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
@@ -293,7 +293,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
                     continue;
                 }
                 string szMonBaseScale3 = m_TableArray[line][row];
-                element.m_MonBaseScale3 = float.Parse(szMonBaseScale3);
+                element.m_MonBaseScale3 = float.Parse(szMonBaseScale3, System.Globalization.CultureInfo.InvariantCulture);
                 row++;
                 // 宝箱模型
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
@@ -321,7 +321,7 @@ public class CData_SpringHuntingMapCfg : CData_VirBase
                     continue;
                 }
                 string szChestScale = m_TableArray[line][row];
-                element.m_ChestScale = float.Parse(szChestScale);
+                element.m_ChestScale = float.Parse(szChestScale, System.Globalization.CultureInfo.InvariantCulture);
                 row++;
                 // 宝箱面向方向
                 szRow = m_TableArray[(int)Enum_Line.Line_Name][row];
