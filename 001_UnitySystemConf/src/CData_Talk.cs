@@ -126,7 +126,7 @@ public class CData_Talk : CData_VirBase
 					if(row > pTable[1].Length)
 						continue;
 					value = pTable[i][row];
-					data.m_ModelZoom =  float.Parse(value);
+					data.m_ModelZoom =  float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
 					row ++;
 					format = pTable[1][row];
 					key = pTable[2][row];
@@ -140,7 +140,7 @@ public class CData_Talk : CData_VirBase
 					if(row > pTable[1].Length)
 						continue;
 					value = pTable[i][row];
-					data.m_RotateValue =  float.Parse(value);
+					data.m_RotateValue =  float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
 					row ++;
 					format = pTable[1][row];
 					key = pTable[2][row];
