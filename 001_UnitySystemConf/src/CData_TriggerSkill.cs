@@ -103,7 +103,7 @@ public class CData_TriggerSkill : CData_VirBase
 				sz_value = aryData[i][row];
 				// Percent is the only float column, and a non-numeric cell here raises the
 				// FormatException caught below.
-				recElement.m_Percent = float.Parse(sz_value);
+				recElement.m_Percent = float.Parse(sz_value, System.Globalization.CultureInfo.InvariantCulture);
 				row++;
 			
 				tableRow = aryData[1][row];
