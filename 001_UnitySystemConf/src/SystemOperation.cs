@@ -17,15 +17,15 @@ public class SystemOperation
         Vector3 vector = Vector3.zero;
         if (str.Length > 0)
         {
-            vector.x = float.Parse(str[0]);
+            vector.x = float.Parse(str[0], System.Globalization.CultureInfo.InvariantCulture);
         }
         if (str.Length > 1)
         {
-            vector.y = float.Parse(str[1]);
+            vector.y = float.Parse(str[1], System.Globalization.CultureInfo.InvariantCulture);
         }
         if (str.Length > 2)
         {
-            vector.z = float.Parse(str[2]);
+            vector.z = float.Parse(str[2], System.Globalization.CultureInfo.InvariantCulture);
         }
         return vector;
     }
@@ -63,7 +63,7 @@ public class SystemOperation
 
         for (int i = 0; i < str.Length; ++i)
         {
-            intArr[i] = float.Parse(str[i]);
+            intArr[i] = float.Parse(str[i], System.Globalization.CultureInfo.InvariantCulture);
         }
 
         return intArr;
