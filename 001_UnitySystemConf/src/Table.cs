@@ -204,9 +204,9 @@ public class CData_Gunskill: CData_VirBase
                     continue;
                 }
                 stringValue = tableDataArr[i][col];
-                // float.Parse uses the current culture, so the decimal separator in the sheet must
-                // match it. A bad value throws FormatException and is handled by the catch below.
-                element.m_GunModleScale = (float)(float.Parse(stringValue));
+                // float.Parse uses the invariant culture, so the decimal separator in the sheet is
+                // '.'. A bad value throws FormatException and is handled by the catch below.
+                element.m_GunModleScale = (float)(float.Parse(stringValue, System.Globalization.CultureInfo.InvariantCulture));
                 col = col + 1;
                 // A repeated GunID makes the text load return at once, so every row after the
                 // duplicate is dropped and the rows already added are kept.
