@@ -67,6 +67,14 @@ public class HallFameTests
 			game.WaitForScreen(10, Own + "GameObject_Word/Label_Word  UILabel  -");
 			Assert.Equal(new byte[51].Select((b, i) => i == 0 ? (byte)7 : b).ToArray(), Body(game, 1204));
 
+			// a signature longer than the 50 bytes the request holds: its first 50 are sent
+			string longSign = "For the union, for the guild and for every friend we made";
+			game.Exec("click " + Own + "3");
+			game.Exec("type m_Label_InputWord " + longSign);
+			game.Exec("click m_GameObject_InputWord/m_Button_Confirm");
+			for (int i = 0; i < 100 && Count(game, 1204) < 3; i++) { game.Exec("wait 5"); System.Threading.Thread.Sleep(20); }
+			Assert.Equal(longSign.Substring(0, 50), Encoding.UTF8.GetString(Body(game, 1204), 1, 50));
+
 			// a voice recorded and uploaded, then played back from the server
 			game.Exec("click " + Own + "3");
 			game.Exec("click m_GameObject_InputWord/m_Button_VoiceInput");
