@@ -52,9 +52,8 @@ public class CData_BattleRobotPvP : CData_VirBase {
                         num++;
                     }
                     // The skip moves num up by at most one, so this test only holds once num has
-                    // already run past the header width. Reading past the end would throw
-                    // IndexOutOfRangeException, which the FormatException handler below does not
-                    // catch.
+                    // already run past the header width. Reading past the end throws
+                    // IndexOutOfRangeException, which the handler below catches by skipping the row.
                     if (num > tableArray[1].Length) {
                         continue;
                     }
@@ -356,6 +355,10 @@ public class CData_BattleRobotPvP : CData_VirBase {
                     // the log.
                     text4 = ex.Message;
                     return;
+                }
+                catch (IndexOutOfRangeException) {
+                    UnityEngine.Debug.LogError("error:table[BattleRobotPvP] line[" + i + "] column count error!");
+                    continue;
                 }
                 // This runs after each row, so an empty table is only caught here once a row has
                 // been processed without adding anything.
