@@ -250,8 +250,8 @@ public class CData_BusActWell : CData_VirBase
 				j++;
 			}
 			// j equal to rows[1].Length still passes this check, so a too-short header row makes
-			// the indexing above throw IndexOutOfRangeException, which the FormatException handler
-			// does not catch.
+			// the indexing above throw IndexOutOfRangeException, which the handler below catches
+			// by skipping the row.
 			if( j > rows[1].Length )
 			{//长度已经超出，跳出继续
 				continue;
@@ -964,6 +964,11 @@ public class CData_BusActWell : CData_VirBase
 			Debug.LogError( "error:table[BusActWell]" + strTableError + "error!" );
 			string strSys = ex.Message; 
 			break;
+		}
+		catch( System.IndexOutOfRangeException )
+		{
+			Debug.LogError( "error:table[BusActWell] line[" + i + "] column count error!" );
+			continue;
 		}
 			// Checked after every row, so if the first data row is not added (for example a blank
 			// or skipped row) the load stops immediately with the size error.
