@@ -64,7 +64,7 @@ public class CData_RechargeText : CData_VirBase
               }
 
               // This bound allows col to equal the header length, which still indexes past the
-              // end. An index out of range is not caught by the FormatException handler below.
+              // end. An index out of range is caught below and skips the row.
               if (col > ss[1].Length)
               {
                 continue;
@@ -240,6 +240,11 @@ public class CData_RechargeText : CData_VirBase
               string strError = "error:table[RechargeText]row[" + strLine + "] line[" + i + "] data[" + strRow + "] change[" + strLine2 + "]error!";
               Debug.LogError(strError);
               return;
+            }
+            catch (System.IndexOutOfRangeException)
+            {
+              Debug.LogError("error:table[RechargeText] line[" + i + "] column count error!");
+              continue;
             }
 
             // This is checked after every row, but it can only trigger after the first row,
