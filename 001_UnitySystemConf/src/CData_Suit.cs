@@ -56,8 +56,9 @@ public class CData_Suit : CData_VirBase
                     row++;
                 }
                 // The '>' lets an index equal to the header length through, and that read then
-                // throws outside the FormatException handler. When this test does trigger, the
-                // line is logged and skipped without being added.
+                // throws IndexOutOfRangeException, which the handler below catches by skipping the
+                // line. When this test does trigger, the line is logged and skipped without being
+                // added.
                 if (row > m_TableArray[(int)Enum_Line.Line_Name].Length)
                 {
                     XDebug.singleton.AddLog("error:table[Suit]row[", szRow, "] line[", line, "] is null error!");
@@ -308,6 +309,11 @@ public class CData_Suit : CData_VirBase
                 Debug.LogError(strErr);
                 strErr = e.Message;
                 break;
+            }
+            catch (IndexOutOfRangeException)
+            {
+                Debug.LogError("error:table[Suit] line[" + line + "] column count error!");
+                continue;
             }
             // Checked after every line, so an empty table after the first data line ends the load
             // at once.
