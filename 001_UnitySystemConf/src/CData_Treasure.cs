@@ -62,7 +62,7 @@ public class CData_Treasure : CData_VirBase
 				}
 
 				// This continue leaves the current sheet row without adding it. Other bad indexes
-				// throw IndexOutOfRangeException, which the catch below does not handle.
+				// throw IndexOutOfRangeException, which the catch below handles by skipping the row.
 				if(row > aryData[1].Length)
 					continue;
 
@@ -408,6 +408,11 @@ public class CData_Treasure : CData_VirBase
 				tableName = aryData[2][row];
                	Debug.LogError("error:table[Treasure]row["+tableRow+"] line["+i+"] data["+errInfo+"] change["+tableName+"]error!");
 				return;
+            }
+			catch (System.IndexOutOfRangeException)
+            {
+				Debug.LogError("error:table[Treasure] line["+i+"] column count error!");
+				continue;
             }
 
             // This check runs after every row, so it only fires if nothing has been added by this
