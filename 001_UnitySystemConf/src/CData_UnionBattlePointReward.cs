@@ -69,8 +69,8 @@ public class CData_UnionBattlePointReward : CData_VirBase
                     ncolms ++;
                 }
                 // Because the test is greater-than, an index equal to the header length passes and
-                // the next read throws IndexOutOfRangeException, which the FormatException handler
-                // does not catch.
+                // the next read throws IndexOutOfRangeException, which the handler below catches by
+                // skipping the row.
                 if (ncolms > tables[1].Length)
                 {
                     continue;
@@ -173,6 +173,11 @@ public class CData_UnionBattlePointReward : CData_VirBase
                 UnityEngine.Debug.LogError(chError);
                 chError = e.Message;
                 break;
+            }
+            catch (IndexOutOfRangeException)
+            {
+                UnityEngine.Debug.LogError("error:table[UnionBattlePointReward] line[" + nRow + "] column count error!");
+                continue;
             }
 
             // 读取数据数量不能为0 , 否则认为出错.
