@@ -59,8 +59,8 @@ public class CData_HeroEquip : CData_VirBase
 				}
 				// Header cells are checked at the advanced column, but this compares with ">"
 				// instead of ">=", so a column index equal to the header length still reaches the
-				// reads below and throws IndexOutOfRangeException, which the FormatException
-				// handler does not catch.
+				// reads below and throws IndexOutOfRangeException, which the handler below
+				// catches by skipping the row.
 				if (CurCol > table[1].Length)
 				{
 					continue;
@@ -797,6 +797,11 @@ public class CData_HeroEquip : CData_VirBase
 
 				szTemp = ex.Message;
 				break;
+			}
+			catch (System.IndexOutOfRangeException)
+			{
+				Debug.LogError("error:table[HeroEquip] line["+j+"] column count error!");
+				continue;
 			}
 
 			// This check runs after every row, so if the first data row adds nothing, for example
