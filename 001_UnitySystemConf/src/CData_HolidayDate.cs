@@ -156,7 +156,8 @@ public class CData_HolidayDate : CData_VirBase
                 {
                     j++;
                 }
-                // The test uses '>', so an index equal to the header length is not caught here.
+                // The test uses '>', so an index equal to the header length is not caught here;
+                // the read past the end is caught below and skips the row.
                 if (j > tableArray[(int)tableARRAY.type].Length)
                 {
                     continue;
@@ -331,6 +332,11 @@ public class CData_HolidayDate : CData_VirBase
                 string szException = "error:table[" + "HolidayDate" + "]row[" + szTable + "] line[" + i + "] data[" + szLog + "] change[" + szRow + "]error!";
                 Debug.LogError(szException);
                 szException = e.Message;
+                continue;
+            }
+            catch (System.IndexOutOfRangeException)
+            {
+                Debug.LogError("error:table[" + "HolidayDate" + "] line[" + i + "] column count error!");
                 continue;
             }
             // This is inside the row loop, so it logs once for each row while nothing has been
