@@ -106,7 +106,7 @@ public class CData_SevenDayAchievement : CData_VirBase
             {
 
               // Skips at most one column whose header cells are both empty before each field. An
-              // out-of-range col is not caught by the handler below.
+              // out-of-range col is caught below and skips the row.
               str1 = ss[1][col];
               str2 = ss[2][col];
               if(str1 == "" && str2 == "")
@@ -270,6 +270,11 @@ public class CData_SevenDayAchievement : CData_VirBase
               string strError = "error:table[SevenDayAchievement]row[" + strLine + "] line[" + i + "] data[" + strRow + "] change[" + strLine2 + "]error!";
               Debug.LogError(strError);
               return;
+            }
+            catch (System.IndexOutOfRangeException)
+            {
+              Debug.LogError("error:table[SevenDayAchievement] line[" + i + "] column count error!");
+              continue;
             }
 
             // Checked once per row, but after the first row it can no longer trigger.
