@@ -56,7 +56,8 @@ public class CData_SpringHuntingRoadGroup : CData_VirBase
                     row++;
                 }
                 // Because this test is '>', the boundary index still goes on to the read and
-                // throws an exception that is not caught here.
+                // throws IndexOutOfRangeException, which the handler below catches by skipping the
+                // line.
                 if (row > m_TableArray[(int)Enum_Line.Line_Name].Length)
                 {
                     continue;
@@ -237,6 +238,11 @@ public class CData_SpringHuntingRoadGroup : CData_VirBase
                 Debug.LogError(strErr);
                 strErr = e.Message;
                 break;
+            }
+            catch (IndexOutOfRangeException)
+            {
+                Debug.LogError("error:table[SpringHuntingRoadGroup] line[" + line + "] column count error!");
+                continue;
             }
             // Runs after every line; if nothing was added by then, the loop ends.
             if (m_Data.Count == 0)
