@@ -120,7 +120,8 @@ public class CData_UnionExp : CData_VirBase
                     ncolms ++;
                 }
                 // Greater-than lets an index equal to the header length through, and the following
-                // read throws an index exception that is not caught here.
+                // read throws an index exception, which the handler below catches by skipping the
+                // row.
                 if (ncolms > tables[1].Length)
                 {
                     continue;
@@ -237,6 +238,11 @@ public class CData_UnionExp : CData_VirBase
                 UnityEngine.Debug.LogError(chError);
                 chError = e.Message;
                 break;
+            }
+            catch (IndexOutOfRangeException)
+            {
+                UnityEngine.Debug.LogError("error:table[UnionExp] line[" + nRow + "] column count error!");
+                continue;
             }
 
             // 读取数据数量不能为0 , 否则认为出错.
