@@ -25,7 +25,7 @@ public class ChatTests
 			game.Exec("type " + Chat + "m_Input_ChatInputbg Hello");
 			game.Exec("click " + Chat + "m_Button_EnterChat");
 			game.WaitForScreen(10, "Label_MyChatInfo  UILabel  Hello", "Label_Myplayername  UILabel  Me", "Label_playername  UILabel  Aria",
-				"Label_ChatInfo  UILabel  **********", "Label_ChatInfo  UILabel  Union war at 8!",
+				"Label_ChatInfo  UILabel  ********** here!", "Label_ChatInfo  UILabel  Union war at 8!",
 				"m_ChatInfoMini  UILabel  [66cbff][Hero]: [-]Hello", "m_ChatInfoMini  UILabel  [66cbff][Cora]: [-]Ready up.");
 			byte[] world = TaskTests.Sent(game, 1296).Single();
 			Assert.Equal(1, world[0]);
