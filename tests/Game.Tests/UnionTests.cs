@@ -217,6 +217,22 @@ public class UnionTests
 	}
 
 	[Fact]
+	public void ADoubleTapOnTheApplicationsListsEachApplicationOnce()
+	{
+		using (GameRun game = InTheCity(Script("union.script")))
+		{
+			InTheHall(game);
+			game.Exec("click m_Button_ApplyList");
+			game.Exec("click m_Button_ApplyList");
+			game.WaitForScreen(10, "UILabel  Dana");
+			Assert.Equal(2, Sent(game).Count(id => id == 1225));
+			System.Threading.Thread.Sleep(500);   // the second reply
+			string list = game.WaitForScreen(10, "UILabel  Corin");
+			Assert.Equal(1, Regex.Matches(list, @"m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Corin").Count);
+		}
+	}
+
+	[Fact]
 	public void RemovedFromTheUnionTheHallClosesAndTheCityDropsItsMark()
 	{
 		// the push rides on the reply to the news; the login an hour later (23:13), after the union match's hours,
