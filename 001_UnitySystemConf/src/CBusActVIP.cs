@@ -486,21 +486,23 @@ internal class CBusActVIP : UIBasePanel
 	{
 		// Countdown to the next weekly reset as days plus hh:mm:ss in server time; refreshed about
 		// once a second from Update.
-		DateTime dateTime = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime());
+		// The fields below count to 19:59:59, so the time is taken one second back to count to
+		// 20:00:00.
+		DateTime dateTime = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime() - 1);
 		int num = (int)dateTime.DayOfWeek;
 		// Days left until Sunday: Wednesday (3) gives 4, while Sunday (0) gives 0 rather than 7.
 		int num2 = 7 - num < 7 ? (7 - num) : 0;
 		int num3 = 0;
-		// Before or during hour 20 the reset is counted as today at 20:00, e.g. 14:10 gives 6
-		// hours. After hour 20 it counts to 20:00 the next day (44 = 24 + 20), e.g. 22:00 gives 22
-		// hours, and one day is taken off the day count, with Sunday wrapping to 6.
-		if (20 >= dateTime.Hour)
+		// Before hour 20 the reset is counted as today at 20:00, e.g. 14:10 gives 05:50:00. From
+		// hour 20 it counts to 20:00 the next day (43 = 23 + 20), e.g. 22:10 gives 21:50:00, and
+		// one day is taken off the day count, with Sunday wrapping to 6.
+		if (20 > dateTime.Hour)
 		{
-			num3 = 20 - dateTime.Hour;
+			num3 = 19 - dateTime.Hour;
 		}
 		else
 		{
-			num3 = 44 - dateTime.Hour;
+			num3 = 43 - dateTime.Hour;
 			if (num2 == 0)
 			{
 				num2 = 6;
@@ -511,8 +513,7 @@ internal class CBusActVIP : UIBasePanel
 			}
 		}
 		int num4 = 59 - dateTime.Minute;
-		// Seconds run 1..60, so at second 0 the label shows 60 rather than rolling the minute.
-		int num5 = 60 - dateTime.Second;
+		int num5 = 59 - dateTime.Second;
 		string text = string.Empty;
 		if (num2 >= 0)
 		{
