@@ -1365,7 +1365,7 @@ class CPVPRankAct : UIBasePanel
 
     /// <summary>
     /// Counts down to Sunday 20:00 local device time and shows only the largest nonzero unit.
-    /// Wednesday 15:10:20 gives 4 days, 5 hours, 49 minutes and 40 seconds, so "4 days" is shown.
+    /// Wednesday 15:10:20 gives 4 days, 4 hours, 49 minutes and 40 seconds, so "4 days" is shown.
     /// </summary>
     void CalTime()
     {
@@ -1375,21 +1375,23 @@ class CPVPRankAct : UIBasePanel
         int nMinute;
         int nSecond;
 
-        System.DateTime now = System.DateTime.Now;
+        // The fields below count to 19:59:59, so the time is taken one second back to count to
+        // 20:00:00.
+        System.DateTime now = System.DateTime.Now.AddSeconds(-1);
         weeks = (int)now.DayOfWeek;
         // Sunday (0) gives 0 days. Any other weekday gives the days left until Sunday.
         nDay = 7 - weeks < 7 ? 7 - weeks : 0;
 
         nHour = 0;
-        if (20 >= System.DateTime.Now.Hour)
+        if (20 > now.Hour)
         {
-            nHour = 20 - System.DateTime.Now.Hour;
+            nHour = 19 - now.Hour;
         }
         else
         {
-            // After 20:00 the target is tomorrow's 20:00, so one day is subtracted. On Sunday
+            // From 20:00 the target is tomorrow's 20:00, so one day is subtracted. On Sunday
             // evening this wraps to 6 days.
-            nHour = 20 + 24 - System.DateTime.Now.Hour;
+            nHour = 20 + 23 - now.Hour;
             if (nDay == 0)
             {
                 nDay = 6;          
@@ -1401,8 +1403,8 @@ class CPVPRankAct : UIBasePanel
 
         }
 
-        nMinute = 59 - System.DateTime.Now.Minute;
-        nSecond = 60 - System.DateTime.Now.Second;
+        nMinute = 59 - now.Minute;
+        nSecond = 59 - now.Second;
 
 
         if (null != m_GetPVPRankActInfo.m_Label_SeasonTimeNum)
