@@ -97,11 +97,11 @@ class CvortexWin : UIBasePanel
         var element = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(passId);
         if (element.GetError())
             return;
-        for (int i = 0; i < element.m_Condition.Length; i++)
+        for (int i = 0; i < element.m_Condition.Length && i < _conditionObj.Length; i++)
         {
             var eleCon = CData_EctypeCondition.GetInstance().GetValue_ByConditionIndex(element.m_Condition[i]);
-            // Each condition's met state is checked against the stage's full condition list. More
-            // than three conditions would overrun the label arrays.
+            // Each condition's met state is checked against the stage's full condition list. The
+            // loop stops at the last label slot.
             bool beReach = EctypeCondition.isStarCondReached(element.m_Condition, (EctypeConditionType)eleCon.m_ConditionType);
             _conditionObj[i].text = eleCon.m_ConditionDescript;
             int state = beReach ? 1 : 0;
