@@ -248,7 +248,7 @@ class CVortexPass : UIBasePanel
         var element = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(m_curPassId);
         // One row per configured condition, at most three. A zero id hides its row and keeps the
         // old label text.
-        for (int i = 0; i < element.m_Condition.Length; i++)
+        for (int i = 0; i < element.m_Condition.Length && i < obj.Length; i++)
         {
             bool state = element.m_Condition[i] != 0;
             if (state)
