@@ -370,8 +370,8 @@ internal class UI_HunterHome : UIBasePanel
 			hunterInfo.m_Background_HunterTitlePic.spriteName = hunterExp.m_HunterBadgeName;
 
 			// The level only advances for the "next" lookup once exp has reached the current row's
-			// m_Exp. Otherwise the same row is read twice, nextEXP equals nowEXP, and the bar
-			// divides by zero.
+			// m_Exp. Otherwise the same row is read twice, nextEXP equals nowEXP, and the bar is
+			// drawn full.
 			if (UnitySystemConf.SystemData.m_HunterExp >= hunterExp.m_Exp)
 			{
 				nowLvl += 1;
@@ -384,8 +384,8 @@ internal class UI_HunterHome : UIBasePanel
 				nextEXP = (int)hunterExp.m_Exp;
 				// Progress is measured from the current level's threshold to the next one.
 				// Example: threshold 100, next 300, exp 160 gives 60/200 = 0.3. If both thresholds
-				// are equal, the division gives NaN or Infinity.
-				hunterInfo.m_HunterTitleEXP.value = (float)(UnitySystemConf.SystemData.m_HunterExp - nowEXP)/(float)(nextEXP - nowEXP);
+				// are equal, the bar is drawn full.
+				hunterInfo.m_HunterTitleEXP.value = nextEXP > nowEXP ? (float)(UnitySystemConf.SystemData.m_HunterExp - nowEXP)/(float)(nextEXP - nowEXP) : 1f;
 				hunterInfo.m_Label_HunterExpNum1.text = ((object)(UnitySystemConf.SystemData.m_HunterExp - nowEXP)).ToString();
 				hunterInfo.m_Label_HunterExpNum2.text = ((object)(nextEXP - nowEXP)).ToString();
 			}
