@@ -78,4 +78,39 @@ public class RankTests
 			Assert.Contains("m_Label_MYMuDec3  UILabel  Rank 2", players);
 		}
 	}
+
+	[Fact]
+	public void TheUnionBattlesRankDrawsTheUnionsOnlyOnItsOwnTab()
+	{
+		// the union battle's ranks (1241 type 1) answered as such
+		string script = File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", "union.script")).Replace("on 1241: 5159 Byte:2", "on 1241 @0=2: 5159 Byte:2")
+			+ "\non 1241 @0=1: 5159 Byte:1 UInt:12000 UShort:1 UInt:1703 Byte:3 Byte:3 UInt:15000 Str22:Ravens Str22:Corin\n";
+		using (GameRun game = new GameRun(script))
+		{
+			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
+			game.Exec("click m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Guest");
+			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
+			game.Exec("click m_Button_ArmyGroup");
+			game.WaitForScreen(10, "UI_UnionBuild/m_uipos/m_Label_UnionName  UILabel  Lions");
+			game.Exec("click m_Button_Top10");
+			game.WaitForScreen(10, "m_UnionRank(Clone)/m_Label_UnionName  UILabel  Ravens");
+
+			// the unions asked for again, and the rewards' tab opened before the reply: the reply leaves the rewards alone
+			game.Exec("click m_Button_ChagneRankingReward");
+			game.Exec("wait 5");
+			game.Exec("click m_Button_ChagneRanking");
+			game.Exec("click m_Button_ChagneRankingReward");
+			string screen = "";
+			for (int i = 0; i < 40 && !screen.Contains("m_UnionRank(Clone)"); i++)
+			{
+				System.Threading.Thread.Sleep(50);
+				game.Exec("wait 5");
+				screen = game.Exec("show");
+			}
+			Assert.Equal(2, game.Server.Requests().Count(r => r.m_usID == 1241 && r.m_body[0] == 1));
+			Assert.DoesNotContain("m_UnionRank(Clone)", screen);
+			Assert.Equal(3, Regex.Matches(screen, @"m_GameObject_UnionRankMainReward\(Clone\)/m_GameObject_UnionRankMainRewardView/m_Label_UnionRankMainRewardNum  UILabel  Rank \d").Count);
+		}
+	}
 }
