@@ -135,9 +135,9 @@ public class CData_BossBornCamera : CData_VirBase {
                         continue;
                     }
                     text2 = tableArray[i][num];
-                    // float.Parse uses the current culture, so a locale with comma decimals would
-                    // read "1.5" differently or throw.
-                    cData_BossBornCamera_Element.m_BornCameraPosX = float.Parse(text2);
+                    // float.Parse uses the invariant culture, so a locale with comma decimals
+                    // reads "1.5" the same way.
+                    cData_BossBornCamera_Element.m_BornCameraPosX = float.Parse(text2, System.Globalization.CultureInfo.InvariantCulture);
                     num++;
                     s = tableArray[1][num];
                     text = tableArray[2][num];
@@ -148,7 +148,7 @@ public class CData_BossBornCamera : CData_VirBase {
                         continue;
                     }
                     text2 = tableArray[i][num];
-                    cData_BossBornCamera_Element.m_BossBornPosX = float.Parse(text2);
+                    cData_BossBornCamera_Element.m_BossBornPosX = float.Parse(text2, System.Globalization.CultureInfo.InvariantCulture);
                     num++;
                     s = tableArray[1][num];
                     text = tableArray[2][num];
@@ -159,7 +159,7 @@ public class CData_BossBornCamera : CData_VirBase {
                         continue;
                     }
                     text2 = tableArray[i][num];
-                    cData_BossBornCamera_Element.m_BossBornPosZ = float.Parse(text2);
+                    cData_BossBornCamera_Element.m_BossBornPosZ = float.Parse(text2, System.Globalization.CultureInfo.InvariantCulture);
                     num++;
                     s = tableArray[1][num];
                     text = tableArray[2][num];
@@ -170,7 +170,7 @@ public class CData_BossBornCamera : CData_VirBase {
                         continue;
                     }
                     text2 = tableArray[i][num];
-                    cData_BossBornCamera_Element.m_BosssFacing = float.Parse(text2);
+                    cData_BossBornCamera_Element.m_BosssFacing = float.Parse(text2, System.Globalization.CultureInfo.InvariantCulture);
                     num++;
                     s = tableArray[1][num];
                     text = tableArray[2][num];
