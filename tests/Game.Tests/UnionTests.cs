@@ -335,4 +335,35 @@ public class UnionTests
 			Assert.Equal(4, Regex.Matches(list, @"UI_UnionSacredFeedList/\S*  UILabel  [^\n]* fed the beast\.").Count);
 		}
 	}
+
+	[Fact]
+	public void AMembersWhisperGoesToHimOnThisServerAfterAPlayerOfAnotherServerWasPicked()
+	{
+		// a world line from Zed of server 7, his card opened in the chat; then the whisper from a member's card goes
+		// to the member on this server (1006), not to server 7
+		string zed = "\non 1296: 9033 UShort:0 Byte:1 UInt:7 UInt:30001 String:Zed Byte:12 Byte:2 Byte:1 Byte:1 UShort:5 \"String:Hi yo\"\n";
+		using (GameRun game = InTheCity(Script("union.script") + zed))
+		{
+			game.Exec("click m_Button_chatinto");
+			game.Exec("click m_Button_WorldChatRoom");
+			game.Exec("type UI_PlayerChat/m_uipos/m_Input_ChatInputbg Hello");
+			game.Exec("click UI_PlayerChat/m_uipos/m_Button_EnterChat");
+			game.WaitForScreen(10, "Label_ChatInfo  UILabel  Hi yo");
+			game.Exec("click GameObject_ChatInfos/m_ChatInfo_HeadIcon");
+			game.WaitForScreen(10, "m_Label_theplayername  UILabel  Zed");
+			game.Exec("click UI_ChatPlayerInfo/m_Button_close");
+			game.Exec("click UI_PlayerChat/m_uipos/m_Button_Chat");
+			InTheHall(game);
+			game.Exec("click m_Button_UnionPlayerList");
+			game.WaitForScreen(10, "m_PlayerListPos/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Brann");
+			game.Exec("click m_Button_PlayerInfo#3");
+			game.WaitForScreen(10, "UI_UnionPlayerInformation/m_uipos/m_Label_PlayerName  UILabel  Brann");
+			game.Exec("click UI_UnionPlayerInformation/m_uipos/m_Button_Chat");
+			game.WaitForScreen(10, "m_Label_SiLiaoPlayerName  UILabel  To Bra");
+			game.Exec("type UI_PlayerChat/m_uipos/m_Input_ChatInputbg Raid now");
+			game.Exec("click UI_PlayerChat/m_uipos/m_Button_EnterChat");
+			TaskTests.WaitForRequests(game, 10, 1006, 1);
+			Assert.Equal(new byte[] { 1, 0x23, 0x4E, 0, 0 }, Body(game, 1006).Take(5).ToArray());   // private, to Brann
+		}
+	}
 }
