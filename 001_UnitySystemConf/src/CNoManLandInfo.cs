@@ -149,10 +149,10 @@ internal class CNoManLandInfo : UIBasePanel
                 string[] strNumArr = strArr[0].Split(new char[] { ';' });
                 if (strNumArr.Length >= 2)
                 {
-                    // int.Parse and float.Parse throw on malformed config. float.Parse also
-                    // follows the current culture's decimal separator.
+                    // int.Parse and float.Parse throw on malformed config. float.Parse reads
+                    // '.' as the decimal separator on every device.
                     nMonsterID = int.Parse(strNumArr[0]);
-                    fmodelSize = float.Parse(strNumArr[1]);
+                    fmodelSize = float.Parse(strNumArr[1], System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 // The config stores line breaks as the literal "/n".
