@@ -1324,13 +1324,13 @@ class CPVPRankAct : UIBasePanel
         CData_ParameterConfig_Element element = CData_ParameterConfig.GetInstance().GetValue_ByIndex("PVPPowerEasy");
         if (!element.m_bError)
         {
-            fEasy = System.Single.Parse(element.m_Value);
+            fEasy = System.Single.Parse(element.m_Value, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         element = CData_ParameterConfig.GetInstance().GetValue_ByIndex("PVPPowerNormal");
         if (!element.m_bError)
         {
-            fNormal = System.Single.Parse(element.m_Value);
+            fNormal = System.Single.Parse(element.m_Value, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         element = CData_ParameterConfig.GetInstance().GetValue_ByIndex("PVPPowerHard");
