@@ -32,7 +32,7 @@ class EffectScaler
 			// factor.
 			if (effInfo[1] != "" && effInfo[1] != "0")
 			{
-				effScale = float.Parse(effInfo[1]);
+				effScale = float.Parse(effInfo[1], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			UpdateScaler(objRes, effScale);
 			
