@@ -913,7 +913,7 @@ namespace Game
                 if (ComFunc.isStringValued(effname))
                 {
                     if (cfgEffEle.m_HitEff[j].Length >= 2)
-                        EffectsPool.FreeEffect(cfgEffEle.m_HitEff[j][0], float.Parse(cfgEffEle.m_HitEff[j][1]));
+                        EffectsPool.FreeEffect(cfgEffEle.m_HitEff[j][0], float.Parse(cfgEffEle.m_HitEff[j][1], System.Globalization.CultureInfo.InvariantCulture));
                     UnLoadGeneralArtRes(effname);
                 }
             }
@@ -925,7 +925,7 @@ namespace Game
                     if (cfgEffEle.m_LayerEff < 1)
                     {
                         if (cfgEffEle.m_KeepEff[j].Length >= 2)
-                            EffectsPool.FreeEffect(cfgEffEle.m_KeepEff[j][0], float.Parse(cfgEffEle.m_KeepEff[j][1]));
+                            EffectsPool.FreeEffect(cfgEffEle.m_KeepEff[j][0], float.Parse(cfgEffEle.m_KeepEff[j][1], System.Globalization.CultureInfo.InvariantCulture));
                         UnLoadGeneralArtRes(effname);
                     }
                     else
@@ -934,7 +934,7 @@ namespace Game
                         {
                             string effnameMax = effname + i.ToString();
                             if (cfgEffEle.m_KeepEff[j].Length >= 2)
-                                EffectsPool.FreeEffect(effnameMax, float.Parse(cfgEffEle.m_KeepEff[j][1]));
+                                EffectsPool.FreeEffect(effnameMax, float.Parse(cfgEffEle.m_KeepEff[j][1], System.Globalization.CultureInfo.InvariantCulture));
                             UnLoadGeneralArtRes(effnameMax);
                         }
                     }
@@ -1132,33 +1132,33 @@ namespace Game
             for (int j = 0; j < ftStartEffect.Length; ++j)
             {
                 if (ftStartEffect[j].Length >= 2)
-                    EffectsPool.FreeEffect(ftStartEffect[j][0], float.Parse(ftStartEffect[j][1]));
+                    EffectsPool.FreeEffect(ftStartEffect[j][0], float.Parse(ftStartEffect[j][1], System.Globalization.CultureInfo.InvariantCulture));
                 UnLoadGeneralArtRes(ftStartEffect[j][0]);
             }
             for (int j = 0; j < cfgSkillEle.m_SkillLoopEffect.Length; ++j)
             {
                 if (cfgSkillEle.m_SkillLoopEffect[j].Length >= 2)
-                    EffectsPool.FreeEffect(cfgSkillEle.m_SkillLoopEffect[j][0], float.Parse(cfgSkillEle.m_SkillLoopEffect[j][1]));
+                    EffectsPool.FreeEffect(cfgSkillEle.m_SkillLoopEffect[j][0], float.Parse(cfgSkillEle.m_SkillLoopEffect[j][1], System.Globalization.CultureInfo.InvariantCulture));
                 UnLoadGeneralArtRes(cfgSkillEle.m_SkillLoopEffect[j][0]);
             }
             string[][] ftEffect = cfgSkillEle.m_SkillAttackEffect;
             for (int j = 0; j < ftEffect.Length; ++j)
             {
                 if (ftEffect[j].Length >= 2)
-                    EffectsPool.FreeEffect(ftEffect[j][0], float.Parse(ftEffect[j][1]));
+                    EffectsPool.FreeEffect(ftEffect[j][0], float.Parse(ftEffect[j][1], System.Globalization.CultureInfo.InvariantCulture));
                 UnLoadGeneralArtRes(ftEffect[j][0]);
             }
             for (int j = 0; j < cfgSkillEle.m_SkillLoopAttackEffect.Length; ++j)
             {
                 if (cfgSkillEle.m_SkillLoopAttackEffect[j].Length >= 2)
-                    EffectsPool.FreeEffect(cfgSkillEle.m_SkillLoopAttackEffect[j][0], float.Parse(cfgSkillEle.m_SkillLoopAttackEffect[j][1]));
+                    EffectsPool.FreeEffect(cfgSkillEle.m_SkillLoopAttackEffect[j][0], float.Parse(cfgSkillEle.m_SkillLoopAttackEffect[j][1], System.Globalization.CultureInfo.InvariantCulture));
                 UnLoadGeneralArtRes(cfgSkillEle.m_SkillLoopAttackEffect[j][0]);
             }
             string[][] ftBindEffect = cfgSkillEle.m_BindTargetEffect;
             for (int j = 0; j < ftBindEffect.Length; ++j)
             {
                 if (ftBindEffect[j].Length >= 2)
-                    EffectsPool.FreeEffect(ftBindEffect[j][0], float.Parse(ftBindEffect[j][1]));
+                    EffectsPool.FreeEffect(ftBindEffect[j][0], float.Parse(ftBindEffect[j][1], System.Globalization.CultureInfo.InvariantCulture));
                 UnLoadGeneralArtRes(ftBindEffect[j][0]);
             }
 
