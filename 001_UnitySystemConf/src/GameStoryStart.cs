@@ -35,13 +35,13 @@ class GameStoryStart : UIBasePanel
         {
             return;
         }
-        m_effectDelay = float.Parse(tm1.m_Value);
+        m_effectDelay = float.Parse(tm1.m_Value, System.Globalization.CultureInfo.InvariantCulture);
         CData_ParameterConfig_Element tm2 = CData_ParameterConfig.GetInstance().GetValue_ByIndex("LoginSceneDuration");
         if (tm2.GetError())
         {
             return;
         }
-        m_storyShowTm = float.Parse(tm2.m_Value);
+        m_storyShowTm = float.Parse(tm2.m_Value, System.Globalization.CultureInfo.InvariantCulture);
         m_uiGameStaoryStart.m_GameObject_PreAct.SetActive(false);
 
         PlayShowNumberEffect();
