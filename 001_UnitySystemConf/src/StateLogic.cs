@@ -873,7 +873,7 @@ public class StateLogic
                         // throws.
                         float fTm = 1f;
                         if (strList[i].Length >= 2)
-                            fTm = float.Parse(strList[i][1]);
+                            fTm = float.Parse(strList[i][1], System.Globalization.CultureInfo.InvariantCulture);
                         GameObject obj = StaticMethod.playEffectAtGobj(effPrefab, curStateAcc.enemy.gameObject, Quaternion.identity, fTm);
                         if (obj != null)
                         {
@@ -907,7 +907,7 @@ public class StateLogic
                     {
                         time = 1f;
                         if (curStateAcc.m_effectInfo.m_KeepEff[i].Length >= 2)
-                            time = float.Parse(curStateAcc.m_effectInfo.m_KeepEff[i][1]);
+                            time = float.Parse(curStateAcc.m_effectInfo.m_KeepEff[i][1], System.Globalization.CultureInfo.InvariantCulture);
                         GameObject obj = StaticMethod.playEffectAtGobj(effPrefab, curStateAcc.enemy.gameObject, Quaternion.identity, time);
                         if (curStateAcc.enemy.curHP <= 0.0)
                         {
@@ -1764,7 +1764,7 @@ public class StateLogic
                     if (effPrefab == null) continue;
                     time = 1.0f;
                     if (hitEff[i].Length >= 2)
-                        time = float.Parse(hitEff[i][1]);
+                        time = float.Parse(hitEff[i][1], System.Globalization.CultureInfo.InvariantCulture);
                     StaticMethod.playEffectAtGobj(effPrefab, curStateAcc.enemy.gameObject, Quaternion.identity, time);
                 }
             }
