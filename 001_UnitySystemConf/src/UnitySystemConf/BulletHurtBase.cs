@@ -38,7 +38,7 @@ public class BulletBase : BulletBaseObject
         float sc = 1.0f;
         if (!string.IsNullOrEmpty(att.attack_type[0][1]) && att.attack_type[0][1] != "0")
         {
-            sc = float.Parse(att.attack_type[0][1]);
+            sc = float.Parse(att.attack_type[0][1], System.Globalization.CultureInfo.InvariantCulture);
         }
         Vector3 bulletBornLogicPt = Vector3.zero;
         GameObject beffs = null;
