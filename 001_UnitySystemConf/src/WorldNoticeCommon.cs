@@ -41,7 +41,7 @@ class WorldNoticeCommon:BaseWorldNotice
         CData_ParameterConfig_Element ele = CData_ParameterConfig.GetInstance().GetValue_ByIndex("SysNoticeSpaceTime");
         if (!ele.GetError())
         {
-            m_GapTm = float.Parse(ele.m_Value);
+            m_GapTm = float.Parse(ele.m_Value, System.Globalization.CultureInfo.InvariantCulture);
         }
 
 
