@@ -45,7 +45,7 @@ class WorldNoticeGlobal : BaseWorldNotice
         CData_ParameterConfig_Element ele = CData_ParameterConfig.GetInstance().GetValue_ByIndex("SysNoticeSpaceTime");
         if (!ele.GetError())
         {
-            m_GapTm = float.Parse(ele.m_Value);
+            m_GapTm = float.Parse(ele.m_Value, System.Globalization.CultureInfo.InvariantCulture);
         }
 
 
