@@ -332,6 +332,11 @@ public class PvPTests
 			string reports = game.WaitForScreen(10, "UI_UnionPvPWarDateInfo/m_uipos/m_Label_UnionName  UILabel  Ravens", "UI_UnionPvPWarDateInfo/m_uipos/m_Label_PlayerName  UILabel  Brann");
 			Assert.Matches(@"m_Label_WarTime1  UILabel  1h2\dmin\d+s ago  ", reports);
 			Assert.Equal(new byte[] { 1 }, Body(game, 1215));
+			// a smaller rank number is better: Ravens' report (rank 3 to 2) is a win, Wolves' (2 to 4) a loss
+			const string Row = "UI_UnionPvPWarDateInfo/m_uipos/";
+			string[] rows = reports.Split(Row + "m_Label_Dec3");
+			Assert.Contains(Row + "m_Sprite_Win", rows.Single(r => r.Contains(Row + "m_Label_UnionName  UILabel  Ravens")));
+			Assert.DoesNotContain(Row + "m_Sprite_Win", rows.Single(r => r.Contains(Row + "m_Label_UnionName  UILabel  Wolves")));
 			// a report's line-up: Brann's two heroes, his power and union
 			game.Exec("click m_Sprite_bg1#1");
 			string lineUp = game.WaitForScreen(10, "UI_PvPMoreHeroCheckList/GameObject_pos/m_Label_PlayerName  UILabel  Brann", "m_Label_AllPowerValue  UILabel  7600");
