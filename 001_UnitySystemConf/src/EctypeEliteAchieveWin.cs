@@ -189,7 +189,7 @@ class EctypeEliteAchieveWin : UIBasePanel
 
             m_UIInfo.m_ChallengeCon.gameObject.SetActive(true);
             nConditions = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(m_PassID).m_Condition;
-            m_curTime = new float[nConditions.Length];
+            m_curTime = new float[System.Math.Min(nConditions.Length, m_ConGou1.Length)];
 
             for (int i = 0; i < m_LableConditions.Length; i++)
             {
@@ -199,7 +199,7 @@ class EctypeEliteAchieveWin : UIBasePanel
                 }
             }
 
-            // m_ConGou1 has three entries, so a stage with more than three conditions throws here.
+            // Only as many conditions as m_ConGou1's three ticks are shown.
             for (int i = 0; i < m_curTime.Length; i++)
             {
                 m_ConGou1[i].fillAmount = 0;
