@@ -498,6 +498,9 @@ public class PvPTests
 			// Aria's team taken off; the push puts it on the Middle Keep
 			game.Exec("click " + Post + "m_Button_DelTeam#2");
 			Assert.Equal(new byte[] { 0x22, 0x4E, 0, 0, 0, 0, 1 }, Await(game, 1250));
+			// its post left empty shows none of her heroes: only the player's team's head stays
+			string freed = game.WaitForScreen(10, "UI_UnionPvPFinalMap/m_uipos/m_Label_MapAddNum  UILabel  1");
+			Assert.Single(Regex.Matches(freed, Regex.Escape(Post + "m_GameObject_HeroPos/heroParent/UI_HeroHead2/m_Hero_HeadIcon")));
 			game.Exec("click UI_UnionPvPFinalMap/m_uipos/m_CloseButton");
 			game.WaitForScreen(10, "m_GameObject_WarMapPos1/UI_UnionPvPFinalMapInfo/m_uipos/m_Label_MapLastNum  UILabel  3", Area0 + "m_Label_MapLastNum  UILabel  2");
 
