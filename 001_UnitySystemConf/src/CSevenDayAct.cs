@@ -1477,9 +1477,9 @@ internal class CSevenDayAct : UIBasePanel
         int nMin = -ts.Minutes;
         int nSec = -ts.Seconds;
         int nDay = -ts.Days;
-        // A negative seconds part means the end has passed; the label then shows 0 and the rest is
+        // A positive span means the end has passed; the label then shows 0 and the rest is
         // skipped.
-        if (nSec < 0)
+        if (ts.TotalSeconds > 0)
         {
             m_UIinfo.m_Label_7dayTimeLeft.text = "0";
             return;
