@@ -340,9 +340,9 @@ internal class UI_HeroLuckDraw : UIBasePanel
 		int second = -ts.Seconds;
 		int day = -ts.Days;
 		
-		// Once the end time has passed, the seconds part turns negative and both labels show "0"
-		// in place of a countdown.
-		if(second <0)
+		// Once the end time has passed, the span turns positive and both labels show "0" in place
+		// of a countdown.
+		if(ts.TotalSeconds > 0)
 		{
 			heroLuckDraw.m_Label_HotHeroTipEndTime_Out.text = "0";
 			heroLuckDraw.m_Label_HotHeroTipEndTime.text = "0";
