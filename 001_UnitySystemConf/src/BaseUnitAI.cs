@@ -2014,7 +2014,7 @@ public class BaseUnitAI : BaseUnitAIBase
                         {
                             // Each entry is [effect name, scale]. The scale is parsed as a float,
                             // and a malformed entry throws.
-                            GameObject go = EffectsPool.newEffect(startEff[k][0], float.Parse(startEff[k][1]), bulletHurt.m_vLogicDest);
+                            GameObject go = EffectsPool.newEffect(startEff[k][0], float.Parse(startEff[k][1], System.Globalization.CultureInfo.InvariantCulture), bulletHurt.m_vLogicDest);
                             if (null != go)
                             {
                                 go.transform.position = bulletHurt.m_vLogicDest;
@@ -3768,7 +3768,7 @@ public class BaseUnitAI : BaseUnitAIBase
         float rs         = 1f;
         if (effInfo.Length >= 2)
         {
-            rs           = float.Parse(effInfo[1]);
+            rs           = float.Parse(effInfo[1], System.Globalization.CultureInfo.InvariantCulture);
         }
         GameObject eff0  = StaticMethod.playEffectAtGobj(prof, dstobj, rot, rs);
         if (eff0 == null)
