@@ -61,7 +61,7 @@ public class BossFightBase : MonoBehaviour {
 		CData_ParameterConfig_Element Ele = CData_ParameterConfig.GetInstance().GetValue_ByIndex("BeatgameTime");
 		if (!Ele.GetError()) {
 			if (!string.IsNullOrEmpty(Ele.m_Value)) {
-				beatingTime = float.Parse(Ele.m_Value);
+				beatingTime = float.Parse(Ele.m_Value, System.Globalization.CultureInfo.InvariantCulture);
 			}
 		}
 	}
