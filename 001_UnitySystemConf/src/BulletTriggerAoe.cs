@@ -92,7 +92,7 @@ public class BulletTriggerAoe : BulletHurt
                 {
                     // The bullet type text must parse as a float; any value above 0.05 marks a
                     // parabolic bullet.
-                    m_BulType = float.Parse(ratt.bulletType);
+                    m_BulType = float.Parse(ratt.bulletType, System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 //子弹逻辑上的朝向              
@@ -101,7 +101,7 @@ public class BulletTriggerAoe : BulletHurt
                     // Despite its name this value is the flight time, distance over speed, which
                     // is passed on to the parabola mover.
                     float speed = Vector3.Distance(m_vLogicPt, m_vLogicDest) / bullet.bulletAttribute.m_MoveSpeed;
-                    ParabolaMove(this.gameObject, bullet_tg_type, float.Parse(ratt.bulletType), speed, selfObject.GetComponent<BaseUnitAI>().myTeam);
+                    ParabolaMove(this.gameObject, bullet_tg_type, float.Parse(ratt.bulletType, System.Globalization.CultureInfo.InvariantCulture), speed, selfObject.GetComponent<BaseUnitAI>().myTeam);
                     m_comPara = GetComponent<CParabolaMove>();
                     if (m_comPara != null)
                     {
@@ -274,7 +274,7 @@ public class BulletTriggerAoe : BulletHurt
                         // second value, which must parse as a float.
                         if (ratt.SummonBornEff[0].Length >= 2)
                         {
-                            szt = float.Parse(ratt.SummonBornEff[0][1]);
+                            szt = float.Parse(ratt.SummonBornEff[0][1], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         btAI2.SummonBornEffSc = szt;
                         GameObject obj2 = (GameObject)GameObject.Instantiate(btAI2.SummonBornEff, dst, Quaternion.identity);
@@ -704,7 +704,7 @@ public class BulletTriggerAoe : BulletHurt
             
             // The second field of each entry must parse as a float; it is passed on as the
             // effect's time.
-            float ttmlf = float.Parse(eff.bot_eff[i][1]);
+            float ttmlf = float.Parse(eff.bot_eff[i][1], System.Globalization.CultureInfo.InvariantCulture);
                           
             UnitySystemConf.PosEff hitPos = ((UnitySystemConf.PartoceSystemManagerBase)pfx).EffPosSet;
             Vector3 tgEffPos = BaseUnitAI.PosDef2Pos(hitPos, target.GetComponent<BaseUnitAI>(), Vector3.zero);
@@ -750,7 +750,7 @@ public class BulletTriggerAoe : BulletHurt
                 continue;
             }
 
-            float ttmlf = float.Parse(eff.bot_eff[i][1]);
+            float ttmlf = float.Parse(eff.bot_eff[i][1], System.Globalization.CultureInfo.InvariantCulture);
 
             Quaternion quat = Quaternion.identity;
             BaseUnitAI sfAI = selfObject.GetComponent<BaseUnitAI>();
@@ -797,7 +797,7 @@ public class BulletTriggerAoe : BulletHurt
                 continue;
             }
 
-            float ttmlf = float.Parse(eff.bot_eff[i][1]);
+            float ttmlf = float.Parse(eff.bot_eff[i][1], System.Globalization.CultureInfo.InvariantCulture);
 
             UnitySystemConf.PosEff hitPos = ((UnitySystemConf.PartoceSystemManagerBase)pfx).EffPosSet;
             // The position comes from tg, so every unit in the list gets its effect at its own
