@@ -210,7 +210,7 @@ public class CData_MonsterModle : CData_VirBase
                 if (str_FieldType == "" && str_FieldName == "") rowIndex++;       //客户端处理，直接忽略多余列
                 if (rowIndex > table[1].Length) continue;   //默认向下兼容，不再有客户端处理多项处理
                 str_Data = table[line][rowIndex];
-                info.m_CraneScale = float.Parse(str_Data);
+                info.m_CraneScale = float.Parse(str_Data, System.Globalization.CultureInfo.InvariantCulture);
                 rowIndex++;
                 //Reserve reserve
                 str_FieldType = table[1][rowIndex];
