@@ -683,7 +683,7 @@ internal class CUnionBuild : UIBasePanel
             CData_ParameterConfig_Element element = CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionDayMatchEndTime");
             if (!element.GetError())
             {
-                num2 = float.Parse(element.m_Value);
+                num2 = float.Parse(element.m_Value, System.Globalization.CultureInfo.InvariantCulture);
             }
             // In the evening phase on Friday, the hour is compared against the configured daily
             // match end hour. The value stays 0 when the config row is missing, and then all of
