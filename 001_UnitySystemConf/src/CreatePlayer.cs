@@ -47,7 +47,7 @@ class CreatePlayer : UIBasePanel
         }
         // The gender switch cooldown comes from config; without that entry the default of 1.5
         // seconds stays.
-        m_gapTm = float.Parse(param.m_Value);
+        m_gapTm = float.Parse(param.m_Value, System.Globalization.CultureInfo.InvariantCulture);
     }
 
     protected override void ActiveComplete()
