@@ -1268,7 +1268,7 @@ class MapFrame : UIBasePanel
                     //change shader
                     BetterCreater.resetShaderByCfg(monster, int.Parse(animList[0]));
                 }
-                monster.transform.localScale = ((GameObject)obj).transform.localScale * float.Parse(animList[1]);
+                monster.transform.localScale = ((GameObject)obj).transform.localScale * float.Parse(animList[1], System.Globalization.CultureInfo.InvariantCulture);
                 if (animList[3] != "0")
                 {
                     StaticMethod.ModelAction(monster, animList[2]);
