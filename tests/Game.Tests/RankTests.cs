@@ -10,7 +10,11 @@ public class RankTests
 {
 	static GameRun InTheCity(string scriptFile)
 	{
-		string script = scriptFile == null ? null : File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", scriptFile));
+		return LoggedIn(scriptFile == null ? null : File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", scriptFile)));
+	}
+
+	static GameRun LoggedIn(string script)
+	{
 		GameRun game = new GameRun(script);
 		game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
 		game.Exec("click m_uipos/m_Button_Close");
@@ -85,12 +89,8 @@ public class RankTests
 		// the union battle's ranks (1241 type 1) answered as such
 		string script = File.ReadAllText(Path.Combine(GameRun.Repo, "stubs", "GameServer", "union.script")).Replace("on 1241: 5159 Byte:2", "on 1241 @0=2: 5159 Byte:2")
 			+ "\non 1241 @0=1: 5159 Byte:1 UInt:12000 UShort:1 UInt:1703 Byte:3 Byte:3 UInt:15000 Str22:Ravens Str22:Corin\n";
-		using (GameRun game = new GameRun(script))
+		using (GameRun game = LoggedIn(script))
 		{
-			game.WaitForScreen(60, "m_Label_ServerName  UILabel  Server 1");
-			game.Exec("click m_uipos/m_Button_Close");
-			game.Exec("click m_Button_Guest");
-			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
 			game.Exec("click m_Button_ArmyGroup");
 			game.WaitForScreen(10, "UI_UnionBuild/m_uipos/m_Label_UnionName  UILabel  Lions");
 			game.Exec("click m_Button_Top10");
