@@ -434,12 +434,13 @@ public class Packet
             value = string.Empty;
         }
         short len = (short)(Encoding.UTF8.GetByteCount(value) + 1);
+        EnsureCapacity(len + 2);
         PutShort(len);
         byte[] strbyte = new byte[len];
         byte[] strbytes = Encoding.UTF8.GetBytes(value);
         strbytes.CopyTo(strbyte, 0);
-        // There is no EnsureCapacity call before this copy, so the buffer must already hold len
-        // more bytes at pos.
+        // EnsureCapacity above reserved the length prefix and len more bytes, so the buffer
+        // already holds len more bytes at pos.
         Array.Copy(strbyte, 0, buffer, pos, strbyte.Length);
         pos += strbyte.Length;
         if (size < pos) size = pos;
@@ -455,6 +456,7 @@ public class Packet
             value = string.Empty;
         }
         short len = (short)(Encoding.UTF8.GetByteCount(value));
+        EnsureCapacity(len + 2);
         PutShort(len);
         byte[] strbyte = new byte[len];
         byte[] strbytes = Encoding.UTF8.GetBytes(value);
