@@ -332,9 +332,9 @@ public class UIMainCity : MonoBehaviour
 			return;
 		}
 		Ray ray = main3DCamera.ScreenPointToRay(Input.mousePosition);
-		// The mask argument is a layer index rather than a bitmask, and the distance is limited to
+		// The mask argument is a bitmask built from the layer index, and the distance is limited to
 		// 9 units.
-		if (Physics.Raycast(ray, out RaycastHit hitInfo, 9f, LayerMask.NameToLayer("Player")) && hitInfo.transform != null)
+		if (Physics.Raycast(ray, out RaycastHit hitInfo, 9f, 1 << LayerMask.NameToLayer("player")) && hitInfo.transform != null)
 		{
 			RoleAnimation component = hitInfo.transform.gameObject.GetComponent<RoleAnimation>();
 			// A new talk starts only when the role has not been touched and has no running bubble.
