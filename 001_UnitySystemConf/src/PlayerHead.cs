@@ -292,6 +292,11 @@ class PlayerHead : UIBasePanel
                             // reuses it instead of creating a duplicate.
                             if (!ClearQuiltydic.ContainsKey(iter.m_HeadID))
                             {
+                                if (NoClearQuiltydic.ContainsKey(iter.m_HeadID))
+                                {
+                                    NoClearQuiltydic[iter.m_HeadID].SetActive(false);
+                                    NoClearQuiltydic.Remove(iter.m_HeadID);
+                                }
                                 GameObject QualityObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PlayerHeadQuality, m_PlayerHeadInfo.m_UI_HeadQualityPos1);
                                 mUI_PlayerHeadQualityUI = QualityObj.GetComponent<UI_PlayerHeadQualityUI>();
                                 mUI_PlayerHeadQualityUI.m_Label_Qualitydoc.text = "LabelHeadQualityPosID" + iter.m_HeadID.ToString();
@@ -323,6 +328,11 @@ class PlayerHead : UIBasePanel
                         {
                             if (!ClearQuiltydic.ContainsKey(iter.m_HeadID))
                             {
+                                if (NoClearQuiltydic.ContainsKey(iter.m_HeadID))
+                                {
+                                    NoClearQuiltydic[iter.m_HeadID].SetActive(false);
+                                    NoClearQuiltydic.Remove(iter.m_HeadID);
+                                }
                                 GameObject HeadObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PlayerHeadQuality, m_PlayerHeadInfo.m_UI_HeadQualityPos1);
                                 mUI_PlayerHeadQualityUI = HeadObj.GetComponent<UI_PlayerHeadQualityUI>();
                                 mUI_PlayerHeadQualityUI.m_Label_Qualitydoc.text = "LabelHeadQualityPosID" + iter.m_HeadID.ToString();
@@ -811,6 +821,7 @@ class PlayerHead : UIBasePanel
     private void OnBtnRealTimeShadowSet(GameObject go)
     {
         m_bRealTimeShadowON = !m_bRealTimeShadowON;
+        PreformanceStrategy.Instance.m_bRealTimeShadowON = m_bRealTimeShadowON;
         SetSystemState();
         PreformanceStrategy.Instance.SetPreformanceLv((ePreformanceLv)m_nRunEffect);
     }
