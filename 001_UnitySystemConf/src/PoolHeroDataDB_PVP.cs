@@ -49,10 +49,11 @@ public class PoolHeroDataDB_PVP
         //获得宝物信息列表
         byte butListCount1 = pack.GetByte();
         {
+            s_AccountInfo.m_vecTreasure.Clear();
             for (int j = 0; j < butListCount1; j++)
             {
-                // m_vecTreasure is appended to without clearing, so calling unPack twice on one
-                // object accumulates treasures.
+                // m_vecTreasure is cleared before this loop, so calling unPack twice on one
+                // object does not accumulate treasures.
                 s_AccountInfo.m_vecTreasure.Add(pack.GetByte());
             }
         }
