@@ -66,6 +66,11 @@ public class Revision {
             }
             curVersion = GetPreRevision(curVersion);
             revisionDict.TryGetValue(curVersion, out startRevisionData);
+            if (startRevisionData == null)
+            {
+                fs.Clear();
+                break;
+            }
             startRevisionData.bUpgrade = false;
             fs.Add(startRevisionData);
         }
