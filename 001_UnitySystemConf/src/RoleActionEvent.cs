@@ -145,9 +145,9 @@ public class RoleActionEvent : MonoBehaviour {
         {
             if (null != m_RoleArray[i])
             {
-                // Comparing a component with a GameObject uses the Unity Object equality; this
-                // check decides which entry keeps running.
-                if (!(m_AttackObj != null && m_AttackObj == m_RoleArray[i]))
+                // Comparing the attacker with each role's game object uses the Unity Object equality;
+                // this check decides which entry keeps running.
+                if (!(m_AttackObj != null && m_AttackObj == m_RoleArray[i].gameObject))
                 {
                     OnRoleAction(m_RoleArray[i].gameObject, false);
                 }
@@ -191,7 +191,7 @@ public class RoleActionEvent : MonoBehaviour {
             {
                 if (null != m_RoleArray[i])
                 {
-                    if (!(m_AttackObj != null && m_AttackObj == m_RoleArray[i]))
+                    if (!(m_AttackObj != null && m_AttackObj == m_RoleArray[i].gameObject))
                     {
                         m_RoleArray[i].GetComponent<BaseUnitAI>().isTouchSkillState = false;
                         OnRoleAction(m_RoleArray[i].gameObject, true);
