@@ -134,9 +134,6 @@ public class RoleAnimation : MonoBehaviour
 
 	public void PlayOneTime()
 	{
-		// Stops the idle loop so the tapped action is not overridden. PlayNext restarts the loop
-		// after the clip's length.
-		base.StopAllCoroutines();
 		// touchCnt stays 1 for 3 s after a tap and is then cleared by ResetUpdateState.
 		this.touchCnt = 1;
 		base.Invoke("ResetUpdateState", 3f);
@@ -147,6 +144,9 @@ public class RoleAnimation : MonoBehaviour
 		}
 		if (!base.gameObject.animation.IsPlaying(text) && base.gameObject.animation[text])
 		{
+			// Stops the idle loop so the tapped action is not overridden. PlayNext restarts the loop
+			// after the clip's length.
+			base.StopAllCoroutines();
 			base.gameObject.animation[text].wrapMode = WrapMode.Once;
 			base.gameObject.animation.Play(text);
 			base.Invoke("PlayNext", base.gameObject.animation[text].length);
@@ -244,7 +244,7 @@ public class RoleAnimation : MonoBehaviour
 			base.gameObject.animation[animation].wrapMode = mode;
 			base.gameObject.animation.Play(animation);
 		}
-		else
+		else if (base.gameObject.animation[animation])
 		{
 			base.gameObject.animation.Stop();
 			base.gameObject.animation[animation].wrapMode = mode;
@@ -300,7 +300,7 @@ public class RoleAnimation : MonoBehaviour
 		base.CancelInvoke("PlayIdle");
 		// The special clip loops loopCnt times, then the plain idle is played once, and the cycle
 		// repeats.
-		this.PlaySpecialAnimation(this.idle, this.special);
+		this.PlaySpecialAnimation(this.special, this.idle);
 	}
 
 	public void PlaySpecialAnimation(string mainSpecialIdle, string mainIdle)
@@ -329,8 +329,12 @@ public class RoleAnimation : MonoBehaviour
 			{
 				base.gameObject.animation[mainIdle].wrapMode = WrapMode.Once;
 				base.gameObject.animation.CrossFade(mainIdle);
+				yield return new WaitForSeconds(base.gameObject.animation[mainIdle].length);
 			}
-			yield return new WaitForSeconds(base.gameObject.animation[mainIdle].length);
+			else
+			{
+				yield return null;
+			}
 		}
 	}
 }
