@@ -35,6 +35,7 @@ public class SceneLoadingShow : MonoBehaviour {
 				{
 					ILog.Debug("vallanor try again LoadScene");
 				
+					m_eSDlSt = eSceneDownLoadState.eSDLSt_Start;
 					StartCoroutine(LoadScene());
 				}
 			}
