@@ -218,8 +218,11 @@ public class SdkConector : MonoBehaviour
     	ILog.Warn("LoginResultSuccess");
 
         // Cleared before parsing, so a short message never leaves the previous account's ids
-        // behind.
-        g_strGameUid = string.Empty;
+        // behind. A bind request keeps the current game uid.
+        if (!g_IsBindAccount)
+        {
+            g_strGameUid = string.Empty;
+        }
         g_strReqBindGameUid = string.Empty;
         g_strReqBindToken = string.Empty;
 
@@ -334,9 +337,10 @@ public class SdkConector : MonoBehaviour
 	
 	void ForcedLogout()
 	{
-        // FindGameObjectWithTag returns null when no object has the tag, and GetComponent is then
-        // called on that null.
-        UIMainCity uiMainCity = GameObject.FindGameObjectWithTag("MainCityLogic").GetComponent<UIMainCity>();
+        // FindGameObjectWithTag returns null when no object has the tag, and no main city data is
+        // then cleared.
+        GameObject mainCityObj = GameObject.FindGameObjectWithTag("MainCityLogic");
+        UIMainCity uiMainCity = mainCityObj != null ? mainCityObj.GetComponent<UIMainCity>() : null;
         if (uiMainCity != null)
         {
             uiMainCity.ClearData();
@@ -428,8 +432,8 @@ public class SdkConector : MonoBehaviour
     void ChangeSubNOSucceedNotification(string msg)
     {
         LoginServer loginServer = Mgr.UI.GetFrame(FrameID.FRAME_LOGINSERVER) as LoginServer;
-        // There is no null check here, unlike LoginResultSuccess and LogoutSuccess.
-        if (!loginServer.Actived)
+        // A missing frame is treated as inactive, as in LoginResultSuccess and LogoutSuccess.
+        if (loginServer == null || !loginServer.Actived)
         {
             //发送登出消息
             C2SMsgReqLogout reqMsg = new C2SMsgReqLogout();
