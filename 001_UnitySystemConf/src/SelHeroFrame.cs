@@ -150,7 +150,8 @@ class SelHeroFrame : UIBasePanel
 	
 	private void OnBtnBack(GameObject go)
 	{
-		DeActive();
+		if(CPVPEnter.Instance().m_nPVPActTyp != (int)PVPActType.PVPRankDef)
+			DeActive();
 		MusicPlayer.StartPlayMusic (CTools.Instance().GetMusicNameByType(BtnMusicType.BtnMusic_back), false, 1, true);
 		// A PVP mode of -1 means a stage (PVE) entry. Back then returns to the screen that matches
 		// the stage type.
@@ -211,6 +212,7 @@ class SelHeroFrame : UIBasePanel
 				// Leaving ranked defence through Back still saves and applies the current team,
 				// through PVPDefenceConfirm.
 				PVPDefenceConfirm(null);
+				DeActive();
 			}
 				break;
 			default:
@@ -979,9 +981,8 @@ class SelHeroFrame : UIBasePanel
 		{
 			if(item.m_state == HeroIconProp.HeroState.NoSelected && item.Config.m_Pose == pos)
 			{
-				// For the main hero HeroIconFrame is null, so it is touched only in the non-grey
-				// branch, which checks for null.
-				if(heroCounter >= 3)
+				// For the main hero HeroIconFrame is null, so both branches check for null.
+				if(heroCounter >= 3 && item.HeroIconFrame != null)
 					item.HeroIconFrame.m_Hero_HeadIcon.color = Color.grey;
 				else if(item.HeroIconFrame != null)
 				{
@@ -1983,6 +1984,9 @@ class SelHeroFrame : UIBasePanel
 					battleHeroList.Add(battleHero);
 				}
 				
+				// Owned heroes get their only set here; helper entries are refilled below.
+				OnInitHeroSkillInfo();
+				
 				//助战英雄没有玩家数据，按配置生成技能
 				for(int i = 0; i < battleHeroList.Count; i++)
 				{
@@ -1995,7 +1999,7 @@ class SelHeroFrame : UIBasePanel
 					}
 					
 					// Heroes the player owns are skipped here and get their skills from
-					// OnInitHeroSkillInfo below. This loop fills skills only for helpers, from the
+					// OnInitHeroSkillInfo above. This loop fills skills only for helpers, from the
 					// stage's helper config.
 					if(keyInheroInfo != null)
 						continue;
@@ -2041,6 +2045,7 @@ class SelHeroFrame : UIBasePanel
 					keyInheroInfo.m_heroSkills = skillLevels;
 					keyInheroInfo.m_ucRelationLevel = relations;
 					keyInheroInfo.m_uiSkillID = (uint)heroConfig.m_UseSkill;
+					battleHeroList[i].listSkil.Clear();
 					
 					for(int idx = 0; idx < heroConfig.m_BornSkill.Length; idx++)
 					{
@@ -2083,9 +2088,6 @@ class SelHeroFrame : UIBasePanel
 					}
 				}
 				
-				// This runs after the helper loop, so the helper entries already hold skills and
-				// receive a second set here. Owned heroes get their only set here.
-				OnInitHeroSkillInfo();
 			}
 				
 			if(-1 == CPVPEnter.Instance().m_nPVPActTyp)
