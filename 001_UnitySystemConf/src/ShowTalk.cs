@@ -210,6 +210,10 @@ class ShowTalk : UIBasePanel
             mUITalk.m_RightModelOutPos.SetActive(eOldTalk.m_ModelPos == 2);
             SetAnimPlayByGroup(eOldTalk, 1);
         }
+        else
+        {
+            OnFinished();
+        }
     }
     public void SetAnimPlayByGroup(CData_Talk_Element eTalk, int group)
     {
