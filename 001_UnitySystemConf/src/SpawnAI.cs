@@ -85,8 +85,8 @@ public class SpawnAI : MonoBehaviour
         while (true)
         {
             int heroid = 0;
-            // Stops once index passes AICnt; index is never reset here, so a later run starts
-            // where this one stopped.
+            // Stops once index passes AICnt; index is only reset by ClearData, so a later run
+            // without it starts where this one stopped.
             if (index > AICnt)
             {
                 StopCoroutine("ToSpawningAI");
@@ -185,11 +185,12 @@ public class SpawnAI : MonoBehaviour
  
 
     /// <summary>
-    /// Stops spawning and destroys every spawned model; index and AICnt are left as they are.
+    /// Stops spawning and destroys every spawned model; index is reset and AICnt is left as it is.
     /// </summary>
     public void ClearData()
     {
         StopAllCoroutines();
+        index = 1;
         foreach (GameObject go in m_RunHero)
         {
             Destroy(go);
