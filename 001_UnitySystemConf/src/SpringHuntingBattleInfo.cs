@@ -104,7 +104,7 @@ internal class SpringHuntingBattleInfo : UIBasePanel
         // Only the last entry of m_MonsterCfg is looked up.
         int num = valueByEctypeID.m_MonsterCfg[valueByEctypeID.m_MonsterCfg.Length - 1];
         CData_EctypeMonster_Element valueByIndex = CData_EctypeMonster.GetInstance().GetValue_ByIndex(num);
-        mgoEnemy = CreateEnemyIcon(valueByIndex);
+        mgoEnemy = CreateEnemyIcon(valueByIndex) ?? new List<GameObject>();
         GameObject gameObject2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
         gameObject2.AddComponent<UIEquipPro>();
         mgoReward = CreateRewardItemIcon(valueByEctypeID);
@@ -203,7 +203,7 @@ internal class SpringHuntingBattleInfo : UIBasePanel
                 GameObject go = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_MonsterHead, this.muiBattleInfo.m_EnemyLineup);
                 if (!go)
                 {
-                    return null;
+                    return DiscardHeads(lists, go);
                 }
                 go.AddComponent<UIMonsterhead>();
                 go.transform.localScale = Vector3.one;
@@ -211,12 +211,12 @@ internal class SpringHuntingBattleInfo : UIBasePanel
                 UI_MonsterHeadUI ui = go.GetComponent<UI_MonsterHeadUI>();
                 if (!ui)
                 {
-                    return null;
+                    return DiscardHeads(lists, go);
                 }
                 CData_Monster_Element monster = CData_Monster.GetInstance().GetValue_ByID(pVEClientShowMonsterByPassID[i]);
                 if (monster.GetError())
                 {
-                    return null;
+                    return DiscardHeads(lists, go);
                 }
                 // Hurt is counted in units of m_PercentBase; with a base of 10000 and 2500 hurt
                 // the bar shows 0.75.
@@ -228,7 +228,7 @@ internal class SpringHuntingBattleInfo : UIBasePanel
                 CData_MonsterModle_Element element3 = CData_MonsterModle.GetInstance().GetValue_ByModleID(monster.m_ModleID);
                 if (element3.GetError())
                 {
-                    return null;
+                    return DiscardHeads(lists, go);
                 }
                 string str = string.Empty;
                 // The head picture name picks the atlas. If neither pattern matches, no atlas is
@@ -269,6 +269,19 @@ internal class SpringHuntingBattleInfo : UIBasePanel
             }
         }
         return lists;
+    }
+
+    private static List<GameObject> DiscardHeads(List<GameObject> heads, GameObject current)
+    {
+        foreach (GameObject head in heads)
+        {
+            UnityEngine.Object.Destroy(head);
+        }
+        if (current)
+        {
+            UnityEngine.Object.Destroy(current);
+        }
+        return null;
     }
 
     public void OnCloseButtonClicked(GameObject go)
