@@ -47,9 +47,10 @@ public class StateBase
 
     public StateBase Clone()
     {
-        // A shallow copy, so arrays such as changeRecord and all object references stay shared
-        // with the source.
+        // A shallow copy, so object references stay shared with the source; changeRecord is
+        // given its own copy.
         StateBase me = (StateBase)this.MemberwiseClone();
+        me.changeRecord = (float[])this.changeRecord.Clone();
         // Each clone gets its own fresh, empty effect lists, so clearing or hiding a clone's
         // effects leaves the source's alone.
         me.hitEffobj = new System.Collections.Generic.List<GameObject>();
