@@ -770,6 +770,8 @@ public class StateController : MonoBehaviour
         // same exclude object.
         foreach (RoleStates gos in m_RoleStates)
         {
+            if (gos == null)
+                continue;
             foreach (StateBase sb in gos.stateList)
             {
                 // States whose caster or target is the excluded object keep playing their effects.
@@ -807,6 +809,8 @@ public class StateController : MonoBehaviour
 
         foreach (RoleStates gos in m_RoleStates)
         {
+            if (gos == null)
+                continue;
             foreach (StateBase sb in gos.stateList)
             {
                 if (excludeObj != null && (sb.player.gameObject == excludeObj || sb.enemy.gameObject == excludeObj))
