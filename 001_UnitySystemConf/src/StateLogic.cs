@@ -1493,7 +1493,7 @@ public class StateLogic
 
         List<StateBase> stateList = curStateAcc.enemy.GetComponent<RoleStates>().stateList;
 
-        if (stateList.Count == 0)
+        if (stateList.Count == 0 || curStateAcc.m_effectInfo.m_OperEnum == 14)
         {
             // An operation-14 effect is held in state_14_Auto instead of stateList.
             if (curStateAcc.m_effectInfo.m_OperEnum == 14)
@@ -1640,10 +1640,11 @@ public class StateLogic
 
             if (canDel)
             {
-                // Indices were collected before removal. Each StateOut shortens stateList, so
-                // later stored indices can point at different entries.
-                for (int i = 0; i < delStates.Count; ++i)
-                    StateOut(stateList[delStates[i]]);
+                // Indices were collected before removal. The entries are taken first, because
+                // each StateOut shortens stateList and later stored indices would shift.
+                List<StateBase> delObjs = delStates.ConvertAll(idx => stateList[idx]);
+                for (int i = 0; i < delObjs.Count; ++i)
+                    if (stateList.Contains(delObjs[i])) StateOut(delObjs[i]);
             }
         }//存储御剑术
     }
@@ -1679,9 +1680,9 @@ public class StateLogic
             {
                 if (curStateAcc.m_effectInfo.m_OperAttrID == "curHP")
                 {
-                    // A shield takes ticks to HP whenever haveProtect is set, with no attack-type
-                    // filter here.
-                    if (curStateAcc.enemy.GetComponent<RoleStates>().haveProtect)
+                    // A shield matching the attack type, or an all-type shield, takes ticks to HP
+                    // while one is left.
+                    if (curStateAcc.enemy.GetComponent<RoleStates>().haveProtect && GetProtect(curStateAcc).Count > 0)
                     {
                         DeductProtect(curStateAcc);
                     }
@@ -1822,6 +1823,7 @@ public class StateLogic
                     if (stateList[j].m_effectInfo.m_EffType == interType[i])
                     {
                         StateOut(stateList[j]);
+                        j--;
                     }
                 }
             }
@@ -1836,6 +1838,7 @@ public class StateLogic
                     if (stateList[j].effectID == skill[i])
                     {
                         StateOut(stateList[j]);
+                        j--;
                     }
                 }
             }
@@ -2518,6 +2521,7 @@ public class StateLogic
             if (state[j].protect > hurt)
             {
                 state[j].protect -= hurt;
+                hurt = 0;
                 break;
             }
             else
