@@ -399,9 +399,17 @@ public class StaticMethod : MonoBehaviour
     {
         // Any running sequence is stopped first, so that two chains do not fight over the same
         // Animation.
-        tar.StopCoroutine("PlayNextAnimation");
-        tar.StartCoroutine(PlayNextAnimation(ani, animationName));
+        IEnumerator running;
+        if (s_AnimChains.TryGetValue(tar, out running) && running != null)
+        {
+            tar.StopCoroutine(running);
+        }
+        IEnumerator chain = PlayNextAnimation(ani, animationName);
+        s_AnimChains[tar] = chain;
+        tar.StartCoroutine(chain);
     }
+
+    private static Dictionary<MonoBehaviour, IEnumerator> s_AnimChains = new Dictionary<MonoBehaviour, IEnumerator>();
 
     private static IEnumerator PlayNextAnimation(Animation ani, string[] animationName)
     {
@@ -2028,7 +2036,7 @@ public class StaticMethod : MonoBehaviour
                     {
                         IsRed = true;
                     }
-                    else if (oldday != systime.Day && oldminTime < refhour)
+                    else if (oldday != systime.Day && (systime.Hour >= refhour || oldminTime < refhour))
                     {
                         IsRed = true;
                     }
