@@ -253,8 +253,9 @@ public class StoryLineCamera
 	/// </param>
 	public void SetScriptsState(float t)
 	{
-		// All fog entries drive one component, so an entry outside its window disables fog even if
-		// an earlier entry just enabled it; the last entry in iteration order wins.
+		// All fog entries drive one component, so fog is disabled only when entries exist and none
+		// covers t.
+		bool bFogInTm = false;
 		foreach(KeyValuePair<float, CScriptControll> kp in mdicGlobalFog)
 		{
 			if(mscpGlbFog)
@@ -263,6 +264,7 @@ public class StoryLineCamera
 				// E.g. start 2, DurTm 3 is active for 2 < t < 5.
 				if(t > kp.Key && t < kp.Key + kp.Value.DurTm)
 				{
+					bFogInTm = true;
 					if(kp.Value.FirstCall)
 					{
 						mscpGlbFog.startDistance = kp.Value.Distance;
@@ -273,11 +275,11 @@ public class StoryLineCamera
 						kp.Value.FirstCall = false;
 					}
 				}
-				else
-				{
-					mscpGlbFog.enabled = false;
-				}
 			}
+		}
+		if(mscpGlbFog && mdicGlobalFog.Count != 0 && !bFogInTm)
+		{
+			mscpGlbFog.enabled = false;
 		}
 
 		foreach(KeyValuePair<string, List<NoParamScript>> kp in mdicNoParamScp)
@@ -298,9 +300,9 @@ public class StoryLineCamera
 			}
 		}
 		
-		// Evaluated once, on the first frame after showTm, so the effect is switched on for that
-		// window but never switched off later here.
-		if(mGrayscaleEff.grayscaleEff && mGrayscaleEff.np.FirstCall && t > mGrayscaleEff.np.showTm)
+		// Evaluated from the first frame after showTm while the effect is on, so it is switched
+		// off once its window ends.
+		if(mGrayscaleEff.grayscaleEff && (mGrayscaleEff.np.FirstCall || mGrayscaleEff.grayscaleEff.enabled) && t > mGrayscaleEff.np.showTm)
 		{
 			mGrayscaleEff.np.FirstCall = false;
 			bool bInTm = t > mGrayscaleEff.np.showTm && t < (mGrayscaleEff.np.showTm + mGrayscaleEff.np.durTm);
