@@ -364,9 +364,22 @@ class SweepInfo : UIBasePanel
 
 		        if(tmp2.m_uiItemNum > 0)
 		        {
-                    // If the gold entry was not inserted, Insert(1) needs at least one item
-                    // already in the list, or it throws.
-                    m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(1, tmp2);
+                    // Experience goes right after the gold entry, or first when no gold entry was
+                    // inserted.
+                    m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(tmp.m_uiItemNum > 0 ? 1 : 0, tmp2);
+		        }
+		    }
+		    else
+		    {
+		        for (int j = 0; j < m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Count; j++)
+		        {
+		            if (m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem[j].m_uiItemID == 63)
+		            {
+		                AwardItemInfo sweepInfo = new AwardItemInfo();
+		                sweepInfo.uiItemID = m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem[j].m_uiItemID;
+		                sweepInfo.uiItemNum = m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem[j].m_uiItemNum;
+		                BagMgr.GetInstance().AddItem(sweepInfo, true);
+		            }
 		        }
 		    }
 
