@@ -274,9 +274,8 @@ public class SwipeGestures : MonoBehaviour
 			adjustBound();
 		}
 		
-		// Takes up to m_fResistanceA off the velocity's length each frame, independent of frame
-		// time.
-		m_vVelocity = Vector3.MoveTowards( m_vVelocity, Vector3.zero, m_fResistanceA );
+		// Takes m_fResistanceA per second off the velocity's length, scaled by frame time.
+		m_vVelocity = Vector3.MoveTowards( m_vVelocity, Vector3.zero, m_fResistanceA * Time.deltaTime );
 	
 		// Stops once x and z are both under 0.05, or once both components share the reversed
 		// direction's signs.
