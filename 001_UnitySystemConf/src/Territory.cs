@@ -809,11 +809,13 @@ internal class Territory : UIBasePanel
     
     public void OnOpenExplorerButtonClicked(GameObject go)
     {
+        int guideIndex = m_nGuideComponentIndex;
+        m_nGuideComponentIndex = -1;
         for (int cnt = 0; cnt < m_buttonExplore.Count; cnt ++)
         {
             // A click matches either the pressed button or the guide's stored index, so during a
             // guide both can select, and the last match wins.
-            if (m_buttonExplore[cnt] == go || m_nGuideComponentIndex == cnt)
+            if (m_buttonExplore[cnt] == go || guideIndex == cnt)
             {
                 m_curSelExplore = cnt + 1;
                 
