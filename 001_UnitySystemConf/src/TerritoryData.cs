@@ -393,11 +393,15 @@ public class TerritoryData
         {
             foreach (var var in recDict2)
             {
-                // For an item found in both sources only the event count is kept; the completion
-                // count is dropped, not added.
+                // For an item found in both sources the event and completion counts are added
+                // together.
                 if (!recDict.ContainsKey(var.Key))
                 {
                     recDict.Add(var.Key, var.Value);
+                }
+                else
+                {
+                    recDict[var.Key] += var.Value;
                 }
             }
         }
@@ -554,11 +558,10 @@ public class TerritoryData
         {
             int MapID = key;
             uint nExploreBeginTm = TerritoryData.GetInstance().GetExploreBeginTm(MapID);
-            // Stops checking all remaining territories at the first one not being explored, not
-            // just that one; table key order decides which get checked.
+            // Territories not being explored are skipped; the remaining ones are still checked.
             if (nExploreBeginTm == 0)
             {
-                return;
+                continue;
             }
             TimeSpan timespan = TerritoryData.GetInstance().GetRemainTm(MapID);
             // At most one refresh is sent per call, when any exploring territory is still running
