@@ -253,13 +253,13 @@ class Treasure : UIBasePanel
 
     public bool IsGunHave(int id)
     {
-        // Id 0 or below has no table entry, and ids at or past the list count are rejected before
+        // Id 0 or below has no table entry, and ids past the list count are rejected before
         // indexing.
         if (0 >= id)
         {
             return false;
         }
-        if (id >= UnitySystemConf.SystemData.m_vecTreasure.Count)
+        if (id > UnitySystemConf.SystemData.m_vecTreasure.Count)
         {
             return false;
         }
@@ -666,12 +666,12 @@ class Treasure : UIBasePanel
 
     public void GoToNextTreasure()
     {
-        if (m_curSelTreasure + 1 < m_sBnTreasureLogo.Count)
+        if (m_curSelTreasure < m_sBnTreasureLogo.Count)
         {
             GameObject go = m_sBnTreasureLogo[m_curSelTreasure];
             // Setting -1 first makes the "i != m_curSelTreasure" test in OnTreasureLogoClicked
             // pass even for the slot that is already selected, so the same weapon is redrawn. The
-            // method does nothing when the current slot is the last one.
+            // method does nothing when the current slot is past the end of the list.
             m_curSelTreasure = -1;
             OnTreasureLogoClicked(go);
         }
