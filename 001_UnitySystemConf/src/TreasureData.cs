@@ -127,7 +127,7 @@ public class TreasureData
     {
         int index = 1;
         Dictionary<int, Dictionary<int, CData_Treasure_Element>> dict = CData_Treasure.GetInstance().GetAll();
-        for (int i = 1;i < dict.Count ;i ++)
+        for (int i = 1;i <= dict.Count ;i ++)
         {
             if (dict[i].Count > GetCurChip(i))
             {
