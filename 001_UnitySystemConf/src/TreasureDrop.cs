@@ -240,6 +240,10 @@ class TreasureDrop :UIBasePanel
 
     private void PlayItem()
     {
+        if (!m_UIInfo.m_ItemIconPos.activeSelf)
+        {
+            m_UIInfo.m_ItemIconPos.SetActive(true);
+        }
         m_showStep = ShowStep.itemName;
         m_stepTime = 0;
     }
