@@ -134,6 +134,10 @@ public class TrigerSkillBase : MonoBehaviour {
             {
                 GetTrigerSkillAttri(TrigerType.TT_5);
             }
+            else if (Mathf.FloorToInt(timeTriger) > m_timeTirger)
+            {
+                timeTriger = 0;
+            }
         }
 
         OnTriger(dt);
@@ -753,10 +757,9 @@ public class TrigerSkillBase : MonoBehaviour {
                 {
                     if (IsHaveSaveId(lVal.m_TriggerSkillID))
                     {
-                        // Returns instead of continuing, so once one attribute trigger is on
-                        // cooldown, the configs after it are not checked in this call. The other
-                        // trigger kinds do the same.
-                        return;
+                        // Skips to the next config, so one attribute trigger on cooldown does not
+                        // stop the configs after it from being checked in this call.
+                        continue;
                     }
 
                     int lCompProps = lVal.m_Value0;   // 0相同 1小于 2大于
@@ -876,7 +879,7 @@ public class TrigerSkillBase : MonoBehaviour {
                 {
                     if (IsHaveSaveId(lVal.m_TriggerSkillID))
                     {
-                        return;
+                        continue;
                     }
                     // Fires only when the count equals the target exactly. A count that passes the
                     // target without firing never matches again until it is reset.
@@ -931,7 +934,7 @@ public class TrigerSkillBase : MonoBehaviour {
                 {
                     if (IsHaveSaveId(lVal.m_TriggerSkillID))
                     {
-                        return;
+                        continue;
                     }
                     if (m_BeAttackCnt.ContainsKey(id) && (m_BeAttackCnt[id] == count))
                     {
@@ -982,7 +985,7 @@ public class TrigerSkillBase : MonoBehaviour {
                 {
                     if (IsHaveSaveId(lVal.m_TriggerSkillID))
                     {
-                        return;
+                        continue;
                     }
                     // With no counter involved, every call rolls the dice. In practice the time
                     // trigger calls this on each frame inside its matching second until one roll
@@ -1028,7 +1031,7 @@ public class TrigerSkillBase : MonoBehaviour {
                 {
                     if (IsHaveSaveId(lVal.m_TriggerSkillID))
                     {
-                        return;
+                        continue;
                     }
 
                     // The roll comes before the state check, so a failed roll uses up this event
@@ -1082,7 +1085,7 @@ public class TrigerSkillBase : MonoBehaviour {
                 {
                     if (IsHaveSaveId(lVal.m_TriggerSkillID))
                     {
-                        return;
+                        continue;
                     }
 
 					// The death count threshold comes from m_Value2, not from m_Value1 as in the
@@ -1134,7 +1137,7 @@ public class TrigerSkillBase : MonoBehaviour {
 				{
 					if (IsHaveSaveId(lVal.m_TriggerSkillID))
                     {
-                        return;
+                        continue;
                     }
 
 					int type_s = lVal.m_Value0;   //类型
