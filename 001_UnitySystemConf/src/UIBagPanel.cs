@@ -374,9 +374,9 @@ class UIBagPanel : UIBasePanel
         }
         if (this.curItems.Count > 0)
         {
-            // curItemNum is reset to 0 only below, so after a scroll this is the icon that held
-            // the old top item. It is clicked to fill the detail view.
-            int te = curItemNum % this.iconObjList.Count;
+            // Icons were just laid out from index 0, so the first icon holds the first item.
+            // It is clicked to fill the detail view.
+            int te = 0;
             this.iconObjList[te].GetComponent<UIEquipPro>().ClickEvent(this.iconObjList[0]);
         }
 
@@ -418,7 +418,7 @@ class UIBagPanel : UIBasePanel
         if ((curItemNum / maxColumns + iScrollNum + maxRows) > curAllLine)
         {
             ioverScroll = curAllLine - curItemNum / maxColumns - iScrollNum - maxRows;
-            iScrollNum -= ioverScroll;
+            iScrollNum += ioverScroll;
         }
         // Clamp so the window never starts above row 0.
         if ((curItemNum / maxColumns + iScrollNum) < 0)
