@@ -1669,6 +1669,7 @@ internal class UIBattleMain : UIBasePanel
                 Object.Destroy(m_MorePVPHead[i]);
             }
         }
+        m_curMorePvpHeadCount = 0;
     }
 
     private void ClearMorePvpHeadEnemy()
@@ -1680,6 +1681,7 @@ internal class UIBattleMain : UIBasePanel
                 Object.Destroy(m_MorePVPHeadEnemy[i]);
             }
         }
+        m_curMorePvpHeadCountEnemy = 0;
     }
 
     /// <summary>
@@ -4154,10 +4156,17 @@ internal class UIBattleMain : UIBasePanel
 
         private void DestroyObj()
         {
-            // The count tracks live heads on my side only. It drops here when the fade-out ends.
+            // The count of the side owning this head drops here when the fade-out ends.
             Destroy(gameObject);
             UIBattleMain battleMain = Mgr.UI.GetPanel<UIBattleMain>(FrameID.FRAME_BATTELMAIN);
-            battleMain.m_curMorePvpHeadCount--;
+            if (Array.IndexOf(battleMain.m_MorePVPHeadEnemy, gameObject) >= 0)
+            {
+                battleMain.m_curMorePvpHeadCountEnemy--;
+            }
+            else
+            {
+                battleMain.m_curMorePvpHeadCount--;
+            }
         }
     }
 
