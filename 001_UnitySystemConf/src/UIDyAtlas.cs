@@ -143,6 +143,10 @@ class UIDyAtlas
 			if(!bLoad)
 				LoadAtlas();
 		}
+		else if(callback != null)
+		{
+			callback();
+		}
 	}
 
 	//描述： 动态物件设置独立资源
@@ -242,11 +246,14 @@ class UIDyAtlas
 	{
 		if(loadAtlasName == Enum_PrefabName.UI_UNKNOW)
 			return;
-		// A null result returns early and leaves bLoad true, so no further atlas loads start from
-		// the queue.
-		if(obj == null)
-			return;
 		bLoad = false;
+		// A null result skips this atlas and moves on to the next one in the queue.
+		if(obj == null)
+		{
+			loadAtlasName = Enum_PrefabName.UI_UNKNOW;
+			LoadAtlas();
+			return;
+		}
 		UIAtlas atlas = obj.GetComponent<UIAtlas>();
 		// Add throws if the name is already present, so each atlas must be loaded only once
 		// between deactivations.
