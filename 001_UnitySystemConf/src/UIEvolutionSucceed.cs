@@ -505,12 +505,13 @@ internal class UIEvolutionSucceed : UIBasePanel
                 if (quality >= heroQuality && colorNum >= heroQuality)
                 {
                     num++;
-                    HerosId.Add(item.Value[i]);
+                    if (!HerosId.Contains(item.Value[i]))
+                        HerosId.Add(item.Value[i]);
                 }
             }
 
-            // The bond is shown only when every listed member qualifies. Note that HerosId can
-            // hold a hero twice, from both scans above.
+            // The bond is shown only when every listed member qualifies. HerosId holds each hero
+            // once, even when both scans above find it.
             if (num == item.Value.Length)
             {
                 num = 0;
