@@ -215,7 +215,17 @@ class UIHeroCard : UIBasePanel
                 m_model.Remove(m_heroId);
             }
         }
-        Game.ResourceManager.Instance.AddTaskLoad(resName, CreatModel);
+        int loadHeroId = m_heroId;
+        Game.ResourceManager.Instance.AddTaskLoad(resName, (obj) =>
+        {
+            if (loadHeroId != m_heroId)
+            {
+                if (m_model.ContainsKey(loadHeroId) && m_model[loadHeroId] == null)
+                    m_model.Remove(loadHeroId);
+                return;
+            }
+            CreatModel(obj);
+        });
     }
 
     private void CreatModel(UnityEngine.Object obj)
