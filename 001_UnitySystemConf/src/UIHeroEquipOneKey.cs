@@ -223,7 +223,7 @@ internal class UIHeroEquipOneKey : UIBasePanel
                             }
 
                             m_comItemId.Insert(0, (ushort)id); // 将目标物品放到第一个位置
-                            for (int j = m_needCompoundItem.Count; j < 0; j--)
+                            for (int j = m_needCompoundItem.Count - 1; j >= 0; j--)
                                 m_comItemId.Insert(0, m_needCompoundItem[j]);
                         }
                         else
