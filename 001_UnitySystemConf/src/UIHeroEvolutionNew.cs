@@ -971,7 +971,7 @@ class UIHeroEvolutionNew : UIBasePanel
         }
 
         // The buttons stay disabled until the reply arrives, which prevents duplicate requests.
-        // The success branch re-enables them.
+        // Every reply re-enables them.
         this.SetUpBtnState(false);
         Send_UpdateQuality SendMsg = new Send_UpdateQuality();
         SendMsg.m_ucType = 0;
@@ -1003,6 +1003,7 @@ class UIHeroEvolutionNew : UIBasePanel
                     if (!UnitySystemConf.SystemData.m_heroInfos.ContainsKey(id))
                     {
                         ILog.Warn("EvolutionUp_ReceiveEvent hero does not contain " + id);
+                        this.SetUpBtnState(true);
                         break;
                     }
                     // The stored quality is updated before m_CurLv is read back, so the effects
@@ -1046,6 +1047,7 @@ class UIHeroEvolutionNew : UIBasePanel
             case Receive_UpdateQuality.RetType.Ret_Error:
             case Receive_UpdateQuality.RetType.Ret_Enough_Money:
             default:
+                this.SetUpBtnState(true);
                 break;
         }
     }
