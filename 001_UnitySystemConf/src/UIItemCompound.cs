@@ -225,6 +225,7 @@ class UIItemCompound : UIBasePanel
         }
         // Reset here so an early return on a missing recipe leaves the money check false.
         _beHaveComMoney = false;
+        m_compoundTipShowIndex = -1;
         m_ItemIcons[0].GetComponent<UIEquipPro>().SetItemPro(itemId);
         CData_Compose_Element m_data = CData_Compose.GetInstance().GetValue_ByID(itemId);
         if (m_data.GetError())
