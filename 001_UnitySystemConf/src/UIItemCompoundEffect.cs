@@ -64,11 +64,10 @@ public class UIItemCompoundEffect
         m_targetPos = m_target.transform.localPosition;
         m_target.SetActive(false);
 
-        // Copies every material icon that exists, including ones left over from recipes with more
-        // materials.
+        // Copies every material icon that is shown for the current recipe.
         for (int tempIndex = 1; tempIndex < m_UIItemCompound.m_ItemIcons.Length;tempIndex++)
         {
-            if (m_UIItemCompound.m_ItemIcons[tempIndex] != null)
+            if (m_UIItemCompound.m_ItemIcons[tempIndex] != null && m_UIItemCompound.m_ItemPos2[tempIndex - 1].activeSelf)
             {
                 GameObject go = NGUITools.AddChild(m_UIItemCompound.FrameObj, m_UIItemCompound.m_ItemIcons[tempIndex]);
                 go.SetActive(true);
@@ -135,7 +134,7 @@ public class UIItemCompoundEffect
         {
             return;
         }
-        GameObject effect = UnityEngine.Object.Instantiate(obj, m_targetPos, Quaternion.identity) as GameObject;
+        GameObject effect = UnityEngine.Object.Instantiate(obj, m_UIItemCompound.FrameObj.transform.TransformPoint(m_targetPos), Quaternion.identity) as GameObject;
         // Render queue 4000 is set on the spawned effect. Each effect is kept in m_effect.
         ChangeRenderQueue.SetTargetRenderQueue(effect, 4000);
         m_effect.Add(effect);
