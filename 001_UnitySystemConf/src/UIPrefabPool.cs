@@ -22,11 +22,6 @@ internal class UIPrefabPool
     //存储uiname
     Dictionary<Enum_PrefabName, string> m_prefabName = new Dictionary<Enum_PrefabName, string>();
     /// <summary>
-    /// Asset name to enum, first registration wins. Used to route a loaded object back to its
-    /// pending callback.
-    /// </summary>
-    Dictionary<string, Enum_PrefabName> m_NameToEnum = new Dictionary<string, Enum_PrefabName>();//用来存储prefabname与UIEnumPrefabName对应的转换关系
-    /// <summary>
     /// 获取UI对应的的预制体
     /// </summary>
     /// <returns></returns>
@@ -295,24 +290,39 @@ internal class UIPrefabPool
         {
             return;
         }
+        // Every screen with a pending callback whose registered asset name equals the loaded
+        // object's name is collected. The object name must therefore equal the registered asset name.
+        List<Enum_PrefabName> pending = new List<Enum_PrefabName>();
+        foreach (var kv in m_ObjectCallback)
+        {
+            if (ResName(kv.Key) == go.name)
+            {
+                pending.Add(kv.Key);
+            }
+        }
         // If no callback is pending for this screen, nothing happens. This covers both loads
         // started without a callback and callbacks already consumed or dropped by UnLoadUIPrefab.
-        if (!m_ObjectCallback.ContainsKey(m_NameToEnum[go.name]))
+        if (pending.Count == 0)
         {
             return;
         }
-        // The callback is looked up by enum through the loaded object's name. The object name must
-        // therefore equal the registered asset name.
-        OnReqGameObejctCallback callBack = m_ObjectCallback[m_NameToEnum[go.name]];
-        if (callBack!=null)
+        foreach (Enum_PrefabName ePending in pending)
         {
-            // The delegate is invoked through its MethodInfo and Target with the object as the
-            // single argument.
-            callBack.Method.Invoke(callBack.Target, new object[] { go });
+            OnReqGameObejctCallback callBack;
+            if (!m_ObjectCallback.TryGetValue(ePending, out callBack))
+            {
+                continue;
+            }
+            if (callBack!=null)
+            {
+                // The delegate is invoked through its MethodInfo and Target with the object as the
+                // single argument.
+                callBack.Method.Invoke(callBack.Target, new object[] { go });
+            }
+            // The entry is removed after the call, so each registered callback fires at most once per
+            // load.
+            m_ObjectCallback.Remove(ePending);
         }
-        // The entry is removed after the call, so each registered callback fires at most once per
-        // load.
-        m_ObjectCallback.Remove(m_NameToEnum[go.name]);
     }
     /// <summary>
     /// 初始化UI的名字
@@ -771,21 +781,9 @@ internal class UIPrefabPool
                 }
             }
         }
-
-        // The reverse map keeps the first enum added for each asset name. UI_Shop and UI_Shop1
-        // share "UI_Shop", and UI_Atlas_PVP and Atlas_Arena share "newUIsource_PvP". A name lookup
-        // returns the earlier key, so a callback is found through the name only when it is stored
-        // under that key.
-        foreach (var kv in m_prefabName)
-        {
-            if (!m_NameToEnum.ContainsKey(kv.Value))
-            {
-                m_NameToEnum.Add(kv.Value, kv.Key);//转换成key方便通过name获取
-            }
-        }
     }
     /// <summary>
-    /// The first call builds both name tables. This includes the call to RegisterLuaPanels, so
+    /// The first call builds the name table. This includes the call to RegisterLuaPanels, so
     /// scripted screens are registered only if the Lua main object exists at that moment.
     /// </summary>
     public static UIPrefabPool Instance()
