@@ -883,6 +883,9 @@ class UIShop :UIBasePanel
             case 50:
                 haveItem = (int)UnitySystemConf.SystemData.m_uiDamond;
                 break;
+            case 51:
+                haveItem = (int)UnitySystemConf.SystemData.m_uiGold;
+                break;
             case 53:
                 haveItem = (int)UnitySystemConf.SystemData.m_uiArenaGold;
                 break;
@@ -1344,7 +1347,10 @@ class UIShop :UIBasePanel
         if (timeIndex == 0)
         {
             tipIndex = refTime.Length - 1;
-            time.AddDays(-1);
+            if (hourNow < refTime[0])
+            {
+                time = time.AddDays(-1);
+            }
         }
         
         // The stamp is set 3 seconds past the refresh hour, and only hour, minute and second come
