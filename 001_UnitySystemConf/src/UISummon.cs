@@ -436,7 +436,7 @@ class UISummon : UIBasePanel
         CData_PetExp_Element curMaxExpEle = CData_PetExp.GetInstance().GetValue_ByPetLv(petInfo.m_ucPetLevel);
         CData_PetExp_Element nextMaxExpEle = CData_PetExp.GetInstance().GetValue_ByPetLv(petInfo.m_ucPetLevel+1);
         // At the last level there is no next-level row, so the current row is reused. That makes
-        // nextPetLvNeed zero, and the bar divides 0 by 0.
+        // nextPetLvNeed zero, and the bar is then shown full.
         if(nextMaxExpEle.GetError())
         {
             nextMaxExpEle = CData_PetExp.GetInstance().GetValue_ByPetLv(petInfo.m_ucPetLevel);
@@ -449,7 +449,7 @@ class UISummon : UIBasePanel
         int nextPetLvNeed = nextMaxExpEle.m_PetExp -  curMaxExpEle.m_PetExp;
         item.m_curExp.text = curPetExp.ToString();
         item.m_needExp.text = nextPetLvNeed.ToString();
-        item.m_EXPbar.value = curPetExp / nextPetLvNeed;
+        item.m_EXPbar.value = nextPetLvNeed > 0 ? curPetExp / nextPetLvNeed : 1f;
         CData_Pet_Element petCurInfo = LeadSummon.Instance().Pet(item.m_ID);
         item.m_skillLv.text = "(" + petCurInfo.m_AttLv + "/" + StaticMethod.GetPetMaxLv(item.m_ID) + ")";
 
@@ -952,7 +952,12 @@ class UISummon : UIBasePanel
                 item.m_button.GetComponent<UIButton>().isEnabled = false;
                 item.m_select.enabled = true;
             }
-            ResourceManager.Instance.AddTaskLoad(tempModel.m_UnitName, CreateSummonModel);
+            ResourceManager.Instance.AddTaskLoad(tempModel.m_UnitName, (obj) =>
+            {
+                // A load for a pet that is no longer shown is dropped.
+                if (rotaModelId == m_CurSummonInfo.m_PetID)
+                    CreateSummonModel(obj);
+            });
         }
         else
         {
@@ -1025,19 +1030,20 @@ class UISummon : UIBasePanel
 
         ChangeRenderQueue.SetGoBeforeTarget(tempObj.gameObject, m_UIInfo.m_Label_SummonName);
         {
-            // The pet ID is read when the load completes, not when it was requested. A fast switch
-            // between pets can therefore attach a model to the wrong pet.
+            // CreateModel drops a load for a pet that is no longer shown, so this is the pet the
+            // load was requested for.
             int tempint = m_CurSummonInfo.m_PetID;
             {
                 SummonModel tempModel = new SummonModel();
                 tempModel.m_model = tempObj.gameObject;
                 tempModel.m_Material = tempObj.GetComponent<ObjectOption>().renderObject[0].renderer.material;
-                // If the key already exists, the new instance is not stored and stays in the scene
-                // untracked.
-                if (!m_SummonModel.ContainsKey(tempint))
+                // If the key already exists, the old model is destroyed and the new instance is
+                // stored in its place.
+                if (m_SummonModel.ContainsKey(tempint))
                 {
-                    m_SummonModel.Add(tempint, tempModel);
+                    UnityEngine.Object.Destroy(m_SummonModel[tempint].m_model);
                 }
+                m_SummonModel[tempint] = tempModel;
 
                 SetActiveShader(tempint);
 
@@ -1374,7 +1380,7 @@ class UISummon : UIBasePanel
             if (materialEnough)
             {
                 // The effect is loaded on every refresh while the pet can be called. Each load
-                // overwrites _canCallObj without destroying the previous instance.
+                // replaces the previous instance held in _canCallObj.
                 ResourceManager.Instance.AddTaskLoad(_canCallEffect, CreateCanCallEffect);
             }
         }
@@ -1388,6 +1394,10 @@ class UISummon : UIBasePanel
             return;
         }
 
+        if (_canCallObj)
+        {
+            UnityEngine.Object.Destroy(_canCallObj);
+        }
         _canCallObj = (GameObject)UnityEngine.Object.Instantiate(obj);
         _canCallObj.transform.parent = m_UIInfo.m_Button_Summon.transform;
         _canCallObj.transform.localPosition = Vector3.zero;
