@@ -65,7 +65,7 @@ class UI_BattleData : UIBasePanel
             foreach (var enemy in one.emenyList)
             {
                 j += 1;
-                if (j == 5)
+                if (j >= 5)
                 {
                     break;
                 }
@@ -109,7 +109,16 @@ class UI_BattleData : UIBasePanel
                     objRole.transform.Find("Sprite_HeroDamageBG").gameObject.SetActive(i % 2 == 0 ? false : true);
                     UILabel labName = objRole.transform.Find("m_Label_HeroName").GetComponent<UILabel>();
                     SetBattleHead(heropropty.heroID, objRole.transform.Find("m_HeroHead").gameObject, labName);
-                    SetBattleBar(st.m_AllHurtNum, MaxDamage, objRole);
+                    float hurt = st.m_AllHurtNum;
+                    foreach (var other in betMain.playerList)
+                    {
+                        BaseUnitAI otherAI = other.GetComponent<BaseUnitAI>();
+                        if (otherAI.IsSummon && otherAI.SummonOwner.gameObject == one.gameObject)
+                        {
+                            hurt += other.GetComponent<RoleStates>().m_AllHurtNum;
+                        }
+                    }
+                    SetBattleBar(hurt, MaxDamage, objRole);
                     roleList.Add(objRole);
                 }
             }
@@ -127,7 +136,7 @@ class UI_BattleData : UIBasePanel
             foreach (var enemy in one.emenyList)
             {
                 i += 1;
-                if (i == 5)
+                if (i >= 5)
                 {
                     break;
                 }
@@ -147,7 +156,6 @@ class UI_BattleData : UIBasePanel
                 {
                     RoleStates rs = unitAI.SummonOwner.GetComponent<RoleStates>();
                     hurtsummn = st.m_AllHurtNum + rs.m_AllHurtNum;
-                    rs.m_AllHurtNum = hurtsummn;
                 }
                 else {
                     rsize.Add(st.m_AllHurtNum);
