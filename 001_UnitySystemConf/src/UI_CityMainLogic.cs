@@ -31,6 +31,7 @@ internal class UI_CityMainLogic : UIBasePanel
     Vector3 m_Button_chatintoVec3;
     Vector3 m_Background_blackbgVec3;
     Vector3 m_Sprite_BlackEdgVec3;
+    Vector3 m_Button_FestivalActivityVec3;
 
     private void CreatEffect(int ID)
     {
@@ -2595,6 +2596,7 @@ internal class UI_CityMainLogic : UIBasePanel
             m_Button_chatintoVec3 = m_UIinfo.m_Button_chatinto.transform.localPosition;
             m_Background_blackbgVec3 = m_UIinfo.m_Background_blackbg.transform.localPosition;
             m_Sprite_BlackEdgVec3 = m_UIinfo.m_Sprite_BlackEdg.transform.localPosition;
+            m_Button_FestivalActivityVec3 = m_UIinfo.m_Button_FestivalActivity.transform.localPosition;
             
         }
 
@@ -2615,9 +2617,9 @@ internal class UI_CityMainLogic : UIBasePanel
         z = m_ButtonallposVec3.z;
         m_UIinfo.m_Buttonallpos.transform.localPosition = new Vector3(x, y, z);
 
-        x = m_UIinfo.m_Button_FestivalActivity.transform.localPosition.x + tAdapt.m_fAdaptDeltaX;
-        y = m_UIinfo.m_Button_FestivalActivity.transform.localPosition.y - tAdapt.m_fAdaptDeltaY;
-        z = m_UIinfo.m_Button_FestivalActivity.transform.localPosition.z;
+        x = m_Button_FestivalActivityVec3.x + tAdapt.m_fAdaptDeltaX;
+        y = m_Button_FestivalActivityVec3.y - tAdapt.m_fAdaptDeltaY;
+        z = m_Button_FestivalActivityVec3.z;
         m_UIinfo.m_Button_FestivalActivity.transform.localPosition = new Vector3(x, y, z);
 
         x = m_ConsumePosVec3.x - tAdapt.m_fAdaptDeltaX;
