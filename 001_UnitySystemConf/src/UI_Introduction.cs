@@ -430,7 +430,8 @@ internal class CIntroduction : UIBasePanel
             // 0 uses the tier's own display name.
             if(nRank>10 && nRank < 100)
             {
-                 string strShowRank = nRank.ToString()+"-"+(nRank+9).ToString() ;
+                 int nSpanStart = nRank - (nRank - 1) % 10;
+                 string strShowRank = nSpanStart.ToString()+"-"+(nSpanStart+9).ToString() ;
                 string a = SystemTextManager.ModifyString(ar.m_Name, "%d", strShowRank);
                 strRanks = a;
             }
