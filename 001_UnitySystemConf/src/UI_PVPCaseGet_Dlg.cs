@@ -304,6 +304,8 @@ public class UI_PVPCaseGet_Dlg : UIBasePanel
                     ItemUIList.Add(obj1);
                 }
     
+                StaticMethod.SafePlayUITweener(m_UIInfo.m_GameObject_IconGet.transform, true);
+
                 // Moving past Count means the next tap closes the panel.
                 ++m_nCurItemIndex;
             }
