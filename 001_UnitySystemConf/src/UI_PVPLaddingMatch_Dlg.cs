@@ -19,6 +19,7 @@ public class UI_PVPLaddingMatch_Dlg : UIBasePanel
     GameObject MyHeadObj = null;
     GameObject OtherHeadObj = null;
     GameObject matchingEffect = null;
+    IEnumerator m_MatchRoutine = null;
     string _matchingEffectName = "common_ui_matching";
     string _matchinguvEffectName = "common_ui_matchinguv";
     float fTimeTemp_10s;
@@ -54,6 +55,12 @@ public class UI_PVPLaddingMatch_Dlg : UIBasePanel
     public override void DeActive()
     {
         base.DeActive();
+        bStartTime = false;
+        if (m_MatchRoutine != null)
+        {
+            Mgr.Instance.StopCoroutine(m_MatchRoutine);
+            m_MatchRoutine = null;
+        }
         GameObject.Destroy(matchingEffect);
         ClearLocalPicRes();
         // The resource bar is shown again only when leaving for somewhere other than a battle
@@ -85,7 +92,8 @@ public class UI_PVPLaddingMatch_Dlg : UIBasePanel
         MonoBehaviour MB = Mgr.Instance;
         // The coroutine runs on the manager's MonoBehaviour because this panel is not a component
         // itself.
-        MB.StartCoroutine(PlayMatch());
+        m_MatchRoutine = PlayMatch();
+        MB.StartCoroutine(m_MatchRoutine);
 
         bTimeStart = false;
 
