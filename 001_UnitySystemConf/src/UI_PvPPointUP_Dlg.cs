@@ -123,6 +123,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
             if ((m_bWin ? nOldPoint >= nNewPoint : nOldPoint <= nNewPoint) )
             {
                 bTimeStart = false;
+                nOldPoint = nNewPoint;
                 m_UIInfo.m_Label_LaddingGrade.text = nOldPoint.ToString();
                 RefBarValue();
 
