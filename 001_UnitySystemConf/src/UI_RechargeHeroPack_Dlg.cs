@@ -513,8 +513,8 @@ public class UI_RechargeHeroPack_Dlg : UIBasePanel {
         m_UIInfo.m_Button_choose.name = ucSlkID.ToString();
         UIEventListener.Get(m_UIInfo.m_Button_choose).onClick = OnBtnChoose;
         //售罄按钮状态
-        m_UIInfo.m_GameObject_SoldoutBigInfoPos.gameObject.SetActive(ucBuyTime == iBuyNum);
-        m_UIInfo.m_GameObject_BuyButtonGroup.SetActive(ucBuyTime != iBuyNum);
+        m_UIInfo.m_GameObject_SoldoutBigInfoPos.gameObject.SetActive(iBuyNum > 0 && ucBuyTime == iBuyNum);
+        m_UIInfo.m_GameObject_BuyButtonGroup.SetActive(iBuyNum <= 0 || ucBuyTime != iBuyNum);
         CData_AttributeName_Element obAtt = CData_AttributeName.GetInstance().GetValue_ByIndex("UIRechargeVIPExpAddVaule");
         if (!obAtt.GetError())
         {
@@ -708,8 +708,8 @@ public class UI_RechargeHeroPack_Dlg : UIBasePanel {
         RechargeHeroUI.m_Button_choose.name = ucSlkID.ToString();
         UIEventListener.Get(RechargeHeroUI.m_Button_choose).onClick = OnBtnChoose;
         //售罄按钮状态
-        RechargeHeroUI.m_GameObject_BuyButtonGroup.SetActive(ucBuyTimeies != iBuyNum);
-        RechargeHeroUI.m_GameObject_Soldout.SetActive(ucBuyTimeies == iBuyNum);
+        RechargeHeroUI.m_GameObject_BuyButtonGroup.SetActive(iBuyNum <= 0 || ucBuyTimeies != iBuyNum);
+        RechargeHeroUI.m_GameObject_Soldout.SetActive(iBuyNum > 0 && ucBuyTimeies == iBuyNum);
         CData_AttributeName_Element obAtt = CData_AttributeName.GetInstance().GetValue_ByIndex("UIRechargeVIPExpAddVaule");
         if (!obAtt.GetError())
         {
