@@ -14,8 +14,8 @@ class UIheroList : UIBasePanel
     public Dictionary<int, GameObject> m_Recommenddic = new Dictionary<int, GameObject>();
     public UIScrollBar m_bar_list = null;
     /// <summary>
-    /// Holds the same cards as m_heroInfo, but in display order. Its length is fixed once in
-    /// GetHeroNum.
+    /// Holds the same cards as m_heroInfo, but in display order. Its length is set in GetHeroNum
+    /// and matched to the card count in CreatHeroInfo.
     /// </summary>
     public UIHeroListInfo[] m_ArrangeOrder = null;//排序保存的数组
     private Color _buttonSelColor = new Color(199.0f / 255.0f, 188.0f / 255.0f, 177.0f / 255.0f);
@@ -105,8 +105,8 @@ class UIheroList : UIBasePanel
     void GetHeroNum()
     {
         m_heroNum = CData_HeroAdd.GetInstance().GetAll().Count + 1;
-        // The length is the hero-add count plus one slot for the main hero. The CopyTo in
-        // CreatHeroInfo needs m_heroInfo.Count to be no larger than this length, or it throws.
+        // The length is the hero-add count plus one slot for the main hero, until CreatHeroInfo
+        // matches it to the card count.
         m_ArrangeOrder = new UIHeroListInfo[m_heroNum];
     }
     public void Open()
@@ -166,6 +166,7 @@ class UIheroList : UIBasePanel
         }
         // The cards are copied in dictionary order. CreatArrangeOrder must run before Arrange so
         // the positions follow the sorted order.
+        m_ArrangeOrder = new UIHeroListInfo[m_heroInfo.Count];
         m_heroInfo.Values.CopyTo(m_ArrangeOrder, 0);//克隆出新的
         CreatArrangeOrder();//先排序
         m_curButton.isEnabled = false;
@@ -612,9 +613,10 @@ class UIheroList : UIBasePanel
 
     public override void DeActive()
     {
-		// Resets to the All tab before hiding, so the next open starts unfiltered with
-		// recommendations hidden.
-		ArrangeAll(null);
+		// Once the list is built, resets to the All tab before hiding, so the next open starts
+		// unfiltered with recommendations hidden.
+		if (null != m_curButton)
+			ArrangeAll(null);
         base.DeActive();
         SystemGlobal.m_CollegeTouchMove = true;
         MusicPlayer.StartPlayMusic(CTools.Instance().GetMusicNameByType(BtnMusicType.BtnMusic_back), false);
