@@ -167,7 +167,7 @@ namespace UnitySystemConf
                 if (bullet)
                 {
                     bullet.transform.rotation = Quaternion.Euler(new Vector3(bullet.transform.rotation.eulerAngles.x, selfUnit.transform.rotation.eulerAngles.y - 90f, 0f));
-                    DaZhaoChuLi(gameObject);
+                    DaZhaoChuLi(bullet);
                 }
             }
             return bullet;
