@@ -171,7 +171,7 @@ namespace Utopia
                     {
                         // For slot 1 of any hero whose id is not 1 or 2 and whose quality is 40 or
                         // more, the skill id becomes m_UseSkill + 40. Example: m_UseSkill 12 gives
-                        // skill 52. The duplicate check above used the unreplaced id.
+                        // skill 52. The shifted id is checked again before it is added.
                         if (idx == 1 && item.m_heroID != 1 && item.m_heroID != 2 && item.m_heroQuality >= 40)
                         {
                             //如果当前为主角二技能，且敌方应该获得的二技能不是大招，则此处修改为修改为大招
@@ -187,7 +187,8 @@ namespace Utopia
                         //默认技能等级为1
                         lv = 1;
                     }
-                    m_PvpEnemySkillLv.Add(sid, lv);
+                    if (!m_PvpEnemySkillLv.ContainsKey(sid))
+                        m_PvpEnemySkillLv.Add(sid, lv);
                 }
             }
         }
