@@ -572,6 +572,10 @@ public class WMapLeadCtrl : MonoBehaviour
         }
 
         MapFrame mapFrame = Mgr.UI.GetActiveFrame(FrameID.MAP_FRAME) as MapFrame;
+        if (mapFrame == null)
+        {
+            return;
+        }
         Object.Instantiate(obj, mapFrame.m_MapPointDic[m_nextGridId].transform.position, Quaternion.identity);
     }
 
@@ -636,6 +640,8 @@ public class WMapLeadCtrl : MonoBehaviour
                 CData_EctypeWorldCfg_Element nextElementWorld = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(
                 m_nextGridId);
                 // "0" in m_ActLine means no route line; the step still moves to running.
+                targetAct = null;
+                targetKeep = null;
                 if (nextElementWorld.m_ActLine != "0")
                 {
                     string activity = nextElementWorld.m_ActLine + "_activity";
@@ -693,12 +699,15 @@ public class WMapLeadCtrl : MonoBehaviour
                 m_curStating = Stating.running;
                 break;
             case Stating.running:
-                // Waits for layer 0 of the route animation to play through once; targetAct must
-                // have been set in enter.
-                if (targetAct.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime >= 1)
+                // Waits for layer 0 of the route animation to play through once; with no
+                // targetAct set in enter there is nothing to wait for.
+                if (targetAct == null || targetAct.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime >= 1)
                 {
-                    targetKeep.SetActive(true);
-                    targetAct.gameObject.SetActive(false);
+                    if (targetAct != null)
+                    {
+                        targetKeep.SetActive(true);
+                        targetAct.gameObject.SetActive(false);
+                    }
 
                     //显示路点和最新通过的路点动画
                     MapFrame map = Mgr.UI.GetActiveFrame(FrameID.MAP_FRAME) as MapFrame;
@@ -722,17 +731,20 @@ public class WMapLeadCtrl : MonoBehaviour
                     int myStars = 0;
                     myStars = Mgr.Prop.WorldMap.GetFlagStarCountByFlag(element1.m_ID);
 
-                    Animation anima = map.m_MapPointDic[m_nextGridId - 1].animation;
-                    // Full stars on the previous flag plays its activity animation; otherwise it
-                    // just idles.
-                    if (myStars > 0 && myStars == allStars)
+                    if (map != null)
                     {
-                        StaticMethod.PlayAnimation(this, anima, "activity", "idle_1");
-                    }
-                    else
-                    {
-                        anima.clip = anima.GetClip("idle_0");
-                        anima.Play("idle_0");
+                        Animation anima = map.m_MapPointDic[m_nextGridId - 1].animation;
+                        // Full stars on the previous flag plays its activity animation; otherwise it
+                        // just idles.
+                        if (myStars > 0 && myStars == allStars)
+                        {
+                            StaticMethod.PlayAnimation(this, anima, "activity", "idle_1");
+                        }
+                        else
+                        {
+                            anima.clip = anima.GetClip("idle_0");
+                            anima.Play("idle_0");
+                        }
                     }
                     // The unlock light effect is loaded asynchronously and spawned at the new
                     // grid's map point when it arrives.
