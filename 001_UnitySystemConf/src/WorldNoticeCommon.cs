@@ -243,12 +243,12 @@ class WorldNoticeCommon:BaseWorldNotice
                     for (int j = 0; j < noticeEle.m_TypeVaule.Length; j++)
                     {
                         // Compares the first value of each TypeVaule row with i3. The attribute
-                        // key is built from the whole row, and a missing attribute returns an
-                        // empty string for the notice.
+                        // key is built from the second value of the row, and a missing attribute
+                        // returns an empty string for the notice.
                         if (noticeEle.m_TypeVaule[j][0] == (long)i3)
                         {                       
                             CData_AttributeName_Element atEle5 = DataHelper.GetValue_ByIndex_AttributeName
-                                ("HeroQuality"+noticeEle.m_TypeVaule[j]);
+                                ("HeroQuality"+noticeEle.m_TypeVaule[j][1]);
                             if (!atEle5.GetError())
                             {
                                 s_qua5 = atEle5.m_Name;
