@@ -30,7 +30,10 @@ public class AccountCacheClient
 		pack.PutByte(this.m_ucFrameID);
 		pack.PutUInt(this.m_uiOfflineTime);
 		pack.PutUInt(this.m_uiGuildID);
-		pack.PutString(this.m_strGuildName);
+		if (this.m_uiGuildID != 0u)
+		{
+			pack.PutString(this.m_strGuildName);
+		}
 		pack.PutByte(this.m_bIsOnline);
 	}
 
