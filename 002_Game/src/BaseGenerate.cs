@@ -11,7 +11,7 @@ public class BaseGenerate
         {
             if (null == m_NguiFont)
             {
-                m_NguiFont = Object.FindObjectOfType<GameAllEx>() != null ? Object.FindObjectOfType<GameAllEx>().font : Object.FindObjectOfType<GameAllEx>().font;
+                m_NguiFont = Object.FindObjectOfType<GameAllEx>() != null ? Object.FindObjectOfType<GameAllEx>().font : null;
             }
             return m_NguiFont;
         }
