@@ -100,6 +100,7 @@ class CNewServerActivity : UIBasePanel
 
     int m_nCurAct = 0;
     float fTimeTemp1s = 0f;
+    bool bResetRebuilding = false;
     DateTime dt_End;
     int nCurWeek;
 
@@ -800,10 +801,12 @@ class CNewServerActivity : UIBasePanel
         DateTime dtTemp = CTools.Instance().GetServerTm();
         // Rebuilds the lists only during the single second at ResetHour:00:01. The check runs
         // about once a second from Update, so a skipped tick can miss the rebuild.
-        if (dtTemp.Hour == nResetHour && dtTemp.Minute == 0 && dtTemp.Second == 1)
+        if (!bResetRebuilding && dtTemp.Hour == nResetHour && dtTemp.Minute == 0 && dtTemp.Second == 1)
         {
+            bResetRebuilding = true;
             ShowUI();
             ShowFirstAct();
+            bResetRebuilding = false;
         }
         // span is now minus end, so its components are negative while time remains, and the code
         // negates them for display.
