@@ -516,6 +516,7 @@ public class CTutorial
 
         if (FGG.GetError())
         {
+            s_IsActive = false;
             return false;
         }
 
@@ -594,7 +595,7 @@ public class CTutorial
         {
             // For panel steps, condition1 is a delay flag followed by a delay in seconds. When the
             // flag is 1, the highlight is shown by the ShowGuide coroutine after that delay.
-            if(s_cfg.m_condition1.Length>1)
+            if(s_cfg.m_condition1.Length>1 && int.Parse(s_cfg.m_condition1[0]) == 1)
             {
                 if(int.Parse(s_cfg.m_condition1[0]) == 1)
                 {
@@ -827,6 +828,7 @@ public class CTutorial
                 if(!CheckGuide())
                 {
                     Quit(false);
+                    return;
                 }
             }
         }
@@ -840,10 +842,12 @@ public class CTutorial
             if(!CheckGuide())
             {
                 Quit(false);
+                return;
             }
             else
             {
                 s_NextStepWaitMs = 200;
+                return;
             }           
         }
         
