@@ -302,14 +302,15 @@ internal class CUnionBuild : UIBasePanel
                 this.UnionBuildInfo.m_Label_ULQuitDec.text = element.m_Name;
             }
         }
+        this.m_SelectInfoList.Clear();
         for (int k = 0; k < list.Count; k++)
         {
             this.m_NextLeaderMem[k][0].SetActive(true);
             this.m_NextLeaderMem[k][1].GetComponent<UILabel>().text = list[k].m_szName;
             UIEventListener.Get(this.m_NextLeaderMem[k][0]).onClick = new UIEventListener.VoidDelegate(this.OnSelect);
             CGroupPlayerDBData local1 = list[k];
-            // Add throws if the same account is already present. ClearData, run on cancel, empties
-            // this map so the dialog can be reopened.
+            // Add throws if the same account is already present. The map is emptied before this
+            // loop so the dialog can be reopened.
             this.m_SelectInfoList.Add(local1.m_uiAccountID, this.m_NextLeaderMem[k][0]);
         }
     }
