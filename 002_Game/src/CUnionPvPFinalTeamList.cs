@@ -369,6 +369,18 @@ class CUnionPvPFinalTeamList:UIBasePanel
         // The hide flag is the new state of m_Sprite_On. When it turns on, the list is rebuilt
         // showing only idle teams. When it turns off, every team comes back.
         SetTeamData(m_allTeamsList, !state);
+        foreach (KeyValuePair<GameObject, CTeamHero> item in m_FlagFinalTeamList)
+        {
+            List<int> pickedIds;
+            if (m_SelectTeamId.TryGetValue(item.Value.m_uiAccountID, out pickedIds) && pickedIds.Contains(item.Value.m_ucTeamID))
+            {
+                UI_UnionPvPFinalTeamInfoUI listInfo = item.Key.GetComponent<UI_UnionPvPFinalTeamInfoUI>();
+                listInfo.m_Button_AddTeam.SetActive(false);
+                listInfo.m_Sprite_BgOn.gameObject.SetActive(true);
+                listInfo.m_Button_DelTeam.SetActive(true);
+                m_SelectTeamList.Add(item.Key);
+            }
+        }
     }
     //确认按钮
     private void OnConfirm(GameObject go)
