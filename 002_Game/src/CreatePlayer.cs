@@ -131,7 +131,7 @@ class CreatePlayer : UIBasePanel
         m_goFemale = UnityEngine.Object.Instantiate(obj, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         m_goFemale.transform.parent = m_goCam3d.transform;
         m_goFemale.transform.localScale = Vector3.one;
-        m_goFemale.SetActive(false);
+        m_goFemale.SetActive(m_HeroSexID == 2);
     }
 
     private void PlayMaleEff(UnityEngine.Object obj)
@@ -144,6 +144,7 @@ class CreatePlayer : UIBasePanel
         m_goMale = UnityEngine.Object.Instantiate(obj, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         m_goMale.transform.parent = m_goCam3d.transform;
         m_goMale.transform.localScale = Vector3.one;
+        m_goMale.SetActive(m_HeroSexID != 2);
     }
 
     private bool bInitScreenAdapt = false;
@@ -536,6 +537,7 @@ class CreatePlayer : UIBasePanel
     public override void Update()
     {
         base.Update();
+        UpdateLock(Time.deltaTime);
         // Runs every frame, so the switch cooldown keeps growing after a pick.
         m_gapTmStart += Time.deltaTime;
         if (m_goFemale && m_goCam3d)
