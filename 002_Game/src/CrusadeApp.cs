@@ -344,13 +344,14 @@ public class CSMsgResponseCrusadeRestart : Wrapper
 	public byte		m_ucResult;	//返回信息:0表示购买成功
 	public override void Serialize(Packet pack)
 	{
-        // This response writes its result in Serialize and reads nothing in UnSerialize, so the
-        // client gets no m_ucResult value from a received packet.
+        // This response writes its result in Serialize and reads it back in UnSerialize, so the
+        // client gets the m_ucResult value from a received packet.
         pack.PutByte(m_ucResult);
 	}
 
     public override void UnSerialize(Packet pack)
     {
+        m_ucResult = pack.GetByte();
 	}
 }
 
