@@ -78,7 +78,14 @@ public class DynamicLoadPicRes
         // A load for this path is already running, and its completion will serve every queued
         // request.
         UFResourceObject resObj1 = m_ufArtLocalFileResPool.GetResourceObject(strFileFullPath);
-        if (null != resObj1) return;
+        if (null != resObj1)
+        {
+            if (null != callback)
+            {
+                resObj1.AddCallback(callback);
+            }
+            return;
+        }
 
         resObj1 = new UFResourceObject(UFResourceObjectType.ART_LOCAL_FILE, strFileFullPath);
         m_ufArtLocalFileResPool.AddResourceObject(resObj1);
