@@ -40,7 +40,7 @@ public partial class GameAllEx : GameBaseAll
             case S2CMsgActivity.ActType.AT_cash:
                 {
                     TaskFrame task = Mgr.UI.GetFrame(FrameID.TASK_FRAME) as TaskFrame;
-                    if (task.Actived)
+                    if (task != null && task.Actived)
                     {
                         // Tasks are re-sorted only for single or total recharge positions, and
                         // only while the task frame is shown.
