@@ -255,7 +255,7 @@ public partial class GameAllEx: GameBaseAll//all 开头的代表游戏可以跟�
         CUnion UnionUI = Mgr.UI.GetPanel<CUnion>(FrameID.FRAME_UNION);
         // In search mode, results go only to the search list. Stored guild data and the member
         // list are left untouched.
-        if (UnionUI.UnionInfo != null && UnionUI.isSearch)
+        if (UnionUI != null && UnionUI.UnionInfo != null && UnionUI.isSearch)
         {
             UnionUI.SearchUnionList(getUnionListMsg.m_GroupInfo);
         }
@@ -686,8 +686,11 @@ public partial class GameAllEx: GameBaseAll//all 开头的代表游戏可以跟�
 
         CUnionBuild unionFrame = Mgr.UI.GetPanel<CUnionBuild>(FrameID.FRAME_UNIONBUILD);
         // Boss and skill share the level-up button's dot, and bit 0 alone drives the apply button.
-        unionFrame.ShowLvlupBtnRedPoint(bossRed || skillRed);
-        unionFrame.ShowApplyBtnRedPoint(enableRed);
+        if (unionFrame != null)
+        {
+            unionFrame.ShowLvlupBtnRedPoint(bossRed || skillRed);
+            unionFrame.ShowApplyBtnRedPoint(enableRed);
+        }
     }
 
     [PacketHandler((ushort)CSMsgCmd.TYPE_RESPONSE_FINAL_TOP)]
