@@ -580,7 +580,7 @@ public partial class GameAllEx : UnitySystemConf.GameBaseAll
         int nTotalBeforeGet = (int)SystemData.m_uiTotalCashAdd;
         S2CMsgNotifyTotalAddChange msgRet = (S2CMsgNotifyTotalAddChange)PackUtil.Unpack(typeof(S2CMsgNotifyTotalAddChange), stPacket);
         SystemData.m_uiTotalCashAdd = msgRet.m_uiTotalAdd;
-        if (nTotalBeforeGet > (int)SystemData.m_uiTotalCashAdd)
+        if (nTotalBeforeGet < (int)SystemData.m_uiTotalCashAdd)
         {
             CAchievementCompleteTipMgr.onAchievementValueChanged(AchievementTargetType.ECollectedInGame, nTotalBeforeGet, (int)SystemData.m_uiTotalCashAdd);
         }
