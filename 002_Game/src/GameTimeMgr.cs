@@ -120,6 +120,10 @@ public class GameTimeMgr : MonoBehaviour
             {
                 //reset
                 t.needTime = time;
+                if (tc == TimeCircle.TC_Normal)
+                {
+                    return;
+                }
             }
         }
 
@@ -133,11 +137,10 @@ public class GameTimeMgr : MonoBehaviour
 
         if (tc == TimeCircle.TC_Repeat)
         {
-            // Repeat timers tick every `time` seconds through InvokeRepeating, starting
-            // immediately. Each call adds another invoke that triggers all repeat timers, and
-            // Update never processes them.
-            InvokeRepeating("RepeatTime", 0, time);
+            // Repeat timers tick every `time` seconds through their own coroutine, starting
+            // immediately. Update never processes them.
             m_RepeatTimers.Add(tb);
+            StartCoroutine(RepeatTimer(tb, time));
         }
         else
         {
@@ -211,6 +214,15 @@ public class GameTimeMgr : MonoBehaviour
             {
                 tb.timeOverCallBack(tb.arg);
             }
+        }
+    }
+
+    private System.Collections.IEnumerator RepeatTimer(TimeBase tb, float time)
+    {
+        while (m_RepeatTimers.Contains(tb))
+        {
+            tb.timeOverCallBack(tb.arg);
+            yield return new WaitForSeconds(time);
         }
     }
 
