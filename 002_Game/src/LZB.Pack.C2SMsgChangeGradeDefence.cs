@@ -49,6 +49,7 @@ class S2CMsgChangeGradeDefence : Wrapper
     // 解包
     public override void UnSerialize(Packet pack)
     {
+        m_ucResult = pack.GetByte();
         // Five hero bytes are read in slot order.
         for (int i = 0; i < 5; i++)
         {
