@@ -847,9 +847,26 @@ public class ObbDownLoader : MonoBehaviour
         private void EndWriteCallback(IAsyncResult asyncResult)
         {
             AsyncState _state = (AsyncState)asyncResult.AsyncState;
-            _state.fs.EndWrite(asyncResult);
-            _state.fs.Flush();
-            _state.fs.Close();
+            try
+            {
+                _state.fs.EndWrite(asyncResult);
+                _state.fs.Flush();
+            }
+            catch (Exception e)
+            {
+                ILog.Warn("obbdl EndWriteCallback:" + e.Message);
+            }
+            finally
+            {
+                try
+                {
+                    _state.fs.Close();
+                }
+                catch (Exception e)
+                {
+                    ILog.Warn("obbdl EndWriteCallback close:" + e.Message);
+                }
+            }
 
             checkState();
             if (state != eDownLoadState.eSDLSt_Complete)
