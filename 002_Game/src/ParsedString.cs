@@ -46,9 +46,8 @@ public class ParsedString
         string[] dataName = Split2(split, id, lv);
 
         string infoStr = dataName[0];
-        // Steps by 2, so only values at even indices are used: with 4 values, values[0] and
-        // values[2] go before pieces 1 and 3.
-        for (int i = 0; i < m_values.Length; i += 2)
+        // Steps by 1, so every value is used: values[i] goes before piece i + 1.
+        for (int i = 0; i < m_values.Length; i++)
         {
             infoStr = infoStr + m_values[i] + dataName[i + 1];
         }
