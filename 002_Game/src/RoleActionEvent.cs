@@ -155,7 +155,7 @@ public class RoleActionEvent : MonoBehaviour
             {
                 // The attacker is skipped so it keeps animating through its skill while everyone
                 // else freezes.
-                if(null != m_AttackObj && m_AttackObj == m_RoleArray[i])
+                if(null != m_AttackObj && m_AttackObj == m_RoleArray[i].gameObject)
                 {
                     continue;
                 }
@@ -205,7 +205,7 @@ public class RoleActionEvent : MonoBehaviour
                 {
                     // The attacker was never paused, so it is skipped here too, and its
                     // isTouchSkillState stays true.
-                    if (null != m_AttackObj && m_AttackObj == m_RoleArray[i])
+                    if (null != m_AttackObj && m_AttackObj == m_RoleArray[i].gameObject)
                     {
                         continue;
                     }
