@@ -223,13 +223,17 @@ class ShowTalk : UIBasePanel
         }
 
         // Only when the speaker changes is the old model's exit tween (group 1) played; its finish
-        // calls OnFinished to show the next stage. With the same speaker nothing further happens
-        // here.
+        // calls OnFinished to show the next stage. With the same speaker OnFinished is called
+        // directly.
         if (!bSameModel && curTalk > 1 && eCurTalk != null)
         {
             mUITalk.m_LeftModelOutPos.SetActive(1 == eCurTalk.m_ModelPos);
             mUITalk.m_RightModelOutPos.SetActive(2 == eCurTalk.m_ModelPos);
             SetAnimPlayByGroup(eCurTalk, 1);
+        }
+        else
+        {
+            OnFinished();
         }
     }
 
