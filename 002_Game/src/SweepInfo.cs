@@ -277,12 +277,12 @@ internal class SweepInfo : UIBasePanel
                 {
                     // Coins go in slot 0 and experience in slot 1, so they fill the first icon
                     // positions. This changes the shared award list, and if there are no coins,
-                    // experience becomes slot 0 only when the list had items.
+                    // experience becomes slot 0.
                     m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(0, money);
                 }
                 if (exp.m_uiItemNum > 0)
                 {
-                    m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(1, exp);
+                    m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(money.m_uiItemNum > 0 ? 1 : 0, exp);
                 }
             }
             // The fallback text is shown when the round has no items to display.
