@@ -202,7 +202,7 @@ class SystemGlobal : SystemInterface
 							// For the second born skill of heroes other than 1 and 2 at quality 40
 							// or more, the entry is stored under m_UseSkill + 40 instead, e.g. use
 							// skill 1200 stores as 1240. The duplicate check above tested the
-							// original id, so Add can throw if the shifted id is already present.
+							// original id, so the shifted id is checked again before adding.
 							sklId = element.m_UseSkill + 40;
 						}
 
@@ -216,7 +216,8 @@ class SystemGlobal : SystemInterface
 						sklLv = 1;
 					}
 
-					m_PvpEnemySkillLv.Add(sklId, sklLv);
+					if (!m_PvpEnemySkillLv.ContainsKey(sklId))
+						m_PvpEnemySkillLv.Add(sklId, sklLv);
 				}
 			}		
 		}
