@@ -374,11 +374,15 @@ public class TerritoryData
         {
             foreach (KeyValuePair<uint, uint> reward2 in rewardDict2)
             {
-                // An item already present from events keeps its event count; the explore-end
-                // amount for the same item is not added.
+                // An item already present from events has the explore-end amount for the same
+                // item added to its event count.
                 if (!rewardDict.ContainsKey(reward2.Key))
                 {
                     rewardDict.Add(reward2.Key, reward2.Value);
+                }
+                else
+                {
+                    rewardDict[reward2.Key] += reward2.Value;
                 }
             }
         }
@@ -526,9 +530,8 @@ public class TerritoryData
             uint beginTime = GetInstance().GetExploreBeginTm(territroyID);
             if (beginTime == 0)
             {
-                // Stops the whole scan, not just this territory, at the first one without a begin
-                // time.
-                return;
+                // Skips only this territory when it has no begin time.
+                continue;
             }
 
             if (GetInstance().GetRemainTm(territroyID).TotalSeconds > 0)
