@@ -40,6 +40,7 @@ internal class UI_CityMainLogic : UIBasePanel
     private Vector3 m_Button_chatintoVec3;
     private Vector3 m_Background_blackbgVec3;
     private Vector3 m_Sprite_BlackEdgVec3;
+    private Vector3 m_Button_FestivalActivityVec3;
 
     /// <summary>
     /// Registers the new instance as the one Instance() returns. bHistory is set to false.
@@ -2883,6 +2884,7 @@ internal class UI_CityMainLogic : UIBasePanel
             m_Button_chatintoVec3 = m_UIinfo.m_Button_chatinto.transform.localPosition;
             m_Background_blackbgVec3 = m_UIinfo.m_Background_blackbg.transform.localPosition;
             m_Sprite_BlackEdgVec3 = m_UIinfo.m_Sprite_BlackEdg.transform.localPosition;
+            m_Button_FestivalActivityVec3 = m_UIinfo.m_Button_FestivalActivity.transform.localPosition;
         }
 
         //# ---------------- 调替位置开始 -------------------
@@ -2901,9 +2903,9 @@ internal class UI_CityMainLogic : UIBasePanel
         z = m_ButtonallposVec3.z;
         m_UIinfo.m_Buttonallpos.transform.localPosition = new Vector3(x, y, z);
 
-        x = m_UIinfo.m_Button_FestivalActivity.transform.localPosition.x + st.m_fAdaptDeltaX;
-        y = m_UIinfo.m_Button_FestivalActivity.transform.localPosition.y - st.m_fAdaptDeltaY;
-        z = m_UIinfo.m_Button_FestivalActivity.transform.localPosition.z;
+        x = m_Button_FestivalActivityVec3.x + st.m_fAdaptDeltaX;
+        y = m_Button_FestivalActivityVec3.y - st.m_fAdaptDeltaY;
+        z = m_Button_FestivalActivityVec3.z;
         m_UIinfo.m_Button_FestivalActivity.transform.localPosition = new Vector3(x, y, z);
 
         x = m_UIinfo.m_ConsumePos.transform.localPosition.x - st.m_fAdaptDeltaX;
