@@ -53,6 +53,7 @@ public class UI_PVPLaddingMatch_Dlg : UIBasePanel
     public override void DeActive()
     {
         base.DeActive();
+        bStartTime = false;
         // matchingEffect may still be loading. A callback that arrives after this point creates an
         // effect that this Destroy does not reach.
         Object.Destroy(matchingEffect);
