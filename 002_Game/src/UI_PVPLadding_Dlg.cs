@@ -1195,7 +1195,7 @@ public class UI_PVPLadding_Dlg : UIBasePanel
             Mgr.UI.GetPanel<UI_PVPCase_Dlg>(FrameID.UI_PVPCase).DeActive();
             // The last known opening chest is shown as ready. This needs m_MysteryBox to have been
             // set by an earlier RefMysteryBoxInfo or notice.
-            UI_PvPLaddingUI.UI_PvPLaddingGameObject_Case Case = m_MysteryBox.GetComponent<UI_PvPLaddingUI.UI_PvPLaddingGameObject_Case>();
+            UI_PvPLaddingUI.UI_PvPLaddingGameObject_Case Case = m_MysteryBox != null ? m_MysteryBox.GetComponent<UI_PvPLaddingUI.UI_PvPLaddingGameObject_Case>() : null;
             if (Case != null)
             {
                 Case.m_Sprite_Time.gameObject.SetActive(false);
@@ -1237,7 +1237,7 @@ public class UI_PVPLadding_Dlg : UIBasePanel
         if (ack.m_ucIndex == 0xff)//closed
         {
             Mgr.UI.GetPanel<UI_PVPCase_Dlg>(FrameID.UI_PVPCase).DeActive();
-            UI_PvPLaddingUI.UI_PvPLaddingGameObject_Case Case = m_MysteryBox.GetComponent<UI_PvPLaddingUI.UI_PvPLaddingGameObject_Case>();
+            UI_PvPLaddingUI.UI_PvPLaddingGameObject_Case Case = m_MysteryBox != null ? m_MysteryBox.GetComponent<UI_PvPLaddingUI.UI_PvPLaddingGameObject_Case>() : null;
             if (Case != null)
             {
                 Case.m_Sprite_Time.gameObject.SetActive(false);
