@@ -142,7 +142,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
              {
                  bTimeStart = false;
 
-                 m_UIInfo.m_Label_LaddingGrade.text = nOldPoint.ToString();
+                 m_UIInfo.m_Label_LaddingGrade.text = nNewPoint.ToString();
                  // The last step can overshoot the target, so the bar is reset from the stored
                  // score rather than from the stepped fraction.
                  RefBarValue();
