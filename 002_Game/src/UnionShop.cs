@@ -1113,9 +1113,9 @@ class UnionShop : UIBasePanel
         int refreshYear = dt.Year;
 
         // Rolls to the next day only when no later slot exists today: the last refresh was at or
-        // after the final configured hour and the current hour has not wrapped below it. With
-        // slots {0, 12} this only moves the day when the first slot is hour 0.
-        if (needRefreshHour == 0 && lastrefreshHour >= brushELe.m_Time[refreshCount - 1] && dt.Hour >= lastrefreshHour)
+        // after the final configured hour and the current hour has not wrapped below it. The
+        // target is then the first slot of the next day, whatever hour that slot is.
+        if (needRefreshHour == brushELe.m_Time[0] && lastrefreshHour >= brushELe.m_Time[refreshCount - 1] && dt.Hour >= lastrefreshHour)
         {
             refreshDay = dt.Day + 1;
 
