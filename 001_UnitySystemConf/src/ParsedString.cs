@@ -41,15 +41,14 @@ public class ParsedString
     }
 
     /// <summary>
-    /// Takes every other entry of m_values: indexes 0, 2, 4 are inserted and 1, 3 are skipped, each
-    /// followed by template piece i + 1. With four values the template needs at least four pieces,
-    /// since piece 3 is read.
+    /// Takes every entry of m_values, each followed by template piece i + 1. With four values the
+    /// template needs at least five pieces, since piece 4 is read.
     /// </summary>
     public static string Values2(int id , int lv , string[] split, string[] m_values)
     {
         string[] param = Split2(split, id, lv);
         string tip = param[0];
-        for (int i = 0; i < m_values.Length; i += 2)
+        for (int i = 0; i < m_values.Length; i++)
         {
             tip += m_values[i];
             tip += param[i + 1];
