@@ -39,8 +39,13 @@ public partial class DynamicLoadPicRes
             m_ufArtLocalFileResPool = new UFResObjPool();
         }
         // A load of this file is running already; its end serves this request too.
-        if (null != m_ufArtLocalFileResPool.GetResourceObject(strFileFullPath))
+        UFResourceObject loading = m_ufArtLocalFileResPool.GetResourceObject(strFileFullPath);
+        if (null != loading)
         {
+            if (null != callback)
+            {
+                loading.AddCallback(delegate(object obj) { callback(obj as byte[]); }, null);
+            }
             return;
         }
 
