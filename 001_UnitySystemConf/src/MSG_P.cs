@@ -276,11 +276,9 @@ class S2CMsgChangeGradeDefence : Wrapper
     {
     }
 
-    /// <summary>
-    /// Only the five heroes are read; m_ucResult stays unset.
-    /// </summary>
     public override void UnSerialize(Packet pack)
     {
+        m_ucResult = pack.GetByte();
         for (int i = 0; i < 5; i++)
         {
             m_ucHeros[i] = pack.GetByte();
