@@ -69,6 +69,12 @@ public class ChatTests
 			TaskTests.WaitForRequests(game, 10, 1006, 2);
 			byte[] whisper = TaskTests.Sent(game, 1006).Last();
 			Assert.Equal(new byte[] { 2, 0x22, 0x4E, 0, 0 }, whisper.Take(5).ToArray());
+			// a line longer than a packet's first 1,024 bytes goes whole
+			string line = string.Concat(Enumerable.Repeat("Who is up for the union war tonight? ", 30)).Trim();
+			game.Exec("type m_GameObject_Chat/m_Input_ChatInputbg " + line);
+			game.Exec("click m_GameObject_Chat/m_Input_ChatInputbg/m_Button_EnterChat");
+			TaskTests.WaitForRequests(game, 10, 1006, 3);
+			Assert.Contains(line, Encoding.UTF8.GetString(TaskTests.Sent(game, 1006).Last()));
 
 			game.Exec("click UI_Friend/m_UI_Pos/m_Anchor_Top/m_TopTitle/m_Button_Close");
 			game.Exec("click m_Button_chatinto");
