@@ -53,6 +53,20 @@ public class UpdateTests
 	}
 
 	[Fact]
+	public void ARevisionListWithNoWayFromTheLocalVersionStartsTheGameOnIt()
+	{
+		// the update info's one revision leads from 10501 to 10503, not to the server's 10502
+		string update = Path.Combine(Path.GetTempPath(), "update-nopath-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Path.Combine(update, "updateinfo"));
+		foreach (string file in Directory.GetFiles(Path.Combine(GameRun.Data, "update-10502", "updateinfo")))
+			File.WriteAllText(Path.Combine(update, "updateinfo", Path.GetFileName(file)), File.ReadAllText(file).Replace("publicversion=\"10502\"", "publicversion=\"10503\""));
+		using (GameRun game = new GameRun(update: update))
+		{
+			game.WaitForScreen(60, "UI_LoginServer/", "m_Label_Version  UILabel  1.05.01");
+		}
+	}
+
+	[Fact]
 	public void AVersionBelowTheLimitIsAskedToGetTheNewPackage()
 	{
 		using (GameRun game = new GameRun(update: "update-10600"))
