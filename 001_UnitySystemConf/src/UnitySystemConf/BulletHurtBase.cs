@@ -467,6 +467,8 @@ public class BulletHurt : BulletHurtBase
                 // target already set. Any other value centres on grid 0 and keeps the caster's
                 // position.
                 target = GetTheOneTg(isStartSkill);
+                if (target == null)
+                    return;
                 setTargetPos(target.transform.position, target.transform.position);
                 wupin2 = (int)target.GetComponent<BaseUnitAI>().currentGrid;
                 baseVect = target.transform.position;
