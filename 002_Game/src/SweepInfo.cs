@@ -285,6 +285,19 @@ internal class SweepInfo : UIBasePanel
                     m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(money.m_uiItemNum > 0 ? 1 : 0, exp);
                 }
             }
+            else
+            {
+                for (int j = 0; j < m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Count; j++)
+                {
+                    if (m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem[j].m_uiItemID == 63u)
+                    {
+                        AwardItemInfo tempItemInfo = new AwardItemInfo();
+                        tempItemInfo.uiItemID = m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem[j].m_uiItemID;
+                        tempItemInfo.uiItemNum = m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem[j].m_uiItemNum;
+                        BagMgr.GetInstance().AddItem(tempItemInfo, true);
+                    }
+                }
+            }
             // The fallback text is shown when the round has no items to display.
             si.m_Label_text3.gameObject.SetActive(!CreateSweepItem(m_SweepCount));
             m_uiSweepInfo.m_GameObject_SweepFinish.SetActive(true);
