@@ -44,6 +44,8 @@ public class WarTests
 			string forest = game.WaitForScreen(10, "m_Label_MapExploring  UILabel  No.1 Blade drove off the bandits and found 3 Iron Shard.\\nNo.2 Blade dug up 1 Health Potion by the river.");
 			Assert.Contains("m_Label_MapTime  UILabel  Time left: 03:", forest);
 			Assert.Contains("m_Hero_HeadIcon  UISprite  head_blade", forest);
+			// the finds: the events' 3 Iron Shards and the patrol's 2, as many as the 1212 reply puts in the bag
+			Assert.Contains("m_GotRewardPos/UI_ItemIcon/m_num  UILabel  5", forest);
 
 			game.Exec("click m_Button_GetReward");
 			game.Exec("click m_Button_StopTerritory");
