@@ -70,6 +70,10 @@ public class LordTests
 			game.Exec("click UI_GetItemNew/m_uipos/m_Button_Confirm");
 			game.Exec("click m_Sprite_ChipPicType4_2");
 			game.WaitForScreen(10, "m_Label_TreasureAddDec  UILabel  Treasure Attack   + 30");
+			// the tab opened again goes to the first unfinished treasure, the Old Shield, the last one
+			game.Exec("click m_LordButton");
+			game.Exec("click m_TresureButton");
+			game.WaitForScreen(10, "m_Label_Treasurename_general  UILabel  Old Shield");
 			game.Exec("click m_Button_TreasureLogo_2");
 			game.Exec("click m_Button_GetChip");
 			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Shield Shard");
