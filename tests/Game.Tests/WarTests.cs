@@ -70,6 +70,19 @@ public class WarTests
 	}
 
 	[Fact]
+	public void ALaterTerritorysNextEventAsksForTheTerritoriesToo()
+	{
+		// the Red Canyon patrolled in the Old Forest's stead: its next event (15 min apart) comes 30 s after the login too
+		using (GameRun game = TaskTests.ToCity(GameServer.Script.Default.Replace("Byte:1 \\\n\tByte:1 Byte:1 UInt:1700048630", "Byte:1 \\\n\tByte:2 Byte:1 UInt:1700048630")))
+		{
+			int asked = Count(game, 1210);
+			game.Exec("wait 900");
+			game.WaitForScreen(10, "m_Label_AvatarName");
+			Assert.True(Count(game, 1210) > asked);
+		}
+	}
+
+	[Fact]
 	public void TheHuntersHomeShowsItsHuntsRefreshesThemAndSendsOneToTheTeam()
 	{
 		using (GameRun game = TaskTests.ToCity())
