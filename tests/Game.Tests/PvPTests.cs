@@ -184,6 +184,8 @@ public class PvPTests
 			"${1}Byte:12${2}Byte:3 Byte:1 Byte:40" + string.Format(hero, 1) + " Byte:15 Byte:40" + string.Format(hero, 10) + " $3");
 		script = Regex.Replace(script, @"(on 1207: .* Byte:28 )Byte:1( Byte:0 Byte:0 Byte:0 Byte:0 Byte:0 )Byte:0( \\\n\s*)Byte:1 Byte:14 Byte:28 UInt:0 Byte:10 Byte:0 Byte:0",
 			"${1}Byte:12${2}Byte:3${3}Byte:1 Byte:13 Byte:28 UInt:0 Byte:20 Byte:0 Byte:31");
+		// the ladder's loss costs 25 points, counted down in steps of 2: the count ends on the new score
+		script = script.Replace("UInt:1985 ", "UInt:1975 ");
 		using (GameRun game = new GameRun(script))
 		{
 			// the ladder: the Hero and Blade fall, 0 sent; the loss's points and rank
@@ -196,7 +198,7 @@ public class PvPTests
 			game.Exec("click m_Button_LaddingMate");
 			game.WaitForScreen(20, "m_Label_EnemyPlayerName  UILabel  Aria", "m_Button_Fight");
 			Fight(game);
-			game.WaitForScreen(90, "m_RankLose/m_Label_RankNumLose  UILabel  13", "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  1985");
+			game.WaitForScreen(90, "m_RankLose/m_Label_RankNumLose  UILabel  13", "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  1975");
 			Assert.Equal(0, Body(game, 1354)[0]);
 
 			// 3-v-3 against Sentry: the clock runs out with both standing, 2 (a loss) sent
