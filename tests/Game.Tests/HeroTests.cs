@@ -214,6 +214,22 @@ public class HeroTests
 		}
 	}
 
+	[Fact]
+	public void AnEvolutionTheServerRefusesLeavesTheUpgradeButtonUsable()
+	{
+		// 1102 answered with Ret_Error (4) and nothing taken
+		string script = string.Join("\n", GameServer.Script.Default.Split('\n').Where(l => !l.StartsWith("on 1102 @0=0:"))) + "\non 1102 @0=0: 5016 Byte:0 Byte:13 Byte:4 Byte:19\n";
+		using (GameRun game = OpenHeroList(script))
+		{
+			OpenBlade(game);
+			game.Exec("click m_EvolutionButton");
+			game.WaitForScreen(10, "m_Label_needItem  UILabel  2");
+			game.Exec("click m_Button_Bigup");
+			game.WaitForScreen(10, "m_Anchor_LeftCenter_ShowBigCurInfo/m_Button_Bigup  UIButton  -  enabled");
+			Assert.Equal(1, Sent(game, 1102));
+		}
+	}
+
 	// Blade's five pieces worn (the hero list's equip mask 31)
 	const string AllWorn = "Byte:13 Byte:1 Int:150 Byte:19 Byte:0 Byte:31";
 
