@@ -991,7 +991,7 @@ internal class UnionShop : UIBasePanel
         int month = tmNow.Month;
         int year = tmNow.Year;
         //下一天的处理  
-        if (hourNow == 0 && (hourRecore >= ele.m_Time[len - 1]) && tmNow.Hour >= hourRecore)
+        if (hourNow == ele.m_Time[0] && (hourRecore >= ele.m_Time[len - 1]) && tmNow.Hour >= hourRecore)
         {
             day = tmNow.Day + 1;
             int maxDay = MaxDayInMonth(tmNow.Year, tmNow.Month);
