@@ -443,9 +443,9 @@ public class UI_RechargeHeroPack_Dlg : UIBasePanel
         m_UIInfo.m_Button_choose.name = ucSlkID.ToString();
         UIEventListener.Get(m_UIInfo.m_Button_choose).onClick = OnBtnChoose;
         
-        // Sold out only when the limit count exactly equals the buy number.
-        m_UIInfo.m_GameObject_SoldoutBigInfoPos.SetActive(nLimit == nBuyNum);
-        m_UIInfo.m_GameObject_BuyButtonGroup.SetActive(!(nLimit == nBuyNum));
+        // Sold out only when the limit count exactly equals a non-zero buy number.
+        m_UIInfo.m_GameObject_SoldoutBigInfoPos.SetActive(nBuyNum > 0 && nLimit == nBuyNum);
+        m_UIInfo.m_GameObject_BuyButtonGroup.SetActive(!(nBuyNum > 0 && nLimit == nBuyNum));
 
         CData_AttributeName_Element attrRow = CData_AttributeName.GetInstance().GetValue_ByIndex("UIRechargeVIPExpAddVaule");
         if (!attrRow.GetError())
@@ -611,8 +611,8 @@ public class UI_RechargeHeroPack_Dlg : UIBasePanel
         ui.m_Button_choose.name = ucSlkID.ToString();
         UIEventListener.Get(ui.m_Button_choose).onClick = OnBtnChoose;
 
-        ui.m_GameObject_BuyButtonGroup.SetActive(!(nLimit == nBuyNum));
-        ui.m_GameObject_Soldout.SetActive(nLimit == nBuyNum);
+        ui.m_GameObject_BuyButtonGroup.SetActive(!(nBuyNum > 0 && nLimit == nBuyNum));
+        ui.m_GameObject_Soldout.SetActive(nBuyNum > 0 && nLimit == nBuyNum);
 
         CData_AttributeName_Element attrRow = CData_AttributeName.GetInstance().GetValue_ByIndex("UIRechargeVIPExpAddVaule");
         if (!attrRow.GetError())
