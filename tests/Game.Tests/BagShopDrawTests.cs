@@ -177,6 +177,22 @@ public class BagShopDrawTests
 	}
 
 	[Fact]
+	public void TheStoreOpenedBeforeTheDaysFirstRefreshHourAsksForItsGoodsOnce()
+	{
+		// 05:13, before the store's first refresh hour (9): its last refresh was yesterday's 21:00
+		using (GameRun game = TaskTests.ToCity(GameServer.Script.Default.Replace("Short:0 UInt:1700050400", "Short:0 UInt:1700025200")))
+		{
+			game.Exec("click UI_OpenGift/m_uipos/m_Button_Close");
+			game.Exec("click m_Button_Shop");
+			game.Exec("wait 10");
+			game.Exec("click UI_ShopAllListInfo/m_uipos/m_Button_Shop#1");
+			game.WaitForScreen(10, "m_Label_ItemName  UILabel  Iron Shard×5");
+			game.Exec("wait 150");
+			Assert.Single(Sent(game, 1112));
+		}
+	}
+
+	[Fact]
 	public void TheMallAndTheRankedExchangeListTheirGoodsAndTheMallBuysWhatTheTokensPayFor()
 	{
 		using (GameRun game = TaskTests.ToCity())
