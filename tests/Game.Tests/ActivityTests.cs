@@ -451,6 +451,18 @@ public class ActivityTests
 	}
 
 	[Fact]
+	public void AnUnlimitedHeroPackOffersItsBuyButtonsNotSoldOut()
+	{
+		// the Heroine Pack with buy limit 0 (unlimited), none bought
+		using (GameRun game = SignIn(GameServer.Script.Default.Replace("Byte:0 Byte:0 Byte:1 UInt:100 UInt:0 UInt:0 UInt:0 Byte:2 UInt:1002", "Byte:0 Byte:0 Byte:0 UInt:100 UInt:0 UInt:0 UInt:0 Byte:2 UInt:1002")))
+		{
+			game.Exec("click m_Button_RechargheroPack");
+			string pack = game.WaitForScreen(10, "m_Label_HeroName  UILabel  Heroine", "m_GameObject_BuyButtonGroup/m_Label_moneynums  UILabel  USD 9.99");
+			Assert.DoesNotContain("m_GameObject_SoldoutBigInfoPos/", pack);
+		}
+	}
+
+	[Fact]
 	public void TheMonthCardGivesItsDayAndTheGrowthFundRefusesLevelsAboveThePlayers()
 	{
 		using (GameRun game = SignIn())
