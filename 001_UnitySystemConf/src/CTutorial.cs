@@ -401,7 +401,10 @@ public class CTutorial
 
 		CData_Tutorial_Element cfg = CData_Tutorial.GetInstance().GetValue_ByIDAndsubID(s_TurtorID, s_TurtorSubID);
 		if(cfg.GetError())
+		{
+			s_IsActive = false;
 			return false;
+		}
 		
 		ILog.Debug("Begin Guide " + s_TurtorID + "_" + s_TurtorSubID);
 		s_cfg = cfg;
@@ -470,7 +473,7 @@ public class CTutorial
         //点击按钮引导
         if (s_cfg.m_fnshop == (int)CData_Tutorial.OnTutorFnshOp.TFO_Btn)
         {
-            if (s_cfg.m_condition1.Length > 1)
+            if (s_cfg.m_condition1.Length > 1 && Int32.Parse(s_cfg.m_condition1[0]) == (int)ShowCondition.SC_Time)
             {
                 // Button steps with a timed show condition wait the configured seconds in
                 // ShowGuide; if the frame is not open the step only saves its progress.
@@ -638,7 +641,10 @@ public class CTutorial
             {
                 DoneCurStep();
                 if (!CheckGuide())
+                {
                     Quit(false);
+                    return;
+                }
             }
         }
 
@@ -649,7 +655,10 @@ public class CTutorial
         {
             DoneCurStep();
             if (!CheckGuide())
+            {
                 Quit(false);
+                return;
+            }
             else
             {
                 s_NextStepWaitMs = 200;
