@@ -25,6 +25,7 @@ internal class UnionShop : UIBasePanel
     //定时检测刷新时间  
     private float timeGap = 1f;
     private Vector3 m_TopBGVec3;
+    private Vector3 m_Bg6Vec3;
     private bool isFirstbuydiamand = false;
     private bool isFirstbuygold = false;
     private float timeGapNow = 0f;
@@ -53,12 +54,13 @@ internal class UnionShop : UIBasePanel
         // full-screen mode.
         if (!adapt.m_bUseFullScreen && adapt.m_bUseCameraFov) return;
 
-        // The title's starting position is cached once, so repeated calls apply the offset to the
-        // original spot instead of stacking it.
+        // The title's and the bottom background's starting positions are cached once, so repeated
+        // calls apply the offset to the original spot instead of stacking it.
         if (!bInitScreenAdapt)
         {
             bInitScreenAdapt = true;
             this.m_TopBGVec3 = m_uiUnionShop.m_TopTitle.transform.localPosition;
+            this.m_Bg6Vec3 = m_uiUnionShop.m_Sprite_Bg6.transform.localPosition;
         }
         float vec3_x = this.m_TopBGVec3.x;
         // The title moves up by the adapt delta and the bottom background moves down by the same
@@ -68,9 +70,9 @@ internal class UnionShop : UIBasePanel
         //上方条屏幕适配
         m_uiUnionShop.m_TopTitle.transform.localPosition = new Vector3(vec3_x, vec3_y, vec3_z);
 
-        vec3_x = m_uiUnionShop.m_Sprite_Bg6.transform.localPosition.x;
-        vec3_y = m_uiUnionShop.m_Sprite_Bg6.transform.localPosition.y - adapt.m_fAdaptDeltaY;
-        vec3_z = m_uiUnionShop.m_Sprite_Bg6.transform.localPosition.z;
+        vec3_x = this.m_Bg6Vec3.x;
+        vec3_y = this.m_Bg6Vec3.y - adapt.m_fAdaptDeltaY;
+        vec3_z = this.m_Bg6Vec3.z;
         m_uiUnionShop.m_Sprite_Bg6.transform.localPosition = new Vector3(vec3_x, vec3_y, vec3_z);
 
 
