@@ -400,8 +400,8 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
                 m_UIInfo.m_Label_RankRoma.text = element.m_RankPicRoma;
             }
 
-            Mgr.Instance.StartCoroutine(PlayAA());
-            // The first call draws the starting value right away. PlayAA then starts the timed
+            Mgr.Instance.StartCoroutine(StartCountAfterDelay());
+            // The first call draws the starting value right away. StartCountAfterDelay then starts the timed
             // steps after 0.5 seconds.
             CalTime();
         }
@@ -411,11 +411,11 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
             CData_PVPArenaSetting_Element elementNew = CData_PVPArenaSetting.GetInstance().GetValue_ByPVPRankID(UnitySystemConf.SystemData.m_PVPMatchInfo.m_ucLadderIndex);
             if (elementOld.m_RankPicture == elementNew.m_RankPicture)
             {
-                Mgr.Instance.StartCoroutine(PlayAAA_2());
+                Mgr.Instance.StartCoroutine(PlayRankChangeInTier());
             }
             else
             {
-                Mgr.Instance.StartCoroutine(PlayAAA_1());
+                Mgr.Instance.StartCoroutine(PlayTierChange());
             }
 
             // The promotion exam's examiner list is cleared once the promotion has been shown.
@@ -558,7 +558,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
         turepsEffect.transform.parent = m_UIInfo.m_LaddingPointExpEffPos.transform;
     }
 
-    public System.Collections.IEnumerator PlayAA()
+    public System.Collections.IEnumerator StartCountAfterDelay()
     {
         // A 0.5 second pause before the points start counting.
         yield return new UnityEngine.WaitForSeconds(0.5f);
@@ -566,22 +566,22 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
         bTimeStart = true;
         fTimeTemp = Time.time;
     }
-    public System.Collections.IEnumerator PlayAAA_1()
+    public System.Collections.IEnumerator PlayTierChange()
     {
         ShowState1();
-        PlayAByID(m_UIInfo.m_Button_TweenA);
+        PlayTweens(m_UIInfo.m_Button_TweenA);
         // The old tier shows for 2 seconds before the new tier and its tween take over.
         yield return new WaitForSeconds(2);
         ShowState2();
-        PlayAByID(m_UIInfo.m_Button_TweenB);
+        PlayTweens(m_UIInfo.m_Button_TweenB);
     }
-    public System.Collections.IEnumerator PlayAAA_2()
+    public System.Collections.IEnumerator PlayRankChangeInTier()
     {
         ShowState1();
-        PlayAByID(m_UIInfo.m_Button_TweenC);
+        PlayTweens(m_UIInfo.m_Button_TweenC);
         yield return new WaitForSeconds(2);
         ShowState2();
-        PlayAByID(m_UIInfo.m_Button_TweenD);
+        PlayTweens(m_UIInfo.m_Button_TweenD);
     }
     public void ShowState1()
     {
@@ -615,7 +615,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
             CalTime();
         }
     }
-    public void PlayAByID(GameObject go)
+    public void PlayTweens(GameObject go)
     {
         UIPlayTween[] ArrayTween = go.GetComponents<UIPlayTween>();
         foreach (UIPlayTween tween in ArrayTween)

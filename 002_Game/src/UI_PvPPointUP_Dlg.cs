@@ -115,7 +115,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
     {
         base.Update();
 
-        // The bar advances one step every 0.1 seconds once PlayAA or ShowState2 sets bTimeStart.
+        // The bar advances one step every 0.1 seconds once StartCountAfterDelay or ShowState2 sets bTimeStart.
         // With the usual ten steps the fill takes about one second.
         if (bTimeStart && Time.time - fTimeTemp > 0.1f)
         {
@@ -409,11 +409,11 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
             CData_PVPArenaSetting_Element stNewSetting = CData_PVPArenaSetting.GetInstance().GetValue_ByPVPRankID(UnitySystemConf.SystemData.m_PVPMatchInfo.m_ucLadderIndex);
             if (stOldSetting.m_RankPicture == stNewSetting.m_RankPicture)
             {
-                Mgr.Instance.StartCoroutine(PlayAAA_2());
+                Mgr.Instance.StartCoroutine(PlayRankChangeInTier());
             }
             else
             {
-                Mgr.Instance.StartCoroutine(PlayAAA_1());
+                Mgr.Instance.StartCoroutine(PlayTierChange());
             }
             Mgr.UI.GetPanel<UI_PVPRankUp_Dlg>(FrameID.UI_PVPRankUp).m_LadderExamInfoData.m_vecExaminer.Clear();
         }
@@ -457,9 +457,9 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
                  m_UIInfo.m_Label_RankRoma.text = stSetting.m_RankPicRoma;
              }
 
-             // PlayAA starts the timed steps after half a second. The direct CalTime call draws
+             // StartCountAfterDelay starts the timed steps after half a second. The direct CalTime call draws
              // the first step immediately.
-             Mgr.Instance.StartCoroutine(PlayAA());
+             Mgr.Instance.StartCoroutine(StartCountAfterDelay());
              CalTime();
          }
 
@@ -639,7 +639,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
         turepsEffect.transform.parent = m_UIInfo.m_LaddingPointExpEffPos.transform;
     }
 
-    public IEnumerator PlayAA()
+    public IEnumerator StartCountAfterDelay()
     {
         // The half-second delay lets the panel settle before points start moving.
         yield return new WaitForSeconds(0.5f);
@@ -649,26 +649,26 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
     }
 
     //可以胜利升级时的特效
-    public IEnumerator PlayAAA_1()
+    public IEnumerator PlayTierChange()
     {
         // The old tier's picture is shown first. After the two-second tween, the new tier is shown
         // and the bar fills from 0.
         ShowState1();
-        PlayAByID(m_UIInfo.m_Button_TweenA);
+        PlayTweens(m_UIInfo.m_Button_TweenA);
         yield return new WaitForSeconds(2f);
         ShowState2();
-        PlayAByID(m_UIInfo.m_Button_TweenB);
+        PlayTweens(m_UIInfo.m_Button_TweenB);
         
     }
 
     //可以胜利时的特效
-    public IEnumerator PlayAAA_2()
+    public IEnumerator PlayRankChangeInTier()
     {
         ShowState1();
-        PlayAByID(m_UIInfo.m_Button_TweenC);
+        PlayTweens(m_UIInfo.m_Button_TweenC);
         yield return new WaitForSeconds(2f);
         ShowState2();
-        PlayAByID(m_UIInfo.m_Button_TweenD);
+        PlayTweens(m_UIInfo.m_Button_TweenD);
     }
 
     //状态一 
@@ -709,7 +709,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
         }
     }
 
-    public void PlayAByID(GameObject go)
+    public void PlayTweens(GameObject go)
     {
         // Every UIPlayTween on the object is played, so one button can drive several tweens at
         // once.
