@@ -7,7 +7,7 @@ using Game;
 class CGetHero : UIBasePanel
 {
     public delegate void OnShowOver();
-    private OnShowOver ia;
+    private OnShowOver m_onShowOver;
     public static CGetHero _Script = null;
     public GameObject m_UIView;
     public static UI_HeroGetUI m_UIinfo;
@@ -20,7 +20,7 @@ class CGetHero : UIBasePanel
 
     /// <summary>
     /// Thread-safe accessors: each add or remove builds a new delegate list and publishes it with
-    /// CompareExchange, retrying if another thread changed ia in between, so a concurrent
+    /// CompareExchange, retrying if another thread changed m_onShowOver in between, so a concurrent
     /// subscription is never lost.
     /// </summary>
     public event OnShowOver onShowOver
@@ -29,12 +29,12 @@ class CGetHero : UIBasePanel
         {
             OnShowOver tempShowOver;
             OnShowOver oldShowOver;
-            OnShowOver currentShowOver = ia;
+            OnShowOver currentShowOver = m_onShowOver;
             do
             {
                 oldShowOver = currentShowOver;
                 tempShowOver = (OnShowOver)Delegate.Combine(oldShowOver, value);
-                currentShowOver = System.Threading.Interlocked.CompareExchange(ref ia,
+                currentShowOver = System.Threading.Interlocked.CompareExchange(ref m_onShowOver,
                                                                 tempShowOver,
                                                                 oldShowOver);
             } while (currentShowOver != oldShowOver);
@@ -43,12 +43,12 @@ class CGetHero : UIBasePanel
         {
             OnShowOver oldShowOver;
             OnShowOver removedShowOver;
-            OnShowOver currentShowOver = ia;
+            OnShowOver currentShowOver = m_onShowOver;
             do
             {
                 oldShowOver = currentShowOver;
                 removedShowOver = (OnShowOver)Delegate.Remove(oldShowOver, value);
-                currentShowOver = System.Threading.Interlocked.CompareExchange(ref ia,
+                currentShowOver = System.Threading.Interlocked.CompareExchange(ref m_onShowOver,
                                                                 removedShowOver,
                                                                 oldShowOver);
             } while (currentShowOver != oldShowOver);
@@ -242,12 +242,12 @@ class CGetHero : UIBasePanel
             SdkConector.SetAdustState(ADJUST_SIGNAL.HIT_CARD5, "1");
         }
 
-        // Listeners are notified only when the luck-draw panel is active, and ia is invoked before
+        // Listeners are notified only when the luck-draw panel is active, and m_onShowOver is invoked before
         // Close runs.
         if (Mgr.UI.GetPanel<UI_HeroLuckDraw>(FrameID.FRAME_BAR).actived)
         {
-            if (ia != null)
-                ia();
+            if (m_onShowOver != null)
+                m_onShowOver();
 
             m_UIinfo.m_Button_Close.SetActive(false);
         }
