@@ -30,7 +30,7 @@ public class BulletHurt : UnitySystemConf.BulletHurtBase
         // 10, off_x 2 and off_y 1, left gives 8..11 and right gives 9..12.
         if (seltype == 0)
         {
-            PPPP("st0");
+            DebugPrint("st0");
 
         }
         else if (seltype == 1)
@@ -443,7 +443,7 @@ public class BulletHurt : UnitySystemConf.BulletHurtBase
         CParabolaMove.createAction(go, targetPoint, height, moveTime, true, float.Epsilon);
     }
 
-    void PPPP(string s)
+    void DebugPrint(string s)
     {
     }
 }

@@ -406,7 +406,7 @@ public class BulletHurt : BulletHurtBase
         bool bRight = !ubase.isSkillFilterRight();
         if (seltype == 0)
         {
-            PPPP("st0");
+            DebugPrint("st0");
             return;
         }
         else if (seltype == 1)
@@ -778,7 +778,7 @@ public class BulletHurt : BulletHurtBase
         CParabolaMove.createAction(go, targetPoint, height, moveTime, true);
     }
 
-    private void PPPP(string s)
+    private void DebugPrint(string s)
     {
     }
 
