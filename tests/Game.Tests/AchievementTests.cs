@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Achievements (issue 16): the city's level bar claims its stage (the next one refused below its
+// Achievements: the city's level bar claims its stage (the next one refused below its
 // level), the level reached by a task's reward brings the completion toast, the achievement tab of
 // the task screen lists the achievements with their progress and claims one.
 [Collection("Game")]

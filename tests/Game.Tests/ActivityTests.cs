@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using Xunit;
 
-// Activities and recharge (issue 19): the activity centre and its tabs, seven-day, the new-server race, recharge and
+// Activities and recharge: the activity centre and its tabs, seven-day, the new-server race, recharge and
 // VIP, gift packs, month card and growth fund, activity rank, festival; each from the main city of the known account.
 [Collection("Game")]
 public class ActivityTests

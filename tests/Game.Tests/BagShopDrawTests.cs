@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// Bag and items, shops and the mall, the bar's lucky draw (issue 15): each from the main city of the
+// Bag and items, shops and the mall, the bar's lucky draw: each from the main city of the
 // known account, against the default reply script's rules for them.
 [Collection("Game")]
 public class BagShopDrawTests

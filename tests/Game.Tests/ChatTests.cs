@@ -2,10 +2,10 @@ using System.Linq;
 using System.Text;
 using Xunit;
 
-// Chat (issue 16): the city's chat button; an empty line refused; a world line and the pushes (another
+// Chat: the city's chat button; an empty line refused; a world line and the pushes (another
 // player's line, the horns (one with a barred word starred), a union mate's line) in the chat and the mini chat; the union channel
 // refused without a union; the GM lines; the emoji panel; a player's info, a private line to him and
-// the black list; the floating chat icon and the private-chat bubble (issue 28).
+// the black list; the floating chat icon and the private-chat bubble.
 [Collection("Game")]
 public class ChatTests
 {

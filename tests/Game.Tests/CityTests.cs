@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// The main city, account and profile (issue 11): server select, notices, platform login, reconnect
+// The main city, account and profile: server select, notices, platform login, reconnect
 // and kick, the city's header and back key, stamina and the gold hand, the profile, language,
 // posters, readme and marquee.
 [Collection("Game")]

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Friends (issue 16): the mini chat's friend button; recommended players, asking one, the requests
+// Friends: the mini chat's friend button; recommended players, asking one, the requests
 // waiting and the pushed one (accepted, denied), the search (an empty name refused), the friend list
 // with a friend's offline line, taking and giving stamina, deleting a friend, a friend's deleting the player.
 [Collection("Game")]

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text;
 using Xunit;
 
-// The hall of fame (issue 17), from the PvP hub: the top players, kudos, the player's own signature and voice.
+// The hall of fame, from the PvP hub: the top players, kudos, the player's own signature and voice.
 [Collection("Game")]
 public class HallFameTests
 {

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Heroes (issue 13): the roster and recruiting, level-up with exp items, equipment, evolution,
+// Heroes: the roster and recruiting, level-up with exp items, equipment, evolution,
 // skills and secret arts, from the main city's hero button.
 [Collection("Game")]
 public class HeroTests

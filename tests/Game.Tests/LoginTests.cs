@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using Xunit;
 
-// Login (issue 8): the guest button, the account check over HTTP, the game server over TCP, role
+// Login: the guest button, the account check over HTTP, the game server over TCP, role
 // creation, the main city, a frozen account, the hello keep-alive and logout.
 [Collection("Game")]
 public class LoginTests
@@ -49,7 +49,7 @@ public class LoginTests
 
 			game.Exec("type m_Input_PlayerName Aria");
 			game.Exec("click m_Button_Confirm");
-			// the opening story goes on to its end, on the world map (issue 21)
+			// the opening story goes on to its end, on the world map
 			game.WaitForScreen(60, "MapFrame/m_BackHome");
 			game.Exec("click m_BackHome");
 			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Aria[-]", "m_Label_AvatarLevel  UILabel  1");

@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// The lord's panel (issue 14): the suits, the charm, the treasures, the lord rank and the panel's
+// The lord's panel: the suits, the charm, the treasures, the lord rank and the panel's
 // tabs; the summoners; the cannons; from the city's lead button against the default reply script.
 [Collection("Game")]
 public class LordTests
@@ -155,7 +155,7 @@ public class LordTests
 	{
 		using (GameRun game = TaskTests.ToCity())
 		{
-			// Blade's evolution (issue 13's screens and reply): quality 19 to 20, the Frost Wolf's halo level 2 needs 20
+			// Blade's evolution (HeroTests' screens and reply): quality 19 to 20, the Frost Wolf's halo level 2 needs 20
 			game.Exec("click m_ConsumePos/m_HeroList");
 			game.Exec("wait 30");
 			game.Exec("click Stance/m_ForButton");
@@ -175,7 +175,7 @@ public class LordTests
 			.Replace("Byte:1 UInt:1421 Byte:0 UInt:0", "Byte:1 UInt:1421 Byte:1 UInt:1422");
 		using (GameRun game = TaskTests.ToCity(script))
 		{
-			// the season (1280) is asked late in the login; the ladder's team select from its match (issue 18's lines)
+			// the season (1280) is asked late in the login; the ladder's team select from its match (PvPTests' lines)
 			for (int i = 0; i < 200 && Sent(game, 1280).Length == 0; i++)
 				game.Exec("wait 5");
 			game.Exec("click m_Pvp");

@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// The Lua bridge (issue 5): at start LuaGameMain unpacks the package's Lua files, runs game.lua on
+// The Lua bridge: at start LuaGameMain unpacks the package's Lua files, runs game.lua on
 // Lua 5.1 and calls GameAll.OnInitOK; a later start finds them unpacked and skips the copy.
 [Collection("Game")]
 public class LuaTests

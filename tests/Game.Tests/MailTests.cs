@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Mail (issue 16): the new-mail push lights the city's mark; the mail list of the reply, a mail's text
+// Mail: the new-mail push lights the city's mark; the mail list of the reply, a mail's text
 // and attachments, taking them (the server deletes the mail), taking all; a mail without attachments has none to take.
 [Collection("Game")]
 public class MailTests

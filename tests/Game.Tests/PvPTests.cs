@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// PvP (issue 18): the hub and the arena, the ranked ladder and its chests, 3-v-3, union PvP and the union finals.
+// PvP: the hub and the arena, the ranked ladder and its chests, 3-v-3, union PvP and the union finals.
 [Collection("Game")]
 public class PvPTests
 {

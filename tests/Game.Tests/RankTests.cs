@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Rankings (issue 17): the city's rank list (C2SReqRankInfo) and another player's team from it; the union
+// Rankings: the city's rank list (C2SReqRankInfo) and another player's team from it; the union
 // ranks and the union battle's players by points from the union hall (union.script).
 [Collection("Game")]
 public class RankTests

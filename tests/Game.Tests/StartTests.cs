@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// The start (issue 7): GameEntry → GameMain → the start-up stages → the notice and the login screen,
+// The start: GameEntry → GameMain → the start-up stages → the notice and the login screen,
 // with the server list from the update server's NewUpdateInfo.xml.
 [Collection("Game")]
 public class StartTests

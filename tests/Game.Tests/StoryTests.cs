@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading;
 using Xunit;
 
-// The opening story and the tutorial (issue 21): a new account's story path (the game-start screen, the
+// The opening story and the tutorial: a new account's story path (the game-start screen, the
 // scripted intro battle of stage 3 with EctypeMonster 301's Lua story line, role creation at its pause and the
 // chosen hero's ending), the tutorial's steps and the story dialogue of a stage.
 [Collection("Game")]

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Threading;
 using Xunit;
 
-// Tasks (issue 16): the city's task button, the tasks of the login data and the pushed one, a task's
+// Tasks: the city's task button, the tasks of the login data and the pushed one, a task's
 // reward, the daily stamina, the daily chests (one below its points refused), a task's Go.
 [Collection("Game")]
 public class TaskTests

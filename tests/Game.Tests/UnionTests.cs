@@ -4,7 +4,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// The union (issue 17): the list, search, application and creation for a player in no union (the default
+// The union: the list, search, application and creation for a player in no union (the default
 // script), and the union hall for one who leads a union (union.script).
 [Collection("Game")]
 public class UnionTests
@@ -27,7 +27,7 @@ public class UnionTests
 		game.Exec("click m_uipos/m_Button_Close");
 		game.Exec("click m_Button_Guest");
 		game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
-		// the day's first login pops up the activity centre's sign-in (issue 19), which sets the resource bar's coins
+		// the day's first login pops up the activity centre's sign-in, which sets the resource bar's coins
 		game.WaitForScreen(10, "UI_MonthReward/");
 		return game;
 	}

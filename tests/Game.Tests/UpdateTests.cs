@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-// Version check and patch download (issue 22): InitServerConfig against an update server that offers
+// Version check and patch download: InitServerConfig against an update server that offers
 // a newer version (data/update-10502): the patch is downloaded, unpacked and used after the restart;
 // a patch the server has no file for; a version below the update info's LimitVersion; the small
 // package's patch (MisaVia.LittlePackage) asked for at a screen it gates.

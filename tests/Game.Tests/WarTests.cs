@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// War activities (issue 20): the city's war list, territory patrols, hunter's home, dark hunting, hard challenge,
+// War activities: the city's war list, territory patrols, hunter's home, dark hunting, hard challenge,
 // spring hunting, the vortex and no man's land.
 [Collection("Game")]
 public class WarTests

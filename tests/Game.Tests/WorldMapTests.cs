@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// World map, stages, the PvE battle and its result, sweep (issue 12): the city's mission button, the
+// World map, stages, the PvE battle and its result, sweep: the city's mission button, the
 // chapter's flags with the stars of the world reply, the chapter's star chest and the box on the map, a
 // stage's panel, the team, and the battle fought by the code's own AI on the engine stand-in until one
 // side falls; buying an elite stage's attempts, the sweep, the pause screen; the damage rule.
