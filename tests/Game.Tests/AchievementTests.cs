@@ -16,11 +16,11 @@ public class AchievementTests
 		{
 			game.Exec("click m_Button_getitem");
 			game.WaitForScreen(10, "Label_Item  UILabel  Diamond × 10", "m_Label_getitemtip1  UILabel  Reach level 23 to claim");
-			TaskTests.WaitForRequests(game, 10, 1118, 1);
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_RECEIVE_ACHIEVE_AWARD, 1);
 			game.Exec("wait 30");   // as the README's line: the claim's reply (1118) closes the screen and opens it again 0.5 s later
 			game.Exec("click m_Button_getitem");
 			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Reach level 23 to claim this reward.");
-			Assert.Single(TaskTests.Sent(game, 1118));
+			Assert.Single(TaskTests.Sent(game, (ushort)MessageKind.ID_C2S_RECEIVE_ACHIEVE_AWARD));
 
 			game.Exec("click m_ConsumePos/m_Task");
 			game.Exec("click m_Button_Achievement");
@@ -46,7 +46,7 @@ public class AchievementTests
 			game.Exec("click UI_AchievementInfo/m_uipos/m_ButtonGet");
 			string screen = game.WaitForScreen(10, "UI_AchievementInfo/m_uipos/m_Sprite_Complete");
 			Assert.DoesNotContain("UI_AchievementInfo/m_uipos/m_ButtonGet", screen);
-			Assert.Equal(2, TaskTests.Sent(game, 1118).Length);
+			Assert.Equal(2, TaskTests.Sent(game, (ushort)MessageKind.ID_C2S_RECEIVE_ACHIEVE_AWARD).Length);
 		}
 	}
 }

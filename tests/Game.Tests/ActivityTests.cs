@@ -57,7 +57,7 @@ public class ActivityTests
 			game.WaitForScreen(10, "m_Label_SignTime  UILabel  Signed in 1 days this month", "UIGrid/1/m_Sprite_GetComplate  UISprite  -  enabled");
 			game.Exec("click UIGrid/1");
 			game.WaitForScreen(10, "m_Label_VIPHinttext  UILabel  Reach VIP 1 to double this day's reward.");
-			Assert.Equal(1, Count(game, 1125));
+			Assert.Equal(1, Count(game, (ushort)MessageKind.ID_C2S_SIGN_REQ));
 
 			// daily welfare: the first tier (0 diamonds spent) is claimed, the second is out of reach
 			game.Exec("click m_Button_BusActInfo#2");
@@ -66,18 +66,18 @@ public class ActivityTests
 			game.Exec("click UI_BusActDayWell/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get");
 			well = game.WaitForScreen(10, "m_Label_Money  UILabel  1,300");
 			Assert.DoesNotContain("/m_Button_get  ", well);
-			Assert.Equal(new byte[] { 1, 1 }, game.Server.Requests().Single(r => r.m_usID == 1185).m_body);
+			Assert.Equal(new byte[] { 1, 1 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD).m_body);
 
 			// the gift code: the untouched input (its prompt) is not sent; a typed code gives the gift's items
 			game.Exec("click m_Button_BusActInfo#6");
 			game.WaitForScreen(10, "m_Label_CodeInput  UILabel  Type your gift code here");
 			game.Exec("click UI_BusPresentCode/m_uipos/m_Button_Enter");
 			game.Exec("wait 10");
-			Assert.Equal(0, Count(game, 1174));
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_CARD_VERIFY));
 			game.Exec("type UI_BusPresentCode/m_uipos/m_Label_CodeInput HARVEST2023");
 			game.Exec("click UI_BusPresentCode/m_uipos/m_Button_Enter");
 			game.WaitForScreen(10, "m_CodeItemPos/UI_ItemIcon/m_name  UILabel  Health Potion", "m_CodeItemPos/UI_ItemIcon/m_num  UILabel  1000");
-			Assert.Equal("HARVEST2023", Encoding.ASCII.GetString(game.Server.Requests().Single(r => r.m_usID == 1174).m_body));
+			Assert.Equal("HARVEST2023", Encoding.ASCII.GetString(game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_CARD_VERIFY).m_body));
 
 			// the shooting wheel: its prizes, a shot for 20 diamonds that wins 30
 			game.Exec("click m_Button_BusActInfo#8");
@@ -101,7 +101,7 @@ public class ActivityTests
 			game.WaitForScreen(10, "m_Label_lackNum  UILabel  1/2");
 			game.Exec("click UI_BusExchangeShopInfo/m_uipos/m_Button_exchange#3");
 			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  Not enough diamonds. Recharge now?");
-			Assert.Equal(new byte[] { 3, 0 }, game.Server.Requests().Single(r => r.m_usID == 1196).m_body);
+			Assert.Equal(new byte[] { 3, 0 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_BUY_ACT_SHOP).m_body);
 
 			// back in the city from the world map: the wheel's next shot (EctypeShoot's second, 30 diamonds) is within the 110, its push
 			game.Exec("click m_Button_BuyCancel");
@@ -132,8 +132,8 @@ public class ActivityTests
 			game.Exec("click UI_MonthRewardVIPGet/m_uipos/m_Button_Confirm");
 			string done = game.WaitForScreen(10, "UIGrid/1/m_Sprite_GetComplatevip  UISprite  -  enabled");
 			Assert.DoesNotContain("m_Button_GetVipItem", done);
-			TaskTests.WaitForRequests(game, 10, 1137, 1);
-			Assert.Equal(new[] { 1, 1, 1 }, new ushort[] { 1125, 1139, 1137 }.Select(id => Count(game, id)).ToArray());
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_RECEIVE_VIP_SIGN_AWARD_REQ, 1);
+			Assert.Equal(new[] { 1, 1, 1 }, new ushort[] { (ushort)MessageKind.ID_C2S_SIGN_REQ, (ushort)MessageKind.ID_C2S_RETROACTIVE_SIGN_REQ, (ushort)MessageKind.ID_C2S_RECEIVE_VIP_SIGN_AWARD_REQ }.Select(id => Count(game, id)).ToArray());
 
 			// the first recharge (VIP exp, its reward not yet taken): BusActWell 5-1's items, taken; the panel and the city's button go
 			game.Exec("click UI_BusAct/m_uipos/m_TopTitle/m_Button_close");
@@ -145,7 +145,7 @@ public class ActivityTests
 			string taken = game.WaitForScreen(10, "m_Label_Money  UILabel  3,000", "m_Label_Diamond  UILabel  200");
 			Assert.DoesNotContain("UI_RechargeFrist/", taken);
 			Assert.DoesNotContain("Buttonpos/m_FirstRecharge  ", taken);
-			Assert.Equal(new byte[] { 5, 1 }, game.Server.Requests().Single(r => r.m_usID == 1185).m_body);
+			Assert.Equal(new byte[] { 5, 1 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD).m_body);
 
 			// VIP 1's privilege pack (Vip row 1: 100 diamonds) bought; VIP 2's (250) is more than the 100 left: the recharge prompt
 			game.Exec("click m_Button_addDiamond");
@@ -158,7 +158,7 @@ public class ActivityTests
 			game.Exec("click m_Button_uppage");
 			game.Exec("click m_Button_sellvip");
 			game.WaitForScreen(10, "m_Label_VipLevel  UILabel  VIP 2 privileges", "m_Label_MessageConfirmText  UILabel  Not enough diamonds. Recharge now?");
-			Assert.Equal(new byte[] { 5, 0, 1, 0 }, game.Server.Requests().Single(r => r.m_usID == 1161).m_body);
+			Assert.Equal(new byte[] { 5, 0, 1, 0 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_ACTIVITYEVENT).m_body);
 
 			// with the first recharge's reward taken, the centre shows the recharge rebate: BusActWell 5-2's 500 against the VIP exp
 			game.Exec("click m_Button_BuyCancel");
@@ -186,7 +186,7 @@ public class ActivityTests
 			game.Exec("click UI_BusActChallenge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get");
 			WaitForGone(game, "UI_BusActChallenge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get  ");
 			Assert.Contains("m_Label_ConditionNum  UILabel  Use 0 stamina today", game.Exec("show"));
-			Assert.Equal(new byte[] { 3, 1 }, game.Server.Requests().Single(r => r.m_usID == 1185).m_body);
+			Assert.Equal(new byte[] { 3, 1 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD).m_body);
 
 			// the VIP gifts (type 4): a bag for each VIP level; VIP 0's bought for its 50 diamonds, then VIP 1's shows
 			game.Exec("click m_Button_BusActInfo#4");
@@ -194,7 +194,7 @@ public class ActivityTests
 			game.Exec("click m_Button_GiftBuy");
 			game.WaitForScreen(10, "m_Label_Diamond  UILabel  50", "m_Label_Money  UILabel  2,000", "m_yigouuipos/m_Label_BagIconyigou  UILabel  Lv0",
 				"m_Label_GiftInfoTitle1  UILabel  VIP 1");
-			Assert.Equal(new byte[] { 4, 1 }, game.Server.Requests().Last(r => r.m_usID == 1185).m_body);
+			Assert.Equal(new byte[] { 4, 1 }, game.Server.Requests().Last(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD).m_body);
 
 			// the VIP gift packs: each VIP level's pack at its VIP price; VIP 0's to buy, those above the player's VIP 0 only a recharge
 			game.Exec("click m_Button_BusActInfo#7");
@@ -215,7 +215,7 @@ public class ActivityTests
 			game.Exec("click UI_BusLimitCharge/m_uipos/m_RewardBox/m_Panel/UI_BusActRewardInfo/m_uipos/m_Button_get");
 			// the 9020 push with it: 600 recharged in the event, the 500 tier reached
 			game.WaitForScreen(10, "UI_BusLimitCharge/m_uipos/m_Label_num  UILabel  600", "m_Label_AchievementProgress  UILabel  500 / 500");
-			Assert.Equal(new byte[] { 3, 1 }, game.Server.Requests().Single(r => r.m_usID == 1230).m_body);
+			Assert.Equal(new byte[] { 3, 1 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_GET_HOLIDAY_REWARD).m_body);
 
 			// the city's wheel button opens the centre on the shooting wheel
 			game.Exec("click UI_BusAct/m_uipos/m_TopTitle/m_Button_close");
@@ -252,7 +252,7 @@ public class ActivityTests
 			game.Exec("click UI_BusActDownload/m_uipos/m_Button_Get");
 			string taken = game.WaitForScreen(10, "UI_BusActDownload/m_uipos/m_Sprite_Got", "m_Label_Money  UILabel  1,500");
 			Assert.DoesNotContain("UI_BusActDownload/m_uipos/m_Button_Get  ", taken);
-			Assert.Equal(new byte[] { 3, 1, 2 }, game.Server.Requests().Where(r => r.m_usID == 1298).Select(r => r.m_body[0]).ToArray());
+			Assert.Equal(new byte[] { 3, 1, 2 }, game.Server.Requests().Where(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_SHARE).Select(r => r.m_body[0]).ToArray());
 		}
 	}
 
@@ -271,7 +271,7 @@ public class ActivityTests
 			game.Exec("click UI_7dayInfo/m_uipos/m_GetItemGroup/m_ButtonGet");
 			string claimed = game.WaitForScreen(10, "m_Label_Diamond  UILabel  130");
 			Assert.DoesNotContain("/m_GetItemGroup/m_ButtonGet  ", claimed);
-			Assert.Equal(new byte[] { 0, 3, 2 }, game.Server.Requests().Single(r => r.m_usID == 1181).m_body);
+			Assert.Equal(new byte[] { 0, 3, 2 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_SENVEN_DAY).m_body);
 
 			// day 3 is not open yet: its goals show, with nothing to claim or go to
 			game.Exec("click m_Button_day3");
@@ -354,7 +354,7 @@ public class ActivityTests
 			game.Exec("click UI_NewServerActivityInfo/m_uipos/m_GameObject_Reward/m_GetItemGroup/m_ButtonGet");
 			string claimed = game.WaitForScreen(10, "m_Label_Money  UILabel  1,300");
 			Assert.DoesNotContain("/m_ButtonGet  UIEventListener", claimed);
-			Assert.Equal(new byte[] { 1, 1 }, game.Server.Requests().Single(r => r.m_usID == 1185).m_body);
+			Assert.Equal(new byte[] { 1, 1 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD).m_body);
 		}
 	}
 
@@ -378,7 +378,7 @@ public class ActivityTests
 			game.WaitForScreen(10, "UI_RechargeInfo/m_uipos/m_Label_name  UILabel  300 Diamonds", "m_Label_FristCardreward  UILabel  600",
 				"m_Label_moneynums  UILabel  USD 9.99", "m_Label_conditions1  UILabel  Recharge 100 more for VIP 1",
 				"UI_RechargeGiftInfo/m_uipos/m_Label_moneynums  UILabel  USD 2.99", "UI_RechargeGiftInfo/m_uipos/m_Label_OriginalPriceMoneynums  UILabel  USD 4.49");
-			Assert.Contains((ushort)2901, game.Server.Requests().Select(r => r.m_usID));
+			Assert.Contains((ushort)MessageKind.ID_C2S_REQ_GET_RELOAD_VER, game.Server.Requests().Select(r => r.m_usID));
 
 			// the tiered gift (type 5, charge 8) beside the tiers: its detail lists the reply's items and base diamonds
 			game.Exec("click UI_RechargeGiftInfo/m_uipos/8");
@@ -473,7 +473,7 @@ public class ActivityTests
 			game.Exec("click m_CardInfoPos/3");
 			string card = game.WaitForScreen(10, "m_Label_Diamond  UILabel  200");
 			Assert.DoesNotContain("m_CardInfoPos/3  ", card);
-			Assert.Equal(new byte[] { 0, 3 }, game.Server.Requests().Single(r => r.m_usID == 1012).m_body);
+			Assert.Equal(new byte[] { 0, 3 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_ACTIVITY_REWARD).m_body);
 
 			// the growth fund: the buyers from the reply; the rewards above level 30 cannot be taken
 			game.Exec("click UI_MonthCard/m_uipos/m_Button_Close");
@@ -494,7 +494,7 @@ public class ActivityTests
 			// the list's 9058 push: a place lost
 			string rank = game.WaitForScreen(10, "m_Label_ActivityAName  UILabel  Aria", "m_Label_ActivityALevel  UILabel  5200",
 				"m_Label_ActivityAName  UILabel  Cato", "m_Label_ActivityTime  UILabel  Ends in 4 day", "m_Label_MessageTip  UILabel  You dropped to place 4 in the activity rank.");
-			Assert.Equal(new byte[] { 1 }, game.Server.Requests().Last(r => r.m_usID == 1381).m_body);
+			Assert.Equal(new byte[] { 1 }, game.Server.Requests().Last(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_ACTIVITYRANK_GET_RANKDATA).m_body);
 			// the first place's rewards (ActivityRank rows 1-1): 500 diamonds and 5,000 gold
 			Assert.Contains("UI_ItemIcon(Clone)/m_num  UILabel  500", rank);
 			Assert.Contains("UI_ItemIcon(Clone)/m_num  UILabel  5000", rank);
@@ -514,7 +514,7 @@ public class ActivityTests
 			Assert.Equal(4, festival.Split('\n').Count(l => l.EndsWith("/m_ButtonGet  UIButton  -  disabled")));
 			game.Exec("click UI_FestivalActivityInfo/m_uipos/m_GameObject_FestivalA1/m_GetItemGroup/m_ButtonGet#1");
 			game.WaitForScreen(10, "m_GetItemGroup/m_Sprite_Complete  UISprite");
-			Assert.Equal(new byte[] { 1, 1 }, game.Server.Requests().Single(r => r.m_usID == 1230).m_body);
+			Assert.Equal(new byte[] { 1, 1 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_GET_HOLIDAY_REWARD).m_body);
 
 			// the festival shop (ShopActiveItem's shop 101): 2 tokens for 3 Health Potions, bought once of 3
 			game.Exec("click m_Button_ActInfo(Clone)#4");
@@ -522,7 +522,7 @@ public class ActivityTests
 				"m_GameObject_FestivalA2/m_Label_lackNum  UILabel  0/1");
 			game.Exec("click UI_FestivalActivityInfo/m_uipos/m_GameObject_FestivalA2/m_Button_exchange#1");
 			game.WaitForScreen(10, "m_GameObject_FestivalA2/m_Label_lackNum  UILabel  1/3");
-			Assert.Equal(new byte[] { 101, 0 }, game.Server.Requests().Single(r => r.m_usID == 1196).m_body);
+			Assert.Equal(new byte[] { 101, 0 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_BUY_ACT_SHOP).m_body);
 		}
 	}
 }

@@ -60,7 +60,7 @@ public class BagShopDrawTests
 			game.Exec("click m_Button_OpenBox");
 			string box = game.WaitForScreen(10, "m_Label_ItemDec1  UILabel  Opening 1", "m_Label_boxnum  UILabel  Boxes: 2");
 			Assert.Equal("5", Count(box.Substring(box.IndexOf("m_GetItemPos/")), "icon_shard"));
-			Assert.Equal(new byte[] { 1, 0xE1, 5, 0, 0, 1, 0, 0, 0 }, Sent(game, 1115)[0]);
+			Assert.Equal(new byte[] { 1, 0xE1, 5, 0, 0, 1, 0, 0, 0 }, Sent(game, (ushort)MessageKind.ID_C2S_USE_ITEM)[0]);
 			game.Exec("click UI_AnduyaBox/m_uipos/m_Button_close");
 
 			// the bag lists the login data's items with what the chest gave (5 shards; the reply to a use takes a potion), each kind in its tab
@@ -83,7 +83,7 @@ public class BagShopDrawTests
 			game.WaitForScreen(10, "m_Label_HaveNum  UILabel  Owned: 17", "m_Label_sellnummax  UILabel  20");
 			game.Exec("click m_Button_confirm");
 			Assert.Equal("16", Count(game.WaitForScreen(10, "m_Label_Money  UILabel  1,020"), "icon_shard"));
-			Assert.Equal(new byte[] { 0xDD, 5, 0, 0, 1, 0 }, Sent(game, 1138).Single());
+			Assert.Equal(new byte[] { 0xDD, 5, 0, 0, 1, 0 }, Sent(game, (ushort)MessageKind.ID_C2S_SELL_ITEM).Single());
 
 			// a potion used
 			game.Exec("click Button_Bag4");
@@ -93,7 +93,7 @@ public class BagShopDrawTests
 			game.Exec("click m_ButtonUse");
 			game.Exec("wait 10");
 			Assert.Equal("3", Count(game.WaitForScreen(10, "m_icons/UI_ItemIcon  UISprite  icon_potion"), "icon_potion"));
-			Assert.Equal(0xDE, Sent(game, 1115)[1][1]);
+			Assert.Equal(0xDE, Sent(game, (ushort)MessageKind.ID_C2S_USE_ITEM)[1][1]);
 
 			// the choice pack shows what it holds before it is opened
 			game.Exec("click Button_Bag0");
@@ -104,7 +104,7 @@ public class BagShopDrawTests
 			Assert.Equal("500", Count(pack.Substring(pack.IndexOf("UI_PackageView/")), "icon_gold"));
 			game.Exec("click UI_PackageView/m_uipos/m_Button_Confirm");
 			game.Exec("wait 5");
-			Assert.Equal(0xE0, Sent(game, 1115)[2][1]);
+			Assert.Equal(0xE0, Sent(game, (ushort)MessageKind.ID_C2S_USE_ITEM)[2][1]);
 
 			// where the shard comes from: the bar, the store and the mall; the bar's row goes there
 			game.Exec("click Button_Bag2");
@@ -131,9 +131,9 @@ public class BagShopDrawTests
 			game.WaitForScreen(10, "UI_ShopSells/m_UI_pos/m_ItemIcon_List/UI_ItemIcon/m_name  UILabel  Old Coin", "m_Labell_SellGolds  UILabel  200");
 			game.Exec("click m_Button_SellConfirm");
 			string shop = game.WaitForScreen(10, "m_Label_Money  UILabel  1,200", "m_Label_ItemName  UILabel  Health Potion×2");
-			Assert.Equal(new byte[] { 0xE2, 5, 0, 0 }, Sent(game, 1136).Single().Take(4).ToArray());
+			Assert.Equal(new byte[] { 0xE2, 5, 0, 0 }, Sent(game, (ushort)MessageKind.ID_C2S_SELL_SOME_ITEM).Single().Take(4).ToArray());
 			Assert.Contains("m_Label_ItemName  UILabel  Iron Shard×5", shop);
-			Assert.Equal(new byte[] { 0, 0 }, Sent(game, 1112).Single());
+			Assert.Equal(new byte[] { 0, 0 }, Sent(game, (ushort)MessageKind.ID_C2S_PLAYERSHOPITEM).Single());
 
 			// 500 diamonds is more than the 100 held: no buying screen, the recharge prompt (hidden until then)
 			Assert.DoesNotContain("m_GameObject_GoToCharge/", shop);
@@ -146,14 +146,14 @@ public class BagShopDrawTests
 			game.WaitForScreen(10, "UI_ItemInfo/m_ShopGroup/m_Price  UILabel  80");
 			game.Exec("click m_Buttonbuy");
 			game.WaitForScreen(10, "m_Label_Money  UILabel  920", "UI_ShopItemCommon/m_uipos/m_Sprite_SellOut");
-			Assert.Equal(new byte[] { 0, 0 }, Sent(game, 1113).Single());
+			Assert.Equal(new byte[] { 0, 0 }, Sent(game, (ushort)MessageKind.ID_C2S_BUYPLAYERSHOPITEM).Single());
 
 			// a refresh costs what the refresh table says, and asks for the goods again
 			game.Exec("click m_Button_Refresh");
 			game.WaitForScreen(10, "m_Label_BuyConfirmText  UILabel  Refresh the goods for 20Diamond?");
 			game.Exec("click m_Button_BuyConfirm");
 			game.Exec("wait 30");
-			Assert.Equal(new byte[] { 0, 1 }, Sent(game, 1112).Last());
+			Assert.Equal(new byte[] { 0, 1 }, Sent(game, (ushort)MessageKind.ID_C2S_PLAYERSHOPITEM).Last());
 
 			// the honour shop's open goods are bought with the achievement shop's request
 			game.Exec("click m_Button_shop2");
@@ -162,7 +162,7 @@ public class BagShopDrawTests
 			game.WaitForScreen(10, "UI_ShopGetItem/");
 			game.Exec("click UI_ShopGetItem/m_uipos/m_Button_Confirm");
 			game.WaitForScreen(10, "m_Label_Money  UILabel  800", "UI_ShopItemBig/m_uipos/m_Sprite_SellOut");
-			Assert.Equal(new byte[] { 1 }, Sent(game, 1187).Single());
+			Assert.Equal(new byte[] { 1 }, Sent(game, (ushort)MessageKind.ID_C2S_REQ_BUY_ACHIEVE_SHOP_ITEM).Single());
 
 			// back in the store with nothing only-sell left: nothing is offered to sell
 			game.Exec("click m_Button_Closeshop");
@@ -172,7 +172,7 @@ public class BagShopDrawTests
 			game.Exec("click UI_ShopAllListInfo/m_uipos/m_Button_Shop#1");
 			game.WaitForScreen(10, "m_Label_ItemName  UILabel  Iron Shard×5");
 			Assert.DoesNotContain("UI_ShopSells/", game.Exec("show"));
-			Assert.Single(Sent(game, 1136));
+			Assert.Single(Sent(game, (ushort)MessageKind.ID_C2S_SELL_SOME_ITEM));
 		}
 	}
 
@@ -188,7 +188,7 @@ public class BagShopDrawTests
 			game.Exec("click UI_ShopAllListInfo/m_uipos/m_Button_Shop#1");
 			game.WaitForScreen(10, "m_Label_ItemName  UILabel  Iron Shard×5");
 			game.Exec("wait 150");
-			Assert.Single(Sent(game, 1112));
+			Assert.Single(Sent(game, (ushort)MessageKind.ID_C2S_PLAYERSHOPITEM));
 		}
 	}
 
@@ -222,7 +222,7 @@ public class BagShopDrawTests
 			game.WaitForScreen(10, "m_Label_BuyNum  UILabel  2", "m_Label_BuyPrice1  UILabel  200");
 			game.Exec("click UI_ItemBuyInfo/m_uipos/m_Button_confirm");
 			game.Exec("wait 10");
-			Assert.Equal(new byte[] { 201, 1, 0, 0, 0, 0xDD, 5, 0, 0, 2, 0, 0, 0 }, Sent(game, 1262).Single());
+			Assert.Equal(new byte[] { 201, 1, 0, 0, 0, 0xDD, 5, 0, 0, 2, 0, 0, 0 }, Sent(game, (ushort)MessageKind.ID_C2S_REQ_BUY_MALL_ITEM).Single());
 			Assert.DoesNotContain("UI_ItemBuyInfo/", game.WaitForScreen(10, "UI_ShopNew/"));
 
 			// the ranked exchange, from the shop list
@@ -248,7 +248,7 @@ public class BagShopDrawTests
 			game.Exec("wait 100");
 			game.Exec("click m_Button_Bar");
 			game.WaitForScreen(30, "m_Label_diamandBuy1TimeFree_Out  UILabel  Free: 1/1");
-			Assert.Contains((ushort)1271, game.Server.Requests().Select(r => r.m_usID));
+			Assert.Contains((ushort)MessageKind.ID_C2S_REQ_LUCK_DRAW_HOT_INFO, game.Server.Requests().Select(r => r.m_usID));
 
 			// the diamond chest and its help
 			game.Exec("click m_Button_diamandBox");
@@ -260,8 +260,8 @@ public class BagShopDrawTests
 			// the free draw: the hero and the shards the reply gives are shown, the hero card is used
 			game.Exec("click m_Button_DiamondBuy1Time");
 			string drawn = game.WaitForScreen(10, "m_10TimesItemPos/UI_ItemIcon/m_name  UILabel  Heroine", "m_10TimesItemPos/UI_ItemIcon/m_name  UILabel  Iron Shard", "m_Label_heroNameinfo  UILabel  Heroine");
-			Assert.Equal(new byte[] { 11, 1 }, Sent(game, 1177).Single());
-			Assert.Equal(new byte[] { 0, 0xEA, 3, 0, 0, 1, 0, 0, 0 }, Sent(game, 1115).Single());
+			Assert.Equal(new byte[] { 11, 1 }, Sent(game, (ushort)MessageKind.ID_C2S_REQ_LUCKDRAW).Single());
+			Assert.Equal(new byte[] { 0, 0xEA, 3, 0, 0, 1, 0, 0, 0 }, Sent(game, (ushort)MessageKind.ID_C2S_USE_ITEM).Single());
 
 			// ten draws cost 450 diamonds, 100 are held: the recharge screen instead
 			game.Exec("wait 40");
@@ -269,12 +269,12 @@ public class BagShopDrawTests
 			game.Exec("wait 5");
 			game.Exec("click m_Button_DiamondBuy10Time");
 			game.WaitForScreen(10, "UI_RechargeVip/");
-			Assert.Single(Sent(game, 1177));
+			Assert.Single(Sent(game, (ushort)MessageKind.ID_C2S_REQ_LUCKDRAW));
 
 			// the hot chest at the reply's price of 50
 			game.Exec("click m_Button_UltimateBuy1Time");
 			game.WaitForScreen(10, "UI_ItemIcon/m_name  UILabel  Health Potion");
-			Assert.Equal(new byte[] { 21 }, Sent(game, 1272).Single());
+			Assert.Equal(new byte[] { 21 }, Sent(game, (ushort)MessageKind.ID_C2S_REQ_LUCK_DRAW_HOT).Single());
 
 			// ten gold draws: 900 of the 1,000 gold, not free
 			game.Exec("wait 40");
@@ -283,7 +283,7 @@ public class BagShopDrawTests
 			game.Exec("wait 40");
 			game.Exec("click m_Button_GoldBuy10Time");
 			game.WaitForScreen(10, "m_10TimesItemPos/UI_ItemIcon/m_name  UILabel  Iron Shard");
-			Assert.Equal(new byte[] { 2, 0 }, Sent(game, 1177).Last());
+			Assert.Equal(new byte[] { 2, 0 }, Sent(game, (ushort)MessageKind.ID_C2S_REQ_LUCKDRAW).Last());
 		}
 	}
 }

@@ -20,14 +20,14 @@ public class ChatTests
 			game.WaitForScreen(10, "m_Label_ChatInputbg  UILabel  Tap here to chat");
 			game.Exec("click " + Chat + "m_Button_EnterChat");
 			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Type something to send.");
-			Assert.Empty(TaskTests.Sent(game, 1296));
+			Assert.Empty(TaskTests.Sent(game, (ushort)MessageKind.ID_C2S_REQ_KTALK));
 
 			game.Exec("type " + Chat + "m_Input_ChatInputbg Hello");
 			game.Exec("click " + Chat + "m_Button_EnterChat");
 			game.WaitForScreen(10, "Label_MyChatInfo  UILabel  Hello", "Label_Myplayername  UILabel  Me", "Label_playername  UILabel  Aria",
 				"Label_ChatInfo  UILabel  ********** here!", "Label_ChatInfo  UILabel  Union war at 8!",
 				"m_ChatInfoMini  UILabel  [66cbff][Hero]: [-]Hello", "m_ChatInfoMini  UILabel  [66cbff][Cora]: [-]Ready up.");
-			byte[] world = TaskTests.Sent(game, 1296).Single();
+			byte[] world = TaskTests.Sent(game, (ushort)MessageKind.ID_C2S_REQ_KTALK).Single();
 			Assert.Equal(1, world[0]);
 			Assert.Contains("Hello", Encoding.UTF8.GetString(world));
 
@@ -44,15 +44,15 @@ public class ChatTests
 			game.Exec("type " + Chat + "m_Input_ChatInputbg @Sound");
 			game.Exec("click " + Chat + "m_Button_EnterChat");
 			game.Exec("wait 5");
-			Assert.Empty(TaskTests.Sent(game, 1006));
+			Assert.Empty(TaskTests.Sent(game, (ushort)MessageKind.ID_C2S_REQUESTTALK));
 			game.Exec("type " + Chat + "m_Input_ChatInputbg /gold 100");
 			game.Exec("click " + Chat + "m_Button_EnterChat");
 			game.WaitForScreen(10, "Label_ChatInfo  UILabel  Anyone for arena?");
-			TaskTests.WaitForRequests(game, 10, 1006, 1);
-			byte[] gm = TaskTests.Sent(game, 1006).Single();
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQUESTTALK, 1);
+			byte[] gm = TaskTests.Sent(game, (ushort)MessageKind.ID_C2S_REQUESTTALK).Single();
 			Assert.Equal(6, gm[0]);
 			Assert.Contains("/gold 100", Encoding.UTF8.GetString(gm));
-			TaskTests.WaitForRequests(game, 10, 1296, 2);
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQ_KTALK, 2);
 
 			game.Exec("click m_Button_Emotion");
 			game.Exec("click m_Button_EmotionIcon(Clone)");
@@ -66,15 +66,15 @@ public class ChatTests
 			game.Exec("type m_GameObject_Chat/m_Input_ChatInputbg Hi!!");
 			game.Exec("click m_GameObject_Chat/m_Input_ChatInputbg/m_Button_EnterChat");
 			game.WaitForScreen(10, "m_Label_MyChatInfo  UILabel  Hi!!");
-			TaskTests.WaitForRequests(game, 10, 1006, 2);
-			byte[] whisper = TaskTests.Sent(game, 1006).Last();
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQUESTTALK, 2);
+			byte[] whisper = TaskTests.Sent(game, (ushort)MessageKind.ID_C2S_REQUESTTALK).Last();
 			Assert.Equal(new byte[] { 2, 0x22, 0x4E, 0, 0 }, whisper.Take(5).ToArray());
 			// a line longer than a packet's first 1,024 bytes goes whole
 			string line = string.Concat(Enumerable.Repeat("Who is up for the union war tonight? ", 30)).Trim();
 			game.Exec("type m_GameObject_Chat/m_Input_ChatInputbg " + line);
 			game.Exec("click m_GameObject_Chat/m_Input_ChatInputbg/m_Button_EnterChat");
-			TaskTests.WaitForRequests(game, 10, 1006, 3);
-			Assert.Contains(line, Encoding.UTF8.GetString(TaskTests.Sent(game, 1006).Last()));
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQUESTTALK, 3);
+			Assert.Contains(line, Encoding.UTF8.GetString(TaskTests.Sent(game, (ushort)MessageKind.ID_C2S_REQUESTTALK).Last()));
 
 			game.Exec("click UI_Friend/m_UI_Pos/m_Anchor_Top/m_TopTitle/m_Button_Close");
 			game.Exec("click m_Button_chatinto");

@@ -48,7 +48,7 @@ public class CityTests
 			game.WaitForScreen(60, City);
 			Assert.Contains("GET /verify/fb?token=fbtoken&channel=", string.Join("\n", game.Server.HttpRequests()));
 			Assert.All(game.Server.Requests(), r => Assert.Equal(18090, r.m_iPort));
-			Assert.Contains("fbplayer", System.Text.Encoding.ASCII.GetString(game.Server.Requests().First(r => r.m_usID == 1008).m_body));
+			Assert.Contains("fbplayer", System.Text.Encoding.ASCII.GetString(game.Server.Requests().First(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQUESTVERIFYTOKEN).m_body));
 		}
 	}
 
@@ -86,11 +86,11 @@ public class CityTests
 			game.WaitForScreen(10, "m_Label_exchgdiamon  UILabel  10", "m_Label_exchggold  UILabel  200");
 			game.Exec("click m_Button_get1time");
 			game.WaitForScreen(10, "m_Label_Money  UILabel  1,400", "m_Label_hisgold  UILabel  400", "m_Label_hiscrits  UILabel  Crit x2!");
-			Assert.Equal(0, game.Server.Requests().First(r => r.m_usID == 1122).m_body[0]);
+			Assert.Equal(0, game.Server.Requests().First(r => r.m_usID == (ushort)MessageKind.ID_C2S_USEHANDGOLD).m_body[0]);
 			// VIP 0's one use a day made: the VIP prompt
 			game.Exec("click m_Button_get1time");
 			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  The gold hand is used up for today.");
-			Assert.Single(game.Server.Requests(), r => r.m_usID == 1122);
+			Assert.Single(game.Server.Requests(), r => r.m_usID == (ushort)MessageKind.ID_C2S_USEHANDGOLD);
 		}
 	}
 
@@ -109,7 +109,7 @@ public class CityTests
 			game.Exec("wait 10");
 			game.Exec("click m_Button_BuyConfirm");
 			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  Not enough diamonds. Recharge now?");
-			Assert.DoesNotContain((ushort)1150, Sent(game));
+			Assert.DoesNotContain((ushort)MessageKind.ID_C2S_BUY_FATIGUE_REQ, Sent(game));
 		}
 	}
 
@@ -131,11 +131,11 @@ public class CityTests
 			game.Exec("click m_Button_btChangeName");
 			game.Exec("click m_Button_CheckOk");
 			game.WaitForScreen(10, "The name length is not valid.");
-			Assert.DoesNotContain((ushort)1156, Sent(game));
+			Assert.DoesNotContain((ushort)MessageKind.ID_C2S_RegisterName, Sent(game));
 			game.Exec("type m_Input_InChangeName Hero2");
 			game.Exec("click m_Button_CheckOk");
 			game.WaitForScreen(10, "m_Label_PlayerName  UILabel  Hero2");
-			Assert.Equal("Hero2", System.Text.Encoding.UTF8.GetString(game.Server.Requests().First(r => r.m_usID == 1156).m_body).TrimEnd('\0'));
+			Assert.Equal("Hero2", System.Text.Encoding.UTF8.GetString(game.Server.Requests().First(r => r.m_usID == (ushort)MessageKind.ID_C2S_RegisterName).m_body).TrimEnd('\0'));
 
 			// music and push off; saved when the settings page closes
 			game.Exec("click m_Button_systemset");
@@ -146,7 +146,7 @@ public class CityTests
 			// bind: the sign-in stand-in, the platform's account check, 1299 -> 5218
 			game.Exec("click m_Button_BindingFB");
 			game.WaitForScreen(10, "The account is bound.", "m_Label_BindingComplete");
-			Assert.Contains("fbplayer", System.Text.Encoding.UTF8.GetString(game.Server.Requests().First(r => r.m_usID == 1299).m_body));
+			Assert.Contains("fbplayer", System.Text.Encoding.UTF8.GetString(game.Server.Requests().First(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_BIND_ACCOUNT).m_body));
 
 			game.Exec("click m_Button_closebg");
 			game.WaitForScreen(10, "m_Head_Avatar  UISprite  HeroHead_2", "m_Label_AvatarName  UILabel  [feffd2]Hero2");
@@ -222,9 +222,9 @@ public class CityTests
 			game.Exec("wait 1900");
 			string screen = game.WaitForScreen(20, City);
 			ushort[] sent = Sent(game);
-			int verify = System.Array.IndexOf(sent, (ushort)1009);
+			int verify = System.Array.IndexOf(sent, (ushort)MessageKind.ID_C2S_REQUESTVERIFYSIGN);
 			Assert.True(verify > 0, "no verify sign after the link dropped");
-			Assert.Contains((ushort)1123, sent.Skip(verify));
+			Assert.Contains((ushort)MessageKind.ID_C2S_GETACTIVITYDATA_REQ, sent.Skip(verify));
 			Assert.StartsWith("sign-10001\0", System.Text.Encoding.ASCII.GetString(game.Server.Requests()[verify].m_body));
 			Assert.DoesNotContain("UI_ReLoading/m_uipos/m_Sprite_juhua", screen);
 		}

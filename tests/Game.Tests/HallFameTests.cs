@@ -49,8 +49,8 @@ public class HallFameTests
 			game.Exec("click " + Aria + "Button_Praise");
 			game.WaitForScreen(10, Aria + "Button_Praise/Label_PraiseNum  UILabel  13", "m_Label_LastPraiseTime  UILabel  4");
 			for (int i = 0; i < 200 && !game.Log.Contains("play success"); i++) { game.Exec("wait 5"); System.Threading.Thread.Sleep(20); }   // the voice's reply (5129) plays it
-			Assert.Equal(new byte[] { 0x22, 0x4E, 0, 0 }, Body(game, 1297));
-			Assert.Equal(new byte[] { 5, 1, 0, 0x22, 0x4E, 0, 0 }, Body(game, 1214));
+			Assert.Equal(new byte[] { 0x22, 0x4E, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_ADD_KUDO));
+			Assert.Equal(new byte[] { 5, 1, 0, 0x22, 0x4E, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_DOWNLOAD_FAME_VOICE));
 			Assert.Contains("play success", game.Log);
 
 			// the own signature, then an empty one, which the code sends as it is
@@ -58,32 +58,32 @@ public class HallFameTests
 			game.Exec("type m_Label_InputWord For the union");
 			game.Exec("click m_GameObject_InputWord/m_Button_Confirm");
 			game.WaitForScreen(10, Own + "GameObject_Word/Label_Word  UILabel  For the union", "Your signature was saved.");
-			byte[] sign = Body(game, 1204);
+			byte[] sign = Body(game, (ushort)MessageKind.ID_C2S_REQ_EDIT_FAME_SIGN);
 			Assert.Equal(7, sign[0]);
 			Assert.Equal("For the union", Encoding.UTF8.GetString(sign, 1, 50).TrimEnd('\0'));
 			game.Exec("click " + Own + "3");
 			game.Exec("type m_Label_InputWord ");
 			game.Exec("click m_GameObject_InputWord/m_Button_Confirm");
 			game.WaitForScreen(10, Own + "GameObject_Word/Label_Word  UILabel  -");
-			Assert.Equal(new byte[51].Select((b, i) => i == 0 ? (byte)7 : b).ToArray(), Body(game, 1204));
+			Assert.Equal(new byte[51].Select((b, i) => i == 0 ? (byte)7 : b).ToArray(), Body(game, (ushort)MessageKind.ID_C2S_REQ_EDIT_FAME_SIGN));
 
 			// a signature longer than the 50 bytes the request holds: its first 50 are sent
 			string longSign = "For the union, for the guild and for every friend we made";
 			game.Exec("click " + Own + "3");
 			game.Exec("type m_Label_InputWord " + longSign);
 			game.Exec("click m_GameObject_InputWord/m_Button_Confirm");
-			for (int i = 0; i < 100 && Count(game, 1204) < 3; i++) { game.Exec("wait 5"); System.Threading.Thread.Sleep(20); }
-			Assert.Equal(longSign.Substring(0, 50), Encoding.UTF8.GetString(Body(game, 1204), 1, 50));
+			for (int i = 0; i < 100 && Count(game, (ushort)MessageKind.ID_C2S_REQ_EDIT_FAME_SIGN) < 3; i++) { game.Exec("wait 5"); System.Threading.Thread.Sleep(20); }
+			Assert.Equal(longSign.Substring(0, 50), Encoding.UTF8.GetString(Body(game, (ushort)MessageKind.ID_C2S_REQ_EDIT_FAME_SIGN), 1, 50));
 
 			// a voice recorded and uploaded, then played back from the server
 			game.Exec("click " + Own + "3");
 			game.Exec("click m_GameObject_InputWord/m_Button_VoiceInput");
 			game.Exec("click m_GameObject_InputWord/m_Button_InputVoice");
 			game.WaitForScreen(10, "m_GameObject_InputWord/m_Button_PlayVoice");
-			Assert.Equal(new byte[] { 5, 0, 0, 0, 0 }, Body(game, 1213));
+			Assert.Equal(new byte[] { 5, 0, 0, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_UPLOAD_FAME_VOICE));
 			game.Exec("click m_GameObject_InputWord/m_Button_PlayVoice");
 			game.Exec("wait 30");
-			Assert.Equal(new byte[] { 5, 3, 0, 0x11, 0x27, 0, 0 }, Body(game, 1214));
+			Assert.Equal(new byte[] { 5, 3, 0, 0x11, 0x27, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_DOWNLOAD_FAME_VOICE));
 		}
 	}
 
@@ -100,9 +100,9 @@ public class HallFameTests
 			}
 			game.Exec("click " + Aria + "Button_Praise");
 			game.WaitForScreen(10, "You have no kudos left today.", Aria + "Button_Praise/Label_PraiseNum  UILabel  17");
-			Assert.Equal(5, Count(game, 1297));
+			Assert.Equal(5, Count(game, (ushort)MessageKind.ID_C2S_REQ_ADD_KUDO));
 			// the voice was fetched once, then played from the cache
-			Assert.Equal(1, Count(game, 1214));
+			Assert.Equal(1, Count(game, (ushort)MessageKind.ID_C2S_REQ_DOWNLOAD_FAME_VOICE));
 		}
 	}
 }

@@ -77,14 +77,14 @@ public class HeroTests
 			game.Exec("click Stance/m_MidButton");
 			game.Exec("click m_heroList/UI_HerolistInfo");
 			game.WaitForScreen(10, "UI_HerolistInt/m_uipos/m_Label_HeroName  UILabel  Mage", "UI_HerolistInt/m_uipos/m_Label_SoulStoneNum  UILabel  3/10");
-			Assert.Equal(0, Sent(game, 1114));
+			Assert.Equal(0, Sent(game, (ushort)MessageKind.ID_C2S_CALLHERO));
 			game.Exec("click UI_HerolistInt/m_uipos/m_Button_Close");
 
 			// enough: the call, the new hero shown and in the list, its bond (level 1: 100 power) switched on for Blade
 			game.Exec("click Stance/m_BackButton");
 			game.Exec("click m_heroList/UI_HerolistInfo");
 			game.WaitForScreen(20, "m_Label_Title1  UILabel  New hero: Archer");
-			Assert.Equal(new byte[] { 14 }, game.Server.Requests().Single(r => r.m_usID == 1114).m_body);
+			Assert.Equal(new byte[] { 14 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_CALLHERO).m_body);
 			game.Exec("click UI_HeroGet/m_uipos/m_Button_Close");
 			game.Exec("click Stance/m_AllButton");
 			cards = Cards(game.Exec("show"));
@@ -121,8 +121,8 @@ public class HeroTests
 			game.WaitForScreen(10, "m_heroList/13/m_Label_lv  UILabel  1", "m_heroList/13/m_EXP  UISlider  0.5", "m_ItemList/UI_ItemIcon/m_num  UILabel  5");
 			game.Exec("click m_heroList/13");
 			game.WaitForScreen(10, "m_heroList/13/m_Label_lv  UILabel  2", "m_ItemList/UI_ItemIcon/m_num  UILabel  4");
-			TaskTests.WaitForRequests(game, 10, 1115, 1);
-			Assert.Equal(new byte[] { 13, 1, 0, 0, 0, 1, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == 1115).m_body);
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_USE_ITEM, 1);
+			Assert.Equal(new byte[] { 13, 1, 0, 0, 0, 1, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_USE_ITEM).m_body);
 			game.Exec("wait 5");   // its reply (5023) in before the view closes
 			game.Exec("click UI_heroAddExp/View/m_CloseButton");
 			game.WaitForScreen(10, "UI_HeroAttribute/m_uipos/m_Label_HeroLv  UILabel  Lv.2", "m_ProgressBar_exp  UISlider  0.5",
@@ -142,7 +142,7 @@ public class HeroTests
 			game.Exec("click m_heroList/13");
 			game.Exec("click m_ItemList/UI_ItemIcon");
 			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Small Exp Potion", "Dropped in stages and sold in the shop.");
-			Assert.Equal(0, Sent(game, 1115));
+			Assert.Equal(0, Sent(game, (ushort)MessageKind.ID_C2S_USE_ITEM));
 		}
 	}
 
@@ -156,14 +156,14 @@ public class HeroTests
 			game.Exec("click UI_HeroEquips/m_uipos/m_Button1");
 			game.Exec("click UI_ItemInfo/m_Button0");
 			game.WaitForScreen(10, "UI_HeroEquips/m_uipos/m_IconEquip1  UISprite  icon_equip_1  enabled", "m_Label_Ability  UILabel  " + (power + 8));
-			Assert.Equal(new byte[] { 13, 0 }, game.Server.Requests().Single(r => r.m_usID == 1101).m_body);
+			Assert.Equal(new byte[] { 13, 0 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_WEAREQUIP).m_body);
 
 			game.Exec("click UI_HeroEquips/m_uipos/m_Button2");
 			game.Exec("click UI_ItemInfo/m_Button1");
 			game.WaitForScreen(10, "UI_ItemCompound/ItemPicPos2/PicPos1  UILabel  3/3[-]");
 			game.Exec("click Button_Compound");
 			game.WaitForScreen(10, "m_Label_EquipState2  UILabel  Can equip", "UI_ItemCompound/ItemPicPos2/PicPos1  UILabel  [ff0000]0[-]/3[-]");
-			Assert.Equal(new byte[] { 0x20, 5, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == 1109).m_body);
+			Assert.Equal(new byte[] { 0x20, 5, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_COMPOSEEQUIP).m_body);
 			game.Exec("click UI_ItemInfo/m_Button_close");
 
 			// the second enhance costs 5000 of the 700 gold left: the gold's sources, no request
@@ -173,7 +173,7 @@ public class HeroTests
 			game.WaitForScreen(10, "m_Label_intensifyLv  UILabel  1/2", "m_Label_LvNum1  UILabel  1", "m_Label_OneTimeneedGoldNum  UILabel  [ff0404]5000[-]", "m_Label_Ability  UILabel  " + (power + 13));
 			game.Exec("click m_Button_OneTimeup");
 			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Gold");
-			Assert.Equal(new byte[] { 13, 1 }, game.Server.Requests().Single(r => r.m_usID == 1103).m_body);
+			Assert.Equal(new byte[] { 13, 1 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_UPGRID_LEVEL).m_body);
 
 			game.Exec("click m_EquipsButton");
 			game.Exec("click m_ButtonOnebuttonEquip");
@@ -181,8 +181,8 @@ public class HeroTests
 			game.Exec("click m_Button_Confirm");
 			game.WaitForScreen(10, "m_IconEquip2  UISprite  icon_equip_2  enabled", "m_IconEquip3  UISprite  icon_equip_3  enabled",
 				"m_IconEquip4  UISprite  icon_equip_4  enabled", "m_IconEquip5  UISprite  icon_equip_5  enabled", "m_Label_Ability  UILabel  " + (power + 31));
-			Assert.Equal(new byte[] { 2, 0x22, 5, 0x23, 5 }, game.Server.Requests().Single(r => r.m_usID == 1159).m_body);
-			Assert.Equal(new byte[] { 13 }, game.Server.Requests().Single(r => r.m_usID == 1158).m_body);
+			Assert.Equal(new byte[] { 2, 0x22, 5, 0x23, 5 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_ONE_KEY_COMPOSEEQUIP_REQ).m_body);
+			Assert.Equal(new byte[] { 13 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_ONE_KEY_EQUIP_REQ).m_body);
 		}
 	}
 
@@ -190,7 +190,7 @@ public class HeroTests
 	public void BladeTradesSoulStonesEvolvesThroughABreakthroughLearnsTheUnlockedSkillAndLevelsASkill()
 	{
 		// the soul-stone trade answers 1115 with the stones traded (the default script's 1115 is the exp potion's)
-		using (GameRun game = OpenHeroList(Script(1115, "on 1115: 5021 Byte:101 UShort:2 UShort:114 Int:-1 UShort:113 Int:1")))
+		using (GameRun game = OpenHeroList(Script((ushort)MessageKind.ID_C2S_USE_ITEM, "on 1115: 5021 Byte:101 UShort:2 UShort:114 Int:-1 UShort:113 Int:1")))
 		{
 			OpenBlade(game);
 			game.Exec("click m_EvolutionButton");
@@ -199,18 +199,18 @@ public class HeroTests
 			game.WaitForScreen(10, "m_Sprite_itemHS  UISprite  icon_soul_archer", "m_Label_nextHS  UILabel  1");
 			game.Exec("click m_Button_HconBtn1");
 			game.WaitForScreen(10, "Anchor_LeftTop_ItemIcon/m_Label_num  UILabel  6");
-			Assert.Equal(new byte[] { 13, 114, 0, 0, 0, 1, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == 1115).m_body);
+			Assert.Equal(new byte[] { 13, 114, 0, 0, 0, 1, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_USE_ITEM).m_body);
 
 			game.Exec("click m_Button_Bigup");
 			game.WaitForScreen(10, "UI_EvolutionSucceed/m_UI_pos/Group_add/m_Label_add0  UILabel  [3eff00]HP+10[-]",
 				"UI_LearnSkillInfo/UI_Pos/Label_SkillName  UILabel  Iron Guard", "Anchor_LeftTop_ItemIcon/m_Label_num  UILabel  4");
-			Assert.Equal(new byte[] { 0, 13 }, game.Server.Requests().Single(r => r.m_usID == 1102).m_body);
+			Assert.Equal(new byte[] { 0, 13 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_UPDATEQUALITY).m_body);
 
 			game.Exec("click m_SkillButton");
 			game.WaitForScreen(10, "m_Label_skillLV0  UILabel  Lv.1", "m_Label_skillNeed0  UILabel  150", "m_Label_skillNeedStar2  UILabel  Unlocks at star 1");
 			game.Exec("click m_Button_Up0");
 			game.WaitForScreen(10, "m_Label_skillLV0  UILabel  Lv.2", "m_Label_skillDes0  UILabel  Slashes upward.[F36336]\\nDeals 140 damage.", "m_Label_skillNeed0  UILabel  200");
-			Assert.Equal(new byte[] { 13, 0x16, 5, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == 1106).m_body);
+			Assert.Equal(new byte[] { 13, 0x16, 5, 0, 0, 0 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_UP_SKILL_LEVEL).m_body);
 		}
 	}
 
@@ -226,7 +226,7 @@ public class HeroTests
 			game.WaitForScreen(10, "m_Label_needItem  UILabel  2");
 			game.Exec("click m_Button_Bigup");
 			game.WaitForScreen(10, "m_Anchor_LeftCenter_ShowBigCurInfo/m_Button_Bigup  UIButton  -  enabled");
-			Assert.Equal(1, Sent(game, 1102));
+			Assert.Equal(1, Sent(game, (ushort)MessageKind.ID_C2S_UPDATEQUALITY));
 		}
 	}
 
@@ -245,7 +245,7 @@ public class HeroTests
 				"m_GameObject_NewSkill(Clone)/Label_SkillName  UILabel  Iron Guard", "m_IconEquip5  UISprite  icon_equip_5  disabled");
 			Assert.Equal(new[] { "HP", "+40", "Attack", "+12" }, screen.Split('\n').Where(l => l.Contains("m_GameObject_UP(Clone)/Label_att") && !l.Contains("Label_attvalue"))
 				.Select(l => l.Split(new[] { "  " }, System.StringSplitOptions.None)[2]));
-			Assert.Equal(new byte[] { 1, 13 }, game.Server.Requests().Single(r => r.m_usID == 1102).m_body);
+			Assert.Equal(new byte[] { 1, 13 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_UPDATEQUALITY).m_body);
 		}
 	}
 
@@ -268,7 +268,7 @@ public class HeroTests
 			game.WaitForScreen(10, "m_Label_skillNeed0  UILabel  [f00500]150[-]");
 			game.Exec("click m_Button_Up0");
 			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Gold");
-			Assert.Equal(0, Sent(game, 1102) + Sent(game, 1106));
+			Assert.Equal(0, Sent(game, (ushort)MessageKind.ID_C2S_UPDATEQUALITY) + Sent(game, (ushort)MessageKind.ID_C2S_UP_SKILL_LEVEL));
 		}
 	}
 
@@ -285,7 +285,7 @@ public class HeroTests
 			game.Exec("click m_Button_TipsLvUp");
 			game.WaitForScreen(10, "m_GameObject_Icon1Pos1/m_UI_CheatsSkillIcon(Clone)/m_Label_textlv  UILabel  1/3", "m_Label_CheatsAllProp  UILabel  Attack+5",
 				"m_Label_CHAbilityNum  UILabel  " + (power + 10));
-			Assert.Equal(new byte[] { 0, 13, 1 }, game.Server.Requests().Single(r => r.m_usID == 1273).m_body);
+			Assert.Equal(new byte[] { 0, 13, 1 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_UP_HERO_CHEAT).m_body);
 
 			game.Exec("click m_CloseCheatsTips");
 			game.Exec("click m_Button_SkillReturnBottom");
@@ -293,7 +293,7 @@ public class HeroTests
 			game.WaitForScreen(10, "m_Label_ReturnStuff  UILabel  Secret Scroll+1", "m_Label_SRCostZNumTips  UILabel  20");
 			game.Exec("click m_Button_SkillReturnTips");
 			game.WaitForScreen(10, "m_GameObject_Icon1Pos1/m_UI_CheatsSkillIcon(Clone)/m_Label_textlv  UILabel  0/3", "m_Label_CHAbilityNum  UILabel  " + power);
-			Assert.Equal(new byte[] { 13, 1 }, game.Server.Requests().Single(r => r.m_usID == 1274).m_body);
+			Assert.Equal(new byte[] { 13, 1 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_CANCEL_HERO_CHEAT).m_body);
 		}
 	}
 }

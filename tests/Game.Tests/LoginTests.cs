@@ -30,7 +30,7 @@ public class LoginTests
 		{
 			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero", "m_Label_AvatarLevel  UILabel  30");
 			Assert.Contains("/verify/guest?uid=", string.Join("\n", game.Server.HttpRequests()));
-			Assert.Equal(new ushort[] { 1008, 1100 }, Sent(game).Where(id => id == 1008 || id == 1100).ToArray());
+			Assert.Equal(new ushort[] { (ushort)MessageKind.ID_C2S_REQUESTVERIFYTOKEN, (ushort)MessageKind.ID_C2S_ENTERHEROHALL }, Sent(game).Where(id => id == (ushort)MessageKind.ID_C2S_REQUESTVERIFYTOKEN || id == (ushort)MessageKind.ID_C2S_ENTERHEROHALL).ToArray());
 		}
 	}
 
@@ -45,7 +45,7 @@ public class LoginTests
 			game.Exec("wait 10");
 			game.Exec("click m_Button_Confirm");
 			game.WaitForScreen(10, "The name length is not valid.");
-			Assert.DoesNotContain((ushort)1004, Sent(game));
+			Assert.DoesNotContain((ushort)MessageKind.ID_C2S_REQUESTREGISTER, Sent(game));
 
 			game.Exec("type m_Input_PlayerName Aria");
 			game.Exec("click m_Button_Confirm");
@@ -53,7 +53,7 @@ public class LoginTests
 			game.WaitForScreen(60, "MapFrame/m_BackHome");
 			game.Exec("click m_BackHome");
 			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Aria[-]", "m_Label_AvatarLevel  UILabel  1");
-			byte[] register = game.Server.Requests().First(r => r.m_usID == 1004).m_body;
+			byte[] register = game.Server.Requests().First(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQUESTREGISTER).m_body;
 			Assert.Equal(2, register[0]);
 			Assert.Equal("Aria", Encoding.UTF8.GetString(register, 1, 22).TrimEnd('\0'));
 		}
@@ -68,7 +68,7 @@ public class LoginTests
 			game.Exec("click m_Button_confirm");
 			string screen = game.WaitForScreen(30, "m_Label_ServerName  UILabel  Server 1");
 			Assert.DoesNotContain("This account is frozen", screen);
-			Assert.DoesNotContain((ushort)1100, Sent(game));
+			Assert.DoesNotContain((ushort)MessageKind.ID_C2S_ENTERHEROHALL, Sent(game));
 		}
 	}
 
@@ -80,7 +80,7 @@ public class LoginTests
 			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Hero");
 			game.Exec("wait 1900");
 			game.WaitForScreen(10, "m_Label_AvatarName");
-			Assert.Contains((ushort)1005, Sent(game));
+			Assert.Contains((ushort)MessageKind.ID_C2S_REQUESTHELLO, Sent(game));
 
 			game.Exec("click m_Button_AvatarMain");
 			game.Exec("wait 30");
@@ -88,7 +88,7 @@ public class LoginTests
 			game.Exec("wait 30");
 			game.Exec("click m_Button_BuyDiamond");
 			game.WaitForScreen(60, "UI_LoginServer/", "m_Label_ServerName  UILabel  Server 1");
-			Assert.Contains((ushort)1003, Sent(game));
+			Assert.Contains((ushort)MessageKind.ID_C2S_REQUESTLOGOUT, Sent(game));
 		}
 	}
 }

@@ -41,16 +41,16 @@ public class LordTests
 			game.Exec("click m_Panel/UI_SuitInfo#3");
 			game.Exec("click m_Button_SuitUp");
 			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Winter Coat Piece");
-			Assert.Empty(Sent(game, 1162));
+			Assert.Empty(Sent(game, (ushort)MessageKind.ID_C2S_CALL_FASHION_REQ));
 			game.Exec("click m_Panel/UI_SuitInfo#2");
 			game.Exec("click m_Button_SuitUp");
 			game.WaitForScreen(10, "m_Label_ProSuitValue  UILabel  HP+50\\nAttack+20\\nDawn Defence+10", "m_Button_SuitGetOn");
-			Assert.Equal(new byte[] { 2 }, Sent(game, 1162).Single());
+			Assert.Equal(new byte[] { 2 }, Sent(game, (ushort)MessageKind.ID_C2S_CALL_FASHION_REQ).Single());
 			game.Exec("click m_Button_SuitGetOn");
 			game.Exec("wait 10");
 			TaskTests.WaitForGone(game, 10, "m_Button_SuitGetOn");   // the reply wears the suit
 			Assert.DoesNotContain("m_Button_SuitGetOn", game.WaitForScreen(10, "m_Label_CurSuitDetailName  UILabel  Desert Coat"));
-			Assert.Equal(new byte[] { 2 }, Sent(game, 1165).Single());
+			Assert.Equal(new byte[] { 2 }, Sent(game, (ushort)MessageKind.ID_C2S_CHANGE_FASHION_REQ).Single());
 
 			// charm: the roll shows the reply's changes; keeping it adds them to the attributes
 			game.Exec("click m_Button_Charm");
@@ -65,7 +65,7 @@ public class LordTests
 			game.WaitForScreen(10, "m_Label_Treasurename_general  UILabel  Old Sword", "m_Label_NextChipIndex  UILabel  4", "m_Label_Treasurename_2  UILabel  Old Shield");
 			game.Exec("click m_Button_GetChip");
 			game.WaitForScreen(10, "m_Label_ProTreasureValue  UILabel  HP+100\\nAttack+30\\nDawn Defence+20\\nDark Defence+20", "UI_GetItemNew/m_uipos/m_RewardPos/UI_ItemIcon/m_num  UILabel  5");
-			Assert.Equal(new byte[] { 1 }, Sent(game, 1167).Single());
+			Assert.Equal(new byte[] { 1 }, Sent(game, (ushort)MessageKind.ID_C2S_UP_TREASURE_LEVEL_REQ).Single());
 			Assert.Contains("UI_GetItemNew/m_uipos/m_RewardPos/UI_ItemIcon  UISprite  icon_scroll", game.Exec("show"));
 			game.Exec("click UI_GetItemNew/m_uipos/m_Button_Confirm");
 			game.Exec("click m_Sprite_ChipPicType4_2");
@@ -77,14 +77,14 @@ public class LordTests
 			game.Exec("click m_Button_TreasureLogo_2");
 			game.Exec("click m_Button_GetChip");
 			game.WaitForScreen(10, "UI_ItemFromInfo/m_uipos/m_Label_ItemName  UILabel  Shield Shard");
-			Assert.Single(Sent(game, 1167));
+			Assert.Single(Sent(game, (ushort)MessageKind.ID_C2S_UP_TREASURE_LEVEL_REQ));
 
 			// lord rank: 600 exp takes the lord from level 1 to 6, a Knight
 			game.Exec("click m_LordButton");
 			game.WaitForScreen(10, "m_Label_CurRank  UILabel  Squire", "m_Label_NextRank  UILabel  Knight");
 			game.Exec("click m_Button_InjBlood");
 			game.WaitForScreen(10, "UI_PlayerLoderUp/m_uipos/m_Label_titleNext  UILabel  Knight", "m_Label_CurRank  UILabel  Knight");
-			Assert.Single(Sent(game, 1160));
+			Assert.Single(Sent(game, (ushort)MessageKind.ID_C2S_ADD_LORD_EXP_REQ));
 
 			game.Exec("click m_Button_Bag");
 			game.WaitForScreen(10, "UI_RoleFrame/UI_Bag/", "m_num  UILabel  5");
@@ -102,22 +102,22 @@ public class LordTests
 			// the pet info asked for after the hero list: the Frost Wolf at level 2; the Ember Drake locked
 			game.WaitForScreen(30, "m_Summon1/m_GameObject_SummonTop/m_Label_Summon1  UILabel  Ember Drake",
 				"m_Summon1(Clone)/m_GameObject_SummonTop/m_Label_Summon1  UILabel  Frost Wolf", "m_Summon1(Clone)/m_GameObject_SummonButton/m_GameObject_SummonExp/m_Label_SummonLv  UILabel  2");
-			Assert.Single(Sent(game, 1193));
+			Assert.Single(Sent(game, (ushort)MessageKind.ID_C2S_REQ_PET_INFO));
 
 			game.Exec("click m_Summon1/m_Button_Summon1");
 			game.WaitForScreen(10, "m_Label_SummonNoPet", "m_SummonNeedItem/m_Label_ItemNum  UILabel  [85ff8b]3/2[-]");
 			game.Exec("click m_GameObject_SummonLock/m_Button_Summon");
 			game.WaitForScreen(10, "m_Label_SummonLevelNum  UILabel  1", "m_Label_UpBuffLevelNameNow  UILabel  Ember Halo", "m_Label_UpBuffLevelNumNow  UILabel  (1/2)");
-			Assert.Equal(new byte[] { 14 }, Sent(game, 1182).Single());
+			Assert.Equal(new byte[] { 14 }, Sent(game, (ushort)MessageKind.ID_C2S_REQ_OPEN_PET).Single());
 			// no battle summoner yet: the new one is set
-			TaskTests.WaitForRequests(game, 10, 1183, 1);
-			Assert.Equal(new byte[] { 14 }, Sent(game, 1183).Single());
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQ_SET_PET, 1);
+			Assert.Equal(new byte[] { 14 }, Sent(game, (ushort)MessageKind.ID_C2S_REQ_SET_PET).Single());
 
 			game.Exec("click m_Button_SummonLevelup");
 			game.WaitForScreen(10, "UI_SummonLevelup/m_uipos/m_Label_SummonLevelNum  UILabel  1", "m_Label_LevelItem0  UILabel  5");
 			game.Exec("hold m_Button_LevelItem0 4");
 			game.WaitForScreen(10, "UI_SummonLevelup/m_uipos/m_Label_SummonLevelNum  UILabel  2", "m_Label_SummonLevelNum  UILabel  2");
-			byte[] use = Sent(game, 1115).First();
+			byte[] use = Sent(game, (ushort)MessageKind.ID_C2S_USE_ITEM).First();
 			Assert.Equal(14, use[0]);
 			Assert.Equal(1412, System.BitConverter.ToInt32(use, 1));
 		}
@@ -138,7 +138,7 @@ public class LordTests
 			game.Exec("click m_Button_LvlUp");
 			game.WaitForScreen(10, "m_Label_GunLvlCurNum1  UILabel  Lv.2", "m_Label_GunTotalLvl  UILabel  Total level 2",
 				"UI_GunMasterUp/m_uipos/NextPro/m_Label_NextProTitle  UILabel  Master Lv.1");
-			Assert.Equal(new byte[] { 1 }, Sent(game, 1194).Single());
+			Assert.Equal(new byte[] { 1 }, Sent(game, (ushort)MessageKind.ID_C2S_REQ_UP_GUN).Single());
 
 			// the Frost Cannon needs 2 parts and 1 is held: refused with the code's tip, nothing sent
 			game.Exec("click m_Close_GunUp");
@@ -146,7 +146,7 @@ public class LordTests
 			game.WaitForScreen(10, "m_Label_GunName  UILabel  Frost Cannon", "m_Label_MetNum1  UILabel  1/2");
 			game.Exec("click m_Button_GunActive");
 			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Not enough cannon parts.");
-			Assert.Single(Sent(game, 1194));
+			Assert.Single(Sent(game, (ushort)MessageKind.ID_C2S_REQ_UP_GUN));
 		}
 	}
 
@@ -176,7 +176,7 @@ public class LordTests
 		using (GameRun game = TaskTests.ToCity(script))
 		{
 			// the season (1280) is asked late in the login; the ladder's team select from its match (PvPTests' lines)
-			for (int i = 0; i < 200 && Sent(game, 1280).Length == 0; i++)
+			for (int i = 0; i < 200 && Sent(game, (ushort)MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM).Length == 0; i++)
 				game.Exec("wait 5");
 			game.Exec("click m_Pvp");
 			game.Exec("click m_Button_PVP#1");
@@ -192,8 +192,8 @@ public class LordTests
 			game.WaitForScreen(10, "UI_SelSummon/m_uipos/m_Label_SummonName  UILabel  Frost Wolf");
 			game.Exec("click UI_SelSummon/m_uipos/GameObject_SummonBg/m_Sprite_SummonBg#2");
 			game.WaitForScreen(10, "m_SelSummonIcon/m_Label_SummonName  UILabel  Frost Wolf", "m_SelSummonIcon/m_Label_SummonLevel  UILabel  2");
-			TaskTests.WaitForRequests(game, 10, 1183, 1);
-			Assert.Equal(new byte[] { 15 }, Sent(game, 1183).Single());
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQ_SET_PET, 1);
+			Assert.Equal(new byte[] { 15 }, Sent(game, (ushort)MessageKind.ID_C2S_REQ_SET_PET).Single());
 
 			// CSelGun: the Thunder Cannon is the ladder's gun until the Frost Cannon is picked; the fight's end carries it
 			game.Exec("click m_Button_SelGun");
@@ -204,7 +204,7 @@ public class LordTests
 			game.Exec("wait 10");
 			game.Exec("click m_Button_Fight");
 			game.WaitForScreen(90, "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  2030");
-			byte[] end = Sent(game, 1354).Single();
+			byte[] end = Sent(game, (ushort)MessageKind.ID_C2S_REQ_LADDER_BATTLE_END).Single();
 			Assert.Equal(2, end[2 + end[1]]);
 		}
 	}

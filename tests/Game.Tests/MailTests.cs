@@ -27,7 +27,7 @@ public class MailTests
 			screen = TaskTests.WaitForGone(game, 10, "Arena Prize");
 			Assert.Contains("m_Label_NewMailTitle  UILabel  Notice", screen);
 			Assert.DoesNotContain("m_Sprite_MailPoint", screen);
-			Assert.Equal(new uint[] { 1601, 1602 }, TaskTests.Sent(game, 1153).Select(b => System.BitConverter.ToUInt32(b, 0)).ToArray());
+			Assert.Equal(new uint[] { 1601, 1602 }, TaskTests.Sent(game, (ushort)MessageKind.ID_C2S_DEL_MAIL).Select(b => System.BitConverter.ToUInt32(b, 0)).ToArray());
 
 			// a mail without attachments has nothing to take
 			game.Exec("click m_Panel/UI_EmailInfo");

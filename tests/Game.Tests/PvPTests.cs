@@ -24,7 +24,7 @@ public class PvPTests
 	{
 		ToCity(game);
 		// the season (1280) is asked late in the login and the hub shows it as it opens
-		Await(game, 1280);
+		Await(game, (ushort)MessageKind.ID_C2S_REQ_GET_RANK_MATCH_NUM);
 		System.Threading.Thread.Sleep(50);
 		game.Exec("wait 5");
 		game.Exec("click m_Pvp");
@@ -63,8 +63,8 @@ public class PvPTests
 			ToHub(game);
 			string hub = game.WaitForScreen(10, "m_GameObject_PVPTypeRank/GameObject_Rank/m_Label_RankNum  UILabel  35", "m_Label_PVP_Season  UILabel  Season 3");
 			Assert.Contains("m_GameObject_PVPTypeMoreHero/m_Label_LastTimePvpMoreHero  UILabel  3", hub);
-			TaskTests.WaitForRequests(game, 10, 1140, 1);
-			Assert.Equal(new byte[] { 1, 0, 0, 0, 0 }, Body(game, 1140));
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_GetPVP, 1);
+			Assert.Equal(new byte[] { 1, 0, 0, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_GetPVP));
 
 			// the city's arena ranks: the lists asked one after another, the own place and the defence team's power
 			game.Exec("click UI_PVPEnter/m_uipos/m_TopTitle/m_Button_close");
@@ -72,7 +72,7 @@ public class PvPTests
 			game.WaitForScreen(10, "UI_RankList/m_uipos/RankType/TypePanel/m_Button_PVPRank1");
 			game.Exec("click m_Button_PVPRank1");
 			string ranks = game.WaitForScreen(10, MyRank + "m_Label_TodayRank  UILabel  35", "m_UI_PvPRankInfo(Clone)/m_Label_PlayerName  UILabel  Brann");
-			Assert.Equal(new byte[] { 4, 5, 6, 7, 8 }, game.Server.Requests().Where(r => r.m_usID == 1140).Skip(1).Select(r => r.m_body[0]));
+			Assert.Equal(new byte[] { 4, 5, 6, 7, 8 }, game.Server.Requests().Where(r => r.m_usID == (ushort)MessageKind.ID_C2S_GetPVP).Skip(1).Select(r => r.m_body[0]));
 			Assert.Contains(MyRank + "m_GameObject_MyPower/m_Label_MyPowerBg  UILabel  637", ranks);
 
 			// the points: the login's, then an hour's share of PVPIntegralReward for rank 35 five minutes on
@@ -111,15 +111,15 @@ public class PvPTests
 			game.WaitForScreen(10, "m_Label_CaseName  UILabel  Gold Chest");
 			game.Exec("click m_GameObject_Case/m_Button_Open");
 			game.WaitForScreen(10, Case + "2/m_GameObject_Casexx(Clone)/m_Sprite_Time");
-			Assert.Equal(new byte[] { 1 }, Body(game, 1378));
+			Assert.Equal(new byte[] { 1 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_STARTOPEN_MYSTERY));
 			game.Exec("click " + Case + "3/m_GameObject_Casexx(Clone)/m_Sprite_Box");
 			game.Exec("click m_GameObject_Case/m_Button_Open");
 			game.WaitForScreen(10, "A chest is already opening.");
-			Assert.Equal(1, Count(game, 1378));
+			Assert.Equal(1, Count(game, (ushort)MessageKind.ID_C2S_REQ_STARTOPEN_MYSTERY));
 			game.Exec("click UI_PVPCase/m_UI_Pos/GameObject_BG/m_Background_close");
 			game.Exec("click " + Case + "1/m_GameObject_Casexx(Clone)/m_Sprite_Box");
 			string got = game.WaitForScreen(10, "m_GameObject_IconGet/UI_ItemIcon(Clone)/m_num  UILabel  10", Case + "1/m_Label_No1");
-			Assert.Equal(new byte[] { 0, 0 }, Body(game, 1379));
+			Assert.Equal(new byte[] { 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_TAKE_MYSTERYREWARD));
 
 			// the top of the ladder under its reward brackets (PVPArenaReward)
 			game.Exec("click UI_PVPCaseGet/m_UI_Pos/m_Anchor_Middle/m_Sprite_MapBG");
@@ -141,7 +141,7 @@ public class PvPTests
 			game.WaitForScreen(20, "m_Label_EnemyPlayerName  UILabel  Aria", "m_Button_Fight");
 			game.Exec("click m_Button_Fight");
 			game.WaitForScreen(10, "Pick at least one hero.");
-			Assert.Equal(0, Count(game, 1353));
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_LADDER_BATTLE_BEGIN));
 
 			// a hero picked, the fight against Aria's team: won by the code's count, 1 sent; the win's points and rank
 			Fight(game);
@@ -149,7 +149,7 @@ public class PvPTests
 			string end = game.WaitForScreen(90, "m_RankWin/m_Label_RankNumWin  UILabel  10", "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  2030",
 				"m_Label_MessageTip  UILabel  The chest opens 30 minutes sooner.");
 			Assert.Contains("m_RankWin/m_Label_RankAddNumWin  UILabel  2", end);
-			Assert.Equal(1, Body(game, 1354)[0]);
+			Assert.Equal(1, Body(game, (ushort)MessageKind.ID_C2S_REQ_LADDER_BATTLE_END)[0]);
 			// the win's 9055: past the day's first-win rewards (Silver Blade's row of PVPArenaSetting), the new chest
 			game.Exec("click UI_PvPPointUP/m_UI_Pos/m_Anchor_Middle/m_GameObject_Stars/m_Button_Close");
 			string firstWin = game.WaitForScreen(10, "m_FirstWinItemPos/UI_ItemIcon(Clone)  UISprite  icon_shard");
@@ -199,7 +199,7 @@ public class PvPTests
 			game.WaitForScreen(20, "m_Label_EnemyPlayerName  UILabel  Aria", "m_Button_Fight");
 			Fight(game);
 			game.WaitForScreen(90, "m_RankLose/m_Label_RankNumLose  UILabel  13", "m_LaddingPointExp/m_Label_LaddingGrade  UILabel  1975");
-			Assert.Equal(0, Body(game, 1354)[0]);
+			Assert.Equal(0, Body(game, (ushort)MessageKind.ID_C2S_REQ_LADDER_BATTLE_END)[0]);
 
 			// 3-v-3 against Sentry: the clock runs out with both standing, 2 (a loss) sent
 			game.Exec("click m_GameObject_Stars/m_Button_Close");
@@ -211,12 +211,12 @@ public class PvPTests
 			game.Exec("click " + Row + "m_Button_Challenge1#1");
 			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
 			game.Exec("click m_Enter");
-			for (int i = 0; i < 2000 && Count(game, 1208) == 0; i++)
+			for (int i = 0; i < 2000 && Count(game, (ushort)MessageKind.ID_C2S_REQ_MULTIPVP_END) == 0; i++)
 			{
 				game.Exec("wait 5");
 				System.Threading.Thread.Sleep(5);
 			}
-			Assert.Equal(new byte[] { 2 }, game.Server.Requests().Where(r => r.m_usID == 1208).Select(r => r.m_body[0]));
+			Assert.Equal(new byte[] { 2 }, game.Server.Requests().Where(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_MULTIPVP_END).Select(r => r.m_body[0]));
 			// the loss's reply: the loss screen, no turn cards
 			Assert.DoesNotContain("UI_RandomReward/", game.WaitForScreen(30, "UI_EctypeResultLose/"));
 		}
@@ -231,14 +231,14 @@ public class PvPTests
 			game.Exec("click " + Enemy + "0(Clone)/m_Button_Challenge(Clone)");
 			game.Exec("click m_Enter");
 			Assert.DoesNotContain("UI_UnionPointPvPWin/", game.WaitForScreen(90, "UI_EctypeResultLose/"));
-			Assert.Equal(2, Body(game, 1235)[0]);
+			Assert.Equal(2, Body(game, (ushort)MessageKind.ID_C2S_REQ_GROUP_BATTLE_END)[0]);
 		}
 		using (GameRun game = new GameRun(Regex.Replace(FinalsAt(1700339300, 3), corin, strong)))
 		{
 			ToCorinsPost(game);
 			game.Exec("click m_Enter");
 			Assert.DoesNotContain("UI_UnionPvPFinalWin/", game.WaitForScreen(90, "UI_EctypeResultLose/"));
-			Assert.Equal(2, Body(game, 1247)[0]);
+			Assert.Equal(2, Body(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_END)[0]);
 		}
 	}
 
@@ -278,18 +278,18 @@ public class PvPTests
 			game.WaitForScreen(10, "Fill the first team before the second.");
 			game.Exec("click UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#2");
 			game.Exec("click m_Enter");
-			Assert.Equal(new byte[] { 2, 2, 13, 1 }, Await(game, 1207));
+			Assert.Equal(new byte[] { 2, 2, 13, 1 }, Await(game, (ushort)MessageKind.ID_C2S_REQ_MULTIPVP_START));
 
 			// the fight against Sentry's team, won: the end asked with the code's outcome, then the turn cards of the push;
 			// a card turned gives what the reply held
 			game.WaitForScreen(90, Cards + "3/m_GameObject_RewardIcon3/UI_ItemIcon/m_name  UILabel  Gold");
-			Assert.Equal(new byte[] { 1, 2, 13 }, Body(game, 1208).Take(3));
+			Assert.Equal(new byte[] { 1, 2, 13 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_MULTIPVP_END).Take(3));
 			game.Exec("click m_Button_confirm");
 			game.Exec("wait 100");
 			game.Exec("click m_Button_pay0");
 			// the next card's price: DrawTheFlop's row for level 30
 			game.WaitForScreen(10, Cards + "0/m_GameObject_RewardIcon0/UI_ItemIcon/m_name  UILabel  Health Potion", "m_Label_NeedMoney1  UILabel  Cost: 2000");
-			Assert.Equal(new byte[] { 1 }, Body(game, 1178));
+			Assert.Equal(new byte[] { 1 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_TURN_CARD));
 		}
 	}
 
@@ -303,7 +303,7 @@ public class PvPTests
 			string hub = game.WaitForScreen(10, "m_Label_LvLimit  UILabel  Opens at level 18.");
 			Assert.Single(Regex.Matches(hub, "UI_PVPChoice/m_uipos/m_Button_PVP  UIEventListener"));
 			Assert.DoesNotContain("m_Label_LastTimePvpMoreHero", hub);
-			Assert.Equal(0, Count(game, 1206));
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_MULTIPVP_OPPONENT));
 		}
 	}
 
@@ -333,7 +333,7 @@ public class PvPTests
 			game.Exec("click m_Button_Report");
 			string reports = game.WaitForScreen(10, "UI_UnionPvPWarDateInfo/m_uipos/m_Label_UnionName  UILabel  Ravens", "UI_UnionPvPWarDateInfo/m_uipos/m_Label_PlayerName  UILabel  Brann");
 			Assert.Matches(@"m_Label_WarTime1  UILabel  1h2\dmin\d+s ago  ", reports);
-			Assert.Equal(new byte[] { 1 }, Body(game, 1215));
+			Assert.Equal(new byte[] { 1 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_GET_BATTLE_REPORT));
 			// a smaller rank number is better: Ravens' report (rank 3 to 2) is a win, Wolves' (2 to 4) a loss
 			const string Row = "UI_UnionPvPWarDateInfo/m_uipos/";
 			string[] rows = reports.Split(Row + "m_Label_Dec3");
@@ -356,24 +356,24 @@ public class PvPTests
 			Assert.Contains("m_GetItemGroup/m_ButtonGet  UIButton  -  disabled", rewards);
 			game.Exec("click m_ButtonGet#1");
 			game.WaitForScreen(10, "m_GetItemGroup/m_Sprite_Complete");
-			Assert.Equal(new byte[] { 1 }, Body(game, 1239));
+			Assert.Equal(new byte[] { 1 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_GROUP_BATTLE_POINT_REWARD));
 			game.Exec("click UI_UnionPvPReward/m_uipos/m_Button_Close");
 
 			// the defence team, then a challenge with the team picked
 			game.Exec("click m_Button_Defence");
 			game.Exec("click m_Button_UnionWarConfirm");
 			game.WaitForScreen(10, "m_GameObject_DefHero  UILabel  1");
-			TaskTests.WaitForRequests(game, 10, 1237, 1);
-			Assert.Equal(1, Body(game, 1237)[2]);
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQ_GROUP_BATTLE_CHANGE_DEF, 1);
+			Assert.Equal(1, Body(game, (ushort)MessageKind.ID_C2S_REQ_GROUP_BATTLE_CHANGE_DEF)[2]);
 			game.Exec("click " + Enemy + "0(Clone)/m_Button_Challenge(Clone)");
 			game.WaitForScreen(10, "UI_SelHeroMorePvP/m_uipos/m_Anchor_BottomCenter/m_Enter");
 			game.Exec("click UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#2");
 			game.Exec("click m_Enter");
-			Assert.Equal(new byte[] { 0, 2, 13, 1 }, Await(game, 1234));
+			Assert.Equal(new byte[] { 0, 2, 13, 1 }, Await(game, (ushort)MessageKind.ID_C2S_REQ_GROUP_BATTLE_START));
 
 			// the fight, won: UnionMatchNum's fixed points for level 35, then the reply's extra points
 			game.WaitForScreen(90, "m_Label_UnionPointPvPGetNumRegular  UILabel  20", "m_Label_UnionPointPvPGetNum  UILabel  30");
-			Assert.Equal(1, Body(game, 1235)[0]);
+			Assert.Equal(1, Body(game, (ushort)MessageKind.ID_C2S_REQ_GROUP_BATTLE_END)[0]);
 		}
 	}
 
@@ -460,18 +460,18 @@ public class PvPTests
 			// sending every team at once is refused on the first day
 			game.Exec("click m_Button_OneAddTeam");
 			game.WaitForScreen(10, "On the first day the teams are placed by hand.");
-			Assert.Equal(0, Count(game, 1252));
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_KEYDISPTEAM));
 
 			// the own teams, then signing them (the teams short of five go as none)
 			game.Exec("click UI_UnionPvPFinal/m_uipos/m_Anchor_Center/m_GameObject_ProcessFirst/m_Button_EditTeam");
 			game.WaitForScreen(10, "UI_UnionPvPFinalShowTeam/m_uipos/m_Button_EditTeam");
-			Assert.Equal(1, Count(game, 1248));
+			Assert.Equal(1, Count(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_GET_MYTEAM));
 			game.Exec("click UI_UnionPvPFinalShowTeam/m_uipos/m_Button_EditTeam");
 			game.WaitForScreen(10, "UI_UnionPvPFinalEditTeam/m_uipos/m_Label_MainTeamNum0  UILabel  1/5");
 			game.Exec("click m_Button_TeamUpdateInfoConfirm");
-			Assert.Equal(new byte[] { 0 }, Await(game, 1251));
+			Assert.Equal(new byte[] { 0 }, Await(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_SIGNTEAM));
 			game.WaitForScreen(10, "UI_UnionPvPFinalShowTeam/");
-			Assert.Equal(2, Count(game, 1248));
+			Assert.Equal(2, Count(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_GET_MYTEAM));
 			// meanwhile a deputy took Aria's team off the High Keep (the push)
 			game.WaitForScreen(10, Area0 + "m_Label_MapLastNum  UILabel  3");
 		}
@@ -495,11 +495,11 @@ public class PvPTests
 			Assert.Contains("m_GameObject_FirstLeader/m_Button_DelTeam", game.Exec("show"));
 			game.Exec("click UI_UnionPvPFinalTeamList/m_uipos/m_Button_Confirm");
 			game.WaitForScreen(10, Post + "m_Label_PlayerName  UILabel  HeroTeam 1");
-			Assert.Equal(new byte[] { 0x11, 0x27, 0, 0, 0, 0, 0 }, Body(game, 1243));
+			Assert.Equal(new byte[] { 0x11, 0x27, 0, 0, 0, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_DISPTEAM));
 
 			// Aria's team taken off; the push puts it on the Middle Keep
 			game.Exec("click " + Post + "m_Button_DelTeam#2");
-			Assert.Equal(new byte[] { 0x22, 0x4E, 0, 0, 0, 0, 1 }, Await(game, 1250));
+			Assert.Equal(new byte[] { 0x22, 0x4E, 0, 0, 0, 0, 1 }, Await(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_CANCELTEAM));
 			// its post left empty shows none of her heroes: only the player's team's head stays
 			string freed = game.WaitForScreen(10, "UI_UnionPvPFinalMap/m_uipos/m_Label_MapAddNum  UILabel  1");
 			Assert.Single(Regex.Matches(freed, Regex.Escape(Post + "m_GameObject_HeroPos/heroParent/UI_HeroHead2/m_Hero_HeadIcon")));
@@ -519,17 +519,17 @@ public class PvPTests
 		using (GameRun game = new GameRun(FinalsAt(1700339300, 3)))
 		{
 			ToCorinsPost(game);
-			Assert.Equal(1, Count(game, 1255));
+			Assert.Equal(1, Count(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_USEDHERO));
 			// meanwhile a member took Dana's post: the Lions' points and the Middle Gate's count of posts taken (the push)
 			game.WaitForScreen(10, "GameObject_Process/m_Label_UnionNum0  UILabel  140", "m_GameObject_WarMapPos1/UI_UnionPvPFinalMapInfo/m_uipos/m_Label_MapThirdAttNumEnemy  UILabel  1");
 			game.Exec("click UI_SelHeroMorePvP/m_uipos/m_AllHero/m_HeroGroup/UI_SelHeroHead#2");
 			game.Exec("click m_Enter");
-			Assert.Equal(new byte[] { 0, 1, 2, 13, 1 }, Await(game, 1246));
+			Assert.Equal(new byte[] { 0, 1, 2, 13, 1 }, Await(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_START));
 
 			// the fight, won: the High Keep's points and rewards (UnionFinalMatchMain) against Corin
 			string won = game.WaitForScreen(90, "m_uiposWin/m_Label_PlayerName2  UILabel  Corin", "m_uiposWin/m_Label_PointScoreNum  UILabel  30");
 			Assert.Contains("m_RewardPos/UI_ItemIcon/m_num  UILabel  1000", won);
-			Assert.Equal(1, Body(game, 1247)[0]);
+			Assert.Equal(1, Body(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_END)[0]);
 		}
 	}
 
@@ -556,31 +556,31 @@ public class PvPTests
 			Assert.Contains(Member + "m_Label_PowerNum1  UILabel  4100", members);
 			game.Exec("click " + Member + "m_Button_Dispatch#2");
 			game.WaitForScreen(10, "No more teams can be called on.");
-			Assert.Equal(0, Count(game, 1244));
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_DISPROLE));
 
 			// Brann called onto Corin's post; the deputy's call of the player (the push) marks the Low Gate; taken back
 			game.Exec("click " + Member + "m_Button_Dispatch#3");
-			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0, 0, 1 }, Await(game, 1244));
+			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0, 0, 1 }, Await(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_DISPROLE));
 			game.WaitForScreen(10, Post + "m_Label_TeamName  UILabel  For Brann", "m_GameObject_WarMapPos2/UI_UnionPvPFinalMapInfo/m_uipos/m_Sprite_MapAttention");
 			game.Exec("click " + Post + "m_Button_BackoutTeam");
 			game.WaitForScreen(10, Post + "m_Button_DispatchTeam");
-			Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 1 }, Body(game, 1244));
+			Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 1 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_DISPROLE));
 
 			// the power the High Gate's attackers need: not a number is not sent; 3500 is, and kept as the map opens again
 			game.Exec("click m_Button_InputPower");
 			game.Exec("type m_Label_EditPower 3.5k");
 			game.Exec("click m_Button_EditPowerConfirm");
 			game.Exec("wait 10");
-			Assert.Equal(0, Count(game, 1245));
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_DISPPOWER));
 			game.Exec("type m_Label_EditPower 3500");
 			game.Exec("click m_Button_EditPowerConfirm");
-			Assert.Equal(new byte[] { 0xAC, 0x0D, 0, 0, 0 }, Await(game, 1245));
+			Assert.Equal(new byte[] { 0xAC, 0x0D, 0, 0, 0 }, Await(game, (ushort)MessageKind.ID_C2S_REQ_FINAL_DISPPOWER));
 			game.WaitForScreen(10, "m_Label_MapNeedPowerNum  UILabel  3500");
 			game.Exec("click UI_UnionPvPFinalMap/m_uipos/m_CloseButton");
 			game.Exec("click " + Area0 + "m_Button_Map");
 			game.WaitForScreen(10, "m_Label_MapNeedPowerNum  UILabel  3500");
 			// a deputy's sending every team at once (the push): the own posts are asked again
-			Assert.Equal(2, game.Server.Requests().Count(r => r.m_usID == 1242 && r.m_body[0] == 0));
+			Assert.Equal(2, game.Server.Requests().Count(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_FINAL_POS && r.m_body[0] == 0));
 		}
 	}
 }

@@ -35,7 +35,7 @@ public class RankTests
 		{
 			game.Exec("click m_Button_Rank");
 			string list = game.WaitForScreen(10, "m_UI_PvPRankInfo(Clone)/m_Label_PlayerName  UILabel  Corin", "m_Label_TodayRank  UILabel  3");
-			Assert.Equal(new byte[] { 7, 0 }, Body(game, 1188));
+			Assert.Equal(new byte[] { 7, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_RANK_INFO));
 			Assert.Equal(4, Regex.Matches(list, @"m_UI_PvPRankInfo\(Clone\)/m_Label_PlayerName  UILabel").Count);
 			// the ladder ranks from PVPArenaSetting, medals for the first three, a number for the fourth
 			Assert.Equal(3, Regex.Matches(list, @"m_GameObject_Tianti/m_Label_Rank  UILabel  Gold Blade").Count);
@@ -55,7 +55,7 @@ public class RankTests
 			game.Exec("click m_Button_Close");
 			game.Exec("click RankType/TypePanel/m_Button_Union");
 			game.WaitForScreen(10, "m_UnionRankInfo(Clone)/m_Label_UnionName  UILabel  Ravens");
-			Assert.Equal(new byte[] { 2 }, Body(game, 1241));
+			Assert.Equal(new byte[] { 2 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_GET_GROUP_RANK));
 		}
 	}
 
@@ -68,7 +68,7 @@ public class RankTests
 			game.WaitForScreen(10, "UI_UnionBuild/m_uipos/m_Label_UnionName  UILabel  Lions");
 			game.Exec("click m_Button_UnionRankList");
 			string unions = game.WaitForScreen(10, "m_UnionRankInfo(Clone)/m_Label_UnionName  UILabel  Wolves");
-			Assert.Equal(new byte[] { 2 }, Body(game, 1241));
+			Assert.Equal(new byte[] { 2 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_GET_GROUP_RANK));
 			Assert.Equal(3, Regex.Matches(unions, @"m_UnionRankInfo\(Clone\)/m_Label_UnionRankNum").Count);
 			Assert.Contains("m_UnionRankInfo(Clone)/UnionIcon/m_Sprite_UnionFrame  UISprite  union_frame_3", unions);
 
@@ -77,7 +77,7 @@ public class RankTests
 			game.Exec("click m_Button_ChagneRanking2");
 			// each player's points are the base and the extra added up; the player's own place comes from the list
 			string players = game.WaitForScreen(10, "m_UnionPersonRank(Clone)/m_Label_UnionPersonScore  UILabel  280");
-			Assert.Equal(new byte[] { 1 }, Body(game, 1275));
+			Assert.Equal(new byte[] { 1 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_PLAYER_GP_RANK));
 			Assert.Contains("m_UnionPersonRank(Clone)/m_Label_UnionPersonScore  UILabel  420", players);
 			Assert.Contains("m_Label_MYMuDec3  UILabel  Rank 2", players);
 		}
@@ -108,7 +108,7 @@ public class RankTests
 				game.Exec("wait 5");
 				screen = game.Exec("show");
 			}
-			Assert.Equal(2, game.Server.Requests().Count(r => r.m_usID == 1241 && r.m_body[0] == 1));
+			Assert.Equal(2, game.Server.Requests().Count(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_GET_GROUP_RANK && r.m_body[0] == 1));
 			Assert.DoesNotContain("m_UnionRank(Clone)", screen);
 			Assert.Equal(3, Regex.Matches(screen, @"m_GameObject_UnionRankMainReward\(Clone\)/m_GameObject_UnionRankMainRewardView/m_Label_UnionRankMainRewardNum  UILabel  Rank \d").Count);
 		}

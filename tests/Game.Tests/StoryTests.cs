@@ -39,8 +39,8 @@ public class StoryTests
 			game.WaitForScreen(30, "UI_TalkAnimation/m_Label_talk  UILabel  Aria: Stand with me. We fight!");
 			game.WaitForScreen(60, "MapFrame/m_BackHome");
 			ushort[] sent = game.Server.Requests().Select(r => r.m_usID).ToArray();
-			Assert.DoesNotContain((ushort)1116, sent);   // the tutorial battle asks the server for nothing
-			Assert.DoesNotContain((ushort)1117, sent);
+			Assert.DoesNotContain((ushort)MessageKind.ID_C2S_BEGIN_BATTLE, sent);   // the tutorial battle asks the server for nothing
+			Assert.DoesNotContain((ushort)MessageKind.ID_C2S_BATTLE_OVER, sent);
 			Assert.DoesNotContain("Exception: System.", game.Log);
 		}
 	}
@@ -75,7 +75,7 @@ public class StoryTests
 			game.WaitForScreen(30, "m_Label_TalkInfo  UILabel  Your spoils are kept in the bag.", "UI_Tutorial/m_uipos/m_Button_Bag", "UI_RoleFrame/");
 			game.Exec("click UI_Tutorial/m_uipos/m_Button_Bag");
 			game.WaitForScreen(30, "UI_RoleFrame/UI_Bag/");
-			WaitForRequest(game, 1186, b => b[0] == 11);   // the step saved
+			WaitForRequest(game, (ushort)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, b => b[0] == 11);   // the step saved
 
 			// the task's exp takes the lord to level 2 (TC_LevelUP): its guide points at the level-up screen's button
 			game.Exec("click m_TopBG/m_CloseButton");
@@ -84,7 +84,7 @@ public class StoryTests
 			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGet");
 			game.WaitForScreen(30, "m_Label_TalkInfo  UILabel  Level 2! New roads open to you.", "UI_Tutorial/m_uipos/m_Button_Close", "UI_Levelup/");
 			game.Exec("click UI_Tutorial/m_uipos/m_Button_Close");
-			WaitForRequest(game, 1186, b => b[0] == 12);
+			WaitForRequest(game, (ushort)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, b => b[0] == 12);
 			screen = TaskTests.WaitForGone(game, 10, "UI_Levelup/");
 			Assert.DoesNotContain("UI_Tutorial/", screen);
 		}
@@ -114,12 +114,12 @@ public class StoryTests
 			game.WaitForScreen(10, "m_TalkGroup2/SpeakerName2/m_Label_name2  UILabel  Heroine", "m_TalkGroup2/m_Label_text2  UILabel  I can hold my own, Hero\0.");   // the login's name with its trailing zero
 			game.Exec("click UI_Talk");
 			game.WaitForScreen(10, "m_TalkGroup1/m_Label_text  UILabel  Then show me. Forward!");
-			Assert.DoesNotContain(game.Server.Requests(), r => r.m_usID == 1116);
+			Assert.DoesNotContain(game.Server.Requests(), r => r.m_usID == (ushort)MessageKind.ID_C2S_BEGIN_BATTLE);
 			Assert.DoesNotContain("UI_Tutorial/", game.Exec("show"));   // the default account's rookie step 255
 
 			// the last line's click closes the talk, and the battle begins
 			game.Exec("click UI_Talk");
-			WaitForRequest(game, 1116, b => BitConverter.ToInt32(b, 14) == 2);
+			WaitForRequest(game, (ushort)MessageKind.ID_C2S_BEGIN_BATTLE, b => BitConverter.ToInt32(b, 14) == 2);
 			Assert.DoesNotContain("UI_Talk/", game.Exec("show"));
 		}
 	}

@@ -63,13 +63,13 @@ public class TaskTests
 			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGet");
 			string screen = game.WaitForScreen(10, "Label_Item  UILabel  Gold × 500", "m_Label_DailyTitle  UILabel  Lucky Draw");
 			Assert.DoesNotContain("Daily Battles", screen);
-			Assert.Equal(new byte[] { 0x41, 0x06, 0, 0 }, Sent(game, 1121).Single());
+			Assert.Equal(new byte[] { 0x41, 0x06, 0, 0 }, Sent(game, (ushort)MessageKind.ID_C2S_COMLETETASK_REQ).Single());
 
 			// the noon stamina (the login's server time is 12:13)
 			game.Exec("click UI_TaskAddPower/m_uipos/m_ButtonGet");
 			screen = game.WaitForScreen(10, "m_Label_Spirt  UILabel  80/100", "m_Label_GetPowerNotInTime");
 			Assert.DoesNotContain("UI_TaskAddPower/m_uipos/m_ButtonGet", screen);
-			Assert.Equal(new byte[] { 1 }, Sent(game, 1168).Single());
+			Assert.Equal(new byte[] { 1 }, Sent(game, (ushort)MessageKind.ID_C2S_RECEIVE_FATIGUE_REQ).Single());
 
 			// one task done today: the second chest (2 points) only shows its preview, its confirm greyed; the first one opens
 			game.Exec("click m_Button_box2");
@@ -81,13 +81,13 @@ public class TaskTests
 			game.Exec("click UI_TaskDailyAward/m_uipos/m_Button_Confirm");
 			screen = game.WaitForScreen(10, "m_Label_Money  UILabel  2,000", "m_Label_Diamond  UILabel  110");
 			Assert.DoesNotContain("m_Background_box1", screen);
-			Assert.Equal(new byte[] { 1 }, Sent(game, 1166).Single());
+			Assert.Equal(new byte[] { 1 }, Sent(game, (ushort)MessageKind.ID_C2S_RECTASKACTYVITY_AWARD_REQ).Single());
 			// the day's reset pushed with it (9016): the day's task taken is back at its start
 			game.WaitForScreen(10, "m_Label_DailyTitle  UILabel  Daily Battles", "m_ButtonGo/m_Label_value  UILabel  0/3");
 
 			// a task's Go asks for the world map and opens the stage the progress has reached
 			game.Exec("click UI_TaskInfo/m_uipos/m_ButtonGo");
-			WaitForRequests(game, 10, 1107, 1);
+			WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQ_WORLD, 1);
 			game.WaitForScreen(30, "EctypePassFrame/m_uipos/m_TopTitle/m_Label_LevelTitle  UILabel  Goblin Woods");
 		}
 	}

@@ -50,7 +50,7 @@ public class UnionTests
 			game.Exec("click m_Button_ArmyGroup");
 			game.WaitForScreen(10, "Army groups open at level 30.");
 			Assert.DoesNotContain("UI_Union/", game.Exec("show"));
-			Assert.DoesNotContain((ushort)1216, Sent(game));
+			Assert.DoesNotContain((ushort)MessageKind.ID_C2S_REQ_GET_GROUP_INFO, Sent(game));
 		}
 	}
 
@@ -67,18 +67,18 @@ public class UnionTests
 			// an empty name is not searched for; a name is
 			game.Exec("click m_Button_SearchUnion");
 			game.Exec("wait 5");
-			Assert.DoesNotContain((ushort)1218, Sent(game));
+			Assert.DoesNotContain((ushort)MessageKind.ID_C2S_REQ_SEARCH_GROUP, Sent(game));
 			game.Exec("type GameObject_InputSearch/m_Label_InputUnionName Ravens");
 			game.Exec("click m_Button_SearchUnion");
 			game.WaitForScreen(10, "m_SearchUnionList/UI_UnionInfo/m_uipos/m_Label_UnionName  UILabel  Ravens");
-			Assert.Equal("Ravens", Encoding.UTF8.GetString(Body(game, 1218)).TrimEnd('\0'));
+			Assert.Equal("Ravens", Encoding.UTF8.GetString(Body(game, (ushort)MessageKind.ID_C2S_REQ_SEARCH_GROUP)).TrimEnd('\0'));
 
 			// back to the list, apply to the first union: it shows as applied, and the push says the player got in
 			game.Exec("click m_Button_UnionList");
 			game.WaitForScreen(10, "m_UnionList/UI_UnionInfo/m_uipos/m_Button_Apply");
 			game.Exec("click m_UnionList/UI_UnionInfo/m_uipos/m_Button_Apply");
 			string applied = game.WaitForScreen(10, "m_Button_SuccessConfirm");
-			Assert.Equal(1701u, System.BitConverter.ToUInt32(Body(game, 1219), 0));
+			Assert.Equal(1701u, System.BitConverter.ToUInt32(Body(game, (ushort)MessageKind.ID_C2S_REQ_JOIN_GROUP), 0));
 			Assert.Contains("m_UnionList/UI_UnionInfo/m_uipos/m_Label_Applying", applied);
 			game.Exec("click m_Button_SuccessConfirm");
 
@@ -93,10 +93,10 @@ public class UnionTests
 			game.Exec("type UI_UnionCreate/m_uipos/m_Label_InputUnionName Falcons");
 			game.Exec("click m_GameObject_CreateUnion/m_Button_CreateUnion");
 			game.WaitForScreen(10, "UI_UnionBuild/m_uipos/m_Label_UnionName  UILabel  Falcons", "m_Label_UnionEXPNum2  UILabel  /500");
-			byte[] create = Body(game, 1217);
+			byte[] create = Body(game, (ushort)MessageKind.ID_C2S_REQ_CREATE_GROUP);
 			Assert.Equal("Falcons", Encoding.UTF8.GetString(create, 0, 22).TrimEnd('\0'));
 			Assert.Equal(2, create[22 + 61]);
-			Assert.Equal(1, Sent(game).Count(id => id == 1217));
+			Assert.Equal(1, Sent(game).Count(id => id == (ushort)MessageKind.ID_C2S_REQ_CREATE_GROUP));
 		}
 	}
 
@@ -114,7 +114,7 @@ public class UnionTests
 			game.Exec("type UI_UnionCreate/m_uipos/m_Label_InputUnionName Falcons");
 			game.Exec("click m_GameObject_CreateUnion/m_Button_CreateUnion");
 			string screen = game.WaitForScreen(10, "UI_MessageConfirm");
-			Assert.DoesNotContain((ushort)1217, Sent(game));
+			Assert.DoesNotContain((ushort)MessageKind.ID_C2S_REQ_CREATE_GROUP, Sent(game));
 		}
 	}
 
@@ -152,8 +152,8 @@ public class UnionTests
 			game.Exec("type UI_UnionBuild/m_uipos/m_Label_UnionDec Raid at eight");
 			game.Exec("click m_Button_ChangeConfirm");
 			game.WaitForScreen(10, "m_Label_UnionDecWord  UILabel  Raid at eight", "m_Label_InputManifeste  UILabel  Stronger together");
-			Assert.Equal("Stronger together", Text(Body(game, 1227), 0, 61));
-			Assert.Equal("Raid at eight", Text(Body(game, 1228), 0, 121));
+			Assert.Equal("Stronger together", Text(Body(game, (ushort)MessageKind.ID_C2S_REQ_MODIFY_GROUP_DECLARE), 0, 61));
+			Assert.Equal("Raid at eight", Text(Body(game, (ushort)MessageKind.ID_C2S_REQ_MODIFY_GROUP_NOTICE), 0, 121));
 
 			// the applications, newest first: accepting the first takes it off the list
 			game.Exec("click m_Button_ApplyList");
@@ -162,7 +162,7 @@ public class UnionTests
 			TaskTests.WaitForGone(game, 10, "UILabel  Corin");   // the acceptance's reply takes Corin off the list
 			string left = game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Dana");
 			Assert.DoesNotContain("Corin", left);
-			Assert.Equal(new byte[] { 0x34, 0x75, 0, 0, 0 }, Body(game, 1226));
+			Assert.Equal(new byte[] { 0x34, 0x75, 0, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_JOIN_GROUP_APPLY_PROCESS));
 			game.Exec("click m_Button_CloseUpl");
 
 			// the members, leader first; the third is appointed deputy, then removed
@@ -177,14 +177,14 @@ public class UnionTests
 			game.Exec("click m_Button_ConfirmAppoint");
 			game.WaitForScreen(10, "m_Button_PlayerInfo");
 			TaskTests.WaitForGone(game, 10, "UI_UnionPlayerInformation/");   // the appointment's reply closes the card
-			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0, 5 }, Body(game, 1223));
+			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0, 5 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_APPOINT_GROUP_JOB));
 			game.Exec("click m_Button_PlayerInfo#3");
 			game.WaitForScreen(10, "UI_UnionPlayerInformation/m_uipos/m_Label_PlayerName  UILabel  Brann");
 			game.Exec("click m_Button_Expel");
 			game.Exec("click m_Button_ConfirmExpel");
 			game.Exec("wait 30");
 			TaskTests.WaitForGone(game, 10, "UI_UnionPlayerInformation/");   // the expulsion's reply closes the card
-			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0 }, Body(game, 1222));
+			Assert.Equal(new byte[] { 0x23, 0x4E, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_KICK_GROUP_MEMBER));
 			Assert.DoesNotContain("UI_UnionPlayerInformation/", game.WaitForScreen(10, "m_Button_PlayerInfo"));
 		}
 	}
@@ -202,7 +202,7 @@ public class UnionTests
 			TaskTests.WaitForGone(game, 10, "UILabel  Dana");   // the refusal's reply takes Dana off the list
 			string left = game.WaitForScreen(10, "m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Corin");
 			Assert.DoesNotContain("Dana", left);
-			Assert.Equal(new byte[] { 0x35, 0x75, 0, 0, 1 }, Body(game, 1226));
+			Assert.Equal(new byte[] { 0x35, 0x75, 0, 0, 1 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_JOIN_GROUP_APPLY_PROCESS));
 			game.Exec("click m_Button_CloseUpl");
 
 			// the leader picks the deputy who leads next, and the union list opens
@@ -212,7 +212,7 @@ public class UnionTests
 			game.Exec("click m_Button_ULQuitConfirm");
 			game.WaitForScreen(10, "UI_Union/m_uipos/m_Anchor_Center/GameObject_UnionFirstStep/ButtonList/m_Button_CreateUnion");
 			Assert.DoesNotContain("UI_UnionBuild/", game.Exec("show"));
-			Assert.Equal(20002u, System.BitConverter.ToUInt32(Body(game, 1221), 0));
+			Assert.Equal(20002u, System.BitConverter.ToUInt32(Body(game, (ushort)MessageKind.ID_C2S_REQ_QUIT_GROUP), 0));
 		}
 	}
 
@@ -225,7 +225,7 @@ public class UnionTests
 			game.Exec("click m_Button_ApplyList");
 			game.Exec("click m_Button_ApplyList");
 			game.WaitForScreen(10, "UILabel  Dana");
-			Assert.Equal(2, Sent(game).Count(id => id == 1225));
+			Assert.Equal(2, Sent(game).Count(id => id == (ushort)MessageKind.ID_C2S_REQ_GET_GROUP_JOIN_LIST));
 			System.Threading.Thread.Sleep(500);   // the second reply
 			string list = game.WaitForScreen(10, "UILabel  Corin");
 			Assert.Equal(1, Regex.Matches(list, @"m_playerList/UI_UnionPlayerInfo/m_uipos/m_Label_PlayerName  UILabel  Corin").Count);
@@ -268,13 +268,13 @@ public class UnionTests
 			game.Exec("click m_Button_Add2");
 			game.Exec("click UI_UnionLvUp/m_uipos/m_Button_Confirm");
 			game.WaitForScreen(10, "UI_MessageConfirm");
-			Assert.DoesNotContain((ushort)1229, Sent(game));
+			Assert.DoesNotContain((ushort)MessageKind.ID_C2S_REQ_GROUP_PRAY, Sent(game));
 			game.Exec("click m_Button_CloseAddConfirm");
 
 			game.Exec("click m_Button_Add1");
 			game.Exec("click UI_UnionLvUp/m_uipos/m_Button_Confirm");
 			string prayed = game.WaitForScreen(10, "m_Label_ProcessNum1  UILabel  60", "m_Sprite_Point2  UISprite  bigmap_yy_tips10002");
-			Assert.Equal(new byte[] { 2 }, Body(game, 1229));
+			Assert.Equal(new byte[] { 2 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_GROUP_PRAY));
 			Assert.Contains("m_Label_HadAdd1", prayed);
 			Assert.DoesNotContain("m_Button_Add0", prayed);
 
@@ -282,13 +282,13 @@ public class UnionTests
 			game.WaitForScreen(10, "m_Label_text  UILabel  Reach 30 prayer progress to claim.");
 			game.Exec("click UI_TaskDailyAward/m_uipos/m_Button_Confirm");
 			game.WaitForScreen(10, "m_Sprite_Point1  UISprite  bigmap_yy_tips10003");
-			Assert.Equal(new byte[] { 0 }, Body(game, 1232));
+			Assert.Equal(new byte[] { 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_GET_GROUP_PRAY_REWARD));
 
 			// the union shop: its goods for union coins, and the feats a union's level unlocks (level 2: the first)
 			game.Exec("click m_Button_Close");
 			game.Exec("click m_Button_UnionShop");
 			string shop = game.WaitForScreen(10, "m_ItemList1/UI_ShopItemCommon/m_uipos/m_Label_ItemName  UILabel  Skill Stone", "m_Label_UnionCoin  UILabel  2,500");
-			Assert.Equal(new byte[] { 8, 0 }, Body(game, 1112));
+			Assert.Equal(new byte[] { 8, 0 }, Body(game, (ushort)MessageKind.ID_C2S_PLAYERSHOPITEM));
 			Assert.Contains("m_Price/m_Label_Buy  UILabel  [00FFFF]300[-]", shop);
 			game.Exec("click m_Button_Shop2");
 			string feats = game.WaitForScreen(10, "m_ItemList2/UI_ShopItemBig/m_uipos/m_Label_DescTip  UILabel  Stone Cache");
@@ -315,18 +315,18 @@ public class UnionTests
 			string fed = game.WaitForScreen(10, "Hero fed the beast. Critical x2! Exp +100, contribution +20.", "m_Label_UnionSacredEXPNum1  UILabel  400");
 			Assert.Contains("m_Label_SacredFeedStuffCount  UILabel  [29b609]3[-]", fed);
 			Assert.Contains("UI_UnionSacred/m_uipos/m_Sprite_FeedCrit", fed);
-			Assert.Equal(new byte[] { 8, 0, 0, 0, 0xF0, 0xC9, 0x53, 0x65 }, Body(game, 1267));
+			Assert.Equal(new byte[] { 8, 0, 0, 0, 0xF0, 0xC9, 0x53, 0x65 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_FEED_GROUP_BOSS));
 			game.Exec("click m_Button_Sacredfeed");
 			game.WaitForScreen(10, "m_Label_SacredFeedStuffCount  UILabel  [FF0000]0[-]");
 			// no offerings left: where to get them, and no third feed
 			game.Exec("click m_Button_Sacredfeed");
 			game.WaitForScreen(10, "UI_ItemFromInfo/");
-			Assert.Equal(2, Sent(game).Count(id => id == 1267));
+			Assert.Equal(2, Sent(game).Count(id => id == (ushort)MessageKind.ID_C2S_REQ_FEED_GROUP_BOSS));
 
 			// Vitality from level 1 to 2, its last level
 			game.Exec("click m_Button_SacredSkillUp#1");
 			string raised = game.WaitForScreen(10, "m_Label_SacredSkillLevelNum  UILabel  2", "m_Lable_Sacredskilllvmax");
-			Assert.Equal(new byte[] { 1, 0 }, Body(game, 1268));
+			Assert.Equal(new byte[] { 1, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_UP_GROUP_BOSS_SKILL));
 			Assert.Contains("m_Label_SacredSkillProp1  UILabel  HP+300", raised);
 
 			// the whole feed list: the two feeds and the two of the beast info
@@ -362,8 +362,8 @@ public class UnionTests
 			game.WaitForScreen(10, "m_Label_SiLiaoPlayerName  UILabel  To Bra");
 			game.Exec("type UI_PlayerChat/m_uipos/m_Input_ChatInputbg Raid now");
 			game.Exec("click UI_PlayerChat/m_uipos/m_Button_EnterChat");
-			TaskTests.WaitForRequests(game, 10, 1006, 1);
-			Assert.Equal(new byte[] { 1, 0x23, 0x4E, 0, 0 }, Body(game, 1006).Take(5).ToArray());   // private, to Brann
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQUESTTALK, 1);
+			Assert.Equal(new byte[] { 1, 0x23, 0x4E, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQUESTTALK).Take(5).ToArray());   // private, to Brann
 		}
 	}
 }

@@ -31,10 +31,10 @@ public class WarTests
 			Assert.Equal(new[] { "Dark Hunting", "Hunter's Home", "Territory", "Spring Hunting", "Hard Challenge", "Vortex", "No Man's Land" }, titles);
 
 			// the Old Forest's next event (30 s after the login) asks for the territories again
-			int asked = Count(game, 1210);
+			int asked = Count(game, (ushort)MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO);
 			game.Exec("wait 900");
 			game.WaitForScreen(10, "m_Label_AvatarName");
-			Assert.True(Count(game, 1210) > asked);
+			Assert.True(Count(game, (ushort)MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO) > asked);
 
 			// the territories: the Old Forest patrolled with two events, the Frost Peak above the level
 			game.Exec("click m_Button_war#3");
@@ -50,9 +50,9 @@ public class WarTests
 			game.Exec("click m_Button_GetReward");
 			game.Exec("click m_Button_StopTerritory");
 			game.WaitForScreen(10, "m_Label_MapTitle  UILabel  Old Forest");
-			TaskTests.WaitForRequests(game, 10, 1302, 1);
-			Assert.Equal(new byte[] { 1 }, Body(game, 1212));
-			Assert.Equal(new byte[] { 1 }, Body(game, 1302));
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQ_END_TERRITORY_PATROL, 1);
+			Assert.Equal(new byte[] { 1 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_GET_TERRITORY_REWARD));
+			Assert.Equal(new byte[] { 1 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_END_TERRITORY_PATROL));
 
 			// a patrol of the Red Canyon with the lead; the long one is refused below VIP 3
 			game.Exec("click m_Button_CloseMap");
@@ -64,8 +64,8 @@ public class WarTests
 			game.WaitForScreen(10, "m_Label_RewardQuality  UILabel  1 heroes: an event every 15 min");
 			game.Exec("click m_Button_Confirm");
 			game.Exec("wait 30");
-			TaskTests.WaitForRequests(game, 10, 1211, 1);
-			Assert.Equal(new byte[] { 2, 1, 1, 1, 0, 0, 0 }, Body(game, 1211));
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQ_BEGIN_TERRITORY_PATROL, 1);
+			Assert.Equal(new byte[] { 2, 1, 1, 1, 0, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_BEGIN_TERRITORY_PATROL));
 		}
 	}
 
@@ -75,10 +75,10 @@ public class WarTests
 		// the Red Canyon patrolled in the Old Forest's stead: its next event (15 min apart) comes 30 s after the login too
 		using (GameRun game = TaskTests.ToCity(GameServer.Script.Default.Replace("Byte:1 \\\n\tByte:1 Byte:1 UInt:1700048630", "Byte:1 \\\n\tByte:2 Byte:1 UInt:1700048630")))
 		{
-			int asked = Count(game, 1210);
+			int asked = Count(game, (ushort)MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO);
 			game.Exec("wait 900");
 			game.WaitForScreen(10, "m_Label_AvatarName");
-			Assert.True(Count(game, 1210) > asked);
+			Assert.True(Count(game, (ushort)MessageKind.ID_C2S_REQ_GET_TERRITORY_INFO) > asked);
 		}
 	}
 
@@ -103,7 +103,7 @@ public class WarTests
 			game.Exec("click m_Button_Refresh");
 			game.WaitForScreen(10, "button_BuyTaskRefresh/m_Label_BuyConfirmText  UILabel  A five-star hunt is on offer. Refresh the hunts anyway?",
 				"button_BuyTaskRefresh/m_Label_BuyConfirmnums  UILabel  20");
-			Assert.Equal(0, Count(game, 1203));
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_HUNTER_REFRESH));
 			game.Exec("click m_Button_BuyConfirm");
 			game.WaitForScreen(10, "m_Label_HunterTaskNam0  UILabel  Troll Bridge", "m_Label_HunterTaskNam1  UILabel  Wolf Pack");
 
@@ -154,7 +154,7 @@ public class WarTests
 			int hurt = int.Parse(Regex.Match(win, @"m_DestoryNum  UILabel  (\d+)%").Groups[1].Value);
 			int gold = hurt <= 30 ? 300 : hurt <= 60 ? 600 : hurt <= 80 ? 900 : hurt <= 95 ? 1200 : 1500;
 			Assert.Contains("UI_BlackHuntWin/m_uipos/m_ItemGroup/51/m_num  UILabel  " + 2 * gold + "  ", win);
-			Assert.Equal(2011, System.BitConverter.ToInt32(Body(game, 1117), 0));
+			Assert.Equal(2011, System.BitConverter.ToInt32(Body(game, (ushort)MessageKind.ID_C2S_BATTLE_OVER), 0));
 			// the battle's statistics: the two heroes' damage and the enemies'
 			string[] data = WorldMapTests.BattleData(game, "UI_BlackHuntWin/m_uipos/m_ButtoneNext");
 			Assert.Equal(new[] { "Blade", "Hero" }, data.Take(2).Select(d => d.Split(' ')[0]));
@@ -185,7 +185,7 @@ public class WarTests
 			game.Exec("click m_Button_Rush");
 			string swept = game.WaitForScreen(10, "m_GameObject_ItemPos3/UI_ItemIcon/m_num  UILabel  3", "m_Label_TimeLeftNum  UILabel  4");
 			Assert.Contains("m_Label_SweepRound  UILabel  Sweep 1 times", swept);
-			Assert.Equal(new byte[] { 1, 0x35, 8, 0, 0 }, Body(game, 1143));
+			Assert.Equal(new byte[] { 1, 0x35, 8, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_SWEEP_REQ));
 
 			// a boss not yet won: its line-up, rewards and first-win diamonds, and the way to its team
 			game.Exec("click m_ModelPos2");
@@ -199,7 +199,7 @@ public class WarTests
 			// won: the stage's EctypeCondition goals met, then the first win's rewards (UIHardChallengeReward) with its 50 diamonds
 			string won = game.WaitForScreen(60, "UI_HardChallengeReward/m_RewardItemPos/pos/50/m_num  UILabel  50");
 			Assert.Contains("m_Label_ChallengeCon2  UILabel  [74E551]Lose no more than 2 heroes.[-]", won);
-			Assert.Equal(2102, System.BitConverter.ToInt32(Body(game, 1117), 0));
+			Assert.Equal(2102, System.BitConverter.ToInt32(Body(game, (ushort)MessageKind.ID_C2S_BATTLE_OVER), 0));
 		}
 	}
 
@@ -224,7 +224,7 @@ public class WarTests
 			game.WaitForScreen(10, "m_Label_BuyNum  UILabel  0/1");
 			game.Exec("click UI_Vortex/m_uipos/m_Button_Confirm");
 			game.WaitForScreen(10, "m_Label_VortexTimeNum  UILabel  1");
-			Assert.Equal(1, Count(game, 1265));
+			Assert.Equal(1, Count(game, (ushort)MessageKind.ID_C2S_REQ_BUY_MAELSTROM_CNT));
 			game.Exec("click UI_Vortex/m_uipos/m_CloseButton");
 
 			game.Exec("click m_Button_war#2");
@@ -249,7 +249,7 @@ public class WarTests
 			game.Exec("click m_HeroList/UI_SelHeroHead");
 			game.Exec("click m_Button_Confirm");
 			screen = game.WaitForScreen(10, "UI_BuyFatigueBrush/m_uipos/m_Labell_BuyDocument  UILabel  Bought today: 0/2");
-			Assert.Equal(0, Count(game, 1211));
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_BEGIN_TERRITORY_PATROL));
 		}
 	}
 
@@ -272,8 +272,8 @@ public class WarTests
 			Assert.Contains("m_Label_OriPriceNum  UILabel  40", offer);
 			game.Exec("click m_Button_DiscountBuy");
 			game.Exec("wait 30");
-			TaskTests.WaitForRequests(game, 10, 1171, 1);
-			Assert.Equal(new byte[] { 2, 3 }, Body(game, 1171));
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_RECEIVE_CRUSADE_PROGRESS_AWARD_REQ, 1);
+			Assert.Equal(new byte[] { 2, 3 }, Body(game, (ushort)MessageKind.ID_C2S_RECEIVE_CRUSADE_PROGRESS_AWARD_REQ));
 
 			game.Exec("click m_Button_Sweep");
 			game.WaitForScreen(10, "m_Label_SweepRound  UILabel  Stage 3 swept");
@@ -285,7 +285,7 @@ public class WarTests
 			// the road's chest, then the next road's boss with the blood it lost before
 			game.Exec("click m_Button_Chest");
 			game.WaitForScreen(10, "UI_BaoXiangGetInfo/m_ItemGroup/UI_ItemIcon/m_name  UILabel  Supply Chest", "UI_BaoXiangGetInfo/m_Button_Close  UIEventListener");
-			Assert.Equal(new byte[] { 3 }, Body(game, 1169));
+			Assert.Equal(new byte[] { 3 }, Body(game, (ushort)MessageKind.ID_C2S_RECEIVE_CRUSADE_AWARD_REQ));
 			game.Exec("click UI_BaoXiangGetInfo/m_Button_Close");
 			game.Exec("wait 300");                              // the hero walks on and the map changes
 			game.WaitForScreen(10, "m_MonsterPos1/UI_Point_All/m_SpringHunting_Name/m_Label_SpringHunting_Name  UILabel  Stage 4");
@@ -299,8 +299,8 @@ public class WarTests
 			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
 			game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
 			game.WaitForScreen(60, "UI_EctypeResultWin/m_ItemList/m_ItemGroup/51/m_num  UILabel  2100");
-			Assert.Equal(1, Count(game, 1170));
-			Assert.Equal(2204, System.BitConverter.ToInt32(Body(game, 1117), 0));
+			Assert.Equal(1, Count(game, (ushort)MessageKind.ID_C2S_CRUSADE_HURT_MONSTER_BLOOD));
+			Assert.Equal(2204, System.BitConverter.ToInt32(Body(game, (ushort)MessageKind.ID_C2S_BATTLE_OVER), 0));
 		}
 	}
 
@@ -323,8 +323,8 @@ public class WarTests
 			game.Exec("click m_Button_Reset");
 			game.Exec("click UI_MessageConfirm/m_uipos/m_Button_BuyDiamond");
 			game.Exec("wait 30");
-			TaskTests.WaitForRequests(game, 10, 1189, 1);
-			Assert.Equal(1, Count(game, 1189));
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQ_CRUSADE_RESTART, 1);
+			Assert.Equal(1, Count(game, (ushort)MessageKind.ID_C2S_REQ_CRUSADE_RESTART));
 			string road = game.WaitForScreen(10, "UI_ActSpringHunting/m_uipos/m_Button_Reset");
 			Assert.DoesNotContain("UI_ActSpringHunting/m_uipos/m_Button_Sweep", road);
 		}
@@ -347,13 +347,13 @@ public class WarTests
 			// the first star box (3 stars reached): EctypeStarReward 204 taken, the world asked for again
 			game.Exec("click m_Button_Box1");
 			game.WaitForScreen(10, "m_Label_WinNumTitle  UILabel  3 stars in the Frozen Vortex");
-			int asked = Count(game, 1264);
+			int asked = Count(game, (ushort)MessageKind.ID_C2S_REQ_MAELSTROM_INFO);
 			game.Exec("click UI_Vortex_GetReward/m_GameObject_GetReward/m_Button_Confirm");
 			game.Exec("wait 30");
-			TaskTests.WaitForRequests(game, 10, 1264, asked + 1);
-			TaskTests.WaitForRequests(game, 10, 1108, 1);
-			Assert.Equal(new byte[] { 204, 0, 0, 0 }, Body(game, 1108));
-			Assert.True(Count(game, 1264) > asked);
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_REQ_MAELSTROM_INFO, asked + 1);
+			TaskTests.WaitForRequests(game, 10, (ushort)MessageKind.ID_C2S_RECEIVESTARAWARD, 1);
+			Assert.Equal(new byte[] { 204, 0, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_RECEIVESTARAWARD));
+			Assert.True(Count(game, (ushort)MessageKind.ID_C2S_REQ_MAELSTROM_INFO) > asked);
 			Assert.Contains("m_Label_Money  UILabel  1,000", game.Exec("show"));      // none of the map's chest's gold
 
 			// a three-star stage is swept: one fight of the day's
@@ -362,7 +362,7 @@ public class WarTests
 			game.Exec("click m_Button_sweep1time");
 			game.WaitForScreen(10, "UI_SweepInfo/m_GameObject_SweepList/m_GameObject_ItemRewardPos/m_GameObject_ItemPos1/UI_ItemIcon/m_num  UILabel  2",
 				"m_Label_VortexTimeNum  UILabel  1");
-			Assert.Equal(new byte[] { 1, 0, 9, 0, 0 }, Body(game, 1143));
+			Assert.Equal(new byte[] { 1, 0, 9, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_SWEEP_REQ));
 			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
 			game.Exec("click UI_VortexBattleInfo/m_uipos/m_TopTitle/m_Button_Close");
 
@@ -370,7 +370,7 @@ public class WarTests
 			game.Exec("click m_Button_BuyVortexTime");
 			game.Exec("click UI_Vortex/m_uipos/m_Button_Confirm");
 			game.WaitForScreen(10, "UI_MessageConfirm/m_uipos/m_Label_MessageConfirmText");
-			Assert.Equal(0, Count(game, 1265));
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_BUY_MAELSTROM_CNT));
 
 			// the next stage's team
 			game.Exec("click m_GameObject_Group2Pos_1/UI_VortexPoint/m_Sprite_BossPointBg");
@@ -384,7 +384,7 @@ public class WarTests
 			string won = game.WaitForScreen(60, "UI_VortexWin/m_uipos/m_ChallengeCon/m_Label_ChallengeCon2  UILabel  Lose no more than 2 heroes.",
 				"UI_VortexWin/m_uipos/m_ItemPos/UI_ItemIcon(Clone)/m_num  UILabel  100");
 			game.WaitForScreen(10, "UI_VortexWin/m_uipos/m_Offset/Star1/m_Sprite_Star1  UISprite  -  enabled");
-			Assert.Equal(2305, System.BitConverter.ToInt32(Body(game, 1117), 0));
+			Assert.Equal(2305, System.BitConverter.ToInt32(Body(game, (ushort)MessageKind.ID_C2S_BATTLE_OVER), 0));
 		}
 	}
 
@@ -394,7 +394,7 @@ public class WarTests
 		using (GameRun game = TaskTests.ToCity())
 		{
 			// the login's own request answered first (a second answer while the view opens lays its foes out twice)
-			for (int i = 0; i < 100 && Count(game, 1276) == 0; i++)
+			for (int i = 0; i < 100 && Count(game, (ushort)MessageKind.ID_C2S_REQ_NOMANLAND_INFO) == 0; i++)
 				game.Exec("wait 5");
 			System.Threading.Thread.Sleep(200);
 			game.Exec("wait 5");
@@ -405,7 +405,7 @@ public class WarTests
 				"m_Label_ScoreRankPlayerName  UILabel  Brann");
 			Assert.Contains("m_GameObject_EctypeEnter(Clone)/m_Label_MonsterName  UILabel  [8cd96b]Weak Ogre Chief[-]", land);
 			Assert.Contains("m_Label_TotalScore  UILabel  340", land);
-			Assert.Equal(new byte[] { 1 }, Body(game, 1279));
+			Assert.Equal(new byte[] { 1 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_NOMANLAND_RANK));
 
 			// the day's ten free fights used: the buy button, one bought
 			Assert.Contains("m_Label_TodayLeftOverTime  UILabel  Fights left today: 0", land);
@@ -419,7 +419,7 @@ public class WarTests
 			string fresh = game.WaitForScreen(10, "m_GameObject_EctypeEnter(Clone)/m_Label_MonsterName  UILabel  [5aa0ff]Savage Ogre Chief[-]",
 				"m_Label_RefreshFreeTimeNum  UILabel  2");
 			Assert.Contains("m_Label_MonsterName  UILabel  [8cd96b]Weak Stone Giant[-]", fresh);
-			Assert.Equal(1, Count(game, 1277));
+			Assert.Equal(1, Count(game, (ushort)MessageKind.ID_C2S_REQ_NOMANLAND_REFRESH));
 
 			game.Exec("click m_Button_EctypeEnter#2");
 			string foe = game.WaitForScreen(10, "UI_EctypeNoManLandInfo/GameObject_pos/m_Label_EctypeName  UILabel  [5aa0ff]Savage Ogre Chief[-]");
@@ -433,7 +433,7 @@ public class WarTests
 			game.Exec("click m_Button_UnionPvPAllRank");
 			string ranks = game.WaitForScreen(10, "m_RankSigle(Clone)/m_Label_PersonName  UILabel  Brann", "m_Label_MyRank  UILabel  Rank 2");
 			Assert.Contains("m_RankSigle(Clone)/m_Label_PersonLvNum  UILabel  32", ranks);
-			Assert.Equal(new byte[] { 0 }, Body(game, 1279));
+			Assert.Equal(new byte[] { 0 }, Body(game, (ushort)MessageKind.ID_C2S_REQ_NOMANLAND_RANK));
 			game.Exec("click m_Button_RewardList");
 			string rewards = game.WaitForScreen(10, "m_GameObject_RankMainRewardView(Clone)/m_Label_RankMainRewardNum1  UILabel  Rank 2 - 3");
 			Assert.Contains("m_GameObject_RankMainRewardView(Clone)/m_Label_RankMainRewardNum2  UILabel  Rank 4 - 10", rewards);
@@ -446,7 +446,7 @@ public class WarTests
 			game.Exec("click m_HeroGroup/UI_SelHeroHead#2");
 			game.Exec("click SelHero/m_Anchor_BottomCenter/m_Enter");
 			game.WaitForScreen(60, "UI_BloodFeastWin/m_uipos/m_ItemGroup/pos/51/m_num  UILabel  1000", "UI_BloodFeastWin/m_uipos/m_BattleWinBG/m_Label_VictoryNomanland");
-			Assert.Equal(2401, System.BitConverter.ToInt32(Body(game, 1117), 0));
+			Assert.Equal(2401, System.BitConverter.ToInt32(Body(game, (ushort)MessageKind.ID_C2S_BATTLE_OVER), 0));
 			string[] data = WorldMapTests.BattleData(game, "UI_BloodFeastWin/m_uipos/m_ButtoneNext");
 			Assert.Equal(new[] { "Blade", "Hero" }, data.Take(2).Select(d => d.Split(' ')[0]));
 			Assert.True(data.Length > 2 && data.Take(2).All(d => int.Parse(d.Split(' ')[1]) > 0), string.Join(", ", data));

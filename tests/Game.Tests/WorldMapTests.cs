@@ -66,13 +66,13 @@ public class WorldMapTests
 			Assert.StartsWith("disabled:", game.Exec("click m_GameObject_RewardListPanel/1202/m_Button_GetItem"));
 			game.Exec("click m_GameObject_RewardListPanel/1201/m_Button_GetItem");
 			game.WaitForScreen(10, "m_GameObject_RewardListPanel/1201/m_Button_GetItem/m_Sprite_GetItem  UISprite  battleintroduse_yy_10028");
-			Assert.Equal(new byte[] { 0xB1, 4, 0, 0 }, Body(game, 1108));   // reward 1201, and nothing for 1202
+			Assert.Equal(new byte[] { 0xB1, 4, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_RECEIVESTARAWARD));   // reward 1201, and nothing for 1202
 			game.Exec("click m_Close_StarReward");
 
 			// the box the world reply put on the map opens with the drops of the reply
 			game.Exec("click map_baoxiang_02_keep/Collider");
 			game.WaitForScreen(10, "UI_BaoXiangGetInfo/m_ItemGroup/UI_ItemIcon/m_name  UILabel  Slime Jelly", "m_ItemGroup/UI_ItemIcon/m_num  UILabel  3");
-			Assert.Equal(1210, BitConverter.ToInt32(Body(game, 1120), 0));
+			Assert.Equal(1210, BitConverter.ToInt32(Body(game, (ushort)MessageKind.ID_C2S_OPEMDROPITEM), 0));
 
 			// the stage's panel with its drops, then the battle
 			game.Exec("click MapPoint_normal/1202");
@@ -81,10 +81,10 @@ public class WorldMapTests
 			game.WaitForScreen(60, "UI_EctypeResultWin/m_ButtoneNext", "m_ItemGroup/1201/m_num  UILabel  2", "m_Label_AccountExp  UILabel  +20",
 				"m_Reward/m_AccountExp  UISlider  0.4", "m_HeroList/m_HeroHead(Clone)/m_ExpGroup/m_HeroExp  UISlider  0.83");   // the lord's bar and Blade's moved on
 
-			byte[] begin = Body(game, 1116);
+			byte[] begin = Body(game, (ushort)MessageKind.ID_C2S_BEGIN_BATTLE);
 			Assert.Equal(new byte[] { 1, 13, 0 }, begin.Take(3).ToArray());
 			Assert.Equal(1204, BitConverter.ToInt32(begin, 14));
-			byte[] over = Body(game, 1117);
+			byte[] over = Body(game, (ushort)MessageKind.ID_C2S_BATTLE_OVER);
 			Assert.Equal(1204, BitConverter.ToInt32(over, 0));
 			Assert.Equal(0, over[4]);                               // the code's outcome: a win
 			Assert.Equal(1, over[5]);                               // with three stars (4 - 3): nobody fell
@@ -142,11 +142,11 @@ public class WorldMapTests
 			game.WaitForScreen(10, "m_Label_MessageConfirmText  UILabel  Spend 20 diamonds for 3 more attempts? Bought 0/1 today.");
 			game.Exec("click m_Button_BuyDiamond");
 			game.WaitForScreen(10, "m_Label_TodayLeft  UILabel  Attempts left today: 3/3", "m_Label_Diamond  UILabel  80");
-			Assert.Equal(1205, BitConverter.ToInt32(Body(game, 1151), 0));
+			Assert.Equal(1205, BitConverter.ToInt32(Body(game, (ushort)MessageKind.ID_C2S_BUY_RESECTYPECOUNT_REQ), 0));
 
 			Fight(game);
 			game.WaitForScreen(60, "UI_EctypeResultLose/m_uipos/m_ButtoneNext");
-			byte[] over = Body(game, 1117);
+			byte[] over = Body(game, (ushort)MessageKind.ID_C2S_BATTLE_OVER);
 			Assert.Equal(1205, BitConverter.ToInt32(over, 0));
 			Assert.Equal(1, over[4]);                               // the heroes fell: a loss
 		}
@@ -165,7 +165,7 @@ public class WorldMapTests
 			game.Exec("click m_Onesweep");
 			game.WaitForScreen(10, "UI_SweepInfo/m_GameObject_SweepList/GameObject_SweepInfoTitle/m_Label_SweepRound  UILabel  Sweep 1 times",
 				"m_GameObject_ItemPos3/UI_ItemIcon  UISprite  icon_jelly");
-			Assert.Equal(new byte[] { 1, 1, 0, 0, 0 }, Body(game, 1143));   // one round of stage 1
+			Assert.Equal(new byte[] { 1, 1, 0, 0, 0 }, Body(game, (ushort)MessageKind.ID_C2S_SWEEP_REQ));   // one round of stage 1
 			// the offer to go dark hunting, up with the sweep's result
 			game.WaitForScreen(10, "UI_GuideTalk/SpeakerName/m_Label_name  UILabel  Scout", "UI_GuideTalk/m_Label_text  UILabel  Stuck on this stage?");
 			game.Exec("click UI_EctypeSweepInfo/m_uipos/m_Button_Close");
@@ -188,7 +188,7 @@ public class WorldMapTests
 			game.Exec("click m_Button_pause");
 			game.Exec("click m_Button_Exit");
 			game.WaitForScreen(30, "EctypePassFrame/m_uipos/m_TopTitle/m_Close");
-			Assert.Equal(2, Body(game, 1117)[4]);                  // left the battle
+			Assert.Equal(2, Body(game, (ushort)MessageKind.ID_C2S_BATTLE_OVER)[4]);                  // left the battle
 		}
 	}
 
