@@ -196,8 +196,8 @@ public class GroupMsgUtil
     public static List<T> GetList<T>(Packet pack) where T : Wrapper, new()
     {
         List<T> list = new List<T>();
-        ushort num = pack.GetUShort();
-        for (int i = 0; i < num; i++)
+        ushort count = pack.GetUShort();
+        for (int i = 0; i < count; i++)
         {
             T item = new T();
             item.UnSerialize(pack);

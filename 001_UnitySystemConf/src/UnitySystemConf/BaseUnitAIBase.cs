@@ -288,8 +288,8 @@ namespace UnitySystemConf
             m_Model.transform.localScale = Vector3.one * sc;
             m_Model.transform.rotation = rot;
             m_ObjOption = m_Model.GetComponent<ObjectOption>();
-            Transform sh = m_Model.transform.FindChild("Shadow");
-            m_Shadow = (sh != null) ? sh.gameObject : null;
+            Transform shadowTransform = m_Model.transform.FindChild("Shadow");
+            m_Shadow = (shadowTransform != null) ? shadowTransform.gameObject : null;
             keepNormalShaders();
             onModelChanged();
             return m_Model;
