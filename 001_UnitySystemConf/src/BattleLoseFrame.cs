@@ -33,7 +33,6 @@ public class BattleLoseFrame : UIBasePanel
 	private void GoNext(GameObject go)
 	{
 		DeActive();
-		BattleWinFrame winFrame = Mgr.UI.GetPanel<BattleWinFrame>(FrameID.BATTLEWIN_FRAME);
-		winFrame.GoNext();
+		Mgr.UI.GetPanel<BattleWinFrame>(FrameID.BATTLEWIN_FRAME).GoNext();
 	}
 }
