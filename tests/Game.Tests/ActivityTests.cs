@@ -310,11 +310,11 @@ public class ActivityTests
 			// the Champion Pack is from level 40: refused at 30; the Supply Pack goes to the billing, which answers unpaid
 			game.Exec("click UI_RechargeGiftNew/m_uipos/m_GameObject_ItemList/m_ItemList/UI_RechargeInfo/m_uipos/m_Button_choose#2");
 			game.WaitForScreen(10, "m_Label_MessageTip  UILabel  Reach level 40 to claim this reward.");
-			Assert.Equal(0, Count(game, 1175));
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_GET_ORDER));
 			game.Exec("click UI_RechargeGiftNew/m_uipos/m_GameObject_ItemList/m_ItemList/UI_RechargeInfo/m_uipos/m_Button_choose#1");
 			WaitForLog(game, "device: payment(");
-			Assert.Equal(new byte[] { 5 }, game.Server.Requests().Single(r => r.m_usID == 1175).m_body);
-			Assert.Equal(0, Count(game, 1010));
+			Assert.Equal(new byte[] { 5 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_GET_ORDER).m_body);
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_VERIFY_RECEIPT));
 
 			// back from the world map the city, the recharge list in, starts the level gifts' day: the Level 10 Gift's, not the bought one's
 			game.Exec("click UI_RechargeGiftNew/m_uipos/m_TopTitle/m_CloseButton");
@@ -395,13 +395,13 @@ public class ActivityTests
 			game.Exec("click UI_RechargeInfo/m_uipos/m_Button_choose#1");
 			WaitForLog(game, "device: payment(gem300+");
 			game.Exec("wait 30");
-			Assert.Equal(0, Count(game, 1010));
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_VERIFY_RECEIPT));
 
 			// paid (the test's own call): the receipt is verified, the diamonds and VIP exp are the reply's
 			game.SetStatic("UnityEngine", "UnityEngine.AndroidActivity", "Paid", true);
 			game.Exec("click UI_RechargeInfo/m_uipos/m_Button_choose#1");
 			string paid = game.WaitForScreen(10, "m_Label_Describe  UILabel  VIP exp +120", "m_Label_VipLevel1  UILabel  1", "m_Label_vipschedulebar  UILabel  120/500");
-			Assert.Equal(1, Count(game, 1010));
+			Assert.Equal(1, Count(game, (ushort)MessageKind.ID_C2S_REQ_VERIFY_RECEIPT));
 			// the 9010 push: the first tier's double used; the 9036 push: the Power Pack bought out leaves the open screen
 			Assert.DoesNotContain("m_Label_FristCardreward  UILabel  600", paid);
 			Assert.DoesNotContain("UI_RechargeGiftInfo/m_uipos/8", paid);
@@ -426,7 +426,7 @@ public class ActivityTests
 			game.Exec("type UI_PlayerChat/m_uipos/m_Input_ChatInputbg @verpay a b c d");
 			game.Exec("click UI_PlayerChat/m_uipos/m_Button_EnterChat");
 			WaitForLog(game, "OnNetMsgAckVerifyReceipt :1");
-			Assert.Equal(1, Count(game, 1010));
+			Assert.Equal(1, Count(game, (ushort)MessageKind.ID_C2S_REQ_VERIFY_RECEIPT));
 			game.Exec("wait 30");
 			Assert.Contains("m_Label_Diamond  UILabel  100", game.Exec("show"));
 		}
@@ -445,8 +445,8 @@ public class ActivityTests
 				"m_Label_TimeLimit  UILabel  1 day ", "m_Label_moneynums  UILabel  USD 1.99", "m_Label_OriginalPriceMoneynums  UILabel  USD 3.98", "m_Label_ValueAdd  UILabel  200%");
 			game.Exec("click UI_RechargePackInfo/m_UI_Pos/m_GameObject_BuyButtonGroup/5");
 			WaitForLog(game, "device: payment(");
-			Assert.Equal(new byte[] { 5 }, game.Server.Requests().Single(r => r.m_usID == 1175).m_body);
-			Assert.Equal(0, Count(game, 1010));
+			Assert.Equal(new byte[] { 5 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQ_GET_ORDER).m_body);
+			Assert.Equal(0, Count(game, (ushort)MessageKind.ID_C2S_REQ_VERIFY_RECEIPT));
 		}
 	}
 
