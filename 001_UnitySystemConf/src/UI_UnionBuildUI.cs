@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Binds the controls that CUnionBuild and GameAllEx.7 use, by path under m_uipos.
+/// Binds the controls that CUnionBuild and GameAllEx.Union.cs use, by path under m_uipos.
 /// </summary>
 public class UI_UnionBuildUI : UIScriptInfo
 {
