@@ -1,291 +1,997 @@
-using UnityEngine;
+using System;
+using System.Collections.Generic;
 
-/// <summary>
-/// One row of the hero skill table: unlock requirements, item and money costs, and attribute
-/// bonuses.
-/// </summary>
-public class CData_HeroCheats_Element
+public class CData_HeroCheats : CData_VirBase
 {
-	
- //英雄属性，用于conf_t内枚举方便查找，
-public enum emAttr
-{
-	EA_Hp = 0, 	//生命上限
-	EA_Att = 1, 	//攻击
-	EA_LightDef = 2, 	//光系物防
-	EA_DarkDef = 3, 	//暗系物防
-	EA_LightThrough = 4, 	//光穿
-	EA_DarkThrough = 5, 	//暗穿
-	EA_HitOdds = 6, 	//命中
-	EA_Dodge = 7, 	//闪躲
-	EA_Sorb = 8, 	//吸血
-	EA_Crit = 9, 	//暴击
-	EA_CritSub = 10, 	//格挡
-	EA_CritMultAdd = 11, 	//暴击加成
-	EA_CritMultSub = 12, 	//格挡减免
-	EA_TreatAdd = 13, 	//治疗效果加成
-	EA_BeTreatAdd = 14, 	//接受治疗效果加成
-	EA_HpPer = 15, 	//血量百分比
-	EA_AttPer = 16, 	//攻击力百分比
-	EA_LightDefPer = 17,	//光防御百分比
-	EA_DarkDefPer = 18,	//暗防御百分比
-	EA_LightHurtAdd = 19,		//受到光系的伤害加成比例
-	EA_DarkHurtAdd = 20,	//受到暗系的伤害加成比例
-	EA_LightHurtSub = 21, 	//受到光系的伤害减免比例
-	EA_DarkHurtSub = 22, 	//受到暗系的伤害减免比例
-	EA_FloatRes  = 23, 	//浮空抵抗
-	EA_SilenceRes = 24,		//沉默抵抗
-	EA_DizzyRes = 25, 	//晕眩抵抗
-	EA_PushRes = 26, 	//击飞抵抗
-	EA_Block = 27, 	//免怒
-	EA_RealDamage = 28, 	//真实伤害
-	EA_BaseMp = 29, 	//初始怒气
-	EA_HpPassGrowth = 30, 		//战前每秒回血
-	EA_MpPassGrowth = 31, 	//战前每秒回蓝
-	EA_HumanHurtAdd = 32, 		//受到人类伤害加成比重
-	EA_BloodHurtAdd = 33, 	//受到血族伤害加成比重
-	EA_WolfHurtAdd = 34, 	//受到狼族伤害加成比重
-	EA_DevilHurtAdd = 35, 	//受到恶魔伤害加成比重
-	EA_HumanHurtSub = 36,		//受到人类伤害减免比重
-	EA_BloodHurtSub = 37,		//受到血族伤害减免比重
-	EA_WolfHurtSub = 38, 	//受到狼族伤害减免比重
-	EA_DevilHurtSub = 39, 	//受到恶魔伤害减免比重
-	
-	/// <summary>
-	/// Sizes m_EnumAttr; raise it when adding an attribute or AddEnumAttr will throw
-	/// IndexOutOfRangeException.
-	/// </summary>
-	emAttr_Max = 40,
+    /// <summary>
+    /// This is a lazily created singleton with no locking. The first call to GetInstance creates
+    /// it, and it is meant to be used from the main thread.
+    /// </summary>
+    private static CData_HeroCheats m_Instance;
+    public static CData_HeroCheats GetInstance()
+    {
+        if (m_Instance == null)
+        {
+            m_Instance = new CData_HeroCheats();
+        }
+        return m_Instance;
+    }
+    public void Init()
+    {
+        // Init clears earlier entries before requesting the config, so a reload does not report
+        // every row as a duplicate. The table arrives later, through the LoadData callback.
+        m_Data.Clear();
+        // The callback is bound to the singleton instance, so the text loader always fills the
+        // shared table.
+        ConfFact.ReqConf("HeroCheats.unity3d", CData_HeroCheats.GetInstance().LoadData);
+    }
+    
+    public override void LoadData(string szText)
+    {
+        var ltData = SystemTextManager.GetTableArray(szText);
+        // Rows 0 to 2 are header rows: row 1 holds the column names and row 2 the change names
+        // that the error log reports. Data starts at row 3. A row whose first cell is a lone
+        // newline is treated as blank and skipped.
+        for (int i = 3; i < ltData.Length; i++)
+        {
+            if (ltData[i][0].Equals("\n"))
+            {
+                continue;
+            }
+            
+            // A new element is built for each row. It is only stored once all of its columns have
+            // been read successfully.
+            CData_HeroCheats_Element element = new CData_HeroCheats_Element();
+            element.SetError(false);
+            // Despite its name, "row" is the column index within the current data row. Every field
+            // below advances it by one, so the fields must be read in exactly the table's column
+            // order. Inserting or removing a column means adding or removing the matching block
+            // here, and in the element's serialization.
+            int row=0;
+            try
+            {
+                var rowName = ltData[1][row];
+                var changeName = ltData[2][row];
+                // A column whose name and change name are both empty is a spacer and is stepped
+                // over. Only one such column is skipped per field, so two spacer columns in a row
+                // would make the next field read a spacer cell.
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                // If the column index has run past the header width, the rest of this row is
+                // dropped without being stored.
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                string szData = ltData[i][row];
+                // Only the hero id has newlines stripped. Every other cell is passed to
+                // Convert.ToInt32 as it stands.
+                szData = szData.Replace("\n","");
+                element.m_HeroId = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_SkillType = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_HeroType = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_SkillPicture = szData;
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_ProgressId = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_SkillLvLimited = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                // The hero level requirement is a list cell, parsed with ';' and '/' as its
+                // separators, rather than a single integer.
+                element.m_HeroLvReq = SystemOperation.OnGetIntArrya(szData, ';', '/');
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_BeforeSkill = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_BeforeSkilllv = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_CheatsOderLv = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_SkillItemID = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_SkillItemNum = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_SkillItemNumAdd = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_SkillItemID2 = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_SkillItemNum2 = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_SkillItemNumAdd2 = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_Money = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_MoneyAdd = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_Ability = Convert.ToInt32(szData);
+                row++;
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_Hp = Convert.ToInt32(szData);
+                row++;
+                // Each stat is stored twice: in its own field, and through AddEnumAttr under its
+                // attribute enum. Callers that work from the attribute list see only stats that
+                // are registered this way, so a new stat column needs both lines.
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_HP,element.m_Hp);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_Att = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_Att,element.m_Att);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_LightDef = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_LightDefence,element.m_LightDef);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_DarkDef = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_DarkDefence,element.m_DarkDef);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_LightThrough = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_LightThrough,element.m_LightThrough);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_DarkThrough = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_DarkThrough,element.m_DarkThrough);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_HitOdds = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_HitOdds,element.m_HitOdds);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_Dodge = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_Dodge,element.m_Dodge);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_Sorb = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_Sorb,element.m_Sorb);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_Crit = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_Crit,element.m_Crit);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_CritSub = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_CritSub,element.m_CritSub);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_CritMultAdd = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_CritMultAdd,element.m_CritMultAdd);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_CritMultSub = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_CritMultSub,element.m_CritMultSub);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_TreatAdd = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_TreatAdd,element.m_TreatAdd);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_BeTreatAdd = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_BeTreatAdd,element.m_BeTreatAdd);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_HpPer = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_HpPer,element.m_HpPer);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_AttPer = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_AttPer,element.m_AttPer);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_LightDefPer = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_LightDefPer,element.m_LightDefPer);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_DarkDefPer = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_DarkDefPer,element.m_DarkDefPer);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_LightHurtAdd = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_LightHurtAdd,element.m_LightHurtAdd);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_DarkHurtAdd = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_DarkHurtAdd,element.m_DarkHurtAdd);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_LightHurtSub = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_LightHurtSub,element.m_LightHurtSub);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_DarkHurtSub = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_DarkHurtSub,element.m_DarkHurtSub);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_FloatRes = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_FloatRes,element.m_FloatRes);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_SilenceRes = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_SilenceRes,element.m_SilenceRes);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_DizzyRes = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_DizzyRes,element.m_DizzyRes);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_PushRes = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_PushRes,element.m_PushRes);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_Block = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_Block,element.m_Block);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_RealDamage = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_RealDamage,element.m_RealDamage);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_BaseMp = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_BaseMp,element.m_BaseMp);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_HpPassGrowth = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_HpPassGrowth,element.m_HpPassGrowth);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_MpPassGrowth = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_MpPassGrowth,element.m_MpPassGrowth);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_HumanHurtAdd = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_HumanHurtAdd,element.m_HumanHurtAdd);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_BloodHurtAdd = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_BloodHurtAdd,element.m_BloodHurtAdd);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_WolfHurtAdd = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_WolfHurtAdd,element.m_WolfHurtAdd);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_DevilHurtAdd = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_DevilHurtAdd,element.m_DevilHurtAdd);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_HumanHurtSub = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_HumanHurtSub,element.m_HumanHurtSub);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_BloodHurtSub = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_BloodHurtSub,element.m_BloodHurtSub);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_WolfHurtSub = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_WolfHurtSub,element.m_WolfHurtSub);
+                rowName = ltData[1][row];
+                changeName = ltData[2][row];
+                if (rowName == "" && changeName == "")
+                {
+                    row++;
+                }
+                if (row > ltData[1].Length)
+                {
+                    continue;
+                }
+                szData = ltData[i][row];
+                element.m_DevilHurtSub = Convert.ToInt32(szData);
+                row++;
+                element.AddEnumAttr((int)F_EnumAttribute.EnumAtt_DevilHurtSub,element.m_DevilHurtSub);
+                // Rows are added only after every column has parsed. A repeated HeroId/SkillType
+                // pair makes _addItem return false, and loading stops there, so every later row in
+                // the table is also dropped.
+                if (!_addItem(element.m_HeroId,element.m_SkillType,element))
+                {
+                    break;
+                }
+            }
+            catch (FormatException e1)
+            {
+                // 解析错误
+                string szData = ltData[i][row];
+                // The column index is still the one that failed, so these header cells name the
+                // column that held the bad value.
+                var rowName = ltData[1][row];
+                var changeName = ltData[2][row];
+                string szError = "error:table[HeroCheats]row[" + rowName + "] line[" + i + "] data[" + szData + "] change[" + changeName + "]error!";
+                UnityEngine.Debug.LogError(szError);
+                szError = e1.Message;
+                break;
+            }   
+        }
+        // An empty result, whether from an empty table or from the first data row failing, is only
+        // logged. Lookups then return the empty fallbacks below.
+        if (m_Data.Count==0)
+        { // 读配置表失败
+            string szError = "error:table[HeroCheats size =0 error!";
+            UnityEngine.Debug.LogError(szError);
+            return ;
+        }
+    }
+        
+    //把一个元素数据 添加到字典中
+    private bool _addItem( int HeroId, int SkillType, CData_HeroCheats_Element element)
+    {
+        int temSkillType=SkillType;
+        if (m_Data.ContainsKey(HeroId))
+        {
+            Dictionary<int, CData_HeroCheats_Element> dic = m_Data[HeroId];
+            if (dic.ContainsKey(temSkillType))
+            {
+                string szError = "error:table[HeroCheats]HeroId[" + HeroId+ "]SkillType[" + SkillType+ "] repeat error!"; 
+                UnityEngine.Debug.LogError(szError);
+                return false;
+            }
+        }
+        else
+        {
+            m_Data[HeroId]=new Dictionary<int, CData_HeroCheats_Element>();
+        }
+        m_Data[HeroId][temSkillType] = element;
+        return true;
+    }
+    //--------------------------------------------------------------------------------------------
+    //得到所有的数据
+    private Dictionary<int, Dictionary<int, CData_HeroCheats_Element>> m_Data = new Dictionary<int, Dictionary<int, CData_HeroCheats_Element>>();
+    /// <summary>
+    /// This returns the live dictionary rather than a copy. Changes made by callers alter the
+    /// loaded table itself, and Serialize writes those changes out.
+    /// </summary>
+    public Dictionary<int, Dictionary<int, CData_HeroCheats_Element>> GetAll()
+    {
+        return m_Data;
+    }   
+    //--------------------------------------------------------------------------------------------
+    public CData_HeroCheats_Element GetValue_ByHeroIdAndSkillType(int HeroId,int SkillType)
+    {
+        if (m_Data.ContainsKey(HeroId))
+        {
+            Dictionary<int, CData_HeroCheats_Element> dic = m_Data[HeroId];
+            int temSkillType=SkillType;
+            if (dic.ContainsKey(temSkillType))
+            {
+                return dic[temSkillType];
+            }
+            
+        }
+        CData_HeroCheats_Element valueError = new CData_HeroCheats_Element();
+        return valueError;
+    }
+    /// <summary>
+    /// When the hero is unknown, this returns a fresh empty dictionary, so callers can iterate over
+    /// it without a null check. Adding to that dictionary does not change the table. A found hero's
+    /// dictionary, however, is the live inner map.
+    /// </summary>
+    public Dictionary<int,CData_HeroCheats_Element> GetValue_ByHeroId(int HeroId)
+    {
+        if (m_Data.ContainsKey(HeroId))
+        {
+            return m_Data[HeroId];
+        }
+        Dictionary<int, CData_HeroCheats_Element> valueError = new Dictionary<int, CData_HeroCheats_Element>();
+        return valueError;
+
+    }    
+    
+    
+    //--------------------------------------------------------------------------------------------
+    public override void LoadData(byte[] bytes)
+    {
+        Packet rPacket = new Packet(bytes);
+        while (rPacket.Position < rPacket.Size)
+        {                
+            CData_HeroCheats_Element element = new CData_HeroCheats_Element();
+            // The error flag is cleared before reading, so any element that reaches the table is
+            // marked valid. The same is done in the text loader.
+            element.SetError(false);
+            element.UnSerialize(rPacket);
+            _addItem(element.m_HeroId,element.m_SkillType,element);
+        }
+    }       
+    //把数据序列化
+    public override void Serialize(  ref Packet sPack)
+    {
+        foreach (KeyValuePair<int, Dictionary<int, CData_HeroCheats_Element>> pair in m_Data)
+        {
+            foreach (KeyValuePair<int, CData_HeroCheats_Element> pair1 in pair.Value)
+            {
+                pair1.Value.Serialize(ref sPack);
+            }
+            
+        }
+
+    }   
 }
-
-
-	public int 			m_HeroId;
-	public int 			m_SkillType;
-	public int 			m_HeroType;
-	public string 		m_SkillPicture;
-	public int 			m_ProgressId;
-	public int 			m_SkillLvLimited;
-	/// <summary>
-	/// Two-dimensional array read and written whole through GetIntAry2 and PutIntAry2.
-	/// </summary>
-	public int[][] 		m_HeroLvReq ;
-	public int 			m_BeforeSkill;
-	public int 			m_BeforeSkilllv;
-	public int 			m_CheatsOderLv;
-	public int 			m_SkillItemID;
-	public int 			m_SkillItemNum;
-	public int 			m_SkillItemNumAdd;
-	public int 			m_SkillItemID2;
-	public int 			m_SkillItemNum2;
-	public int 			m_SkillItemNumAdd2;
-	public int 			m_Money;
-	public int 			m_MoneyAdd;
-	public int 			m_Ability;
-	public int 			m_Hp;
-	public int 			m_Att;
-	public int 			m_LightDef;
-	public int 			m_DarkDef;
-	public int 			m_LightThrough;
-	public int 			m_DarkThrough;
-	public int 			m_HitOdds;
-	public int 			m_Dodge;
-	public int 			m_Sorb;
-	public int 			m_Crit;
-	public int 			m_CritSub;
-	public int 			m_CritMultAdd;
-	public int 			m_CritMultSub;
-	public int 			m_TreatAdd;
-	public int 			m_BeTreatAdd;
-	public int 			m_HpPer;
-	public int 			m_AttPer;
-	public int 			m_LightDefPer;
-	public int 			m_DarkDefPer;
-	public int 			m_LightHurtAdd;
-	public int 			m_DarkHurtAdd;
-	public int 			m_LightHurtSub;
-	public int 			m_DarkHurtSub;
-	public int 			m_FloatRes;
-	public int 			m_SilenceRes;
-	public int 			m_DizzyRes;
-	public int 			m_PushRes;
-	public int 			m_Block;
-	public int 			m_RealDamage;
-	public int 			m_BaseMp;
-	public int 			m_HpPassGrowth;
-	public int 			m_MpPassGrowth;
-	public int 			m_HumanHurtAdd;
-	public int 			m_BloodHurtAdd;
-	public int 			m_WolfHurtAdd;
-	public int 			m_DevilHurtAdd;
-	public int 			m_HumanHurtSub;
-	public int 			m_BloodHurtSub;
-	public int 			m_WolfHurtSub;
-	public int 			m_DevilHurtSub;
-
-	/// <summary>
-	/// Copy of the attribute fields indexed by emAttr, filled only by UnSerialize, so code that
-	/// changes a named field afterwards leaves this array stale.
-	/// </summary>
-	public int[]       m_EnumAttr = new int[(int)emAttr.emAttr_Max];
-	
-	public bool GetError()
-	{
-		return m_bError;
-	}
-	public void SetError( bool bError ) 				//Set error flag
-	{
-		m_bError = bError;
-	}
-	/// <summary>
-	/// nType is not range-checked; a value outside 0 to emAttr_Max-1 throws.
-	/// </summary>
-	public void AddEnumAttr( int nType,int nValue )
-	{
-		m_EnumAttr[nType] = nValue;
-	}
-
-	public int GetEnumAttr( int nType )
-	{
-		return m_EnumAttr[nType];
-	}
-	/// <summary>
-	/// Field order here is the packet format and must match Serialize one to one, including the
-	/// string and the 2D array in their positions.
-	/// </summary>
-	public void UnSerialize(Packet sPack)
-	{
-		m_HeroId = sPack.GetInt();
-		m_SkillType = sPack.GetInt();
-		m_HeroType = sPack.GetInt();
-		m_SkillPicture = sPack.GetString();
-		m_ProgressId = sPack.GetInt();
-		m_SkillLvLimited = sPack.GetInt();
-		m_HeroLvReq = sPack.GetIntAry2();
-		m_BeforeSkill = sPack.GetInt();
-		m_BeforeSkilllv = sPack.GetInt();
-		m_CheatsOderLv = sPack.GetInt();
-		m_SkillItemID = sPack.GetInt();
-		m_SkillItemNum = sPack.GetInt();
-		m_SkillItemNumAdd = sPack.GetInt();
-		m_SkillItemID2 = sPack.GetInt();
-		m_SkillItemNum2 = sPack.GetInt();
-		m_SkillItemNumAdd2 = sPack.GetInt();
-		m_Money = sPack.GetInt();
-		m_MoneyAdd = sPack.GetInt();
-		m_Ability = sPack.GetInt();
-		// Each attribute is stored twice: in its named field and at its emAttr slot, so lookup by
-		// enum value works without a switch.
-		m_Hp = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_Hp, m_Hp);
-		m_Att = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_Att, m_Att);
-		m_LightDef = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_LightDef, m_LightDef);
-		m_DarkDef = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_DarkDef, m_DarkDef);
-		m_LightThrough = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_LightThrough, m_LightThrough);
-		m_DarkThrough = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_DarkThrough, m_DarkThrough);
-		m_HitOdds = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_HitOdds, m_HitOdds);
-		m_Dodge = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_Dodge, m_Dodge);
-		m_Sorb = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_Sorb, m_Sorb);
-		m_Crit = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_Crit, m_Crit);
-		m_CritSub = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_CritSub, m_CritSub);
-		m_CritMultAdd = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_CritMultAdd, m_CritMultAdd);
-		m_CritMultSub = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_CritMultSub, m_CritMultSub);
-		m_TreatAdd = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_TreatAdd, m_TreatAdd);
-		m_BeTreatAdd = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_BeTreatAdd, m_BeTreatAdd);
-		m_HpPer = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_HpPer, m_HpPer);
-		m_AttPer = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_AttPer, m_AttPer);
-		m_LightDefPer = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_LightDefPer, m_LightDefPer);
-		m_DarkDefPer = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_DarkDefPer, m_DarkDefPer);
-		m_LightHurtAdd = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_LightHurtAdd, m_LightHurtAdd);
-		m_DarkHurtAdd = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_DarkHurtAdd, m_DarkHurtAdd);
-		m_LightHurtSub = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_LightHurtSub, m_LightHurtSub);
-		m_DarkHurtSub = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_DarkHurtSub, m_DarkHurtSub);
-		m_FloatRes = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_FloatRes, m_FloatRes);
-		m_SilenceRes = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_SilenceRes, m_SilenceRes);
-		m_DizzyRes = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_DizzyRes, m_DizzyRes);
-		m_PushRes = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_PushRes, m_PushRes);
-		m_Block = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_Block, m_Block);
-		m_RealDamage = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_RealDamage, m_RealDamage);
-		m_BaseMp = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_BaseMp, m_BaseMp);
-		m_HpPassGrowth = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_HpPassGrowth, m_HpPassGrowth);
-		m_MpPassGrowth = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_MpPassGrowth, m_MpPassGrowth);
-		m_HumanHurtAdd = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_HumanHurtAdd, m_HumanHurtAdd);
-		m_BloodHurtAdd = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_BloodHurtAdd, m_BloodHurtAdd);
-		m_WolfHurtAdd = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_WolfHurtAdd, m_WolfHurtAdd);
-		m_DevilHurtAdd = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_DevilHurtAdd, m_DevilHurtAdd);
-		m_HumanHurtSub = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_HumanHurtSub, m_HumanHurtSub);
-		m_BloodHurtSub = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_BloodHurtSub, m_BloodHurtSub);
-		m_WolfHurtSub = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_WolfHurtSub, m_WolfHurtSub);
-		m_DevilHurtSub = sPack.GetInt(); AddEnumAttr((int)emAttr.EA_DevilHurtSub, m_DevilHurtSub);
-		
-	}
-	public void Serialize(ref Packet sPack)
-	{
-		
-		sPack.PutInt( m_HeroId );
-		sPack.PutInt( m_SkillType );
-		sPack.PutInt( m_HeroType );
-		// Written with PutStringNoZeroEnd but read back with GetString; the two must agree on how
-		// a string is framed for the records that follow to line up.
-		sPack.PutStringNoZeroEnd( m_SkillPicture );
-		sPack.PutInt( m_ProgressId );
-		sPack.PutInt( m_SkillLvLimited );
-		sPack.PutIntAry2( m_HeroLvReq );
-		sPack.PutInt( m_BeforeSkill );
-		sPack.PutInt( m_BeforeSkilllv );
-		sPack.PutInt( m_CheatsOderLv );
-		sPack.PutInt( m_SkillItemID );
-		sPack.PutInt( m_SkillItemNum );
-		sPack.PutInt( m_SkillItemNumAdd );
-		sPack.PutInt( m_SkillItemID2 );
-		sPack.PutInt( m_SkillItemNum2 );
-		sPack.PutInt( m_SkillItemNumAdd2 );
-		sPack.PutInt( m_Money );
-		sPack.PutInt( m_MoneyAdd );
-		sPack.PutInt( m_Ability );
-		// Only the named fields are written; m_EnumAttr is rebuilt from them when the packet is
-		// read back.
-		sPack.PutInt( m_Hp );
-		sPack.PutInt( m_Att );
-		sPack.PutInt( m_LightDef );
-		sPack.PutInt( m_DarkDef );
-		sPack.PutInt( m_LightThrough );
-		sPack.PutInt( m_DarkThrough );
-		sPack.PutInt( m_HitOdds );
-		sPack.PutInt( m_Dodge );
-		sPack.PutInt( m_Sorb );
-		sPack.PutInt( m_Crit );
-		sPack.PutInt( m_CritSub );
-		sPack.PutInt( m_CritMultAdd );
-		sPack.PutInt( m_CritMultSub );
-		sPack.PutInt( m_TreatAdd );
-		sPack.PutInt( m_BeTreatAdd );
-		sPack.PutInt( m_HpPer );
-		sPack.PutInt( m_AttPer );
-		sPack.PutInt( m_LightDefPer );
-		sPack.PutInt( m_DarkDefPer );
-		sPack.PutInt( m_LightHurtAdd );
-		sPack.PutInt( m_DarkHurtAdd );
-		sPack.PutInt( m_LightHurtSub );
-		sPack.PutInt( m_DarkHurtSub );
-		sPack.PutInt( m_FloatRes );
-		sPack.PutInt( m_SilenceRes );
-		sPack.PutInt( m_DizzyRes );
-		sPack.PutInt( m_PushRes );
-		sPack.PutInt( m_Block );
-		sPack.PutInt( m_RealDamage );
-		sPack.PutInt( m_BaseMp );
-		sPack.PutInt( m_HpPassGrowth );
-		sPack.PutInt( m_MpPassGrowth );
-		sPack.PutInt( m_HumanHurtAdd );
-		sPack.PutInt( m_BloodHurtAdd );
-		sPack.PutInt( m_WolfHurtAdd );
-		sPack.PutInt( m_DevilHurtAdd );
-		sPack.PutInt( m_HumanHurtSub );
-		sPack.PutInt( m_BloodHurtSub );
-		sPack.PutInt( m_WolfHurtSub );
-		sPack.PutInt( m_DevilHurtSub );
-	}
-	/// <summary>
-	/// True until a loader clears it, so a default-constructed element reads as an error.
-	/// </summary>
-	public bool m_bError  = true;
-};
