@@ -12,19 +12,19 @@ public partial class GameAllEx : GameBaseAll
 	/// </summary>
 	public void ChangeBag_ReceiveEvent(Packet stPacket)
 	{
-		bool flag = false;
-		bool flag2 = true;
+		bool isLuckDrawHot = false;
+		bool countForPopup = true;
 		ChangeBagWrap changeBagWrap = (ChangeBagWrap)PackUtil.Unpack(typeof(ChangeBagWrap), stPacket);
 		switch ((ChangeBagWrap.eItemAddReason)changeBagWrap.ucReason)
 		{
 		case ChangeBagWrap.eItemAddReason.eIAR_Box:
-			flag2 = false;
+			countForPopup = false;
 			break;
 		case ChangeBagWrap.eItemAddReason.eIAR_Battle:
-			flag2 = false;
+			countForPopup = false;
 			break;
 		case ChangeBagWrap.eItemAddReason.eIAR_Crusade:
-			flag2 = false;
+			countForPopup = false;
 			break;
 		case ChangeBagWrap.eItemAddReason.eIAR_LuckDraw:
 			if (UI_HeroLuckDraw.GetInstance() != null)
@@ -43,7 +43,7 @@ public partial class GameAllEx : GameBaseAll
 			}
 			break;
 		case ChangeBagWrap.eItemAddReason.eIAR_LuckDrawHot:
-			flag = true;
+			isLuckDrawHot = true;
 			if (UI_HeroLuckDraw.GetInstance() != null)
 			{
 				UI_HeroLuckDraw.GetInstance().GetGoods(changeBagWrap);
@@ -54,14 +54,14 @@ public partial class GameAllEx : GameBaseAll
 			SystemData.m_bPVPMoreHeroGetRew = true;
 			break;
 		case ChangeBagWrap.eItemAddReason.eIAR_Share:
-			flag2 = false;
+			countForPopup = false;
 			break;
 		case ChangeBagWrap.eItemAddReason.eIAR_MysteryReward:
-			flag2 = false;
+			countForPopup = false;
 			break;
 		}
-		UIBagPanel uIBagPanel = Mgr.UI.GetFrame(FrameID.FRAME_BAG) as UIBagPanel;
-		uIBagPanel.needRefreshBag = true;
+		UIBagPanel bagPanel = Mgr.UI.GetFrame(FrameID.FRAME_BAG) as UIBagPanel;
+		bagPanel.needRefreshBag = true;
 		// The timer coroutine is started only once, until bGetItemStart is cleared again.
 		if (!bGetItemStart)
 		{
@@ -70,29 +70,29 @@ public partial class GameAllEx : GameBaseAll
 		}
 		for (int i = 0; i < changeBagWrap.m_bagMsgs.Length; i++)
 		{
-			CData_Item_Element value_ByItemID = CData_Item.GetInstance().GetValue_ByItemID(changeBagWrap.m_bagMsgs[i].usItemID);
+			CData_Item_Element itemElement = CData_Item.GetInstance().GetValue_ByItemID(changeBagWrap.m_bagMsgs[i].usItemID);
 			// Items of type 7 with a positive amount take this branch only: they are sent to the
 			// server and are neither added to m_BagData nor collected for popups.
-			if (!value_ByItemID.GetError() && value_ByItemID.m_Type == 7 && changeBagWrap.m_bagMsgs[i].iItemNum > 0)
+			if (!itemElement.GetError() && itemElement.m_Type == 7 && changeBagWrap.m_bagMsgs[i].iItemNum > 0)
 			{
 				// The type sent is 34 for the hot luck-draw reason and 0 otherwise.
-				int nType = (!flag) ? 0 : 34;
+				int nType = (!isLuckDrawHot) ? 0 : 34;
 				SendUseHero(changeBagWrap.m_bagMsgs[i].usItemID, nType);
-				// num is the item id minus 1000, and it is given to the battle-win frame as
+				// heroId is the item id minus 1000, and it is given to the battle-win frame as
 				// m_getHeroId.
-				int num = changeBagWrap.m_bagMsgs[i].usItemID - 1000;
+				int heroId = changeBagWrap.m_bagMsgs[i].usItemID - 1000;
 				if (UISceneLoading.Instance.m_SceneType == SceneType.battle)
 				{
-					BattleWinFrame panel = Mgr.UI.GetPanel<BattleWinFrame>(FrameID.BATTLEWIN_FRAME);
-					panel.m_beShowGetHero = true;
-					panel.m_getHeroId = num;
+					BattleWinFrame battleWinPanel = Mgr.UI.GetPanel<BattleWinFrame>(FrameID.BATTLEWIN_FRAME);
+					battleWinPanel.m_beShowGetHero = true;
+					battleWinPanel.m_getHeroId = heroId;
 				}
 			}
 			else
 			{
-				// flag2 is cleared for the box, battle, crusade, share and mystery reasons, so
+				// countForPopup is cleared for the box, battle, crusade, share and mystery reasons, so
 				// those gains are not queued for the popup. They are still added to the bag below.
-				if (changeBagWrap.m_bagMsgs[i].iItemNum > 0 && flag2)
+				if (changeBagWrap.m_bagMsgs[i].iItemNum > 0 && countForPopup)
 				{
 					if (m_ItemIDAndItemNumInfos.ContainsKey(changeBagWrap.m_bagMsgs[i].usItemID))
 					{
@@ -107,19 +107,19 @@ public partial class GameAllEx : GameBaseAll
 				// check does not depend on the reason.
 				if (changeBagWrap.m_bagMsgs[i].iItemNum > 0 && bGetItemStart_New)
 				{
-					int num2 = changeBagWrap.m_bagMsgs[i].usItemID;
+					int nItemID = changeBagWrap.m_bagMsgs[i].usItemID;
 					// 910 is stored under 909, matching the merge done in playItemNumEffect.
-					if (num2 == 910)
+					if (nItemID == 910)
 					{
-						num2 = 909;
+						nItemID = 909;
 					}
-					if (m_ItemIDAndItemNumInfos_New.ContainsKey(num2))
+					if (m_ItemIDAndItemNumInfos_New.ContainsKey(nItemID))
 					{
-						m_ItemIDAndItemNumInfos_New[num2] += changeBagWrap.m_bagMsgs[i].iItemNum;
+						m_ItemIDAndItemNumInfos_New[nItemID] += changeBagWrap.m_bagMsgs[i].iItemNum;
 					}
 					else
 					{
-						m_ItemIDAndItemNumInfos_New.Add(num2, changeBagWrap.m_bagMsgs[i].iItemNum);
+						m_ItemIDAndItemNumInfos_New.Add(nItemID, changeBagWrap.m_bagMsgs[i].iItemNum);
 					}
 				}
 				if (SystemData.m_BagData.ContainsKey(changeBagWrap.m_bagMsgs[i].usItemID))
@@ -134,12 +134,12 @@ public partial class GameAllEx : GameBaseAll
 				// is open, the item info view is closed first.
 				if (SystemData.m_BagData[changeBagWrap.m_bagMsgs[i].usItemID] <= 0)
 				{
-					if (uIBagPanel.Actived)
+					if (bagPanel.Actived)
 					{
-						UIItemInfo panel2 = Mgr.UI.GetPanel<UIItemInfo>(FrameID.FRAME_ITEMINFO);
-						if (panel2.Actived)
+						UIItemInfo itemInfoPanel = Mgr.UI.GetPanel<UIItemInfo>(FrameID.FRAME_ITEMINFO);
+						if (itemInfoPanel.Actived)
 						{
-							panel2.ClosedItemView(null);
+							itemInfoPanel.ClosedItemView(null);
 						}
 					}
 					SystemData.m_BagData.Remove(changeBagWrap.m_bagMsgs[i].usItemID);
@@ -152,42 +152,42 @@ public partial class GameAllEx : GameBaseAll
 		{
 			Mgr.UI.GetPanel<BuyConfirm>(FrameID.FRFRAME_BUYCONFIRM).RefFatigueItemNum();
 		}
-		CData_ParameterConfig_Element value_ByIndex = CData_ParameterConfig.GetInstance().GetValue_ByIndex("ShareReward");
+		CData_ParameterConfig_Element shareRewardParam = CData_ParameterConfig.GetInstance().GetValue_ByIndex("ShareReward");
 		// When the first item matches the ShareReward parameter, it is used right away on the main
 		// hero. int.Parse throws if the configured value is not a number.
-		if (!value_ByIndex.GetError() && int.Parse(value_ByIndex.m_Value) == changeBagWrap.m_bagMsgs[0].usItemID)
+		if (!shareRewardParam.GetError() && int.Parse(shareRewardParam.m_Value) == changeBagWrap.m_bagMsgs[0].usItemID)
 		{
-			C2SMsgUseItem c2SMsgUseItem = new C2SMsgUseItem();
-			c2SMsgUseItem.m_ucHeroID = (byte)Data_HeroProperty.MainHeroID;
-			c2SMsgUseItem.m_usUseCount = 1;
-			c2SMsgUseItem.m_uiItemID = changeBagWrap.m_bagMsgs[0].usItemID;
+			C2SMsgUseItem useItemMsg = new C2SMsgUseItem();
+			useItemMsg.m_ucHeroID = (byte)Data_HeroProperty.MainHeroID;
+			useItemMsg.m_usUseCount = 1;
+			useItemMsg.m_uiItemID = changeBagWrap.m_bagMsgs[0].usItemID;
 			object[] param = new object[1]
 			{
-				c2SMsgUseItem
+				useItemMsg
 			};
 			AppInvoker.CallServer(1115, param);
 		}
-		ShowHeroExpList panel3 = Mgr.UI.GetPanel<ShowHeroExpList>(FrameID.FRFRAME_HEROEATEXP);
-		if (panel3.Actived)
+		ShowHeroExpList heroExpListPanel = Mgr.UI.GetPanel<ShowHeroExpList>(FrameID.FRFRAME_HEROEATEXP);
+		if (heroExpListPanel.Actived)
 		{
 			for (int j = 0; j < changeBagWrap.m_bagMsgs.Length; j++)
 			{
-				panel3.RefreshItemInfo(changeBagWrap.m_bagMsgs[j].usItemID);
+				heroExpListPanel.RefreshItemInfo(changeBagWrap.m_bagMsgs[j].usItemID);
 			}
 			// Exp items picked on this panel are sent only after the bag update has refreshed
 			// their counts.
-			if (panel3.m_usedItemNum > 0)
+			if (heroExpListPanel.m_usedItemNum > 0)
 			{
-				panel3.SendEatExp();
+				heroExpListPanel.SendEatExp();
 			}
 		}
 		StaticMethod.RefreshRedLead();
 		StaticMethod.RefreshRedHeroList();
-		UIOpenGift uIOpenGift = Mgr.UI.GetFrame(FrameID.FRAME_OPENGIFT) as UIOpenGift;
-		if (uIOpenGift != null && uIOpenGift.Actived)
+		UIOpenGift openGiftPanel = Mgr.UI.GetFrame(FrameID.FRAME_OPENGIFT) as UIOpenGift;
+		if (openGiftPanel != null && openGiftPanel.Actived)
 		{
-			uIOpenGift.UpdateGiftData();
-			uIOpenGift.RefreshPanel();
+			openGiftPanel.UpdateGiftData();
+			openGiftPanel.RefreshPanel();
 		}
 		else if (Mgr.UI.GetFrame(FrameID.FRAME_CITYMAIN).Actived || Mgr.UI.GetFrame(FrameID.MAP_FRAME).Actived)
 		{
@@ -195,25 +195,25 @@ public partial class GameAllEx : GameBaseAll
 			// the city or map frames.
 			Mgr.UI.Active(FrameID.FRAME_OPENGIFT, null, true, eUIPrioType.Prio_Default);
 		}
-		UISummonLvUp panel4 = Mgr.UI.GetPanel<UISummonLvUp>(FrameID.FRAME_SUMMONLEVELUP);
-		if (panel4.Actived)
+		UISummonLvUp summonLvUpPanel = Mgr.UI.GetPanel<UISummonLvUp>(FrameID.FRAME_SUMMONLEVELUP);
+		if (summonLvUpPanel.Actived)
 		{
-			panel4.ReceiveLvUp();
+			summonLvUpPanel.ReceiveLvUp();
 		}
 		Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN).RefreshGunRedPoint();
-		UI_CityMainLogic panel5 = Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN);
-		if (panel5.Actived)
+		UI_CityMainLogic cityMainPanel = Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN);
+		if (cityMainPanel.Actived)
 		{
-			panel5.RefreshRedSummon();
+			cityMainPanel.RefreshRedSummon();
 		}
-		UIHeroEvolutionNew panel6 = Mgr.UI.GetPanel<UIHeroEvolutionNew>(FrameID.FRAME_HEROEVOLUTIONNEW);
-		if (panel6.Actived)
+		UIHeroEvolutionNew heroEvolutionPanel = Mgr.UI.GetPanel<UIHeroEvolutionNew>(FrameID.FRAME_HEROEVOLUTIONNEW);
+		if (heroEvolutionPanel.Actived)
 		{
-			panel6.FreshBagItem();
+			heroEvolutionPanel.FreshBagItem();
 		}
-		if (uIBagPanel.Actived)
+		if (bagPanel.Actived)
 		{
-			uIBagPanel.RefreshPanel();
+			bagPanel.RefreshPanel();
 		}
 		if (Mgr.UI.GetPanel<UI_PVPCase_Dlg>(FrameID.UI_PVPCase).actived)
 		{
@@ -225,10 +225,10 @@ public partial class GameAllEx : GameBaseAll
 		{
 		case ChangeBagWrap.eItemOrMoneyRemoveReason.eIRR_Use:
 		{
-			UIHeroEvolutionNew panel9 = Mgr.UI.GetPanel<UIHeroEvolutionNew>(FrameID.FRAME_HEROEVOLUTIONNEW);
-			if (panel9.Actived)
+			UIHeroEvolutionNew compoundPanel = Mgr.UI.GetPanel<UIHeroEvolutionNew>(FrameID.FRAME_HEROEVOLUTIONNEW);
+			if (compoundPanel.Actived)
 			{
-				panel9.RefreshSoulCompound();
+				compoundPanel.RefreshSoulCompound();
 				// The pending popup totals are copied before Clear so the copy can be passed on.
 				// playItemNumEffect also clears m_ItemIDAndItemNumInfos when it finishes.
 				Dictionary<int, int> itemIDAndItemNumInfos = new Dictionary<int, int>(m_ItemIDAndItemNumInfos);
@@ -246,36 +246,36 @@ public partial class GameAllEx : GameBaseAll
 	/// </summary>
 	private void SendUseHero(int nItemID, int nType = 0)
 	{
-		C2SMsgUseItem c2SMsgUseItem = new C2SMsgUseItem();
-		c2SMsgUseItem.m_ucHeroID = (byte)nType;
-		c2SMsgUseItem.m_usUseCount = 1;
-		c2SMsgUseItem.m_uiItemID = (uint)nItemID;
+		C2SMsgUseItem useItemMsg = new C2SMsgUseItem();
+		useItemMsg.m_ucHeroID = (byte)nType;
+		useItemMsg.m_usUseCount = 1;
+		useItemMsg.m_uiItemID = (uint)nItemID;
 		object[] param = new object[1]
 		{
-			c2SMsgUseItem
+			useItemMsg
 		};
 		AppInvoker.CallServer(1115, param);
 	}
 
 	public void ChangeMoney_ReceiveEvent(Packet stPacket)
 	{
-		Receive_ChangeMoney receive_ChangeMoney = (Receive_ChangeMoney)PackUtil.Unpack(typeof(Receive_ChangeMoney), stPacket);
-		bool flag = false;
+		Receive_ChangeMoney changeMoney = (Receive_ChangeMoney)PackUtil.Unpack(typeof(Receive_ChangeMoney), stPacket);
+		bool isDiamond = false;
 		if (!bGetItemStart)
 		{
 			bGetItemStart = true;
 			StartCoroutine(GetItemTime());
 		}
-		switch ((MoneyID)receive_ChangeMoney.m_ucMoneyID)
+		switch ((MoneyID)changeMoney.m_ucMoneyID)
 		{
 		case MoneyID.Money_ID_Diamond:
-			flag = true;
+			isDiamond = true;
 			if (Mgr.UI.GetPanel<CBusShotTurntable>(FrameID.FRAME_BUSSHOTTURNTABLE).bIsInShoot)
 			{
 				// While the turntable is shooting, the new diamond total is parked in nTempDamond
 				// and SystemData.m_uiDamond, the resource bar and the later diamond steps are all
 				// left untouched.
-				Mgr.UI.GetPanel<CBusShotTurntable>(FrameID.FRAME_BUSSHOTTURNTABLE).nTempDamond = (int)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
+				Mgr.UI.GetPanel<CBusShotTurntable>(FrameID.FRAME_BUSSHOTTURNTABLE).nTempDamond = (int)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
 			}
 			else
 			{
@@ -283,23 +283,23 @@ public partial class GameAllEx : GameBaseAll
 				// negative change applied to a large unsigned base is not wrapped in 32-bit
 				// arithmetic. For example, base 4000000000 with change -100 gives 3999999900 as a
 				// long before the cast to int.
-				SystemData.m_uiDamond = (int)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
+				SystemData.m_uiDamond = (int)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
 				Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetDiamond();
-				if (receive_ChangeMoney.m_iChangeNum < 0)
+				if (changeMoney.m_iChangeNum < 0)
 				{
 					// The change is negative here, so subtracting it makes m_iMinusGold grow by
 					// the amount spent. For example, a change of -50 adds 50.
-					SystemGlobal.m_activity.m_iMinusGold -= receive_ChangeMoney.m_iChangeNum;
+					SystemGlobal.m_activity.m_iMinusGold -= changeMoney.m_iChangeNum;
 				}
 				if (Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).actived)
 				{
 					CBusAct.Instance().CheckGanGetReward();
 				}
-				if (receive_ChangeMoney.m_iChangeNum > 0 && UISceneLoading.Instance.m_SceneType != SceneType.battle)
+				if (changeMoney.m_iChangeNum > 0 && UISceneLoading.Instance.m_SceneType != SceneType.battle)
 				{
 					Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN).PopShootPush();
 				}
-				switch ((MoneyFromType)receive_ChangeMoney.m_ucReason)
+				switch ((MoneyFromType)changeMoney.m_ucReason)
 				{
 				case MoneyFromType.eGCR_Cash:
 					Mgr.UI.GetPanel<CRechargeGiftNew>(FrameID.UI_RechargeGiftNew).SetRechargeLvGiftBuyFlag(SystemData.m_nCurRechargeID);
@@ -309,7 +309,7 @@ public partial class GameAllEx : GameBaseAll
 			break;
 		case MoneyID.Money_ID_Gold:
 		{
-			SystemData.m_uiGold = (int)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
+			SystemData.m_uiGold = (int)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
 			if ((bool)ShopSell.Instance().m_ShopSells)
 			{
 				ShopSell.Instance().Close(null);
@@ -324,61 +324,61 @@ public partial class GameAllEx : GameBaseAll
 		}
 		case MoneyID.Money_ID_ArenaGold:
 		{
-			SystemData.m_uiArenaGold = (int)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
-			UIShop uIShop = Mgr.UI.GetFrame(FrameID.FRAME_SHOP) as UIShop;
-			if (uIShop.Actived)
+			SystemData.m_uiArenaGold = (int)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
+			UIShop shopPanel = Mgr.UI.GetFrame(FrameID.FRAME_SHOP) as UIShop;
+			if (shopPanel.Actived)
 			{
-				uIShop.SetArenaGold();
+				shopPanel.SetArenaGold();
 			}
 			Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetPvPcurrency();
 			break;
 		}
 		case MoneyID.Money_ID_BossGold:
 		{
-			SystemData.m_uiCursadeGold = (int)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
-			UIShop uIShop2 = Mgr.UI.GetFrame(FrameID.FRAME_SHOP) as UIShop;
-			if (uIShop2.Actived)
+			SystemData.m_uiCursadeGold = (int)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
+			UIShop shopPanel = Mgr.UI.GetFrame(FrameID.FRAME_SHOP) as UIShop;
+			if (shopPanel.Actived)
 			{
-				uIShop2.SetSadeGold();
+				shopPanel.SetSadeGold();
 			}
 			Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetSpringHuntCoin();
 			break;
 		}
 		case MoneyID.Money_ID_MedalGold:
 		{
-			SystemData.m_uiMedalGold = (int)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
-			UIShop uIShop3 = Mgr.UI.GetFrame(FrameID.FRAME_SHOP) as UIShop;
-			if (uIShop3.Actived)
+			SystemData.m_uiMedalGold = (int)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
+			UIShop shopPanel = Mgr.UI.GetFrame(FrameID.FRAME_SHOP) as UIShop;
+			if (shopPanel.Actived)
 			{
-				uIShop3.SetBadgeGold();
+				shopPanel.SetBadgeGold();
 			}
 			Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetBadgeCoin();
 			break;
 		}
 		case MoneyID.Money_ID_HunterMoney:
-			SystemData.m_HunterMoney = (int)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
+			SystemData.m_HunterMoney = (int)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
 			Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetHunterHome();
 			break;
 		case MoneyID.Money_ID_KingMedal:
-			SystemData.m_iKingMedal = (int)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
+			SystemData.m_iKingMedal = (int)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
 			Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetKingMedal();
 			break;
 		case MoneyID.Money_ID_HolidayMoney1:
-			SystemData.m_iHolidayMoney1 = (int)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
+			SystemData.m_iHolidayMoney1 = (int)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
 			if (Mgr.UI.GetPanel<CFestivalActivity>(FrameID.FRAME_FESTIVALACTIVITY).actived)
 			{
 				Mgr.UI.GetPanel<CFestivalActivity>(FrameID.FRAME_FESTIVALACTIVITY).RefMoney();
 			}
 			break;
 		case MoneyID.Money_ID_HolidayMoney2:
-			SystemData.m_iHolidayMoney2 = (int)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
+			SystemData.m_iHolidayMoney2 = (int)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
 			if (Mgr.UI.GetPanel<CFestivalActivity>(FrameID.FRAME_FESTIVALACTIVITY).actived)
 			{
 				Mgr.UI.GetPanel<CFestivalActivity>(FrameID.FRAME_FESTIVALACTIVITY).RefMoney();
 			}
 			break;
 		case MoneyID.Money_ID_Union:
-			SystemData.m_iUnionMoney = (int)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
+			SystemData.m_iUnionMoney = (int)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
 			Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetUnion();
 			Mgr.UI.GetPanel<CUnionBuild>(FrameID.FRAME_UNIONBUILD).UpdateUnionMoney();
 			if (Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).actived)
@@ -387,11 +387,11 @@ public partial class GameAllEx : GameBaseAll
 			}
 			break;
 		case MoneyID.Money_ID_EquipMoney1:
-			SystemData.m_uiEquipMoney1 = (uint)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
+			SystemData.m_uiEquipMoney1 = (uint)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
 			Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetEquipShop();
 			break;
 		case MoneyID.Money_ID_EquipMoney2:
-			SystemData.m_uiEquipMoney2 = (uint)((long)receive_ChangeMoney.m_uiBaseMoneyNum + receive_ChangeMoney.m_iChangeNum);
+			SystemData.m_uiEquipMoney2 = (uint)((long)changeMoney.m_uiBaseMoneyNum + changeMoney.m_iChangeNum);
 			Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetNoManLand();
 			if (Mgr.UI.GetPanel<CHeroCheats>(FrameID.FRAME_HEROCHEATS).actived)
 			{
@@ -399,98 +399,98 @@ public partial class GameAllEx : GameBaseAll
 			}
 			break;
 		}
-		// flag marks a diamond change, and IsPlayPopNum uses it together with the reason to decide
+		// isDiamond marks a diamond change, and IsPlayPopNum uses it together with the reason to decide
 		// whether a popup is queued.
-		bool flag2 = StaticMethod.IsPlayPopNum(receive_ChangeMoney.m_ucReason, flag);
+		bool playPopNum = StaticMethod.IsPlayPopNum(changeMoney.m_ucReason, isDiamond);
 		// Only gains are queued. Money ids share the item-id key space with bag items in these
 		// dictionaries.
-		if (receive_ChangeMoney.m_iChangeNum > 0 && !IsSpecialUI(receive_ChangeMoney.m_ucMoneyID) && !SpringHunting.GetInstance().GetChestFlag)
+		if (changeMoney.m_iChangeNum > 0 && !IsSpecialUI(changeMoney.m_ucMoneyID) && !SpringHunting.GetInstance().GetChestFlag)
 		{
-			if (flag2)
+			if (playPopNum)
 			{
-				if (m_ItemIDAndItemNumInfos.ContainsKey(receive_ChangeMoney.m_ucMoneyID))
+				if (m_ItemIDAndItemNumInfos.ContainsKey(changeMoney.m_ucMoneyID))
 				{
-					m_ItemIDAndItemNumInfos[receive_ChangeMoney.m_ucMoneyID] += receive_ChangeMoney.m_iChangeNum;
+					m_ItemIDAndItemNumInfos[changeMoney.m_ucMoneyID] += changeMoney.m_iChangeNum;
 				}
 				else
 				{
-					m_ItemIDAndItemNumInfos.Add(receive_ChangeMoney.m_ucMoneyID, receive_ChangeMoney.m_iChangeNum);
+					m_ItemIDAndItemNumInfos.Add(changeMoney.m_ucMoneyID, changeMoney.m_iChangeNum);
 				}
 			}
 		}
-		if (receive_ChangeMoney.m_iChangeNum > 0 && bGetItemStart_New)
+		if (changeMoney.m_iChangeNum > 0 && bGetItemStart_New)
 		{
-			if (m_ItemIDAndItemNumInfos_New.ContainsKey(receive_ChangeMoney.m_ucMoneyID))
+			if (m_ItemIDAndItemNumInfos_New.ContainsKey(changeMoney.m_ucMoneyID))
 			{
-				m_ItemIDAndItemNumInfos_New[receive_ChangeMoney.m_ucMoneyID] += receive_ChangeMoney.m_iChangeNum;
+				m_ItemIDAndItemNumInfos_New[changeMoney.m_ucMoneyID] += changeMoney.m_iChangeNum;
 			}
 			else
 			{
-				m_ItemIDAndItemNumInfos_New.Add(receive_ChangeMoney.m_ucMoneyID, receive_ChangeMoney.m_iChangeNum);
+				m_ItemIDAndItemNumInfos_New.Add(changeMoney.m_ucMoneyID, changeMoney.m_iChangeNum);
 			}
 		}
 	}
 
 	public void playItemNumEffect(Dictionary<int, int> ItemIDAndItemNumInfos, bool bSpecialUI = false)
 	{
-		string text = string.Empty;
-		Dictionary<int, int> dictionary = new Dictionary<int, int>();
+		string popupText = string.Empty;
+		Dictionary<int, int> mergedInfos = new Dictionary<int, int>();
 		foreach (KeyValuePair<int, int> item in ItemIDAndItemNumInfos)
 		{
-			int num = item.Key;
+			int itemId = item.Key;
 			// Item 910 is shown under 909, and the amounts are summed into a new dictionary, so
 			// the two ids appear as one popup line. The same mapping is used in
 			// ChangeBag_ReceiveEvent for the _New totals.
-			if (num == 910)
+			if (itemId == 910)
 			{
-				num = 909;
+				itemId = 909;
 			}
-			if (dictionary.ContainsKey(num))
+			if (mergedInfos.ContainsKey(itemId))
 			{
-				dictionary[num] += item.Value;
+				mergedInfos[itemId] += item.Value;
 			}
 			else
 			{
-				dictionary.Add(num, item.Value);
+				mergedInfos.Add(itemId, item.Value);
 			}
 		}
-		foreach (KeyValuePair<int, int> item2 in dictionary)
+		foreach (KeyValuePair<int, int> entry in mergedInfos)
 		{
 			// Id 0 and ids flagged by IsSpecialUI are skipped, so they add no line and play no
 			// sound.
-			if (item2.Key != 0 && !IsSpecialUI(item2.Key))
+			if (entry.Key != 0 && !IsSpecialUI(entry.Key))
 			{
-				if (text != string.Empty)
+				if (popupText != string.Empty)
 				{
-					text += "\n";
+					popupText += "\n";
 				}
 				// This placeholder name is used when the item table has no row for the id.
-				string text2 = "????";
-				CData_Item_Element value_ByItemID = CData_Item.GetInstance().GetValue_ByItemID(item2.Key);
-				if (!value_ByItemID.GetError())
+				string itemName = "????";
+				CData_Item_Element itemElement = CData_Item.GetInstance().GetValue_ByItemID(entry.Key);
+				if (!itemElement.GetError())
 				{
-					text2 = value_ByItemID.m_ItemName;
+					itemName = itemElement.m_ItemName;
 				}
-				string text3 = " × ";
+				string amountSign = " × ";
 				// Ids 52 and 62 are shown with " + " instead of " × ".
-				if (item2.Key == 52 || item2.Key == 62)
+				if (entry.Key == 52 || entry.Key == 62)
 				{
-					text3 = " + ";
+					amountSign = " + ";
 				}
 				// Each line is "name sign amount;id;amount", and lines are joined by newline.
 				// NumberEffect splits on newline and passes each line to UINumber.CreatUINumberEx.
-				text = text + text2 + text3 + item2.Value + ";" + item2.Key + ";" + item2.Value;
-				PlayGetMoneyMusic(CTools.Instance().GetGetMoney(item2.Key));
+				popupText = popupText + itemName + amountSign + entry.Value + ";" + entry.Key + ";" + entry.Value;
+				PlayGetMoneyMusic(CTools.Instance().GetGetMoney(entry.Key));
 			}
 		}
 		// The popup panel is created only in these scenes, or when bSpecialUI is set, and only
 		// when at least one line was built. It is given depth 100000 so it draws above the other
 		// panels under the root.
-		if (text != string.Empty && (UISceneLoading.Instance.m_SceneType == SceneType.mainCity || UISceneLoading.Instance.m_SceneType == SceneType.map || UISceneLoading.Instance.m_SceneType == SceneType.ShopScene || bSpecialUI))
+		if (popupText != string.Empty && (UISceneLoading.Instance.m_SceneType == SceneType.mainCity || UISceneLoading.Instance.m_SceneType == SceneType.map || UISceneLoading.Instance.m_SceneType == SceneType.ShopScene || bSpecialUI))
 		{
-			UIPanel uIPanel = NGUITools.AddChild<UIPanel>(Mgr.UI.Root.gameObject);
-			uIPanel.depth = 100000;
-			PlayNumberEffect(uIPanel.transform, text);
+			UIPanel numberPanel = NGUITools.AddChild<UIPanel>(Mgr.UI.Root.gameObject);
+			numberPanel.depth = 100000;
+			PlayNumberEffect(numberPanel.transform, popupText);
 		}
 		// This empties the shared accumulator, not the dictionary passed in. When the caller
 		// passes m_ItemIDAndItemNumInfos itself, the totals are dropped after they are shown.
@@ -523,8 +523,8 @@ public partial class GameAllEx : GameBaseAll
 	public void PlayGetMoneyMusic(MoneyID enMoneyID)
 	{
 		// Reward sounds are muted during battle, battle init, character creation and login.
-		bool flag = UISceneLoading.Instance.m_SceneType == SceneType.battle || UISceneLoading.Instance.m_SceneType == SceneType.initBattle || UISceneLoading.Instance.m_SceneType == SceneType.CreatPlayer || UISceneLoading.Instance.m_SceneType == SceneType.login;
-		if (enMoneyID != 0 && !flag)
+		bool isMutedScene = UISceneLoading.Instance.m_SceneType == SceneType.battle || UISceneLoading.Instance.m_SceneType == SceneType.initBattle || UISceneLoading.Instance.m_SceneType == SceneType.CreatPlayer || UISceneLoading.Instance.m_SceneType == SceneType.login;
+		if (enMoneyID != 0 && !isMutedScene)
 		{
 			switch (enMoneyID)
 			{
