@@ -165,7 +165,7 @@ public partial class GameAllEx : GameBaseAll
 			{
 				useItemMsg
 			};
-			AppInvoker.CallServer(1115, param);
+			AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, param);
 		}
 		ShowHeroExpList heroExpListPanel = Mgr.UI.GetPanel<ShowHeroExpList>(FrameID.FRFRAME_HEROEATEXP);
 		if (heroExpListPanel.Actived)
@@ -254,7 +254,7 @@ public partial class GameAllEx : GameBaseAll
 		{
 			useItemMsg
 		};
-		AppInvoker.CallServer(1115, param);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, param);
 	}
 
 	public void ChangeMoney_ReceiveEvent(Packet stPacket)
@@ -524,7 +524,7 @@ public partial class GameAllEx : GameBaseAll
 	{
 		// Reward sounds are muted during battle, battle init, character creation and login.
 		bool isMutedScene = UISceneLoading.Instance.m_SceneType == SceneType.battle || UISceneLoading.Instance.m_SceneType == SceneType.initBattle || UISceneLoading.Instance.m_SceneType == SceneType.CreatPlayer || UISceneLoading.Instance.m_SceneType == SceneType.login;
-		if (enMoneyID != 0 && !isMutedScene)
+		if (enMoneyID != MoneyID.Money_ID_None && !isMutedScene)
 		{
 			switch (enMoneyID)
 			{
