@@ -108,9 +108,9 @@ public partial class GameAllEx : GameBaseAll
                 {
                     // TaskInfo is copied out, changed and written back. If it is a struct,
                     // changing the copy alone would leave the stored entry untouched.
-                    SystemData.TaskInfo temp = SystemData.m_vecTasks[element.m_TaskID];
-                    temp.uiConditionsNum = 0;
-                    SystemData.m_vecTasks[element.m_TaskID] = temp;
+                    SystemData.TaskInfo taskInfo = SystemData.m_vecTasks[element.m_TaskID];
+                    taskInfo.uiConditionsNum = 0;
+                    SystemData.m_vecTasks[element.m_TaskID] = taskInfo;
                 }
                 else
                 {

@@ -229,15 +229,15 @@ public partial class GameAllEx : GameBaseAll
                     Camera _cam1 = StaticMethod.GetMain3DCamera();
                     if (null != _cam1)
                     {
-                        GameObject obj = _cam1.gameObject;
-                        if (obj && obj.animation)
+                        GameObject camObject = _cam1.gameObject;
+                        if (camObject && camObject.animation)
                         {
                             // The camera animation is played only if the clip exists, so a missing
                             // clip skips the animation without an error.
-                            if (obj.animation["Login_animation"])
+                            if (camObject.animation["Login_animation"])
                             {
-                                obj.animation["Login_animation"].wrapMode = WrapMode.Once;
-                                obj.animation.Play("Login_animation", PlayMode.StopAll);
+                                camObject.animation["Login_animation"].wrapMode = WrapMode.Once;
+                                camObject.animation.Play("Login_animation", PlayMode.StopAll);
                             }
                         }
                     }

@@ -301,13 +301,13 @@ public partial class GameAllEx : GameBaseAll
 		SystemData.UnionInfo info = new SystemData.UnionInfo();
 		// Each text field is decoded over its full fixed buffer length, so any padding bytes after
 		// the text stay in the resulting string.
-		string temp = System.Text.Encoding.UTF8.GetString(stMsgRes.m_szDeclare, 0, CUnionCreate.MAX_GROUP_DECLARE_LENGTH);
+		string rawText = System.Text.Encoding.UTF8.GetString(stMsgRes.m_szDeclare, 0, CUnionCreate.MAX_GROUP_DECLARE_LENGTH);
 		// Declaration and notice text pass through the word filter before they are stored. Names
 		// are stored as decoded.
-		info.m_szDeclare = GameUtility.GetInstance().CheckUndueWord(temp);
+		info.m_szDeclare = GameUtility.GetInstance().CheckUndueWord(rawText);
 		info.m_szName = System.Text.Encoding.UTF8.GetString(stMsgRes.m_szName, 0, ClientComm.m_MAXNAMELENGTH);
-		temp = System.Text.Encoding.UTF8.GetString(stMsgRes.m_szNotice, 0, CUnionCreate.MAX_GROUP_NOTICE_LENGTH);
-		info.m_szNotice = GameUtility.GetInstance().CheckUndueWord(temp);
+		rawText = System.Text.Encoding.UTF8.GetString(stMsgRes.m_szNotice, 0, CUnionCreate.MAX_GROUP_NOTICE_LENGTH);
+		info.m_szNotice = GameUtility.GetInstance().CheckUndueWord(rawText);
 		info.m_szCmderName = System.Text.Encoding.UTF8.GetString(stMsgRes.m_szCmderName, 0, ClientComm.m_MAXNAMELENGTH);
 		info.m_ucIcon = stMsgRes.m_ucIcon;
 		info.m_ucJob = stMsgRes.m_ucJob;
@@ -654,11 +654,11 @@ public partial class GameAllEx : GameBaseAll
 	/// </summary>
 	public void ReceiveGroupNews(Packet stPacket)
 	{
-		CCSMsgResponseGetGroupNewsList temp = (CCSMsgResponseGetGroupNewsList)PackUtil.Unpack(typeof(CCSMsgResponseGetGroupNewsList), stPacket);
+		CCSMsgResponseGetGroupNewsList stMsgRes = (CCSMsgResponseGetGroupNewsList)PackUtil.Unpack(typeof(CCSMsgResponseGetGroupNewsList), stPacket);
 		CUnionBuild panel = Mgr.UI.GetPanel<CUnionBuild>(FrameID.FRAME_UNIONBUILD);
 		if (panel != null)
 		{
-			panel.SetUnionDynNews(temp.m_GroupNewsList);
+			panel.SetUnionDynNews(stMsgRes.m_GroupNewsList);
 		}
 	}
 	
@@ -669,7 +669,7 @@ public partial class GameAllEx : GameBaseAll
 	/// <param name="stPacket">STPacket.</param>
 	public void ReceiveGroupRedPoint(Packet stPacket)
 	{
-		CSMsgResGetGroupTip temp = (CSMsgResGetGroupTip)PackUtil.Unpack(typeof(CSMsgResGetGroupTip), stPacket);
+		CSMsgResGetGroupTip stMsgRes = (CSMsgResGetGroupTip)PackUtil.Unpack(typeof(CSMsgResGetGroupTip), stPacket);
         bool bFlag1 = false;
         bool bFlag2 = false;
         bool bFlag3 = false;
@@ -679,7 +679,7 @@ public partial class GameAllEx : GameBaseAll
         // button but not the apply button.
         for (int i = 0; i < 3; i++) //有3种不同类型红点状态
         {
-            bool tag = CTools.Instance().GetBitFlag_UInt32(temp.m_uiTipFlag, i);
+            bool tag = CTools.Instance().GetBitFlag_UInt32(stMsgRes.m_uiTipFlag, i);
             if (i == 1) //祈祷等级红点
             {
                 bFlag2 = tag;
@@ -711,10 +711,10 @@ public partial class GameAllEx : GameBaseAll
 	/// <param name="stPacket">STPacket.</param>
 	public void ReceiveUnionFinalTop(Packet stPacket)
 	{
-		CSMsgResponseFinalTop temp = (CSMsgResponseFinalTop)PackUtil.Unpack(typeof(CSMsgResponseFinalTop), stPacket);
+		CSMsgResponseFinalTop stMsgRes = (CSMsgResponseFinalTop)PackUtil.Unpack(typeof(CSMsgResponseFinalTop), stPacket);
 
 		CUnionBuild panel = Mgr.UI.GetPanel<CUnionBuild>(FrameID.FRAME_UNIONBUILD);
-		panel.SetTopInfo(temp.m_astFinalTopInfo);
+		panel.SetTopInfo(stMsgRes.m_astFinalTopInfo);
 	}
 	
 	#endregion
@@ -722,17 +722,17 @@ public partial class GameAllEx : GameBaseAll
 	#region 公会神殿
 	public void ReceiveUnionBossInfo(Packet stPacket)
 	{
-		CCSMsgResGroupBossInfo temp = (CCSMsgResGroupBossInfo)PackUtil.Unpack(typeof(CCSMsgResGroupBossInfo), stPacket);
+		CCSMsgResGroupBossInfo stMsgRes = (CCSMsgResGroupBossInfo)PackUtil.Unpack(typeof(CCSMsgResGroupBossInfo), stPacket);
 		SystemData.UnionSacredInfo info = new SystemData.UnionSacredInfo();
-		info.m_ucLevel = temp.m_ucLevel;
-		info.m_uiExp = temp.m_uiExp;
+		info.m_ucLevel = stMsgRes.m_ucLevel;
+		info.m_uiExp = stMsgRes.m_uiExp;
 		// m_uiNo takes the number of the last news entry, or 0 when the server sends no news. For
 		// example, news numbered 4, 5, 6 gives 6.
-		info.m_uiNo = temp.m_vecNews.Count > 0 ? temp.m_vecNews[temp.m_vecNews.Count -1].m_uiNo : 0;
-		info.m_FeedNews = temp.m_vecNews;
-		for (int i = 0; i < temp.m_vecSkillInfos.Count; i ++)
+		info.m_uiNo = stMsgRes.m_vecNews.Count > 0 ? stMsgRes.m_vecNews[stMsgRes.m_vecNews.Count -1].m_uiNo : 0;
+		info.m_FeedNews = stMsgRes.m_vecNews;
+		for (int i = 0; i < stMsgRes.m_vecSkillInfos.Count; i ++)
 		{
-			GroupSkillInfo skillTemp = temp.m_vecSkillInfos[i];
+			GroupSkillInfo skillTemp = stMsgRes.m_vecSkillInfos[i];
 			// Repeated skill types overwrite one another, so the last level sent for a type wins.
 			if (!info.m_BossSkillIfo.ContainsKey(skillTemp.m_usSkillType))
 				info.m_BossSkillIfo.Add(skillTemp.m_usSkillType, skillTemp.m_usLevel);
@@ -745,29 +745,29 @@ public partial class GameAllEx : GameBaseAll
 	
 	public void ReceiveFeedBossInfo(Packet stPacket)
 	{
-		CCSMsgResFeedGroupBoss temp = (CCSMsgResFeedGroupBoss)PackUtil.Unpack(typeof(CCSMsgResFeedGroupBoss), stPacket);
-		if (temp.m_ucRes == 0)
+		CCSMsgResFeedGroupBoss stMsgRes = (CCSMsgResFeedGroupBoss)PackUtil.Unpack(typeof(CCSMsgResFeedGroupBoss), stPacket);
+		if (stMsgRes.m_ucRes == 0)
 		{
-			if (temp.m_vecFeedNews.Count > 0)
+			if (stMsgRes.m_vecFeedNews.Count > 0)
 			{
 				// The last entry's m_uiNo becomes the current news number even when the sacred
 				// panel is closed. The list itself is only merged while the panel is open.
-				SystemData.m_UnionSacredInfo.m_uiNo = temp.m_vecFeedNews.Count > 0 ? temp.m_vecFeedNews[temp.m_vecFeedNews.Count -1].m_uiNo : 0;
+				SystemData.m_UnionSacredInfo.m_uiNo = stMsgRes.m_vecFeedNews.Count > 0 ? stMsgRes.m_vecFeedNews[stMsgRes.m_vecFeedNews.Count -1].m_uiNo : 0;
 			}
 			CunionSacred panel = Mgr.UI.GetPanel<CunionSacred>(FrameID.FRAME_UNIONSACRED);
 			if (panel.actived)
 			{
-				if (temp.m_vecFeedNews.Count > 0)
+				if (stMsgRes.m_vecFeedNews.Count > 0)
 				{
 					// A batch of exactly 20 news entries is treated as a complete window, so the
 					// old feed is discarded before the new entries are appended.
-					if (temp.m_vecFeedNews.Count == 20)
+					if (stMsgRes.m_vecFeedNews.Count == 20)
 					{
 						SystemData.m_UnionSacredInfo.m_FeedNews.Clear();
 					}
-					for (int i = 0; i < temp.m_vecFeedNews.Count; i ++)
+					for (int i = 0; i < stMsgRes.m_vecFeedNews.Count; i ++)
 					{
-						SystemData.m_UnionSacredInfo.m_FeedNews.Add(temp.m_vecFeedNews[i]);
+						SystemData.m_UnionSacredInfo.m_FeedNews.Add(stMsgRes.m_vecFeedNews[i]);
 					}
 					// Trims the feed history back toward 20 entries once appending pushes it over.
 					// Entries are removed from the earlier part of the list, so the newest entries
@@ -780,9 +780,9 @@ public partial class GameAllEx : GameBaseAll
 						}
 					}
 				}
-				for (int i = 0; i < temp.m_vecFeedNews.Count; i ++)
+				for (int i = 0; i < stMsgRes.m_vecFeedNews.Count; i ++)
 				{
-					GroupBossNews newsTemp = temp.m_vecFeedNews[i];
+					GroupBossNews newsTemp = stMsgRes.m_vecFeedNews[i];
 					// Shows the crit effect only for this player's own feed. Entries are matched
 					// by name against SystemData.m_strName and need a crit value above zero.
 					if (newsTemp.m_szName.Equals(SystemData.m_strName) && newsTemp.m_ucCrit > 0)
@@ -791,7 +791,7 @@ public partial class GameAllEx : GameBaseAll
 					}
 				}
 				panel.UpdateFeedNews();
-				panel.UpdateExp2(temp.m_uiExp, temp.m_ucLevel, temp.m_ucCritLevel);
+				panel.UpdateExp2(stMsgRes.m_uiExp, stMsgRes.m_ucLevel, stMsgRes.m_ucCritLevel);
 			}
 		}
 	}
