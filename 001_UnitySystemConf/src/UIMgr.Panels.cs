@@ -982,7 +982,7 @@ internal class UIMgr
                 {
                     Font trueTypeFont = label.trueTypeFont;
                     //先前设置为ambfont  台湾，其他语言替换到对应trueTypeFont上
-                    if (null != trueTypeFont && (Font)(trueTypeFont) == (Font)(Mgr.UI.Root.ambfont))
+                    if (null != trueTypeFont && trueTypeFont == Mgr.UI.Root.ambfont)
                     {
                         Font curLanguageFont = Mgr.UI.Root.uiPreAtlas.ambfont[(int)CLanguage.m_curFontIndex];
                         // A null slot in the font array leaves the label's font unchanged.
