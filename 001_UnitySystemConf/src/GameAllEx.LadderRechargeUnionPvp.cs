@@ -45,7 +45,7 @@ public partial class GameAllEx : GameBaseAll
             // The type is narrowed to a byte for the request, so only values 0–255 are carried
             // over as they are.
             vArg.m_ucRankType = (byte)SendStr.m_vecTypes[0];
-            AppInvoker.CallServer(1381, new object[] { vArg });
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ACTIVITYRANK_GET_RANKDATA, new object[] { vArg });
         }
     }
 

@@ -182,7 +182,7 @@ public partial class GameAllEx:GameBaseAll
                     C2SMsgChangePVPDefence req = new C2SMsgChangePVPDefence();
                     req.m_ucHeros = heros;
                     req.m_ucGunID = (byte)SystemData.m_GurPVPDefGunID;
-                    AppInvoker.CallServer(1154, req);
+                    AppInvoker.CallServer((int)MessageKind.ID_C2S_ChangePVPDefence, req);
                 }
             }
 

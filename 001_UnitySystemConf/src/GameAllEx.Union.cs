@@ -354,7 +354,7 @@ public partial class GameAllEx : GameBaseAll
 			//公会提示红点包
             CSMsgReqGetGroupTip tipReq = new CSMsgReqGetGroupTip();
             // Message 1256 requests the union red-dot tips, which ReceiveGroupRedPoint handles.
-            AppInvoker.CallServer(1256, tipReq);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_TIP, tipReq);
 		}
 
 		CUnionBuild panelBuild = Mgr.UI.GetPanel<CUnionBuild>(FrameID.FRAME_UNIONBUILD);
@@ -454,7 +454,7 @@ public partial class GameAllEx : GameBaseAll
 		else if (info.m_ucRes == 3)
 		{
 			CSMsgRequestJoinGroupApplyProc req = new CSMsgRequestJoinGroupApplyProc();
-			AppInvoker.CallServer(1225, req);
+			AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_JOIN_LIST, req);
 		}
 	}
 	
