@@ -84,7 +84,7 @@ def make_table(path, lines=None, target=None):
 
 
 def make_patches():
-    """The update server's patches (data/update*/, issue 22): for each patch an updateinfo/Revision.xml names, the
+    """The update server's patches (data/update*/): for each patch an updateinfo/Revision.xml names, the
     rows in <patch>.tables/<Name>.txt replace the row of data/tables/<Name>.txt with the same first cell (or are
     added at its end), built into <patch>/Document/android/<Name>.unity3d; then <patch>/filelist.xml lists every
     file of the patch with the version, size and md5 that InitServerConfig.UpdteLocalVersion reads and checks."""
