@@ -40,23 +40,23 @@ namespace UnityEngine
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
 		{
 			smoothTime = Max(0.0001f, smoothTime);
-			float num = 2f / smoothTime;
-			float num2 = num * deltaTime;
-			float num3 = 1f / (1f + num2 + 0.48f * num2 * num2 + 0.235f * num2 * num2 * num2);
-			float num4 = current - target;
-			float num5 = target;
-			float num6 = maxSpeed * smoothTime;
-			num4 = Clamp(num4, -num6, num6);
-			target = current - num4;
-			float num7 = (currentVelocity + num * num4) * deltaTime;
-			currentVelocity = (currentVelocity - num * num7) * num3;
-			float num8 = target + (num4 + num7) * num3;
-			if (num5 - current > 0f == num8 > num5)
+			float omega = 2f / smoothTime;
+			float omegaDelta = omega * deltaTime;
+			float decay = 1f / (1f + omegaDelta + 0.48f * omegaDelta * omegaDelta + 0.235f * omegaDelta * omegaDelta * omegaDelta);
+			float change = current - target;
+			float originalTo = target;
+			float maxChange = maxSpeed * smoothTime;
+			change = Clamp(change, -maxChange, maxChange);
+			target = current - change;
+			float step = (currentVelocity + omega * change) * deltaTime;
+			currentVelocity = (currentVelocity - omega * step) * decay;
+			float output = target + (change + step) * decay;
+			if (originalTo - current > 0f == output > originalTo)
 			{
-				num8 = num5;
-				currentVelocity = (num8 - num5) / deltaTime;
+				output = originalTo;
+				currentVelocity = (output - originalTo) / deltaTime;
 			}
-			return num8;
+			return output;
 		}
 	}
 
@@ -142,23 +142,23 @@ namespace UnityEngine
 		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
 		{
 			smoothTime = Mathf.Max(0.0001f, smoothTime);
-			float num = 2f / smoothTime;
-			float num2 = num * deltaTime;
-			float d = 1f / (1f + num2 + 0.48f * num2 * num2 + 0.235f * num2 * num2 * num2);
-			Vector3 vector = current - target;
-			Vector3 vector2 = target;
+			float omega = 2f / smoothTime;
+			float omegaDelta = omega * deltaTime;
+			float decay = 1f / (1f + omegaDelta + 0.48f * omegaDelta * omegaDelta + 0.235f * omegaDelta * omegaDelta * omegaDelta);
+			Vector3 change = current - target;
+			Vector3 originalTo = target;
 			float maxLength = maxSpeed * smoothTime;
-			if (vector.sqrMagnitude > maxLength * maxLength) vector = vector.normalized * maxLength;
-			target = current - vector;
-			Vector3 vector3 = (currentVelocity + num * vector) * deltaTime;
-			currentVelocity = (currentVelocity - num * vector3) * d;
-			Vector3 vector4 = target + (vector + vector3) * d;
-			if (Dot(vector2 - current, vector4 - vector2) > 0f)
+			if (change.sqrMagnitude > maxLength * maxLength) change = change.normalized * maxLength;
+			target = current - change;
+			Vector3 step = (currentVelocity + omega * change) * deltaTime;
+			currentVelocity = (currentVelocity - omega * step) * decay;
+			Vector3 output = target + (change + step) * decay;
+			if (Dot(originalTo - current, output - originalTo) > 0f)
 			{
-				vector4 = vector2;
-				currentVelocity = (vector4 - vector2) / deltaTime;
+				output = originalTo;
+				currentVelocity = (output - originalTo) / deltaTime;
 			}
-			return vector4;
+			return output;
 		}
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		internal static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
@@ -222,14 +222,14 @@ namespace UnityEngine
 
 		public static Vector3 operator *(Quaternion rotation, Vector3 point)
 		{
-			float num = rotation.x * 2f, num2 = rotation.y * 2f, num3 = rotation.z * 2f;
-			float num4 = rotation.x * num, num5 = rotation.y * num2, num6 = rotation.z * num3;
-			float num7 = rotation.x * num2, num8 = rotation.x * num3, num9 = rotation.y * num3;
-			float num10 = rotation.w * num, num11 = rotation.w * num2, num12 = rotation.w * num3;
+			float x2 = rotation.x * 2f, y2 = rotation.y * 2f, z2 = rotation.z * 2f;
+			float xx = rotation.x * x2, yy = rotation.y * y2, zz = rotation.z * z2;
+			float xy = rotation.x * y2, xz = rotation.x * z2, yz = rotation.y * z2;
+			float wx = rotation.w * x2, wy = rotation.w * y2, wz = rotation.w * z2;
 			Vector3 result;
-			result.x = (1f - (num5 + num6)) * point.x + (num7 - num12) * point.y + (num8 + num11) * point.z;
-			result.y = (num7 + num12) * point.x + (1f - (num4 + num6)) * point.y + (num9 - num10) * point.z;
-			result.z = (num8 - num11) * point.x + (num9 + num10) * point.y + (1f - (num4 + num5)) * point.z;
+			result.x = (1f - (yy + zz)) * point.x + (xy - wz) * point.y + (xz + wy) * point.z;
+			result.y = (xy + wz) * point.x + (1f - (xx + zz)) * point.y + (yz - wx) * point.z;
+			result.z = (xz - wy) * point.x + (yz + wx) * point.y + (1f - (xx + yy)) * point.z;
 			return result;
 		}
 
@@ -464,9 +464,9 @@ namespace UnityEngine
 		public bool Raycast(Ray ray, out float enter)
 		{
 			float a = Vector3.Dot(ray.direction, m_Normal);
-			float num = -Vector3.Dot(ray.origin, m_Normal) - m_Distance;
+			float originDepth = -Vector3.Dot(ray.origin, m_Normal) - m_Distance;
 			if (Mathf.Approximately(a, 0f)) { enter = 0f; return false; }
-			enter = num / a;
+			enter = originDepth / a;
 			return enter > 0f;
 		}
 	}
