@@ -11,7 +11,7 @@ public static class NGUITools
 	// A copy of the prefab as a child of parent, at its origin.
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
-		GameObject go = (GameObject)Object.Instantiate(prefab);
+		GameObject go = Object.Instantiate(prefab);
 		return Attach(parent, go);
 	}
 
