@@ -128,8 +128,7 @@ namespace GameServer
 			}
 			foreach (TcpListener listener in m_listeners)
 			{
-				TcpListener l = listener;
-				new Thread(() => Accept(l)) { IsBackground = true }.Start();
+				new Thread(() => Accept(listener)) { IsBackground = true }.Start();
 			}
 		}
 

@@ -11,8 +11,7 @@ public static class NGUITools
 	// A copy of the prefab as a child of parent, at its origin.
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
-		GameObject go = Object.Instantiate(prefab);
-		return Attach(parent, go);
+		return Attach(parent, Object.Instantiate(prefab));
 	}
 
 	public static T AddChild<T>(GameObject parent) where T : Component

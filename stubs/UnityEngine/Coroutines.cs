@@ -156,8 +156,7 @@ namespace UnityEngine
 		public static void Run(bool endOfFrame)
 		{
 			if (endOfFrame) s_EndOfFrameSerial++;
-			Coroutine[] now = s_Running.ToArray();
-			foreach (Coroutine co in now)
+			foreach (Coroutine co in s_Running.ToArray())
 			{
 				if (co.m_Done) continue;
 				if (co.m_Owner.m_Destroyed) { co.m_Done = true; continue; }

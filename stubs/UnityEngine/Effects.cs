@@ -38,8 +38,7 @@ namespace UnityEngine
 
 		ParticleSystem[] Children()
 		{
-			ParticleSystem[] all = GetComponentsInChildren<ParticleSystem>(true);
-			return Array.FindAll(all, p => p != this);
+			return Array.FindAll(GetComponentsInChildren<ParticleSystem>(true), p => p != this);
 		}
 
 		// plays for its duration unless it loops

@@ -359,8 +359,7 @@ namespace UnityEngine
 		{
 			if (mb.m_Started) return;
 			mb.m_Started = true;
-			object r = Scripts.Call(mb, Scripts.Of(mb).Start);
-			IEnumerator routine = r as IEnumerator;
+			IEnumerator routine = Scripts.Call(mb, Scripts.Of(mb).Start) as IEnumerator;
 			if (routine != null && Live(mb)) mb.StartCoroutine(routine);
 		}
 
