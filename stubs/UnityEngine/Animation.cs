@@ -216,10 +216,10 @@ namespace UnityEngine
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
-			AnimatorStateInfo i = new AnimatorStateInfo();
+			AnimatorStateInfo stateInfo = new AnimatorStateInfo();
 			float t = m_StateTime + (enabled ? (Time.time - m_Since) * speed : 0f);
-			i.m_NormalizedTime = t / StateLength;
-			return i;
+			stateInfo.m_NormalizedTime = t / StateLength;
+			return stateInfo;
 		}
 	}
 }
