@@ -441,13 +441,13 @@ public class UIBasePanel:BaseFrame
 	/// Children added at runtime get their depth fixed on the next Update, so any scroll panels
 	/// they bring follow the frame depth.
 	/// </summary>
-	public void AddChild(GameObject obj)
+	public void AddChild(GameObject child)
 	{
 		if (null == frameObj)
 		{
 			return;
 		}
-		obj.transform.parent = frameObj.transform;
+		child.transform.parent = frameObj.transform;
 		IsChangChild = true;
 	}
 
@@ -518,11 +518,11 @@ public class UIBasePanel:BaseFrame
 	{
 		//如果是显示，在显示之前，要判断其他界面全屏界面
 		//如果有，即时显示，也不显示界面
-		bool flag = UILinkMgr.Instance.HasActiveFullSceenPanel();
+		bool hasFullScreenPanel = UILinkMgr.Instance.HasActiveFullSceenPanel();
 		// When showing, the call does nothing while another full-screen panel is still active.
 		if(bfalg==true)
 		{			
-			if(flag==true)
+			if(hasFullScreenPanel==true)
 			{
                 return;
 			}

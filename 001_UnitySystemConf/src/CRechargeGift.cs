@@ -86,9 +86,9 @@ class CRechargeGift : UIBasePanel
 				dicicons.Add(50, info.m_iBase);
 			}
 
-            foreach (var temp in ListGift)
+            foreach (var gift in ListGift)
             {
-                UnityEngine.Object.Destroy(temp);
+                UnityEngine.Object.Destroy(gift);
             }
 
             ListGift.Clear();
@@ -122,10 +122,10 @@ class CRechargeGift : UIBasePanel
                 GiftObj.transform.FindChild("qualityeffect").GetComponent<UISprite>().spriteName = "iconqualitybg_" + CData_Item.GetInstance().GetValue_ByItemID(iconid.Key).m_Quality.ToString();
                 UIEventListener.Get(GiftObj).onPress = this.IconPress;
             }
-            int num = dicicons.Count;
+            int iconCount = dicicons.Count;
             // Centres the row: e.g. 4 icons give an offset of -100. The count includes any skipped
             // zero IDs.
-            float f = -(num - 2) * 0.5f * 100;
+            float f = -(iconCount - 2) * 0.5f * 100;
             m_UIinfo.m_Buttonpos.transform.localPosition = new Vector3(f, 31, 0);
             if (ListGift.Count > 0)
             {

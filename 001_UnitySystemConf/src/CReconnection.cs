@@ -119,13 +119,13 @@ internal class CReconnection : UIBasePanel
 
 	private void ShowUI()
 	{
-		UIButton component = this.m_UIinfo.m_Button_Retry.GetComponent<UIButton>();
-		if (component != null)
+		UIButton retryButton = this.m_UIinfo.m_Button_Retry.GetComponent<UIButton>();
+		if (retryButton != null)
 		{
 			// Retry is disabled on the home, none and newbie-battle scenes, so only Exit is usable
 			// there.
-			bool flag = UISceneLoading.Instance.m_SceneType == SceneType.home || UISceneLoading.Instance.m_SceneType == SceneType.none || UISceneLoading.Instance.m_SceneType == SceneType.newbieBattle;
-			component.isEnabled = !flag;
+			bool isRetryBlocked = UISceneLoading.Instance.m_SceneType == SceneType.home || UISceneLoading.Instance.m_SceneType == SceneType.none || UISceneLoading.Instance.m_SceneType == SceneType.newbieBattle;
+			retryButton.isEnabled = !isRetryBlocked;
 		}
 		this.m_UIinfo.m_Retry.SetActive(false);
 		// In battle, screen input is locked while the panel is open; Close releases the lock under

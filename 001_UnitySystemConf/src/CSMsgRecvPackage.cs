@@ -37,17 +37,17 @@ public class CCSMsgResLadderSeasonReward : Wrapper
         for (int i = 0; i < count; ++i)
         {
             int dataid = (int)pack.GetUShort();
-            int num = pack.GetInt();
+            int itemCount = pack.GetInt();
             // Duplicate item ids are summed rather than rejected, so two entries {5:10} and {5:3}
             // end up as {5:13}. The dictionary is never cleared here, so reusing one instance adds
             // onto the previous reply.
             if (m_vecReward.ContainsKey(dataid))
             {
-                m_vecReward[dataid] = m_vecReward[dataid] + num;
+                m_vecReward[dataid] = m_vecReward[dataid] + itemCount;
             }
             else
             {
-                m_vecReward.Add(dataid, num);
+                m_vecReward.Add(dataid, itemCount);
             }
         }
     }
@@ -171,12 +171,12 @@ public class CCSMsgResLadderRankInPool : Wrapper
     {
         m_vecPlayers.Clear();
 
-        ushort num = pack.GetUShort();
+        ushort playerCount = pack.GetUShort();
 
         int myrank = 0;
 
         // Entries are read through PlayerRankInfo.Serialize, which here consumes packet data.
-        for (int i = 0; i < num; ++i)
+        for (int i = 0; i < playerCount; ++i)
         {
             UnitySystemConf.SystemData.PlayerRankInfo roleSimpleInfo = new UnitySystemConf.SystemData.PlayerRankInfo();
             roleSimpleInfo.Serialize(pack);
@@ -250,8 +250,8 @@ public class S2CMsgResRechargeGetAllInfo : Wrapper
 
         m_uiVer = pack.GetUInt();
         // The count is a single byte, so at most 255 entries arrive per reply.
-        byte num = pack.GetByte();
-        for (int i = 0; i < num; ++i)
+        byte chargeCount = pack.GetByte();
+        for (int i = 0; i < chargeCount; ++i)
         {
             UnitySystemConf.SystemData.ChargeInfo info = new UnitySystemConf.SystemData.ChargeInfo();
             info.Serialize(pack);
@@ -291,8 +291,8 @@ public class S2CMsgResRechargeGetActiveData : Wrapper
     /// </summary>
     public override void UnSerialize(Packet pack)
     {
-        byte num1 = pack.GetByte();
-        for (int i = 0; i < num1; i++)
+        byte chargeCount = pack.GetByte();
+        for (int i = 0; i < chargeCount; i++)
         {
             UnitySystemConf.SystemData.RechargeData rechargeData = new UnitySystemConf.SystemData.RechargeData();
             rechargeData.Serialize(pack);
@@ -301,8 +301,8 @@ public class S2CMsgResRechargeGetActiveData : Wrapper
             m_vecInfo.Add(rechargeData.m_ucChargeID, rechargeData);
         }
 
-        num1 = pack.GetByte();
-        for (int i = 0; i < num1; i++)
+        chargeCount = pack.GetByte();
+        for (int i = 0; i < chargeCount; i++)
         {
             UnitySystemConf.SystemData.RechargeData rechargeData = new UnitySystemConf.SystemData.RechargeData();
             rechargeData.Serialize(pack);
@@ -333,8 +333,8 @@ public class S2CMsgResActivityRankGetActive : Wrapper
     public override void UnSerialize(Packet pack)
     {
         m_vecTypes.Clear();
-        byte num = pack.GetByte();
-        for (int i = 0; i < num; i++)
+        byte typeCount = pack.GetByte();
+        for (int i = 0; i < typeCount; i++)
         {
             m_vecTypes.Add(pack.GetByte());
         }

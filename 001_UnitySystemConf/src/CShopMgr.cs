@@ -129,20 +129,20 @@ internal class CShopMgr : UIBasePanel
 
 	private void Init()
 	{
-		Dictionary<int, int> dictionary = new Dictionary<int, int>();
+		Dictionary<int, int> entranceOrders = new Dictionary<int, int>();
 		foreach (CData_ShopBrush_Element current in this.dicShops.Values)
 		{
 			// Keys come from dicShops, which is keyed by entrance, so Add cannot meet a duplicate
 			// here.
-			dictionary.Add(current.m_ShopEntrance, current.m_EntranceOrder);
+			entranceOrders.Add(current.m_ShopEntrance, current.m_EntranceOrder);
 		}
-		if (dictionary.Count > 0)
+		if (entranceOrders.Count > 0)
 		{
-			List<KeyValuePair<int, int>> list = new List<KeyValuePair<int, int>>(dictionary);
+			List<KeyValuePair<int, int>> sortedEntrances = new List<KeyValuePair<int, int>>(entranceOrders);
 			// Ascending by EntranceOrder; List.Sort is not stable, so entrances with equal order
 			// may appear in either order.
-			list.Sort((KeyValuePair<int, int> s1, KeyValuePair<int, int> s2) => s1.Value.CompareTo(s2.Value));
-			using (List<KeyValuePair<int, int>>.Enumerator enumerator2 = list.GetEnumerator())
+			sortedEntrances.Sort((KeyValuePair<int, int> s1, KeyValuePair<int, int> s2) => s1.Value.CompareTo(s2.Value));
+			using (List<KeyValuePair<int, int>>.Enumerator enumerator2 = sortedEntrances.GetEnumerator())
 			{
 				while (enumerator2.MoveNext())
 				{
@@ -159,23 +159,23 @@ internal class CShopMgr : UIBasePanel
 
 	private void AddShopUI(CShopMgr.enShopType enst)
 	{
-		int num = (int)enst;
-		if (this.dicShops.ContainsKey(num))
+		int shopType = (int)enst;
+		if (this.dicShops.ContainsKey(shopType))
 		{
-			GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ShopAllListInfo, null);
-			CShopMgr.m_uiInfo = gameObject.GetComponent<UI_ShopAllListInfoUI>();
-			gameObject.transform.parent = this.m_UIInfo.m_ShopList.transform;
-			gameObject.transform.localScale = Vector3.one;
+			GameObject shopListInfo = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ShopAllListInfo, null);
+			CShopMgr.m_uiInfo = shopListInfo.GetComponent<UI_ShopAllListInfoUI>();
+			shopListInfo.transform.parent = this.m_UIInfo.m_ShopList.transform;
+			shopListInfo.transform.localScale = Vector3.one;
 			// Grid of 3 columns 300 apart and rows 180 apart, e.g. the fifth tile (index 4) sits
 			// at (300, -180).
-			gameObject.transform.localPosition = new Vector3((float)(300 * (this.m_nUIListInfoNum % 3)), (float)(-180 * (this.m_nUIListInfoNum / 3)), 0f);
-			gameObject.SetActive(true);
+			shopListInfo.transform.localPosition = new Vector3((float)(300 * (this.m_nUIListInfoNum % 3)), (float)(-180 * (this.m_nUIListInfoNum / 3)), 0f);
+			shopListInfo.SetActive(true);
 			this.m_nUIListInfoNum++;
-			CShopMgr.m_uiInfo.m_Label_ShopName.text = this.dicShops[num].m_TitleText;
-			CShopMgr.m_uiInfo.m_Background_ShopIcon.spriteName = this.dicShops[num].m_TitlePic;
+			CShopMgr.m_uiInfo.m_Label_ShopName.text = this.dicShops[shopType].m_TitleText;
+			CShopMgr.m_uiInfo.m_Background_ShopIcon.spriteName = this.dicShops[shopType].m_TitlePic;
 			// The marker is shown only when the shop also passes its unlock check.
 			CShopMgr.m_uiInfo.m_Sprite_RedPoint.gameObject.SetActive(UIShop.RedPointShow((UIShop.ShopSource)enst) && this.CheckCanOpen(enst) == 0);
-			this.dicShopRedPic.Add(CShopMgr.m_uiInfo.m_Sprite_RedPoint.gameObject, num);
+			this.dicShopRedPic.Add(CShopMgr.m_uiInfo.m_Sprite_RedPoint.gameObject, shopType);
 			CShopMgr.m_uiInfo.m_Label_LockDec.gameObject.SetActive(this.CheckCanOpen(enst) != 0);
 			// The unlock result doubles as a message id; the text is replaced only when that id
 			// resolves to a message.
@@ -184,8 +184,8 @@ internal class CShopMgr : UIBasePanel
 			{
 				CShopMgr.m_uiInfo.m_Label_LockDec.text = value_ByID.m_Message;
 			}
-			this.dicShopInfos.Add(gameObject, num);
-			this.dicShopBtnInfos.Add(CShopMgr.m_uiInfo.m_Button_Shop, num);
+			this.dicShopInfos.Add(shopListInfo, shopType);
+			this.dicShopBtnInfos.Add(CShopMgr.m_uiInfo.m_Button_Shop, shopType);
 			UIEventListener.Get(CShopMgr.m_uiInfo.m_Button_Shop).onClick = new UIEventListener.VoidDelegate(this.OnBtnChoose);
 		}
 	}
@@ -255,7 +255,7 @@ internal class CShopMgr : UIBasePanel
 	{
 		// go must be a button registered in AddShopUI, otherwise the indexer throws
 		// KeyNotFoundException.
-		int num = this.dicShopBtnInfos[go];
+		int shopType = this.dicShopBtnInfos[go];
 		bool redActive = false;
 		CShopMgr.m_uiInfo = go.GetComponent<UI_ShopAllListInfoUI>();
 		// Marker state is read before the shop opens, so ShowRed records the open time only if the
@@ -265,16 +265,16 @@ internal class CShopMgr : UIBasePanel
 			while (enumerator.MoveNext())
 			{
 				KeyValuePair<GameObject, int> current = enumerator.Current;
-				if (current.Value == num)
+				if (current.Value == shopType)
 				{
 					redActive = current.Key.activeSelf;
 					break;
 				}
 			}
 		}
-		if (this.CheckCanOpen((CShopMgr.enShopType)num) == 0)
+		if (this.CheckCanOpen((CShopMgr.enShopType)shopType) == 0)
 		{
-			switch ((CShopMgr.enShopType)num)
+			switch ((CShopMgr.enShopType)shopType)
 			{
 			case CShopMgr.enShopType.ST_Common:
 			{
@@ -349,7 +349,7 @@ internal class CShopMgr : UIBasePanel
 			return;
 		}
 		// Locked shop: the tip shows the unlock message id, narrowed to ushort.
-		MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, (ushort)this.CheckCanOpen((CShopMgr.enShopType)num), null);
+		MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, (ushort)this.CheckCanOpen((CShopMgr.enShopType)shopType), null);
 	}
 
 	/// <summary>

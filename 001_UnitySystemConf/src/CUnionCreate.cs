@@ -101,19 +101,19 @@ internal class CUnionCreate : UIBasePanel
 
         foreach (KeyValuePair<int, CData_UnionLogoCfg_Element> kvp in _lsitData)
         {
-            GameObject obj = MonoBehaviour.Instantiate(UnionCreateInfo.m_UnionIconListIcon) as GameObject;
-            obj.SetActive(true);
-            obj.transform.parent = UnionCreateInfo.m_GameObject_UnionIconList.transform;
-            obj.transform.localScale = Vector3.one;
+            GameObject iconObj = MonoBehaviour.Instantiate(UnionCreateInfo.m_UnionIconListIcon) as GameObject;
+            iconObj.SetActive(true);
+            iconObj.transform.parent = UnionCreateInfo.m_GameObject_UnionIconList.transform;
+            iconObj.transform.localScale = Vector3.one;
             // Grid of four columns: column is listIndex % 4 at 150 units apart, row is listIndex /
             // 4 at 140 units down; the fifth entry (index 4) lands at (-272, -43).
-            obj.transform.localPosition = new Vector3(-272 + 150 * (listIndex % 4), 97 - (140 * (listIndex / 4)), 0);
+            iconObj.transform.localPosition = new Vector3(-272 + 150 * (listIndex % 4), 97 - (140 * (listIndex / 4)), 0);
 
-            obj.transform.FindChild("Sprite_UnionIconList").GetComponent<UISprite>().spriteName = kvp.Value.m_FileName;
-            UIEventListener.Get(obj).onClick = OnSelectIcon;
+            iconObj.transform.FindChild("Sprite_UnionIconList").GetComponent<UISprite>().spriteName = kvp.Value.m_FileName;
+            UIEventListener.Get(iconObj).onClick = OnSelectIcon;
             // Keys are the logo config keys, so OnSelectIcon sets iconIndex to a config key rather
             // than to the grid position.
-            m_iconDic.Add(kvp.Key, obj);
+            m_iconDic.Add(kvp.Key, iconObj);
             listIndex++;
         }
     }

@@ -28,8 +28,8 @@ internal class CUnionPvpShowDetailInfomation : UIBasePanel
     public void AddHeroDefList_Simple(int nHeroID, bool bIsFristTeam)
     {
         HeroInfo_Simple simple = this.m_PlayerInfo_Simple.m_heroInfos[nHeroID];
-        float num = 0.8f;
-        float num2 = 120f * num;
+        float headScale = 0.8f;
+        float headSpacing = 120f * headScale;
         // Each head advances the shared counter, so the main team must be added before the bench
         // for the layout formulas to hold.
         this.HeroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, null);
@@ -41,15 +41,15 @@ internal class CUnionPvpShowDetailInfomation : UIBasePanel
             // column 5, n=11 column 0 of the next row.
             index = (this.m_nHeroHeadNum - (((this.m_nHeroHeadNum + 1) / 6) * 5)) - ((this.m_nHeroHeadNum + 1) / 6) + 1;
         }
-        int num4 = 0;
+        int rowIndex = 0;
         if (this.m_nHeroHeadNum >= 5)
         {
             // Bench row: n=5 to 10 give row 0, n=11 gives row 1. Heads 0 to 4 stay on row 0 with
             // column n.
-            num4 = (this.m_nHeroHeadNum - 5) / 6;
+            rowIndex = (this.m_nHeroHeadNum - 5) / 6;
         }
-        this.HeroHead.transform.localPosition = new Vector3(num2 * index, -num2 * num4, 0f);
-        this.HeroHead.transform.localScale = new Vector3(num, num, num);
+        this.HeroHead.transform.localPosition = new Vector3(headSpacing * index, -headSpacing * rowIndex, 0f);
+        this.HeroHead.transform.localScale = new Vector3(headScale, headScale, headScale);
         this.HeroHead.SetActive(true);
         this.m_HeroHead.Add(this.HeroHead);
         this.m_nHeroHeadNum++;
@@ -60,15 +60,15 @@ internal class CUnionPvpShowDetailInfomation : UIBasePanel
 
     private void AddTeam()
     {
-        Dictionary<int, HeroInfo_Simple> dictionary = new Dictionary<int, HeroInfo_Simple>();
-        int num = 0;
+        Dictionary<int, HeroInfo_Simple> heroesBySort = new Dictionary<int, HeroInfo_Simple>();
+        int heroIndex = 0;
         // Reset so a reopened panel lays out heads from position zero.
         this.m_nHeroHeadNum = 0;
         foreach (KeyValuePair<int, HeroInfo_Simple> pair in this.m_PlayerInfo_Simple.m_heroInfos)
         {
             // Only the first five entries in dictionary order are main team candidates. Entries
             // whose hero data has an error still use up one of the five places.
-            if (num > 4)
+            if (heroIndex > 4)
             {
                 break;
             }
@@ -76,14 +76,14 @@ internal class CUnionPvpShowDetailInfomation : UIBasePanel
             if (!element.GetError())
             {
                 // Keyed by sort value, so two heroes with the same m_Sort make Add throw.
-                dictionary.Add(element.m_Sort, pair.Value);
+                heroesBySort.Add(element.m_Sort, pair.Value);
             }
-            num++;
+            heroIndex++;
         }
-        List<KeyValuePair<int, HeroInfo_Simple>> list = new List<KeyValuePair<int, HeroInfo_Simple>>(dictionary);
+        List<KeyValuePair<int, HeroInfo_Simple>> sortedHeroes = new List<KeyValuePair<int, HeroInfo_Simple>>(heroesBySort);
         // Descending sort value sets the left-to-right order of the main team.
-        list.Sort((s1, s2) => s2.Key.CompareTo(s1.Key));
-        foreach (KeyValuePair<int, HeroInfo_Simple> current in list)
+        sortedHeroes.Sort((s1, s2) => s2.Key.CompareTo(s1.Key));
+        foreach (KeyValuePair<int, HeroInfo_Simple> current in sortedHeroes)
         {
             this.AddHeroDefList_Simple(current.Value.m_heroID, true);
         }

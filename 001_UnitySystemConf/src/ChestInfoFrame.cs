@@ -120,7 +120,7 @@ class ChestInfoFrame : UIBasePanel
 		bViewShow = true;
 		DropAwardWrap[] nodesList = dropItem.m_vecItem;
 		//每一个物品的预设
-		float temp = 134.0f;
+		float spacingX = 134.0f;
 		//每一行的其实位置的X值
 		float StartPointX = -201.0f;
 		//每一行的起始位置的y值
@@ -141,7 +141,7 @@ class ChestInfoFrame : UIBasePanel
 			childNodeTweenPos.from = new Vector3(0.0f,-150.0f,0.0f);
 			// Items are spaced 134 units apart from x = -201, five per row; each further row drops
 			// y by 175 and x restarts, e.g. i = 5 lands at (-201, -175).
-			childNodeTweenPos.to = new Vector3(StartPointX+temp*(i%5),StartPointY + Nexty * (i/5),0.0f);
+			childNodeTweenPos.to = new Vector3(StartPointX+spacingX*(i%5),StartPointY + Nexty * (i/5),0.0f);
 			childNodeTweenPos.duration = 0.2f;
 			// Each item starts 0.4 s after the previous one, so N items take about 0.4 * (N - 1) +
 			// 0.2 s to appear.
@@ -190,14 +190,14 @@ class ChestInfoFrame : UIBasePanel
         Script.m_Button_Close.SetActive(true);
 	}
 
-	private void CreatModel( UnityEngine.Object obj )
+	private void CreatModel( UnityEngine.Object modelRes )
 	{
 		Transform posTrans = Script.m_BoxPos.transform;
 		if( posTrans == null )return;
-		if(null == obj)return ;
+		if(null == modelRes)return ;
 		
 		// The model is loaded once and kept in m_model, so later shows skip the costly load.
-		m_model = GameObject.Instantiate(obj, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+		m_model = GameObject.Instantiate(modelRes, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
 		m_model.transform.parent = posTrans;
 		m_model.transform.localScale = new Vector3(196.0f,196.0f,196.0f);
 		m_model.transform.localRotation = Quaternion.Euler(15.0f,-130.0f,20.0f);

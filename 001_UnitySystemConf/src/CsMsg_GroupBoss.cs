@@ -59,8 +59,8 @@ public class CCSMsgResFeedGroupBoss : Wrapper
         m_ucLevel = pack.GetByte();
         m_uiExp = pack.GetUInt();
         // A ushort count here, unlike the byte counts used in the crusade and territory messages.
-        ushort num = pack.GetUShort();
-        for (int itor = 0; itor < num; itor++)
+        ushort newsCount = pack.GetUShort();
+        for (int itor = 0; itor < newsCount; itor++)
         {
             GroupBossNews news = new GroupBossNews();
             news.UnSerialize(pack);
@@ -131,8 +131,8 @@ public class CCSMsgResGroupSkillInfo : Wrapper
     public override void UnSerialize(Packet pack)
     {
         // A ushort count allows up to 65535 skill entries.
-        ushort num = pack.GetUShort();
-        for (int itor = 0; itor < num; itor++)
+        ushort skillCount = pack.GetUShort();
+        for (int itor = 0; itor < skillCount; itor++)
         {
             GroupSkillInfo skill = new GroupSkillInfo();
             skill.UnSerialize(pack);
@@ -235,8 +235,8 @@ class CCSMsgResponseGetGroupRank : Wrapper
     {
         m_ucType = pack.GetByte();
         m_uiSelfVal = pack.GetUInt();
-        ushort num = pack.GetUShort();
-        for (int itor = 0; itor < num; itor++)
+        ushort groupCount = pack.GetUShort();
+        for (int itor = 0; itor < groupCount; itor++)
         {
             GroupSimpleInfo group = new GroupSimpleInfo();
             // Rank entries use UnSerializeRank, a different layout from any other GroupSimpleInfo

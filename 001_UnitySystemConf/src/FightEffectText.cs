@@ -169,15 +169,15 @@ class FightEffectText : UIBasePanel
 
         // Each copy is parented under the UI root rather than the panel, so it outlives the
         // panel's deactivation.
-        GameObject temp = NGUITools.AddChild(Mgr.UI.Root.gameObject, FrameObj);
-        if (null == temp)
+        GameObject textObj = NGUITools.AddChild(Mgr.UI.Root.gameObject, FrameObj);
+        if (null == textObj)
         {
             return null;
         }
-        UIFightEffectTextLogic ctext = temp.GetComponent<UIFightEffectTextLogic>();
+        UIFightEffectTextLogic ctext = textObj.GetComponent<UIFightEffectTextLogic>();
         if (null == ctext)
         {
-            ctext = temp.AddComponent<UIFightEffectTextLogic>();
+            ctext = textObj.AddComponent<UIFightEffectTextLogic>();
         }
         return ctext;
     }
@@ -193,16 +193,16 @@ class FightEffectText : UIBasePanel
     /// The panel is activated briefly so FrameObj exists while the copies are cloned. Failed clones
     /// are skipped, so the pool may hold fewer than num entries.
     /// </summary>
-    public void preInstance(ushort num)
+    public void preInstance(ushort poolSize)
     {
-        if (num < 1)
+        if (poolSize < 1)
         {
             return;
         }
         Mgr.UI.Active(FrameID.FRAME_FIGHTEFFECTTEXT, null, true);
-        this.m_aryTextPool = new UIFightEffectTextLogic[num];
+        this.m_aryTextPool = new UIFightEffectTextLogic[poolSize];
         this.m_usPoolSize = 0;
-        for (ushort i = 0; i < num; i++)
+        for (ushort i = 0; i < poolSize; i++)
         {
             UIFightEffectTextLogic text = newFightEffectText();
             if (null == text)

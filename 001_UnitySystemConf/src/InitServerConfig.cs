@@ -182,8 +182,8 @@ public class InitServerConfig : MonoBehaviour
                 if (bUpdateGameConfig == true)
                 {
                     CSystemTip.Instance.ResetView();
-                    string str = DataHelper.LanguageFormat("ReStartGame", "");
-                    SystemTipData data_1 = SystemTipData.ParseData(eSystemTipType.SimpleTxt_Confirm, str, OnRestartApp);
+                    string restartTip = DataHelper.LanguageFormat("ReStartGame", "");
+                    SystemTipData data_1 = SystemTipData.ParseData(eSystemTipType.SimpleTxt_Confirm, restartTip, OnRestartApp);
                     data_1.strCmd = DataHelper.LanguageFormat("RestartGame", "");
                     Mgr.UI.Active(FrameID.FRAME_SYSTEMTIP, data_1, true, eUIPrioType.Prio_Default);
                     GotoState(eFileSystemState.File_OK);

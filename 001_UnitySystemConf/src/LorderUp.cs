@@ -76,14 +76,14 @@ public class LorderUp
     /// <summary>
     /// Load callback: a null object means loading failed and nothing is shown.
     /// </summary>
-    void PlayEffStart1(UnityEngine.Object obj)
+    void PlayEffStart1(UnityEngine.Object effectRes)
     {
-        if (null == obj)
+        if (null == effectRes)
         {
             ILog.Debug("Load Model " + strEffect + " failed!");
             return;
         }
-        EffectObj = UnityEngine.Object.Instantiate(obj, m_PlayerLoderUpInfo.m_Sprite_TitlePicNext.transform.position, Quaternion.identity) as GameObject;
+        EffectObj = UnityEngine.Object.Instantiate(effectRes, m_PlayerLoderUpInfo.m_Sprite_TitlePicNext.transform.position, Quaternion.identity) as GameObject;
         // Render order is set before parenting so the effect draws in front of the title sprite it
         // follows.
         ChangeRenderQueue.SetGoBeforeTarget(EffectObj, m_PlayerLoderUpInfo.m_Sprite_TitlePicNext);
@@ -92,9 +92,9 @@ public class LorderUp
     public void Show()
     {
         // Uses the command level, not the player level, to find the title row.
-        CData_Lords_Element temp1 = CData_Lords.GetInstance().GetValue_ByLordLv(UnitySystemConf.SystemData.m_ucCommandLv);
-        m_PlayerLoderUpInfo.m_Label_titleNext.text = temp1.m_LordName;
-        m_PlayerLoderUpInfo.m_Sprite_TitlePicNext.spriteName = temp1.m_LordNamePic;
+        CData_Lords_Element lordData = CData_Lords.GetInstance().GetValue_ByLordLv(UnitySystemConf.SystemData.m_ucCommandLv);
+        m_PlayerLoderUpInfo.m_Label_titleNext.text = lordData.m_LordName;
+        m_PlayerLoderUpInfo.m_Sprite_TitlePicNext.spriteName = lordData.m_LordNamePic;
         
         ShowAttlist();
 
@@ -121,29 +121,29 @@ public class LorderUp
     {
         ShowEffect();
 
-        CData_Lords_Element temp1 = CData_Lords.GetInstance().GetValue_ByLordLv(UnitySystemConf.SystemData.m_ucCommandLv);
+        CData_Lords_Element lordData = CData_Lords.GetInstance().GetValue_ByLordLv(UnitySystemConf.SystemData.m_ucCommandLv);
         // Without a row for this level the labels keep whatever they showed before.
-        if (temp1 == null)
+        if (lordData == null)
         {
             return ; 
         }
-		int num1= temp1.m_EnumAttr.Length;
+		int attrCount= lordData.m_EnumAttr.Length;
 		
-		int num = 0;//，记录显示几条属性加成	   
-        for (int i = 0; i < num1; i++)
+		int shownAttrCount = 0;//，记录显示几条属性加成	   
+        for (int i = 0; i < attrCount; i++)
         {
-            if (temp1.GetEnumAttr(i)!=0)
+            if (lordData.GetEnumAttr(i)!=0)
             {
-                num++;
+                shownAttrCount++;
 
                 // Substring(3) drops a three-character prefix of the enum name to get the key for
                 // the attribute name table; names shorter than three characters would throw.
                 string strAttName = ((CData_Lords_Element.emAttr)i).ToString().Substring(3);//找出属性枚举名称            
                 string strAttText = DataHelper.GetValue_ByIndex_AttributeName(strAttName).m_Name;//通过枚举名称找出属性文本内容
 
-                string strValue = "+"+temp1.GetEnumAttr(i).ToString();
+                string strValue = "+"+lordData.GetEnumAttr(i).ToString();
 
-                switch (num)
+                switch (shownAttrCount)
                 {
                     case 1:
                          m_PlayerLoderUpInfo.m_Label_AttText0.text =strAttText;
@@ -167,15 +167,15 @@ public class LorderUp
            
         }
         // Slots past the count are hidden so values left from an earlier title never show.
-        m_PlayerLoderUpInfo.m_Label_AttText0.gameObject.SetActive(num >= 1);
-        m_PlayerLoderUpInfo.m_Label_AttText1.gameObject.SetActive(num >= 2);
-        m_PlayerLoderUpInfo.m_Label_AttText2.gameObject.SetActive(num >= 3);
-        m_PlayerLoderUpInfo.m_Label_AttText3.gameObject.SetActive(num >= 4);
+        m_PlayerLoderUpInfo.m_Label_AttText0.gameObject.SetActive(shownAttrCount >= 1);
+        m_PlayerLoderUpInfo.m_Label_AttText1.gameObject.SetActive(shownAttrCount >= 2);
+        m_PlayerLoderUpInfo.m_Label_AttText2.gameObject.SetActive(shownAttrCount >= 3);
+        m_PlayerLoderUpInfo.m_Label_AttText3.gameObject.SetActive(shownAttrCount >= 4);
 
-        m_PlayerLoderUpInfo.m_Label_NextValue0.gameObject.SetActive(num >= 1);
-        m_PlayerLoderUpInfo.m_Label_NextValue1.gameObject.SetActive(num >= 2);
-        m_PlayerLoderUpInfo.m_Label_NextValue2.gameObject.SetActive(num >= 3);
-        m_PlayerLoderUpInfo.m_Label_NextValue3.gameObject.SetActive(num >= 4);
+        m_PlayerLoderUpInfo.m_Label_NextValue0.gameObject.SetActive(shownAttrCount >= 1);
+        m_PlayerLoderUpInfo.m_Label_NextValue1.gameObject.SetActive(shownAttrCount >= 2);
+        m_PlayerLoderUpInfo.m_Label_NextValue2.gameObject.SetActive(shownAttrCount >= 3);
+        m_PlayerLoderUpInfo.m_Label_NextValue3.gameObject.SetActive(shownAttrCount >= 4);
     }
     /// <summary>
     /// Must be called each frame from outside; the confirm button ignores clicks for the first 2

@@ -49,31 +49,31 @@ public class MonsterHpBar
     }
 
     //预生成num个Hpbar控件
-    public void preInstance(ushort num)
+    public void preInstance(ushort poolSize)
     {
         // Count covers only bars that were created successfully, so failed loads leave trailing
         // null slots that are never taken.
         m_usPooSize = 0;
-        m_aryPool = new HpBarShow[num];
-        for (ushort i = 0; i < num; ++i)
+        m_aryPool = new HpBarShow[poolSize];
+        for (ushort i = 0; i < poolSize; ++i)
         {
-            HpBarShow obj = newHPBar();
-            if (null != obj)
+            HpBarShow hpBar = newHPBar();
+            if (null != hpBar)
             {
-                obj.gameObject.SetActive(false);
-                m_aryPool[m_usPooSize++] = obj;
+                hpBar.gameObject.SetActive(false);
+                m_aryPool[m_usPooSize++] = hpBar;
             }
         }
     }
 
     private HpBarShow newHPBar()
     {
-        GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HPBar, Mgr.UI.Root.gameObject);
-        if (null == obj)
+        GameObject hpBarObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HPBar, Mgr.UI.Root.gameObject);
+        if (null == hpBarObj)
         {
             return null;
         }
-        HpBarShow scrip = obj.AddComponent<HpBarShow>();
+        HpBarShow scrip = hpBarObj.AddComponent<HpBarShow>();
         return scrip;
     }
 
@@ -177,11 +177,11 @@ public class MonsterHpBar
         }
         m_aryPool = null;
         m_usPooSize = 0;
-        foreach (var obj in m_allHPbar)
+        foreach (var hpBarPair in m_allHPbar)
         {
-            if (null != obj.Value)
+            if (null != hpBarPair.Value)
             {
-                GameObject.DestroyImmediate(obj.Value.gameObject);
+                GameObject.DestroyImmediate(hpBarPair.Value.gameObject);
             }
         }
         m_allHPbar.Clear();
@@ -206,28 +206,28 @@ public class MonsterHpBar
             // Bars are hidden by moving them to y = 10000 rather than deactivating them, so the
             // objects stay active.
             pos = new Vector3(0.0f, 10000.0f, 0.0f);   // w3 的hp是使用的ngui ，为了避免重写的UI的显示隐藏，哪里访问碰撞盒等问题，所以先不动调了。
-            foreach (var obj in m_allHPbar)
+            foreach (var hpBarPair in m_allHPbar)
             {
                 // Only bars not already parked are recorded, so the show branch restores just the
                 // ones this call hid.
-                if (obj.Value.m_UIInfo != null && obj.Value.transform.localPosition != pos)
+                if (hpBarPair.Value.m_UIInfo != null && hpBarPair.Value.transform.localPosition != pos)
                 {
-                    obj.Value.transform.localPosition = pos;
-                    obj.Value.m_beRefresh = false;
-                    _curShowHpPool.Add(obj.Value);
+                    hpBarPair.Value.transform.localPosition = pos;
+                    hpBarPair.Value.m_beRefresh = false;
+                    _curShowHpPool.Add(hpBarPair.Value);
                 }
             }
         }
         else
         {
-            foreach (var obj in _curShowHpPool)
+            foreach (var hpBarPair in _curShowHpPool)
             {
                 // Restored bars go to the local origin under their unit, whatever position they
                 // had before.
-                if (obj != null && obj.transform.localPosition != pos)
+                if (hpBarPair != null && hpBarPair.transform.localPosition != pos)
                 {
-                    obj.m_beRefresh = true;
-                    obj.transform.localPosition = pos;
+                    hpBarPair.m_beRefresh = true;
+                    hpBarPair.transform.localPosition = pos;
                 }
             }
         }

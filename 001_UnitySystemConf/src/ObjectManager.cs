@@ -17,15 +17,15 @@ public class ObjectManager
             return null;
         }
 
-        GameObject obj = (GameObject)MonoBehaviour.Instantiate(
+        GameObject cameraObj = (GameObject)MonoBehaviour.Instantiate(
             (GameObject)Resources.Load("developement/SkillCamera"),
             playerCamera.transform.position,
             playerCamera.transform.rotation);
 
         // Tracked so that OnDeleteCamera can destroy every skill camera.
-        m_SkillCamera.Add(obj); // 添加到摄像机集合中
+        m_SkillCamera.Add(cameraObj); // 添加到摄像机集合中
 
-        return obj;
+        return cameraObj;
     }
 
     // 删除所有技能镜头摄像机

@@ -63,8 +63,8 @@ public class PackHelper
 			db.m_vecTreasure.Add(pack.GetByte());
 		}
 
-		byte num = pack.GetByte();
-		for (int i = 0; i < num; i++)
+		byte gunSkillCount = pack.GetByte();
+		for (int i = 0; i < gunSkillCount; i++)
 		{
 			db.m_vecGunSkill.Add(pack.GetUInt());
 		}

@@ -8,7 +8,7 @@ public partial class PlayerTeamAIWrap
 
 	public static void Register(IntPtr L)
 	{
-		LuaMethod[] array = new LuaMethod[]
+		LuaMethod[] methods = new LuaMethod[]
 		{
 			new LuaMethod("getEnemyList", getEnemyList),
 			new LuaMethod("getTeamateList", getTeamateList),
@@ -26,7 +26,7 @@ public partial class PlayerTeamAIWrap
 
 		// Registers the PlayerTeamAI table with BaseUnitAI as its base, so scripts can also reach
 		// members registered for BaseUnitAI through this table.
-		LuaScriptMgr.RegisterLib(L, "PlayerTeamAI", typeof(PlayerTeamAI), array, fields, typeof(BaseUnitAI));
+		LuaScriptMgr.RegisterLib(L, "PlayerTeamAI", typeof(PlayerTeamAI), methods, fields, typeof(BaseUnitAI));
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
@@ -48,8 +48,8 @@ public partial class PlayerTeamAIWrap
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	private static int get_aitype(IntPtr L)
 	{
-		object obj = LuaScriptMgr.GetLuaObject(L, 1);
-		PlayerTeamAI playerTeamAI = (PlayerTeamAI)obj;
+		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
+		PlayerTeamAI playerTeamAI = (PlayerTeamAI)luaObject;
 		if (playerTeamAI == null)
 		{
 			LuaTypes luaTypes = LuaDLL.lua_type(L, 1);
@@ -69,8 +69,8 @@ public partial class PlayerTeamAIWrap
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	private static int set_aitype(IntPtr L)
 	{
-		object obj = LuaScriptMgr.GetLuaObject(L, 1);
-		PlayerTeamAI playerTeamAI = (PlayerTeamAI)obj;
+		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
+		PlayerTeamAI playerTeamAI = (PlayerTeamAI)luaObject;
 		// A null here means slot 1 was not a wrapped PlayerTeamAI; the message depends on whether
 		// the script indexed a plain table or a nil value.
 		if (playerTeamAI == null)
@@ -96,8 +96,8 @@ public partial class PlayerTeamAIWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		PlayerTeamAI playerTeamAI = (PlayerTeamAI)LuaScriptMgr.GetUnityObjectSelf(L, 1, "PlayerTeamAI");
-		List<BaseUnitAI> o = playerTeamAI.getEnemyList();
-		LuaScriptMgr.PushObject(L, o);
+		List<BaseUnitAI> enemyList = playerTeamAI.getEnemyList();
+		LuaScriptMgr.PushObject(L, enemyList);
 		return 1;
 	}
 
@@ -106,8 +106,8 @@ public partial class PlayerTeamAIWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		PlayerTeamAI playerTeamAI = (PlayerTeamAI)LuaScriptMgr.GetUnityObjectSelf(L, 1, "PlayerTeamAI");
-		List<BaseUnitAI> o = playerTeamAI.getTeamateList();
-		LuaScriptMgr.PushObject(L, o);
+		List<BaseUnitAI> teamateList = playerTeamAI.getTeamateList();
+		LuaScriptMgr.PushObject(L, teamateList);
 		return 1;
 	}
 
@@ -138,12 +138,12 @@ public partial class PlayerTeamAIWrap
 	private static int Lua_Eq(IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		UnityEngine.Object obj = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
-		UnityEngine.Object obj2 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
+		UnityEngine.Object left = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
+		UnityEngine.Object right = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
 		// Compares with the UnityEngine.Object operator, so two references to destroyed objects,
 		// or a destroyed object and nil, count as equal.
-		bool b = obj == obj2;
-		LuaScriptMgr.Push(L, b);
+		bool isEqual = left == right;
+		LuaScriptMgr.Push(L, isEqual);
 		return 1;
 	}
 }

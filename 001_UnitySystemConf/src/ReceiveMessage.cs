@@ -132,10 +132,10 @@ public class ReceiveMessage
         else
         {
             // At most ten messages are processed per call, spreading a burst over several frames.
-            int num = 10;
+            int maxMsgsPerCall = 10;
 			GameAllEx gameAll = GameAllEx.Instance;
 			CTools mTools = CTools.Instance();
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < maxMsgsPerCall; i++)
             {
                 ReturnMsg msg = null;
                 // Pop is under the same lock as the producer side so the network thread cannot

@@ -75,19 +75,19 @@ internal class ShopSell : UIBasePanel
 			}
 		}
 		this.ItemObjdic.Clear();
-		int num = 0;
-		int num2 = 0;
+		int sellGoldTotal = 0;
+		int iconIndex = 0;
 		using (Dictionary<int, int>.KeyCollection.Enumerator enumerator2 = Itemsdic.Keys.GetEnumerator())
 		{
 			while (enumerator2.MoveNext())
 			{
 				int current2 = enumerator2.Current;
-				GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, this.m_ShopSellsInfo.m_ItemIcon_List.gameObject);
-				gameObject.SetActive(true);
-				gameObject.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-				UIEquipPro uIEquipPro = gameObject.AddComponent<UIEquipPro>();
+				GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, this.m_ShopSellsInfo.m_ItemIcon_List.gameObject);
+				itemIcon.SetActive(true);
+				itemIcon.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+				UIEquipPro uIEquipPro = itemIcon.AddComponent<UIEquipPro>();
 				// The button is removed so presses go only to IconPress.
-				UnityEngine.Object.Destroy(gameObject.GetComponent<UIButton>());
+				UnityEngine.Object.Destroy(itemIcon.GetComponent<UIButton>());
 				uIEquipPro.SetItemPro(current2);
 				uIEquipPro.ShowNum(Itemsdic[current2], true);
 				CData_Item_Element value_ByItemID = CData_Item.GetInstance().GetValue_ByItemID(current2);
@@ -97,11 +97,11 @@ internal class ShopSell : UIBasePanel
 					uIEquipPro.itemName.gameObject.SetActive(true);
 				}
 				// Total is the sum of count times SellGold, e.g. 3 × 20 + 1 × 50 = 110.
-				num += Itemsdic[current2] * CData_Item.GetInstance().GetValue_ByItemID(current2).m_SellGold;
+				sellGoldTotal += Itemsdic[current2] * CData_Item.GetInstance().GetValue_ByItemID(current2).m_SellGold;
 				// Keys run 0..n-1 without gaps, which the layout loop below relies on.
-				this.ItemObjdic.Add(num2, gameObject);
-				UIEventListener.Get(gameObject).onPress = new UIEventListener.BoolDelegate(this.IconPress);
-				num2++;
+				this.ItemObjdic.Add(iconIndex, itemIcon);
+				UIEventListener.Get(itemIcon).onPress = new UIEventListener.BoolDelegate(this.IconPress);
+				iconIndex++;
 			}
 		}
 		for (int i = 0; i < this.ItemObjdic.Count; i++)
@@ -109,7 +109,7 @@ internal class ShopSell : UIBasePanel
 			// Five icons per row, 100 apart, rows 70 apart, e.g. index 6 sits at (117, -86).
 			this.ItemObjdic[i].transform.localPosition = new Vector3((float)(17 + 100 * (i % 5)), (float)(-16 - i / 5 * 70), 0f);
 		}
-		this.m_ShopSellsInfo.m_Labell_SellGolds.text = num.ToString();
+		this.m_ShopSellsInfo.m_Labell_SellGolds.text = sellGoldTotal.ToString();
 		// Close plays the back sound itself when clicked, so the default click sound is turned
 		// off.
 		UIEventListener.Get(this.m_ShopSellsInfo.m_Button_BuyClose).bPlayBtnMusic = false;
@@ -144,15 +144,15 @@ internal class ShopSell : UIBasePanel
 	private void Sell(GameObject go)
 	{
 		C2SMsgSellSomeItem cS = new C2SMsgSellSomeItem();
-		int num = 0;
+		int itemIndex = 0;
 		using (Dictionary<int, int>.KeyCollection.Enumerator enumerator = this.mItemdic.Keys.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
 			{
 				int current = enumerator.Current;
 				// Only item ids are sent; the counts in mItemdic are not part of the request.
-				cS.m_uiItems[num] = (uint)current;
-				num++;
+				cS.m_uiItems[itemIndex] = (uint)current;
+				itemIndex++;
 			}
 		}
 		AppInvoker.CallServer(1136, new object[]

@@ -119,11 +119,11 @@ class CChatMiniNew : UIBasePanel
 
     public void RefreshRedFriends()
     {
-        bool flag = CRedPointSystem.BeRedByFriends();
+        bool hasRedFriends = CRedPointSystem.BeRedByFriends();
         GameObject go = m_UIInfo.m_Sprite_Friend.gameObject;
-        if ( go.activeSelf != flag)
+        if ( go.activeSelf != hasRedFriends)
         {
-            go.SetActive(flag);
+            go.SetActive(hasRedFriends);
         }
     }
 
