@@ -31,7 +31,7 @@ class CBusAcDayRecharge : UIBasePanel
 
         Dictionary<int, int> dicItems = new Dictionary<int, int>();
         dicItems = Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).GetItemInfosByDay((int)CBusAct.BusActWellType.BAW_recharge, 1);
-        int num = 0;
+        int iconIndex = 0;
         foreach (KeyValuePair<int,int> item in dicItems)
         {
             if (item.Key != 0)
@@ -40,7 +40,7 @@ class CBusAcDayRecharge : UIBasePanel
                 goIcon.transform.parent = m_UIInfo.m_GetItem_Pos.transform;
                 float scale = 0.9f;
                 goIcon.transform.localScale = new Vector3(scale, scale, scale);
-                goIcon.transform.localPosition = new Vector3(goIcon.transform.position.x + 100 * num, goIcon.transform.position.y, 0);
+                goIcon.transform.localPosition = new Vector3(goIcon.transform.position.x + 100 * iconIndex, goIcon.transform.position.y, 0);
                 goIcon.SetActive(true);
                 var equip = goIcon.AddComponent<UIEquipPro>();
                 equip.SetItemPro(item.Key);
@@ -52,7 +52,7 @@ class CBusAcDayRecharge : UIBasePanel
                 UIEventListener.Get(goIcon).onPress = IconPress;
                 goIcon.transform.FindChild("qualityeffect").gameObject.SetActive(true);
 
-                num = num + 1;
+                iconIndex = iconIndex + 1;
             }
         }
     }
@@ -221,7 +221,7 @@ class CBusAchievement : UIBasePanel   //成就，等级成就
     {
         int type = (int)AchieveType.Achieve_Level;
         AchievementFrame.ClientSetAchieveData(type); //升级类型需调用此函数同步客户端与服务端的索引 
-        UnitySystemConf.SystemData.AchievesInfo temp = UnitySystemConf.SystemData.achievesInfo[type - 1];
+        UnitySystemConf.SystemData.AchievesInfo achieveInfo = UnitySystemConf.SystemData.achievesInfo[type - 1];
         Dictionary<int, CData_Achievement_Element> ele_type = CData_Achievement.GetInstance().GetValue_ByType(type);
         
         if (nSlkID > ele_type.Count)
@@ -240,10 +240,10 @@ class CBusAchievement : UIBasePanel   //成就，等级成就
         CData_Achievement_Element eleAchieve = ele_type[nSlkID + 1];
         int allAchieveLevels = ele_type.Count;                       //成就的行数
         //客户端设置下一个成就状态为0发送者领取成就奖励后
-        if (temp.ucIsReceive == 1 && temp.ucIndex + 1 < allAchieveLevels)            //已经领取了在没有完成所有
+        if (achieveInfo.ucIsReceive == 1 && achieveInfo.ucIndex + 1 < allAchieveLevels)            //已经领取了在没有完成所有
         {
-            temp.ucIsReceive = 0;
-            temp.ucIndex += 1;
+            achieveInfo.ucIsReceive = 0;
+            achieveInfo.ucIndex += 1;
             UnitySystemConf.SystemData.achievesInfo[type - 1].ucIsReceive = 0;
             UnitySystemConf.SystemData.achievesInfo[type - 1].ucIndex += 1;
         }   
@@ -253,27 +253,27 @@ class CBusAchievement : UIBasePanel   //成就，等级成就
         m_uiActInfo.m_GameObject_CommonInfo.SetActive(false);
         m_uiActInfo.m_GameObject_AchievementInfo.SetActive(true);
         m_uiActInfo.m_Label_AchievementTarget.text = eleAchieve.m_Value.ToString();             //成就描述达到几级
-        int num = (int)(UnitySystemConf.SystemData.m_uiTotalCashAdd);                           //达到的值：升级或者充值的钱数
+        int reachedValue = (int)(UnitySystemConf.SystemData.m_uiTotalCashAdd);                           //达到的值：升级或者充值的钱数
         int Tvalue = eleAchieve.m_Value;
 
-        if (num > Tvalue)
+        if (reachedValue > Tvalue)
         {
-            num = Tvalue;
+            reachedValue = Tvalue;
         }
 
-        m_uiActInfo.m_Label_AchievementProgress.text = num.ToString() + " / " + Tvalue.ToString();              //成就提示  当前级别 / 成就目前达到的级别
-        m_uiActInfo.m_AchievementBar.value = num / (Tvalue+0.00f);                                                   //成就进度条
+        m_uiActInfo.m_Label_AchievementProgress.text = reachedValue.ToString() + " / " + Tvalue.ToString();              //成就提示  当前级别 / 成就目前达到的级别
+        m_uiActInfo.m_AchievementBar.value = reachedValue / (Tvalue+0.00f);                                                   //成就进度条
 
-        bool bGetAchieve = (temp.ucIndex == nSlkID && num >= Tvalue);                           //领取成就
-        bool bNextAchieve = (temp.ucIndex != nSlkID && num >= Tvalue);                          //达成成就但不是下一个，
-        bool bIsGetOver = nSlkID < temp.ucIndex;                                                //已经领取过
+        bool bGetAchieve = (achieveInfo.ucIndex == nSlkID && reachedValue >= Tvalue);                           //领取成就
+        bool bNextAchieve = (achieveInfo.ucIndex != nSlkID && reachedValue >= Tvalue);                          //达成成就但不是下一个，
+        bool bIsGetOver = nSlkID < achieveInfo.ucIndex;                                                //已经领取过
         m_uiActInfo.m_Button_get.SetActive(bGetAchieve);
         m_uiActInfo.m_Button_got.SetActive(bIsGetOver);
         m_uiActInfo.m_Button_noget.SetActive(bNextAchieve && !bIsGetOver);                    //达成条件但不是下一个成就没有领取则显示领取未达成条件
         m_uiActInfo.m_Button_charge.SetActive(!bIsGetOver && !bGetAchieve && !bNextAchieve);  //没有条件的时候
         m_uiActInfo.m_AchievementBar.gameObject.SetActive(!bIsGetOver);
 
-        if (temp.ucIsReceive == 1 && temp.ucIndex + 1 >= allAchieveLevels)           //最后一个已经领取了
+        if (achieveInfo.ucIsReceive == 1 && achieveInfo.ucIndex + 1 >= allAchieveLevels)           //最后一个已经领取了
         {
             m_uiActInfo.m_Button_get.SetActive(false);
             m_uiActInfo.m_Button_got.SetActive(true);
@@ -299,7 +299,7 @@ class CBusAchievement : UIBasePanel   //成就，等级成就
         {
             dicItems.Add(eleAchieve.m_RewardItem4, eleAchieve.m_RewardItemNum4);
         }
-        int num1 = 0;
+        int iconIndex = 0;
         foreach (KeyValuePair<int, int> item in dicItems)
         {
             if (item.Key != 0)
@@ -308,7 +308,7 @@ class CBusAchievement : UIBasePanel   //成就，等级成就
                 goIcon.transform.parent = m_uiActInfo.m_Reward.transform;
                 float scale = 0.9f;
                 goIcon.transform.localScale = new Vector3(scale, scale, scale);
-                goIcon.transform.localPosition = new Vector3(goIcon.transform.position.x + 100 * num1, goIcon.transform.position.y, 0);
+                goIcon.transform.localPosition = new Vector3(goIcon.transform.position.x + 100 * iconIndex, goIcon.transform.position.y, 0);
                 goIcon.SetActive(true);
                 var equip = goIcon.AddComponent<UIEquipPro>();
                 equip.SetItemPro(item.Key);
@@ -316,7 +316,7 @@ class CBusAchievement : UIBasePanel   //成就，等级成就
                 UIEventListener.Get(goIcon).onPress = IconPress;
                 UILabel label_EquipName = goIcon.transform.FindChild("m_name").GetComponent<UILabel>();
                 label_EquipName.text = CData_Item.GetInstance().GetValue_ByItemID(item.Key).m_ItemName;
-                num1 = num1 + 1;
+                iconIndex = iconIndex + 1;
             }
         }
     }

@@ -60,64 +60,64 @@ public class CData_Box : CData_VirBase {
             if (!tableArray[i][0].Equals("\n")) {
                 CData_Box_Element cData_Box_Element = new CData_Box_Element();
                 cData_Box_Element.SetError(false);
-                int num = 0;
+                int col = 0;
                 try {
-                    string s = tableArray[1][num];
-                    string text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    string header1 = tableArray[1][col];
+                    string header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    string text2 = tableArray[i][num];
-                    text2 = text2.Replace("\n", string.Empty);
-                    cData_Box_Element.m_ID = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    string cell = tableArray[i][col];
+                    cell = cell.Replace("\n", string.Empty);
+                    cData_Box_Element.m_ID = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_Box_Element.m_ShowItem = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_Box_Element.m_ShowItem = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_Box_Element.m_LucyItem = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
+                    cell = tableArray[i][col];
+                    cData_Box_Element.m_LucyItem = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
                     // A repeated box ID stops reading the remaining rows.
                     if (!this._addItem(cData_Box_Element.m_ID, cData_Box_Element)) {
                         return;
                     }
                 }
                 catch (FormatException ex) {
-                    string text3 = tableArray[i][num];
-                    string text2 = tableArray[1][num];
-                    string text = tableArray[2][num];
-                    string text4 = string.Concat(new object[] {
+                    string cell = tableArray[i][col];
+                    string header1 = tableArray[1][col];
+                    string header2 = tableArray[2][col];
+                    string errorText = string.Concat(new object[] {
                         "error:table[Box]row[",
-                        text2,
+                        header1,
                         "] line[",
                         i,
                         "] data[",
-                        text3,
+                        cell,
                         "] change[",
-                        text,
+                        header2,
                         "]error!"
                     });
-                    UnityEngine.Debug.LogError(text4);
-                    text4 = ex.Message;
+                    UnityEngine.Debug.LogError(errorText);
+                    errorText = ex.Message;
                     return;
                 }
                 if (this.m_Data.Count == 0) {

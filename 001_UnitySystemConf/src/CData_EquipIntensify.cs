@@ -1140,7 +1140,7 @@ public class CData_EquipIntensify : CData_VirBase
                 szTableRow          = chars[2][j];
                 szChange        = "error:table[EquipIntensify]" + "row[" + szTableCol + "]" + " line[" + i  + "] " + "data[" + szDataError + "] change[" + szTableRow + "]" + "error!";
                 Debug.LogError( szChange );
-                string text  = e.Message;
+                string exceptionMessage  = e.Message;
                 continue;	
             }
             catch (System.IndexOutOfRangeException)
@@ -1158,8 +1158,8 @@ public class CData_EquipIntensify : CData_VirBase
             // is thrown.
             if(m_Data.Count == 0)
             {
-                string text = "error:table[EquipIntensify size =0 error!";
-                Debug.LogError( text );
+                string errorText = "error:table[EquipIntensify size =0 error!";
+                Debug.LogError( errorText );
                 return;
             }        
     }
@@ -1177,9 +1177,9 @@ public class CData_EquipIntensify : CData_VirBase
 			// is already stored unchanged.
 			if( data.ContainsKey(_key) )	
 			{            
-				string text ;
-				text = "error:table[EquipIntensify]" + "Type[" + Type + "]" + "IntenLv[" + IntenLv + "] repeat error!";
-				Debug.LogError( text );
+				string errorText ;
+				errorText = "error:table[EquipIntensify]" + "Type[" + Type + "]" + "IntenLv[" + IntenLv + "] repeat error!";
+				Debug.LogError( errorText );
 				return false;
 			}
 		}

@@ -104,128 +104,128 @@ public class CData_ShopActiveItem : CData_VirBase
 			{
 				CData_ShopActiveItem_Element cData_ShopActiveItem_Element = new CData_ShopActiveItem_Element();
 				cData_ShopActiveItem_Element.SetError(false);
-				int num = 0;
+				int col = 0;
 				try
 				{
-					string text = tableArray[1][num];
-					string strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					string header1 = tableArray[1][col];
+					string header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
-					string text2 = tableArray[i][num];
+					string cell = tableArray[i][col];
 					// Only the first cell has its trailing newline removed.
-					text2 = text2.Replace("\n", "");
-					cData_ShopActiveItem_Element.m_ShopType = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = cell.Replace("\n", "");
+					cData_ShopActiveItem_Element.m_ShopType = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_ShopActiveItem_Element.m_Position = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_ShopActiveItem_Element.m_ItemID = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][col];
+					cData_ShopActiveItem_Element.m_Position = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_ShopActiveItem_Element.m_ItemNum = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_ShopActiveItem_Element.m_MoneyID = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][col];
+					cData_ShopActiveItem_Element.m_ItemID = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_ShopActiveItem_Element.m_MoneyNum = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_ShopActiveItem_Element.m_Discount = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][col];
+					cData_ShopActiveItem_Element.m_ItemNum = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_ShopActiveItem_Element.m_BuyLimite = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_ShopActiveItem_Element.m_BuyLimteAllServer = Convert.ToInt32(text2);
-					num++;
+					cell = tableArray[i][col];
+					cData_ShopActiveItem_Element.m_MoneyID = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
+					{
+						col++;
+					}
+					if (col > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][col];
+					cData_ShopActiveItem_Element.m_MoneyNum = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
+					{
+						col++;
+					}
+					if (col > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][col];
+					cData_ShopActiveItem_Element.m_Discount = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
+					{
+						col++;
+					}
+					if (col > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][col];
+					cData_ShopActiveItem_Element.m_BuyLimite = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
+					{
+						col++;
+					}
+					if (col > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][col];
+					cData_ShopActiveItem_Element.m_BuyLimteAllServer = Convert.ToInt32(cell);
+					col++;
 					// A repeated shop type and position aborts the rest of the table.
 					if (!this._addItem(cData_ShopActiveItem_Element.m_ShopType, cData_ShopActiveItem_Element.m_Position, cData_ShopActiveItem_Element))
 					{
@@ -235,30 +235,30 @@ public class CData_ShopActiveItem : CData_VirBase
 				catch (FormatException ex)
 				{
 					// Logs the header and data cells at the failing column with the row index.
-					string str = tableArray[i][num];
-					string str2 = tableArray[1][num];
-					string str3 = tableArray[2][num];
-					string str4 = string.Concat(new object[]
+					string cell = tableArray[i][col];
+					string header1 = tableArray[1][col];
+					string header2 = tableArray[2][col];
+					string errorText = string.Concat(new object[]
 					{
 						"error:table[ShopActiveItem]row[",
-						str2,
+						header1,
 						"] line[",
 						i,
 						"] data[",
-						str,
+						cell,
 						"] change[",
-						str3,
+						header2,
 						"]error!"
 					});
-					Debug.LogError(str4);
-					str4 = ex.Message;
+					Debug.LogError(errorText);
+					errorText = ex.Message;
 					return;
 				}
 				// Fires only if no row has been stored yet.
 				if (this.m_Data.Count == 0)
 				{
-					string str5 = "error:table[ShopActiveItem size =0 error!";
-					Debug.LogError(str5);
+					string errorText = "error:table[ShopActiveItem size =0 error!";
+					Debug.LogError(errorText);
 					return;
 				}
 			}
@@ -274,10 +274,10 @@ public class CData_ShopActiveItem : CData_VirBase
 		int key2 = Position;
 		if (this.m_Data.ContainsKey(key))
 		{
-			Dictionary<int, CData_ShopActiveItem_Element> dictionary = this.m_Data[key];
-			if (dictionary.ContainsKey(key2))
+			Dictionary<int, CData_ShopActiveItem_Element> positions = this.m_Data[key];
+			if (positions.ContainsKey(key2))
 			{
-				string str = string.Concat(new object[]
+				string errorText = string.Concat(new object[]
 				{
 					"error:table[ShopActiveItem]ShopType[",
 					ShopType,
@@ -285,7 +285,7 @@ public class CData_ShopActiveItem : CData_VirBase
 					Position,
 					"] repeat error!"
 				});
-				Debug.LogError(str);
+				Debug.LogError(errorText);
 				return false;
 			}
 		}
@@ -307,14 +307,14 @@ public class CData_ShopActiveItem : CData_VirBase
 	/// </summary>
 	public CData_ShopActiveItem_Element GetValue_ByShopTypeAndPosition(int ShopType, int Position)
 	{
-		int num = ShopType;
-		int num2 = Position;
-		if (this.m_Data.ContainsKey(num))
+		int shopTypeKey = ShopType;
+		int positionKey = Position;
+		if (this.m_Data.ContainsKey(shopTypeKey))
 		{
-			Dictionary<int, CData_ShopActiveItem_Element> dictionary = this.m_Data[num];
-			if (dictionary.ContainsKey(num2))
+			Dictionary<int, CData_ShopActiveItem_Element> positions = this.m_Data[shopTypeKey];
+			if (positions.ContainsKey(positionKey))
 			{
-				return dictionary[num2];
+				return positions[positionKey];
 			}
 		}
 		CData_ShopActiveItem_Element result = new CData_ShopActiveItem_Element();

@@ -112,12 +112,12 @@ class CUnionPvpReward : UIBasePanel
 
     private void InitRewardInfo()
     {
-        Dictionary<int, CData_UnionBattlePointReward_Element> dictionary = CData_UnionBattlePointReward.GetInstance().GetAll();
-        int num = 0;
+        Dictionary<int, CData_UnionBattlePointReward_Element> rewards = CData_UnionBattlePointReward.GetInstance().GetAll();
+        int rewardIndex = 0;
         uint uiTotalPoint = UnitySystemConf.SystemData.m_UnionPVPInfo.m_uiTotalPoint;
         // Row order follows the dictionary's enumeration order, and the row index num also selects
         // the claim bit, so that order must match the server's bit layout.
-        foreach (KeyValuePair<int, CData_UnionBattlePointReward_Element> item in dictionary)
+        foreach (KeyValuePair<int, CData_UnionBattlePointReward_Element> item in rewards)
         {
             int rewardID = item.Value.m_RewardID;
             if (m_rewardObj.ContainsKey(rewardID))
@@ -125,75 +125,75 @@ class CUnionPvpReward : UIBasePanel
                 UnityEngine.Object.Destroy(m_rewardObj[rewardID].gameObject);
                 m_rewardObj.Remove(rewardID);
             }
-            GameObject gameObject = UnityEngine.Object.Instantiate(m_UIInfo.m_RewardInfo) as GameObject;
-            gameObject.transform.parent = m_UIInfo.m_RewardInfo.transform.parent;
+            GameObject rewardInfoObj = UnityEngine.Object.Instantiate(m_UIInfo.m_RewardInfo) as GameObject;
+            rewardInfoObj.transform.parent = m_UIInfo.m_RewardInfo.transform.parent;
             // Two columns per row: even indexes at x -235, odd at x 235; each pair of rows drops
             // 85. Index 3 lands at (235, -85).
-            gameObject.transform.localPosition = new Vector3(470 * (num % 2) - 235, -85 * (num / 2), 0f);
-            gameObject.transform.localScale = Vector3.one;
-            gameObject.SetActive(true);
-            CUnionPvpRewardInfo component = gameObject.GetComponent<CUnionPvpRewardInfo>();
-            component.m_Label_InfoName.text = item.Value.m_NeedUnionBattlePoint.ToString();
+            rewardInfoObj.transform.localPosition = new Vector3(470 * (rewardIndex % 2) - 235, -85 * (rewardIndex / 2), 0f);
+            rewardInfoObj.transform.localScale = Vector3.one;
+            rewardInfoObj.SetActive(true);
+            CUnionPvpRewardInfo rewardInfo = rewardInfoObj.GetComponent<CUnionPvpRewardInfo>();
+            rewardInfo.m_Label_InfoName.text = item.Value.m_NeedUnionBattlePoint.ToString();
             // Claimed flags begin at bit 5: row 0 reads bit 5, row 3 reads bit 8.
-            bool bitFlag_UInt = CTools.Instance().GetBitFlag_UInt32(m_flagBit, num + 5);
+            bool bitFlag_UInt = CTools.Instance().GetBitFlag_UInt32(m_flagBit, rewardIndex + 5);
             // SetActive is only called when the state differs.
-            if (component.m_ButtonGet.activeSelf == bitFlag_UInt)
+            if (rewardInfo.m_ButtonGet.activeSelf == bitFlag_UInt)
             {
-                component.m_ButtonGet.SetActive(!bitFlag_UInt);
+                rewardInfo.m_ButtonGet.SetActive(!bitFlag_UInt);
             }
-            if (component.m_Sprite_Complete.gameObject.activeSelf != bitFlag_UInt)
+            if (rewardInfo.m_Sprite_Complete.gameObject.activeSelf != bitFlag_UInt)
             {
-                component.m_Sprite_Complete.gameObject.SetActive(bitFlag_UInt);
+                rewardInfo.m_Sprite_Complete.gameObject.SetActive(bitFlag_UInt);
             }
             if (!bitFlag_UInt)
             {
-                UIEventListener.Get(component.m_ButtonGet).onClick = OnBtnClick_GetReward;
+                UIEventListener.Get(rewardInfo.m_ButtonGet).onClick = OnBtnClick_GetReward;
             }
             // The claim button is enabled only once the total points reach the row's threshold;
             // the claimed flag is checked separately above.
-            component.m_ButtonGet.GetComponent<UIButton>().isEnabled = ((long)uiTotalPoint >= item.Value.m_NeedUnionBattlePoint);
-            List<int> list = new List<int>();
+            rewardInfo.m_ButtonGet.GetComponent<UIButton>().isEnabled = ((long)uiTotalPoint >= item.Value.m_NeedUnionBattlePoint);
+            List<int> rewardItems = new List<int>();
             // Each reward slot is an (item ID, count) pair; an ID of 0 marks an empty slot, so the
             // list holds an even number of entries.
             if (item.Value.m_RewardItem1[0] != 0)
             {
-                list.Add(item.Value.m_RewardItem1[0]);
-                list.Add(item.Value.m_RewardItem1[1]);
+                rewardItems.Add(item.Value.m_RewardItem1[0]);
+                rewardItems.Add(item.Value.m_RewardItem1[1]);
             }
             if (item.Value.m_RewardItem2[0] != 0)
             {
-                list.Add(item.Value.m_RewardItem2[0]);
-                list.Add(item.Value.m_RewardItem2[1]);
+                rewardItems.Add(item.Value.m_RewardItem2[0]);
+                rewardItems.Add(item.Value.m_RewardItem2[1]);
             }
             if (item.Value.m_RewardItem3[0] != 0)
             {
-                list.Add(item.Value.m_RewardItem3[0]);
-                list.Add(item.Value.m_RewardItem3[1]);
+                rewardItems.Add(item.Value.m_RewardItem3[0]);
+                rewardItems.Add(item.Value.m_RewardItem3[1]);
             }
             if (item.Value.m_RewardItem4[0] != 0)
             {
-                list.Add(item.Value.m_RewardItem4[0]);
-                list.Add(item.Value.m_RewardItem4[1]);
+                rewardItems.Add(item.Value.m_RewardItem4[0]);
+                rewardItems.Add(item.Value.m_RewardItem4[1]);
             }
-            for (int num2 = 0; num2 < list.Count; num2 += 2)
+            for (int itemPairIndex = 0; itemPairIndex < rewardItems.Count; itemPairIndex += 2)
             {
-                GameObject gameObject2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
-                if (!gameObject2.activeSelf)
+                GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
+                if (!itemIcon.activeSelf)
                 {
-                    gameObject2.SetActive(true);
+                    itemIcon.SetActive(true);
                 }
-                gameObject2.transform.parent = component.m_RewardItemPos.transform;
-                gameObject2.transform.localScale = Vector3.one;
+                itemIcon.transform.parent = rewardInfo.m_RewardItemPos.transform;
+                itemIcon.transform.localScale = Vector3.one;
                 // num2 steps by 2, so icons sit 100 units apart: 0, 100, 200, 300.
-                gameObject2.transform.localPosition = new Vector3(50 * num2, 0f, 0f);
+                itemIcon.transform.localPosition = new Vector3(50 * itemPairIndex, 0f, 0f);
                 // Pooled icons get a new UIEquipPro every time they are displayed here.
-                UIEquipPro uIEquipPro = gameObject2.AddComponent<UIEquipPro>();
-                uIEquipPro.SetItemPro(list[num2]);
-                uIEquipPro.ShowNum(list[num2 + 1], true);
-                UIEventListener.Get(gameObject2).onPress = OnBtnPress_ShowItem;
+                UIEquipPro uIEquipPro = itemIcon.AddComponent<UIEquipPro>();
+                uIEquipPro.SetItemPro(rewardItems[itemPairIndex]);
+                uIEquipPro.ShowNum(rewardItems[itemPairIndex + 1], true);
+                UIEventListener.Get(itemIcon).onPress = OnBtnPress_ShowItem;
             }
-            m_rewardObj.Add(rewardID, component);
-            num++;
+            m_rewardObj.Add(rewardID, rewardInfo);
+            rewardIndex++;
         }
     }
 
@@ -246,23 +246,23 @@ class CUnionPvpReward : UIBasePanel
     /// </summary>
     private void RefreshRewardGetInfo(int rewardId)
     {
-        int num = 0;
+        int rewardIndex = 0;
         foreach (KeyValuePair<int, CUnionPvpRewardInfo> item in m_rewardObj)
         {
             if (rewardId == item.Key)
             {
-                bool bitFlag_UInt = CTools.Instance().GetBitFlag_UInt32(m_flagBit, num + 5);
-                CUnionPvpRewardInfo component = item.Value.GetComponent<CUnionPvpRewardInfo>();
-                if (component.m_ButtonGet.activeSelf == bitFlag_UInt)
+                bool bitFlag_UInt = CTools.Instance().GetBitFlag_UInt32(m_flagBit, rewardIndex + 5);
+                CUnionPvpRewardInfo rewardInfo = item.Value.GetComponent<CUnionPvpRewardInfo>();
+                if (rewardInfo.m_ButtonGet.activeSelf == bitFlag_UInt)
                 {
-                    component.m_ButtonGet.SetActive(!bitFlag_UInt);
+                    rewardInfo.m_ButtonGet.SetActive(!bitFlag_UInt);
                 }
-                if (component.m_Sprite_Complete.gameObject.activeSelf != bitFlag_UInt)
+                if (rewardInfo.m_Sprite_Complete.gameObject.activeSelf != bitFlag_UInt)
                 {
-                    component.m_Sprite_Complete.gameObject.SetActive(bitFlag_UInt);
+                    rewardInfo.m_Sprite_Complete.gameObject.SetActive(bitFlag_UInt);
                 }
             }
-            num++;
+            rewardIndex++;
         }
     }
 

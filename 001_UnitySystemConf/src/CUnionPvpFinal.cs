@@ -581,7 +581,7 @@ class CUnionPvpFinal : UIBasePanel
 		ClearTime();
 		for(int i=0; i<itemCount; ++i)
 		{
-		    string text = string.Empty;
+		    string timeText = string.Empty;
             if (i == iStage)
             {
                 int nIndex = i;
@@ -608,14 +608,14 @@ class CUnionPvpFinal : UIBasePanel
                     timeZero = timeZero.AddSeconds(delaySec);
                 }
 
-                text = timeZero.ToString("HH:mm:ss");
+                timeText = timeZero.ToString("HH:mm:ss");
                 if (iStage!=4 || _beDelayStage)
 				GameTimeMgr.Instance.SetTimeBase(frameObj, OnTime, OnTimeOver, iStage, timeZero);
 
             }
             if (i < m_LastTime.Length)
             {
-                m_LastTime[i].text = text;
+                m_LastTime[i].text = timeText;
             }
 		}
     }

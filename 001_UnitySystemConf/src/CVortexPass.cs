@@ -101,8 +101,8 @@ class CVortexPass : UIBasePanel
 
     bool BeCanBattle()
     {
-        bool flag = true;
-        return flag;
+        bool canBattle = true;
+        return canBattle;
     }
 
     void RefreshShow()
@@ -169,7 +169,7 @@ class CVortexPass : UIBasePanel
         if (starIsMax)
         {
             var canBattCount = cVortex.GetCanBattleCount();
-            string str = string.Empty;
+            string sweepText = string.Empty;
             var ele = CData_AttributeName.GetInstance().GetValue_ByIndex("VortexSweep10time");
             if (!ele.GetError())
             {
@@ -178,15 +178,15 @@ class CVortexPass : UIBasePanel
                     // The "%d" in the text is replaced with the remaining attempts; at zero
                     // another text is shown. If the first key is missing, the label is set to an
                     // empty string.
-                    str = ele.m_Name.Replace("%d", canBattCount.ToString());
+                    sweepText = ele.m_Name.Replace("%d", canBattCount.ToString());
                 }
                 else
                 {
                     var textEle = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionText57");
-                    str = textEle.m_Name;
+                    sweepText = textEle.m_Name;
                 }
             }
-            m_UIInfo.m_Label_sweep10time.text = str;
+            m_UIInfo.m_Label_sweep10time.text = sweepText;
         }
     }
 
@@ -227,13 +227,13 @@ class CVortexPass : UIBasePanel
         VortexSweep(sweepCount);
     }
 
-    void VortexSweep(int num)
+    void VortexSweep(int sweepTimes)
     {
         // Sweep count and stage id are stored before the request goes out, so the reply can be
         // matched to them.
-        Mgr.Prop.WorldMap.SweepCount = num;
+        Mgr.Prop.WorldMap.SweepCount = sweepTimes;
         Mgr.Prop.WorldMap.SetPassID(m_curPassId);
-        Mgr.RPC.Remote.reqSweep(num, m_curPassId);
+        Mgr.RPC.Remote.reqSweep(sweepTimes, m_curPassId);
 
         var sweepInfo = Mgr.UI.GetPanel<SweepInfo>(FrameID.FRAME_ECTYPESWEEPINFO);
         if (sweepInfo != null)
@@ -242,13 +242,13 @@ class CVortexPass : UIBasePanel
 
     void RefreshEctypeCondition()
     {
-        GameObject[] obj = new GameObject[] { m_UIInfo.m_GameObject_ChallengeDec1, m_UIInfo.m_GameObject_ChallengeDec2, m_UIInfo.m_GameObject_ChallengeDec3 };
+        GameObject[] conditionObjs = new GameObject[] { m_UIInfo.m_GameObject_ChallengeDec1, m_UIInfo.m_GameObject_ChallengeDec2, m_UIInfo.m_GameObject_ChallengeDec3 };
 
         UILabel[] labers = new UILabel[] { m_UIInfo.m_Label_ChallengeDec1, m_UIInfo.m_Label_ChallengeDec2, m_UIInfo.m_Label_ChallengeDec3 };
         var element = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(m_curPassId);
         // One row per configured condition, at most three. A zero id hides its row and keeps the
         // old label text.
-        for (int i = 0; i < element.m_Condition.Length && i < obj.Length; i++)
+        for (int i = 0; i < element.m_Condition.Length && i < conditionObjs.Length; i++)
         {
             bool state = element.m_Condition[i] != 0;
             if (state)
@@ -256,15 +256,15 @@ class CVortexPass : UIBasePanel
                 var ele = CData_EctypeCondition.GetInstance().GetValue_ByConditionIndex(element.m_Condition[i]);
                 labers[i].text = ele.m_ConditionDescript;
             }
-            if (obj[i].activeSelf != state)
-                obj[i].SetActive(state);
+            if (conditionObjs[i].activeSelf != state)
+                conditionObjs[i].SetActive(state);
         }
         // Rows past the configured conditions are hidden; with two conditions, row 3 is turned
         // off.
-        for (int i = element.m_Condition.Length; i < obj.Length; i++)
+        for (int i = element.m_Condition.Length; i < conditionObjs.Length; i++)
         {
-            if (obj[i].activeSelf)
-                obj[i].SetActive(false);
+            if (conditionObjs[i].activeSelf)
+                conditionObjs[i].SetActive(false);
         }
     }
 

@@ -58,14 +58,14 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                string temp = table[j][pos];
+                string cell = table[j][pos];
                 // Only the first cell of a row has newlines stripped, since the row's leading line
                 // break can stay attached to it.
-                temp = temp.Replace("\n", "");
+                cell = cell.Replace("\n", "");
                 // Convert.ToInt32 throws FormatException on a non-numeric cell, and the handler
                 // logs the current pos. An empty string also throws FormatException, but a null
                 // cell converts to 0.
-                element.m_ItemID = Convert.ToInt32(temp);
+                element.m_ItemID = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -77,10 +77,10 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
+                cell = table[j][pos];
                 // Text columns hold language keys, which CLanguage.getLanStr resolves at load
                 // time, so switching language needs a reload to take effect.
-                element.m_ItemName = CLanguage.getLanStr(temp);
+                element.m_ItemName = CLanguage.getLanStr(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -92,8 +92,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_Type = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_Type = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -105,8 +105,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_ItemLevel = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_ItemLevel = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -118,8 +118,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_Quality = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_Quality = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -131,8 +131,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_DescriptionType = CLanguage.getLanStr(temp);
+                cell = table[j][pos];
+                element.m_DescriptionType = CLanguage.getLanStr(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -144,8 +144,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_Description = CLanguage.getLanStr(temp);
+                cell = table[j][pos];
+                element.m_Description = CLanguage.getLanStr(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -157,8 +157,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_atlas = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_atlas = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -170,8 +170,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_Icon = temp;
+                cell = table[j][pos];
+                element.m_Icon = cell;
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -183,8 +183,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_Value = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_Value = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -196,8 +196,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_SellGold = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_SellGold = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -209,10 +209,10 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
+                cell = table[j][pos];
                 // float.Parse uses the invariant culture, so a decimal point in the sheet parses
                 // the same on every device.
-                element.m_BuyMoney50 = float.Parse(temp, CultureInfo.InvariantCulture);
+                element.m_BuyMoney50 = float.Parse(cell, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -224,8 +224,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_BuyMoney51 = float.Parse(temp, CultureInfo.InvariantCulture);
+                cell = table[j][pos];
+                element.m_BuyMoney51 = float.Parse(cell, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -237,8 +237,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_BuyMoney53 = float.Parse(temp, CultureInfo.InvariantCulture);
+                cell = table[j][pos];
+                element.m_BuyMoney53 = float.Parse(cell, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -250,8 +250,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_BuyMoney54 = float.Parse(temp, CultureInfo.InvariantCulture);
+                cell = table[j][pos];
+                element.m_BuyMoney54 = float.Parse(cell, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -263,8 +263,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_BuyMoney55 = float.Parse(temp, CultureInfo.InvariantCulture);
+                cell = table[j][pos];
+                element.m_BuyMoney55 = float.Parse(cell, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -276,8 +276,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_BuyMoney56 = float.Parse(temp, CultureInfo.InvariantCulture);
+                cell = table[j][pos];
+                element.m_BuyMoney56 = float.Parse(cell, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -289,8 +289,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_BuyMoney58 = float.Parse(temp, CultureInfo.InvariantCulture);
+                cell = table[j][pos];
+                element.m_BuyMoney58 = float.Parse(cell, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -302,8 +302,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_BuyMoney62 = float.Parse(temp, CultureInfo.InvariantCulture);
+                cell = table[j][pos];
+                element.m_BuyMoney62 = float.Parse(cell, CultureInfo.InvariantCulture);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -315,8 +315,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_OnlySell = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_OnlySell = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -328,8 +328,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_IsUse = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_IsUse = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -341,8 +341,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_FromDis = CLanguage.getLanStr(temp);
+                cell = table[j][pos];
+                element.m_FromDis = CLanguage.getLanStr(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -354,10 +354,10 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
+                cell = table[j][pos];
                 // A ';'-separated list, for example "1001;1002", becomes an int array with one
                 // entry per part.
-                element.m_From = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(temp, ';'));
+                element.m_From = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -369,8 +369,8 @@ public class CData_Item : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_From2 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(temp, ';'));
+                cell = table[j][pos];
+                element.m_From2 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
                 pos++;
                 // The first duplicate ID stops the whole load. Records added before it stay in
                 // m_Data and later rows are never read.
@@ -440,8 +440,8 @@ public class CData_Item : CData_VirBase
         {
             return m_Data[ItemID];
         }
-        CData_Item_Element temp = new CData_Item_Element();
-        return temp;
+        CData_Item_Element notFound = new CData_Item_Element();
+        return notFound;
     }
 
     /// <summary>
@@ -567,9 +567,9 @@ public class CData_LanguageChange : CData_VirBase
                 {
                     continue;
                 }
-                string temp = table[j][pos];
-                temp = temp.Replace("\n", "");
-                element.m_LanguageID = Convert.ToInt32(temp);
+                string cell = table[j][pos];
+                cell = cell.Replace("\n", "");
+                element.m_LanguageID = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -581,10 +581,10 @@ public class CData_LanguageChange : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
+                cell = table[j][pos];
                 // Language names are stored as raw text, not resolved through CLanguage, because
                 // this table defines the languages themselves.
-                element.m_LanguageName = temp;
+                element.m_LanguageName = cell;
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -596,8 +596,8 @@ public class CData_LanguageChange : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_LanguagePic = temp;
+                cell = table[j][pos];
+                element.m_LanguagePic = cell;
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -609,8 +609,8 @@ public class CData_LanguageChange : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_LanguageXml = temp;
+                cell = table[j][pos];
+                element.m_LanguageXml = cell;
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -622,8 +622,8 @@ public class CData_LanguageChange : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_Money = temp;
+                cell = table[j][pos];
+                element.m_Money = cell;
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -635,8 +635,8 @@ public class CData_LanguageChange : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_FontIndex = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_FontIndex = Convert.ToInt32(cell);
                 pos++;
                 // A duplicate language ID stops loading the rest of the sheet.
                 if (_addItem(element.m_LanguageID, element) == false)
@@ -691,8 +691,8 @@ public class CData_LanguageChange : CData_VirBase
         {
             return m_Data[LanguageID];
         }
-        CData_LanguageChange_Element temp = new CData_LanguageChange_Element();
-        return temp;
+        CData_LanguageChange_Element notFound = new CData_LanguageChange_Element();
+        return notFound;
     }
 
     /// <summary>
@@ -833,9 +833,9 @@ public class CData_LeadHero : CData_VirBase
                 {
                     continue;
                 }
-                string temp = table[j][pos];
-                temp = temp.Replace("\n", "");
-                element.m_heroID = Convert.ToInt32(temp);
+                string cell = table[j][pos];
+                cell = cell.Replace("\n", "");
+                element.m_heroID = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -847,8 +847,8 @@ public class CData_LeadHero : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_heroLevel = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_heroLevel = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -860,8 +860,8 @@ public class CData_LeadHero : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_heroQuality = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_heroQuality = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -873,8 +873,8 @@ public class CData_LeadHero : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_heroStage = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_heroStage = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -886,8 +886,8 @@ public class CData_LeadHero : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_heroEquips = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_heroEquips = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -899,8 +899,8 @@ public class CData_LeadHero : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_heroSkills = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(temp, ';'));
+                cell = table[j][pos];
+                element.m_heroSkills = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -912,8 +912,8 @@ public class CData_LeadHero : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_heroEquipIntensify = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(temp, ';'));
+                cell = table[j][pos];
+                element.m_heroEquipIntensify = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -925,8 +925,8 @@ public class CData_LeadHero : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_uiSkillID = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_uiSkillID = Convert.ToInt32(cell);
                 pos++;
                 dataType = table[1][pos];
                 dataEnd = table[2][pos];
@@ -938,8 +938,8 @@ public class CData_LeadHero : CData_VirBase
                 {
                     continue;
                 }
-                temp = table[j][pos];
-                element.m_MpTimeGrowth = Convert.ToInt32(temp);
+                cell = table[j][pos];
+                element.m_MpTimeGrowth = Convert.ToInt32(cell);
                 pos++;
 			// The attribute array is filled from the parsed field, matching what UnSerialize does
 			// for binary data.
@@ -1010,8 +1010,8 @@ public class CData_LeadHero : CData_VirBase
         {
             return m_Data[heroID];
         }
-        CData_LeadHero_Element temp = new CData_LeadHero_Element();
-        return temp;
+        CData_LeadHero_Element notFound = new CData_LeadHero_Element();
+        return notFound;
     }
 
     /// <summary>

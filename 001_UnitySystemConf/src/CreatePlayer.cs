@@ -124,22 +124,22 @@ class CreatePlayer : UIBasePanel
         }
     }
 
-    void PlayFemaleEff(UnityEngine.Object obj)
+    void PlayFemaleEff(UnityEngine.Object effectRes)
     {
-        if (obj == null) return;
+        if (effectRes == null) return;
 
         // The female model is shown only while female is the current choice.
-        m_goFemale = GameObject.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject;
+        m_goFemale = GameObject.Instantiate(effectRes, Vector3.zero, Quaternion.identity) as GameObject;
         m_goFemale.transform.parent = m_goCam3d.transform;
         m_goFemale.transform.localScale = Vector3.one;
         m_goFemale.SetActive(m_HeroSexID == (byte)Data_Hero.E_SextType.Female);
     }
 
-    void PlayMaleEff(UnityEngine.Object obj)
+    void PlayMaleEff(UnityEngine.Object effectRes)
     {
-        if (obj == null) return;
+        if (effectRes == null) return;
 
-        m_goMale = GameObject.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject;
+        m_goMale = GameObject.Instantiate(effectRes, Vector3.zero, Quaternion.identity) as GameObject;
         m_goMale.transform.parent = m_goCam3d.transform;
         m_goMale.transform.localScale = Vector3.one;
         m_goMale.SetActive(m_HeroSexID != (byte)Data_Hero.E_SextType.Female);
@@ -368,9 +368,9 @@ class CreatePlayer : UIBasePanel
         var param = CData_ParameterConfig.GetInstance().GetValue_ByIndex("PlayNameOpen");
         if (!param.GetError())
         {
-            int flag = int.Parse(param.m_Value);
+            int playNameOpen = int.Parse(param.m_Value);
             // A PlayNameOpen value of 0 turns random names off and returns an empty name.
-            if (0 == flag) 
+            if (0 == playNameOpen) 
             {
                 return nameString;
             }
@@ -456,11 +456,11 @@ class CreatePlayer : UIBasePanel
         ResetView();
     }
 
-    void PlayEffCreatePlayer(UnityEngine.Object obj)
+    void PlayEffCreatePlayer(UnityEngine.Object effectRes)
     {
-        if (obj == null) return;
+        if (effectRes == null) return;
 
-	        effectobjCreatePlayer = GameObject.Instantiate(obj, m_uiCreatePlayer.m_Button_Confirm.transform.position, Quaternion.identity) as GameObject;
+	        effectobjCreatePlayer = GameObject.Instantiate(effectRes, m_uiCreatePlayer.m_Button_Confirm.transform.position, Quaternion.identity) as GameObject;
 	        ChangeRenderQueue.SetGoBeforeTarget(effectobjCreatePlayer,m_uiCreatePlayer.m_Label_Confirm);
 	        effectobjCreatePlayer.transform.parent = m_uiCreatePlayer.m_Button_Confirm.transform;
 	        effectobjCreatePlayer.transform.localScale = new Vector3(0.95f, 1.1f, 1f);

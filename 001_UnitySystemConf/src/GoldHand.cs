@@ -38,14 +38,14 @@ internal class GoldHand : UIBasePanel
 
     public void AddGoldHandHistory(byte nType, uint uiMoney, byte ucMulitple)
     {
-        string str = "GetGoldProbability%d";
-        GameObject obj2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_GoldHandInfo, null);
-        m_uiGoldHandInfo = obj2.GetComponent<UI_GetGoldInfoUI>();
-        obj2.transform.parent = this.m_GetGoldHandInfo.m_Panel_history.transform;
-        obj2.transform.localScale = Vector3.one;
+        string critSpriteName = "GetGoldProbability%d";
+        GameObject historyInfoObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_GoldHandInfo, null);
+        m_uiGoldHandInfo = historyInfoObj.GetComponent<UI_GetGoldInfoUI>();
+        historyInfoObj.transform.parent = this.m_GetGoldHandInfo.m_Panel_history.transform;
+        historyInfoObj.transform.localScale = Vector3.one;
         this.m_nGoldHandHistoryNum++;
         this.nGoldHandCount = SystemGlobal.m_activity.m_ucHandGoldCount;
-        int num = 0;
+        int needDiamonds = 0;
         // Count was already advanced by the success handler, so count % max gives the slot just
         // used; a remainder of 0 means the last slot of a round. With max 10, count 10 gives slot
         // 10, and count 11 gives slot 1.
@@ -56,7 +56,7 @@ internal class GoldHand : UIBasePanel
         }
         if (nType == 0)
         {
-            num = CData_GetGold.GetInstance().GetValue_ByTime(timeID).m_NeedDiamonds;
+            needDiamonds = CData_GetGold.GetInstance().GetValue_ByTime(timeID).m_NeedDiamonds;
             m_uiGoldHandInfo.m_Sprite_hiscrit.gameObject.SetActive(true);
             // Advances the stored round only for single uses. A whole-round result leaves the old
             // round number unchanged.
@@ -67,7 +67,7 @@ internal class GoldHand : UIBasePanel
         }
         else
         {
-            num = this.m_nOneTurnGoldhandMaxNeedDiamonds;
+            needDiamonds = this.m_nOneTurnGoldhandMaxNeedDiamonds;
             // For a whole round the multiplier is derived, not taken from the message: total gold
             // over the round's base gold, truncated to a byte. With base 750, receiving 1500 gives
             // multiplier 2, and 700 gives 0.
@@ -75,31 +75,31 @@ internal class GoldHand : UIBasePanel
         }
         // The multiplier picks both the history sprite and the crit sprite by name, so every
         // multiplier the server can send needs a sprite with that number.
-        str = str.Replace("%d", ucMulitple.ToString());
-        m_uiGoldHandInfo.m_Sprite_hiscrit.spriteName = str;
+        critSpriteName = critSpriteName.Replace("%d", ucMulitple.ToString());
+        m_uiGoldHandInfo.m_Sprite_hiscrit.spriteName = critSpriteName;
         m_uiGoldHandInfo.m_Label_hiscrits.text = "";
-        string str2 = "LordRankExpAddCrit" + ucMulitple.ToString();
-        CData_AttributeName_Element element = DataHelper.GetValue_ByIndex_AttributeName(str2);
+        string critTextKey = "LordRankExpAddCrit" + ucMulitple.ToString();
+        CData_AttributeName_Element element = DataHelper.GetValue_ByIndex_AttributeName(critTextKey);
         if (!element.GetError())
         {
             m_uiGoldHandInfo.m_Label_hiscrits.text = element.m_Name;
             UINumber.CreatUINumberCritEx(this.m_GetGoldHandInfo.m_Sprite_showtext.transform, element.m_Name);
         }
-        this.m_GetGoldHandInfo.m_Sprite_crit.spriteName = str;
-        m_uiGoldHandInfo.m_Label_hisdiamon.text = num.ToString();
+        this.m_GetGoldHandInfo.m_Sprite_crit.spriteName = critSpriteName;
+        m_uiGoldHandInfo.m_Label_hisdiamon.text = needDiamonds.ToString();
         m_uiGoldHandInfo.m_Label_hisgold.text = uiMoney.ToString();
-        obj2.SetActive(true);
+        historyInfoObj.SetActive(true);
         // History keys come from a counter that resets to 0 in Close. Clearing the dictionary in
         // the same call keeps Add from meeting a duplicate key.
-        this.m_GetGoldHandHistoryInfos.Add(this.m_nGoldHandHistoryNum, obj2);
+        this.m_GetGoldHandHistoryInfos.Add(this.m_nGoldHandHistoryNum, historyInfoObj);
         this.InfoSort();
     }
 
     public void ClearGoldHandHistoryInfos()
     {
-        foreach (GameObject obj2 in this.m_GetGoldHandHistoryInfos.Values)
+        foreach (GameObject historyInfoObj in this.m_GetGoldHandHistoryInfos.Values)
         {
-            Object.Destroy(obj2);
+            Object.Destroy(historyInfoObj);
         }
         this.m_GetGoldHandHistoryInfos.Clear();
     }
@@ -131,19 +131,19 @@ internal class GoldHand : UIBasePanel
         base.DeActive();
     }
 
-    public void GetGold_ReceiveEvent(S2CMsgUseHandGoldRet temp)
+    public void GetGold_ReceiveEvent(S2CMsgUseHandGoldRet msg)
     {
-        S2CMsgUseHandGoldRet.RetType ucRet = (S2CMsgUseHandGoldRet.RetType) temp.m_ucRet;
+        S2CMsgUseHandGoldRet.RetType ucRet = (S2CMsgUseHandGoldRet.RetType) msg.m_ucRet;
         if (ucRet == S2CMsgUseHandGoldRet.RetType.Ret_Success)
         {
-            if (temp.m_ucUseTyp == 0)
+            if (msg.m_ucUseTyp == 0)
             {
                 // The use count is a byte, so it wraps past 255.
                 SystemGlobal.m_activity.m_ucHandGoldCount = (byte)(SystemGlobal.m_activity.m_ucHandGoldCount + 1);
                 this.Show(1);
                 this.PlayEffect(0);
             }
-            else if (1 == temp.m_ucUseTyp)
+            else if (1 == msg.m_ucUseTyp)
             {
                 // A whole round adds one full round of uses at once. No progress effect is played
                 // on this path, so the bar keeps its last value.
@@ -152,7 +152,7 @@ internal class GoldHand : UIBasePanel
             }
             // Runs after the count update, since AddGoldHandHistory reads the new count to find
             // the slot just used.
-            this.AddGoldHandHistory(temp.m_ucUseTyp, temp.m_uiMoneyNum, temp.m_ucMulitple);
+            this.AddGoldHandHistory(msg.m_ucUseTyp, msg.m_uiMoneyNum, msg.m_ucMulitple);
             TaskFrame uI = Mgr.UI.GetFrame(FrameID.TASK_FRAME) as TaskFrame;
             // Task type 4 is refreshed with the total use count as its goal value.
             int[] type = new int[] { 4 };
@@ -167,14 +167,14 @@ internal class GoldHand : UIBasePanel
 
     public void InfoSort()
     {
-        int num = 0;
+        int rowIndex = 0;
         if (this.m_nGoldHandHistoryNum <= 3)
         {
             foreach (KeyValuePair<int, GameObject> pair in this.m_GetGoldHandHistoryInfos)
             {
                 // With at most three entries, rows start at y = 18 and step down 40 each.
-                pair.Value.transform.localPosition = new Vector3(3f, 18f - (num * 40), 0f);
-                num++;
+                pair.Value.transform.localPosition = new Vector3(3f, 18f - (rowIndex * 40), 0f);
+                rowIndex++;
             }
         }
         else
@@ -184,43 +184,43 @@ internal class GoldHand : UIBasePanel
                 // Past three entries, rows are laid out from the running count, so the first entry
                 // sits highest and newer ones step down 40 units each. With 5 entries the rows sit
                 // at y = 108, 68, 28, -12 and -52.
-                pair2.Value.transform.localPosition = new Vector3(3f, (this.m_nGoldHandHistoryNum - num - 2) * 40 - 12, 0f);
-                num++;
+                pair2.Value.transform.localPosition = new Vector3(3f, (this.m_nGoldHandHistoryNum - rowIndex - 2) * 40 - 12, 0f);
+                rowIndex++;
             }
         }
     }
 
     public void InitGoldHandValue()
     {
-        int num = 0;
-        int num2 = 0;
-        int num3 = 0;
+        int turnNeedDiamonds = 0;
+        int turnGetMoney = 0;
+        int turnTimes = 0;
         Dictionary<int, CData_GetGold_Element> all = CData_GetGold.GetInstance().GetAll();
         foreach (CData_GetGold_Element element in all.Values)
         {
-            num += element.m_NeedDiamonds;
-            num2 += element.m_GetGoldMin;
-            num3++;
+            turnNeedDiamonds += element.m_NeedDiamonds;
+            turnGetMoney += element.m_GetGoldMin;
+            turnTimes++;
         }
         // A zero sum means the table gave nothing, so the field defaults (750 diamonds, 750 gold,
         // 10 uses) are kept. This also keeps the modulo and division below from dividing by zero.
-        if (num != 0)
+        if (turnNeedDiamonds != 0)
         {
-            this.m_nOneTurnGoldhandMaxNeedDiamonds = num;
+            this.m_nOneTurnGoldhandMaxNeedDiamonds = turnNeedDiamonds;
         }
-        if (num2 != 0)
+        if (turnGetMoney != 0)
         {
-            this.m_nOneTurnGoldhandMaxGetMoney = num2;
+            this.m_nOneTurnGoldhandMaxGetMoney = turnGetMoney;
         }
-        if (num3 != 0)
+        if (turnTimes != 0)
         {
-            this.m_nOneGoldhandMaxNum = num3;
+            this.m_nOneGoldhandMaxNum = turnTimes;
         }
         this.nGoldHandCount = SystemGlobal.m_activity.m_ucHandGoldCount;
         // The round is 1-based, and a finished round already counts as the next one. With 10 uses
         // per round, count 10 gives round 2.
-        int num4 = (this.nGoldHandCount / this.m_nOneGoldhandMaxNum) + 1;
-        this.m_nGoldHandTurnNumOld = num4;
+        int turnNum = (this.nGoldHandCount / this.m_nOneGoldhandMaxNum) + 1;
+        this.m_nGoldHandTurnNumOld = turnNum;
     }
 
     public static GoldHand Instance()
@@ -234,7 +234,7 @@ internal class GoldHand : UIBasePanel
 
     public void OnBtnGetOneTime(GameObject go)
     {
-        int num = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_GetGoldTime;
+        int maxTimes = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_GetGoldTime;
         this.nGoldHandCount = SystemGlobal.m_activity.m_ucHandGoldCount;
         // The next use is slot (count % max) + 1, which runs from 1 to max. The check below only
         // matters if max is ever zero.
@@ -243,12 +243,12 @@ internal class GoldHand : UIBasePanel
         {
             timeID = 1;
         }
-        int num3 = CData_GetGold.GetInstance().GetValue_ByTime(timeID).m_NeedDiamonds;
-        if (UnitySystemConf.SystemData.m_uiDamond < num3)
+        int needDiamonds = CData_GetGold.GetInstance().GetValue_ByTime(timeID).m_NeedDiamonds;
+        if (UnitySystemConf.SystemData.m_uiDamond < needDiamonds)
         {
             Mgr.UI.Active(FrameID.FRFRAME_MESSAGECONFIRM, Enum_RechargeRemind.NotEnougMoney, true, eUIPrioType.Prio_Default);
         }
-        else if (this.nGoldHandCount >= num)
+        else if (this.nGoldHandCount >= maxTimes)
         {
             if (UnitySystemConf.SystemData.m_ucVipLv < this.nVIPMax)
             {
@@ -271,7 +271,7 @@ internal class GoldHand : UIBasePanel
 
     public void OnBtnGetOneTurn(GameObject go)
     {
-        int num = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_GetGoldTime;
+        int maxTimes = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_GetGoldTime;
         this.nGoldHandCount = SystemGlobal.m_activity.m_ucHandGoldCount;
         int timeID = (this.nGoldHandCount % this.m_nOneGoldhandMaxNum) + 1;
         if (timeID > this.m_nOneGoldhandMaxNum)
@@ -280,12 +280,12 @@ internal class GoldHand : UIBasePanel
         }
         // A whole round costs the sum of every slot's diamond price, no matter how far into the
         // current round the player is.
-        int num3 = this.m_nOneTurnGoldhandMaxNeedDiamonds;
-        if (UnitySystemConf.SystemData.m_uiDamond < num3)
+        int needDiamonds = this.m_nOneTurnGoldhandMaxNeedDiamonds;
+        if (UnitySystemConf.SystemData.m_uiDamond < needDiamonds)
         {
             Mgr.UI.Active(FrameID.FRFRAME_MESSAGECONFIRM, Enum_RechargeRemind.NotEnougMoney, true, eUIPrioType.Prio_Default);
         }
-        else if (this.nGoldHandCount >= num)
+        else if (this.nGoldHandCount >= maxTimes)
         {
             if (UnitySystemConf.SystemData.m_ucVipLv < this.nVIPMax)
             {
@@ -296,7 +296,7 @@ internal class GoldHand : UIBasePanel
                 MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_HandGold_Count_Full, 0, null);
             }
         }
-        else if (this.nGoldHandCount > (num - this.m_nOneGoldhandMaxNum))
+        else if (this.nGoldHandCount > (maxTimes - this.m_nOneGoldhandMaxNum))
         {
             if (UnitySystemConf.SystemData.m_ucVipLv < this.nVIPMax)
             {
@@ -318,8 +318,8 @@ internal class GoldHand : UIBasePanel
     public void PlayEffect(int nType)
     {
         // Shows how far into the current round the player is. A finished round reads 0, not full.
-        float num = ((float) (this.nGoldHandCount % this.m_nOneGoldhandMaxNum)) / ((float) this.m_nOneGoldhandMaxNum);
-        this.m_GetGoldHandInfo.m_ProgressBar_times.value = num;
+        float turnProgress = ((float) (this.nGoldHandCount % this.m_nOneGoldhandMaxNum)) / ((float) this.m_nOneGoldhandMaxNum);
+        this.m_GetGoldHandInfo.m_ProgressBar_times.value = turnProgress;
     }
 
     public void SendGetOneTurnMsg()
@@ -335,14 +335,14 @@ internal class GoldHand : UIBasePanel
     {
         this.m_GetGoldHandInfo.m_Sprite_crit.gameObject.SetActive(false);
         this.nGoldHandCount = SystemGlobal.m_activity.m_ucHandGoldCount;
-        int num = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_GetGoldTime;
-        int num2 = (this.nGoldHandCount / this.m_nOneGoldhandMaxNum) + 1;
-        this.m_nGoldHandTurnNumNew = num2;
-        this.m_GetGoldHandInfo.m_Label_curturn.text = num2.ToString();
+        int maxTimes = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_GetGoldTime;
+        int turnNum = (this.nGoldHandCount / this.m_nOneGoldhandMaxNum) + 1;
+        this.m_nGoldHandTurnNumNew = turnNum;
+        this.m_GetGoldHandInfo.m_Label_curturn.text = turnNum.ToString();
         // The label shows remaining uses over the limit. It goes negative if the count ever goes
         // past the limit.
-        int num3 = num - this.nGoldHandCount;
-        this.m_GetGoldHandInfo.m_Label_totaltimes.text = num3.ToString() + "/" + num.ToString();
+        int leftTimes = maxTimes - this.nGoldHandCount;
+        this.m_GetGoldHandInfo.m_Label_totaltimes.text = leftTimes.ToString() + "/" + maxTimes.ToString();
         int timeID = this.nGoldHandCount % this.m_nOneGoldhandMaxNum;
         timeID++;
         if (timeID > this.m_nOneGoldhandMaxNum)
@@ -359,11 +359,11 @@ internal class GoldHand : UIBasePanel
         this.m_GetGoldHandInfo.m_Button_get1turn.SetActive(true);
         // Only VIP 5 and above see the whole-round button. For them the single-use button moves
         // further left to make room for it.
-        bool flag = UnitySystemConf.SystemData.m_ucVipLv >= 5;
+        bool canGetOneTurn = UnitySystemConf.SystemData.m_ucVipLv >= 5;
         float x = this.m_GetGoldHandInfo.m_Button_get1turn.transform.localPosition.x;
         float y = this.m_GetGoldHandInfo.m_Button_get1turn.transform.localPosition.y;
         float z = this.m_GetGoldHandInfo.m_Button_get1turn.transform.localPosition.z;
-        if (flag)
+        if (canGetOneTurn)
         {
             this.m_GetGoldHandInfo.m_Button_get1time.transform.localPosition = new Vector3(x - 260f, y, z);
         }
@@ -371,7 +371,7 @@ internal class GoldHand : UIBasePanel
         {
             this.m_GetGoldHandInfo.m_Button_get1time.transform.localPosition = new Vector3(x - 130f, y, z);
         }
-        this.m_GetGoldHandInfo.m_Button_get1turn.SetActive(flag);
+        this.m_GetGoldHandInfo.m_Button_get1turn.SetActive(canGetOneTurn);
     }
 
     public void ShowGoldHandHistory()

@@ -67,13 +67,13 @@ internal class SpringHuntingBattleInfo : UIBasePanel
 
     public void ReleaseEctypeInfo()
     {
-        foreach (GameObject obj in mgoEnemy)
+        foreach (GameObject enemyIcon in mgoEnemy)
         {
-            UnityEngine.Object.Destroy(obj);
+            UnityEngine.Object.Destroy(enemyIcon);
         }
-        foreach (GameObject obj2 in mgoReward)
+        foreach (GameObject rewardIcon in mgoReward)
         {
-            UnityEngine.Object.Destroy(obj2);
+            UnityEngine.Object.Destroy(rewardIcon);
         }
         mgoEnemy.Clear();
         mgoReward.Clear();
@@ -102,14 +102,14 @@ internal class SpringHuntingBattleInfo : UIBasePanel
         GameObject prefab = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_MonsterHead, null);
         prefab.AddComponent<UIMonsterhead>();
         // Only the last entry of m_MonsterCfg is looked up.
-        int num = valueByEctypeID.m_MonsterCfg[valueByEctypeID.m_MonsterCfg.Length - 1];
-        CData_EctypeMonster_Element valueByIndex = CData_EctypeMonster.GetInstance().GetValue_ByIndex(num);
+        int lastMonsterCfg = valueByEctypeID.m_MonsterCfg[valueByEctypeID.m_MonsterCfg.Length - 1];
+        CData_EctypeMonster_Element valueByIndex = CData_EctypeMonster.GetInstance().GetValue_ByIndex(lastMonsterCfg);
         mgoEnemy = CreateEnemyIcon(valueByIndex) ?? new List<GameObject>();
-        GameObject gameObject2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
-        gameObject2.AddComponent<UIEquipPro>();
+        GameObject itemIconPrefab = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
+        itemIconPrefab.AddComponent<UIEquipPro>();
         mgoReward = CreateRewardItemIcon(valueByEctypeID);
         UnityEngine.Object.Destroy(prefab);
-        UnityEngine.Object.Destroy(gameObject2);
+        UnityEngine.Object.Destroy(itemIconPrefab);
     }
 
     /// <summary>
@@ -122,42 +122,42 @@ internal class SpringHuntingBattleInfo : UIBasePanel
         List<GameObject> lists = new List<GameObject>();
         for (int i = -1; i < ectypeCfg.m_EctypeAward.Length / 3; i++)
         {
-            GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, muiBattleInfo.m_RewardItem);
-            gameObject.transform.localPosition = new Vector3(((float) (i + 1)) * this.mfEnemyGap, 0f, 0f);
-            gameObject.transform.localScale = Vector3.one;
-            UIEquipPro pro = gameObject.AddComponent<UIEquipPro>();
+            GameObject rewardIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, muiBattleInfo.m_RewardItem);
+            rewardIcon.transform.localPosition = new Vector3(((float) (i + 1)) * this.mfEnemyGap, 0f, 0f);
+            rewardIcon.transform.localScale = Vector3.one;
+            UIEquipPro pro = rewardIcon.AddComponent<UIEquipPro>();
             if (pro)
             {
                 if (i == -1)
                 {
                     pro.SetItemPro(0x33);
-                    float num4 = 1f;
+                    float coinRate = 1f;
                     // Players at VIP 10 or above are shown 1.5 times the coin reward, truncated to
                     // an int; 333 coins display as 499.
                     if (UnitySystemConf.SystemData.m_ucVipLv >= VIP10)
                     {
-                        num4 = 1.5f;
+                        coinRate = 1.5f;
                     }
-                    pro.ShowNum((int)(ectypeCfg.m_CoinReward * num4), true);
+                    pro.ShowNum((int)(ectypeCfg.m_CoinReward * coinRate), true);
                 }
                 else if ((3 * i) < ectypeCfg.m_EctypeAward.Length)
                 {
                     pro.SetItemPro(ectypeCfg.m_EctypeAward[3 * i]);
-                    int num2 = ectypeCfg.m_EctypeAward[(3 * i) + 1];
-                    int num3 = ectypeCfg.m_EctypeAward[(3 * i) + 2];
+                    int minCount = ectypeCfg.m_EctypeAward[(3 * i) + 1];
+                    int maxCount = ectypeCfg.m_EctypeAward[(3 * i) + 2];
                     // Equal bounds show a fixed count, otherwise a range.
-                    if (num2 == num3)
+                    if (minCount == maxCount)
                     {
-                        pro.ShowNum(num2, true);
+                        pro.ShowNum(minCount, true);
                     }
                     else
                     {
-                        pro.ShowRandomNum(num2, num3);
+                        pro.ShowRandomNum(minCount, maxCount);
                     }
                 }
             }
-            lists.Add(gameObject);
-            UIEventListener.Get(gameObject).onPress = IconPress;
+            lists.Add(rewardIcon);
+            UIEventListener.Get(rewardIcon).onPress = IconPress;
         }
         return lists;
     }
@@ -192,7 +192,7 @@ internal class SpringHuntingBattleInfo : UIBasePanel
             return null;
         }
         List<GameObject> lists = new List<GameObject>();
-        int num = 0;
+        int enemyIndex = 0;
         // vecHurtBlood and the shown-monster list are matched by index, and the loop stops at the
         // shorter one. Zero ids are skipped without leaving a gap because only num advances the
         // position.
@@ -207,7 +207,7 @@ internal class SpringHuntingBattleInfo : UIBasePanel
                 }
                 go.AddComponent<UIMonsterhead>();
                 go.transform.localScale = Vector3.one;
-                go.transform.localPosition = new Vector3(((float) this.mfEnemyGap) * num, 0f, 0f);
+                go.transform.localPosition = new Vector3(((float) this.mfEnemyGap) * enemyIndex, 0f, 0f);
                 UI_MonsterHeadUI ui = go.GetComponent<UI_MonsterHeadUI>();
                 if (!ui)
                 {
@@ -230,20 +230,20 @@ internal class SpringHuntingBattleInfo : UIBasePanel
                 {
                     return DiscardHeads(lists, go);
                 }
-                string str = string.Empty;
+                string atlasName = string.Empty;
                 // The head picture name picks the atlas. If neither pattern matches, no atlas is
                 // found and the atlas set on the prefab stays.
                 if (element3.m_HeadPic.Contains("mon_"))
                 {
-                    str = "newUIsource_Icon6";
+                    atlasName = "newUIsource_Icon6";
                 }
                 else if (element3.m_HeadPic.Contains("HeroHead"))
                 {
-                    str = "newUIsource_Icon4";
+                    atlasName = "newUIsource_Icon4";
                 }
                 foreach (UIAtlas atlas in Mgr.UI.CommAtlas.m_IconAtlas.Values)
                 {
-                    if (atlas && (atlas.name == str))
+                    if (atlas && (atlas.name == atlasName))
                     {
                         ui.m_Monster_HeadIcon.atlas = atlas;
                         break;
@@ -253,7 +253,7 @@ internal class SpringHuntingBattleInfo : UIBasePanel
                 lists.Add(go);
                 UIMonsterhead head = go.GetComponent<UIMonsterhead>();
                 head.SetIcon(pVEClientShowMonsterByPassID[i]);
-                num++;
+                enemyIndex++;
                 // Copied into a local so that each handler keeps its own monster id.
                 int monsterID = pVEClientShowMonsterByPassID[i];
                 UIEventListener.Get(go).onPress = delegate (GameObject o, bool press) {

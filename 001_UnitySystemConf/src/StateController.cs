@@ -451,7 +451,7 @@ public class StateController : MonoBehaviour
         MoveByBezier.Instance().Move(moveObj, moveTime, start, control, control2, end, new OnBezierMoveEnd(dropItemMoveOver));
     }
 
-    void dropItemMoveOver(GameObject obj)
+    void dropItemMoveOver(GameObject dropItem)
     {
         Object _Obj = ResourceManager.Instance.TryGetResObj("BaoxiangDropEndLight", null, null, true, true, UFResUseType.UFRes_MyBattle);
         // The landing light shows only when the resource loads and the battle view exists. The
@@ -466,7 +466,7 @@ public class StateController : MonoBehaviour
 
         // The name was set to the count in CreatDropItemEffect. The new total is the count shown
         // on the HUD label plus this count.
-        int _relcount = int.Parse(obj.name);
+        int _relcount = int.Parse(dropItem.name);
         int _curChcount = int.Parse(UIBattleMain.Instance().m_UIInfo.m_Label_BoxNum.text);
         UIBattleMain.Instance().setCollectedDropitem(_curChcount + _relcount);
     }
@@ -764,7 +764,7 @@ public class StateController : MonoBehaviour
 
     private void StopAllEffect(GameObject excludeObj = null)
     {
-        GameObject temp = null;
+        GameObject effectObj = null;
 
         // StopAllEffect and PlayAllEffect are paired by the pause calls, and both should use the
         // same exclude object.
@@ -782,10 +782,10 @@ public class StateController : MonoBehaviour
                 {
                     for (int i = 0; i < sb.hitEffobj.Count; i++)
                     {
-                        temp = sb.hitEffobj[i];
-                        if (temp && temp.activeSelf)
+                        effectObj = sb.hitEffobj[i];
+                        if (effectObj && effectObj.activeSelf)
                         {
-                            StaticMethod.StopEffect(temp);
+                            StaticMethod.StopEffect(effectObj);
                         }
                     }
                 }
@@ -793,10 +793,10 @@ public class StateController : MonoBehaviour
                 {
                     for (int i = 0; i < sb.keepEffobj.Count; i++)
                     {
-                        temp = sb.keepEffobj[i];
-                        if (temp != null && temp.activeSelf)
+                        effectObj = sb.keepEffobj[i];
+                        if (effectObj != null && effectObj.activeSelf)
                         {
-                            StaticMethod.StopEffect(temp);
+                            StaticMethod.StopEffect(effectObj);
                         }
                     }
                 }
@@ -805,7 +805,7 @@ public class StateController : MonoBehaviour
     }
     private void PlayAllEffect(GameObject excludeObj = null)
     {
-        GameObject temp = null;
+        GameObject effectObj = null;
 
         foreach (RoleStates gos in m_RoleStates)
         {
@@ -820,10 +820,10 @@ public class StateController : MonoBehaviour
                 {
                     for (int i = 0; i < sb.hitEffobj.Count; i++)
                     {
-                        temp = sb.hitEffobj[i];
-                        if (temp && temp.activeSelf)
+                        effectObj = sb.hitEffobj[i];
+                        if (effectObj && effectObj.activeSelf)
                         {
-                            StaticMethod.PlayEffect(temp);
+                            StaticMethod.PlayEffect(effectObj);
                         }
                     }
                 }
@@ -832,10 +832,10 @@ public class StateController : MonoBehaviour
                 {
                     for (int i = 0; i < sb.keepEffobj.Count; i++)
                     {
-                        temp = sb.keepEffobj[i];
-                        if (temp != null && temp.activeSelf)
+                        effectObj = sb.keepEffobj[i];
+                        if (effectObj != null && effectObj.activeSelf)
                         {
-                            StaticMethod.PlayEffect(temp);
+                            StaticMethod.PlayEffect(effectObj);
                         }
                     }
                 }

@@ -306,20 +306,20 @@ class SweepInfo : UIBasePanel
     /// </summary>
     public void AddSweepAward()
     {
-        GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_SweepInfo, null);
+        GameObject sweepInfoObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_SweepInfo, null);
 
-        UI_SweepInfoUI si = obj.GetComponent<UI_SweepInfoUI>();
+        UI_SweepInfoUI si = sweepInfoObj.GetComponent<UI_SweepInfoUI>();
 
         // The check comes after GetComponent, so a null obj has already thrown above.
-        if (obj == null)
+        if (sweepInfoObj == null)
         {
             return;
         }
 
         // Set the paren and size of Object
-        obj.transform.parent = m_uiSweepInfo.m_GameObject_SweepListPanel.transform;
-        obj.transform.localScale = Vector3.one;
-        obj.transform.localPosition = new Vector3(m_sweepPoint.x, m_sweepPoint.y - m_OFFSET * m_SweepCount, 0);
+        sweepInfoObj.transform.parent = m_uiSweepInfo.m_GameObject_SweepListPanel.transform;
+        sweepInfoObj.transform.localScale = Vector3.one;
+        sweepInfoObj.transform.localPosition = new Vector3(m_sweepPoint.x, m_sweepPoint.y - m_OFFSET * m_SweepCount, 0);
 
          si.m_GameObject_SweepList.SetActive(m_SweepCount < m_SweepWrap.sweepAward.Length);
 
@@ -347,26 +347,26 @@ class SweepInfo : UIBasePanel
 		        UnitySystemConf.SystemData.m_uiGold += CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(m_SweepWrap.m_uiPassID).m_CoinReward;
                 Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).SetMoney();
 
-                AwardItemInfoWrap tmp;
-                tmp = new AwardItemInfoWrap();
-                tmp.m_uiItemID = 51;
-                tmp.m_uiItemNum = (UInt32)CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(m_SweepWrap.m_uiPassID).m_CoinReward;
+                AwardItemInfoWrap coinAward;
+                coinAward = new AwardItemInfoWrap();
+                coinAward.m_uiItemID = 51;
+                coinAward.m_uiItemNum = (UInt32)CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(m_SweepWrap.m_uiPassID).m_CoinReward;
 
-                AwardItemInfoWrap tmp2;
-                tmp2 = new AwardItemInfoWrap();
-                tmp2.m_uiItemID = 57;
-                tmp2.m_uiItemNum = (UInt32)CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(m_SweepWrap.m_uiPassID).m_ExpAward;
+                AwardItemInfoWrap expAward;
+                expAward = new AwardItemInfoWrap();
+                expAward.m_uiItemID = 57;
+                expAward.m_uiItemNum = (UInt32)CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(m_SweepWrap.m_uiPassID).m_ExpAward;
 
-		        if(tmp.m_uiItemNum > 0)
+		        if(coinAward.m_uiItemNum > 0)
 		        {
-                    m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(0, tmp);
+                    m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(0, coinAward);
             	}
 
-		        if(tmp2.m_uiItemNum > 0)
+		        if(expAward.m_uiItemNum > 0)
 		        {
                     // Experience goes right after the gold entry, or first when no gold entry was
                     // inserted.
-                    m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(tmp.m_uiItemNum > 0 ? 1 : 0, tmp2);
+                    m_SweepWrap.sweepAward[m_SweepCount].vecAwardItem.Insert(coinAward.m_uiItemNum > 0 ? 1 : 0, expAward);
 		        }
 		    }
 		    else
@@ -392,10 +392,10 @@ class SweepInfo : UIBasePanel
         // Guards against adding the same round index twice if this runs again before a reset.
         if (!m_sweepAward.ContainsKey(m_SweepCount))
         {
-            m_sweepAward.Add(m_SweepCount, obj);
+            m_sweepAward.Add(m_SweepCount, sweepInfoObj);
         }
 
-        obj.SetActive(true);
+        sweepInfoObj.SetActive(true);
 	    ++m_SweepCount;
     }
 

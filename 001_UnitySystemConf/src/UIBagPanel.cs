@@ -242,11 +242,11 @@ class UIBagPanel : UIBasePanel
 
         for (int i = 0; i < 60; ++i)
         {
-            GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, itemPos);
-            UIEquipPro newpro = obj.AddComponent<UIEquipPro>();
-            if (obj != null)
+            GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, itemPos);
+            UIEquipPro newpro = itemIcon.AddComponent<UIEquipPro>();
+            if (itemIcon != null)
             {
-                this.iconObjList.Add(obj);
+                this.iconObjList.Add(itemIcon);
             }
             newpro.SetIconPos(i % maxColumns, i / maxColumns, padding, spacing);
         }
@@ -599,7 +599,7 @@ class UIBagPanel : UIBasePanel
 
         // Pool index of the icon holding m_curItemID, or -1 if that item is not in the loaded
         // window.
-        int temp = -1;
+        int curItemIconIndex = -1;
         for (int i = 0; i < this.iconObjList.Count; ++i)
         {
             this.iconObjList[i].SetActive(false);
@@ -621,14 +621,14 @@ class UIBagPanel : UIBasePanel
                 }
                 if (this.curItems[i + this.curItemNum].itemID == m_curItemID)
                 {
-                    temp = i;
+                    curItemIconIndex = i;
                 }
             }
         }
         // 60 is the pool size made in MakeIcons.
-        if (0 <= temp && temp < 60)
+        if (0 <= curItemIconIndex && curItemIconIndex < 60)
         {
-            this.iconObjList[temp].GetComponent<UIEquipPro>().ClickEvent(this.iconObjList[temp]);
+            this.iconObjList[curItemIconIndex].GetComponent<UIEquipPro>().ClickEvent(this.iconObjList[curItemIconIndex]);
             }
 
         if (this.curItems.Count > this.maxColumns * 5)

@@ -228,9 +228,9 @@ class UIHeroCard : UIBasePanel
         });
     }
 
-    private void CreatModel(UnityEngine.Object obj)
+    private void CreatModel(UnityEngine.Object modelRes)
     {
-        if (!obj)
+        if (!modelRes)
             return;
         // The load result is dropped if the entry was removed meanwhile or a model already fills
         // it.
@@ -245,7 +245,7 @@ class UIHeroCard : UIBasePanel
         else
             animName = "city_idle";
         // Spawned far off screen so it is not seen before being reparented under m_heroPos.
-        GameObject model = UnityEngine.Object.Instantiate(obj, new Vector3(10000, 10000, 0), Quaternion.Euler(rotation)) as GameObject;
+        GameObject model = UnityEngine.Object.Instantiate(modelRes, new Vector3(10000, 10000, 0), Quaternion.Euler(rotation)) as GameObject;
         bool exit = false;
         //判断是否有动作
         foreach (AnimationState clip in model.animation)
@@ -260,7 +260,7 @@ class UIHeroCard : UIBasePanel
         if (!exit)
             animName = "city_idle";
         StaticMethod.ModelAction(model, animName);
-        model.name = heroE.m_Name + obj.name;
+        model.name = heroE.m_Name + modelRes.name;
         model.transform.localScale = Vector3.one * size;
         Transform[] allChild = model.GetComponentsInChildren<Transform>(true);
         foreach (Transform goChild in allChild)
@@ -303,7 +303,7 @@ class UIHeroCard : UIBasePanel
         m_model.Clear();
     }
 
-    private void ShowQualityEffect(UnityEngine.Object obj)
+    private void ShowQualityEffect(UnityEngine.Object effectRes)
     {
         // The ring's name must contain the quality tier; for tier 3 a ring whose name lacks "3" is
         // replaced, a matching one is kept.
@@ -322,10 +322,10 @@ class UIHeroCard : UIBasePanel
         }
 
         // The old ring is removed before this null check, so a failed load leaves no ring at all.
-        if (obj == null)
+        if (effectRes == null)
             return;
 
-        m_effect_quality = UnityEngine.Object.Instantiate(obj, m_UIInfo.m_heropos.transform.position, Quaternion.Euler(new Vector3(-15, 0f, 0f))) as GameObject;
+        m_effect_quality = UnityEngine.Object.Instantiate(effectRes, m_UIInfo.m_heropos.transform.position, Quaternion.Euler(new Vector3(-15, 0f, 0f))) as GameObject;
         m_effect_quality.transform.parent = m_UIInfo.m_heropos.transform;
         m_effect_quality.transform.localPosition = new Vector3(0f, -6f, 0f);
         ChangeRenderQueue.SetGoBeforeTarget(m_effect_quality, m_UIInfo.m_Sprite_HeroInfoBG1);
@@ -339,9 +339,9 @@ class UIHeroCard : UIBasePanel
         }
     }
 
-    private void ShowStar(UnityEngine.Object obj)
+    private void ShowStar(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
         int stage = UnitySystemConf.SystemData.m_heroInfos[m_heroId].m_heroStage;
         for (int i = 0; i < stage; i++)
@@ -351,7 +351,7 @@ class UIHeroCard : UIBasePanel
                 break;
             if (m_effect_star[i] == null)
             {
-                m_effect_star[i] = UnityEngine.Object.Instantiate(obj, m_starPos[i].position, UnityEngine.Quaternion.identity) as GameObject;
+                m_effect_star[i] = UnityEngine.Object.Instantiate(effectRes, m_starPos[i].position, UnityEngine.Quaternion.identity) as GameObject;
                 m_effect_star[i].transform.parent = m_allStar.transform;
                 m_effect_star[i].transform.localPosition += new Vector3(0, 0, 350);
             }
@@ -370,16 +370,16 @@ class UIHeroCard : UIBasePanel
     /// <summary>
     /// Same as ShowStar but drawn from nHeroOldStage, the stage stored before evolution.
     /// </summary>
-    private void ShowStarEx(UnityEngine.Object obj)
+    private void ShowStarEx(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
         int stage = nHeroOldStage;
         for (int i = 0; i < stage; i++)
         {
             if (m_effect_star[i] == null)
             {
-                m_effect_star[i] = UnityEngine.Object.Instantiate(obj, m_starPos[i].position, UnityEngine.Quaternion.identity) as GameObject;
+                m_effect_star[i] = UnityEngine.Object.Instantiate(effectRes, m_starPos[i].position, UnityEngine.Quaternion.identity) as GameObject;
                 m_effect_star[i].transform.parent = m_allStar.transform;
                 m_effect_star[i].transform.localPosition += new Vector3(0, 0, 350);
             }
@@ -405,16 +405,16 @@ class UIHeroCard : UIBasePanel
 
         CData_Exp_Element value = CData_Exp.GetInstance().GetValue_BytypeAndLevel(type, UnitySystemConf.SystemData.m_heroInfos[m_heroId].m_heroLevel);
         CData_Exp_Element value2 = CData_Exp.GetInstance().GetValue_BytypeAndLevel(type, UnitySystemConf.SystemData.m_heroInfos[m_heroId].m_heroLevel + 1);
-        int num1 = 0;
+        int levelExpSpan = 0;
         // A level-plus-one row with level 0 means the cap was reached; the bar then shows full.
         if (value2.m_Level != 0)
         {
-            num1 = value2.m_NeedExp - value.m_NeedExp;
+            levelExpSpan = value2.m_NeedExp - value.m_NeedExp;
         }
-        if (num1 == 0)
+        if (levelExpSpan == 0)
             m_UIInfo.m_ProgressBar_exp.value = 1;
         else
-            m_UIInfo.m_ProgressBar_exp.value = (UnitySystemConf.SystemData.m_heroInfos[m_heroId].m_heroExp - value.m_NeedExp) / (float)num1;
+            m_UIInfo.m_ProgressBar_exp.value = (UnitySystemConf.SystemData.m_heroInfos[m_heroId].m_heroExp - value.m_NeedExp) / (float)levelExpSpan;
     }
 
     /// <summary>

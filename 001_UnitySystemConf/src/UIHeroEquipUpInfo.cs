@@ -135,10 +135,10 @@ class UIHeroEquipUpInfo : UIBasePanel
         int nstageD = nstageC + 1;
         //动态加载 英雄升级后的 英雄进阶星级
 
-        int num = (nstageD) - 1;
+        int starPosIndex = (nstageD) - 1;
         // The clones are parented under star position num, so num must index m_StarPos. Any stage
         // outside its ten slots shows no stars and loads no effect.
-        if (num < 0 || num >= m_StarPos.Length)
+        if (starPosIndex < 0 || starPosIndex >= m_StarPos.Length)
         {
             return;
         }
@@ -153,7 +153,7 @@ class UIHeroEquipUpInfo : UIBasePanel
         for (int nStar = 0; nStar < nstageD; nStar++)
         {
                 GameObject clone = (GameObject)Instantiate(m_UIInfo.m_Sprite_AllStar.gameObject);
-                clone.transform.parent = m_StarPos[num].transform;
+                clone.transform.parent = m_StarPos[starPosIndex].transform;
                 clone.transform.localScale = Vector3.one;
                 // The stars are laid out left to right, 50 units apart. The third star (nStar = 2)
                 // sits at x = 100.
@@ -179,9 +179,9 @@ class UIHeroEquipUpInfo : UIBasePanel
         Game.ResourceManager.Instance.AddTaskLoad(_effectStarName, ShowStarEffect);
     }
 
-    void ShowStarEffect(UnityEngine.Object obj)
+    void ShowStarEffect(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
         int i = 0;
         // The index into m_Stareffect follows the order in which the dictionary keys are
@@ -192,7 +192,7 @@ class UIHeroEquipUpInfo : UIBasePanel
         {
             if (m_Stareffect[i] == null)
             {
-                m_Stareffect[i] = Instantiate(obj, VARIABLE.transform.position, Quaternion.identity) as GameObject;
+                m_Stareffect[i] = Instantiate(effectRes, VARIABLE.transform.position, Quaternion.identity) as GameObject;
                 m_Stareffect[i].transform.parent = VARIABLE.transform;
                 m_Stareffect[i].transform.localScale = Vector3.one;
             }
@@ -390,9 +390,9 @@ class UIHeroEquipUpInfo : UIBasePanel
         }
     }
 
-    void ShowEffect(UnityEngine.Object obj)
+    void ShowEffect(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
 
         for (int i = 0; i < m_effectPos.Length; i++)
@@ -402,7 +402,7 @@ class UIHeroEquipUpInfo : UIBasePanel
             // m_effectPos.
             if (!m_effect[i])
             {
-                m_effect[i] = Instantiate(obj, m_effectPos[i].transform.position, Quaternion.identity) as GameObject;
+                m_effect[i] = Instantiate(effectRes, m_effectPos[i].transform.position, Quaternion.identity) as GameObject;
                 m_effect[i].transform.parent = m_effectPos[i].transform;
                 m_effect[i].transform.localScale = Vector3.one;
             }
@@ -443,8 +443,8 @@ class UIHeroEquipUpInfo : UIBasePanel
         int value = UnitySystemConf.SystemData.m_heroInfos[m_heroId].m_heroQuality / 10;
         if (value > 0)
         {
-            string str = "common_guangquan" + value;
-            Game.ResourceManager.Instance.AddTaskLoad(str, this.ShowQualityEffect);
+            string effectName = "common_guangquan" + value;
+            Game.ResourceManager.Instance.AddTaskLoad(effectName, this.ShowQualityEffect);
         }
     }
 
@@ -462,7 +462,7 @@ class UIHeroEquipUpInfo : UIBasePanel
         }
 
     }
-    void ShowQualityEffect(UnityEngine.Object obj)
+    void ShowQualityEffect(UnityEngine.Object effectRes)
     {
         // This quality is read from the main hero rather than from m_heroId. An existing effect
         // whose name already contains that number is kept, and any other is replaced.
@@ -479,10 +479,10 @@ class UIHeroEquipUpInfo : UIBasePanel
             else
                 return;
         }
-        if (obj == null)
+        if (effectRes == null)
             return;
 
-        m_effect_quality = UnityEngine.Object.Instantiate(obj, m_UIInfo.m_HeroPos.transform.position, Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
+        m_effect_quality = UnityEngine.Object.Instantiate(effectRes, m_UIInfo.m_HeroPos.transform.position, Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
         m_effect_quality.transform.parent = m_UIInfo.m_HeroPos.transform;
 
         if (m_UIInfo.m_Sprite_lightBG)
@@ -511,10 +511,10 @@ class UIHeroEquipUpInfo : UIBasePanel
             {
                 animationStr = "city_idle";
             }
-            AnimationState s = m_heroModel.animation[animationStr];
-            if (s)
+            AnimationState idleState = m_heroModel.animation[animationStr];
+            if (idleState)
             {
-                s.wrapMode = WrapMode.Loop;
+                idleState.wrapMode = WrapMode.Loop;
                 m_heroModel.animation.PlayQueued(animationStr);
             }
         }
@@ -536,14 +536,14 @@ class UIHeroEquipUpInfo : UIBasePanel
         UILabel label_value2 = clone.transform.FindChild("Label_attaddvalue").GetComponent<UILabel>();
         if (label_name != null && label_value1 != null && label_value2 != null)
         {
-            string temp = String.Empty;
+            string attrName = String.Empty;
             string strTemp = ((CData_HeroEquip_Element.emAttr)nAttrIndex).ToString().Replace("EA_", "");
             CData_AttributeName_Element csv = DataHelper.GetValue_ByIndex_AttributeName(strTemp);
             if (!csv.GetError())
             {
-                temp = csv.m_Name;
+                attrName = csv.m_Name;
             }
-            label_name.text = temp;
+            label_name.text = attrName;
             // The current value and the gain are both truncated to integers for display.
             label_value1.text = ((int)fAttr1).ToString();
             label_value2.text = "+" + (int)fAttr2;
@@ -553,10 +553,10 @@ class UIHeroEquipUpInfo : UIBasePanel
 
     void CloseView(GameObject go)
     {
-        foreach (GameObject obj in m_Stareffect)
+        foreach (GameObject starEffect in m_Stareffect)
         {
-            if (obj != null){
-                Destroy(obj);
+            if (starEffect != null){
+                Destroy(starEffect);
             } 
      
         }
@@ -595,16 +595,16 @@ class UIHeroEquipUpInfo : UIBasePanel
         {
            ChangeRenderQueue.SetGoBeforeTarget(m_heroModel, panel.m_UIInfo.m_Sprite_bg);
         }
-        string str = string.Empty;
+        string animName = string.Empty;
         if (Mgr.UI.GetPanel<UIHeroCard>(FrameID.FRAME_HEROCARD).m_heroId == Data_HeroProperty.MainHeroID)
         {
-            str = "city_idle";
+            animName = "city_idle";
         }
         else
         {
-            str = "city_idle";
+            animName = "city_idle";
         }
-        m_heroModel.animation.Play(str, PlayMode.StopAll);
+        m_heroModel.animation.Play(animName, PlayMode.StopAll);
         m_heroModel.animation.wrapMode = WrapMode.Loop;
     }
 
@@ -620,14 +620,14 @@ class UIHeroEquipUpInfo : UIBasePanel
     }
 
     //返回玩家装备在英雄身上
-    public void EquipUp_ReceiveEvent(Receive_UpdateQuality temp)
+    public void EquipUp_ReceiveEvent(Receive_UpdateQuality msg)
     {
-        switch ((Receive_UpdateQuality.RetType)temp.m_ucRet)
+        switch ((Receive_UpdateQuality.RetType)msg.m_ucRet)
         {
             case Receive_UpdateQuality.RetType.Ret_Success:
-                if (!CTutorial.IsFinishGuide() && temp.m_ucHeroID == Data_HeroProperty.MainHeroID)
+                if (!CTutorial.IsFinishGuide() && msg.m_ucHeroID == Data_HeroProperty.MainHeroID)
                 {
-                    int guideId = CTutorial.GetIdByCondition(CTutorial.OnTutorCondition.TC_MainRoleStar, temp.m_ucQuality);
+                    int guideId = CTutorial.GetIdByCondition(CTutorial.OnTutorCondition.TC_MainRoleStar, msg.m_ucQuality);
                     if (guideId > 0)
                     {
                         CTutorial.Begin(guideId);
@@ -637,10 +637,10 @@ class UIHeroEquipUpInfo : UIBasePanel
                 // The panel is activated before the stored stage is written. ShowUI runs on
                 // activation and relies on m_heroStage still holding the old stage when it
                 // computes stage + 1.
-                Mgr.UI.Active(FrameID.FRAME_HEROEQUIPUPINFO, (int)temp.m_ucHeroID, true, eUIPrioType.Prio_Panel);
-                UnitySystemConf.SystemData.m_heroInfos[temp.m_ucHeroID].m_heroStage = temp.m_ucQuality;
+                Mgr.UI.Active(FrameID.FRAME_HEROEQUIPUPINFO, (int)msg.m_ucHeroID, true, eUIPrioType.Prio_Panel);
+                UnitySystemConf.SystemData.m_heroInfos[msg.m_ucHeroID].m_heroStage = msg.m_ucQuality;
                 // The equip count is reset to zero for the new stage.
-                UnitySystemConf.SystemData.m_heroInfos[temp.m_ucHeroID].m_heroEquips = 0;
+                UnitySystemConf.SystemData.m_heroInfos[msg.m_ucHeroID].m_heroEquips = 0;
 
                 // strAttrText is read here after activation. It holds this screen's gain text, or
                 // the text from an earlier showing if ShowUI has not rebuilt it yet.

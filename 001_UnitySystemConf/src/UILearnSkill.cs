@@ -104,17 +104,17 @@ public class UINumber : MonoBehaviour
     /// </summary>
     public static void CreatUINumber(Transform pos, string showString, float delay = 0.0f)
     {
-        GameObject num = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeromainShowText) as GameObject;
-        num.AddComponent<UINumber>();
-        SetPos(num,pos);
-        num.SetActive(true);
-        SetShowString(num,showString);
+        GameObject numberObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeromainShowText) as GameObject;
+        numberObj.AddComponent<UINumber>();
+        SetPos(numberObj,pos);
+        numberObj.SetActive(true);
+        SetShowString(numberObj,showString);
 
         // Every tween on the object is pushed back by delay, so several texts created together can
         // appear one after another.
         if (delay != 0.0f)
         {
-            UITweener []tweener = num.GetComponents<UITweener>();
+            UITweener []tweener = numberObj.GetComponents<UITweener>();
             foreach (UITweener tween in tweener)
             {
                 tween.delay += delay;
@@ -318,9 +318,9 @@ public class UINumber : MonoBehaviour
 
     public static void CreatFailureText(Transform pos, string showString)
     {
-        GameObject num = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeromainShowTextFailure, pos.gameObject) as GameObject;
-        num.AddComponent<UINumber>();
-        SetShowString(num, showString);
+        GameObject numberObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeromainShowTextFailure, pos.gameObject) as GameObject;
+        numberObj.AddComponent<UINumber>();
+        SetShowString(numberObj, showString);
     }
 
     public void DestroyGo()

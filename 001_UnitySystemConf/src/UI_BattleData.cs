@@ -179,11 +179,11 @@ class UI_BattleData : UIBasePanel
     }
     void SetBattleHead(int id, GameObject parentObj, UILabel labName, bool isRole = true)
     {
-        GameObject obj = null;
+        GameObject headObj = null;
         if (isRole)
         {
-            obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, parentObj);
-            var uihead = obj.AddComponent<UIherohead>();
+            headObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, parentObj);
+            var uihead = headObj.AddComponent<UIherohead>();
             if (uihead != null)
             {
                 uihead.SetHeroHead(id, 0);
@@ -204,8 +204,8 @@ class UI_BattleData : UIBasePanel
         }
         else
         {
-            obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_MonsterHead, parentObj);
-            var uihead = obj.AddComponent<UIMonsterhead>();
+            headObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_MonsterHead, parentObj);
+            var uihead = headObj.AddComponent<UIMonsterhead>();
             uihead.SetIcon(id,false);
             CData_Monster_Element tempdata = CData_Monster.GetInstance().GetValue_ByID(id);
             if (!tempdata.GetError())
@@ -214,21 +214,21 @@ class UI_BattleData : UIBasePanel
             }
 
         }
-        obj.SetActive(true);
+        headObj.SetActive(true);
     }
-    void SetBattleBar(float curHurtvalue,float allHurtValue, GameObject obj, bool ismine=true)
+    void SetBattleBar(float curHurtvalue,float allHurtValue, GameObject barRoot, bool ismine=true)
     {
         if (ismine)
         {
-            UISlider herobar = obj.transform.Find("m_HeroDamageBar").GetComponent<UISlider>();
+            UISlider herobar = barRoot.transform.Find("m_HeroDamageBar").GetComponent<UISlider>();
             herobar.value = curHurtvalue / allHurtValue;
-            UILabel hurtvalue = obj.transform.Find("Label_HeroDamageValue").GetComponent<UILabel>();
+            UILabel hurtvalue = barRoot.transform.Find("Label_HeroDamageValue").GetComponent<UILabel>();
             hurtvalue.text = curHurtvalue.ToString();
         }
         else {
-            UISlider enemybar = obj.transform.Find("m_EnemyDamageBar").GetComponent<UISlider>();
+            UISlider enemybar = barRoot.transform.Find("m_EnemyDamageBar").GetComponent<UISlider>();
             enemybar.value = curHurtvalue / allHurtValue;
-            UILabel hurtvalue = obj.transform.Find("Label_EnemyDamageValue").GetComponent<UILabel>();
+            UILabel hurtvalue = barRoot.transform.Find("Label_EnemyDamageValue").GetComponent<UILabel>();
             hurtvalue.text = curHurtvalue.ToString();
         }
     }

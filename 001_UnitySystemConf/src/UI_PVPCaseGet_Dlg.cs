@@ -196,16 +196,16 @@ public class UI_PVPCaseGet_Dlg : UIBasePanel
         Game.ResourceManager.Instance.AddTaskLoad(_IocnEffectName, CallBackIocnEffect);
     }
 
-	public void CreateModel(UnityEngine.Object obj)
+	public void CreateModel(UnityEngine.Object boxRes)
 	{
-		if(obj==null){
+		if(boxRes==null){
 			return;
 		}
 		
 		// The model is scaled by 40 to look right under the UI position, and its parent takes on
 		// its position and rotation.
 		float fScaleFactor = 40;
-		m_MysteryBoxObj = Instantiate(obj) as GameObject;
+		m_MysteryBoxObj = Instantiate(boxRes) as GameObject;
 		m_MysteryBoxObj.transform.parent = m_UIInfo.m_GameObject_CaseGetPos.transform;
         m_MysteryBoxObj.transform.localRotation = Quaternion.identity;
 		m_MysteryBoxObj.transform.localScale = Vector3.one * fScaleFactor;
@@ -220,15 +220,15 @@ public class UI_PVPCaseGet_Dlg : UIBasePanel
 	}
 
 
-    public void CallBackIocnEffect(UnityEngine.Object obj)
+    public void CallBackIocnEffect(UnityEngine.Object effectRes)
     {
-        if (null == obj)
+        if (null == effectRes)
         {
             ILog.ErrorFormat("Load Model failed!");
             return;
         }
 
-        GameObject NewObj = Instantiate(obj, m_UIInfo.m_Effect_IconGetPos.transform.position, Quaternion.identity) as GameObject;
+        GameObject NewObj = Instantiate(effectRes, m_UIInfo.m_Effect_IconGetPos.transform.position, Quaternion.identity) as GameObject;
 		// The render queue is set before parenting so the effect draws in front of its anchor
 		// sprite.
 		ChangeRenderQueue.SetGoBeforeTarget(NewObj,m_UIInfo.m_Effect_IconGetPos);
@@ -236,15 +236,15 @@ public class UI_PVPCaseGet_Dlg : UIBasePanel
     }
 
 
-    public void CallBackCaseEffect(UnityEngine.Object obj)
+    public void CallBackCaseEffect(UnityEngine.Object effectRes)
     {
-        if (null == obj)
+        if (null == effectRes)
         {
             ILog.ErrorFormat("Load Model failed!");
             return;
         }
 
-        _CaseEffectObj = Instantiate(obj, m_UIInfo.m_Effect_CaseGetPos.transform.position, Quaternion.identity) as GameObject;
+        _CaseEffectObj = Instantiate(effectRes, m_UIInfo.m_Effect_CaseGetPos.transform.position, Quaternion.identity) as GameObject;
 		ChangeRenderQueue.SetGoBeforeTarget(_CaseEffectObj,m_UIInfo.m_Effect_CaseGetPos);
         _CaseEffectObj.transform.parent = m_UIInfo.m_Effect_CaseGetPos.transform;
     }
@@ -275,12 +275,12 @@ public class UI_PVPCaseGet_Dlg : UIBasePanel
         else if (m_nCurItemIndex == dicItems.Count)
         {
                 UITweener[] components = m_UIInfo.m_GameObject_IconGet.GetComponents<UITweener>();
-                foreach (UITweener obj in components)
+                foreach (UITweener tweener in components)
                 {
-                    if (null == obj)
+                    if (null == tweener)
                         continue;
     
-                    obj.ResetToBeginning();
+                    tweener.ResetToBeginning();
                 }
             
                 foreach (GameObject item in ItemUIList)
@@ -296,12 +296,12 @@ public class UI_PVPCaseGet_Dlg : UIBasePanel
                 float fAllItemW = 0.5f * nCount * nItemW + 0.5f * (nCount - 1) * nW;
                 Vector3 vPos = new Vector3(-fAllItemW + nItemW / 2, 0, 0);
 
-                GameObject obj1;
+                GameObject itemIcon;
                 foreach (var pair in dicItems)
                 {
-                    obj1 = StaticMethod.CreateItemIcon(pair.Key, pair.Value, m_UIInfo.m_GameObject_IconGet, vPos);
+                    itemIcon = StaticMethod.CreateItemIcon(pair.Key, pair.Value, m_UIInfo.m_GameObject_IconGet, vPos);
                     vPos += new Vector3(nItemW + nW, 0, 0);
-                    ItemUIList.Add(obj1);
+                    ItemUIList.Add(itemIcon);
                 }
     
                 StaticMethod.SafePlayUITweener(m_UIInfo.m_GameObject_IconGet.transform, true);
@@ -330,12 +330,12 @@ public class UI_PVPCaseGet_Dlg : UIBasePanel
             // The tweens are reset before they play, so each new item plays its entry animation
             // again from the start.
             UITweener[] components = m_UIInfo.m_GameObject_IconGet.GetComponents<UITweener>();
-            foreach (UITweener obj in components)
+            foreach (UITweener tweener in components)
             {
-                if (null == obj)
+                if (null == tweener)
                     continue;
 
-                obj.ResetToBeginning();
+                tweener.ResetToBeginning();
             }
 
             StaticMethod.SafePlayUITweener(m_UIInfo.m_GameObject_IconGet.transform, true);			

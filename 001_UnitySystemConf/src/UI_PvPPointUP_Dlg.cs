@@ -492,20 +492,20 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
     public void ShowBattleNum()
     {
         S2CMsgResGetMysteryList Message = Mgr.UI.GetPanel<UI_PVPLadding_Dlg>(FrameID.UI_PVPLadding).m_MysteryListData;
-        int num = 0;
+        int filledMysteryCount = 0;
         foreach (byte i in Message.m_aucMysteryIDs)
         {
             if (i > 0)
             {
-                num++;
+                filledMysteryCount++;
             }
         }
         // With all 4 mystery slots filled and a counter of 2, this win is not added to the streak
         // display.
-        bool flag = (num == 4 && Message.m_ucLadderWinCounter == 2);
+        bool skipWinStreak = (filledMysteryCount == 4 && Message.m_ucLadderWinCounter == 2);
         int count = Message.m_ucLadderWinCounter;
         int finalCount = count;
-        if (m_bWin && !flag)
+        if (m_bWin && !skipWinStreak)
         {
             finalCount++;
         }
@@ -516,7 +516,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
             m_UIInfo.m_Sprite_Count[i].gameObject.SetActive(finalCount > i);
         }
         // The bounds check keeps a full streak from tweening an index past the last sprite.
-        if (count < m_UIInfo.m_Sprite_Count.Length && m_bWin && !flag)
+        if (count < m_UIInfo.m_Sprite_Count.Length && m_bWin && !skipWinStreak)
         {
             StaticMethod.SafePlayUITweener(m_UIInfo.m_Sprite_Count[count].transform, true);
         }
@@ -526,9 +526,9 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
     /// 加载光圈UIEffect
     /// </summary>
     /// <param name="obj"></param>
-    void CallBackapertureEffect(UnityEngine.Object obj)
+    void CallBackapertureEffect(UnityEngine.Object effectRes)
     {
-        if (null == obj)
+        if (null == effectRes)
         {
             ILog.ErrorFormat("Load Model failed!");
             return;
@@ -536,7 +536,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
 
         // Spawned at the anchor's world position and then parented, so it keeps that spot. It is
         // drawn behind the given sprite.
-        apertureEffect = GameObject.Instantiate(obj, m_UIInfo.m_LaddingPointFloadEffPos.transform.position, Quaternion.identity) as GameObject;
+        apertureEffect = GameObject.Instantiate(effectRes, m_UIInfo.m_LaddingPointFloadEffPos.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBehindTarget(apertureEffect, m_UIInfo.m_Sprite_PointEffFload);
         apertureEffect.transform.parent = m_UIInfo.m_LaddingPointFloadEffPos.transform;
     }
@@ -545,15 +545,15 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
     /// 加载太极UIEffect
     /// </summary>
     /// <param name="obj"></param>
-    void CallBackturepsEffect(UnityEngine.Object obj)
+    void CallBackturepsEffect(UnityEngine.Object effectRes)
     {
-        if (null == obj)
+        if (null == effectRes)
         {
             ILog.ErrorFormat("Load Model failed!");
             return;
         }
 
-        turepsEffect = GameObject.Instantiate(obj, m_UIInfo.m_LaddingPointExpEffPos.transform.position, Quaternion.identity) as GameObject;
+        turepsEffect = GameObject.Instantiate(effectRes, m_UIInfo.m_LaddingPointExpEffPos.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBehindTarget(turepsEffect, m_UIInfo.m_Sprite_PointEff);
         turepsEffect.transform.parent = m_UIInfo.m_LaddingPointExpEffPos.transform;
     }

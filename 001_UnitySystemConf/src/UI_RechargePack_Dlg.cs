@@ -225,9 +225,9 @@ public class UI_RechargePack_Dlg : UIBasePanel
 
     public void ClearRechargeInfos()
     {
-        foreach (GameObject obj in m_GetRechargeInfos.Keys)
+        foreach (GameObject rechargeInfoObj in m_GetRechargeInfos.Keys)
         {
-            UnityEngine.Object.Destroy(obj);
+            UnityEngine.Object.Destroy(rechargeInfoObj);
         }
         m_dicTimeLabels.Clear();
         m_GetRechargeInfos.Clear();
@@ -368,11 +368,11 @@ public class UI_RechargePack_Dlg : UIBasePanel
         foreach (KeyValuePair<int, int> kvp in itemIdList)
         {
 
-            GameObject obj = UnityEngine.Object.Instantiate(recharpeInfo.m_GameObject_ItemNamexx.gameObject) as GameObject;
-            obj.transform.parent = recharpeInfo.m_GameObject_ItemNamePos.transform;
-            obj.transform.localScale = Vector3.one;
+            GameObject itemNameObj = UnityEngine.Object.Instantiate(recharpeInfo.m_GameObject_ItemNamexx.gameObject) as GameObject;
+            itemNameObj.transform.parent = recharpeInfo.m_GameObject_ItemNamePos.transform;
+            itemNameObj.transform.localScale = Vector3.one;
             // Item rows stack downward 55 units apart: row 0 at y 0, row 2 at y -110.
-            obj.transform.localPosition = new Vector3(0, -55 * nItemCount, 0);
+            itemNameObj.transform.localPosition = new Vector3(0, -55 * nItemCount, 0);
             nItemCount++;
             // Only the first listed item decides the hero badge and the hero ID stored on the
             // icon.
@@ -400,14 +400,14 @@ public class UI_RechargePack_Dlg : UIBasePanel
                     }
                 }
             }
-            if (obj.activeSelf == false)
+            if (itemNameObj.activeSelf == false)
             {
-                obj.SetActive(true);
+                itemNameObj.SetActive(true);
             }
             // The icon name is read back by IconClick as the hero ID; it stays 0 when the first
             // item is not a hero.
             recharpeInfo.m_Sprite_Icon.name = nBigIDHero.ToString();
-            RefreshItemNameInfo(obj, kvp.Key, kvp.Value);
+            RefreshItemNameInfo(itemNameObj, kvp.Key, kvp.Value);
         }
 
         m_GetRechargeInfos.Add(eachItem, chargeInfo.m_ucChargeID );

@@ -64,30 +64,30 @@ public class WMapLeadCtrl : MonoBehaviour
 		m_rotTarget = gameObject.transform.rotation;
 
         //找路点
-        GameObject obj = GameObject.Find("GameObject_SpecPath");
-        if (obj)
+        GameObject specPathObj = GameObject.Find("GameObject_SpecPath");
+        if (specPathObj)
         {
-            obj.SetActive(false);
+            specPathObj.SetActive(false);
             // The object found as "GameObject_SpecPath" is stored in m_pathNormal and
             // "GameObject_path" in m_pathSpec; only pathroot decides which waypoints are used.
-            m_pathNormal = obj;
+            m_pathNormal = specPathObj;
         }
-        GameObject obj02 = GameObject.Find("GameObject_path");
-        if (obj02)
+        GameObject pathObj = GameObject.Find("GameObject_path");
+        if (pathObj)
         {
-            obj02.SetActive(false);
-            m_pathSpec = obj02;
+            pathObj.SetActive(false);
+            m_pathSpec = pathObj;
         }
 
         if(pathroot == null)
         {
             if (passtype == PassTypeEnmu.Elite)
             {
-                pathroot = obj;
+                pathroot = specPathObj;
             }
             else
             {
-                pathroot = obj02;
+                pathroot = pathObj;
             }
         }
 	}
@@ -186,9 +186,9 @@ public class WMapLeadCtrl : MonoBehaviour
         MapFrame mapFrame = Mgr.UI.GetPanel<MapFrame>(FrameID.MAP_FRAME);
         mapFrame.OnSetTrigger(false);
         tempGo = NGUITools.AddChild(Mgr.UI.Root.gameObject, new GameObject("tempGo"));
-        GameObject obj = NGUITools.AddChild(tempGo, Mgr.UI.Root.ui_2D_Camera);
+        GameObject cameraCopy = NGUITools.AddChild(tempGo, Mgr.UI.Root.ui_2D_Camera);
         // The cloned camera renders one depth above the original so the copied title draws on top.
-        obj.camera.depth += 1;
+        cameraCopy.camera.depth += 1;
         Mgr.UI.Root.ui_2D_Camera.SetActive(false);
         _tempTitle = NGUITools.AddChild(tempGo, mapFrame.Script.m_GameObject_HoldGrop);
         tempGo.transform.position = new Vector3(0, 1000, 0);
@@ -564,9 +564,9 @@ public class WMapLeadCtrl : MonoBehaviour
         }
     }
 
-    private void CreateUnlockFlagEffect(Object obj)
+    private void CreateUnlockFlagEffect(Object effectRes)
     {
-        if (!obj)
+        if (!effectRes)
         {
             return;
         }
@@ -576,7 +576,7 @@ public class WMapLeadCtrl : MonoBehaviour
         {
             return;
         }
-        Object.Instantiate(obj, mapFrame.m_MapPointDic[m_nextGridId].transform.position, Quaternion.identity);
+        Object.Instantiate(effectRes, mapFrame.m_MapPointDic[m_nextGridId].transform.position, Quaternion.identity);
     }
 
     /// <summary>
