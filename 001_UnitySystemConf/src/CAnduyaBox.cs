@@ -354,45 +354,45 @@ class CAnduyaBox : UIBasePanel
         m_nLen = (nShowItemLen) * (ItemSize + ItemInterv);
         m_UIInfo.m_GameObject_showpos1.transform.localPosition = Vector3.zero;
         m_UIInfo.m_GameObject_showpos2.transform.localPosition = new Vector3(m_nLen, 0f, 0f);
-        GameObject gameObject1;
-        GameObject gameObject2;
+        GameObject showIcon1;
+        GameObject showIcon2;
 
         int i = 0;
         foreach (KeyValuePair<int, int> itemSur in m_ItemIDAndItemNumInfos)
         {
             if(itemSur.Key == 0)
                 continue;
-            gameObject1 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
-            gameObject1.transform.parent = m_UIInfo.m_GameObject_showpos1.transform;
-            gameObject1.transform.localScale = new Vector3(nScale, nScale, nScale);
+            showIcon1 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
+            showIcon1.transform.parent = m_UIInfo.m_GameObject_showpos1.transform;
+            showIcon1.transform.localScale = new Vector3(nScale, nScale, nScale);
             // Entries with id 0 are skipped without advancing i, so the strip has no holes.
-            gameObject1.transform.localPosition = new Vector3((ItemInterv + ItemSize) * i, 0f, 0f);
-            gameObject1.SetActive(true);
+            showIcon1.transform.localPosition = new Vector3((ItemInterv + ItemSize) * i, 0f, 0f);
+            showIcon1.SetActive(true);
 
 
-            gameObject1.AddComponent<UIEquipPro>().SetItemPro(itemSur.Key);
-            gameObject1.GetComponent<UIEquipPro>().ShowNum(itemSur.Value, itemSur.Value > 0);
-            m_AnduyaItemInfos.Add(gameObject1, i);
-            UIEventListener.Get(gameObject1).onPress = IconPress;
+            showIcon1.AddComponent<UIEquipPro>().SetItemPro(itemSur.Key);
+            showIcon1.GetComponent<UIEquipPro>().ShowNum(itemSur.Value, itemSur.Value > 0);
+            m_AnduyaItemInfos.Add(showIcon1, i);
+            UIEventListener.Get(showIcon1).onPress = IconPress;
             i += 1;
         }
         foreach (KeyValuePair<int,int> itemSur in m_ItemIDAndItemNumInfos)
         {
             if (itemSur.Key == 0)
                 continue;
-            gameObject2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
-            gameObject2.transform.parent = m_UIInfo.m_GameObject_showpos2.transform;
-            gameObject2.transform.localScale = new Vector3(nScale, nScale, nScale);
+            showIcon2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
+            showIcon2.transform.parent = m_UIInfo.m_GameObject_showpos2.transform;
+            showIcon2.transform.localScale = new Vector3(nScale, nScale, nScale);
             // i carries on from the first loop, so subtracting the count restarts the second
             // strip's positions at 0.
-            gameObject2.transform.localPosition = new Vector3((ItemInterv + ItemSize) * (i - nShowItemLen), 0f, 0f);
-            gameObject2.SetActive(true);
+            showIcon2.transform.localPosition = new Vector3((ItemInterv + ItemSize) * (i - nShowItemLen), 0f, 0f);
+            showIcon2.SetActive(true);
 
             
-            gameObject2.AddComponent<UIEquipPro>().SetItemPro(itemSur.Key);
-            gameObject2.GetComponent<UIEquipPro>().ShowNum(itemSur.Value, itemSur.Value > 0);
-            m_AnduyaItemInfos.Add(gameObject2,i);
-            UIEventListener.Get(gameObject2).onPress = IconPress;
+            showIcon2.AddComponent<UIEquipPro>().SetItemPro(itemSur.Key);
+            showIcon2.GetComponent<UIEquipPro>().ShowNum(itemSur.Value, itemSur.Value > 0);
+            m_AnduyaItemInfos.Add(showIcon2,i);
+            UIEventListener.Get(showIcon2).onPress = IconPress;
             i += 1;
         }
         {
@@ -480,9 +480,9 @@ class CAnduyaBox : UIBasePanel
     {
         nAnDuYaBoxNum--;
         RefNumUI();
-        GameObject gameObject = GameObject.Instantiate(m_UIInfo.m_GameObject_GetItemShow) as GameObject;
-        gameObject.transform.parent = m_UIInfo.m_DecList.transform;
-        gameObject.transform.localScale = Vector3.one;
+        GameObject getItemShow = GameObject.Instantiate(m_UIInfo.m_GameObject_GetItemShow) as GameObject;
+        getItemShow.transform.parent = m_UIInfo.m_DecList.transform;
+        getItemShow.transform.localScale = Vector3.one;
 
         m_nUIListInfoNum++;
         // Display numbers wrap past nMaxSaveNum. With the default of 50, the 51st row is numbered
@@ -491,14 +491,14 @@ class CAnduyaBox : UIBasePanel
         {
             m_nUIListInfoNum = m_nUIListInfoNum-nMaxSaveNum;
         }
-        m_GetItemCommonInfos.Add(gameObject, m_nUIListInfoNum);
-        if (gameObject.activeSelf == false)
+        m_GetItemCommonInfos.Add(getItemShow, m_nUIListInfoNum);
+        if (getItemShow.activeSelf == false)
         {
-            gameObject.SetActive(true);
+            getItemShow.SetActive(true);
         }
         MusicPlayer.StartPlayMusic("luckdraw_getitem", false);
 
-        AnduyaRewardInfo Anduyachoosereward = gameObject.GetComponent<AnduyaRewardInfo>();
+        AnduyaRewardInfo Anduyachoosereward = getItemShow.GetComponent<AnduyaRewardInfo>();
         bool bRes = false;
         //获得节点添加进来时 的序号
         CData_AttributeName_Element dataName = CData_AttributeName.GetInstance().GetValue_ByIndex("OpenAnduyaTime");
@@ -547,30 +547,30 @@ class CAnduyaBox : UIBasePanel
             }
         }
         #endregion
-        GameObject obj;
+        GameObject itemIcon;
         //显示其他的物品
         foreach (KeyValuePair<int, int> itemSur in dicItem)
         {
             if (itemSur.Key != 0 && itemSur.Key != 63 )
             {
-                obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
-                obj.transform.parent = Anduyachoosereward.m_GetItemPos.transform;
+                itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
+                itemIcon.transform.parent = Anduyachoosereward.m_GetItemPos.transform;
                 float nScale = 0.8f;
-                obj.transform.localScale = new Vector3(nScale, nScale, nScale);
-                obj.transform.localPosition = new Vector3(obj.transform.position.x + 100 * i, obj.transform.position.y, 0f);
-                obj.SetActive(true);
+                itemIcon.transform.localScale = new Vector3(nScale, nScale, nScale);
+                itemIcon.transform.localPosition = new Vector3(itemIcon.transform.position.x + 100 * i, itemIcon.transform.position.y, 0f);
+                itemIcon.SetActive(true);
 
-                obj.AddComponent<UIEquipPro>().SetItemPro(itemSur.Key);
-                obj.GetComponent<UIEquipPro>().ShowNum(itemSur.Value, true);
-                obj.transform.FindChild("m_name").GetComponent<UILabel>().text = CData_Item.GetInstance().GetValue_ByItemID(itemSur.Key).m_ItemName;
-                UIEventListener.Get(obj).onPress = IconPress;
+                itemIcon.AddComponent<UIEquipPro>().SetItemPro(itemSur.Key);
+                itemIcon.GetComponent<UIEquipPro>().ShowNum(itemSur.Value, true);
+                itemIcon.transform.FindChild("m_name").GetComponent<UILabel>().text = CData_Item.GetInstance().GetValue_ByItemID(itemSur.Key).m_ItemName;
+                UIEventListener.Get(itemIcon).onPress = IconPress;
                 // The first non-63 icon's quality sprite becomes the sort target for the effect.
                 // CreateEffect clears it again after each effect.
                 if (effPosPic == null)
                 {
-                    effPosPic = obj.GetComponent<UIEquipPro>().qualityPos;
+                    effPosPic = itemIcon.GetComponent<UIEquipPro>().qualityPos;
                 }
-                TweenScale scale = obj.GetComponent<TweenScale>();
+                TweenScale scale = itemIcon.GetComponent<TweenScale>();
                 if ( scale!= null)
                 {
                     scale.ResetToBeginning();
@@ -636,11 +636,11 @@ class CAnduyaBox : UIBasePanel
         // Sorting again after trimming re-lays out the rows that remain.
         InfoSort();
     }
-    private void CreateEffect(UnityEngine.Object obj)
+    private void CreateEffect(UnityEngine.Object effectRes)
     {
         // The resource arrives later. By then the panel may be closed or destroyed, and the Unity
         // bool check catches a destroyed m_UIInfo.
-        if (obj == null || m_UIInfo == false || FrameObj.activeSelf == false)
+        if (effectRes == null || m_UIInfo == false || FrameObj.activeSelf == false)
         {
             return;
         }
@@ -653,11 +653,11 @@ class CAnduyaBox : UIBasePanel
 
         if (EffPlayS != null)
         {
-            GameObject gameObject = GameObject.Instantiate(obj) as GameObject;
-            gameObject.transform.parent = EffPlayS.transform.parent;
-            gameObject.transform.position = EffPlayS.transform.position;
-            ChangeRenderQueue.SetGoBeforeTarget(gameObject, effPosPic);
-            EffObjList.Add(gameObject);
+            GameObject effect = GameObject.Instantiate(effectRes) as GameObject;
+            effect.transform.parent = EffPlayS.transform.parent;
+            effect.transform.position = EffPlayS.transform.position;
+            ChangeRenderQueue.SetGoBeforeTarget(effect, effPosPic);
+            EffObjList.Add(effect);
         }
         effPosPic = null;
         // Keeps at most two live effects. When a third arrives, the oldest is destroyed.
@@ -687,9 +687,9 @@ class CAnduyaBox : UIBasePanel
         // reset to the top.
         if (m_nUIListInfoNum <= 3)
         {
-            foreach (KeyValuePair<GameObject, int> list in myList)
+            foreach (KeyValuePair<GameObject, int> pair in myList)
             {
-                list.Key.transform.localPosition = new Vector3(3f, 80f - i * 83f, 0f);
+                pair.Key.transform.localPosition = new Vector3(3f, 80f - i * 83f, 0f);
                 i = i + 1;
 
             }
@@ -711,12 +711,12 @@ class CAnduyaBox : UIBasePanel
         }
         else
         {
-            foreach (KeyValuePair<GameObject, int> list in myList)
+            foreach (KeyValuePair<GameObject, int> pair in myList)
             {
                 // Rows are laid out from the top down in number order. With m_nUIListInfoNum=5 the
                 // y values are 249, 166, 83, 0, -83, and the scroll jumps to the end so the newest
                 // row shows.
-                list.Key.transform.localPosition = new Vector3(3f, (m_nUIListInfoNum - i - 2) * 83f, 0f);
+                pair.Key.transform.localPosition = new Vector3(3f, (m_nUIListInfoNum - i - 2) * 83f, 0f);
                 i = i + 1;
             }
             UIScrollView scroll = m_UIInfo.m_DecList.GetComponent<UIScrollView>();

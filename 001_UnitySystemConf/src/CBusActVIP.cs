@@ -117,7 +117,7 @@ internal class CBusActVIP : UIBasePanel
 		}
 		else
 		{
-			bool flag = false;
+			bool foundUnbought = false;
 			for (int i = 0; i <= nVIPMax; i++)
 			{
 				// Picks the first tier at or below the player's own tier whose pack is not yet
@@ -127,12 +127,12 @@ internal class CBusActVIP : UIBasePanel
 				{
 					ShowVIPGift(i + 1);
 					RefSelect(i + 1);
-					flag = true;
+					foundUnbought = true;
 					break;
 				}
 			}
 			// If every reachable pack is bought, fall back to the first pack.
-			if (!flag)
+			if (!foundUnbought)
 			{
 				ShowVIPGift(1);
 				RefSelect(1);
@@ -183,14 +183,14 @@ internal class CBusActVIP : UIBasePanel
 		CData_BusActWell_Element value_ByWellTypeAndWellID = CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID(4, nSlkID);
 		if (!value_ByWellTypeAndWellID.GetError())
 		{
-			GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_BusActVIPGiftBagInfo);
-			m_uiVIPInfo = gameObject.GetComponent<UI_BusActVIPGiftBagInfoUI>();
-			gameObject.transform.parent = m_GetBusActVIPGiftInfo.m_Panel_Bag.transform;
-			gameObject.transform.localScale = Vector3.one;
+			GameObject giftBagInfoObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_BusActVIPGiftBagInfo);
+			m_uiVIPInfo = giftBagInfoObj.GetComponent<UI_BusActVIPGiftBagInfoUI>();
+			giftBagInfoObj.transform.parent = m_GetBusActVIPGiftInfo.m_Panel_Bag.transform;
+			giftBagInfoObj.transform.localScale = Vector3.one;
 			// Entries sit 150 units apart in config order, and the label shows the list position,
 			// not the well ID.
-			gameObject.transform.localPosition = new Vector3((float)m_nUIListInfoNum * 150f, 0f, 0f);
-			gameObject.SetActive(true);
+			giftBagInfoObj.transform.localPosition = new Vector3((float)m_nUIListInfoNum * 150f, 0f, 0f);
+			giftBagInfoObj.SetActive(true);
 			m_uiVIPInfo.m_Label_BagIcon.text = "Lv" + m_nUIListInfoNum.ToString();
 			m_uiVIPInfo.m_Label_BagIcon2.text = "Lv" + m_nUIListInfoNum.ToString();
 			m_uiVIPInfo.m_Label_BagIconyigou.text = "Lv" + m_nUIListInfoNum.ToString();
@@ -209,7 +209,7 @@ internal class CBusActVIP : UIBasePanel
 			m_nUIListInfoNum++;
 			UIEventListener.Get(m_uiVIPInfo.m_Button_BagIcon).onClick = OnBtnClooseVIP;
 			m_GetAllVIPBtnInfos.Add(m_uiVIPInfo.m_Button_BagIcon, nSlkID);
-			m_GetAllVIPInfos.Add(gameObject, nSlkID);
+			m_GetAllVIPInfos.Add(giftBagInfoObj, nSlkID);
 		}
 	}
 
@@ -219,10 +219,10 @@ internal class CBusActVIP : UIBasePanel
 		// and hit duplicate keys.
 		ClearUIListInfos();
 		m_nUIListInfoNum = 0;
-		List<CData_BusActWell_Element> list = DataHelper.CData_BusActWell_GetValue_ByWellType(4);
-		for (int i = 0; i < list.Count; i++)
+		List<CData_BusActWell_Element> vipWells = DataHelper.CData_BusActWell_GetValue_ByWellType(4);
+		for (int i = 0; i < vipWells.Count; i++)
 		{
-			AddUIListInfo(list[i].m_WellID);
+			AddUIListInfo(vipWells[i].m_WellID);
 		}
 	}
 
@@ -250,12 +250,12 @@ internal class CBusActVIP : UIBasePanel
 
 	public void OnBtnClooseVIP(GameObject go)
 	{
-		int num = m_GetAllVIPBtnInfos[go];
+		int slkId = m_GetAllVIPBtnInfos[go];
 		foreach (KeyValuePair<GameObject, int> getSelectInfo in m_GetSelectInfos)
 		{
-			getSelectInfo.Key.SetActive(getSelectInfo.Value == num);
+			getSelectInfo.Key.SetActive(getSelectInfo.Value == slkId);
 		}
-		ShowVIPGift(num);
+		ShowVIPGift(slkId);
 	}
 
 	public void ClearUIListInfos()
@@ -288,8 +288,8 @@ internal class CBusActVIP : UIBasePanel
 		{
 			empty = value_ByIndex_AttributeName.m_Name;
 		}
-		int num = value_ByVipLv.m_WeeklyOriPrice[0];
-		int num2 = value_ByVipLv.m_WeeklySpePrice[0];
+		int oriPrice = value_ByVipLv.m_WeeklyOriPrice[0];
+		int vipPrice = value_ByVipLv.m_WeeklySpePrice[0];
 		int openServerDayNums = CTools.Instance().GetOpenServerDayNums();
 		// Price tiers depend on days since server launch. Index 0 is the default; indexes 1..3
 		// apply once launch days pass Daylist[1..3], with the highest threshold checked first.
@@ -299,23 +299,23 @@ internal class CBusActVIP : UIBasePanel
 		{
 			if (openServerDayNums > Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).Daylist[3])
 			{
-				num = value_ByVipLv.m_WeeklyOriPrice[3];
-				num2 = value_ByVipLv.m_WeeklySpePrice[3];
+				oriPrice = value_ByVipLv.m_WeeklyOriPrice[3];
+				vipPrice = value_ByVipLv.m_WeeklySpePrice[3];
 			}
 			else if (openServerDayNums > Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).Daylist[2])
 			{
-				num = value_ByVipLv.m_WeeklyOriPrice[2];
-				num2 = value_ByVipLv.m_WeeklySpePrice[2];
+				oriPrice = value_ByVipLv.m_WeeklyOriPrice[2];
+				vipPrice = value_ByVipLv.m_WeeklySpePrice[2];
 			}
 			else if (openServerDayNums > Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).Daylist[1])
 			{
-				num = value_ByVipLv.m_WeeklyOriPrice[1];
-				num2 = value_ByVipLv.m_WeeklySpePrice[1];
+				oriPrice = value_ByVipLv.m_WeeklyOriPrice[1];
+				vipPrice = value_ByVipLv.m_WeeklySpePrice[1];
 			}
 		}
 		m_GetBusActVIPGiftInfo.m_Label_GiftInfoTitle1.text = empty + nVIPLv;
-		m_GetBusActVIPGiftInfo.m_Label_GiftOriPriceNum.text = num.ToString();
-		m_GetBusActVIPGiftInfo.m_Label_GiftVIPPriceNum.text = num2.ToString();
+		m_GetBusActVIPGiftInfo.m_Label_GiftOriPriceNum.text = oriPrice.ToString();
+		m_GetBusActVIPGiftInfo.m_Label_GiftVIPPriceNum.text = vipPrice.ToString();
 		m_GetBusActVIPGiftInfo.m_Button_GiftBuy.SetActive(false);
 		m_GetBusActVIPGiftInfo.m_Button_GiftBought.SetActive(false);
 		m_GetBusActVIPGiftInfo.m_Button_GiftRecharge.SetActive(false);
@@ -348,18 +348,18 @@ internal class CBusActVIP : UIBasePanel
 		}
 		// The current tier is set before validation succeeds nowhere else, so paging only moves
 		// between valid well IDs.
-		int num2;
-		m_nCurVipPrivilegeNO = (num2 = nSlkID - 1);
-		ShowVIPValue(num2);
+		int privilegeNo;
+		m_nCurVipPrivilegeNO = (privilegeNo = nSlkID - 1);
+		ShowVIPValue(privilegeNo);
 		ItemInfos.Clear();
 		ItemInfos = Mgr.UI.GetPanel<CBusAct>(FrameID.FRAME_BUSINESSACT).GetItemInfosByDay(4, nSlkID);
-		int num = 0;
+		int itemCount = 0;
 		// This count of non-zero item IDs is not used for layout.
 		foreach (int key in ItemInfos.Keys)
 		{
 			if (key != 0)
 			{
-				num++;
+				itemCount++;
 			}
 		}
 		foreach (GameObject vIPGiftItem in m_VIPGiftItems)
@@ -367,27 +367,27 @@ internal class CBusActVIP : UIBasePanel
 			UnityEngine.Object.Destroy(vIPGiftItem);
 		}
 		m_VIPGiftItems.Clear();
-		int num3 = 0;
+		int iconIndex = 0;
 		foreach (KeyValuePair<int, int> itemInfo in ItemInfos)
 		{
 			// An item ID of 0 marks an empty slot and is skipped. Icons are placed 100 units apart
 			// by their order among the non-empty items.
 			if (itemInfo.Key != 0)
 			{
-				GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
-				gameObject.transform.parent = m_GetBusActVIPGiftInfo.m_GameObject_GiftInfoItem1.transform;
-				gameObject.transform.localScale = Vector3.one;
-				gameObject.transform.localPosition = new Vector3(gameObject.transform.position.x + (float)(100 * num3), gameObject.transform.position.y, 0f);
-				gameObject.SetActive(true);
-				gameObject.AddComponent<UIEquipPro>().SetItemPro(itemInfo.Key);
-				gameObject.GetComponent<UIEquipPro>().ShowNum(itemInfo.Value);
-				gameObject.transform.FindChild("m_name").GetComponent<UILabel>().text = CData_Item.GetInstance().GetValue_ByItemID(itemInfo.Key).m_ItemName;
-				gameObject.transform.FindChild("qualityeffect").GetComponent<UISprite>().spriteName = "iconqualitybg_" + CData_Item.GetInstance().GetValue_ByItemID(itemInfo.Key).m_Quality;
-				UIEventListener.Get(gameObject).onPress = IconPress;
-				gameObject.transform.FindChild("m_name").gameObject.SetActive(true);
-				gameObject.transform.FindChild("qualityeffect").gameObject.SetActive(true);
-				num3++;
-				m_VIPGiftItems.Add(gameObject);
+				GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
+				itemIcon.transform.parent = m_GetBusActVIPGiftInfo.m_GameObject_GiftInfoItem1.transform;
+				itemIcon.transform.localScale = Vector3.one;
+				itemIcon.transform.localPosition = new Vector3(itemIcon.transform.position.x + (float)(100 * iconIndex), itemIcon.transform.position.y, 0f);
+				itemIcon.SetActive(true);
+				itemIcon.AddComponent<UIEquipPro>().SetItemPro(itemInfo.Key);
+				itemIcon.GetComponent<UIEquipPro>().ShowNum(itemInfo.Value);
+				itemIcon.transform.FindChild("m_name").GetComponent<UILabel>().text = CData_Item.GetInstance().GetValue_ByItemID(itemInfo.Key).m_ItemName;
+				itemIcon.transform.FindChild("qualityeffect").GetComponent<UISprite>().spriteName = "iconqualitybg_" + CData_Item.GetInstance().GetValue_ByItemID(itemInfo.Key).m_Quality;
+				UIEventListener.Get(itemIcon).onPress = IconPress;
+				itemIcon.transform.FindChild("m_name").gameObject.SetActive(true);
+				itemIcon.transform.FindChild("qualityeffect").gameObject.SetActive(true);
+				iconIndex++;
+				m_VIPGiftItems.Add(itemIcon);
 			}
 		}
 	}
@@ -489,45 +489,45 @@ internal class CBusActVIP : UIBasePanel
 		// The fields below count to 19:59:59, so the time is taken one second back to count to
 		// 20:00:00.
 		DateTime dateTime = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime() - 1);
-		int num = (int)dateTime.DayOfWeek;
+		int dayOfWeek = (int)dateTime.DayOfWeek;
 		// Days left until Sunday: Wednesday (3) gives 4, while Sunday (0) gives 0 rather than 7.
-		int num2 = 7 - num < 7 ? (7 - num) : 0;
-		int num3 = 0;
+		int daysLeft = 7 - dayOfWeek < 7 ? (7 - dayOfWeek) : 0;
+		int hoursLeft = 0;
 		// Before hour 20 the reset is counted as today at 20:00, e.g. 14:10 gives 05:50:00. From
 		// hour 20 it counts to 20:00 the next day (43 = 23 + 20), e.g. 22:10 gives 21:50:00, and
 		// one day is taken off the day count, with Sunday wrapping to 6.
 		if (20 > dateTime.Hour)
 		{
-			num3 = 19 - dateTime.Hour;
+			hoursLeft = 19 - dateTime.Hour;
 		}
 		else
 		{
-			num3 = 43 - dateTime.Hour;
-			if (num2 == 0)
+			hoursLeft = 43 - dateTime.Hour;
+			if (daysLeft == 0)
 			{
-				num2 = 6;
+				daysLeft = 6;
 			}
 			else
 			{
-				num2--;
+				daysLeft--;
 			}
 		}
-		int num4 = 59 - dateTime.Minute;
-		int num5 = 59 - dateTime.Second;
-		string text = string.Empty;
-		if (num2 >= 0)
+		int minutesLeft = 59 - dateTime.Minute;
+		int secondsLeft = 59 - dateTime.Second;
+		string leftTimeText = string.Empty;
+		if (daysLeft >= 0)
 		{
-			if (num2 > 0)
+			if (daysLeft > 0)
 			{
 				// A day count of zero leaves the day prefix out; strDay stays empty if the "Day"
 				// label is missing.
-				text = string.Concat(num2, " ", strDay, " ");
+				leftTimeText = string.Concat(daysLeft, " ", strDay, " ");
 			}
-			text = ((num3 >= 10) ? (text + num3 + ":") : (text + "0" + num3 + ":"));
-			text = ((num4 >= 10) ? (text + num4 + ":") : (text + "0" + num4 + ":"));
-			text = ((num5 >= 10) ? (text + num5) : (text + "0" + num5));
+			leftTimeText = ((hoursLeft >= 10) ? (leftTimeText + hoursLeft + ":") : (leftTimeText + "0" + hoursLeft + ":"));
+			leftTimeText = ((minutesLeft >= 10) ? (leftTimeText + minutesLeft + ":") : (leftTimeText + "0" + minutesLeft + ":"));
+			leftTimeText = ((secondsLeft >= 10) ? (leftTimeText + secondsLeft) : (leftTimeText + "0" + secondsLeft));
 		}
-		m_GetBusActVIPGiftInfo.m_Label_GiftLeftTime.text = text;
+		m_GetBusActVIPGiftInfo.m_Label_GiftLeftTime.text = leftTimeText;
 	}
 
 	public override void Update()

@@ -41,184 +41,184 @@ public class CData_SevenDayCfg : CData_VirBase
 			{
 				CData_SevenDayCfg_Element cData_SevenDayCfg_Element = new CData_SevenDayCfg_Element();
 				cData_SevenDayCfg_Element.SetError(false);
-				int num = 0;
+				int col = 0;
 				try
 				{
-					string text = tableArray[1][num];
-					string strB = tableArray[2][num];
+					string header1 = tableArray[1][col];
+					string header2 = tableArray[2][col];
 					// Only one spacer column is skipped per field; two adjacent empty columns
 					// would shift every later field.
-					if (text == "" && strB == "")
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
 					// Only the first cell has its newline stripped before conversion.
-					string text2 = tableArray[i][num];
-					text2 = text2.Replace("\n", "");
-					cData_SevenDayCfg_Element.m_Day = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					string cell = tableArray[i][col];
+					cell = cell.Replace("\n", "");
+					cData_SevenDayCfg_Element.m_Day = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_SevenDayCfg_Element.m_FreeRewardDiamond = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
+					cell = tableArray[i][col];
+					cData_SevenDayCfg_Element.m_FreeRewardDiamond = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
+					{
+						col++;
+					}
+					if (col > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][col];
 					// A cell like "1;2;3" becomes an int array split on ';'.
-					cData_SevenDayCfg_Element.m_FreeReward1 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cData_SevenDayCfg_Element.m_FreeReward1 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_SevenDayCfg_Element.m_FreeReward2 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_SevenDayCfg_Element.m_RechargeRewardCon = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][col];
+					cData_SevenDayCfg_Element.m_FreeReward2 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_SevenDayCfg_Element.m_RechargeReward1 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_SevenDayCfg_Element.m_RechargeReward2 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][col];
+					cData_SevenDayCfg_Element.m_RechargeRewardCon = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_SevenDayCfg_Element.m_RechargeReward3 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
+					cell = tableArray[i][col];
+					cData_SevenDayCfg_Element.m_RechargeReward1 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
+					{
+						col++;
+					}
+					if (col > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][col];
+					cData_SevenDayCfg_Element.m_RechargeReward2 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
+					{
+						col++;
+					}
+					if (col > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][col];
+					cData_SevenDayCfg_Element.m_RechargeReward3 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
+					{
+						col++;
+					}
+					if (col > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][col];
 					// Text fields are stored after language lookup, not as raw keys.
-					cData_SevenDayCfg_Element.m_PlayAchievement = CLanguage.getLanStr(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cData_SevenDayCfg_Element.m_PlayAchievement = CLanguage.getLanStr(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_SevenDayCfg_Element.m_EvoAchievement = CLanguage.getLanStr(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_SevenDayCfg_Element.m_HalfBuyPrice = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][col];
+					cData_SevenDayCfg_Element.m_EvoAchievement = CLanguage.getLanStr(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
 					{
-						num++;
+						col++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_SevenDayCfg_Element.m_HalfBuy = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (col > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_SevenDayCfg_Element.m_NoticeInfo = CLanguage.getLanStr(text2);
-					num++;
+					cell = tableArray[i][col];
+					cData_SevenDayCfg_Element.m_HalfBuyPrice = Convert.ToInt32(cell);
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
+					{
+						col++;
+					}
+					if (col > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][col];
+					cData_SevenDayCfg_Element.m_HalfBuy = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+					col++;
+					header1 = tableArray[1][col];
+					header2 = tableArray[2][col];
+					if (header1 == "" && header2 == "")
+					{
+						col++;
+					}
+					if (col > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][col];
+					cData_SevenDayCfg_Element.m_NoticeInfo = CLanguage.getLanStr(cell);
+					col++;
 					// A duplicate day aborts the rest of the table, not just this row.
 					if (!this._addItem(cData_SevenDayCfg_Element.m_Day, cData_SevenDayCfg_Element))
 					{
@@ -229,31 +229,31 @@ public class CData_SevenDayCfg : CData_VirBase
 				{
 					// The log names the header cell and data cell at the column that failed to
 					// parse, plus the data row index.
-					string str = tableArray[i][num];
-					string str2 = tableArray[1][num];
-					string str3 = tableArray[2][num];
-					string str4 = string.Concat(new object[]
+					string cell = tableArray[i][col];
+					string header1 = tableArray[1][col];
+					string header2 = tableArray[2][col];
+					string errorText = string.Concat(new object[]
 					{
 						"error:table[SevenDayCfg]row[",
-						str2,
+						header1,
 						"] line[",
 						i,
 						"] data[",
-						str,
+						cell,
 						"] change[",
-						str3,
+						header2,
 						"]error!"
 					});
-					Debug.LogError(str4);
-					str4 = ex.Message;
+					Debug.LogError(errorText);
+					errorText = ex.Message;
 					return;
 				}
 				// Checked after every row, so it only fires if the first accepted row was never
 				// stored.
 				if (this.m_Data.Count == 0)
 				{
-					string str5 = "error:table[SevenDayCfg size =0 error!";
-					Debug.LogError(str5);
+					string errorText = "error:table[SevenDayCfg size =0 error!";
+					Debug.LogError(errorText);
 					return;
 				}
 			}
@@ -268,8 +268,8 @@ public class CData_SevenDayCfg : CData_VirBase
 		int key = Day;
 		if (this.m_Data.ContainsKey(key))
 		{
-			string str = "error:table[SevenDayCfg]Day[" + Day + "] repeat error!";
-			Debug.LogError(str);
+			string errorText = "error:table[SevenDayCfg]Day[" + Day + "] repeat error!";
+			Debug.LogError(errorText);
 			return false;
 		}
 		this.m_Data[key] = element;

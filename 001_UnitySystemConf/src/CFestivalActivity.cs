@@ -127,9 +127,9 @@ class CFestivalActivity : UIBasePanel
 
     public void ShowUI()
     {
-        foreach (GameObject obj in m_BtnUIInfos.Keys)
+        foreach (GameObject btnObj in m_BtnUIInfos.Keys)
         {
-            GameObject.Destroy(obj);
+            GameObject.Destroy(btnObj);
         }
         m_BtnUIInfos.Clear();
         m_nBtnListInfoNum = 0;
@@ -324,9 +324,9 @@ class CFestivalActivity : UIBasePanel
         showShopDec(nShopID);
         m_nCurAct = nShopID;
         Dictionary<int, CData_ShopActiveItem_Element> ShopActive = CData_ShopActiveItem.GetInstance().GetValue_ByShopType(nShopID);
-        foreach (CData_ShopActiveItem_Element array in ShopActive.Values)
+        foreach (CData_ShopActiveItem_Element shopItem in ShopActive.Values)
         {
-            AddActInfo(null, array);
+            AddActInfo(null, shopItem);
         }
     }
 
@@ -361,23 +361,23 @@ class CFestivalActivity : UIBasePanel
 
             Dictionary<int, CData_HolidayReward_Element> TempSlk
                 = CData_HolidayReward.GetInstance().GetValue_ByType(nSlkActID);
-            foreach (CData_HolidayReward_Element array in TempSlk.Values)
+            foreach (CData_HolidayReward_Element reward in TempSlk.Values)
             {
                 nIdex++;
                 if (nIdex > nHoliday)//1天送礼
                 {
                     continue;
                 }
-                AddActInfo(array, null);
+                AddActInfo(reward, null);
             }
         }
         else
         {
             Dictionary<int, CData_HolidayReward_Element> TempSlk
                 = CData_HolidayReward.GetInstance().GetValue_ByType(nSlkActID);
-            foreach (CData_HolidayReward_Element array in TempSlk.Values)
+            foreach (CData_HolidayReward_Element reward in TempSlk.Values)
             {
-                AddActInfo(array, null);
+                AddActInfo(reward, null);
             }
         }
     }
@@ -403,12 +403,12 @@ class CFestivalActivity : UIBasePanel
         {
             foreach (KeyValuePair<GameObject, int> RedPoint in m_BtnUIInfos)
             {
-                UIFestivalActivityBtn temp = RedPoint.Key.GetComponent<UIFestivalActivityBtn>();
-                if (temp != null && RedPoint.Value > 100)
+                UIFestivalActivityBtn actBtn = RedPoint.Key.GetComponent<UIFestivalActivityBtn>();
+                if (actBtn != null && RedPoint.Value > 100)
                 {
                     OpenShop(RedPoint.Key); break;
                 }
-                else if (temp != null)
+                else if (actBtn != null)
                 {
                     OpenAct(RedPoint.Key); break;
                 }
@@ -420,12 +420,12 @@ class CFestivalActivity : UIBasePanel
             {
                 if (m_nCurAct == RedPoint.Value)
                 {
-                    UIFestivalActivityBtn temp = RedPoint.Key.GetComponent<UIFestivalActivityBtn>();
-                    if (temp != null && m_nCurAct > 100)
+                    UIFestivalActivityBtn actBtn = RedPoint.Key.GetComponent<UIFestivalActivityBtn>();
+                    if (actBtn != null && m_nCurAct > 100)
                     {
                         OpenShop(RedPoint.Key); break;
                     }
-                    else if (temp != null)
+                    else if (actBtn != null)
                     {
                         OpenAct(RedPoint.Key); break;
                     }
@@ -842,8 +842,8 @@ class CFestivalActivity : UIBasePanel
         switch (eTemp)
         {
             case MoneyID.Money_ID_None:
-                int temp = StaticMethod.GetItemNumInBag(nMoneyID);
-                bEnough = temp >= nSelfMoneyNum;
+                int bagNum = StaticMethod.GetItemNumInBag(nMoneyID);
+                bEnough = bagNum >= nSelfMoneyNum;
                 break;
             case MoneyID.Money_ID_Gold:
                 bEnough = UnitySystemConf.SystemData.m_uiGold >= nSelfMoneyNum;
@@ -962,9 +962,9 @@ class CFestivalActivity : UIBasePanel
         // The row counter and both row maps are reset together so rebuilt rows start at the top
         // and the maps hold no destroyed objects.
         m_nUIListInfoNum = 0;
-        foreach (GameObject obj in m_DayRewardUIInfos.Keys)
+        foreach (GameObject dayRewardObj in m_DayRewardUIInfos.Keys)
         {
-           GameObject.Destroy(obj);
+           GameObject.Destroy(dayRewardObj);
         }
         m_DayRewardUIInfos.Clear();
         m_DayRewardBtnUIInfos.Clear();
@@ -984,10 +984,10 @@ class CFestivalActivity : UIBasePanel
 
         foreach (KeyValuePair<GameObject, int> RedPoint in m_BtnUIInfos)
         {
-            UIFestivalActivityBtn temp = RedPoint.Key.GetComponent<UIFestivalActivityBtn>();
-            if (temp != null)
+            UIFestivalActivityBtn actBtn = RedPoint.Key.GetComponent<UIFestivalActivityBtn>();
+            if (actBtn != null)
             {
-                temp.m_Sprite_SelOn.gameObject.SetActive(RedPoint.Key == go);
+                actBtn.m_Sprite_SelOn.gameObject.SetActive(RedPoint.Key == go);
                 bool bIsMark = false;
                 if (RedPoint.Value == 1)
                 {
@@ -1005,7 +1005,7 @@ class CFestivalActivity : UIBasePanel
                 {
                     bIsMark = GetRedPoint_ActShop_Mark(RedPoint.Value);
                 }
-                temp.m_Sprite_Point.gameObject.SetActive(bIsMark);
+                actBtn.m_Sprite_Point.gameObject.SetActive(bIsMark);
             }
 
         }

@@ -159,78 +159,78 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 		Dictionary<int, CData_PvpRankReward_Element> value_ByPackType = CData_PvpRankReward.GetInstance().GetValue_ByPackType(3);
 		foreach (CData_PvpRankReward_Element value in value_ByPackType.Values)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(m_UIInfo.m_GameObject_TopRewardRewardxx);
-			gameObject.transform.parent = m_UIInfo.m_GameObject_TopRewardPos.transform;
-			gameObject.transform.localScale = Vector3.one;
+			GameObject rewardObj = (GameObject)UnityEngine.Object.Instantiate(m_UIInfo.m_GameObject_TopRewardRewardxx);
+			rewardObj.transform.parent = m_UIInfo.m_GameObject_TopRewardPos.transform;
+			rewardObj.transform.localScale = Vector3.one;
 			// Rows stack downward 85 units apart: the third row (m_nListNum 2) sits at y = -170.
-			gameObject.transform.localPosition = new Vector3(0f, -85 * m_nListNum, 0f);
-			gameObject.SetActive(true);
-			UIPvpRankDanTopRewardInfo component = gameObject.GetComponent<UIPvpRankDanTopRewardInfo>();
+			rewardObj.transform.localPosition = new Vector3(0f, -85 * m_nListNum, 0f);
+			rewardObj.SetActive(true);
+			UIPvpRankDanTopRewardInfo rewardInfo = rewardObj.GetComponent<UIPvpRankDanTopRewardInfo>();
 			m_nListNum++;
-			TopRewardUIList.Add(gameObject);
-			string text = string.Empty;
+			TopRewardUIList.Add(rewardObj);
+			string rewardNumText = string.Empty;
 			CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("UnionText126");
 			// Pack ids 11..99 are shown as a band ending at the id, e.g. 20 becomes "11-20"; other
 			// ids are shown alone.
 			if (value.m_PackId > 10 && value.m_PackId < 100)
 			{
 				string strText = (value.m_PackId - 9).ToString() + "-" + value.m_PackId;
-				text = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", strText);
+				rewardNumText = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", strText);
 			}
 			else
 			{
-				text = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", value.m_PackId);
+				rewardNumText = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", value.m_PackId);
 			}
-			component.m_Label_TopRewardNum.text = text;
-			Dictionary<int, int> dictionary = new Dictionary<int, int>();
+			rewardInfo.m_Label_TopRewardNum.text = rewardNumText;
+			Dictionary<int, int> rewardItems = new Dictionary<int, int>();
 			if (value.m_DiamondReward > 0)
 			{
 				// Diamonds are added only when positive; coins and battle reward always get an
 				// entry, and zero values are dropped by the check at 185.
-				dictionary.Add(50, (int)value.m_DiamondReward);
+				rewardItems.Add(50, (int)value.m_DiamondReward);
 			}
-			dictionary.Add(51, (int)value.m_CoinReward);
-			dictionary.Add(53, (int)value.m_BattleReward);
+			rewardItems.Add(51, (int)value.m_CoinReward);
+			rewardItems.Add(53, (int)value.m_BattleReward);
 			// An item whose id collides with a currency key or an earlier item is skipped, because
 			// Dictionary.Add would throw on a duplicate key.
-			if (value.m_ItemID1 > 0 && !dictionary.ContainsKey(value.m_ItemID1))
+			if (value.m_ItemID1 > 0 && !rewardItems.ContainsKey(value.m_ItemID1))
 			{
-				dictionary.Add(value.m_ItemID1, (int)value.m_ItemNums1);
+				rewardItems.Add(value.m_ItemID1, (int)value.m_ItemNums1);
 			}
-			if (value.m_ItemID2 > 0 && !dictionary.ContainsKey(value.m_ItemID2))
+			if (value.m_ItemID2 > 0 && !rewardItems.ContainsKey(value.m_ItemID2))
 			{
-				dictionary.Add(value.m_ItemID2, (int)value.m_ItemNums2);
+				rewardItems.Add(value.m_ItemID2, (int)value.m_ItemNums2);
 			}
-			if (value.m_ItemID3 > 0 && !dictionary.ContainsKey(value.m_ItemID3))
+			if (value.m_ItemID3 > 0 && !rewardItems.ContainsKey(value.m_ItemID3))
 			{
-				dictionary.Add(value.m_ItemID3, (int)value.m_ItemNums3);
+				rewardItems.Add(value.m_ItemID3, (int)value.m_ItemNums3);
 			}
-			int num = 0;
-			foreach (KeyValuePair<int, int> item3 in dictionary)
+			int iconIndex = 0;
+			foreach (KeyValuePair<int, int> item3 in rewardItems)
 			{
 				if (item3.Key != 0 && item3.Value != 0)
 				{
-					GameObject gameObject2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
-					gameObject2.transform.parent = component.m_GameObject_TopRewardItemPos1.transform;
-					RewardList.Add(gameObject2);
-					float num2 = 0.9f;
-					gameObject2.transform.localScale = new Vector3(num2, num2, num2);
+					GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
+					itemIcon.transform.parent = rewardInfo.m_GameObject_TopRewardItemPos1.transform;
+					RewardList.Add(itemIcon);
+					float iconScale = 0.9f;
+					itemIcon.transform.localScale = new Vector3(iconScale, iconScale, iconScale);
 					// Icons sit 100 units apart left to right; the counter advances only for shown
 					// icons, so skipped entries leave no gap.
-					gameObject2.transform.localPosition = new Vector3(100 * num, 0f, 0f);
-					gameObject2.SetActive(true);
-					gameObject2.AddComponent<UIEquipPro>().SetItemPro(item3.Key);
-					gameObject2.GetComponent<UIEquipPro>().ShowNum(item3.Value);
-					UIEventListener.Get(gameObject2).onPress = IconPress;
-					num++;
+					itemIcon.transform.localPosition = new Vector3(100 * iconIndex, 0f, 0f);
+					itemIcon.SetActive(true);
+					itemIcon.AddComponent<UIEquipPro>().SetItemPro(item3.Key);
+					itemIcon.GetComponent<UIEquipPro>().ShowNum(item3.Value);
+					UIEventListener.Get(itemIcon).onPress = IconPress;
+					iconIndex++;
 				}
 			}
 		}
 		// Rewinds the scroll view after the rows are added so the list opens at its first row.
-		UIScrollView component2 = m_UIInfo.m_GameObject_TopRewardPos.GetComponent<UIScrollView>();
-		if (component2 != null)
+		UIScrollView scrollView = m_UIInfo.m_GameObject_TopRewardPos.GetComponent<UIScrollView>();
+		if (scrollView != null)
 		{
-			component2.ResetPosition();
+			scrollView.ResetPosition();
 		}
 	}
 
@@ -238,60 +238,60 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 	{
 		// Tiers from pack type 4 are grouped in threes in table order: entries 0-2 go to group 0,
 		// 3-5 to group 1, and so on.
-		Dictionary<int, List<CData_PvpRankReward_Element>> dictionary = new Dictionary<int, List<CData_PvpRankReward_Element>>();
+		Dictionary<int, List<CData_PvpRankReward_Element>> danGroups = new Dictionary<int, List<CData_PvpRankReward_Element>>();
 		Dictionary<int, CData_PvpRankReward_Element> value_ByPackType = CData_PvpRankReward.GetInstance().GetValue_ByPackType(4);
 		int count = value_ByPackType.Count;
-		int num = 0;
+		int rewardIndex = 0;
 		foreach (KeyValuePair<int, CData_PvpRankReward_Element> item in value_ByPackType)
 		{
 			// The last entry only supplies the ladder's end label and is not put in any group.
-			if (num == count - 1)
+			if (rewardIndex == count - 1)
 			{
 				m_UIInfo.m_Label_DanEnd.text = item.Value.m_ShowName;
 				break;
 			}
-			if (num == 0)
+			if (rewardIndex == 0)
 			{
 				m_UIInfo.m_Label_DanStart.text = item.Value.m_ShowName;
 			}
 			// The second-to-last entry's pack id becomes the number shown next to the end label.
-			if (num == count - 2)
+			if (rewardIndex == count - 2)
 			{
 				m_UIInfo.m_Label_DanNumEnd.text = item.Value.m_PackId.ToString();
 			}
-			if (num % 3 == 0)
+			if (rewardIndex % 3 == 0)
 			{
 				List<CData_PvpRankReward_Element> value = new List<CData_PvpRankReward_Element>();
-				dictionary.Add(num / 3, value);
+				danGroups.Add(rewardIndex / 3, value);
 			}
-			dictionary[num / 3].Add(item.Value);
-			num++;
+			danGroups[rewardIndex / 3].Add(item.Value);
+			rewardIndex++;
 		}
-		int num2 = 0;
-		foreach (KeyValuePair<int, List<CData_PvpRankReward_Element>> item2 in dictionary)
+		int posIndex = 0;
+		foreach (KeyValuePair<int, List<CData_PvpRankReward_Element>> item2 in danGroups)
 		{
-			if (num2 >= pos.Length)
+			if (posIndex >= pos.Length)
 			{
 				break;
 			}
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(m_UIInfo.m_GameObject_DanGroupxx);
-			gameObject.transform.parent = pos[num2].transform;
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.transform.localPosition = Vector3.zero;
-			gameObject.SetActive(true);
-			UIPvpRankDanAllInfo component = gameObject.GetComponent<UIPvpRankDanAllInfo>();
+			GameObject danGroupObj = (GameObject)UnityEngine.Object.Instantiate(m_UIInfo.m_GameObject_DanGroupxx);
+			danGroupObj.transform.parent = pos[posIndex].transform;
+			danGroupObj.transform.localScale = Vector3.one;
+			danGroupObj.transform.localPosition = Vector3.zero;
+			danGroupObj.SetActive(true);
+			UIPvpRankDanAllInfo danInfo = danGroupObj.GetComponent<UIPvpRankDanAllInfo>();
 			// Index 1 is read without a count check, so every group needs at least two entries;
 			// the middle entry gives the icon and name.
-			component.m_Sprite_DanPic.spriteName = item2.Value[1].m_icon;
-			component.m_Label_Dan1.text = DanName(item2.Value[1].m_ShowName);
+			danInfo.m_Sprite_DanPic.spriteName = item2.Value[1].m_icon;
+			danInfo.m_Label_Dan1.text = DanName(item2.Value[1].m_ShowName);
 			if (item2.Value.Count >= 3)
 			{
 				// Sub-levels are listed in reverse, so the highest of the three appears first.
-				component.m_Label_DanNum1.text = item2.Value[2].m_PackId.ToString();
-				component.m_Label_DanNum2.text = item2.Value[1].m_PackId.ToString();
-				component.m_Label_DanNum3.text = item2.Value[0].m_PackId.ToString();
+				danInfo.m_Label_DanNum1.text = item2.Value[2].m_PackId.ToString();
+				danInfo.m_Label_DanNum2.text = item2.Value[1].m_PackId.ToString();
+				danInfo.m_Label_DanNum3.text = item2.Value[0].m_PackId.ToString();
 			}
-			num2++;
+			posIndex++;
 		}
 	}
 
@@ -301,10 +301,10 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 	private string DanName(string strText)
 	{
 		string result = string.Empty;
-		string[] array = strText.Split('+');
-		if (array.Length >= 2)
+		string[] parts = strText.Split('+');
+		if (parts.Length >= 2)
 		{
-			result = array[0];
+			result = parts[0];
 		}
 		return result;
 	}
@@ -319,46 +319,46 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 
 	private void ShowMyInfo()
 	{
-		int num = 0;
+		int rank = 0;
 		if (UnitySystemConf.SystemData.m_usPVPHistoryMaxRank > 0)
 		{
-			num = UnitySystemConf.SystemData.m_usPVPHistoryMaxRank;
+			rank = UnitySystemConf.SystemData.m_usPVPHistoryMaxRank;
 		}
 		// The current rank replaces the history best when it is a better (lower), non-zero number;
 		// zero means unranked.
 		if (UnitySystemConf.SystemData.m_usPVPHistoryMaxRank > CPVPRankAct.Instance().nMyRank && CPVPRankAct.Instance().nMyRank != 0)
 		{
-			num = CPVPRankAct.Instance().nMyRank;
+			rank = CPVPRankAct.Instance().nMyRank;
 		}
 		CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("PVPRankIntroduction0");
 		if (!value_ByIndex_AttributeName.GetError())
 		{
-			string text = value_ByIndex_AttributeName.m_Name;
-			if (num != 0)
+			string labelText = value_ByIndex_AttributeName.m_Name;
+			if (rank != 0)
 			{
-				text = num.ToString();
+				labelText = rank.ToString();
 			}
 			// The placeholder text stands in for any rank or tier value that is zero.
-			m_UIInfo.m_Label_RankNumHistory.text = text;
-			text = value_ByIndex_AttributeName.m_Name;
+			m_UIInfo.m_Label_RankNumHistory.text = labelText;
+			labelText = value_ByIndex_AttributeName.m_Name;
 			if (UnitySystemConf.SystemData.m_PVPInfo.usRank != 0)
 			{
-				text = UnitySystemConf.SystemData.m_PVPInfo.usRank.ToString();
+				labelText = UnitySystemConf.SystemData.m_PVPInfo.usRank.ToString();
 			}
-			m_UIInfo.m_Label_RankNum.text = text;
-			text = DataHelper.GetValue_ByIndex_AttributeName("Pvp5v5ShowRewardInfo").m_Name;
+			m_UIInfo.m_Label_RankNum.text = labelText;
+			labelText = DataHelper.GetValue_ByIndex_AttributeName("Pvp5v5ShowRewardInfo").m_Name;
 			if (UnitySystemConf.SystemData.m_PVPInfo.usRank == 0)
 			{
-				text = DataHelper.GetValue_ByIndex_AttributeName("Pvp5v5ShowRewardInfoOutRank").m_Name;
+				labelText = DataHelper.GetValue_ByIndex_AttributeName("Pvp5v5ShowRewardInfoOutRank").m_Name;
 			}
-			m_UIInfo.m_Label_PVPRankRewardInfo.text = text;
+			m_UIInfo.m_Label_PVPRankRewardInfo.text = labelText;
 			int ucRankMatch = UnitySystemConf.SystemData.m_ucRankMatch;
-			text = value_ByIndex_AttributeName.m_Name;
+			labelText = value_ByIndex_AttributeName.m_Name;
 			if (ucRankMatch != 0)
 			{
-				text = ucRankMatch.ToString();
+				labelText = ucRankMatch.ToString();
 			}
-			m_UIInfo.m_Label_NowDanScoreNum.text = text;
+			m_UIInfo.m_Label_NowDanScoreNum.text = labelText;
 			string value = "0";
 			CData_ParameterConfig_Element value_ByIndex = CData_ParameterConfig.GetInstance().GetValue_ByIndex("PvpPoints");
 			if (!value_ByIndex.GetError())
@@ -372,12 +372,12 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 			value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("Pvp5v5ShowDanRewardOutTop");
 			if (!value_ByIndex_AttributeName.GetError())
 			{
-				text = value_ByIndex_AttributeName.m_Name;
+				labelText = value_ByIndex_AttributeName.m_Name;
 				if (ucRankMatch != 0)
 				{
-					text = DataHelper.GetValue_ByIndex_AttributeName("Pvp5v5ShowDanRewardInTop").m_Name;
+					labelText = DataHelper.GetValue_ByIndex_AttributeName("Pvp5v5ShowDanRewardInTop").m_Name;
 				}
-				m_UIInfo.m_Label_PVPDanRewardOutInDanInfo.text = text;
+				m_UIInfo.m_Label_PVPDanRewardOutInDanInfo.text = labelText;
 			}
 		}
 		// The current tier is looked up from points alone, with a rank argument of 0 and pack type
@@ -418,43 +418,43 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 		{
 			return;
 		}
-		Dictionary<int, int> dictionary = new Dictionary<int, int>();
+		Dictionary<int, int> rewardItems = new Dictionary<int, int>();
 		if (value_ByPackTypeAndPackId.m_DiamondReward > 0)
 		{
-			dictionary.Add(50, (int)value_ByPackTypeAndPackId.m_DiamondReward);
+			rewardItems.Add(50, (int)value_ByPackTypeAndPackId.m_DiamondReward);
 		}
-		dictionary.Add(51, (int)value_ByPackTypeAndPackId.m_CoinReward);
-		dictionary.Add(53, (int)value_ByPackTypeAndPackId.m_BattleReward);
-		if (value_ByPackTypeAndPackId.m_ItemID1 > 0 && !dictionary.ContainsKey(value_ByPackTypeAndPackId.m_ItemID1))
+		rewardItems.Add(51, (int)value_ByPackTypeAndPackId.m_CoinReward);
+		rewardItems.Add(53, (int)value_ByPackTypeAndPackId.m_BattleReward);
+		if (value_ByPackTypeAndPackId.m_ItemID1 > 0 && !rewardItems.ContainsKey(value_ByPackTypeAndPackId.m_ItemID1))
 		{
-			dictionary.Add(value_ByPackTypeAndPackId.m_ItemID1, (int)value_ByPackTypeAndPackId.m_ItemNums1);
+			rewardItems.Add(value_ByPackTypeAndPackId.m_ItemID1, (int)value_ByPackTypeAndPackId.m_ItemNums1);
 		}
-		if (value_ByPackTypeAndPackId.m_ItemID2 > 0 && !dictionary.ContainsKey(value_ByPackTypeAndPackId.m_ItemID2))
+		if (value_ByPackTypeAndPackId.m_ItemID2 > 0 && !rewardItems.ContainsKey(value_ByPackTypeAndPackId.m_ItemID2))
 		{
-			dictionary.Add(value_ByPackTypeAndPackId.m_ItemID2, (int)value_ByPackTypeAndPackId.m_ItemNums2);
+			rewardItems.Add(value_ByPackTypeAndPackId.m_ItemID2, (int)value_ByPackTypeAndPackId.m_ItemNums2);
 		}
-		if (value_ByPackTypeAndPackId.m_ItemID3 > 0 && !dictionary.ContainsKey(value_ByPackTypeAndPackId.m_ItemID3))
+		if (value_ByPackTypeAndPackId.m_ItemID3 > 0 && !rewardItems.ContainsKey(value_ByPackTypeAndPackId.m_ItemID3))
 		{
-			dictionary.Add(value_ByPackTypeAndPackId.m_ItemID3, (int)value_ByPackTypeAndPackId.m_ItemNums3);
+			rewardItems.Add(value_ByPackTypeAndPackId.m_ItemID3, (int)value_ByPackTypeAndPackId.m_ItemNums3);
 		}
 		// Type 1 icons go in the rank reward row; any other type goes in the tier reward row.
-		Transform transform = ((type != 1) ? m_UIInfo.m_GameObject_PVPDanRewardPos1.transform : m_UIInfo.m_GameObject_PVPRankRewardPos1.transform);
-		int num2 = 0;
-		foreach (KeyValuePair<int, int> item in dictionary)
+		Transform rewardPos = ((type != 1) ? m_UIInfo.m_GameObject_PVPDanRewardPos1.transform : m_UIInfo.m_GameObject_PVPRankRewardPos1.transform);
+		int iconIndex = 0;
+		foreach (KeyValuePair<int, int> item in rewardItems)
 		{
 			if (item.Key != 0 && item.Value != 0)
 			{
-				GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
-				gameObject.transform.parent = transform;
-				RewardList.Add(gameObject);
-				float num3 = 0.9f;
-				gameObject.transform.localScale = new Vector3(num3, num3, num3);
-				gameObject.transform.localPosition = new Vector3(100 * num2, 0f, 0f);
-				gameObject.SetActive(true);
-				gameObject.AddComponent<UIEquipPro>().SetItemPro(item.Key);
-				gameObject.GetComponent<UIEquipPro>().ShowNum(item.Value);
-				UIEventListener.Get(gameObject).onPress = IconPress;
-				num2++;
+				GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
+				itemIcon.transform.parent = rewardPos;
+				RewardList.Add(itemIcon);
+				float iconScale = 0.9f;
+				itemIcon.transform.localScale = new Vector3(iconScale, iconScale, iconScale);
+				itemIcon.transform.localPosition = new Vector3(100 * iconIndex, 0f, 0f);
+				itemIcon.SetActive(true);
+				itemIcon.AddComponent<UIEquipPro>().SetItemPro(item.Key);
+				itemIcon.GetComponent<UIEquipPro>().ShowNum(item.Value);
+				UIEventListener.Get(itemIcon).onPress = IconPress;
+				iconIndex++;
 			}
 		}
 	}

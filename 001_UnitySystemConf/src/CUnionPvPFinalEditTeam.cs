@@ -642,8 +642,8 @@ class CUnionPvpFinalEditTeam : UIBasePanel
             // with no gaps.
             if (SystemData.m_heroInfos.ContainsKey(hero))
             {
-                int num = mainHeroNum;
-                GameObject heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, m_mainHeroPos[num].gameObject);
+                int posIndex = mainHeroNum;
+                GameObject heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, m_mainHeroPos[posIndex].gameObject);
                 UIherohead herohead = heroHead.AddComponent<UIherohead>();
                 herohead.SetHeroHead(hero, 0, false, false, false);
                 UIEventListener.Get(heroHead).onClick = CancelHero;
@@ -688,8 +688,8 @@ class CUnionPvpFinalEditTeam : UIBasePanel
         {
             if (SystemData.m_heroInfos.ContainsKey(hero))
             {
-                int num = mainHeroNum;
-                GameObject heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, m_helpHeroPos[num].gameObject);
+                int posIndex = mainHeroNum;
+                GameObject heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, m_helpHeroPos[posIndex].gameObject);
                 UIherohead herohead = heroHead.AddComponent<UIherohead>();
                 herohead.SetHeroHead(hero, 0, false, false, false);
                 UIEventListener.Get(heroHead).onClick = CancelHero;

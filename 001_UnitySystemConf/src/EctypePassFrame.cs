@@ -464,30 +464,30 @@ class EctypePassFrame : UIBasePanel
         curPass.BG_Sprite.gameObject.SetActive(true);
     }
 
-    private void CreateShowStarEffect(UnityEngine.Object obj)
+    private void CreateShowStarEffect(UnityEngine.Object effectRes)
     {
-        __effectShowStar = obj as GameObject;
+        __effectShowStar = effectRes as GameObject;
     }
 
-    private void CreateUnlockEffect(UnityEngine.Object obj)
+    private void CreateUnlockEffect(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
         GameObject go = m_ButtonById[PassID];
         PassItemGUI pass = go.GetComponent<PassItemGUI>();
-        GameObject effect = GameObject.Instantiate(obj, go.transform.position, Quaternion.identity) as GameObject;
+        GameObject effect = GameObject.Instantiate(effectRes, go.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(effect, pass.Sprite_lock);
         _effectPool.Add(effect);
     }
 
     public static PassTypeEnmu m_PassType = PassTypeEnmu.Elite;
 
-    private void FstWinRewardEffect(UnityEngine.Object obj)
+    private void FstWinRewardEffect(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
 
-        m_objEffect = GameObject.Instantiate(obj, Script.m_Effect_miniTitle3.transform.position, Quaternion.identity) as GameObject;
+        m_objEffect = GameObject.Instantiate(effectRes, Script.m_Effect_miniTitle3.transform.position, Quaternion.identity) as GameObject;
 
         ChangeRenderQueue.SetGoBeforeTarget(m_objEffect, Script.m_Effect_miniTitle3);
         //为当前this加入特效
@@ -510,13 +510,13 @@ class EctypePassFrame : UIBasePanel
         }
     }
 
-    private void CreateBoxEffect(UnityEngine.Object obj)
+    private void CreateBoxEffect(UnityEngine.Object effectRes)
     {
         // The effect is dropped if it loads after the frame was hidden.
-        if (!obj || !FrameObj.activeSelf)
+        if (!effectRes || !FrameObj.activeSelf)
             return;
 
-        m_boxEffect = GameObject.Instantiate(obj) as GameObject;
+        m_boxEffect = GameObject.Instantiate(effectRes) as GameObject;
         m_boxEffect.transform.parent = Script.m_Sprite_light1.transform;
 
         m_boxEffect.transform.localPosition = Vector3.zero;
@@ -733,9 +733,9 @@ class EctypePassFrame : UIBasePanel
             return;
         }
 
-        GameObject o = m_ButtonById[m_openTargetPassId];
+        GameObject targetButton = m_ButtonById[m_openTargetPassId];
 
-        ChangeEctypeID(o);
+        ChangeEctypeID(targetButton);
         m_openTargetPassId = 0;
     }
 
@@ -769,17 +769,17 @@ class EctypePassFrame : UIBasePanel
     }
 
     //更新菜单的状态图片
-    private string GetMenuState(int num)
+    private string GetMenuState(int stateIndex)
     {
         string allString = string.Empty;
         if (Mgr.Prop.WorldMap.PassType == PassTypeEnmu.General)
         {
 
-            allString = m_menuGeneralState[num];
+            allString = m_menuGeneralState[stateIndex];
         }
         else if (Mgr.Prop.WorldMap.PassType == PassTypeEnmu.Elite)
         {
-            allString = m_menuEliteState[num];
+            allString = m_menuEliteState[stateIndex];
         }
 
         return allString;
@@ -974,19 +974,19 @@ class EctypePassFrame : UIBasePanel
         // The result is arrA followed by arrB. For example, lengths 3 and 6 give a 9-element array
         // with arrB starting at index 3.
         int size = arrA.Length + arrB.Length;
-        int[] temp = new int[size];
+        int[] mergedAward = new int[size];
 
         for (int i = 0; i < arrA.Length; i++)
         {
-            temp[i] = arrA[i];
+            mergedAward[i] = arrA[i];
         }
 
         for (int i = 0; i < arrB.Length; i++)
         {
-            temp[arrA.Length + i] = arrB[i];
+            mergedAward[arrA.Length + i] = arrB[i];
         }
 
-        return temp;
+        return mergedAward;
     }
 
     private void BuyEliteCount(GameObject go)
@@ -1030,10 +1030,10 @@ class EctypePassFrame : UIBasePanel
 
     public void BuyEctypeEnterCount()
     {
-        CData_BuyPrice_Element str = CData_BuyPrice.GetInstance().GetValue_ByType(1);
-        int num = StaticMethod.GetMoneyNumById(str.m_MoneyID);
+        CData_BuyPrice_Element priceCfg = CData_BuyPrice.GetInstance().GetValue_ByType(1);
+        int ownedMoney = StaticMethod.GetMoneyNumById(priceCfg.m_MoneyID);
         int buyPrice = GetBuyPassMoney(Mgr.Prop.WorldMap.PassID);
-        if (num < buyPrice)
+        if (ownedMoney < buyPrice)
         {
             Mgr.UI.Active(FrameID.FRFRAME_MESSAGECONFIRM, Enum_RechargeRemind.NotEnougMoney);
             return;
@@ -1049,24 +1049,24 @@ class EctypePassFrame : UIBasePanel
     public int GetBuyPassMoney(int passId)
     {
         int eliteCount = Mgr.Prop.WorldMap.GetEliteBuyCount(passId);
-        CData_BuyPrice_Element str = CData_BuyPrice.GetInstance().GetValue_ByType(1);
+        CData_BuyPrice_Element priceCfg = CData_BuyPrice.GetInstance().GetValue_ByType(1);
 
         int eliteBuyCount = eliteCount;
 
         int resPrice = -1;
         // This is checked before the loop, which reads i + 1 and i + 2.
-        if (str.m_Price.Length < 3)
+        if (priceCfg.m_Price.Length < 3)
             return 0;
-        for (int i = 0; i < str.m_Price.Length; i = i + 3)
+        for (int i = 0; i < priceCfg.m_Price.Length; i = i + 3)
         {
-            if (eliteBuyCount <= str.m_Price[i + 1])
+            if (eliteBuyCount <= priceCfg.m_Price[i + 1])
             {
-                resPrice = str.m_Price[i + 2];
+                resPrice = priceCfg.m_Price[i + 2];
                 break;
             }
         }
         if (resPrice == -1)
-            resPrice = str.m_Price[str.m_Price.Length - 1];
+            resPrice = priceCfg.m_Price[priceCfg.m_Price.Length - 1];
         return resPrice;
     }
 

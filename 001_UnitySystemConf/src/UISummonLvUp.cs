@@ -407,17 +407,17 @@ class UISummonLvUp : UIBasePanel
         Game.ResourceManager.Instance.AddTaskLoad(m_ButtonEffectName + index, CreateButtonEffect);
     }
 
-    void CreateButtonEffect(Object obj)
+    void CreateButtonEffect(Object effectRes)
     {
-        if (!obj || !FrameObj.activeSelf)
+        if (!effectRes || !FrameObj.activeSelf)
         {
             return;
         }
 
-        GameObject effectObj = GameObject.Instantiate(obj) as GameObject;
+        GameObject effectObj = GameObject.Instantiate(effectRes) as GameObject;
         // This relies on the loaded asset keeping the requested name "SummonAddExpItemPress_" plus
         // the index.
-        int index = int.Parse(obj.name.Replace(m_ButtonEffectName, ""));
+        int index = int.Parse(effectRes.name.Replace(m_ButtonEffectName, ""));
         effectObj.transform.parent = m_lvUpButtonItemIcon[index].transform;
         effectObj.transform.localPosition = Vector3.zero;
         ChangeRenderQueue.SetGoBeforeTarget(effectObj, m_lvUpButtonItemExp[index]);
@@ -451,11 +451,11 @@ class UISummonLvUp : UIBasePanel
 
                 if (addInfo.m_beCallExp)
                 {
-                    int num = StaticMethod.GetNum_ItemOrMoney(addInfo.m_itemId);
+                    int ownedNum = StaticMethod.GetNum_ItemOrMoney(addInfo.m_itemId);
                     // The batch size is clamped to the item count currently held, so the request
                     // never asks for more than the bag shows. Example: curNum 5 with 3 in the bag
                     // sends 3.
-                    int realNum = addInfo.m_curNum > num ? num : addInfo.m_curNum;
+                    int realNum = addInfo.m_curNum > ownedNum ? ownedNum : addInfo.m_curNum;
 
                     CallExpAdd(addInfo.m_itemId, realNum);
                     // The pending counter is reset once a batch is sent. If a newer icon of the
@@ -507,12 +507,12 @@ class UISummonLvUp : UIBasePanel
 
         // _bagPool can go below zero when more icons land than the bag held, so the label is
         // clamped to 0.
-        int temp = _bagPool[index];
-        if (temp < 0)
+        int bagNum = _bagPool[index];
+        if (bagNum < 0)
         {
-            temp = 0;
+            bagNum = 0;
         }
-        m_lvUpButtonItemNum[index].text = temp.ToString();
+        m_lvUpButtonItemNum[index].text = bagNum.ToString();
 
         GameObject go = MusicPlayer.StartPlayMusic(_addExpMusic, false, 1.0f);
         _addExpMusicObj.Add(go);
@@ -547,44 +547,44 @@ class UISummonLvUp : UIBasePanel
         m_beLvUp = false;
     }
 
-    void CreateLvUpExpEffect(Object obj)
+    void CreateLvUpExpEffect(Object effectRes)
     {
         // Only one level-up effect exists at a time. RefreshLvUpEffect clears the old one before
         // loading.
-        if (!obj || !FrameObj.activeSelf ||
+        if (!effectRes || !FrameObj.activeSelf ||
             m_lvUpEffect != null)
         {
             return;
         }
 
-        m_lvUpEffect = GameObject.Instantiate(obj) as GameObject;
+        m_lvUpEffect = GameObject.Instantiate(effectRes) as GameObject;
         m_lvUpEffect.transform.parent = m_UIInfo.m_GameObject_SummonLvUpEffPos.transform;
         m_lvUpEffect.transform.localPosition = Vector3.zero;
         ChangeRenderQueue.SetGoBeforeTarget(m_lvUpEffect, m_lvUpButtonItemExp[m_curPressIndex]);
         _effectPool.Add(m_lvUpEffect);
     }
 
-    void CreateFlyEndEffect(Object obj)
+    void CreateFlyEndEffect(Object effectRes)
     {
-        if (!obj || !FrameObj.activeSelf)
+        if (!effectRes || !FrameObj.activeSelf)
         {
             return;
         }
 
-        GameObject effectObj = GameObject.Instantiate(obj) as GameObject;
+        GameObject effectObj = GameObject.Instantiate(effectRes) as GameObject;
         effectObj.transform.parent = m_UIInfo.m_GameObject_FlyPicEndPos.transform; ;
         effectObj.transform.localPosition = Vector3.zero;
         ChangeRenderQueue.SetGoBeforeTarget(effectObj, m_lvUpButtonItemExp[m_curPressIndex]);
         _effectPool.Add(effectObj);
     }
 
-    void CallExpAdd(int itemId, int num)    //转化成经验
+    void CallExpAdd(int itemId, int useCount)    //转化成经验
     {
         C2SMsgUseItem msg = new C2SMsgUseItem();
         msg.m_ucHeroID = (byte)m_SummonId;
         msg.m_uiItemID = (uint)itemId;
         // Use count is sent as a byte. PlayEatExp caps a batch at 255.
-        msg.m_usUseCount = (byte)num;
+        msg.m_usUseCount = (byte)useCount;
         object[] param = { msg };
 
         AppInvoker.CallServer(1115, param);
@@ -639,12 +639,12 @@ class UISummonLvUp : UIBasePanel
 
         for (int i = 0; i < m_lvUpButtonItemNum.Length; i++)
         {
-            int temp = StaticMethod.GetItemNumInBag(m_itemId[i]);
-            if (temp < 0)
+            int bagNum = StaticMethod.GetItemNumInBag(m_itemId[i]);
+            if (bagNum < 0)
             {
-                temp = 0;
+                bagNum = 0;
             }
-            m_lvUpButtonItemNum[i].text = temp.ToString();
+            m_lvUpButtonItemNum[i].text = bagNum.ToString();
         }
 
         Game.ResourceManager.Instance.AddTaskLoad(m_curSummonCfg.m_ModelEffect, CreateSummonEffect);
@@ -678,17 +678,17 @@ class UISummonLvUp : UIBasePanel
         RefreshLvUpEffect();
     }
 
-    void CreateStarEffect(Object obj)
+    void CreateStarEffect(Object effectRes)
     {
         // Star effect is created once per activation. DeActive destroys it and clears the
         // reference.
-        if (null == obj || !FrameObj.activeSelf ||
+        if (null == effectRes || !FrameObj.activeSelf ||
             null != m_StarEffect)
         {
             return;
         }
 
-        m_StarEffect = GameObject.Instantiate(obj) as GameObject;
+        m_StarEffect = GameObject.Instantiate(effectRes) as GameObject;
         m_StarEffect.transform.parent = m_UIInfo.m_GameObject_EffectPosBGStar.transform; ;
         m_StarEffect.transform.localPosition = Vector3.zero;
         ChangeRenderQueue.SetGoBeforeTarget(m_StarEffect, m_UIInfo.m_Sprite_bgc5);
@@ -703,17 +703,17 @@ class UISummonLvUp : UIBasePanel
             return;
         }
 
-        int temp = 1;
+        int petLevel = 1;
         CCSMsgResponsePetInfo.PetInfo m_SummonInfo;
         if (LeadSummon.Instance().m_SummonInfo.ContainsKey(m_curSummonCfg.m_PetID))
         {
             m_SummonInfo = LeadSummon.Instance().m_SummonInfo[m_curSummonCfg.m_PetID];
-            temp = m_SummonInfo.m_ucPetLevel;
+            petLevel = m_SummonInfo.m_ucPetLevel;
         }
         // Monster rows are laid out consecutively per level from m_SummonSkill. Example:
         // m_SummonSkill 5000 at level 3 uses 5002 now and 5003 for the next level.
-        CData_Monster_Element monster = CData_Monster.GetInstance().GetValue_ByID(cell.m_SummonSkill - 1 + temp);
-        CData_Monster_Element monsterActive = CData_Monster.GetInstance().GetValue_ByID(cell.m_SummonSkill + temp);
+        CData_Monster_Element monster = CData_Monster.GetInstance().GetValue_ByID(cell.m_SummonSkill - 1 + petLevel);
+        CData_Monster_Element monsterActive = CData_Monster.GetInstance().GetValue_ByID(cell.m_SummonSkill + petLevel);
         CData_MonsterModle_Element monstermodel = CData_MonsterModle.GetInstance().GetValue_ByModleID(monster.m_ModleID);
         if (monster.GetError() || monstermodel.GetError())
         {
@@ -729,9 +729,9 @@ class UISummonLvUp : UIBasePanel
         Game.ResourceManager.Instance.AddTaskLoad(monstermodel.m_UnitName, CreateSummonModel);
     }
 
-    void CreateSummonModel(Object obj)
+    void CreateSummonModel(Object modelRes)
     {
-        if (!obj)
+        if (!modelRes)
         {            
             ILog.WarnFormat("CreateSummonModel call-back error");
             return;
@@ -740,7 +740,7 @@ class UISummonLvUp : UIBasePanel
         // The same model already shown is kept, which avoids re-creating it on every refresh.
         if (m_model)
         {
-            if (m_model.name == obj.name)
+            if (m_model.name == modelRes.name)
             {
                 return;
             }
@@ -748,8 +748,8 @@ class UISummonLvUp : UIBasePanel
             m_model = null;
         }
 
-        m_model = GameObject.Instantiate(obj) as GameObject;
-        m_model.name = obj.name;
+        m_model = GameObject.Instantiate(modelRes) as GameObject;
+        m_model.name = modelRes.name;
         foreach (Transform t in m_model.GetComponentsInChildren<Transform>())
         {
             // The model goes on layer 11 so the camera that renders that layer draws it.
@@ -765,9 +765,9 @@ class UISummonLvUp : UIBasePanel
         ChangeRenderQueue.SetGoBehindTarget(m_model, m_UIInfo.m_SummonExp_Background);
     }
 
-    void CreateSummonEffect(Object obj)
+    void CreateSummonEffect(Object effectRes)
     {
-        if (!obj)
+        if (!effectRes)
         {
             ILog.WarnFormat("CreateSummonModel call-back error");
             return;
@@ -775,15 +775,15 @@ class UISummonLvUp : UIBasePanel
 
         if (m_effect)
         {
-            if (obj.name == m_effect.name)
+            if (effectRes.name == m_effect.name)
             {
                 return;
             }
             GameObject.Destroy(m_effect);
         }
 
-        m_effect = GameObject.Instantiate(obj, Vector3.zero, Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
-        m_effect.name = obj.name;
+        m_effect = GameObject.Instantiate(effectRes, Vector3.zero, Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
+        m_effect.name = effectRes.name;
         foreach (Transform t in m_effect.GetComponentsInChildren<Transform>())
         {
             t.gameObject.layer = 11;

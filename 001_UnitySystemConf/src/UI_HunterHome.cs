@@ -250,11 +250,11 @@ internal class UI_HunterHome : UIBasePanel
 					
 					if (starObj != null)
 					{
-						GameObject obj = Object.Instantiate(starObj) as GameObject;
-						obj.transform.parent = starObj.transform.parent;
-						obj.transform.localPosition = new Vector3(starObj.transform.localPosition.x + (i + 1) * 40, starObj.transform.localPosition.y, starObj.transform.localPosition.z);
-						obj.transform.localScale = Vector3.one * 0.5f;
-						starSpriteList.Add(obj);
+						GameObject star = Object.Instantiate(starObj) as GameObject;
+						star.transform.parent = starObj.transform.parent;
+						star.transform.localPosition = new Vector3(starObj.transform.localPosition.x + (i + 1) * 40, starObj.transform.localPosition.y, starObj.transform.localPosition.z);
+						star.transform.localScale = Vector3.one * 0.5f;
+						starSpriteList.Add(star);
 					}	
 				}
 				statLabelObj.transform.localPosition = new Vector3((hunterReward.m_Star - 1) * (-20), statLabelObj.transform.localPosition.y, statLabelObj.transform.localPosition.z);
@@ -320,13 +320,13 @@ internal class UI_HunterHome : UIBasePanel
         UpdateNewHunterInfo();
     }
 
-	private void EffectCallBack(Object obj)
+	private void EffectCallBack(Object effectRes)
 	{
-		if(obj == null)
+		if(effectRes == null)
 		{
 			return;
 		}
-		starEffect = GameObject.Instantiate(obj,Vector3.zero,Quaternion.identity) as GameObject;
+		starEffect = GameObject.Instantiate(effectRes,Vector3.zero,Quaternion.identity) as GameObject;
 		// The effect is parented to m_uipos first and then moved under EffectParentObj, and it
 		// stays inactive until the render queue has been placed behind the slot's background
 		// sprite.
@@ -816,22 +816,22 @@ internal class UI_HunterHome : UIBasePanel
 		MonoMethodUtil.Instance.StopCoroutine(TaskComplete());
 		for (int i = 0; i< itemItemList.Count; i++)
 		{
-			List<GameObject> list = itemItemList[i] as List<GameObject>;
-			foreach (GameObject obj in list)
+			List<GameObject> itemObjs = itemItemList[i] as List<GameObject>;
+			foreach (GameObject itemIcon in itemObjs)
 			{
-				Object.Destroy(obj);
+				Object.Destroy(itemIcon);
 			}
 		}
 		itemItemList.Clear();
-		foreach(GameObject obj in starSpriteList)
+		foreach(GameObject starSprite in starSpriteList)
 		{
-			Object.Destroy(obj);
+			Object.Destroy(starSprite);
 		}
 		starSpriteList.Clear();
 		
-		foreach(GameObject obj in starEffectList)
+		foreach(GameObject effectObj in starEffectList)
 		{
-			Object.Destroy(obj); 
+			Object.Destroy(effectObj); 
 		}
 		starEffectList.Clear();
 		starEffect = null;

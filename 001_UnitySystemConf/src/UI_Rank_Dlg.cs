@@ -80,8 +80,8 @@ public class UI_Rank_Dlg : UIBasePanel
     /// </summary>
     public void SelButton(RankType rt)
     {
-        RankType tmp = rt;
-        switch (tmp)
+        RankType rankType = rt;
+        switch (rankType)
         {
             case RankType.RT_TapFriend:
                 UI_Rank_OnClick_Button_TapFriend(m_UIInfo.m_Button_TapFriend);
@@ -315,12 +315,12 @@ public class UI_Rank_Dlg : UIBasePanel
 
         // The new pool is built in a local map and swapped in only after every entry converts. A
         // duplicate rank key makes Add throw, and m_PlayerInfos then keeps the previous pool.
-        Dictionary<int, PoolHeroDataDB_Simple> temp = new Dictionary<int, PoolHeroDataDB_Simple>();
+        Dictionary<int, PoolHeroDataDB_Simple> simpleInfos = new Dictionary<int, PoolHeroDataDB_Simple>();
         foreach(KeyValuePair<int,UnitySystemConf.SystemData.PlayerRankInfo> elemTmp in msg.m_vecPlayers)
         {
-        	temp.Add(elemTmp.Key,StaticMethod.ToPoolHeroDataDB_Simple(elemTmp.Value));
+        	simpleInfos.Add(elemTmp.Key,StaticMethod.ToPoolHeroDataDB_Simple(elemTmp.Value));
         }
-        m_PlayerInfos = temp;
+        m_PlayerInfos = simpleInfos;
 
         
         int ArenaID = UnitySystemConf.SystemData.m_PVPMatchInfo.m_ucLadderIndex;
@@ -444,16 +444,16 @@ public class UI_Rank_Dlg : UIBasePanel
         Dictionary<int, CData_PVPArenaReward_Element> kv = CData_PVPArenaReward.GetInstance().GetValue_ByPackTypeAndArenaID((int)EMPackType.EMPT_Ladder, ArenaID);
         foreach (KeyValuePair<int, CData_PVPArenaReward_Element> elemTmp in kv)
         {
-            GameObject obj = (GameObject)GameObject.Instantiate(m_UIInfo.m_RankRewardxx.gameObject);
-            obj.transform.parent = m_UIInfo.m_Playerpos.transform;
-            obj.transform.localScale = Vector3.one;
-            obj.transform.localPosition = new Vector3(0, AddpH, 0);
-            if (!obj.activeSelf)
+            GameObject rankRewardObj = (GameObject)GameObject.Instantiate(m_UIInfo.m_RankRewardxx.gameObject);
+            rankRewardObj.transform.parent = m_UIInfo.m_Playerpos.transform;
+            rankRewardObj.transform.localScale = Vector3.one;
+            rankRewardObj.transform.localPosition = new Vector3(0, AddpH, 0);
+            if (!rankRewardObj.activeSelf)
             {
-                obj.SetActive(true);
+                rankRewardObj.SetActive(true);
             }
 
-            AddRankRewardInfo(obj, (int)EMPackType.EMPT_Ladder, ArenaID, elemTmp.Value.m_ID);
+            AddRankRewardInfo(rankRewardObj, (int)EMPackType.EMPT_Ladder, ArenaID, elemTmp.Value.m_ID);
 
             bool bfirst = true;
             // Players are found by scanning the whole pool once for every bracket. A rank that
@@ -464,15 +464,15 @@ public class UI_Rank_Dlg : UIBasePanel
                 if (kvTemp.Key >= elemTmp.Value.m_ArenaRankPre && kvTemp.Key <= elemTmp.Value.m_ArenaRank)
                 {
                     //创建排行对象
-                    GameObject obj1 = (GameObject)GameObject.Instantiate(m_UIInfo.m_RankInfoxx.gameObject);
-                    obj1.transform.parent = m_UIInfo.m_Playerpos.transform;
-                    obj1.transform.localScale = Vector3.one;
-                    if (!obj1.activeSelf)
+                    GameObject rankInfoObj = (GameObject)GameObject.Instantiate(m_UIInfo.m_RankInfoxx.gameObject);
+                    rankInfoObj.transform.parent = m_UIInfo.m_Playerpos.transform;
+                    rankInfoObj.transform.localScale = Vector3.one;
+                    if (!rankInfoObj.activeSelf)
                     {
-                        obj1.SetActive(true);
+                        rankInfoObj.SetActive(true);
                     }
 
-                    AddRankListInfo(obj1, kvTemp.Key);
+                    AddRankListInfo(rankInfoObj, kvTemp.Key);
 
                     if (bfirst)
                     {
@@ -486,7 +486,7 @@ public class UI_Rank_Dlg : UIBasePanel
                         AddpH += -86;
                     }
 
-                    obj1.transform.localPosition = new Vector3(0, AddpH, 0);
+                    rankInfoObj.transform.localPosition = new Vector3(0, AddpH, 0);
 
                  }
 
@@ -534,12 +534,12 @@ public class UI_Rank_Dlg : UIBasePanel
         {
 
             //创建排行对象
-            GameObject obj1 = (GameObject)GameObject.Instantiate(m_UIInfo.m_RankInfoxx.gameObject);
-            obj1.transform.parent = m_UIInfo.m_Playerpos.transform;
-            obj1.transform.localScale = Vector3.one;
-            if (!obj1.activeSelf)
+            GameObject rankInfoObj = (GameObject)GameObject.Instantiate(m_UIInfo.m_RankInfoxx.gameObject);
+            rankInfoObj.transform.parent = m_UIInfo.m_Playerpos.transform;
+            rankInfoObj.transform.localScale = Vector3.one;
+            if (!rankInfoObj.activeSelf)
             {
-                obj1.SetActive(true);
+                rankInfoObj.SetActive(true);
             }
 
             // At the first friend whose score the player's own score equals or beats, one slot is
@@ -555,9 +555,9 @@ public class UI_Rank_Dlg : UIBasePanel
             }
             // The row position uses i before the increment, so slot k (0-based) sits at -86k, and
             // the rank label is k+1.
-            obj1.transform.localPosition = new Vector3(0, -i * 86, 0);
+            rankInfoObj.transform.localPosition = new Vector3(0, -i * 86, 0);
             i++;
-            AddRankListInfoEx(obj1, i, elemTmp);
+            AddRankListInfoEx(rankInfoObj, i, elemTmp);
         }
 
 
@@ -582,17 +582,17 @@ public class UI_Rank_Dlg : UIBasePanel
     {
         //创建排行对象
 
-        GameObject obj = (GameObject)GameObject.Instantiate(m_UIInfo.m_RankInfoxx.gameObject);
-        obj.transform.parent = m_UIInfo.m_Playerpos.transform;
-        obj.transform.localScale = Vector3.one;
+        GameObject myRankInfoObj = (GameObject)GameObject.Instantiate(m_UIInfo.m_RankInfoxx.gameObject);
+        myRankInfoObj.transform.parent = m_UIInfo.m_Playerpos.transform;
+        myRankInfoObj.transform.localScale = Vector3.one;
         // Rank 1 maps to Y 0, which matches the slot left free in ShowFriendRankList.
-        obj.transform.localPosition = new Vector3(0, -(nRank - 1) * 86, 0);
-        if (!obj.activeSelf)
+        myRankInfoObj.transform.localPosition = new Vector3(0, -(nRank - 1) * 86, 0);
+        if (!myRankInfoObj.activeSelf)
         {
-            obj.SetActive(true);
+            myRankInfoObj.SetActive(true);
         }
 
-        UI_RankUI.UI_RankRankInfo info = obj.GetComponent<UI_RankUI.UI_RankRankInfo>();
+        UI_RankUI.UI_RankRankInfo info = myRankInfoObj.GetComponent<UI_RankUI.UI_RankRankInfo>();
         info.m_Rank1st.SetActive(nRank == 1);
         info.m_Rank2nd.SetActive(nRank == 2);
         info.m_Rank3rd.SetActive(nRank == 3);
@@ -617,7 +617,7 @@ public class UI_Rank_Dlg : UIBasePanel
 
         // Keyed by the row object, so ClearUI also destroys this row. The account ID value is not
         // read here.
-        m_RankListUI.Add(obj, UnitySystemConf.SystemData.uID);
+        m_RankListUI.Add(myRankInfoObj, UnitySystemConf.SystemData.uID);
 
         ShowMyInfo(nRank, true);
         info.m_Label_RankPoint.text = UnitySystemConf.SystemData.m_PVPMatchInfo.m_uiScore.ToString();
@@ -649,15 +649,15 @@ public class UI_Rank_Dlg : UIBasePanel
         foreach (KeyValuePair<int, PoolHeroDataDB_Simple> kv in m_PlayerInfos)
         {
             //创建排行对象
-            GameObject obj1 = (GameObject)GameObject.Instantiate(m_UIInfo.m_RankInfoxx.gameObject);
-            obj1.transform.parent = m_UIInfo.m_Playerpos.transform;
-            obj1.transform.localScale = Vector3.one;
-            obj1.transform.localPosition = new Vector3(0, -idex * 86, 0);
-            if (!obj1.activeSelf)
+            GameObject rankInfoObj = (GameObject)GameObject.Instantiate(m_UIInfo.m_RankInfoxx.gameObject);
+            rankInfoObj.transform.parent = m_UIInfo.m_Playerpos.transform;
+            rankInfoObj.transform.localScale = Vector3.one;
+            rankInfoObj.transform.localPosition = new Vector3(0, -idex * 86, 0);
+            if (!rankInfoObj.activeSelf)
             {
-                obj1.SetActive(true);
+                rankInfoObj.SetActive(true);
             }
-            AddRankListInfo(obj1, kv.Key);
+            AddRankListInfo(rankInfoObj, kv.Key);
 
             idex++;
         }

@@ -206,9 +206,9 @@ internal class UnionShop : UIBasePanel
         Mgr.UI.ShowLastLinkAndClosePanel(frameID, string.Empty);
     }
     //数据到达，设置商店信息数据  
-    public void OnShopDataReceived(ShopReceiveWrap temp)
+    public void OnShopDataReceived(ShopReceiveWrap shopData)
     {
-        m_shopID = temp.m_ucShopID;
+        m_shopID = shopData.m_ucShopID;
         //记录当前刷新时间  
         DateTime dtStart;
         DateTime dtNow = DateTime.Now;
@@ -390,10 +390,10 @@ internal class UnionShop : UIBasePanel
                             sic.m_GameObject_Sale.SetActive(false);
                         }
                         // Rounds half up to a whole number, so 7.5 becomes 8 and 7.4 becomes 7.
-                        int num = (int)flo;
-                        if (flo - num >= 0.5f)
-                            num += 1;
-                        sic.m_Label_SaleNum.text = num.ToString();
+                        int saleRatio = (int)flo;
+                        if (flo - saleRatio >= 0.5f)
+                            saleRatio += 1;
+                        sic.m_Label_SaleNum.text = saleRatio.ToString();
                         sic.m_Label_Sale.gameObject.SetActive(false);
 
                         // Language 6 keeps the plain ratio and shows the sale label. Every other
@@ -406,7 +406,7 @@ internal class UnionShop : UIBasePanel
                         {
                             if (flo >= 0.1 && flo <= 10)
                             {
-                                sic.m_Label_SaleNum.text = "- " + (100 - num * 10).ToString() + " %";
+                                sic.m_Label_SaleNum.text = "- " + (100 - saleRatio * 10).ToString() + " %";
                             }
                         }
                     }
@@ -877,11 +877,11 @@ internal class UnionShop : UIBasePanel
                 m_uiUnionShop.m_Label_BuyConfirmText2.text = attriElement.m_Name.Replace("%d", itemName);
             }
 
-            string str = times.ToString();
+            string tipValue = times.ToString();
             attriElement = DataHelper.GetValue_ByIndex_AttributeName(ele.m_ShopRefreshTips);
             if (attriElement != null)
             {
-                m_uiUnionShop.m_Label_BuyConfirmnums2.text = attriElement.m_Name.Replace("%d", str);
+                m_uiUnionShop.m_Label_BuyConfirmnums2.text = attriElement.m_Name.Replace("%d", tipValue);
             }
 
             m_uiUnionShop.m_UI_BuyShopRefresh.SetActive(true);
@@ -890,19 +890,19 @@ internal class UnionShop : UIBasePanel
         }
         else
         {
-            string str = needMoney.ToString() + itemName;
+            string tipValue = needMoney.ToString() + itemName;
             attriElement = DataHelper.GetValue_ByIndex_AttributeName(ele.m_ShopConfirmTips);
             if (attriElement != null)
             {
-                m_uiUnionShop.m_Label_BuyConfirmText.text = attriElement.m_Name.Replace("%d", str);
+                m_uiUnionShop.m_Label_BuyConfirmText.text = attriElement.m_Name.Replace("%d", tipValue);
             }
             
 
-            str = times.ToString();
+            tipValue = times.ToString();
             attriElement = DataHelper.GetValue_ByIndex_AttributeName(ele.m_ShopRefreshTips);
             if (attriElement != null)
             {
-                m_uiUnionShop.m_Label_BuyConfirmnums.text = attriElement.m_Name.Replace("%d", str);
+                m_uiUnionShop.m_Label_BuyConfirmnums.text = attriElement.m_Name.Replace("%d", tipValue);
             }
             m_uiUnionShop.m_UI_BuyShopRefresh.SetActive(true);
             m_uiUnionShop.m_GameObject_charge.SetActive(false);
