@@ -255,14 +255,14 @@ class BattleWinFrame : UIBasePanel
         Script.m_Button_GoBackCityMain.SetActive(true);
     }
 
-    void CreateKeepEff(UnityEngine.Object obj)
+    void CreateKeepEff(UnityEngine.Object effectRes)
     {
-        playKeepEff(StarLevel, obj);
+        playKeepEff(StarLevel, effectRes);
     }
 
-    void CreateStarStartEffect(UnityEngine.Object obj)
+    void CreateStarStartEffect(UnityEngine.Object effectRes)
     {
-        PlayEffStart(obj);
+        PlayEffStart(effectRes);
     }
 
     #endregion
@@ -673,10 +673,10 @@ class BattleWinFrame : UIBasePanel
 
         foreach (int key in m_GoldDic.Keys)
         {
-            int num = m_GoldDic[key];
+            int rewardNum = m_GoldDic[key];
             UnitySystemConf.SystemData.ItemShowInfo info = new UnitySystemConf.SystemData.ItemShowInfo();
             info.itemId = key;
-            info.itemNum = num;
+            info.itemNum = rewardNum;
             dicItem = BaseGenerate.AddItemShowInfo(dicItem, info);
         }
 
@@ -709,10 +709,10 @@ class BattleWinFrame : UIBasePanel
                         }
                         foreach (int key in m_HunterRewardDic.Keys)
                         {
-                            int num = m_HunterRewardDic[key];
+                            int rewardNum = m_HunterRewardDic[key];
                             UnitySystemConf.SystemData.ItemShowInfo info = new UnitySystemConf.SystemData.ItemShowInfo();
                             info.itemId = key;
-                            info.itemNum = num;
+                            info.itemNum = rewardNum;
                             dicItem = BaseGenerate.AddItemShowInfo(dicItem, info);
                         }
                     }
@@ -728,11 +728,11 @@ class BattleWinFrame : UIBasePanel
             for (int i = 0; i < itemArray.Length; i++)
             {
                 int key = (int)itemArray[i].m_uiItemID;
-                int num = (int)(itemArray[i].m_uiItemNum);
+                int rewardNum = (int)(itemArray[i].m_uiItemNum);
 
                 UnitySystemConf.SystemData.ItemShowInfo info = new UnitySystemConf.SystemData.ItemShowInfo();
                 info.itemId = key;
-                info.itemNum = num;
+                info.itemNum = rewardNum;
 
                 dicItem = BaseGenerate.AddItemShowInfo(dicItem, info);
             }
@@ -1090,40 +1090,40 @@ class BattleWinFrame : UIBasePanel
     }
 
 
-    private void CreateWinEffect(UnityEngine.Object obj)
+    private void CreateWinEffect(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
-        GameObject go_Star = NGUITools.AddChild(Script.m_Eff_VictoryWing, obj as GameObject);
+        GameObject go_Star = NGUITools.AddChild(Script.m_Eff_VictoryWing, effectRes as GameObject);
 
 
         ChangeRenderQueue.SetGoBeforeTarget(go_Star, Script.m_Label_VictoryTitle1);
         m_cacheObj.Add(go_Star);
     }
-    private void CreaateStar3Effect(UnityEngine.Object obj)
+    private void CreaateStar3Effect(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
-        GameObject go_Star = NGUITools.AddChild(Script.m_Eff_3StarFlash, obj as GameObject);
+        GameObject go_Star = NGUITools.AddChild(Script.m_Eff_3StarFlash, effectRes as GameObject);
 
         ChangeRenderQueue.SetGoBeforeTarget(go_Star, Script.m_Sprite_lightBG);
         m_cacheObj.Add(go_Star);
     }
 
-    void CreateEffect1(UnityEngine.Object obj)
+    void CreateEffect1(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
-        GameObject go_Star = NGUITools.AddChild(Script.m_Sprite_lightBG.gameObject, obj as GameObject);
+        GameObject go_Star = NGUITools.AddChild(Script.m_Sprite_lightBG.gameObject, effectRes as GameObject);
         ChangeRenderQueue.SetGoBeforeTarget(go_Star, Script.m_Sprite_lightBG);
         m_cacheObj.Add(go_Star);
     }
 
-    void CreateEffect2(UnityEngine.Object obj)
+    void CreateEffect2(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
-        GameObject go_Star = NGUITools.AddChild(Script.m_Sprite_lightBG.gameObject, obj as GameObject);
+        GameObject go_Star = NGUITools.AddChild(Script.m_Sprite_lightBG.gameObject, effectRes as GameObject);
         ChangeRenderQueue.SetGoBeforeTarget(go_Star, Script.m_Sprite_lightBG);
         m_cacheObj.Add(go_Star);
     }
@@ -1149,14 +1149,14 @@ class BattleWinFrame : UIBasePanel
 
 
 
-    void CreateGunFire(UnityEngine.Object obj)
+    void CreateGunFire(UnityEngine.Object effectRes)
     {
-        if (null == obj)
+        if (null == effectRes)
         {
             ILog.Debug("Load Model common_ui_zhandoujieshu_GunFire failed!");
             return;
         }
-        UnityEngine.Object objInstance = Object.Instantiate(obj, Script.m_GunEffPos.transform.position, Quaternion.identity);
+        UnityEngine.Object objInstance = Object.Instantiate(effectRes, Script.m_GunEffPos.transform.position, Quaternion.identity);
         GameObject anchor = objInstance as GameObject;
         anchor.transform.parent = Script.m_GunEffPos.transform;
         // Render queues 4800, 4801 and 5000 order the hit, gun and start effects above the panel,
@@ -1165,15 +1165,15 @@ class BattleWinFrame : UIBasePanel
     }
 
     int m_HitEffIdx;
-    void CreateHitEff(UnityEngine.Object obj)
+    void CreateHitEff(UnityEngine.Object effectRes)
     {
-        if (null == obj)
+        if (null == effectRes)
         {
             ILog.Debug("Load Model common_ui_dachengchengjiu failed!");
             return;
         }
         GameObject star1 = battleWinOffsetScript.Sprite_Star[m_HitEffIdx].gameObject;
-        UnityEngine.Object objInstance = Object.Instantiate(obj, star1.transform.position, Quaternion.identity);
+        UnityEngine.Object objInstance = Object.Instantiate(effectRes, star1.transform.position, Quaternion.identity);
         GameObject anchor = objInstance as GameObject;
         anchor.transform.parent = battleWinOffsetScript.Sprite_Star[m_HitEffIdx].gameObject.transform;
         anchor.transform.localScale = Vector3.one;
@@ -1206,29 +1206,29 @@ class BattleWinFrame : UIBasePanel
         MusicPlayer.StartPlayMusic("victorystar", false);// 播放五角星音效
         
     }
-    public void PlayEffStart(UnityEngine.Object obj)
+    public void PlayEffStart(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
         // The start effect is placed at the middle star and never parented or tracked, so
         // DeInitView does not destroy it.
-        UnityEngine.Object objInstance = Object.Instantiate(obj, battleWinOffsetScript.Sprite_Star[1].transform.position, Quaternion.identity);
+        UnityEngine.Object objInstance = Object.Instantiate(effectRes, battleWinOffsetScript.Sprite_Star[1].transform.position, Quaternion.identity);
         GameObject anchor = objInstance as GameObject;
         ChangeRenderQueue.SetTargetRenderQueue(anchor, 5000);
     }
     GameObject[] m_effHold = new GameObject[3];
     #endregion
     //参数一星星数，参数二特效
-    public void playKeepEff(int starlv, UnityEngine.Object obj)
+    public void playKeepEff(int starlv, UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
             return;
         for (int i = 0; i < starlv; i++)
         {
             if (battleWinOffsetScript.Sprite_Star[i] == null)
                 continue;
             GameObject star = battleWinOffsetScript.Sprite_Star[i].gameObject;
-            Object objInstance = Object.Instantiate(obj, star.transform.position, Quaternion.identity);
+            Object objInstance = Object.Instantiate(effectRes, star.transform.position, Quaternion.identity);
             GameObject anchor = objInstance as GameObject;
 
             m_effObjList.Add(anchor);

@@ -178,10 +178,10 @@ public class BetterCreater : BetterCreaterBase
         {
             comHeroData = CData_EctypeComHero.GetInstance().GetValue_ByComHeroID(ectype.m_ComHeroID);
         }
-        // Bench heroes take up the end of m_BattleHero, so only the first num entries are placed
+        // Bench heroes take up the end of m_BattleHero, so only the first fieldHeroCount entries are placed
         // on the field.
-        int num = Heros.Count - SystemGlobal.s_PvpBenchHeros.Count;
-        for (int i = 0; i < num; ++i)
+        int fieldHeroCount = Heros.Count - SystemGlobal.s_PvpBenchHeros.Count;
+        for (int i = 0; i < fieldHeroCount; ++i)
         {
             CData_Hero_Element herocfg = CData_Hero.GetInstance().GetValue_ByID(Heros[i].nHeroId);
             // First pass: count heroes per pose (1 to 3). pos2[0], the number of front-row heroes,
@@ -233,9 +233,9 @@ public class BetterCreater : BetterCreaterBase
                     if (heroIndex >= 0)
                     {
                         List<int> equipIntensify = new List<int>();
-                        foreach (int temp in comHeroData.m_GridLevel)
+                        foreach (int gridLevel in comHeroData.m_GridLevel)
                         {
-                            equipIntensify.Add(temp);
+                            equipIntensify.Add(gridLevel);
                         }
                         List<int> heroSkills = new List<int>();
                         foreach (int temp in comHeroData.m_HeroLevel)
@@ -354,7 +354,7 @@ public class BetterCreater : BetterCreaterBase
 		btmain.gunHero = null;
 		btmain.gunHeroEnemy = null;
 		CData_BattlePosCfg_Element position1 = CData_BattlePosCfg.GetInstance().GetValue_ByPosID(1000);
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < fieldHeroCount; i++)
         {
 			CData_Hero_Element heroOrg = CData_Hero.GetInstance().GetValue_ByID(Heros[i].nHeroId);
             string heroModelName = heroOrg.m_UnitName;
@@ -733,8 +733,8 @@ public class BetterCreater : BetterCreaterBase
 	{
 		for(int i = 0; i < stateCon.haveHaloRoleList.Count; i++)
 		{
-			RoleStates temp = stateCon.haveHaloRoleList[i].GetComponent<RoleStates>();
-			SetHeroHalo(temp);
+			RoleStates haloRole = stateCon.haveHaloRoleList[i].GetComponent<RoleStates>();
+			SetHeroHalo(haloRole);
 		}
 	}
 
@@ -1640,8 +1640,8 @@ public class BetterCreater : BetterCreaterBase
                 }
                 if (isexit)
                 {
-                    int s = GameRandom.Random(0, normalSkillCount);
-                    skillsarry[i] = heroOrg.m_NormalSkill[s];
+                    int skillIndex = GameRandom.Random(0, normalSkillCount);
+                    skillsarry[i] = heroOrg.m_NormalSkill[skillIndex];
                 }
             }
         }
@@ -1778,15 +1778,15 @@ public class BetterCreater : BetterCreaterBase
 					CData_Gunskill_Element gunElem = CData_Gunskill.GetInstance().GetValue_ByGunID(pvpInfo.m_ucGunID);
 					if (!gunElem.GetError())
 					{
-                        GunInfo tmp;
-                        tmp.m_ucGunLv = pvpInfo.m_ucGunLv;
-                        tmp.m_uiSkillID = (uint)gunElem.m_GunskillID;
+                        GunInfo gunInfo;
+                        gunInfo.m_ucGunLv = pvpInfo.m_ucGunLv;
+                        gunInfo.m_uiSkillID = (uint)gunElem.m_GunskillID;
 						// A gun at or above its evolution level uses the evolved skill.
 						if (pvpInfo.m_ucGunLv >= gunElem.m_EvolutionLv)
 						{
-							tmp.m_uiSkillID = (uint)gunElem.m_EvolutionKillID;
+							gunInfo.m_uiSkillID = (uint)gunElem.m_EvolutionKillID;
 						}
-                        vGunList.Add(tmp);
+                        vGunList.Add(gunInfo);
 					}
 				}
 			}

@@ -41,294 +41,294 @@ public class CData_BattleRobotPvP : CData_VirBase {
             if (!tableArray[i][0].Equals("\n")) {
                 CData_BattleRobotPvP_Element cData_BattleRobotPvP_Element = new CData_BattleRobotPvP_Element();
                 cData_BattleRobotPvP_Element.SetError(false);
-                int num = 0;
+                int col = 0;
                 try {
                     // A column whose name and row-2 header are both empty is skipped once, by
                     // moving to the next cell. Only one such column in a row is skipped this way,
                     // so two empty columns side by side shift every later field.
-                    string s = tableArray[1][num];
-                    string text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    string header1 = tableArray[1][col];
+                    string header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    // The skip moves num up by at most one, so this test only holds once num has
+                    // The skip moves col up by at most one, so this test only holds once col has
                     // already run past the header width. Reading past the end throws
                     // IndexOutOfRangeException, which the handler below catches by skipping the row.
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    string text2 = tableArray[i][num];
+                    string cell = tableArray[i][col];
                     // Only the first cell has newlines stripped, since a trailing line break can
                     // stick to it; the other integer cells go to Convert.ToInt32 as they are.
-                    text2 = text2.Replace("\n", string.Empty);
-                    cData_BattleRobotPvP_Element.m_TempleID = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = cell.Replace("\n", string.Empty);
+                    cData_BattleRobotPvP_Element.m_TempleID = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_TeamID = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_TeamID = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_HeroID = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_HeroID = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_AccountLv = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_AccountLv = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_HeroLevel = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_HeroLevel = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
+                    cell = tableArray[i][col];
                     // Semicolon-separated lists become int arrays, so a cell such as 1;2;3 gives
                     // {1, 2, 3}.
-                    cData_BattleRobotPvP_Element.m_HeroQuality = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cData_BattleRobotPvP_Element.m_HeroQuality = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_HeroState = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_HeroState = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_Equip = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_Equip = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_GridLevel = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_GridLevel = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_SkillLevel = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_SkillLevel = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_Treasure = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_Treasure = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_Relation = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_Relation = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_suitcharm = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_suitcharm = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_Lord = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_Lord = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_NameID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_NameID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_FrameID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_FrameID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_PetID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_PetID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_PetLv = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_PetLv = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_PetAuraLv = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_PetAuraLv = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_GunID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_GunID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_GunLv = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_GunLv = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_GunAuraLv = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_GunAuraLv = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_AlternateHeroID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text2, ';'));
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_AlternateHeroID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_AlternateHeroAttTemple = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_AlternateHeroAttTemple = Convert.ToInt32(cell);
+                    col++;
+                    header1 = tableArray[1][col];
+                    header2 = tableArray[2][col];
+                    if (header1 == string.Empty && header2 == string.Empty) {
+                        col++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (col > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BattleRobotPvP_Element.m_StandardPower = Convert.ToInt32(text2);
-                    num++;
+                    cell = tableArray[i][col];
+                    cData_BattleRobotPvP_Element.m_StandardPower = Convert.ToInt32(cell);
+                    col++;
                     // A duplicate TempleID and TeamID pair stops the whole load, and rows after it
                     // are never read.
                     if (!this._addItem(cData_BattleRobotPvP_Element.m_TempleID, cData_BattleRobotPvP_Element.m_TeamID, cData_BattleRobotPvP_Element)) {
@@ -336,24 +336,24 @@ public class CData_BattleRobotPvP : CData_VirBase {
                     }
                 }
                 catch (FormatException ex) {
-                    string text3 = tableArray[i][num];
-                    string text2 = tableArray[1][num];
-                    string text = tableArray[2][num];
-                    string text4 = string.Concat(new object[] {
+                    string cell = tableArray[i][col];
+                    string header1 = tableArray[1][col];
+                    string header2 = tableArray[2][col];
+                    string errorText = string.Concat(new object[] {
                         "error:table[BattleRobotPvP]row[",
-                        text2,
+                        header1,
                         "] line[",
                         i,
                         "] data[",
-                        text3,
+                        cell,
                         "] change[",
-                        text,
+                        header2,
                         "]error!"
                     });
-                    UnityEngine.Debug.LogError(text4);
+                    UnityEngine.Debug.LogError(errorText);
                     // The exception message is put in text4 after logging, so it never appears in
                     // the log.
-                    text4 = ex.Message;
+                    errorText = ex.Message;
                     return;
                 }
                 catch (IndexOutOfRangeException) {
@@ -376,10 +376,10 @@ public class CData_BattleRobotPvP : CData_VirBase {
     /// unseen TempleID gets its own inner table first.
     /// </summary>
     private bool _addItem(int TempleID, int TeamID, CData_BattleRobotPvP_Element element) {
-        int num = TeamID;
+        int teamKey = TeamID;
         if (this.m_Data.ContainsKey(TempleID)) {
-            Dictionary<int, CData_BattleRobotPvP_Element> dictionary = this.m_Data[TempleID];
-            if (dictionary.ContainsKey(num)) {
+            Dictionary<int, CData_BattleRobotPvP_Element> teams = this.m_Data[TempleID];
+            if (teams.ContainsKey(teamKey)) {
                 string message = string.Concat(new object[] {
                     "error:table[BattleRobotPvP]TempleID[",
                     TempleID,
@@ -394,7 +394,7 @@ public class CData_BattleRobotPvP : CData_VirBase {
         else {
             this.m_Data[TempleID] = new Dictionary<int, CData_BattleRobotPvP_Element>();
         }
-        this.m_Data[TempleID][num] = element;
+        this.m_Data[TempleID][teamKey] = element;
         return true;
     }
 
@@ -408,9 +408,9 @@ public class CData_BattleRobotPvP : CData_VirBase {
     /// </summary>
     public CData_BattleRobotPvP_Element GetValue_ByTempleIDAndTeamID(int TempleID, int TeamID) {
         if (this.m_Data.ContainsKey(TempleID)) {
-            Dictionary<int, CData_BattleRobotPvP_Element> dictionary = this.m_Data[TempleID];
+            Dictionary<int, CData_BattleRobotPvP_Element> teams = this.m_Data[TempleID];
             int key = TeamID;
-            if (dictionary.ContainsKey(key)) {
+            if (teams.ContainsKey(key)) {
                 return this.m_Data[TempleID][key];
             }
         }

@@ -34,18 +34,18 @@ public class CData_PVPArenaSetting : CData_VirBase
 	/// <summary>
 	/// Rows 1 and 2 are header rows. A column whose two header cells are both empty is a spacer,
 	/// and only one such column is skipped per call, so two adjacent spacers would shift every
-	/// later field. Returns false once num passes the header width, which makes the caller skip the
+	/// later field. Returns false once col passes the header width, which makes the caller skip the
 	/// rest of the row.
 	/// </summary>
-	private static bool _nextColumn(string[][] tableArray, ref int num)
+	private static bool _nextColumn(string[][] tableArray, ref int col)
 	{
-		string text = tableArray[1][num];
-		string text2 = tableArray[2][num];
-		if (text == "" && text2 == "")
+		string header1 = tableArray[1][col];
+		string header2 = tableArray[2][col];
+		if (header1 == "" && header2 == "")
 		{
-			num++;
+			col++;
 		}
-		return num <= tableArray[1].Length;
+		return col <= tableArray[1].Length;
 	}
 	/// <summary>
 	/// Data starts at row 3, after the three header rows. Each field reads the next non-spacer
@@ -61,237 +61,237 @@ public class CData_PVPArenaSetting : CData_VirBase
 			{
 				CData_PVPArenaSetting_Element cData_PVPArenaSetting_Element = new CData_PVPArenaSetting_Element();
 				cData_PVPArenaSetting_Element.SetError(false);
-				int num = 0;
-				bool flag = false;
+				int col = 0;
+				bool added = false;
 				try
 				{
 					// A continue here drops the partly filled element without adding it, and moves
 					// on to the next row.
-					if (!_nextColumn(tableArray, ref num)) continue;
-					string text3 = tableArray[i][num];
+					if (!_nextColumn(tableArray, ref col)) continue;
+					string cell = tableArray[i][col];
 					// Only the id cell has newlines stripped; a stray newline in any other numeric
 					// cell makes Convert.ToInt32 throw FormatException.
-					text3 = text3.Replace("\n", string.Empty);
-					cData_PVPArenaSetting_Element.m_PVPRankID = Convert.ToInt32(text3);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PVPRankName = CLanguage.getLanStr(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_RankPicture = tableArray[i][num];
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_RankPicRoma = tableArray[i][num];
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_RankSmallPic = tableArray[i][num];
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
+					cell = cell.Replace("\n", string.Empty);
+					cData_PVPArenaSetting_Element.m_PVPRankID = Convert.ToInt32(cell);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PVPRankName = CLanguage.getLanStr(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_RankPicture = tableArray[i][col];
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_RankPicRoma = tableArray[i][col];
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_RankSmallPic = tableArray[i][col];
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
 					// Semicolon-separated list, e.g. "1;2;3" becomes {1, 2, 3}.
-					cData_PVPArenaSetting_Element.m_Boxlist = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(tableArray[i][num], ';'));
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_RankBox = CLanguage.getLanStr(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_RankPointsMax = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_RankPointsMin = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_INRankPoint = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_WinBasicPoint = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_WinPointPower = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_WinPointAddUpLimit = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_WinPointWeak = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_WinPointAddDownLimit = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_LoseBasicPoint = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_LosePointPower = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_LosePointAddUpLimit = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_LosePointWeak = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_LosePointAddDownLimit = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PrimaryStandardPower = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PVPRankPowerMax = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
+					cData_PVPArenaSetting_Element.m_Boxlist = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(tableArray[i][col], ';'));
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_RankBox = CLanguage.getLanStr(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_RankPointsMax = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_RankPointsMin = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_INRankPoint = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_WinBasicPoint = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_WinPointPower = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_WinPointAddUpLimit = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_WinPointWeak = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_WinPointAddDownLimit = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_LoseBasicPoint = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_LosePointPower = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_LosePointAddUpLimit = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_LosePointWeak = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_LosePointAddDownLimit = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PrimaryStandardPower = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PVPRankPowerMax = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
 					// float.Parse uses the invariant culture, so the decimal separator is '.' under
 					// any culture.
-					cData_PVPArenaSetting_Element.m_PVPRankValue0 = float.Parse(tableArray[i][num], System.Globalization.CultureInfo.InvariantCulture);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PVPRankValue1 = float.Parse(tableArray[i][num], System.Globalization.CultureInfo.InvariantCulture);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PVPRankValue2 = float.Parse(tableArray[i][num], System.Globalization.CultureInfo.InvariantCulture);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PVPRankValue3 = float.Parse(tableArray[i][num], System.Globalization.CultureInfo.InvariantCulture);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_RankUp = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_RankDown = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PointUp = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PointDown = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_FirstWinItemID1 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_FirstWinItemNum1 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_FirstWinItemID2 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_FirstWinItemNum2 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_FirstWinItemID3 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_FirstWinItemNum3 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PerGameRewardID1 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PerGameRewardNum1 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_LimitItemNum1 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PerGameRewardID2 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PerGameRewardNum2 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_LimitItemNum2 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PerGameRewardID3 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_PerGameRewardNum3 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_LimitItemNum3 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_AdvancedDiamondReward = float.Parse(tableArray[i][num], System.Globalization.CultureInfo.InvariantCulture);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_AdvancedRewardID1 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_AdvancedRewardNum1 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_AdvancedRewardID2 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_AdvancedRewardNum2 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_AdvancedRewardID3 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_AdvancedRewardNum3 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_DefItemID1 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_DefItemNum1 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_DefRewardLimit1 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_DefItemID2 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_DefItemNum2 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_DefRewardLimit2 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_DefItemID3 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_DefItemNum3 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_DefRewardLimit3 = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_ExaminationNum = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPArenaSetting_Element.m_ExaminationPool = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(tableArray[i][num], ';'));
-					num++;
+					cData_PVPArenaSetting_Element.m_PVPRankValue0 = float.Parse(tableArray[i][col], System.Globalization.CultureInfo.InvariantCulture);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PVPRankValue1 = float.Parse(tableArray[i][col], System.Globalization.CultureInfo.InvariantCulture);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PVPRankValue2 = float.Parse(tableArray[i][col], System.Globalization.CultureInfo.InvariantCulture);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PVPRankValue3 = float.Parse(tableArray[i][col], System.Globalization.CultureInfo.InvariantCulture);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_RankUp = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_RankDown = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PointUp = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PointDown = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_FirstWinItemID1 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_FirstWinItemNum1 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_FirstWinItemID2 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_FirstWinItemNum2 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_FirstWinItemID3 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_FirstWinItemNum3 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PerGameRewardID1 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PerGameRewardNum1 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_LimitItemNum1 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PerGameRewardID2 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PerGameRewardNum2 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_LimitItemNum2 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PerGameRewardID3 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_PerGameRewardNum3 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_LimitItemNum3 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_AdvancedDiamondReward = float.Parse(tableArray[i][col], System.Globalization.CultureInfo.InvariantCulture);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_AdvancedRewardID1 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_AdvancedRewardNum1 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_AdvancedRewardID2 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_AdvancedRewardNum2 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_AdvancedRewardID3 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_AdvancedRewardNum3 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_DefItemID1 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_DefItemNum1 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_DefRewardLimit1 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_DefItemID2 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_DefItemNum2 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_DefRewardLimit2 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_DefItemID3 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_DefItemNum3 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_DefRewardLimit3 = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_ExaminationNum = Convert.ToInt32(tableArray[i][col]);
+					col++;
+					if (!_nextColumn(tableArray, ref col)) continue;
+					cData_PVPArenaSetting_Element.m_ExaminationPool = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(tableArray[i][col], ';'));
+					col++;
 					// Added only after every column parsed, so a row is never stored half filled.
-					flag = this._addItem(cData_PVPArenaSetting_Element.m_PVPRankID, cData_PVPArenaSetting_Element);
+					added = this._addItem(cData_PVPArenaSetting_Element.m_PVPRankID, cData_PVPArenaSetting_Element);
 				}
 				catch (FormatException ex)
 				{
-					// num still points at the failing column, so the log names that column's
+					// col still points at the failing column, so the log names that column's
 					// header cells.
-					string text3 = tableArray[i][num];
-					string text4 = tableArray[1][num];
-					string text5 = tableArray[2][num];
-					string text6 = string.Concat(new object[]
+					string cell = tableArray[i][col];
+					string header1 = tableArray[1][col];
+					string header2 = tableArray[2][col];
+					string errorText = string.Concat(new object[]
 					{
 						"error:table[PVPArenaSetting]row[",
-						text4,
+						header1,
 						"] line[",
 						i,
 						"] data[",
-						text3,
+						cell,
 						"] change[",
-						text5,
+						header2,
 						"]error!"
 					});
-					Debug.LogError(text6);
-					text6 = ex.Message;
+					Debug.LogError(errorText);
+					errorText = ex.Message;
 					// One bad cell stops loading all later rows; rows already added stay.
 					break;
 				}
 				// A duplicate id also stops the load at that row.
-				if (!flag)
+				if (!added)
 				{
 					break;
 				}
@@ -299,8 +299,8 @@ public class CData_PVPArenaSetting : CData_VirBase
 				// last-resort sanity check.
 				if (this.m_Data.Count == 0)
 				{
-					string text6 = "error:table[PVPArenaSetting size =0 error!";
-					Debug.LogError(text6);
+					string errorText = "error:table[PVPArenaSetting size =0 error!";
+					Debug.LogError(errorText);
 					break;
 				}
 			}

@@ -428,10 +428,10 @@ internal class CHeroCheats : UIBasePanel
         {
             m_UIInfo.m_AddBase_LockEffect.gameObject.SetActive(beShow);
         }
-        ClosedObj obj = m_UIInfo.m_AddBase_LockEffect.GetComponent<ClosedObj>();
-        if (obj != null)
+        ClosedObj closedEffect = m_UIInfo.m_AddBase_LockEffect.GetComponent<ClosedObj>();
+        if (closedEffect != null)
         {
-            Object.Destroy(obj);
+            Object.Destroy(closedEffect);
         }
         if (beShow)
         {
@@ -814,8 +814,8 @@ internal class CHeroCheats : UIBasePanel
             // The attribute array is indexed by the emAttr value, so position i is turned into its
             // enum name to find the display name.
             string enumName = ((CData_Hero_Element.emAttr)i).ToString();
-            string num1 = string.Empty;
-            string num2 = string.Empty;
+            string beforeText = string.Empty;
+            string afterText = string.Empty;
             if (enumName == CData_Hero_Element.emAttr.EA_LightHurtAdd.ToString()
                 || enumName == CData_Hero_Element.emAttr.EA_DarkHurtAdd.ToString()
                 || enumName == CData_Hero_Element.emAttr.EA_LightHurtSub.ToString()
@@ -823,13 +823,13 @@ internal class CHeroCheats : UIBasePanel
             {
                 // Light and dark damage values are stored in tenths of a percent. Example: 125
                 // shows as "12.50%".
-                num1 = string.Format("{0:N2}", (beforeAdd[i] / 10f)) + "%";
-                num2 = string.Format("{0:N2}", (afterAdd[i] / 10f)) + "%";
+                beforeText = string.Format("{0:N2}", (beforeAdd[i] / 10f)) + "%";
+                afterText = string.Format("{0:N2}", (afterAdd[i] / 10f)) + "%";
             }
             else
             {
-                num1 = beforeAdd[i].ToString();
-                num2 = afterAdd[i].ToString();
+                beforeText = beforeAdd[i].ToString();
+                afterText = afterAdd[i].ToString();
             }
             enumName = enumName.Replace("EA_", "");
             CData_AttributeName_Element value = CData_AttributeName.GetInstance().GetValue_ByIndex(enumName);
@@ -837,8 +837,8 @@ internal class CHeroCheats : UIBasePanel
             {
                 return;
             }
-            aft += (string.IsNullOrEmpty(aft) ? "" : "\n") + value.m_Name + "+" + num2;
-            bef += (string.IsNullOrEmpty(bef) ? "" : "\n") + value.m_Name + "+" + num1;
+            aft += (string.IsNullOrEmpty(aft) ? "" : "\n") + value.m_Name + "+" + afterText;
+            bef += (string.IsNullOrEmpty(bef) ? "" : "\n") + value.m_Name + "+" + beforeText;
         }
         m_UIInfo.m_Label_NowAddProp.text = bef;
         m_UIInfo.m_Label_NextAddProp.text = aft;
@@ -1035,16 +1035,16 @@ internal class CHeroCheats : UIBasePanel
             if (cfg.m_EnumAttr[i] != 0)
             {
                 string enumName = ((CData_HeroCheatsOder_Element.emAttr)i).ToString();
-                string num = string.Empty;
+                string valueText = string.Empty;
                 if (enumName == CData_Hero_Element.emAttr.EA_LightHurtAdd.ToString())
                 {
                     enumName = "BothAtt";
-                    num = string.Format("{0:N2}", (cfg.m_EnumAttr[i] / 10f)) + "%";
+                    valueText = string.Format("{0:N2}", (cfg.m_EnumAttr[i] / 10f)) + "%";
                 }
                 else if (enumName == CData_Hero_Element.emAttr.EA_LightHurtSub.ToString())
                 {
                     enumName = "BothAttDef";
-                    num = string.Format("{0:N2}", (cfg.m_EnumAttr[i] / 10f)) + "%";
+                    valueText = string.Format("{0:N2}", (cfg.m_EnumAttr[i] / 10f)) + "%";
                 }
                 else if (enumName == CData_Hero_Element.emAttr.EA_DarkHurtAdd.ToString()
                     || enumName == CData_Hero_Element.emAttr.EA_DarkHurtSub.ToString())
@@ -1054,7 +1054,7 @@ internal class CHeroCheats : UIBasePanel
                 else
                 {
                     enumName = enumName.Replace("EA_", "");
-                    num = cfg.m_EnumAttr[i].ToString();
+                    valueText = cfg.m_EnumAttr[i].ToString();
                 }
                 CData_AttributeName_Element value = CData_AttributeName.GetInstance().GetValue_ByIndex(enumName);
                 if (value.GetError())
@@ -1063,7 +1063,7 @@ internal class CHeroCheats : UIBasePanel
                     // built so far.
                     return sb;
                 }
-                sb += (string.IsNullOrEmpty(sb) ? "" : "\n") + value.m_Name + "+" + num;
+                sb += (string.IsNullOrEmpty(sb) ? "" : "\n") + value.m_Name + "+" + valueText;
             }
         }
         return sb;
@@ -1202,11 +1202,11 @@ internal class CHeroCheats : UIBasePanel
         RefreshView();
     }
 
-    private void CreateEffectSkillUp(UnityEngine.Object obj)
+    private void CreateEffectSkillUp(UnityEngine.Object effectRes)
     {
         // A second load callback does nothing while one effect instance is still alive, so effects
         // never stack.
-        if ((obj == null) || (_effObjSkillUp != null))
+        if ((effectRes == null) || (_effObjSkillUp != null))
         {
             return;
         }
@@ -1214,16 +1214,16 @@ internal class CHeroCheats : UIBasePanel
         {
             return;
         }
-        _effObjSkillUp = Object.Instantiate(obj) as GameObject;
+        _effObjSkillUp = Object.Instantiate(effectRes) as GameObject;
         _effObjSkillUp.transform.parent = m_UIInfo.m_SkillLvUpEffectPos.transform;
         _effObjSkillUp.transform.localPosition = Vector3.zero;
         // Same as for the tier effect: the effect renders in front of the label's panel.
         ChangeRenderQueue.SetGoBeforeTarget(_effObjSkillUp, m_UIInfo.m_Lable_NowTipsLv);
     }
 
-    private void CreateEffectOrderUp(UnityEngine.Object obj)
+    private void CreateEffectOrderUp(UnityEngine.Object effectRes)
     {
-        if ((obj == null) || (_effObjOrderUp != null))
+        if ((effectRes == null) || (_effObjOrderUp != null))
         {
             return;
         }
@@ -1231,7 +1231,7 @@ internal class CHeroCheats : UIBasePanel
         {
             return;
         }
-        _effObjOrderUp = Object.Instantiate(obj) as GameObject;
+        _effObjOrderUp = Object.Instantiate(effectRes) as GameObject;
         // The anchor's scale is reset to one before parenting. Assigning transform.parent keeps
         // the world transform, so the effect starts unscaled. The anchor is then flipped on X,
         // which mirrors the effect with it.
@@ -1398,13 +1398,13 @@ internal class CHeroCheats : UIBasePanel
             return;
         }
         RefreshItemIcon(m_UIInfo.m_Sprite_ItemIcon, first.m_SkillItemID);
-        int num = StaticMethod.GetItemNumInBag(first.m_SkillItemID);
+        int ownedNum = StaticMethod.GetItemNumInBag(first.m_SkillItemID);
         // Formats the count with thousands separators.
-        string powerNeed = decimal.Parse(num.ToString()).ToString("n0");
+        string powerNeed = decimal.Parse(ownedNum.ToString()).ToString("n0");
         m_UIInfo.m_Label_Cheatsnum.text = powerNeed;
         RefreshItemIcon(m_UIInfo.m_Sprite_LiftHeroIcon, first.m_SkillItemID2);
-        num = StaticMethod.GetNum_ItemOrMoney(first.m_SkillItemID2);
-        powerNeed = decimal.Parse(num.ToString()).ToString("n0");
+        ownedNum = StaticMethod.GetNum_ItemOrMoney(first.m_SkillItemID2);
+        powerNeed = decimal.Parse(ownedNum.ToString()).ToString("n0");
         m_UIInfo.m_Label_Liftnum.text = powerNeed;
     }
 
@@ -1716,18 +1716,18 @@ internal class CHeroCheats : UIBasePanel
             {
                 continue;
             }
-            string num = string.Empty;
+            string valueText = string.Empty;
             // As in the tier text, light add is shown under the combined name. Dark add is skipped
             // below, while both reduce values are listed separately.
             if(enumName ==CData_Hero_Element.emAttr.EA_LightHurtAdd.ToString())
             {             
-                num = string.Format("{0:N2}", (proArr[i] / 10f)) + "%";
+                valueText = string.Format("{0:N2}", (proArr[i] / 10f)) + "%";
                 enumName = "BothAtt";
             }
             else if (enumName == CData_Hero_Element.emAttr.EA_LightHurtSub.ToString()
                 || enumName == CData_Hero_Element.emAttr.EA_DarkHurtSub.ToString())
             {
-                num = string.Format("{0:N2}", (proArr[i] / 10f)) + "%";
+                valueText = string.Format("{0:N2}", (proArr[i] / 10f)) + "%";
                 enumName = enumName.Replace("EA_", "");
             }
             else if (enumName == CData_Hero_Element.emAttr.EA_DarkHurtAdd.ToString())
@@ -1736,7 +1736,7 @@ internal class CHeroCheats : UIBasePanel
             }
             else
             {
-                num = proArr[i].ToString();
+                valueText = proArr[i].ToString();
                 enumName = enumName.Replace("EA_", "");
             }
             CData_AttributeName_Element value = CData_AttributeName.GetInstance().GetValue_ByIndex(enumName);
@@ -1744,7 +1744,7 @@ internal class CHeroCheats : UIBasePanel
             {
                 continue;
             }
-            des += (string.IsNullOrEmpty(des) ? "" : "\n") + value.m_Name + "+" + num;
+            des += (string.IsNullOrEmpty(des) ? "" : "\n") + value.m_Name + "+" + valueText;
         }
         m_UIInfo.m_Label_CheatsAllProp.text = des;
     }
@@ -1976,14 +1976,14 @@ internal class CHeroCheats : UIBasePanel
     /// </summary>
     private int GetNumAddUp(int lv,int baseVal,int addVal)
     {
-        int num = 0;
+        int total = 0;
         for (int i = 1; i <= lv; i++)
         {
             // Integer division means the cost steps up only once every 10 levels.
             int val = baseVal + i / 10 * addVal;
-            num += val;
+            total += val;
         }
-        return num;
+        return total;
     }
 
     /// <summary>

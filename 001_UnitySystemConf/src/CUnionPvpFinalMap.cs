@@ -212,10 +212,10 @@ internal class CUnionPvpFinalMap : UIBasePanel
     /// The tip text comes from table keys. If a key lookup fails, the label keeps its previous
     /// text, but the dialog is still shown.
     /// </summary>
-    public void SetTip(bool bVisible, TipShow tipShow, GameObject obj = null)
+    public void SetTip(bool bVisible, TipShow tipShow, GameObject targetObj = null)
     {
         this.g_tipShow = tipShow;
-        this.g_obj = obj;
+        this.g_obj = targetObj;
         switch (tipShow)
         {
             case TipShow.OneKeyDesignate:
@@ -249,15 +249,15 @@ internal class CUnionPvpFinalMap : UIBasePanel
     {
         CSMsgReqFinalDispPower packet = new CSMsgReqFinalDispPower();
         packet.m_ucAreaIndex = (byte)this.m_unionPvpFinalState.m_curAreaType;
-        string text = this.m_uiUnionPvpFinalMap.m_Label_EditPower.text;
-        int num = 0;
+        string powerText = this.m_uiUnionPvpFinalMap.m_Label_EditPower.text;
+        int power = 0;
         // Text that is not a number aborts without sending, and the edit dialog stays open with
         // its text unchanged.
-        if (!int.TryParse(text, out num))
+        if (!int.TryParse(powerText, out power))
         {
             return;
         }
-        packet.m_uiDispPower = (uint)num;
+        packet.m_uiDispPower = (uint)power;
         object[] parameters = new object[]
         {
             packet
@@ -365,9 +365,9 @@ internal class CUnionPvpFinalMap : UIBasePanel
 
     public void ResetUnionTeam(List<GameObject> lUnion)
     {
-        foreach (GameObject obj in lUnion)
+        foreach (GameObject unionTeam in lUnion)
         {
-            UnityEngine.Object.Destroy(obj);
+            UnityEngine.Object.Destroy(unionTeam);
         }
         lUnion.Clear();
     }
@@ -422,9 +422,9 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             cgroupFinalPos = CUnionPvpFinalData.Instance().m_enemyUnionPvpFinalPos;
         }
-        int num = (int)this.m_unionPvpFinalState.m_curAreaType;
+        int areaType = (int)this.m_unionPvpFinalState.m_curAreaType;
 
-        foreach (CUnionPvpFinalData.CFinalPosData cfinalPosData in cgroupFinalPos.m_astPosInfo[num].m_astPosData)
+        foreach (CUnionPvpFinalData.CFinalPosData cfinalPosData in cgroupFinalPos.m_astPosInfo[areaType].m_astPosData)
         {
             if (cfinalPosData != null && (int)cfinalPosData.m_ucPosIndex == pos)
             {
@@ -578,85 +578,85 @@ internal class CUnionPvpFinalMap : UIBasePanel
     {
         // Any earlier icon container is destroyed and rebuilt, so refreshing a point does not
         // stack icons.
-        Transform transform = parentObj.transform.Find("heroParent");
-        if (null != transform)
+        Transform oldHeroParent = parentObj.transform.Find("heroParent");
+        if (null != oldHeroParent)
         {
-            NGUITools.Destroy(transform);
+            NGUITools.Destroy(oldHeroParent);
         }
-        GameObject gameObject = new GameObject("heroParent");
-        gameObject.transform.parent = parentObj.transform;
-        gameObject.transform.localPosition = Vector3.zero;
-        gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-        Vector3 localPosition = gameObject.transform.localPosition;
-        int num = 0;
+        GameObject heroParentObj = new GameObject("heroParent");
+        heroParentObj.transform.parent = parentObj.transform;
+        heroParentObj.transform.localPosition = Vector3.zero;
+        heroParentObj.transform.localScale = new Vector3(1f, 1f, 1f);
+        Vector3 localPosition = heroParentObj.transform.localPosition;
+        int heroIndex = 0;
 
         foreach (UnitySystemConf.SystemData.HeroInfo_Simple heroData in heros)
         {
             // At most five heads are shown. Heroes after the fifth are skipped.
-            if (num >= 5) // 最多显示5个英雄
+            if (heroIndex >= 5) // 最多显示5个英雄
                 return;
 
-            var heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, gameObject);
+            var heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, heroParentObj);
 
             // Heads are spaced 110 apart from the container origin: x = 0, 110, 220, 330, 440.
-            heroHead.transform.localPosition = new Vector3(localPosition.x + num * this.teamHeroX, localPosition.y);
+            heroHead.transform.localPosition = new Vector3(localPosition.x + heroIndex * this.teamHeroX, localPosition.y);
             heroHead.transform.localScale = new Vector3(1f, 1f, 1f);
 
             var heroHead_2 = heroHead.AddComponent<UIherohead>();
             heroHead_2.SetHeroHeadEx_Simple(heroData);
 
-            ++num;
+            ++heroIndex;
         }
     }
 
     public GameObject CreateUnionTeamInfo(int pos)
     {
-        GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_UnionPvPFinalInfo, this.m_uiUnionPvpFinalMap.m_GameObject_PointList1);
-        UI_UnionPvPFinalInfoUI component = obj.GetComponent<UI_UnionPvPFinalInfoUI>();
+        GameObject teamInfoObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_UnionPvPFinalInfo, this.m_uiUnionPvpFinalMap.m_GameObject_PointList1);
+        UI_UnionPvPFinalInfoUI infoUI = teamInfoObj.GetComponent<UI_UnionPvPFinalInfoUI>();
         // The list scroll position and clip offset are reset each time a row is added, so rows are
         // placed against an unscrolled panel.
         this.m_uiUnionPvpFinalMap.m_GameObject_PointList1.transform.localPosition = Vector3.zero;
         this.m_uiUnionPvpFinalMap.m_GameObject_PointList1.GetComponent<UIPanel>().clipOffset = Vector2.zero;
-        component.m_Label_PointNum.text = (pos + 1).ToString();
+        infoUI.m_Label_PointNum.text = (pos + 1).ToString();
         Vector3 localPosition = Vector3.zero;
         // Rows go downward from y = 190 in steps of 110: point 0 is at 190, point 1 at 80, point 2
         // at -30.
-        obj.transform.localPosition = new Vector3(localPosition.x, localPosition.y - this.teamInfoGapY * pos + 190f);
+        teamInfoObj.transform.localPosition = new Vector3(localPosition.x, localPosition.y - this.teamInfoGapY * pos + 190f);
         // 指定攻击
-        UIEventListener.Get(component.m_Button_DispatchTeam).onClick = new UIEventListener.VoidDelegate(this.OnDesignatedAttackClicked);
+        UIEventListener.Get(infoUI.m_Button_DispatchTeam).onClick = new UIEventListener.VoidDelegate(this.OnDesignatedAttackClicked);
         // 取消指定
-        UIEventListener.Get(component.m_Button_BackoutTeam).onClick = new UIEventListener.VoidDelegate(this.OnUnDesignatedAttackClicked);
+        UIEventListener.Get(infoUI.m_Button_BackoutTeam).onClick = new UIEventListener.VoidDelegate(this.OnUnDesignatedAttackClicked);
         // 取消锁定
-        UIEventListener.Get(component.m_Button_DelTeam).onClick = new UIEventListener.VoidDelegate(this.OnDelTeamClicked);
+        UIEventListener.Get(infoUI.m_Button_DelTeam).onClick = new UIEventListener.VoidDelegate(this.OnDelTeamClicked);
         // 详情
-        UIEventListener.Get(component.m_Button_Information).onClick = new UIEventListener.VoidDelegate(this.OnShowDetailInfomationButtonClicked);
+        UIEventListener.Get(infoUI.m_Button_Information).onClick = new UIEventListener.VoidDelegate(this.OnShowDetailInfomationButtonClicked);
         // 发起攻击
-        UIEventListener.Get(component.m_Button_Battle).onClick = new UIEventListener.VoidDelegate(this.OnStartBattleButtonClicked);
+        UIEventListener.Get(infoUI.m_Button_Battle).onClick = new UIEventListener.VoidDelegate(this.OnStartBattleButtonClicked);
 
         // Each dictionary keeps the first button registered for a point. DeActive clears them all,
         // so rebuilt rows register their new buttons.
         if (!this.m_dicDispatchTeamButton.ContainsKey(pos))
         {
-            this.m_dicDispatchTeamButton.Add(pos, component.m_Button_DispatchTeam);
+            this.m_dicDispatchTeamButton.Add(pos, infoUI.m_Button_DispatchTeam);
         }
         if (!this.m_dicBackoutTeamButton.ContainsKey(pos))
         {
-            this.m_dicBackoutTeamButton.Add(pos, component.m_Button_BackoutTeam);
+            this.m_dicBackoutTeamButton.Add(pos, infoUI.m_Button_BackoutTeam);
         }
         if (!this.m_dicStartBattleButton.ContainsKey(pos))
         {
-            this.m_dicStartBattleButton.Add(pos, component.m_Button_Battle);
+            this.m_dicStartBattleButton.Add(pos, infoUI.m_Button_Battle);
         }
         if (!this.m_dicDelTeamButton.ContainsKey(pos))
         {
-            this.m_dicDelTeamButton.Add(pos, component.m_Button_DelTeam);
+            this.m_dicDelTeamButton.Add(pos, infoUI.m_Button_DelTeam);
         }
         if (!this.m_dicShowDetailInformationButton.ContainsKey(pos))
         {
-            this.m_dicShowDetailInformationButton.Add(pos, component.m_Button_Information);
+            this.m_dicShowDetailInformationButton.Add(pos, infoUI.m_Button_Information);
         }
 
-        return obj;
+        return teamInfoObj;
     }
 
     public void OnStartBattleButtonClicked(GameObject go)
@@ -674,11 +674,11 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             return;
         }
-        int num = (int)this.m_unionPvpFinalState.m_curAreaType;
+        int areaType = (int)this.m_unionPvpFinalState.m_curAreaType;
        
         // If another member is the designated attacker, the player first sees the lock warning,
         // and the battle continues only on confirm.
-        if (!this.IsDesignatedAndNotShowTip(num, posIndex))
+        if (!this.IsDesignatedAndNotShowTip(areaType, posIndex))
         {
             this.SetTip(true, TipShow.AlreadyDesignate, go);
             return;
@@ -847,35 +847,35 @@ internal class CUnionPvpFinalMap : UIBasePanel
 
     public void OnDelTeamClicked(GameObject go)
     {
-        int num = -1;
+        int delPos = -1;
         foreach (KeyValuePair<int, GameObject> keyValuePair in this.m_dicDelTeamButton)
         {
             if (keyValuePair.Value == go)
             {
-                num = keyValuePair.Key;
+                delPos = keyValuePair.Key;
                 break;
             }
         }
         // An unmatched button leaves the index at -1, which SendDelTeamInfo ignores.
-        SendDelTeamInfo(num);
+        SendDelTeamInfo(delPos);
     }
 
     public List<int> GetEmptyUnionTeamPlace(int area)
     {
-        List<int> list = new List<int>();
-        int num = -1;
+        List<int> emptyPlaces = new List<int>();
+        int place = -1;
         CUnionPvpFinalData.CGroupFinalPos myUnionPvpFinalPos = CUnionPvpFinalData.Instance().m_myUnionPvpFinalPos;
 
         // The slot number comes from the array order. Null slots are collected in ascending order.
         foreach (CUnionPvpFinalData.CFinalPosData tem in myUnionPvpFinalPos.m_astPosInfo[area].m_astPosData)
         {
-            ++num;
-            if (tem == null && !list.Contains(num))
+            ++place;
+            if (tem == null && !emptyPlaces.Contains(place))
             {
-                list.Add(num);
+                emptyPlaces.Add(place);
             }
         }
-        return list;
+        return emptyPlaces;
     }
 
     public int GetAllEmptyUnionTeamPlaceNum(int area)
@@ -955,19 +955,19 @@ internal class CUnionPvpFinalMap : UIBasePanel
 
     public void RefreshPvpFinalMap()
     {
-        int num = (int)this.m_unionPvpFinalState.m_curAreaType;
-        CData_UnionFinalMatchMain_Element value_ByAreaType = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType(num);
+        int areaType = (int)this.m_unionPvpFinalState.m_curAreaType;
+        CData_UnionFinalMatchMain_Element value_ByAreaType = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType(areaType);
         if (value_ByAreaType.GetError())
         {
             return;
         }
-        bool flag = CUnionPvpFinalState.Instance().m_curPosFlag == CUnionPvpFinalState.PosType.pos;
-        bool flag2 = CUnionPvpFinalState.Instance().m_curCampFlag == CUnionPvpFinalState.CampType.my;
+        bool isPosView = CUnionPvpFinalState.Instance().m_curPosFlag == CUnionPvpFinalState.PosType.pos;
+        bool isMyCamp = CUnionPvpFinalState.Instance().m_curCampFlag == CUnionPvpFinalState.CampType.my;
         string powerName = string.Empty;
         string areaPic = string.Empty;
         // Name 1 and picture 1 are used for position 1 on our side or position 2 on the enemy
         // side; every other combination uses set 2.
-        if ((flag && flag2) || (!flag && !flag2))
+        if ((isPosView && isMyCamp) || (!isPosView && !isMyCamp))
         {
             powerName = value_ByAreaType.m_AreaName1;
             areaPic = value_ByAreaType.m_AreaPic1;
@@ -990,14 +990,14 @@ internal class CUnionPvpFinalMap : UIBasePanel
             cgroupFinalPos = CUnionPvpFinalData.Instance().m_myUnionPvpFinalPos;
         }
         this.m_uiUnionPvpFinalMap.m_Label_MapDecNum0.text = value_ByAreaType.m_PointNum.ToString();
-        this.m_uiUnionPvpFinalMap.m_Label_MapAddNum.text = this.GetDistinctionWithTeam(bIsEnemy, num).ToString();
-        string text = null;
+        this.m_uiUnionPvpFinalMap.m_Label_MapAddNum.text = this.GetDistinctionWithTeam(bIsEnemy, areaType).ToString();
+        string mapDecFormat = null;
         if (!bIsEnemy)
         {
             CData_AttributeName_Element value_ByIndex = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPPointInfoMy");
             if (!value_ByIndex.GetError())
             {
-                text = value_ByIndex.m_Name;
+                mapDecFormat = value_ByIndex.m_Name;
             }
         }
         else
@@ -1005,16 +1005,16 @@ internal class CUnionPvpFinalMap : UIBasePanel
             CData_AttributeName_Element value_ByIndex2 = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPPointInfoTarget");
             if (!value_ByIndex2.GetError())
             {
-                text = value_ByIndex2.m_Name;
+                mapDecFormat = value_ByIndex2.m_Name;
             }
         }
-        if (text != null)
+        if (mapDecFormat != null)
         {
-            this.m_uiUnionPvpFinalMap.m_Label_MapDec1.text = string.Format(text, value_ByAreaType.m_PointValue);
+            this.m_uiUnionPvpFinalMap.m_Label_MapDec1.text = string.Format(mapDecFormat, value_ByAreaType.m_PointValue);
         }
-        this.m_uiUnionPvpFinalMap.m_Label_MapNeedPowerNum.text = cgroupFinalPos.m_astPosInfo[num].m_uiPowerLimit.ToString();
+        this.m_uiUnionPvpFinalMap.m_Label_MapNeedPowerNum.text = cgroupFinalPos.m_astPosInfo[areaType].m_uiPowerLimit.ToString();
         // Outside setDef, a limit of 0 shows the default of half the weakest enemy power.
-        if (cgroupFinalPos.m_astPosInfo[num].m_uiPowerLimit == 0u && !this.bPvpStatusDef)
+        if (cgroupFinalPos.m_astPosInfo[areaType].m_uiPowerLimit == 0u && !this.bPvpStatusDef)
         {
             this.m_uiUnionPvpFinalMap.m_Label_MapNeedPowerNum.text = this.GetDefaultPowerLimit().ToString();
         }
@@ -1053,7 +1053,7 @@ internal class CUnionPvpFinalMap : UIBasePanel
 
     public int GetDistinctionWithTeam(bool bIsEnemy, int curStep)
     {
-        int num = 0;
+        int occupiedCount = 0;
         CUnionPvpFinalData.CGroupFinalPos cgroupFinalPos = new CUnionPvpFinalData.CGroupFinalPos();
 
         if (bIsEnemy)
@@ -1070,10 +1070,10 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             if (cfinalPosData != null && cfinalPosData.m_stDefTeamBase != null && cfinalPosData.m_stDefTeamBase.m_uiAccountID != 0u)
             {
-                ++num;
+                ++occupiedCount;
             }
         }
-        return num;
+        return occupiedCount;
     }
 
     public void GetSelectedTeam(Dictionary<uint, List<int>> selectedTeam)
@@ -1170,7 +1170,7 @@ internal class CUnionPvpFinalMap : UIBasePanel
 
     public int GetSpecPosNum(CUnionPvpFinalData.enumFinalPosStatus posStatus, bool bEnemy)
     {
-        int num = 0;
+        int posCount = 0;
         CData_UnionFinalMatchMain_Element value_ByAreaType = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType((int)this.m_unionPvpFinalState.m_curAreaType);
         if (value_ByAreaType.GetError())
         {
@@ -1181,52 +1181,52 @@ internal class CUnionPvpFinalMap : UIBasePanel
             CUnionPvpFinalData.CFinalPosData unionAtSepcIndexAndPos = this.GetUnionAtSepcIndexAndPos(i, bEnemy);
             if (unionAtSepcIndexAndPos != null && unionAtSepcIndexAndPos.m_ucStatus == (byte)posStatus)
             {
-                num++;
+                posCount++;
             }
             // Status eFPS_None also counts points with no data, except during setDef.
             if (unionAtSepcIndexAndPos == null && !this.bPvpStatusDef && posStatus == CUnionPvpFinalData.enumFinalPosStatus.eFPS_None)
             {
-                num++;
+                posCount++;
             }
         }
-        return num;
+        return posCount;
     }
 
     public uint GetDefaultPowerLimit()
     {
-        List<uint> list = new List<uint>();
+        List<uint> powers = new List<uint>();
         CUnionPvpFinalData.CGroupFinalPos enemyUnionPvpFinalPos = CUnionPvpFinalData.Instance().m_enemyUnionPvpFinalPos;
         if (enemyUnionPvpFinalPos == null)
         {
             return 0u;
         }
-        int num = (int)this.m_unionPvpFinalState.m_curAreaType;
-        for (int i = 0; i < enemyUnionPvpFinalPos.m_astPosInfo[num].m_astPosData.Length; i++)
+        int areaType = (int)this.m_unionPvpFinalState.m_curAreaType;
+        for (int i = 0; i < enemyUnionPvpFinalPos.m_astPosInfo[areaType].m_astPosData.Length; i++)
         {
-            CUnionPvpFinalData.CFinalPosData cfinalPosData = enemyUnionPvpFinalPos.m_astPosInfo[num].m_astPosData[i];
+            CUnionPvpFinalData.CFinalPosData cfinalPosData = enemyUnionPvpFinalPos.m_astPosInfo[areaType].m_astPosData[i];
             if (cfinalPosData != null)
             {
-                if (!list.Contains(cfinalPosData.m_stDefTeamHero.m_uiPower))
+                if (!powers.Contains(cfinalPosData.m_stDefTeamHero.m_uiPower))
                 {
-                    list.Add(cfinalPosData.m_stDefTeamHero.m_uiPower);
+                    powers.Add(cfinalPosData.m_stDefTeamHero.m_uiPower);
                 }
             }
         }
         // With no enemy defenders, the default limit is 0.
-        if (list.Count == 0)
+        if (powers.Count == 0)
         {
             return 0u;
         }
         // The ascending sort puts the smallest distinct power at index 0. Only that value is used.
-        for (int j = 0; j < list.Count - 1; j++)
+        for (int j = 0; j < powers.Count - 1; j++)
         {
-            for (int k = 0; k < list.Count - j - 1; k++)
+            for (int k = 0; k < powers.Count - j - 1; k++)
             {
-                if (list[k] > list[k + 1])
+                if (powers[k] > powers[k + 1])
                 {
-                    uint num2 = list[k];
-                    list[k] = list[k + 1];
-                    list[k + 1] = num2;
+                    uint swapPower = powers[k];
+                    powers[k] = powers[k + 1];
+                    powers[k + 1] = swapPower;
                 }
             }
         }
@@ -1235,6 +1235,6 @@ internal class CUnionPvpFinalMap : UIBasePanel
          * 按照策划案:
          * 设置限制战力中会有有一个默认值为当前本分区所有战队的最小值的1/2
          */
-        return list[0] / 2u;
+        return powers[0] / 2u;
     }
 }

@@ -230,13 +230,13 @@ class SelHeroFrame : UIBasePanel
 		CPVPEnter.Instance().m_nPVPActTyp = -1;
 	}
 	
-	void PlayEff(UnityEngine.Object obj)
+	void PlayEff(UnityEngine.Object effectRes)
 	{
-		if(null == obj)
+		if(null == effectRes)
 		{
 			return;
 		}	
-	    effObj = UnityEngine.Object.Instantiate(obj, Script.m_Background_SelGun.transform.position, Quaternion.identity) as GameObject;//创建特效对象
+	    effObj = UnityEngine.Object.Instantiate(effectRes, Script.m_Background_SelGun.transform.position, Quaternion.identity) as GameObject;//创建特效对象
 		// The effect is placed in front of the gun background, then parented and rescaled so it
 		// follows that widget.
 		ChangeRenderQueue.SetGoBeforeTarget(effObj, Script.m_Background_SelGun);
@@ -550,13 +550,13 @@ class SelHeroFrame : UIBasePanel
 	
 	private bool Condition(int key)
 	{
-		CData_Hero_Element temp = CData_Hero.GetInstance().GetValue_ByID(key);
+		CData_Hero_Element heroCfg = CData_Hero.GetInstance().GetValue_ByID(key);
 		bool bCountry = true;
 		if(m_heroPosType != HeroPosType.all)
 		{
 			// The filter compares the hero's m_Pose with the enum's ordinal (near=1, middle=2,
 			// far=3).
-			bCountry = temp.m_Pose == (int)m_heroPosType;	
+			bCountry = heroCfg.m_Pose == (int)m_heroPosType;	
 		}
 		
 		return bCountry;
@@ -1008,7 +1008,7 @@ class SelHeroFrame : UIBasePanel
 	/// </summary>
 	int SetHeroIconAttr(GameObject go, SelectionHero state, bool IsBtn=false)
 	{
-		HeroIconProp tmp = null;
+		HeroIconProp iconProp = null;
 		
 		foreach(HeroIconProp item in m_Total.Values)
 		{
@@ -1017,26 +1017,26 @@ class SelHeroFrame : UIBasePanel
             // selected row.
             if (item.Object == go || (item.HeroIconFrame != null && item.HeroIconFrame.m_Sprite_BG.gameObject == go))
 			{
-				tmp = item;
+				iconProp = item;
 				break;
 			}
 		}
 		
 		bool isStageUnlock = false;
-		if(tmp == null)
+		if(iconProp == null)
 		{
 			foreach (HeroIconProp item in m_DstDic.Values)
 			{
 				if (item.m_ClickObj == go)
 				{
-					tmp = item;
+					iconProp = item;
 					isStageUnlock = true;
 					break;
 				}
 			}
 		}
 
-		if(tmp == null)
+		if(iconProp == null)
 		{
 			return 0;
 		}
@@ -1053,10 +1053,10 @@ class SelHeroFrame : UIBasePanel
 		}
 		// Returns the hero's battle position after a successful add or remove, and 0 when nothing
 		// changed. Only positions above 0 trigger a refresh.
-		int returnValue = tmp.Config.m_Pose;	
-		int heroId = tmp.Config.m_ID;	
+		int returnValue = iconProp.Config.m_Pose;	
+		int heroId = iconProp.Config.m_ID;	
 
-		if(tmp.m_state == HeroIconProp.HeroState.NoSelected)
+		if(iconProp.m_state == HeroIconProp.HeroState.NoSelected)
 		{
 			if(Mgr.Prop.WorldMap.Difficulty == EctypeType.Activity18 && IsHeroDie(heroId) && heroId != Data_HeroProperty.MainHeroID)
             {
@@ -1071,7 +1071,7 @@ class SelHeroFrame : UIBasePanel
 			
 			if(m_DstDic.Count < maxHeroCount)
 			{
-				int curheroCount = countSelectedHeroPos(tmp.Config.m_Pose);
+				int curheroCount = countSelectedHeroPos(iconProp.Config.m_Pose);
 
 				// No more than three heroes of one battle position may be picked.
 				if(curheroCount >= 3)
@@ -1082,14 +1082,14 @@ class SelHeroFrame : UIBasePanel
 				
 				if(state == SelectionHero.Lock)
 				{
-					tmp.m_state = HeroIconProp.HeroState.Lock;
+					iconProp.m_state = HeroIconProp.HeroState.Lock;
 				}
 				else
 				{
-					tmp.m_state = HeroIconProp.HeroState.Selected;
-					if(tmp.HeroIconFrame != null)
+					iconProp.m_state = HeroIconProp.HeroState.Selected;
+					if(iconProp.HeroIconFrame != null)
                     {
-                        tmp.HeroIconFrame.m_Sprite_BeSel.gameObject.SetActive(true);
+                        iconProp.HeroIconFrame.m_Sprite_BeSel.gameObject.SetActive(true);
                         
                         if(IsBtn)
                         {
@@ -1111,7 +1111,7 @@ class SelHeroFrame : UIBasePanel
                     }
 				}
 				
-                GameObject obj = null;
+                GameObject heroHead = null;
                 // The main hero sits in a separate "MainHero" container to the left of the
                 // selected row, four grid steps from the row origin. It is created once and reused
                 // afterwards.
@@ -1141,32 +1141,32 @@ class SelHeroFrame : UIBasePanel
                         mainHeroParent = tran.gameObject;
                     }
 
-                    obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, mainHeroParent);
+                    heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, mainHeroParent);
                 }
                 else
                 {
-                    obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, Script.m_Parent);
+                    heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, Script.m_Parent);
                 
                     // This copies the grid icon's world position into localPosition. The value is
                     // only a start, because the code below tweens or sets the head to its row
                     // slot.
-                    obj.transform.localPosition = tmp.Object.transform.position;
+                    heroHead.transform.localPosition = iconProp.Object.transform.position;
                 }
                 
-				tmp.m_ClickObj = obj;
-				tmp.m_SelHeroHead = obj.AddComponent<UIherohead>();
-				tmp.m_SelHeroHead.SetHeroHead(heroId,0,true,false,true);
+				iconProp.m_ClickObj = heroHead;
+				iconProp.m_SelHeroHead = heroHead.AddComponent<UIherohead>();
+				iconProp.m_SelHeroHead.SetHeroHead(heroId,0,true,false,true);
 				
 				if(state == SelectionHero.Lock)
 				{
-					tmp.m_state = HeroIconProp.HeroState.Lock;
+					iconProp.m_state = HeroIconProp.HeroState.Lock;
 				}
 				else
 				{
-					tmp.m_state = HeroIconProp.HeroState.Selected;
+					iconProp.m_state = HeroIconProp.HeroState.Selected;
 				}
 				
-				UIEventListener.Get(tmp.m_ClickObj).onClick = SelHero;
+				UIEventListener.Get(iconProp.m_ClickObj).onClick = SelHero;
 				
 				// Heroes with a higher m_Sort move one slot left to make room. index counts the
 				// lower-sorted heroes, which gives the new hero's slot. General and Lock placement
@@ -1180,7 +1180,7 @@ class SelHeroFrame : UIBasePanel
                     }
                     else
                     {
-                        if(tmp.Config.m_Sort < item.Config.m_Sort)
+                        if(iconProp.Config.m_Sort < item.Config.m_Sort)
     					{
     						if(state == SelectionHero.Lock || state == SelectionHero.General )
     						{
@@ -1202,31 +1202,31 @@ class SelHeroFrame : UIBasePanel
                 {
                     if(state == SelectionHero.Lock || state == SelectionHero.General )
                     {
-                        tmp.m_ClickObj.transform.localPosition = new Vector3(-index * m_GridSize, 0, 0);
+                        iconProp.m_ClickObj.transform.localPosition = new Vector3(-index * m_GridSize, 0, 0);
                     }
                     else
                     {
-                        TweenPosition.Begin(tmp.m_ClickObj, 0.2f, new Vector3(-index * m_GridSize, 0, 0));
+                        TweenPosition.Begin(iconProp.m_ClickObj, 0.2f, new Vector3(-index * m_GridSize, 0, 0));
                     }
                 }
 				
-				m_DstDic.Add(heroId, tmp);
+				m_DstDic.Add(heroId, iconProp);
 				
-				if(tmp.HeroIconFrame != null)
+				if(iconProp.HeroIconFrame != null)
 				{
-					tmp.HeroIconFrame.m_Hero_HeadIcon.color = Color.grey;
+					iconProp.HeroIconFrame.m_Hero_HeadIcon.color = Color.grey;
 				}
 				
                 if(Mgr.Prop.WorldMap.Difficulty == EctypeType.Activity18)
                 {
-                    UI_HeroHead2UI ui = obj.GetComponent<UI_HeroHead2UI>();
+                    UI_HeroHead2UI ui = heroHead.GetComponent<UI_HeroHead2UI>();
                     if(ui)
                     {
                         UISlider hpv = ui.m_HPv.GetComponent<UISlider>();
                         if(hpv)
                         {
-                            float maxHP = Class_HeroProperty.MaxHP(tmp.Config.m_ID);
-                            int hpWaste = UnitySystemConf.SystemData.m_heroInfos[tmp.Config.m_ID].m_uiBossTowerHurtHP;
+                            float maxHP = Class_HeroProperty.MaxHP(iconProp.Config.m_ID);
+                            int hpWaste = UnitySystemConf.SystemData.m_heroInfos[iconProp.Config.m_ID].m_uiBossTowerHurtHP;
                             if(0 != maxHP)
                             {
                                 if(0 == hpWaste) { hpv.value = 1.0f; }
@@ -1243,7 +1243,7 @@ class SelHeroFrame : UIBasePanel
 				return 0;
 			}
 		}
-		else if(tmp.m_state == HeroIconProp.HeroState.Selected)
+		else if(iconProp.m_state == HeroIconProp.HeroState.Selected)
 		{
 			// The main hero and a stage-required hero cannot be removed.
 			if(m_MustLeader && heroId == Data_HeroProperty.MainHeroID)
@@ -1256,8 +1256,8 @@ class SelHeroFrame : UIBasePanel
 				return 0;
 			}
 			
-			tmp.m_state = HeroIconProp.HeroState.NoSelected;
-			tmp.HeroIconFrame.m_Sprite_BeSel.gameObject.SetActive(false);
+			iconProp.m_state = HeroIconProp.HeroState.NoSelected;
+			iconProp.HeroIconFrame.m_Sprite_BeSel.gameObject.SetActive(false);
 
 			HeroIconProp tmpDstHero = m_DstDic[heroId];
 			tmpDstHero.Object.transform.parent = Script.m_HeroGroup.transform;
@@ -1281,10 +1281,10 @@ class SelHeroFrame : UIBasePanel
             {
                 // The removed head tweens to its own current position, which is effectively a
                 // no-op, then is destroyed after 0.1 s.
-                TweenPosition.Begin(tmpDstHero.m_ClickObj, 0.2f, tmp.m_ClickObj.transform.localPosition);
+                TweenPosition.Begin(tmpDstHero.m_ClickObj, 0.2f, iconProp.m_ClickObj.transform.localPosition);
                 Destroy(tmpDstHero.m_ClickObj,0.1f);
 
-                tmp.HeroIconFrame.m_Hero_HeadIcon.color = Color.white;
+                iconProp.HeroIconFrame.m_Hero_HeadIcon.color = Color.white;
             }
 		}
 		
@@ -1312,10 +1312,10 @@ class SelHeroFrame : UIBasePanel
 			if(item.m_state == HeroIconProp.HeroState.Selected)
 			{			
 				m_DstDic.Remove(item.Config.m_ID);
-				foreach (HeroIconProp tmp in m_DstDic.Values)
+				foreach (HeroIconProp dstIcon in m_DstDic.Values)
 				{
-					if(tmp.Config.m_Sort > item.Config.m_Sort)
-						TweenPosition.Begin(tmp.Object, 0.1f, tmp.Object.transform.localPosition + new Vector3(m_GridSize, 0, 0));
+					if(dstIcon.Config.m_Sort > item.Config.m_Sort)
+						TweenPosition.Begin(dstIcon.Object, 0.1f, dstIcon.Object.transform.localPosition + new Vector3(m_GridSize, 0, 0));
 				}
 				
 				TweenPosition.Begin(item.Object, 0.2f, item.Object.transform.localPosition);
@@ -1455,7 +1455,7 @@ class SelHeroFrame : UIBasePanel
 	{			
 		List<int> tmpBattleHero = new List<int>();
 
-		Dictionary<int, HeroIconProp> tmp = new Dictionary<int, HeroIconProp>();
+		Dictionary<int, HeroIconProp> iconsBySort = new Dictionary<int, HeroIconProp>();
 		
 		List<int> heroSortList = new List<int>();
 		
@@ -1464,7 +1464,7 @@ class SelHeroFrame : UIBasePanel
             int sort = m_DstDic[item].Config.m_Sort;
             
             heroSortList.Add(sort);
-            tmp.Add( sort , m_DstDic[item] );
+            iconsBySort.Add( sort , m_DstDic[item] );
         }
 		
 		// Sort values are used as dictionary keys, so every selected hero must have a unique
@@ -1474,7 +1474,7 @@ class SelHeroFrame : UIBasePanel
 		for (int i = 0; i < heroSortList.Count; i++)
 		{
 			
-			int heroId = tmp[heroSortList[i]].Config.m_ID;
+			int heroId = iconsBySort[heroSortList[i]].Config.m_ID;
 			tmpBattleHero.Add(heroId);
 		}
 	}
@@ -1487,7 +1487,7 @@ class SelHeroFrame : UIBasePanel
 		//全局英雄列表
 		SystemGlobal.GetInstance().m_BattleHero.Clear();
 		
-		Dictionary<int, HeroIconProp> tmp = new Dictionary<int, HeroIconProp>();
+		Dictionary<int, HeroIconProp> iconsBySort = new Dictionary<int, HeroIconProp>();
 		
 		List<int> heroSortList = new List<int>();
 		
@@ -1496,7 +1496,7 @@ class SelHeroFrame : UIBasePanel
             int sort = m_DstDic[item].Config.m_Sort;
             
             heroSortList.Add(sort);
-            tmp.Add( sort , m_DstDic[item] );
+            iconsBySort.Add( sort , m_DstDic[item] );
         }
 		
 		heroSortList.Sort();
@@ -1504,7 +1504,7 @@ class SelHeroFrame : UIBasePanel
 		for (int i = 0; i < heroSortList.Count; i++)
 		{
 			
-			int heroId = tmp[heroSortList[i]].Config.m_ID;
+			int heroId = iconsBySort[heroSortList[i]].Config.m_ID;
 			SystemGlobal.stBattleHero tmpHero;
 			tmpHero.nHeroId = heroId;
 			tmpHero.listSkil = new List<SystemGlobal.stHeroSkillInfo>();

@@ -220,40 +220,40 @@ public class StaticMethod : MonoBehaviour
 
     public static string QualityColor(int m_CurLv)
     {
-        string str = string.Empty;
-        int num = GetQualityColor(m_CurLv);
+        string colorTag = string.Empty;
+        int qualityColor = GetQualityColor(m_CurLv);
         // Qualities outside 1..6, including 0, fall back to the same color as quality 1.
-        switch (num)
+        switch (qualityColor)
         {
             case 1:
-                str = "[feffd2]";
+                colorTag = "[feffd2]";
                 break;
             case 2:
-                str = "[38B4FF]";
+                colorTag = "[38B4FF]";
                 break;
             case 3:
-                str = "[FF00FF]";
+                colorTag = "[FF00FF]";
                 break;
             case 4:
-                str = "[FF7800]";
+                colorTag = "[FF7800]";
                 break;
             case 5:
-                str = "[FF0000]";
+                colorTag = "[FF0000]";
                 break;
             case 6:
-                str = "[FFFFFF]";
+                colorTag = "[FFFFFF]";
                 break;
             default:
-                str = "[feffd2]";
+                colorTag = "[feffd2]";
                 break;
         }
-        return str;
+        return colorTag;
     }
 
     public static string QualityRimName(int m_CurLv)
     {
-        string str = "role_kuang_" + GetQualityColor(m_CurLv);
-        return str;
+        string rimName = "role_kuang_" + GetQualityColor(m_CurLv);
+        return rimName;
     }
 
     /// <summary>
@@ -343,20 +343,20 @@ public class StaticMethod : MonoBehaviour
     /// </summary>
     public static int GetNum_ItemOrMoney(int nItemID)
     {
-        int num = 0;
+        int count = 0;
         CData_Item_Element itemEle = CData_Item.GetInstance().GetValue_ByItemID(nItemID);
         if (!itemEle.GetError())
         {
             if (6 == itemEle.m_Type)
             {
-                num = StaticMethod.GetMoneyNumById(nItemID);
+                count = StaticMethod.GetMoneyNumById(nItemID);
             }
             else
             {
-                num = StaticMethod.GetItemNumInBag(nItemID);
+                count = StaticMethod.GetItemNumInBag(nItemID);
             }
         }
-        return num;
+        return count;
     }
 
     /// <summary>
@@ -382,14 +382,14 @@ public class StaticMethod : MonoBehaviour
     /// </summary>
     public static string AttayToString(int[] arr)
     {
-        string str = string.Empty;
+        string joined = string.Empty;
         for (int i = 0; i < arr.Length; i++)
         {
-            str = str + arr[i] + ";";
+            joined = joined + arr[i] + ";";
         }
         // For {1,2,3} the result is "1;2;3". An empty array gives an empty string, and the
         // Substring drops the trailing separator.
-        return str.Length > 0 ? str.Substring(0, str.Length - 1) : str;
+        return joined.Length > 0 ? joined.Substring(0, joined.Length - 1) : joined;
     }
 
     /// <summary>
@@ -671,17 +671,17 @@ public class StaticMethod : MonoBehaviour
         BaseUnitAI com = dstobj.GetComponent<BaseUnitAI>();
         if (com == null)
             return null;
-        Transform temp = com.PosDef2Transform(efpos);
-        GameObject eff = EffectsPool.newEffect(prof.name, sc, temp.position);
+        Transform bindPos = com.PosDef2Transform(efpos);
+        GameObject eff = EffectsPool.newEffect(prof.name, sc, bindPos.position);
         if (eff == null)
             return null;
-        eff.transform.position = temp.position;
+        eff.transform.position = bindPos.position;
         eff.transform.rotation = rot;
         if (psys.isFollow)
         { //tag是飞行的，要携带走，会增加特效消耗
             // For following effects, the horizontal offset between the hit point and the follow
             // bind is subtracted before parenting. Height is left unchanged.
-            Vector3 deltaPos = temp.position - com.FollowEffBind.transform.position;
+            Vector3 deltaPos = bindPos.position - com.FollowEffBind.transform.position;
             Vector3 npos = eff.transform.position;
             npos.x -= deltaPos.x;
             npos.z -= deltaPos.z;
@@ -701,11 +701,11 @@ public class StaticMethod : MonoBehaviour
             eff.transform.position = Vector3.zero;
             eff.transform.parent = bindBip.transform;
 
-            bindBip.transform.parent = temp;
-            bindBip.transform.position = temp.position;
+            bindBip.transform.parent = bindPos;
+            bindBip.transform.position = bindPos.position;
             if (psys.AdjustRot)
             {
-                bindBip.transform.rotation = temp.rotation;
+                bindBip.transform.rotation = bindPos.rotation;
             }
         }
         return eff;
@@ -760,7 +760,7 @@ public class StaticMethod : MonoBehaviour
     /// </summary>
     public static int GetEctypeCanEnterCount(int passId)
     {
-        int num = 0;
+        int enterCount = 0;
         CData_EctypeStoryCfg_Element pEctypeStoryCfg_element = CData_EctypeStoryCfg.GetInstance().GetValue_ByEctypeID(passId);
         CData_EctypeCfg_Element pEctypeCfg_element = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(passId);
         if (pEctypeCfg_element.GetError())
@@ -773,15 +773,15 @@ public class StaticMethod : MonoBehaviour
             int curNum = (int)SystemData.m_ucFatigue; //当前体力
             // Normal stages are limited by stamina: 25 stamina at 6 per run gives 4 runs. Elite
             // stages are limited by daily entries left.
-            num = curNum / pEctypeCfg_element.m_NeedPower;
+            enterCount = curNum / pEctypeCfg_element.m_NeedPower;
         }
         else if (pEctypeStoryCfg_element.m_EctypeAbility == 2)
         {//精英
-            num = pEctypeCfg_element.m_EnterNum; //次数
+            enterCount = pEctypeCfg_element.m_EnterNum; //次数
             int nTwoEnterNum = Mgr.Prop.WorldMap.GetEctypeEnterCount(passId);
-            num -= nTwoEnterNum;
+            enterCount -= nTwoEnterNum;
         }
-        return num;
+        return enterCount;
     }
 
     /// <summary>
@@ -1188,36 +1188,36 @@ public class StaticMethod : MonoBehaviour
     /// </summary>
     public static int GetMoneyNumById(int moneyId)
     {
-        int num = 0;
+        int moneyNum = 0;
         switch ((MoneyID)moneyId)
         {
             case MoneyID.Money_ID_Diamond://钻石
-                num = SystemData.m_uiDamond;
+                moneyNum = SystemData.m_uiDamond;
                 break;
             case MoneyID.Money_ID_Gold://金币
-                num = SystemData.m_uiGold;
+                moneyNum = SystemData.m_uiGold;
                 break;
             case MoneyID.Money_ID_Fatigue://Vit
-                num = SystemData.m_ucFatigue;
+                moneyNum = SystemData.m_ucFatigue;
                 break;
             case MoneyID.Money_ID_ArenaGold://竞技币id 58
-                num = SystemData.m_uiArenaGold;
+                moneyNum = SystemData.m_uiArenaGold;
                 break;
             case MoneyID.Money_ID_BossGold://讨伐币id 53
-                num = SystemData.m_uiCursadeGold;
+                moneyNum = SystemData.m_uiCursadeGold;
                 break;
             case MoneyID.Money_ID_MedalGold://星耀币id 56
-                num = SystemData.m_uiMedalGold;
+                moneyNum = SystemData.m_uiMedalGold;
                 break;
             case MoneyID.Money_ID_EquipMoney1:
-                num = (int)SystemData.m_uiEquipMoney1;
+                moneyNum = (int)SystemData.m_uiEquipMoney1;
                 break;
             case MoneyID.Money_ID_EquipMoney2:
-                num = (int)SystemData.m_uiEquipMoney2; ;
+                moneyNum = (int)SystemData.m_uiEquipMoney2; ;
                 break;
 
         }
-        return num;
+        return moneyNum;
     }
 
     /// <summary>
@@ -1561,16 +1561,16 @@ public class StaticMethod : MonoBehaviour
     }
     public static string ShowSkillAllTip(int skillId, int skillLv)
     {
-        string str = string.Empty;
+        string tip = string.Empty;
         CData_Skill_Element skillEle = CData_Skill.GetInstance().GetValue_BySkillID(skillId);
         if (!skillEle.GetError())
         {
             //主动技能增长描述
             string strvalue = UIHeroSkills.GetInstance().CreatSkillDes(skillId, skillLv, true);
 
-            str = skillEle.m_SkillTipText.Replace("/n", "\n") + "\n[ffd85a]" + strvalue + "[-]";
+            tip = skillEle.m_SkillTipText.Replace("/n", "\n") + "\n[ffd85a]" + strvalue + "[-]";
         }
-        return str;
+        return tip;
     }
     #endregion
 
@@ -2205,13 +2205,13 @@ public class StaticMethod : MonoBehaviour
     #region  玩法战队界面用到.
     public static GameObject ShowMyHead(GameObject objparent)
     {
-        GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PlayerIcon, null);
-        UI_PlayerIconUI icon = obj.GetComponent<UI_PlayerIconUI>();
+        GameObject headObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PlayerIcon, null);
+        UI_PlayerIconUI icon = headObj.GetComponent<UI_PlayerIconUI>();
 
         icon.transform.parent = objparent.transform;
-        obj.transform.localScale = Vector3.one;
-        obj.transform.localPosition = new Vector3(0, 0, 0);
-        obj.SetActive(true);
+        headObj.transform.localScale = Vector3.one;
+        headObj.transform.localPosition = new Vector3(0, 0, 0);
+        headObj.SetActive(true);
         int head = SystemData.m_ucHeadID;
         int frame = SystemData.m_ucFrameID;
         int lv = SystemData.m_ucLevel;
@@ -2220,16 +2220,16 @@ public class StaticMethod : MonoBehaviour
         icon.m_Sprite_Baner1.spriteName = CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID((int)EnPlayerHead.HeadType_2, frame).m_HeadIcon;
         icon.m_Label_LvNum.text = lv.ToString();
         icon.m_Sprite_Vip.gameObject.SetActive(false);
-        return obj;
+        return headObj;
     }
     public static GameObject ShowPlayerHead(PoolHeroDataDB info, GameObject objparent)
     {
-        GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PlayerIcon, null);
-        UI_PlayerIconUI icon = obj.GetComponent<UI_PlayerIconUI>();
-        obj.transform.parent = objparent.transform;
-        obj.transform.localScale = Vector3.one;
-        obj.transform.localPosition = new Vector3(0, 0, 0);
-        obj.SetActive(true);
+        GameObject headObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PlayerIcon, null);
+        UI_PlayerIconUI icon = headObj.GetComponent<UI_PlayerIconUI>();
+        headObj.transform.parent = objparent.transform;
+        headObj.transform.localScale = Vector3.one;
+        headObj.transform.localPosition = new Vector3(0, 0, 0);
+        headObj.SetActive(true);
         int head = info.m_ucHeadID;
         int frame = info.m_ucFrameID;
         int lv = info.m_ucLevel;
@@ -2238,7 +2238,7 @@ public class StaticMethod : MonoBehaviour
         icon.m_Sprite_Baner1.spriteName = CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID((int)EnPlayerHead.HeadType_2, frame).m_HeadIcon;
         icon.m_Label_LvNum.text = lv.ToString();
         icon.m_Sprite_Vip.gameObject.SetActive(false);
-        return obj;
+        return headObj;
     }
 
     /// <summary>
@@ -2260,18 +2260,18 @@ public class StaticMethod : MonoBehaviour
     }
     public static SystemData.HeroKeyInfo HeroInfo_SimpleToHeroKeyInfo(SystemData.HeroInfo_Simple HeroInfo)
     {
-        SystemData.HeroKeyInfo temp = new SystemData.HeroKeyInfo();
+        SystemData.HeroKeyInfo keyInfo = new SystemData.HeroKeyInfo();
 
-        return temp;
+        return keyInfo;
     }
     public static SystemData.HeroInfo_Simple HeroKeyInfoToHeroInfo_Simple(SystemData.HeroKeyInfo HeroInfo)
     {
-        SystemData.HeroInfo_Simple temp = new SystemData.HeroInfo_Simple();
-        temp.m_heroID = HeroInfo.m_heroID;
-        temp.m_heroLevel = HeroInfo.m_heroLevel;
-        temp.m_heroQuality = HeroInfo.m_heroQuality;
-        temp.m_heroStage = HeroInfo.m_heroStage;
-        return temp;
+        SystemData.HeroInfo_Simple simpleInfo = new SystemData.HeroInfo_Simple();
+        simpleInfo.m_heroID = HeroInfo.m_heroID;
+        simpleInfo.m_heroLevel = HeroInfo.m_heroLevel;
+        simpleInfo.m_heroQuality = HeroInfo.m_heroQuality;
+        simpleInfo.m_heroStage = HeroInfo.m_heroStage;
+        return simpleInfo;
     }
     public static bool IsCanSeeRecharge(byte ucID)
     {
@@ -2394,22 +2394,22 @@ public class StaticMethod : MonoBehaviour
 
     public static void SaveHeroList(int passId, PVPActType pvpType, List<byte> heroList)
     {
-        string str = string.Empty;
+        string heroIds = string.Empty;
         foreach (byte hero in heroList)
         {
             // A lineup of 3, 7 and 12 is stored as "3/7/12/". The empty tail after the last slash
             // is left for the reader to handle.
-            str = str + hero.ToString() + "/";
+            heroIds = heroIds + hero.ToString() + "/";
         }
         string jsonId = StaticMethod.GetHeroListJsonId(passId, pvpType);
         // When no per-mode key exists, only the main-city copy below is written.
         if (jsonId != string.Empty)
         {
             jsonId += UnitySystemConf.SystemData.uID;
-            PlayerPrefs.SetString(jsonId, str);
+            PlayerPrefs.SetString(jsonId, heroIds);
         }
         //保存一份在获取主城界面显示的英雄列表
-        PlayerPrefs.SetString(JsonHashIDs.maincityshow + UnitySystemConf.SystemData.uID, str);
+        PlayerPrefs.SetString(JsonHashIDs.maincityshow + UnitySystemConf.SystemData.uID, heroIds);
     }
 
     public static string GetHeroListJsonId(int passId, PVPActType pvpType = PVPActType.Unkonwn)
@@ -2486,20 +2486,20 @@ public class StaticMethod : MonoBehaviour
     {
         string key = GetHeroListJsonId(passId, pvpType);
         int[] heroList = new int[0];
-        string str = string.Empty;
+        string savedHeroes = string.Empty;
         if (key != string.Empty)
         {
-            str = PlayerPrefs.GetString(key + UnitySystemConf.SystemData.uID);
+            savedHeroes = PlayerPrefs.GetString(key + UnitySystemConf.SystemData.uID);
             // A mode that has no saved lineup of its own falls back to the lineup saved for common
             // stages.
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(savedHeroes))
             {
-                str = PlayerPrefs.GetString(JsonHashIDs.commonPass + UnitySystemConf.SystemData.uID);
+                savedHeroes = PlayerPrefs.GetString(JsonHashIDs.commonPass + UnitySystemConf.SystemData.uID);
             }
         }
-        if (!string.IsNullOrEmpty(str))
+        if (!string.IsNullOrEmpty(savedHeroes))
         {
-            heroList = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(str, '/'));
+            heroList = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(savedHeroes, '/'));
         }
         return heroList;
     }

@@ -332,7 +332,7 @@ internal class Territory : UIBasePanel
     /// Loaded effects are cached and reused; a second load callback for an existing instance just
     /// reactivates it, so each slot holds at most one instance.
     /// </summary>
-    private void PlayDayEff(Object obj)
+    private void PlayDayEff(Object effectRes)
     {
         if (m_dayEffObj)
         {
@@ -340,12 +340,12 @@ internal class Territory : UIBasePanel
             return;
         }
             
-        if (obj == null)
+        if (effectRes == null)
         {
             return;
         }
             
-        m_dayEffObj = Object.Instantiate(obj, m_uiTerritory.m_GameObject_EffectPosDay1.transform.position, Quaternion.identity) as GameObject;
+        m_dayEffObj = Object.Instantiate(effectRes, m_uiTerritory.m_GameObject_EffectPosDay1.transform.position, Quaternion.identity) as GameObject;
         // The first effect of each phase sits behind m_Sprite_Tri1 while the others are drawn in
         // front; keep this layering if adding effects.
         ChangeRenderQueue.SetGoBehindTarget(m_dayEffObj, m_uiTerritory.m_Sprite_Tri1);
@@ -356,7 +356,7 @@ internal class Territory : UIBasePanel
         }
     }
 
-    private void PlayDayEff2(Object obj)
+    private void PlayDayEff2(Object effectRes)
     {
         if (m_dayEffObj2)
         {
@@ -364,12 +364,12 @@ internal class Territory : UIBasePanel
             return;
         }
             
-        if (obj == null)
+        if (effectRes == null)
         {
             return;
         }
             
-        m_dayEffObj2 = Object.Instantiate(obj, m_uiTerritory.m_GameObject_EffectPosDay2.transform.position, Quaternion.identity) as GameObject;
+        m_dayEffObj2 = Object.Instantiate(effectRes, m_uiTerritory.m_GameObject_EffectPosDay2.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(m_dayEffObj2, m_uiTerritory.m_Sprite_Tri1);
         m_dayEffObj2.transform.parent = m_uiTerritory.m_GameObject_EffectPosDay2.transform;
         if (!m_lDayEffObj.Contains(m_dayEffObj2))
@@ -378,7 +378,7 @@ internal class Territory : UIBasePanel
         }
     }
 
-    private void PlayDayEff3(Object obj)
+    private void PlayDayEff3(Object effectRes)
     {
         if (m_dayEffObj3)
         {
@@ -386,12 +386,12 @@ internal class Territory : UIBasePanel
             return;
         }
             
-        if (obj == null)
+        if (effectRes == null)
         {
             return;
         }
             
-        m_dayEffObj3 = Object.Instantiate(obj, m_uiTerritory.m_GameObject_EffectPosDay3.transform.position, Quaternion.identity) as GameObject;
+        m_dayEffObj3 = Object.Instantiate(effectRes, m_uiTerritory.m_GameObject_EffectPosDay3.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(m_dayEffObj3, m_uiTerritory.m_Sprite_Tri1);
         m_dayEffObj3.transform.parent = m_uiTerritory.m_GameObject_EffectPosDay3.transform;
         if (!m_lDayEffObj.Contains(m_dayEffObj3))
@@ -400,7 +400,7 @@ internal class Territory : UIBasePanel
         }
     }
 
-    private void PlayDuskEff(Object obj)
+    private void PlayDuskEff(Object effectRes)
     {
         if (m_duskEffObj)
         {
@@ -408,12 +408,12 @@ internal class Territory : UIBasePanel
             return;
         }
             
-        if (obj == null)
+        if (effectRes == null)
         {
             return;
         }
             
-        m_duskEffObj = Object.Instantiate(obj, m_uiTerritory.m_GameObject_EffectPosDusk1.transform.position, Quaternion.identity) as GameObject;
+        m_duskEffObj = Object.Instantiate(effectRes, m_uiTerritory.m_GameObject_EffectPosDusk1.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBehindTarget(m_duskEffObj, m_uiTerritory.m_Sprite_Tri1);
         m_duskEffObj.transform.parent = m_uiTerritory.m_GameObject_EffectPosDusk1.transform;
         if (!m_lDuskEffObj.Contains(m_duskEffObj))
@@ -422,7 +422,7 @@ internal class Territory : UIBasePanel
         }
     }
 
-    private void PlayDuskEff2(Object obj)
+    private void PlayDuskEff2(Object effectRes)
     {
         if (m_duskEffObj2)
         {
@@ -430,12 +430,12 @@ internal class Territory : UIBasePanel
             return;
         }
             
-        if (obj == null)
+        if (effectRes == null)
         {
             return;
         }
             
-        m_duskEffObj2 = Object.Instantiate(obj, m_uiTerritory.m_GameObject_EffectPosDusk2.transform.position, Quaternion.identity) as GameObject;
+        m_duskEffObj2 = Object.Instantiate(effectRes, m_uiTerritory.m_GameObject_EffectPosDusk2.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(m_duskEffObj2, m_uiTerritory.m_Sprite_Tri1);
         m_duskEffObj2.transform.parent = m_uiTerritory.m_GameObject_EffectPosDusk2.transform;
         if (!m_lDuskEffObj.Contains(m_duskEffObj2))
@@ -444,7 +444,7 @@ internal class Territory : UIBasePanel
         }
     }
 	
-    private void PlayNightEff(Object obj)
+    private void PlayNightEff(Object effectRes)
     {
         if (m_nightEffObj)
         {
@@ -452,12 +452,12 @@ internal class Territory : UIBasePanel
             return;
         }
             
-        if (obj == null)
+        if (effectRes == null)
         {
             return;
         }
             
-        m_nightEffObj = Object.Instantiate(obj, m_uiTerritory.m_GameObject_EffectPosNight1.transform.position, Quaternion.identity) as GameObject;
+        m_nightEffObj = Object.Instantiate(effectRes, m_uiTerritory.m_GameObject_EffectPosNight1.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBehindTarget(m_nightEffObj, m_uiTerritory.m_Sprite_Tri1);
         m_nightEffObj.transform.parent = m_uiTerritory.m_GameObject_EffectPosNight1.transform;
         if (!m_lNightEffObj.Contains(m_nightEffObj))
@@ -466,7 +466,7 @@ internal class Territory : UIBasePanel
         }
     }
 
-    private void PlayNightEff2(Object obj)
+    private void PlayNightEff2(Object effectRes)
     {
         if (m_nightEffObj2)
         {
@@ -474,12 +474,12 @@ internal class Territory : UIBasePanel
             return;
         }
             
-        if (obj == null)
+        if (effectRes == null)
         {
             return;
         }
             
-        m_nightEffObj2 = Object.Instantiate(obj, m_uiTerritory.m_GameObject_EffectPosNight2.transform.position, Quaternion.identity) as GameObject;
+        m_nightEffObj2 = Object.Instantiate(effectRes, m_uiTerritory.m_GameObject_EffectPosNight2.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(m_nightEffObj2, m_uiTerritory.m_Sprite_Tri1);
         m_nightEffObj2.transform.parent = m_uiTerritory.m_GameObject_EffectPosNight2.transform;
         if (!m_lNightEffObj.Contains(m_nightEffObj2))
@@ -488,7 +488,7 @@ internal class Territory : UIBasePanel
         }
     }
 
-    private void PlayNightEff3(Object obj)
+    private void PlayNightEff3(Object effectRes)
     {
         if (m_nightEffObj3)
         {
@@ -496,12 +496,12 @@ internal class Territory : UIBasePanel
             return;
         }
             
-        if (obj == null)
+        if (effectRes == null)
         {
             return;
         }
             
-        m_nightEffObj3 = Object.Instantiate(obj, m_uiTerritory.m_GameObject_EffectPosNight3.transform.position, Quaternion.identity) as GameObject;
+        m_nightEffObj3 = Object.Instantiate(effectRes, m_uiTerritory.m_GameObject_EffectPosNight3.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBehindTarget(m_nightEffObj3, m_uiTerritory.m_Sprite_Tri1);
         m_nightEffObj3.transform.parent = m_uiTerritory.m_GameObject_EffectPosNight3.transform;
         if (!m_lNightEffObj.Contains(m_nightEffObj3))
@@ -670,8 +670,8 @@ internal class Territory : UIBasePanel
     {
         // Reward table keyed by region id, then by hero count; entry [id][1] gives the region's
         // name and required level.
-        Dictionary<int, Dictionary<int, CData_TerritoryReward_Element>> temp3 = CData_TerritoryReward.GetInstance().GetAll();
-        if (temp3.Count == 0)
+        Dictionary<int, Dictionary<int, CData_TerritoryReward_Element>> rewards = CData_TerritoryReward.GetInstance().GetAll();
+        if (rewards.Count == 0)
         {
             return;
         }
@@ -690,19 +690,19 @@ internal class Territory : UIBasePanel
             {
                 return;
             }
-            UI_TerritoryPointUI temp = goPrefab.GetComponent<UI_TerritoryPointUI>();
-            if (!temp)
+            UI_TerritoryPointUI pointUI = goPrefab.GetComponent<UI_TerritoryPointUI>();
+            if (!pointUI)
             {
                 return;
             }
 
             if (!m_lstTerrPntUI.ContainsKey(id))
             {
-                m_lstTerrPntUI.Add(id, temp);
+                m_lstTerrPntUI.Add(id, pointUI);
             }
             
-            temp.m_Label_PointName.text = temp3[id][1].m_Name;
-            int lv = temp3[id][1].m_NeedLv;
+            pointUI.m_Label_PointName.text = rewards[id][1].m_Name;
+            int lv = rewards[id][1].m_NeedLv;
             bool canExplore = UnitySystemConf.SystemData.m_ucLevel >= lv;
             try
             {
@@ -710,42 +710,42 @@ internal class Territory : UIBasePanel
                 {
                     // The level-requirement text comes from config; a bad format throws and is
                     // logged, leaving the label as it was.
-                    temp.m_Label_PointDecNum.text = string.Format(risk.m_Name, lv);
+                    pointUI.m_Label_PointDecNum.text = string.Format(risk.m_Name, lv);
                 }
                 else
                 {
-                    temp.m_Label_PointDecNum.text = lv.ToString();
+                    pointUI.m_Label_PointDecNum.text = lv.ToString();
                 }
             }
             catch(Exception ex)
             {
                 ILog.Warn(ex.Message);
             }
-            temp.m_Label_PointDecNum.gameObject.SetActive(!canExplore);
-            temp.m_Sprite_TimeLast.gameObject.SetActive(canExplore);
-            temp.m_Label_PointDec.gameObject.SetActive(!canExplore);
+            pointUI.m_Label_PointDecNum.gameObject.SetActive(!canExplore);
+            pointUI.m_Sprite_TimeLast.gameObject.SetActive(canExplore);
+            pointUI.m_Label_PointDec.gameObject.SetActive(!canExplore);
 
             if (!canExplore)
             {
-                temp.m_Label_PointName.color = new Color(0.4039216f, 0.34117648f, 0.2901961f);
+                pointUI.m_Label_PointName.color = new Color(0.4039216f, 0.34117648f, 0.2901961f);
             }
             else
             {
-                temp.m_Label_PointName.color = new Color(1f, 0.9372549f, 0.78039217f);
+                pointUI.m_Label_PointName.color = new Color(1f, 0.9372549f, 0.78039217f);
             }
 
             
-            m_gbCanExplore.Add(temp.m_GameObject_CanExplore);
-            UIEventListener.Get(temp.m_Button_OpenExplore).onClick = OnOpenExplorerButtonClicked;
-            m_buttonExplore.Add(temp.m_Button_OpenExplore);
+            m_gbCanExplore.Add(pointUI.m_GameObject_CanExplore);
+            UIEventListener.Get(pointUI.m_Button_OpenExplore).onClick = OnOpenExplorerButtonClicked;
+            m_buttonExplore.Add(pointUI.m_Button_OpenExplore);
             goPrefab.SetActive(true);
             m_exploreObj.Add(goPrefab);
-            m_lAllExploreTmLabel.Add(temp.m_Label_TimeLast);
-            m_lExploreDone.Add(temp.m_GameObject_ExploreDone);
-            m_lHeveReward.Add(temp.m_GameObject_HeveReward);
-            m_lAllHeveRewardNum.Add(temp.m_Label_HeveRewardNum);
-            temp.m_GameObject_HeveReward.SetActive(canExplore);
-            temp.m_Label_HeveRewardNum.text = "0";
+            m_lAllExploreTmLabel.Add(pointUI.m_Label_TimeLast);
+            m_lExploreDone.Add(pointUI.m_GameObject_ExploreDone);
+            m_lHeveReward.Add(pointUI.m_GameObject_HeveReward);
+            m_lAllHeveRewardNum.Add(pointUI.m_Label_HeveRewardNum);
+            pointUI.m_GameObject_HeveReward.SetActive(canExplore);
+            pointUI.m_Label_HeveRewardNum.text = "0";
 
         }
         RefHeveRewardNum();
@@ -758,11 +758,11 @@ internal class Territory : UIBasePanel
         for (int cnt = 0; cnt < m_lHeveReward.Count || cnt < m_lAllHeveRewardNum.Count; cnt ++)
         {
             int id = cnt + 1;
-            int num = TerritoryData.GetInstance().HasRewardNum(id);
-            m_lAllHeveRewardNum[cnt].text = num.ToString();
+            int rewardNum = TerritoryData.GetInstance().HasRewardNum(id);
+            m_lAllHeveRewardNum[cnt].text = rewardNum.ToString();
             // The reward badge shows only for regions that are exploring and have at least one
             // pending reward.
-            m_lHeveReward[cnt].SetActive(TerritoryData.GetInstance().IsTerritoryExploring(id) && num > 0);
+            m_lHeveReward[cnt].SetActive(TerritoryData.GetInstance().IsTerritoryExploring(id) && rewardNum > 0);
         }
     }
 
@@ -770,23 +770,23 @@ internal class Territory : UIBasePanel
     {
         foreach (KeyValuePair<int, UI_TerritoryPointUI> pair in m_lstTerrPntUI )
         {
-            UI_TerritoryPointUI temp = pair.Value;
-            if (!temp)
+            UI_TerritoryPointUI pointUI = pair.Value;
+            if (!pointUI)
             {
                 return;
             }
             bool canExplore = TerritoryData.GetInstance().IsTerritoryCanExplore(pair.Key);
-            temp.m_Label_PointDecNum.gameObject.SetActive(!canExplore);
-            temp.m_Sprite_TimeLast.gameObject.SetActive(canExplore);
-            temp.m_Label_PointDec.gameObject.SetActive(!canExplore);
+            pointUI.m_Label_PointDecNum.gameObject.SetActive(!canExplore);
+            pointUI.m_Sprite_TimeLast.gameObject.SetActive(canExplore);
+            pointUI.m_Label_PointDec.gameObject.SetActive(!canExplore);
 
             if (!canExplore)
             {
-                temp.m_Label_PointName.color = new Color(0.4039216f, 0.34117648f, 0.2901961f);
+                pointUI.m_Label_PointName.color = new Color(0.4039216f, 0.34117648f, 0.2901961f);
             }
             else
             {
-                temp.m_Label_PointName.color = new Color(1f, 0.9372549f, 0.78039217f);
+                pointUI.m_Label_PointName.color = new Color(1f, 0.9372549f, 0.78039217f);
             }
         }
     }
@@ -796,13 +796,13 @@ internal class Territory : UIBasePanel
         int i = 0;
         foreach (GameObject pointGo in m_exploreObj)
         {
-            UI_TerritoryPointUI temp = pointGo.GetComponent<UI_TerritoryPointUI>();
-            if (!temp)
+            UI_TerritoryPointUI pointUI = pointGo.GetComponent<UI_TerritoryPointUI>();
+            if (!pointUI)
             {
                 return;
             }
             bool showReward = td.IsTerritoryExploring(i + 1) && td.IsTerritoryOver(i + 1);
-            temp.m_Sprite_RewardTip.gameObject.SetActive(showReward);
+            pointUI.m_Sprite_RewardTip.gameObject.SetActive(showReward);
             i++;
         }
     }
@@ -858,8 +858,8 @@ internal class Territory : UIBasePanel
                 return;
             }
             goPrefab.transform.localPosition = new Vector3(0 + cnt * m_exploreHeroIconGap, 0, 0);
-            CData_Hero_Element temp2 = CData_Hero.GetInstance().GetValue_ByID((int) heroId);
-            if (temp2.GetError())
+            CData_Hero_Element heroCfg = CData_Hero.GetInstance().GetValue_ByID((int) heroId);
+            if (heroCfg.GetError())
             {
                 return;
             }
@@ -869,7 +869,7 @@ internal class Territory : UIBasePanel
             {
                 return;
             }
-            headUI.m_Hero_HeadIcon.spriteName = temp2.m_HeadPic;
+            headUI.m_Hero_HeadIcon.spriteName = heroCfg.m_HeadPic;
             m_exploreShowHero.Add(goPrefab);
             
             cnt++;
@@ -1024,40 +1024,40 @@ internal class Territory : UIBasePanel
             // Grid of 5 columns from the two anchor positions; for example index 7 goes to column
             // 2, row 1.
             goPrefab.transform.localPosition = new Vector3(pos0.x + ((cnt % 5) * x), ((cnt / 5) * y) + pos0.y, 0);
-            CData_Hero_Element temp = CData_Hero.GetInstance().GetValue_ByID(heroList[cnt]);
-            if (!temp.GetError())
+            CData_Hero_Element heroCfg = CData_Hero.GetInstance().GetValue_ByID(heroList[cnt]);
+            if (!heroCfg.GetError())
             {
-                UI_SelHeroHeadUI temp2;
-                temp2 = goPrefab.GetComponent<UI_SelHeroHeadUI>();
-                if (!temp2)
+                UI_SelHeroHeadUI selHeadUI;
+                selHeadUI = goPrefab.GetComponent<UI_SelHeroHeadUI>();
+                if (!selHeadUI)
                 {
                     return;
                 }
-                temp2.m_Sprite_HeroSing.gameObject.SetActive(false);
-                temp2.m_heroskilltype.gameObject.SetActive(false);
-                UIEventListener.Get(temp2.m_UI_SelHeroHead.gameObject).onClick = OnHeroIconClicked;
-                temp2.m_Hero_HeadIcon.spriteName = temp.m_HeadPic;
+                selHeadUI.m_Sprite_HeroSing.gameObject.SetActive(false);
+                selHeadUI.m_heroskilltype.gameObject.SetActive(false);
+                UIEventListener.Get(selHeadUI.m_UI_SelHeroHead.gameObject).onClick = OnHeroIconClicked;
+                selHeadUI.m_Hero_HeadIcon.spriteName = heroCfg.m_HeadPic;
 
                 string color = StaticMethod.QualityColor(UnitySystemConf.SystemData.m_heroInfos[heroList[cnt]].m_heroQuality);
-                temp2.m_Label_HeroName.text = color + temp.m_Name + "[-]";
+                selHeadUI.m_Label_HeroName.text = color + heroCfg.m_Name + "[-]";
                 // Hero ids 1 and 2 display the player's own name instead of the table name.
                 if (1 == heroList[cnt] || 2 == heroList[cnt])
                 {
                     string name = CTools.Instance().GetStrTextTrim(UnitySystemConf.SystemData.m_strName);
-                    temp2.m_Label_HeroName.text = color + name + "[-]";
+                    selHeadUI.m_Label_HeroName.text = color + name + "[-]";
                 }
 
-                temp2.m_Label_lv.text = UnitySystemConf.SystemData.m_heroInfos[heroList[cnt]].m_heroLevel.ToString();
+                selHeadUI.m_Label_lv.text = UnitySystemConf.SystemData.m_heroInfos[heroList[cnt]].m_heroLevel.ToString();
                 // Star sprites are zero-based while m_heroStage starts at 1.
-                temp2.m_Sprite_StarLv.spriteName = "battleUI_star_" + (UnitySystemConf.SystemData.m_heroInfos[heroList[cnt]].m_heroStage - 1);
-                temp2.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(UnitySystemConf.SystemData.m_heroInfos[heroList[cnt]].m_heroQuality);
-                temp2.m_Sprite_LvS.spriteName = "HeroLogoStar" + temp.m_StarHeroLogo;
+                selHeadUI.m_Sprite_StarLv.spriteName = "battleUI_star_" + (UnitySystemConf.SystemData.m_heroInfos[heroList[cnt]].m_heroStage - 1);
+                selHeadUI.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(UnitySystemConf.SystemData.m_heroInfos[heroList[cnt]].m_heroQuality);
+                selHeadUI.m_Sprite_LvS.spriteName = "HeroLogoStar" + heroCfg.m_StarHeroLogo;
                 bool main = heroList[cnt] == Data_HeroProperty.MainHeroID;
-                temp2.m_Sprite_LvMain.gameObject.SetActive(main);
-                temp2.m_Sprite_LvS.gameObject.SetActive(!main);
+                selHeadUI.m_Sprite_LvMain.gameObject.SetActive(main);
+                selHeadUI.m_Sprite_LvS.gameObject.SetActive(!main);
                 goPrefab.SetActive(true);
                 m_heroList.Add(goPrefab);
-                m_heroIcon.Add(temp2.m_UI_SelHeroHead.gameObject, heroList[cnt]);
+                m_heroIcon.Add(selHeadUI.m_UI_SelHeroHead.gameObject, heroList[cnt]);
             }
         }
     }
@@ -1108,10 +1108,10 @@ internal class Territory : UIBasePanel
         }
         // Looks up the reward row for the current hero count; efficiency and VIP space are in
         // seconds and shown in minutes, so 3600 becomes 60.
-        CData_TerritoryReward_Element temp = CData_TerritoryReward.GetInstance().GetValue_ByIDAndHeroNum(m_curSelExplore, m_selectedIcon.Count);
-        if (!temp.GetError())
+        CData_TerritoryReward_Element rewardCfg = CData_TerritoryReward.GetInstance().GetValue_ByIDAndHeroNum(m_curSelExplore, m_selectedIcon.Count);
+        if (!rewardCfg.GetError())
         {
-            string strQuality = string.Format(valAttr.m_Name, m_selectedIcon.Count, temp.m_Efficiency / 60);
+            string strQuality = string.Format(valAttr.m_Name, m_selectedIcon.Count, rewardCfg.m_Efficiency / 60);
             m_uiTerritory.m_Label_RewardQuality.text = strQuality;
         }
         else
@@ -1327,13 +1327,13 @@ internal class Territory : UIBasePanel
     public void ShowFuleMax()
     {
         m_uiTerritory.m_GameObject_FuleMaxAct.SetActive(true);
-        TweenScale temp = m_uiTerritory.m_GameObject_FuleMaxAct.GetComponent<TweenScale>();
-        if (temp != null)
+        TweenScale fuleMaxTween = m_uiTerritory.m_GameObject_FuleMaxAct.GetComponent<TweenScale>();
+        if (fuleMaxTween != null)
         {
             // Restarts the pop effect from the start each time so repeated calls replay it fully.
-            temp.ResetToBeginning();
-            temp.PlayForward();
-            temp.SetOnFinished(OnPlayOver);
+            fuleMaxTween.ResetToBeginning();
+            fuleMaxTween.PlayForward();
+            fuleMaxTween.SetOnFinished(OnPlayOver);
         }
     }
 
@@ -1616,7 +1616,7 @@ internal class Territory : UIBasePanel
             
             if (explT.TotalSeconds > 0)
             {
-                string text = string.Empty;
+                string timeText = string.Empty;
                 // Within the last 1.5 seconds the reward button is shown early and a server
                 // refresh is armed, so the final state comes from the server rather than the local
                 // clock.
@@ -1628,11 +1628,11 @@ internal class Territory : UIBasePanel
                         m_uiTerritory.m_Label_ExploreDec3.gameObject.SetActive(false);
                         m_bIsNeedReq = true;
                     }
-                    text = "";
+                    timeText = "";
                 }
                 else
                 {
-                    text = StaticMethod.formatTimeSpanString(explT);
+                    timeText = StaticMethod.formatTimeSpanString(explT);
                 }
      
                 if (id + 1 == m_curSelExplore)
@@ -1642,7 +1642,7 @@ internal class Territory : UIBasePanel
                         // The format string comes from config; a malformed one throws
                         // FormatException, which is logged and leaves the previous m_territoryTime
                         // on screen.
-                        m_territoryTime = String.Format(s_strTerritoryTimeFormat, text);
+                        m_territoryTime = String.Format(s_strTerritoryTimeFormat, timeText);
                     }
                     catch(Exception ex)
                     {
@@ -1667,7 +1667,7 @@ internal class Territory : UIBasePanel
                     m_uiTerritory.m_ProgressBar_times.value = pro;
                 }
 
-                lable.text = text;
+                lable.text = timeText;
             }
             id++;
         }
@@ -1750,8 +1750,8 @@ internal class Territory : UIBasePanel
             {
                 if (index == cout-1)
                 {
-                    UI_SelHeroHeadUI temp2 = kpair.Key.GetComponentInChildren<UI_SelHeroHeadUI>();
-                    return temp2;
+                    UI_SelHeroHeadUI selHeadUI = kpair.Key.GetComponentInChildren<UI_SelHeroHeadUI>();
+                    return selHeadUI;
                 }
 
                 index++;

@@ -194,11 +194,11 @@ class UIEmailPanel : UIBasePanel
     /// <summary>
     /// 创建物品Icon提示
     /// </summary>
-    /// <param name="num">索引值</param>
+    /// <param name="iconIndex">索引值</param>
     /// <param name="parent">父物体</param>
     /// <param name="lpZero">是否位置设置为ZERO,this is for the EmailInfoUI</param>
     /// <returns></returns>
-    GameObject CreateItemIcon(int num, Transform parent, bool lpZero)
+    GameObject CreateItemIcon(int iconIndex, Transform parent, bool lpZero)
     {
         GameObject go = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
         go.AddComponent(typeof(UIEquipPro));
@@ -210,7 +210,7 @@ class UIEmailPanel : UIBasePanel
         }
         else
         {
-            go.transform.localPosition = new Vector3(go.transform.position.x - 200 + 100 * num,
+            go.transform.localPosition = new Vector3(go.transform.position.x - 200 + 100 * iconIndex,
                 go.transform.position.y,
             0.0f);
         }
@@ -616,56 +616,56 @@ class UIEmailPanel : UIBasePanel
             go1.SetActive(false);
         }
 
-        int num;
+        int iconSlot;
         // Slots fill in a fixed order: diamonds (50), coins (51), medals (55), battle money (53),
-        // then the three items. num starts at 1 and stops at m_ITEMNUM, so at most six slots show
+        // then the three items. iconSlot starts at 1 and stops at m_ITEMNUM, so at most six slots show
         // even when seven rewards are present.
         if (0 != HaveAttachment(m_EmailInfo[go]))
         {
             // 邮件里面有物品时
-            num = 1;
+            iconSlot = 1;
 			if(m_EmailInfo.ContainsKey(go))
 			{
-	            if (0 != m_EmailInfo[go].m_iDiamondMoney && null != CData_Item.GetInstance().GetValue_ByItemID(50) && num <= m_ITEMNUM)
+	            if (0 != m_EmailInfo[go].m_iDiamondMoney && null != CData_Item.GetInstance().GetValue_ByItemID(50) && iconSlot <= m_ITEMNUM)
 	            {
-	                SetIcon(num, 50, m_EmailInfo[go].m_iDiamondMoney);
-	                num++;
+	                SetIcon(iconSlot, 50, m_EmailInfo[go].m_iDiamondMoney);
+	                iconSlot++;
 	            }
-	            if (0 != m_EmailInfo[go].m_iCoinMoney && null != CData_Item.GetInstance().GetValue_ByItemID(51) && num <= m_ITEMNUM)
+	            if (0 != m_EmailInfo[go].m_iCoinMoney && null != CData_Item.GetInstance().GetValue_ByItemID(51) && iconSlot <= m_ITEMNUM)
 	            {
-	                SetIcon(num, 51, m_EmailInfo[go].m_iCoinMoney);
-	                num++;
+	                SetIcon(iconSlot, 51, m_EmailInfo[go].m_iCoinMoney);
+	                iconSlot++;
 	            }
-	            if (0 != m_EmailInfo[go].m_iMedalMoney && null != CData_Item.GetInstance().GetValue_ByItemID(55) && num <= m_ITEMNUM)
+	            if (0 != m_EmailInfo[go].m_iMedalMoney && null != CData_Item.GetInstance().GetValue_ByItemID(55) && iconSlot <= m_ITEMNUM)
 	            {
-	                SetIcon(num, 55, m_EmailInfo[go].m_iMedalMoney);
-	                num++;
+	                SetIcon(iconSlot, 55, m_EmailInfo[go].m_iMedalMoney);
+	                iconSlot++;
 	            }
-	            if (0 != m_EmailInfo[go].m_iBattleMoney && null != CData_Item.GetInstance().GetValue_ByItemID(53) && num <= m_ITEMNUM)
+	            if (0 != m_EmailInfo[go].m_iBattleMoney && null != CData_Item.GetInstance().GetValue_ByItemID(53) && iconSlot <= m_ITEMNUM)
 	            {
-	                SetIcon(num, 53, m_EmailInfo[go].m_iBattleMoney);
-	                num++;
+	                SetIcon(iconSlot, 53, m_EmailInfo[go].m_iBattleMoney);
+	                iconSlot++;
 	            }
 	
 	            // 设置id1的物品信息
-	            if (0 != m_EmailInfo[go].m_uiItemID[0] && !CData_Item.GetInstance().GetValue_ByItemID((int)m_EmailInfo[go].m_uiItemID[0]).GetError() && num <= m_ITEMNUM)
+	            if (0 != m_EmailInfo[go].m_uiItemID[0] && !CData_Item.GetInstance().GetValue_ByItemID((int)m_EmailInfo[go].m_uiItemID[0]).GetError() && iconSlot <= m_ITEMNUM)
 	            {
-	                SetIcon(num, (int)m_EmailInfo[go].m_uiItemID[0], m_EmailInfo[go].m_usItemNum[0]);
-	                num++;
+	                SetIcon(iconSlot, (int)m_EmailInfo[go].m_uiItemID[0], m_EmailInfo[go].m_usItemNum[0]);
+	                iconSlot++;
 	            }
 	
 	            // 设置id2的物品信息
-	            if (0 != m_EmailInfo[go].m_uiItemID[1] && !CData_Item.GetInstance().GetValue_ByItemID((int)m_EmailInfo[go].m_uiItemID[1]).GetError() && num <= m_ITEMNUM)
+	            if (0 != m_EmailInfo[go].m_uiItemID[1] && !CData_Item.GetInstance().GetValue_ByItemID((int)m_EmailInfo[go].m_uiItemID[1]).GetError() && iconSlot <= m_ITEMNUM)
 	            {
-	                SetIcon(num, (int)m_EmailInfo[go].m_uiItemID[1], m_EmailInfo[go].m_usItemNum[1]);
-	                num++;
+	                SetIcon(iconSlot, (int)m_EmailInfo[go].m_uiItemID[1], m_EmailInfo[go].m_usItemNum[1]);
+	                iconSlot++;
 	            }
 	
 	            // 设置id3的物品信息
-	            if (0 != m_EmailInfo[go].m_uiItemID[2] && !CData_Item.GetInstance().GetValue_ByItemID((int)m_EmailInfo[go].m_uiItemID[2]).GetError() && num <= m_ITEMNUM)
+	            if (0 != m_EmailInfo[go].m_uiItemID[2] && !CData_Item.GetInstance().GetValue_ByItemID((int)m_EmailInfo[go].m_uiItemID[2]).GetError() && iconSlot <= m_ITEMNUM)
 	            {
-	                SetIcon(num, (int)m_EmailInfo[go].m_uiItemID[2], m_EmailInfo[go].m_usItemNum[2]);
-	                num++;
+	                SetIcon(iconSlot, (int)m_EmailInfo[go].m_uiItemID[2], m_EmailInfo[go].m_usItemNum[2]);
+	                iconSlot++;
 	            }
 			}             
         }
@@ -745,24 +745,24 @@ class UIEmailPanel : UIBasePanel
     /// </summary>
     /// <param name="id"></param>
     /// <param name="itemNum"></param>
-    void SetIcon(int num, int id, int itemNum)
+    void SetIcon(int slot, int id, int itemNum)
     {
-        // num is 1-based; 1 to 6 map to list indexes 0 to 5, and anything else is ignored.
-        if (0 < num && num < 7)
+        // slot is 1-based; 1 to 6 map to list indexes 0 to 5, and anything else is ignored.
+        if (0 < slot && slot < 7)
         {
-            m_LContentItemIcon[num - 1].GetComponent<UIEquipPro>().SetItemPro(id);
-            m_LContentItemIcon[num - 1].GetComponent<UIEquipPro>().ShowNum(itemNum, true);
-            m_LContentItemIcon[num - 1].transform.FindChild("m_name").GetComponent<UILabel>().text = CData_Item.GetInstance().GetValue_ByItemID(id).m_ItemName;
-            m_LContentItemIcon[num - 1].transform.FindChild("qualityeffect").GetComponent<UISprite>().spriteName = "iconqualitybg_" + CData_Item.GetInstance().GetValue_ByItemID(id).m_Quality.ToString();
+            m_LContentItemIcon[slot - 1].GetComponent<UIEquipPro>().SetItemPro(id);
+            m_LContentItemIcon[slot - 1].GetComponent<UIEquipPro>().ShowNum(itemNum, true);
+            m_LContentItemIcon[slot - 1].transform.FindChild("m_name").GetComponent<UILabel>().text = CData_Item.GetInstance().GetValue_ByItemID(id).m_ItemName;
+            m_LContentItemIcon[slot - 1].transform.FindChild("qualityeffect").GetComponent<UISprite>().spriteName = "iconqualitybg_" + CData_Item.GetInstance().GetValue_ByItemID(id).m_Quality.ToString();
 
             // The same reward is copied to the matching icon on the claim confirmation view so
             // both views agree.
-            m_LItemIcon[num - 1].GetComponent<UIEquipPro>().SetItemPro(id);
-            m_LItemIcon[num - 1].GetComponent<UIEquipPro>().ShowNum(itemNum, true);
-            m_LItemIcon[num - 1].transform.FindChild("m_name").GetComponent<UILabel>().text = CData_Item.GetInstance().GetValue_ByItemID(id).m_ItemName;
-            m_LItemIcon[num - 1].transform.FindChild("qualityeffect").GetComponent<UISprite>().spriteName = "iconqualitybg_" + CData_Item.GetInstance().GetValue_ByItemID(id).m_Quality.ToString();
+            m_LItemIcon[slot - 1].GetComponent<UIEquipPro>().SetItemPro(id);
+            m_LItemIcon[slot - 1].GetComponent<UIEquipPro>().ShowNum(itemNum, true);
+            m_LItemIcon[slot - 1].transform.FindChild("m_name").GetComponent<UILabel>().text = CData_Item.GetInstance().GetValue_ByItemID(id).m_ItemName;
+            m_LItemIcon[slot - 1].transform.FindChild("qualityeffect").GetComponent<UISprite>().spriteName = "iconqualitybg_" + CData_Item.GetInstance().GetValue_ByItemID(id).m_Quality.ToString();
 
-            m_LContentItemIcon[num - 1].SetActive(true);
+            m_LContentItemIcon[slot - 1].SetActive(true);
         }
     }
 
@@ -783,10 +783,10 @@ class UIEmailPanel : UIBasePanel
         }
 
         // The count can reach 7 while there are only six icons, so it is capped at m_ITEMNUM.
-        int num = HaveAttachment(m_EmailInfo[m_DeleteMail]) > m_ITEMNUM ? m_ITEMNUM :
+        int iconCount = HaveAttachment(m_EmailInfo[m_DeleteMail]) > m_ITEMNUM ? m_ITEMNUM :
             HaveAttachment(m_EmailInfo[m_DeleteMail]);
 
-        switch (num)
+        switch (iconCount)
         {
             case 1:
                 {

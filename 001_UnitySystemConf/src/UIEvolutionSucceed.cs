@@ -458,7 +458,7 @@ internal class UIEvolutionSucceed : UIBasePanel
 
         foreach (var item in m_roleRelIdList)
         {
-            int num = 0;
+            int qualifiedCount = 0;
             int colorNum = 0;
             int heroID = 0;
             int relId = item.Key;
@@ -504,7 +504,7 @@ internal class UIEvolutionSucceed : UIBasePanel
                 // color.
                 if (quality >= heroQuality && colorNum >= heroQuality)
                 {
-                    num++;
+                    qualifiedCount++;
                     if (!HerosId.Contains(item.Value[i]))
                         HerosId.Add(item.Value[i]);
                 }
@@ -512,9 +512,9 @@ internal class UIEvolutionSucceed : UIBasePanel
 
             // The bond is shown only when every listed member qualifies. HerosId holds each hero
             // once, even when both scans above find it.
-            if (num == item.Value.Length)
+            if (qualifiedCount == item.Value.Length)
             {
-                num = 0;
+                qualifiedCount = 0;
                 for (int i = 0; i < HerosId.Count; i++)
                 {
                     heroID = HerosId[i];
@@ -585,9 +585,9 @@ internal class UIEvolutionSucceed : UIBasePanel
         yield return new WaitForSeconds(1f);
     }
 
-    void ShowEffect(Object obj)
+    void ShowEffect(Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
         {
             return;
         }
@@ -597,7 +597,7 @@ internal class UIEvolutionSucceed : UIBasePanel
             // each time.
             if (!m_effect[i])
             {
-                m_effect[i] = Object.Instantiate(obj,
+                m_effect[i] = Object.Instantiate(effectRes,
                                              m_effectPos[i].transform.position,
                                              Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
                 m_effect[i].transform.parent = m_effectPos[i].transform;
@@ -638,7 +638,7 @@ internal class UIEvolutionSucceed : UIBasePanel
         }
     }
 
-    void ShowQualityEffect(Object obj)
+    void ShowQualityEffect(Object effectRes)
     {
         // Uses the main hero's quality rather than m_heroId's, even though the load was requested
         // for m_heroId's tier.
@@ -659,11 +659,11 @@ internal class UIEvolutionSucceed : UIBasePanel
             }
         }
 
-        if (obj == null)
+        if (effectRes == null)
         {
             return;
         }
-       m_effect_quality = Object.Instantiate(obj,
+       m_effect_quality = Object.Instantiate(effectRes,
                                      m_UIInfo.m_HeroPos.transform.position,
                                      Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
        m_effect_quality.transform.parent = m_UIInfo.m_HeroPos.transform;

@@ -304,11 +304,11 @@ class UIHeroEvolutionNew : UIBasePanel
 		{
 			// Only the first 40 slots of m_EnumAttr are compared, so both rows need at least 40
 			// entries.
-			float temp = right.m_EnumAttr[i] - left.m_EnumAttr[i];
-			if (temp != 0)
+			float attrDiff = right.m_EnumAttr[i] - left.m_EnumAttr[i];
+			if (attrDiff != 0)
 			{
 				string key = ((CData_HeroQuality_Element.emAttr)i).ToString();
-				value.Add(key, temp);
+				value.Add(key, attrDiff);
 			}
 		}
 		m_Addition.Add(value);
@@ -650,8 +650,8 @@ class UIHeroEvolutionNew : UIBasePanel
             m_UIInfo.m_Sprite_Lord.spriteName = m_HeroQuality_CSV.m_QualityPicture;
             // The rank name key rounds down to the block. For example, quality 37 reads
             // "HeroQuality30".
-            CData_AttributeName_Element temp4 = DataHelper.GetValue_ByIndex_AttributeName("HeroQuality" + (m_HeroQuality_CSV.m_QualityLv / 10 * 10));
-            m_UIInfo.m_Label_QualityLVTextLord.text = temp4.m_Name;
+            CData_AttributeName_Element qualityName = DataHelper.GetValue_ByIndex_AttributeName("HeroQuality" + (m_HeroQuality_CSV.m_QualityLv / 10 * 10));
+            m_UIInfo.m_Label_QualityLVTextLord.text = qualityName.m_Name;
         }
 
 
@@ -684,10 +684,10 @@ class UIHeroEvolutionNew : UIBasePanel
 
        if (m_CurLv >= nQualityMaxLv)
        {
-           CData_AttributeName_Element temp4 = DataHelper.GetValue_ByIndex_AttributeName("HeroQuality" + (nQualityMaxLv / 10 * 10));
+           CData_AttributeName_Element qualityName = DataHelper.GetValue_ByIndex_AttributeName("HeroQuality" + (nQualityMaxLv / 10 * 10));
           
-           m_UIInfo.m_Label_Top2.text = temp4.m_Name;
-           m_UIInfo.m_Label_Top3.text = temp4.m_Name;
+           m_UIInfo.m_Label_Top2.text = qualityName.m_Name;
+           m_UIInfo.m_Label_Top3.text = qualityName.m_Name;
 
        }
 
@@ -742,14 +742,14 @@ class UIHeroEvolutionNew : UIBasePanel
             m_UIInfo.m_GameObject_UnlockLvInfo.SetActive(true);
             // The next block boundary. For example, level 23 gives 30, used to name the next rank
             // and its level cap.
-            int temp = m_CurLv / this.nQualityNumByOne;
-            temp++;
-            temp *= this.nQualityNumByOne;
+            int unlockQuality = m_CurLv / this.nQualityNumByOne;
+            unlockQuality++;
+            unlockQuality *= this.nQualityNumByOne;
             try
             {
-                CData_AttributeName_Element temp3 = DataHelper.GetValue_ByIndex_AttributeName("HeroAttributeLvMaxInfo");
-                CData_AttributeName_Element temp4 = DataHelper.GetValue_ByIndex_AttributeName("HeroQuality" + temp);
-                m_UIInfo.m_Label_UnlockLvInfo.text = string.Format(temp3.m_Name, temp4.m_Name, StaticMethod.GetMaxUpLevelByQuality(temp));
+                CData_AttributeName_Element lvMaxInfo = DataHelper.GetValue_ByIndex_AttributeName("HeroAttributeLvMaxInfo");
+                CData_AttributeName_Element qualityName = DataHelper.GetValue_ByIndex_AttributeName("HeroQuality" + unlockQuality);
+                m_UIInfo.m_Label_UnlockLvInfo.text = string.Format(lvMaxInfo.m_Name, qualityName.m_Name, StaticMethod.GetMaxUpLevelByQuality(unlockQuality));
             }
             catch (System.Exception e)
             {
@@ -772,10 +772,10 @@ class UIHeroEvolutionNew : UIBasePanel
         if (m_CurLv == nQualityMaxLv)
             quality--;
         m_UIInfo.m_Sprite_QualityLVPoint.spriteName = "heromain_yy_tupoicon1000" + quality;
-        CData_AttributeName_Element temp4 = DataHelper.GetValue_ByIndex_AttributeName("HeroQuality" + ((quality + 1) * 10));
-        m_UIInfo.m_Label_QualityLVText.text = temp4.m_Name;
-        temp4 = DataHelper.GetValue_ByIndex_AttributeName("HeroQuality" + ((quality + 2) * 10));
-        m_UIInfo.m_Label_QualityLVTextIcon10.text = temp4.m_Name;
+        CData_AttributeName_Element qualityName = DataHelper.GetValue_ByIndex_AttributeName("HeroQuality" + ((quality + 1) * 10));
+        m_UIInfo.m_Label_QualityLVText.text = qualityName.m_Name;
+        qualityName = DataHelper.GetValue_ByIndex_AttributeName("HeroQuality" + ((quality + 2) * 10));
+        m_UIInfo.m_Label_QualityLVTextIcon10.text = qualityName.m_Name;
     }
 
 
@@ -793,18 +793,18 @@ class UIHeroEvolutionNew : UIBasePanel
     /// The new level's position in the block picks the icon that lights up. For example, level 23
     /// uses icon 2, and level 30 wraps to 9, the breakthrough icon.
     /// </summary>
-    private void CreateSucceedEffect(UnityEngine.Object obj)
+    private void CreateSucceedEffect(UnityEngine.Object effectRes)
     {
-        int num = m_CurLv % nQualityNumByOne - 1;
-        if (num < 0)
-            num = 9;
-        if (null == obj)
+        int iconIndex = m_CurLv % nQualityNumByOne - 1;
+        if (iconIndex < 0)
+            iconIndex = 9;
+        if (null == effectRes)
             return; 
         m_effect_succeed = GameObject.Instantiate(
-            obj, m_qualityIcon[num].transform.position, Quaternion.identity) as GameObject;
-        m_effect_succeed.transform.parent = m_qualityIcon[num].transform;
+            effectRes, m_qualityIcon[iconIndex].transform.position, Quaternion.identity) as GameObject;
+        m_effect_succeed.transform.parent = m_qualityIcon[iconIndex].transform;
         
-        ChangeRenderQueue.SetGoBeforeTarget(this.m_effect_succeed, this.m_qualityIcon[num]);
+        ChangeRenderQueue.SetGoBeforeTarget(this.m_effect_succeed, this.m_qualityIcon[iconIndex]);
     }
 
     private string _nextEffectName = "common_jm_jh1";
@@ -812,15 +812,15 @@ class UIHeroEvolutionNew : UIBasePanel
     {
         if (m_effect_next == null)
         {
-            GameObject obj = Game.ResourceManager.Instance.TryGetResObj(_nextEffectName) as GameObject;
+            GameObject effectPrefab = Game.ResourceManager.Instance.TryGetResObj(_nextEffectName) as GameObject;
 
-            if (null == obj)
+            if (null == effectPrefab)
             {
                 return;
             }
 
             m_effect_next = GameObject.Instantiate(
-                obj, par.position , Quaternion.identity) as GameObject;
+                effectPrefab, par.position , Quaternion.identity) as GameObject;
         }
         m_effect_next.transform.parent = par.transform;
         m_effect_next.transform.localPosition = Vector3.zero;       
@@ -895,7 +895,7 @@ class UIHeroEvolutionNew : UIBasePanel
 
     private string CurAllAddText()
     {
-        string temp = string.Empty;
+        string addText = string.Empty;
         float _temp;
         // Percentage totals are listed only from level 20 upward.
         if (m_CurLv / nQualityNumByOne > 1)
@@ -903,34 +903,34 @@ class UIHeroEvolutionNew : UIBasePanel
             _temp = m_CurQuality.m_HpPer;
             if (_temp != 0)
             {
-                temp += DataHelper.GetValue_ByIndex_AttributeName("HpPer").m_Name + "+" + _temp + "\n";
+                addText += DataHelper.GetValue_ByIndex_AttributeName("HpPer").m_Name + "+" + _temp + "\n";
             }
             _temp = m_CurQuality.m_AttPer;
             if (_temp != 0)
             {
-                temp += DataHelper.GetValue_ByIndex_AttributeName("AttPer").m_Name + "+" + _temp + "\n";
+                addText += DataHelper.GetValue_ByIndex_AttributeName("AttPer").m_Name + "+" + _temp + "\n";
             }
             _temp = m_CurQuality.m_LightDefPer;
             if (_temp != 0)
             {
-                temp += DataHelper.GetValue_ByIndex_AttributeName("LightDefPer").m_Name + "+" + _temp + "\n";
+                addText += DataHelper.GetValue_ByIndex_AttributeName("LightDefPer").m_Name + "+" + _temp + "\n";
             }
             _temp = m_CurQuality.m_DarkDefPer;
             if (_temp != 0)
             {
-                temp += DataHelper.GetValue_ByIndex_AttributeName("DarkDefPer").m_Name + "+" + _temp + "\n";
+                addText += DataHelper.GetValue_ByIndex_AttributeName("DarkDefPer").m_Name + "+" + _temp + "\n";
             }
         }//endif
         for (int j = 0; j < m_CurQuality.m_EnumAttr.Length; j++)
         {
-            int num = m_CurQuality.m_EnumAttr[j];
-            if (num != 0)
+            int attrValue = m_CurQuality.m_EnumAttr[j];
+            if (attrValue != 0)
             {
                 string content = ((CData_HeroQuality_Element.emAttr)j).ToString().Replace("EA_", "");
-                temp += DataHelper.GetValue_ByIndex_AttributeName(content).m_Name + "+" + num + "\n";
+                addText += DataHelper.GetValue_ByIndex_AttributeName(content).m_Name + "+" + attrValue + "\n";
             }
         }
-        return temp;
+        return addText;
     }
 
     private void ClosedBigProView(GameObject go)
@@ -993,13 +993,13 @@ class UIHeroEvolutionNew : UIBasePanel
         }
     }
 
-    public void EvolutionUp_ReceiveEvent(Receive_UpdateQuality temp)
+    public void EvolutionUp_ReceiveEvent(Receive_UpdateQuality qualityMsg)
     {
-        switch ((Receive_UpdateQuality.RetType)temp.m_ucRet)
+        switch ((Receive_UpdateQuality.RetType)qualityMsg.m_ucRet)
         {
             case Receive_UpdateQuality.RetType.Ret_Success:
                 {
-                    int id = (int)temp.m_ucHeroID;
+                    int id = (int)qualityMsg.m_ucHeroID;
                     if (!UnitySystemConf.SystemData.m_heroInfos.ContainsKey(id))
                     {
                         ILog.Warn("EvolutionUp_ReceiveEvent hero does not contain " + id);
@@ -1009,20 +1009,20 @@ class UIHeroEvolutionNew : UIBasePanel
                     // The stored quality is updated before m_CurLv is read back, so the effects
                     // and checks below see the new level.
                     int oldQuality = UnitySystemConf.SystemData.m_heroInfos[id].m_heroQuality;
-                    UnitySystemConf.SystemData.m_heroInfos[id].m_heroQuality = temp.m_ucQuality;
+                    UnitySystemConf.SystemData.m_heroInfos[id].m_heroQuality = qualityMsg.m_ucQuality;
                     // The achievement counter moves only on a real rise of the main hero.
-                    if (temp.m_ucQuality > oldQuality && id == Data_HeroProperty.m_MainHeroID)
+                    if (qualityMsg.m_ucQuality > oldQuality && id == Data_HeroProperty.m_MainHeroID)
                     {
-                        CAchievementCompleteTipMgr.onAchievementValueChanged(9, oldQuality, temp.m_ucQuality);
+                        CAchievementCompleteTipMgr.onAchievementValueChanged(9, oldQuality, qualityMsg.m_ucQuality);
                     }
                     m_CurLv = UnitySystemConf.SystemData.m_heroInfos[m_heroId].m_heroQuality;
                     ClosedBigProView(null);
                     this.ShowEffect_succeed();
                     Mgr.UI.GetPanel<UIHeroCard>(FrameID.FRAME_HEROCARD).Refresh_Evolution(m_heroId);
 
-                    int num = m_CurLv % nQualityNumByOne - 1;
-                    if (num < 0)
-                        num = nQualityNumByOne-1;
+                    int iconIndex = m_CurLv % nQualityNumByOne - 1;
+                    if (iconIndex < 0)
+                        iconIndex = nQualityNumByOne-1;
                   
                     // A multiple of ten is a breakthrough. It opens the success screen with its
                     // own music. Other steps only refresh the step effects after 0.3 s.
@@ -1073,27 +1073,27 @@ class UIHeroEvolutionNew : UIBasePanel
     /// The next step's position in its block picks the icon. A multiple of ten maps to the tenth
     /// icon, for example 40 goes to index 9.
     /// </summary>
-    private void RefreshNextEffect(UnityEngine.Object obj)
+    private void RefreshNextEffect(UnityEngine.Object effectRes)
     {
 
         if (this.m_NextQualityInfo is CData_HeroQuality_Element)
         {
-            int num= this.m_NextQualityInfo.m_QualityLv % this.nQualityNumByOne;
+            int stepInTier= this.m_NextQualityInfo.m_QualityLv % this.nQualityNumByOne;
 
 
-            if (num == 0)
-                num = 10;
+            if (stepInTier == 0)
+                stepInTier = 10;
 
-            int index = num - 1;
+            int index = stepInTier - 1;
             if (index >= 0)
             {
                 if (this.m_effect_next == null)
                 {
-                    if (null == obj)
+                    if (null == effectRes)
                         return;
 
                     this.m_effect_next = GameObject.Instantiate(
-                        obj, this.m_qualityIcon[index].transform.position, Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
+                        effectRes, this.m_qualityIcon[index].transform.position, Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
                 }
                 this.m_effect_next.transform.parent = this.m_qualityIcon[index].transform;
                 this.m_effect_next.transform.localPosition = new Vector3(0, 0, 0);
@@ -1234,10 +1234,10 @@ class UIHeroEvolutionNew : UIBasePanel
         #endregion
     }
 
-    private void PlayEffHasActivation(UnityEngine.Object obj)
+    private void PlayEffHasActivation(UnityEngine.Object effectRes)
     {
 
-        if (null == obj )
+        if (null == effectRes )
             return;
         // Only empty slots are filled, so a repeated load does not duplicate the effects.
         for (int i = 0; i < this.m_effect_hasActivation.Length; i++)
@@ -1245,7 +1245,7 @@ class UIHeroEvolutionNew : UIBasePanel
             if (this.m_effect_hasActivation[i] == null)
             {
                 this.m_effect_hasActivation[i] = GameObject.Instantiate(
-                obj, this.m_qualityIcon[i].transform.position, Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
+                effectRes, this.m_qualityIcon[i].transform.position, Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
                 this.m_effect_hasActivation[i].transform.parent = this.m_qualityIcon[i].transform;
                 this.m_effect_hasActivation[i].transform.localPosition = new Vector3(0, 0, 0);
                 this.m_effect_hasActivation[i].transform.localScale = Vector3.one;
@@ -1288,9 +1288,9 @@ class UIHeroEvolutionNew : UIBasePanel
         m_effCommon_ui_LevelupUnlockIcon.SetActive(true);
         ChangeRenderQueue.SetGoBeforeTarget(m_effCommon_ui_LevelupUnlockIcon, this.m_qualityIcon[(int)this.m_sCurCanUpGrade]);
     }
-    private void OnEffectCommon_ui_LevelupUnlockIconLoaded(UnityEngine.Object obj)
+    private void OnEffectCommon_ui_LevelupUnlockIconLoaded(UnityEngine.Object effectRes)
     {
-        if (null == obj)
+        if (null == effectRes)
             return;
         // A second load finishing late is ignored, so only one highlight effect exists.
         if (null != m_effCommon_ui_LevelupUnlockIcon)
@@ -1299,7 +1299,7 @@ class UIHeroEvolutionNew : UIBasePanel
         }
 
         m_effCommon_ui_LevelupUnlockIcon = GameObject.Instantiate(
-                                        obj,
+                                        effectRes,
                                         Vector3.zero,
                                         Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
         // The effect first sits under the frame, then moves onto the current icon.
@@ -1314,13 +1314,13 @@ class UIHeroEvolutionNew : UIBasePanel
 
     private GameObject m_effCommon_ui_LevelupUnlockIcon;
 
-    void PlayEffStart(UnityEngine.Object obj)
+    void PlayEffStart(UnityEngine.Object effectRes)
     {
 
-        if (null == obj)
+        if (null == effectRes)
             return;
         this.eff1 = GameObject.Instantiate(
-                 obj,
+                 effectRes,
                  this.m_UIInfo.m_Sprite_linelight.transform.position,
                  Quaternion.identity) as GameObject;
 
@@ -1405,18 +1405,18 @@ class UIHeroEvolutionNew : UIBasePanel
         List<int> hasSoulSort = new List<int>();//已有技能魂
         foreach (KeyValuePair<int, CData_ComposeSoul_Element> pair in ht1)
         {
-            int temp = pair.Key;
+            int soulItemId = pair.Key;
             // The code assumes a soul item id is the hero id plus 100.
-            int heroId = temp - 100;
+            int heroId = soulItemId - 100;
             CData_Hero_Element _heroInfo = CData_Hero.GetInstance().GetValue_ByID(heroId);
-            if (temp != soulId)
+            if (soulItemId != soulId)
             {
-                int num = StaticMethod.GetItemNumInBag(temp);
-                if (num > 0)
+                int soulCount = StaticMethod.GetItemNumInBag(soulItemId);
+                if (soulCount > 0)
                 {
                     // The sort key puts lower star heroes first, then larger stacks. For example,
                     // star 3 with 12 items gives 700012. This assumes counts stay under 100000.
-                    uint logo = (uint)(10 - _heroInfo.m_StarHeroLogo) * 100000 + (uint)num;
+                    uint logo = (uint)(10 - _heroInfo.m_StarHeroLogo) * 100000 + (uint)soulCount;
                     int index = 0;
                     // Insertion keeps the list in descending key order. Equal keys go after
                     // existing ones.
@@ -1430,7 +1430,7 @@ class UIHeroEvolutionNew : UIBasePanel
                         else
                             index++;
                     }
-                    hasSoulSort.Insert(index, temp);
+                    hasSoulSort.Insert(index, soulItemId);
                 }
             }
         }
@@ -1580,12 +1580,12 @@ class UIHeroEvolutionNew : UIBasePanel
             materId = 100 + (m_heroId == Data_HeroProperty.MainHeroID ? 1 : m_heroId);
         }
 
-        CData_Item_Element temp = CData_Item.GetInstance().GetValue_ByItemID(materId);
-        m_UIInfo.m_Sprite_itemHS.spriteName = temp.m_Icon;
+        CData_Item_Element itemCfg = CData_Item.GetInstance().GetValue_ByItemID(materId);
+        m_UIInfo.m_Sprite_itemHS.spriteName = itemCfg.m_Icon;
         m_UIInfo.m_Label_nextHS.text = SoulNum.ToString();
 
-        temp = CData_Item.GetInstance().GetValue_ByItemID(soulId);
-        m_UIInfo.m_Sprite_itemCombineHS.spriteName = temp.m_Icon;
+        itemCfg = CData_Item.GetInstance().GetValue_ByItemID(soulId);
+        m_UIInfo.m_Sprite_itemCombineHS.spriteName = itemCfg.m_Icon;
         m_UIInfo.m_Label_CombineHS.text = "1";
 
         var itemColor = Color.red;

@@ -153,7 +153,7 @@ class UIItemFrom: UIBasePanel
             return;
         }
         _itemId = itemId;
-        int num = 0;
+        int stageRowCount = 0;
         int[] from = itemEle.m_From;
         int[] from2 = itemEle.m_From2;
         // Clearing the map first keeps buttons from an earlier item from pointing at stale ids. It
@@ -166,23 +166,23 @@ class UIItemFrom: UIBasePanel
         {
             if (from2.Length == 1 && from2[0] == 0)
             {
-                GameObject obj5;
+                GameObject textRow;
                 if (m_fromList.Count == 0)
                 {
-                    obj5 = UIPrefabPool
+                    textRow = UIPrefabPool
                         .Instance().DisplayResObj(Enum_PrefabName.UI_ItemFromList, parent);
-                    obj5.SetActive(true);
-                    m_fromList.Add(obj5);
+                    textRow.SetActive(true);
+                    m_fromList.Add(textRow);
                 }
                 m_fromList[0].SetActive(true);
                 m_fromList[0].transform.parent = parent.transform;
                 m_fromList[0].transform.localPosition = Vector3.zero;
-                UI_ItemFromListUI list2 = m_fromList[0].GetComponent<UI_ItemFromListUI>();
-                list2.m_Label_ItemFromString.gameObject.SetActive(true);
+                UI_ItemFromListUI textRowUI = m_fromList[0].GetComponent<UI_ItemFromListUI>();
+                textRowUI.m_Label_ItemFromString.gameObject.SetActive(true);
                 // The configured text uses the literal "/n" as a line break marker. It is turned
                 // into a real newline here.
-                list2.m_Label_ItemFromString.text = itemEle.m_FromDis.Replace("/n", "\n");
-                list2.m_uipos.SetActive(false);
+                textRowUI.m_Label_ItemFromString.text = itemEle.m_FromDis.Replace("/n", "\n");
+                textRowUI.m_uipos.SetActive(false);
                 // Only row 0 is used for the text-only case, so every other pooled row is hidden.
                 for (int i = 1; i < m_fromList.Count; i++)
                 {
@@ -194,19 +194,19 @@ class UIItemFrom: UIBasePanel
         {
             for (int index = 0; index < from.Length; index++)
             {
-                GameObject obj3;
+                GameObject stageRow;
                 if (m_fromList.Count <= index)
                 {
-                    obj3 = UIPrefabPool
+                    stageRow = UIPrefabPool
                         .Instance().DisplayResObj(Enum_PrefabName.UI_ItemFromList, parent);
-                    obj3.SetActive(true);
-                    m_fromList.Add(obj3);
+                    stageRow.SetActive(true);
+                    m_fromList.Add(stageRow);
                 }
                 m_fromList[index].transform.parent = parent.transform;
-                UI_ItemFromListUI list = m_fromList[index].GetComponent<UI_ItemFromListUI>();
+                UI_ItemFromListUI rowUI = m_fromList[index].GetComponent<UI_ItemFromListUI>();
                 // Rows are stacked 90 units apart going down. For example, row 2 sits at y = -180.
                 m_fromList[index].transform.localPosition = new Vector3(0f, (float)(index * -90), 0f);
-                list.m_Label_ItemFromString.gameObject.SetActive(false);
+                rowUI.m_Label_ItemFromString.gameObject.SetActive(false);
                 CData_EctypeCfg_Element ele = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(from[index]);
                 if (ele.GetError())
                 {
@@ -215,45 +215,45 @@ class UIItemFrom: UIBasePanel
                     // old content and the scroll view is not reset.
                     return;
                 }
-                // num counts the stage rows built so far. The event rows start at this index,
+                // stageRowCount counts the stage rows built so far. The event rows start at this index,
                 // directly below them.
-                num++;
-                m_passId.Add(list.m_Button_GoingBT, from[index]);
+                stageRowCount++;
+                m_passId.Add(rowUI.m_Button_GoingBT, from[index]);
                 // The monster shown on the row comes from the last monster group of the stage.
-                int num2 = ele.m_MonsterCfg[ele.m_MonsterCfg.Length - 1];
+                int lastMonsterCfg = ele.m_MonsterCfg[ele.m_MonsterCfg.Length - 1];
                 CData_EctypeMonster_Element element2 =
-                    CData_EctypeMonster.GetInstance().GetValue_ByIndex(num2);
-                int num3 = 0;
-                // The last nonzero attribute wins. If all are 0, num3 stays 0.
-                foreach (int num4 in element2.m_EnumAttr)
+                    CData_EctypeMonster.GetInstance().GetValue_ByIndex(lastMonsterCfg);
+                int iconMonsterId = 0;
+                // The last nonzero attribute wins. If all are 0, iconMonsterId stays 0.
+                foreach (int enumAttr in element2.m_EnumAttr)
                 {
-                    if (num4 != 0)
+                    if (enumAttr != 0)
                     {
-                        num3 = num4;
+                        iconMonsterId = enumAttr;
                     }
                 }
-                Transform obj4 = list.m_View_MonsterPicPos.transform.FindChild("MonsterIcon");
-                if (!obj4)
+                Transform monsterIcon = rowUI.m_View_MonsterPicPos.transform.FindChild("MonsterIcon");
+                if (!monsterIcon)
                 {
-                    GameObject obj2 =
-                        UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_MonsterHead, list.m_View_MonsterPicPos);
-                    obj2.AddComponent<UIMonsterhead>();
-                    obj2.SetActive(true);
-                    obj2.name = "MonsterIcon";
-                    obj4 = obj2.transform;
+                    GameObject monsterIconObj =
+                        UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_MonsterHead, rowUI.m_View_MonsterPicPos);
+                    monsterIconObj.AddComponent<UIMonsterhead>();
+                    monsterIconObj.SetActive(true);
+                    monsterIconObj.name = "MonsterIcon";
+                    monsterIcon = monsterIconObj.transform;
                 }
-                obj4.gameObject.SetActive(true);
-                obj4.GetComponent<UIMonsterhead>().SetIcon(num3, false);
-                list.m_Sprite_ActivityPos1.gameObject.SetActive(false);
-                list.m_Sprite_ActivityPos2.gameObject.SetActive(false);
-                list.m_Sprite_ActivityPos3.gameObject.SetActive(false);
+                monsterIcon.gameObject.SetActive(true);
+                monsterIcon.GetComponent<UIMonsterhead>().SetIcon(iconMonsterId, false);
+                rowUI.m_Sprite_ActivityPos1.gameObject.SetActive(false);
+                rowUI.m_Sprite_ActivityPos2.gameObject.SetActive(false);
+                rowUI.m_Sprite_ActivityPos3.gameObject.SetActive(false);
                 CData_EctypeStoryCfg_Element element = CData_EctypeStoryCfg.GetInstance().GetValue_ByEctypeID(ele.m_EctypeID);
-                int num5 = element.m_EctypeAbility;
-                UIButton component = list.m_Button_GoingBT.GetComponent<UIButton>();
+                int ectypeAbility = element.m_EctypeAbility;
+                UIButton goingButton = rowUI.m_Button_GoingBT.GetComponent<UIButton>();
                 // An ability of 1 means a story stage, and progress is checked against the story
-                // map. Any other value is treated as elite: num5 is forced to 2 and progress is
+                // map. Any other value is treated as elite: ectypeAbility is forced to 2 and progress is
                 // checked against the elite map.
-                if (num5 == 1)
+                if (ectypeAbility == 1)
                 {
                     // A stage is locked if its level limit is above the player's level, or if its
                     // position is more than one step ahead of the player's progress. Position is
@@ -269,20 +269,20 @@ class UIItemFrom: UIBasePanel
                         .SystemData
                         .m_ucNowOrdinaryEctypeIndex)))
                     {
-                        list.m_Label_Untapped.enabled = true;
-                        list.m_Label_Going.enabled = false;
-                        component.isEnabled = false;
+                        rowUI.m_Label_Untapped.enabled = true;
+                        rowUI.m_Label_Going.enabled = false;
+                        goingButton.isEnabled = false;
                     }
                     else
                     {
-                        list.m_Label_Untapped.enabled = false;
-                        list.m_Label_Going.enabled = true;
-                        component.isEnabled = true;
+                        rowUI.m_Label_Untapped.enabled = false;
+                        rowUI.m_Label_Going.enabled = true;
+                        goingButton.isEnabled = true;
                     }
                 }
                 else
                 {
-                    num5 = 2;
+                    ectypeAbility = 2;
                     if (ele.m_EctypeLvLimit > UnitySystemConf.SystemData.m_ucLevel || (((
                         element.m_ChapterID * 0x3e8) + ele.m_index)
                         - 1) > (((UnitySystemConf
@@ -291,27 +291,27 @@ class UIItemFrom: UIBasePanel
                         .SystemData
                         .m_ucNowEliteEctypeIndex)))
                     {
-                        list.m_Label_Untapped.enabled = true;
-                        list.m_Label_Going.enabled = false;
-                        component.isEnabled = false;
+                        rowUI.m_Label_Untapped.enabled = true;
+                        rowUI.m_Label_Going.enabled = false;
+                        goingButton.isEnabled = false;
                     }
                     else
                     {
-                        list.m_Label_Untapped.enabled = false;
-                        list.m_Label_Going.enabled = true;
-                        component.isEnabled = true;
+                        rowUI.m_Label_Untapped.enabled = false;
+                        rowUI.m_Label_Going.enabled = true;
+                        goingButton.isEnabled = true;
                     }
                 }
                 // Picks the label "fubenlevel1" or "fubenlevel2" to match the story or elite
                 // choice made above.
-                list.m_Label_FubenLevel.text =
-                    DataHelper.GetValue_ByIndex_AttributeName("fubenlevel" + num5).m_Name;
+                rowUI.m_Label_FubenLevel.text =
+                    DataHelper.GetValue_ByIndex_AttributeName("fubenlevel" + ectypeAbility).m_Name;
                 CData_EctypeWorldCfg_Element element3 =
                     CData_EctypeWorldCfg.GetInstance().GetValue_ByID(element.m_EctypeGID);
-                list.m_Label_FubenTitle.text = element3.m_EctypeGName + "-" + ele.m_EctypName;
-                list.m_uipos.SetActive(true);
+                rowUI.m_Label_FubenTitle.text = element3.m_EctypeGName + "-" + ele.m_EctypName;
+                rowUI.m_uipos.SetActive(true);
                 m_fromList[index].SetActive(true);
-                UIEventListener.Get(list.m_Button_GoingBT).onClick = OpenEctype;
+                UIEventListener.Get(rowUI.m_Button_GoingBT).onClick = OpenEctype;
             }
         }
         // Event and shop rows are added only when the second list is not the single-0 marker.
@@ -319,25 +319,25 @@ class UIItemFrom: UIBasePanel
         {
             for (int i = 0; i < from2.Length; i++)
             {
-                GameObject obj6;
+                GameObject eventRow;
                 // The pool index is offset by the number of stage rows, so these rows follow on
                 // without overlap.
-                if (m_fromList.Count <= (i + num))
+                if (m_fromList.Count <= (i + stageRowCount))
                 {
-                    obj6 = UIPrefabPool
+                    eventRow = UIPrefabPool
                         .Instance().DisplayResObj(Enum_PrefabName.UI_ItemFromList, parent);
-                    obj6.SetActive(true);
-                    m_fromList.Add(obj6);
+                    eventRow.SetActive(true);
+                    m_fromList.Add(eventRow);
                 }
-                m_fromList[i + num].transform.parent = parent.transform;
-                UI_ItemFromListUI uriffu = m_fromList[i + num].GetComponent<UI_ItemFromListUI>();
-                m_fromList[i + num].transform.localPosition =
-                    new Vector3(0f, (float)((i + num) * -90), 0f);
+                m_fromList[i + stageRowCount].transform.parent = parent.transform;
+                UI_ItemFromListUI uriffu = m_fromList[i + stageRowCount].GetComponent<UI_ItemFromListUI>();
+                m_fromList[i + stageRowCount].transform.localPosition =
+                    new Vector3(0f, (float)((i + stageRowCount) * -90), 0f);
                 uriffu.m_Label_ItemFromString.gameObject.SetActive(false);
-                List<UISprite> list3 = new List<UISprite>();
-                list3.Add(uriffu.m_Sprite_ActivityPos1);
-                list3.Add(uriffu.m_Sprite_ActivityPos2);
-                list3.Add(uriffu.m_Sprite_ActivityPos3);
+                List<UISprite> activitySprites = new List<UISprite>();
+                activitySprites.Add(uriffu.m_Sprite_ActivityPos1);
+                activitySprites.Add(uriffu.m_Sprite_ActivityPos2);
+                activitySprites.Add(uriffu.m_Sprite_ActivityPos3);
                 CData_ActiveID_Element element4 = CData_ActiveID.GetInstance().GetValue_ByActiveID(from2[i]);
                 if (element4.GetError())
                 {
@@ -345,20 +345,20 @@ class UIItemFrom: UIBasePanel
                     return;
                 }
                 m_passId.Add(uriffu.m_Button_GoingBT, from2[i]);
-                Transform obj7 = uriffu.m_View_MonsterPicPos.transform.FindChild("MonsterIcon");
+                Transform monsterIcon = uriffu.m_View_MonsterPicPos.transform.FindChild("MonsterIcon");
                 // The pooled row may still hold a monster icon from an earlier stage row. It is
                 // hidden here because event rows show a sprite instead.
-                if (obj7 != null)
+                if (monsterIcon != null)
                 {
-                    obj7.gameObject.SetActive(false);
+                    monsterIcon.gameObject.SetActive(false);
                 }
                 // m_Atlas is 1-based and selects which of the three sprite slots is visible. A
                 // value outside 1 to 3 hides all three.
-                int num7 = element4.m_Atlas - 1;
-                for (int j = 0; j < list3.Count; j++)
+                int spriteSlot = element4.m_Atlas - 1;
+                for (int j = 0; j < activitySprites.Count; j++)
                 {
-                    list3[j].gameObject.SetActive(num7 == j);
-                    list3[j].spriteName = element4.m_picture;
+                    activitySprites[j].gameObject.SetActive(spriteSlot == j);
+                    activitySprites[j].spriteName = element4.m_picture;
                 }
                 uriffu.m_Label_FubenTitle.text = element4.m_ActiveName;
                 uriffu.m_Label_FubenLevel.gameObject.SetActive(false);
@@ -395,17 +395,17 @@ class UIItemFrom: UIBasePanel
                     button.isEnabled = true;
                 }
                 uriffu.m_uipos.SetActive(true);
-                m_fromList[i + num].SetActive(true);
+                m_fromList[i + stageRowCount].SetActive(true);
                 UIEventListener.Get(uriffu.m_Button_GoingBT).onClick = GotoActiveOrShop;
             }
         }
         // Recomputes how many rows are in use, with the single-0 marker counting as 0. At least
         // one row is kept, for the text-only case. For example, from = {5, 7} and from2 = {0} keep
         // 2 rows and hide the rest.
-        int num8 = ((from.Length == 1) && (from[0] == 0)) ? 0 : from.Length;
-        int num9 = ((from2.Length == 1) && (from2[0] == 0)) ? 0 : from2.Length;
-        int num10 = (num8 + num9) == 0 ? 1 : (num8 + num9);
-        for (int j = num10; j < m_fromList.Count; j++)
+        int stageRows = ((from.Length == 1) && (from[0] == 0)) ? 0 : from.Length;
+        int eventRows = ((from2.Length == 1) && (from2[0] == 0)) ? 0 : from2.Length;
+        int usedRows = (stageRows + eventRows) == 0 ? 1 : (stageRows + eventRows);
+        for (int j = usedRows; j < m_fromList.Count; j++)
         {
             m_fromList[j].SetActive(false);
         }
