@@ -351,7 +351,7 @@ public class CData_BattleRobotPvP : CData_VirBase {
                         "]error!"
                     });
                     UnityEngine.Debug.LogError(errorText);
-                    // The exception message is put in text4 after logging, so it never appears in
+                    // The exception message is put in errorText after logging, so it never appears in
                     // the log.
                     errorText = ex.Message;
                     return;

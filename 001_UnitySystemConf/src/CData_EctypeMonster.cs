@@ -46,9 +46,9 @@ public class CData_EctypeMonster : CData_VirBase
         // have no name.
         for (int line = 3; line < szTextArray.Length; line++)
         {
-            string s1 = szTextArray[line][0];
+            string firstCell = szTextArray[line][0];
             // A row whose first cell is only a newline counts as a blank line and is skipped.
-            if (s1.Equals("\n"))
+            if (firstCell.Equals("\n"))
             {
                 continue;
             }
@@ -80,11 +80,11 @@ public class CData_EctypeMonster : CData_VirBase
                         // it. It also skips the empty-table check below.
                         continue;
                     }
-					string s2 = szTextArray[line][n_row];
+					string indexCell = szTextArray[line][n_row];
                     // The key cell has newlines removed before conversion. Convert.ToInt32 throws
                     // FormatException on an empty or non-numeric cell.
-                    s2 = s2.Replace("\n", "");
-                    element.m_Index = System.Convert.ToInt32(s2);
+                    indexCell = indexCell.Replace("\n", "");
+                    element.m_Index = System.Convert.ToInt32(indexCell);
                     n_row++;
                     check = szTextArray[1][n_row];
                     check1 = szTextArray[2][n_row];
@@ -96,8 +96,8 @@ public class CData_EctypeMonster : CData_VirBase
                     {
                         continue;
                     }
-					string s3 = szTextArray[line][n_row];
-                    element.m_ScriptDelay = System.Convert.ToInt32(s3);
+					string scriptDelayCell = szTextArray[line][n_row];
+                    element.m_ScriptDelay = System.Convert.ToInt32(scriptDelayCell);
                     n_row++;
                     check = szTextArray[1][n_row];
                     check1 = szTextArray[2][n_row];
@@ -109,8 +109,8 @@ public class CData_EctypeMonster : CData_VirBase
                     {
                         continue;
                     }
-					string s4 = szTextArray[line][n_row];
-                    element.m_ScriptPath = s4;
+					string scriptPathCell = szTextArray[line][n_row];
+                    element.m_ScriptPath = scriptPathCell;
                     n_row++;
                     check = szTextArray[1][n_row];
                     check1 = szTextArray[2][n_row];
@@ -132,8 +132,8 @@ public class CData_EctypeMonster : CData_VirBase
                     {
                         continue;
                     }
-					string s5 = szTextArray[line][n_row];
-                    element.m_ScriptPathEnd = s5;
+					string scriptPathEndCell = szTextArray[line][n_row];
+                    element.m_ScriptPathEnd = scriptPathEndCell;
                     n_row++;
                     check = szTextArray[1][n_row];
                     check1 = szTextArray[2][n_row];
@@ -145,8 +145,8 @@ public class CData_EctypeMonster : CData_VirBase
                     {
                         continue;
                     }
-					string s6 = szTextArray[line][n_row];
-                    element.m_MonsterID1 = System.Convert.ToInt32(s6);
+					string monsterID1Cell = szTextArray[line][n_row];
+                    element.m_MonsterID1 = System.Convert.ToInt32(monsterID1Cell);
                     n_row++;
                     // Each monster ID is also stored in m_EnumAttr under its emAttr slot, so
                     // callers can read the six IDs by index.
@@ -161,8 +161,8 @@ public class CData_EctypeMonster : CData_VirBase
                     {
                         continue;
                     }
-					string s7 = szTextArray[line][n_row];
-                    element.m_MonsterID2 = System.Convert.ToInt32(s7);
+					string monsterID2Cell = szTextArray[line][n_row];
+                    element.m_MonsterID2 = System.Convert.ToInt32(monsterID2Cell);
                     n_row++;
                     element.AddEnumAttr((int)CData_EctypeMonster_Element.emAttr.EA_MonsterID2, element.m_MonsterID2);
                     check = szTextArray[1][n_row];
@@ -175,8 +175,8 @@ public class CData_EctypeMonster : CData_VirBase
                     {
                         continue;
                     }
-					string s8 = szTextArray[line][n_row];
-                    element.m_MonsterID3 = System.Convert.ToInt32(s8);
+					string monsterID3Cell = szTextArray[line][n_row];
+                    element.m_MonsterID3 = System.Convert.ToInt32(monsterID3Cell);
                     n_row++;
                     element.AddEnumAttr((int)CData_EctypeMonster_Element.emAttr.EA_MonsterID3, element.m_MonsterID3);
                     check = szTextArray[1][n_row];
@@ -189,8 +189,8 @@ public class CData_EctypeMonster : CData_VirBase
                     {
                         continue;
                     }
-					string s9 = szTextArray[line][n_row];
-                    element.m_MonsterID4 = System.Convert.ToInt32(s9);
+					string monsterID4Cell = szTextArray[line][n_row];
+                    element.m_MonsterID4 = System.Convert.ToInt32(monsterID4Cell);
                     n_row++;
                     element.AddEnumAttr((int)CData_EctypeMonster_Element.emAttr.EA_MonsterID4, element.m_MonsterID4);
                     check = szTextArray[1][n_row];
@@ -203,8 +203,8 @@ public class CData_EctypeMonster : CData_VirBase
                     {
                         continue;
                     }
-					string s10 = szTextArray[line][n_row];
-                    element.m_MonsterID5 = System.Convert.ToInt32(s10);
+					string monsterID5Cell = szTextArray[line][n_row];
+                    element.m_MonsterID5 = System.Convert.ToInt32(monsterID5Cell);
                     n_row++;
                     element.AddEnumAttr((int)CData_EctypeMonster_Element.emAttr.EA_MonsterID5, element.m_MonsterID5);
                     check = szTextArray[1][n_row];
@@ -217,8 +217,8 @@ public class CData_EctypeMonster : CData_VirBase
                     {
                         continue;
                     }
-					string s11 = szTextArray[line][n_row];
-                    element.m_MonsterID6 = System.Convert.ToInt32(s11);
+					string monsterID6Cell = szTextArray[line][n_row];
+                    element.m_MonsterID6 = System.Convert.ToInt32(monsterID6Cell);
                     n_row++;
                     element.AddEnumAttr((int)CData_EctypeMonster_Element.emAttr.EA_MonsterID6, element.m_MonsterID6);
                     if (n_row >= szTextArray[1].Length)	//数组长度超过了当前现有的数组
@@ -235,10 +235,10 @@ public class CData_EctypeMonster : CData_VirBase
                     {
                         continue;
                     }
-					string s12 = szTextArray[line][n_row];
+					string backUpCell = szTextArray[line][n_row];
                     // BackUp is a ';'-separated list of ints. For example, "3;7;9" gives {3, 7,
                     // 9}.
-                    element.m_BackUp = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(s12, ';'));
+                    element.m_BackUp = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(backUpCell, ';'));
                     n_row++;
                     // A duplicate Index stops the whole load. Rows after it are never read, and
                     // rows before it stay in the table.
@@ -251,12 +251,12 @@ public class CData_EctypeMonster : CData_VirBase
                 {
                     // The log shows the column's header cells and the offending cell. Then the
                     // whole load stops, so every later row is dropped.
-                    string temp1 = szTextArray[line][n_row];
-                    string temp2 = szTextArray[1][n_row];
-                    string temp3 = szTextArray[2][n_row];
-                    string error1 = "error:table[EctypeMonster]row[" + temp2 + "] line[" + line + "] data[" + temp1 + "] change[" + temp3 + "]error!";
+                    string cell = szTextArray[line][n_row];
+                    string header1 = szTextArray[1][n_row];
+                    string header2 = szTextArray[2][n_row];
+                    string error1 = "error:table[EctypeMonster]row[" + header1 + "] line[" + line + "] data[" + cell + "] change[" + header2 + "]error!";
                     Debug.LogError(error1);
-                    string temp = e.Message;
+                    string exceptionMessage = e.Message;
                     break;
                 }
                 // Checked after each row. If the first data row added nothing, loading stops at

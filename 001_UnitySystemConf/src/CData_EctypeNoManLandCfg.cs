@@ -41,9 +41,9 @@ public class CData_EctypeNoManLandCfg : CData_VirBase
         string [][] szTextArray = SystemTextManager.GetTableArray(szText);
         for (int line = 3; line < szTextArray.Length; line++)
         {
-            string s1 = szTextArray[line][0];
+            string firstCell = szTextArray[line][0];
             // A row whose first cell is only a newline is skipped.
-            if (s1.Equals("\n"))
+            if (firstCell.Equals("\n"))
             {
                 continue;
             }
@@ -68,11 +68,11 @@ public class CData_EctypeNoManLandCfg : CData_VirBase
                         // This continue discards the row and skips the empty-table check.
                         continue;
                     }
-					string s2 = szTextArray[line][n_row];
+					string lvCell = szTextArray[line][n_row];
                     // Newlines are removed from the level cell before conversion. A non-numeric
                     // cell ends the load through the FormatException handler.
-                    s2 = s2.Replace("\n", "");
-                    element.m_LV = System.Convert.ToInt32(s2);
+                    lvCell = lvCell.Replace("\n", "");
+                    element.m_LV = System.Convert.ToInt32(lvCell);
                     n_row++;
                     check = szTextArray[1][n_row];
                     check1 = szTextArray[2][n_row];
@@ -84,9 +84,9 @@ public class CData_EctypeNoManLandCfg : CData_VirBase
                     {
                         continue;
                     }
-					string s3 = szTextArray[line][n_row];
+					string ectype1IDCell = szTextArray[line][n_row];
                     // For example, "101;102" gives {101, 102}.
-                    element.m_Ectype1ID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(s3, ';'));
+                    element.m_Ectype1ID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(ectype1IDCell, ';'));
                     n_row++;
                     check = szTextArray[1][n_row];
                     check1 = szTextArray[2][n_row];
@@ -98,8 +98,8 @@ public class CData_EctypeNoManLandCfg : CData_VirBase
                     {
                         continue;
                     }
-					string s4 = szTextArray[line][n_row];
-                    element.m_Ectype2ID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(s4, ';'));
+					string ectype2IDCell = szTextArray[line][n_row];
+                    element.m_Ectype2ID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(ectype2IDCell, ';'));
                     n_row++;
                     check = szTextArray[1][n_row];
                     check1 = szTextArray[2][n_row];
@@ -111,8 +111,8 @@ public class CData_EctypeNoManLandCfg : CData_VirBase
                     {
                         continue;
                     }
-					string s5 = szTextArray[line][n_row];
-                    element.m_Ectype3ID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(s5, ';'));
+					string ectype3IDCell = szTextArray[line][n_row];
+                    element.m_Ectype3ID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(ectype3IDCell, ';'));
                     n_row++;
                     check = szTextArray[1][n_row];
                     check1 = szTextArray[2][n_row];
@@ -124,8 +124,8 @@ public class CData_EctypeNoManLandCfg : CData_VirBase
                     {
                         continue;
                     }
-					string s6 = szTextArray[line][n_row];
-                    element.m_Ectype1Value = System.Convert.ToInt32(s6);
+					string ectype1ValueCell = szTextArray[line][n_row];
+                    element.m_Ectype1Value = System.Convert.ToInt32(ectype1ValueCell);
                     n_row++;
                     check = szTextArray[1][n_row];
                     check1 = szTextArray[2][n_row];
@@ -137,8 +137,8 @@ public class CData_EctypeNoManLandCfg : CData_VirBase
                     {
                         continue;
                     }
-					string s7 = szTextArray[line][n_row];
-                    element.m_Ectype2Value = System.Convert.ToInt32(s7);
+					string ectype2ValueCell = szTextArray[line][n_row];
+                    element.m_Ectype2Value = System.Convert.ToInt32(ectype2ValueCell);
                     n_row++;
                     check = szTextArray[1][n_row];
                     check1 = szTextArray[2][n_row];
@@ -150,8 +150,8 @@ public class CData_EctypeNoManLandCfg : CData_VirBase
                     {
                         continue;
                     }
-					string s8 = szTextArray[line][n_row];
-                    element.m_Ectype3Value = System.Convert.ToInt32(s8);
+					string ectype3ValueCell = szTextArray[line][n_row];
+                    element.m_Ectype3Value = System.Convert.ToInt32(ectype3ValueCell);
                     n_row++;
                     // A duplicate LV stops reading the sheet.
                     if (!_addItem(element.m_LV, element))
@@ -162,12 +162,12 @@ public class CData_EctypeNoManLandCfg : CData_VirBase
                 catch (System.FormatException e)
                 {
                     // Logs the column headers and the bad cell, then abandons the remaining rows.
-                    string temp1 = szTextArray[line][n_row];
-                    string temp2 = szTextArray[1][n_row];
-                    string temp3 = szTextArray[2][n_row];
-                    string error1 = "error:table[EctypeNoManLandCfg]row[" + temp2 + "] line[" + line + "] data[" + temp1 + "] change[" + temp3 + "]error!";
+                    string cell = szTextArray[line][n_row];
+                    string header1 = szTextArray[1][n_row];
+                    string header2 = szTextArray[2][n_row];
+                    string error1 = "error:table[EctypeNoManLandCfg]row[" + header1 + "] line[" + line + "] data[" + cell + "] change[" + header2 + "]error!";
                     Debug.LogError(error1);
-                    string temp = e.Message;
+                    string exceptionMessage = e.Message;
                     break;
                 }
                 // Loading stops if the first processed row added nothing.

@@ -115,7 +115,7 @@ class CUnionPvpReward : UIBasePanel
         Dictionary<int, CData_UnionBattlePointReward_Element> rewards = CData_UnionBattlePointReward.GetInstance().GetAll();
         int rewardIndex = 0;
         uint uiTotalPoint = UnitySystemConf.SystemData.m_UnionPVPInfo.m_uiTotalPoint;
-        // Row order follows the dictionary's enumeration order, and the row index num also selects
+        // Row order follows the dictionary's enumeration order, and the row index rewardIndex also selects
         // the claim bit, so that order must match the server's bit layout.
         foreach (KeyValuePair<int, CData_UnionBattlePointReward_Element> item in rewards)
         {
@@ -184,7 +184,7 @@ class CUnionPvpReward : UIBasePanel
                 }
                 itemIcon.transform.parent = rewardInfo.m_RewardItemPos.transform;
                 itemIcon.transform.localScale = Vector3.one;
-                // num2 steps by 2, so icons sit 100 units apart: 0, 100, 200, 300.
+                // itemPairIndex steps by 2, so icons sit 100 units apart: 0, 100, 200, 300.
                 itemIcon.transform.localPosition = new Vector3(50 * itemPairIndex, 0f, 0f);
                 // Pooled icons get a new UIEquipPro every time they are displayed here.
                 UIEquipPro uIEquipPro = itemIcon.AddComponent<UIEquipPro>();

@@ -191,7 +191,7 @@ class FightEffectText : UIBasePanel
 
     /// <summary>
     /// The panel is activated briefly so FrameObj exists while the copies are cloned. Failed clones
-    /// are skipped, so the pool may hold fewer than num entries.
+    /// are skipped, so the pool may hold fewer than poolSize entries.
     /// </summary>
     public void preInstance(ushort poolSize)
     {

@@ -932,19 +932,19 @@ class MapFrame : UIBasePanel
             {
                 ILog.Error("CreatFlag..662..Script.m_Flag is null!");
             }
-            GameObject obj = BaseGenerate.CreateObject(modelObj, new Vector3(item.m_EctypePos[0], item.m_EctypePos[1], item.m_EctypePos[2]), Script.m_Flag.transform);
+            GameObject flagObj = BaseGenerate.CreateObject(modelObj, new Vector3(item.m_EctypePos[0], item.m_EctypePos[1], item.m_EctypePos[2]), Script.m_Flag.transform);
             // An optional fourth position value is a scale factor for both the model and its
             // effects. Example: 1.5 makes the flag 1.5 times its prefab scale.
             if (item.m_EctypePos.Length < 4)
             {
-                obj.transform.localScale = modelObj.transform.localScale;
+                flagObj.transform.localScale = modelObj.transform.localScale;
             }
             else
             {
-                obj.transform.localScale = modelObj.transform.localScale * item.m_EctypePos[3];
-                EffectScaler.Instance.UpdateScaler(obj, item.m_EctypePos[3]);
+                flagObj.transform.localScale = modelObj.transform.localScale * item.m_EctypePos[3];
+                EffectScaler.Instance.UpdateScaler(flagObj, item.m_EctypePos[3]);
             }
-            MapFlagScript info = obj.GetComponent<MapFlagScript>();
+            MapFlagScript info = flagObj.GetComponent<MapFlagScript>();
             Transform child = null;
             GameObject modelObjPoint = null;
             Transform UiObj = null;
@@ -956,15 +956,15 @@ class MapFrame : UIBasePanel
             // without MapFlagScript.
             if (!info)
             {
-                info = obj.AddComponent<MapFlagScript>();
+                info = flagObj.AddComponent<MapFlagScript>();
                 child = info.transform.FindChild("Collider");
                 if (child)
                 {
                     child.gameObject.name = item.m_ID.ToString();
                     info.m_eventListerner = child.gameObject.AddComponent<UIEventListener>();
-                    UiObj = obj.transform.FindChild("GameObject_ui");
-                    anim = obj.transform.FindChild("MapPoint").animation;
-                    modelObjPoint = obj.transform.FindChild("MapPoint").gameObject;
+                    UiObj = flagObj.transform.FindChild("GameObject_ui");
+                    anim = flagObj.transform.FindChild("MapPoint").animation;
+                    modelObjPoint = flagObj.transform.FindChild("MapPoint").gameObject;
                     if (!m_MapPointDic.ContainsKey(item.m_ID))
                     {
                         m_MapPointDic.Add(item.m_ID, modelObjPoint);
@@ -1140,18 +1140,18 @@ class MapFrame : UIBasePanel
                 }
             };
             //初始化完之后 生成当前所处flag
-            UnityEngine.Object obj1;
+            UnityEngine.Object effectRes;
             // Only the current flag gets the light-pillar effect.
             if (flagId == curFlagId)
             {
-                obj1 = Game.ResourceManager.Instance.TryGetResObj(effects[0], null, null, true, true, ResMgr.Resource.UFResUseType.Res2D);
-                if (obj1 != null)
+                effectRes = Game.ResourceManager.Instance.TryGetResObj(effects[0], null, null, true, true, ResMgr.Resource.UFResUseType.Res2D);
+                if (effectRes != null)
                 {
-                    common_guanka_guangzhu = GameObject.Instantiate(obj1, obj.transform.position, Quaternion.identity) as GameObject;
+                    common_guanka_guangzhu = GameObject.Instantiate(effectRes, flagObj.transform.position, Quaternion.identity) as GameObject;
                     if (null != common_guanka_guangzhu)
                     {
-                        common_guanka_guangzhu.transform.parent = obj.transform;
-                        common_guanka_guangzhu.name = obj1.name;
+                        common_guanka_guangzhu.transform.parent = flagObj.transform;
+                        common_guanka_guangzhu.name = effectRes.name;
                     }
                 }
             }
@@ -1159,11 +1159,11 @@ class MapFrame : UIBasePanel
             // dictionaries. ResetView clears them first.
             if (Mgr.Prop.WorldMap.PassType == PassTypeEnmu.General)
             {
-                m_flagDic.Add(flagId, obj);
+                m_flagDic.Add(flagId, flagObj);
             }
             else
             {
-                m_eliteFlagDic.Add(flagId, obj);
+                m_eliteFlagDic.Add(flagId, flagObj);
             }
         }
 
@@ -1193,17 +1193,17 @@ class MapFrame : UIBasePanel
     /// name and takes the id by removing that name. Example: "wolf" + 1203 gives "wolf1203", so the
     /// id is 1203. Only one key is handled per call, and the key is removed after use.
     /// </summary>
-    private void CreatMonster(UnityEngine.Object obj)
+    private void CreatMonster(UnityEngine.Object monsterRes)
     {
-        if (null == obj)
+        if (null == monsterRes)
         {
             return;
         }
         foreach (string item in m_MonsterTask)
         {
-            if (item.Contains(obj.name))
+            if (item.Contains(monsterRes.name))
             {
-                int passid = int.Parse(item.Replace(obj.name, ""));
+                int passid = int.Parse(item.Replace(monsterRes.name, ""));
                 CData_EctypeWorldCfg_Element worldCfg = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(passid);
                 if (worldCfg.GetError())
                 {
@@ -1240,12 +1240,12 @@ class MapFrame : UIBasePanel
                 {
                     // An unknown monster that is already passed is not spawned; only pooled
                     // monsters get the passed state.
-                    if (obj == null || passEctype)
+                    if (monsterRes == null || passEctype)
                     {
                         m_MonsterTask.Remove(item);
                         return;
                     }
-                    monster = GameObject.Instantiate(obj, targetPos, Quaternion.Euler(targetRote)) as GameObject;
+                    monster = GameObject.Instantiate(monsterRes, targetPos, Quaternion.Euler(targetRote)) as GameObject;
                     monster.transform.parent = Script.m_Flag.transform;
                     monsterPool.Add(worldCfg.m_ID, monster);
                 }
@@ -1268,7 +1268,7 @@ class MapFrame : UIBasePanel
                     //change shader
                     BetterCreater.resetShaderByCfg(monster, int.Parse(animList[0]));
                 }
-                monster.transform.localScale = ((GameObject)obj).transform.localScale * float.Parse(animList[1], System.Globalization.CultureInfo.InvariantCulture);
+                monster.transform.localScale = ((GameObject)monsterRes).transform.localScale * float.Parse(animList[1], System.Globalization.CultureInfo.InvariantCulture);
                 if (animList[3] != "0")
                 {
                     StaticMethod.ModelAction(monster, animList[2]);
@@ -1458,7 +1458,7 @@ class MapFrame : UIBasePanel
     /// stage info. For Chests, tapping remembers which m_ramDic slot was tapped and asks the server
     /// to open it.
     /// </summary>
-    private GameObject CreateRandomNode(int posID, int passID, GameObject obj, EctypeType type, int castleID = -1)
+    private GameObject CreateRandomNode(int posID, int passID, GameObject nodePrefab, EctypeType type, int castleID = -1)
     {
         //生成pos对应的显示闪点
         CData_EctypeWorldCfg_Element worldCfg = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(posID);
@@ -1467,8 +1467,8 @@ class MapFrame : UIBasePanel
             return null;
         }
         Vector3 targetPos = new Vector3(worldCfg.m_EctypePos[0], worldCfg.m_EctypePos[1], worldCfg.m_EctypePos[2]);
-        GameObject objInfo = BaseGenerate.CreateObject(obj, targetPos, Script.m_Flag.transform);
-        objInfo.transform.localScale = obj.transform.localScale;
+        GameObject objInfo = BaseGenerate.CreateObject(nodePrefab, targetPos, Script.m_Flag.transform);
+        objInfo.transform.localScale = nodePrefab.transform.localScale;
 
         MapFlagScript info = objInfo.GetComponent<MapFlagScript>();
         Transform UiObj = null;
@@ -1613,13 +1613,13 @@ class MapFrame : UIBasePanel
                     if(bloodInfo[2] == m_curMapId)
                     {
 
-                        GameObject obj = GetMapRes(nodes[0]);
-                        if (null == obj)
+                        GameObject nodePrefab = GetMapRes(nodes[0]);
+                        if (null == nodePrefab)
                         {
                             return;
                         }
                         //生成血宴闪点
-                        GameObject node = CreateRandomNode(bloodInfo[1], bloodInfo[0], obj, EctypeType.Castle);
+                        GameObject node = CreateRandomNode(bloodInfo[1], bloodInfo[0], nodePrefab, EctypeType.Castle);
                         
 
                         // A rebuilt marker replaces an older one with the same key, and the old
@@ -1666,13 +1666,13 @@ class MapFrame : UIBasePanel
                         }
                         if(posInfo [i * 3 + 2] == m_curMapId)
                         {
-                            GameObject obj = GetMapRes(nodes[1]);
-                            if (null == obj)
+                            GameObject nodePrefab = GetMapRes(nodes[1]);
+                            if (null == nodePrefab)
                             {
                                 return;
                             }
                             //生成宝箱闪点
-                            GameObject node = CreateRandomNode(posInfo[i * 3 + 1], number, obj, EctypeType.Chests);
+                            GameObject node = CreateRandomNode(posInfo[i * 3 + 1], number, nodePrefab, EctypeType.Chests);
                             // 烂特效闪光
                             Transform child = node.transform.FindChild("map_baoxiang_02");
                             if (child != null)
@@ -1972,12 +1972,12 @@ class MapFrame : UIBasePanel
         }
         else
         {
-            int temp = list[list.Count - 1] + 1;
-            if (temp > max)
+            int nextNumber = list[list.Count - 1] + 1;
+            if (nextNumber > max)
             {
-                temp = min;
+                nextNumber = min;
             }
-            list.Add(temp);
+            list.Add(nextNumber);
         }
         return list[list.Count - 1];
     }
@@ -2065,8 +2065,8 @@ class MapFrame : UIBasePanel
         swip.transform.localPosition = new Vector3(0, worldCfg.m_PY, 0);
         swip.transform.localRotation = Quaternion.Euler(worldCfg.m_RX, 0, 0);
         float length = Mathf.Abs(worldCfg.m_PY);
-        float temp = Mathf.Tan(Mathf.Deg2Rad * worldCfg.m_RX);
-        float deltazPos = length / temp;
+        float tanRX = Mathf.Tan(Mathf.Deg2Rad * worldCfg.m_RX);
+        float deltazPos = length / tanRX;
         //重新设置相应坐标
         float x = Mathf.Clamp(pos.x, swip.m_Bound.mLeft, swip.m_Bound.mRight);
         float z = Mathf.Clamp(pos.z - deltazPos, swip.m_Bound.mBottom, swip.m_Bound.mTop);
@@ -2698,13 +2698,13 @@ class MapFrame : UIBasePanel
         }
     }
 
-    private void CreateBoxEffect(UnityEngine.Object obj)
+    private void CreateBoxEffect(UnityEngine.Object effectRes)
     {
-        if (!obj || !FrameObj.activeSelf)
+        if (!effectRes || !FrameObj.activeSelf)
         {
             return;
         }
-        m_boxEffect = GameObject.Instantiate(obj) as GameObject;
+        m_boxEffect = GameObject.Instantiate(effectRes) as GameObject;
         m_boxEffect.transform.parent = Script.m_Sprite_light1.transform;
         m_boxEffect.transform.localPosition = Vector3.zero;
         ChangeRenderQueue.SetGoBeforeTarget(m_boxEffect, Script.m_Sprite_light1);
@@ -2731,7 +2731,7 @@ class MapFrame : UIBasePanel
     /// Reuses an existing cloud effect instead of making a second one under key 3; the new one goes
     /// to layer 11.
     /// </summary>
-    private void GetEffect3(UnityEngine.Object obj)
+    private void GetEffect3(UnityEngine.Object effectRes)
     {
         GameObject objKeep = null;
         if (m_effectObj.ContainsKey(3))
@@ -2740,8 +2740,8 @@ class MapFrame : UIBasePanel
             objKeep.SetActive(true);
             return;
         }
-        if (obj == null) return;
-        objKeep = GameObject.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject;
+        if (effectRes == null) return;
+        objKeep = GameObject.Instantiate(effectRes, Vector3.zero, Quaternion.identity) as GameObject;
         ComFunc.ChangeLayer(objKeep, false, 11);
         m_effectObj.Add(3, objKeep);
     }
@@ -2752,7 +2752,7 @@ class MapFrame : UIBasePanel
         Game.ResourceManager.Instance.AddTaskLoad(effects[2], GetEffect4);
     }
 
-    private void GetEffect4(UnityEngine.Object obj)
+    private void GetEffect4(UnityEngine.Object effectRes)
     {
         GameObject objKeep = null;
         if (m_effectObj.ContainsKey(4))
@@ -2761,8 +2761,8 @@ class MapFrame : UIBasePanel
             objKeep.SetActive(true);
             return;
         }
-        if (obj == null) return;
-        objKeep = GameObject.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject;
+        if (effectRes == null) return;
+        objKeep = GameObject.Instantiate(effectRes, Vector3.zero, Quaternion.identity) as GameObject;
         ComFunc.ChangeLayer(objKeep, false, 11);
         m_effectObj.Add(4, objKeep);
     }
@@ -2786,14 +2786,14 @@ class MapFrame : UIBasePanel
     /// Load callback for the hero model. A second callback is ignored once a leader exists. The
     /// route lines are found by name and hidden until flags turn the reached parts on.
     /// </summary>
-    private void createPlayer(UnityEngine.Object obj)
+    private void createPlayer(UnityEngine.Object playerRes)
     {
         if (null != m_Leader)
         {
             return;
         }
 
-        GameObject player = (GameObject)GameObject.Instantiate(obj, Vector3.zero, new Quaternion(0f, 0f, 0f, 0f));
+        GameObject player = (GameObject)GameObject.Instantiate(playerRes, Vector3.zero, new Quaternion(0f, 0f, 0f, 0f));
 
         UnityEngine.Object.Destroy(player.transform.FindChild("Shadow").gameObject);
         player.transform.localScale = new Vector3(2f, 2f, 2f);
@@ -2869,27 +2869,27 @@ class MapFrame : UIBasePanel
     /// <summary>
     /// The effect is dropped if the button was hidden before the load finished.
     /// </summary>
-    private void CreateBloodEffect(UnityEngine.Object obj)//血色宫殿
+    private void CreateBloodEffect(UnityEngine.Object effectRes)//血色宫殿
     {
-        if (!obj || !Script.m_Button_BloodFeast.activeSelf)
+        if (!effectRes || !Script.m_Button_BloodFeast.activeSelf)
         {
             return;
         }
-        m_bloodEff = GameObject.Instantiate(obj) as GameObject;
+        m_bloodEff = GameObject.Instantiate(effectRes) as GameObject;
         m_bloodEff.transform.parent = Script.m_Button_BloodFeast.transform;
         m_bloodEff.transform.localPosition = Vector3.zero;
         ChangeRenderQueue.SetGoBeforeTarget(m_bloodEff, Script.m_Background_BloodFeast);
 
     }
 
-    private void CreateBloodEffect2(UnityEngine.Object obj)//怨念之柱
+    private void CreateBloodEffect2(UnityEngine.Object effectRes)//怨念之柱
     {
-        if (!obj || !Script.m_Button_EventTip.activeSelf)
+        if (!effectRes || !Script.m_Button_EventTip.activeSelf)
         {
             return;
         }
 
-        m_bloodEff2 = GameObject.Instantiate(obj) as GameObject;
+        m_bloodEff2 = GameObject.Instantiate(effectRes) as GameObject;
         m_bloodEff2.transform.parent = Script.m_Button_EventTip.transform;
         m_bloodEff2.transform.localPosition = Vector3.zero;
         ChangeRenderQueue.SetGoBeforeTarget(m_bloodEff2, Script.m_Background_EventTip);

@@ -194,7 +194,7 @@ internal class SpringHuntingBattleInfo : UIBasePanel
         List<GameObject> lists = new List<GameObject>();
         int enemyIndex = 0;
         // vecHurtBlood and the shown-monster list are matched by index, and the loop stops at the
-        // shorter one. Zero ids are skipped without leaving a gap because only num advances the
+        // shorter one. Zero ids are skipped without leaving a gap because only enemyIndex advances the
         // position.
         for (int i = 0; (i < vecHurtBlood.Count) && (i < pVEClientShowMonsterByPassID.Count); i++)
         {

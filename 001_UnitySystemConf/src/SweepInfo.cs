@@ -310,7 +310,7 @@ class SweepInfo : UIBasePanel
 
         UI_SweepInfoUI si = sweepInfoObj.GetComponent<UI_SweepInfoUI>();
 
-        // The check comes after GetComponent, so a null obj has already thrown above.
+        // The check comes after GetComponent, so a null sweepInfoObj has already thrown above.
         if (sweepInfoObj == null)
         {
             return;

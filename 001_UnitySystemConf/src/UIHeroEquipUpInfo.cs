@@ -136,7 +136,7 @@ class UIHeroEquipUpInfo : UIBasePanel
         //动态加载 英雄升级后的 英雄进阶星级
 
         int starPosIndex = (nstageD) - 1;
-        // The clones are parented under star position num, so num must index m_StarPos. Any stage
+        // The clones are parented under star position starPosIndex, so starPosIndex must index m_StarPos. Any stage
         // outside its ten slots shows no stars and loads no effect.
         if (starPosIndex < 0 || starPosIndex >= m_StarPos.Length)
         {

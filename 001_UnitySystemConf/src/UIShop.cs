@@ -197,9 +197,9 @@ class UIShop :UIBasePanel
 
     //------------------------------------
     //收到商店数据的处理
-    public void OnShopInfoReceived(ShopReceiveWrap temp)
+    public void OnShopInfoReceived(ShopReceiveWrap shopData)
     {
-        ShopReceiveWrap.ShopItem[] items = SystemGlobal.ShopData[temp.m_ucShopID].m_vecShopItem;
+        ShopReceiveWrap.ShopItem[] items = SystemGlobal.ShopData[shopData.m_ucShopID].m_vecShopItem;
         if (items.Length > 0)
         {
             if (m_bRefresh)
@@ -214,16 +214,16 @@ class UIShop :UIBasePanel
                 RefreshShow(items);
             }
         }
-        m_RefreshCount = temp.m_ucRefreshCount;
+        m_RefreshCount = shopData.m_ucRefreshCount;
         m_UI_BuyShopRefresh.SetActive(false);
         // The received state is copied into the matching tab. m_bFreeRefresh is set again so the
         // timed refresh can fire once more after the next refresh hour.
         for (int i = 0; i < m_Tips.Count; i++)
         {
-            if (m_Tips[i].m_ShopInfo.m_ShopType == (int)temp.m_ucShopID)
+            if (m_Tips[i].m_ShopInfo.m_ShopType == (int)shopData.m_ucShopID)
             {
                 m_Tips[i].m_bGet = true;
-                m_Tips[i].m_TipRefreshCount = temp.m_ucRefreshCount;
+                m_Tips[i].m_TipRefreshCount = shopData.m_ucRefreshCount;
                 m_Tips[i].m_bCouldRefresh = false;
                 m_Tips[i].m_bFreeRefresh = true;
             }
@@ -301,18 +301,18 @@ class UIShop :UIBasePanel
             tipIndex = 1;
         }
 
-        string str = string.Empty;
+        string timeFormat = string.Empty;
         if (tipIndex == 0)
         {
-            str = DataHelper.GetValue_ByIndex_AttributeName("ShopRefreshTime").m_Name;
+            timeFormat = DataHelper.GetValue_ByIndex_AttributeName("ShopRefreshTime").m_Name;
         }
         else
         {
-            str = DataHelper.GetValue_ByIndex_AttributeName("ShopRefreshDay").m_Name;
+            timeFormat = DataHelper.GetValue_ByIndex_AttributeName("ShopRefreshDay").m_Name;
         }
 
-        String str1 = CTools.Instance().ChangeTimeByTimeZoneEx(aTm[timeIndex]);
-        m_uiShop.m_Label_RefreshTime.text = str.Replace("%d", str1);
+        String timeText = CTools.Instance().ChangeTimeByTimeZoneEx(aTm[timeIndex]);
+        m_uiShop.m_Label_RefreshTime.text = timeFormat.Replace("%d", timeText);
     }
     //--------------------------
     private void RefreshShow(ShopReceiveWrap.ShopItem[] items)
@@ -674,13 +674,13 @@ class UIShop :UIBasePanel
         }
     }
     //--------------------------
-    private void PlayEffStart(UnityEngine.Object obj)
+    private void PlayEffStart(UnityEngine.Object effectRes)
     {
-        if (obj == null)
+        if (effectRes == null)
         {
             return;
         }
-        effectobj = UnityEngine.Object.Instantiate(obj, m_uiShop.m_Background_Refresh.transform.position, Quaternion.identity) as GameObject;
+        effectobj = UnityEngine.Object.Instantiate(effectRes, m_uiShop.m_Background_Refresh.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(effectobj, m_uiShop.m_Background_Refresh);
         effectobj.transform.parent = m_uiShop.m_Background_Refresh.transform;
         effectobj.transform.localScale = Vector3.one;
@@ -1058,7 +1058,7 @@ class UIShop :UIBasePanel
 
     //------------------  
 
-    private void CreatModel(UnityEngine.Object obj)
+    private void CreatModel(UnityEngine.Object modelRes)
     {
         CData_ShopBrush_Element element = this.m_ShopBrush_CSV;
         string modelName = element.m_MasterModel;
@@ -1070,7 +1070,7 @@ class UIShop :UIBasePanel
         if (m_Model == null)
         {
 
-            m_Model = UnityEngine.Object.Instantiate(obj, m_ModelPos.position, Quaternion.Euler(new Vector3(0, m360, 0))) as GameObject;
+            m_Model = UnityEngine.Object.Instantiate(modelRes, m_ModelPos.position, Quaternion.Euler(new Vector3(0, m360, 0))) as GameObject;
             m_Model.transform.parent = m_ModelPos;
             m_Model.transform.localPosition = Vector3.zero;
 
@@ -1398,9 +1398,9 @@ class UIShop :UIBasePanel
     private void SetTipsInfo()
     {
         m_Tips.Clear();
-        Dictionary<int, CData_ShopBrush_Element> temp = CData_ShopBrush.GetInstance().GetAll();
+        Dictionary<int, CData_ShopBrush_Element> shopBrushes = CData_ShopBrush.GetInstance().GetAll();
         int tipCount = 0;
-        foreach (var item in temp)
+        foreach (var item in shopBrushes)
         {
             // At most as many tabs as there are buttons (three) are filled. They take the entries
             // of the current source that the VIP level allows, in table order, and red points are
@@ -1997,8 +1997,8 @@ class UIShop :UIBasePanel
 		// item or a pending refresh flag.
 		bool tRedPointShow = false;
 		
-		Dictionary<int, CData_ShopBrush_Element> temp = CData_ShopBrush.GetInstance().GetAll();
-		foreach (var item in temp) 
+		Dictionary<int, CData_ShopBrush_Element> shopBrushes = CData_ShopBrush.GetInstance().GetAll();
+		foreach (var item in shopBrushes) 
 		{
 			if(item.Value.m_ShopEntrance == (int)tSource)
 			{
@@ -2113,12 +2113,12 @@ class UIShop :UIBasePanel
         // repeated ID is not added twice.
         if (!m_needItem.ContainsKey(itemID))
         {
-            int num = 0;
+            int bagNum = 0;
             if (UnitySystemConf.SystemData.m_BagData.ContainsKey(itemID))
             {
-                num = UnitySystemConf.SystemData.m_BagData[itemID];
+                bagNum = UnitySystemConf.SystemData.m_BagData[itemID];
             }
-            m_needItem.Add(itemID, num);
+            m_needItem.Add(itemID, bagNum);
         }
 
         CData_Compose_Element items = CData_Compose.GetInstance().GetValue_ByID(itemID);

@@ -525,7 +525,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
     /// <summary>
     /// 加载光圈UIEffect
     /// </summary>
-    /// <param name="obj"></param>
+    /// <param name="effectRes"></param>
     void CallBackapertureEffect(UnityEngine.Object effectRes)
     {
         if (null == effectRes)
@@ -544,7 +544,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
     /// <summary>
     /// 加载太极UIEffect
     /// </summary>
-    /// <param name="obj"></param>
+    /// <param name="effectRes"></param>
     void CallBackturepsEffect(UnityEngine.Object effectRes)
     {
         if (null == effectRes)
