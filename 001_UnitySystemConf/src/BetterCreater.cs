@@ -398,7 +398,7 @@ public class BetterCreater : BetterCreaterBase
                             new PoolHeroDataDB(){
 								m_heroInfos = pveStaticHeroInfo, 
 								m_stFashion = new SystemData.FashionInfo() {m_vecRandAttr = new ushort[4] }, //英雄的时装；注意！如果英雄本来没有时装，要默认生成一个，场景选择时要判断
-								m_vecGunSkill = new List<uint>(){(uint)0,(uint)0,(uint)0,(uint)0}
+								m_vecGunSkill = new List<uint>(){0,0,0,0}
 							});
                         Data_HeroProperty.GetData().m_Data.Add(heroID, item);
                         Dictionary<int, Class_HeroProperty> cacheData = Data_HeroProperty.GetData().m_cacheHero;

@@ -189,7 +189,7 @@ internal class CBusActVIP : UIBasePanel
 			giftBagInfoObj.transform.localScale = Vector3.one;
 			// Entries sit 150 units apart in config order, and the label shows the list position,
 			// not the well ID.
-			giftBagInfoObj.transform.localPosition = new Vector3((float)m_nUIListInfoNum * 150f, 0f, 0f);
+			giftBagInfoObj.transform.localPosition = new Vector3(m_nUIListInfoNum * 150f, 0f, 0f);
 			giftBagInfoObj.SetActive(true);
 			m_uiVIPInfo.m_Label_BagIcon.text = "Lv" + m_nUIListInfoNum.ToString();
 			m_uiVIPInfo.m_Label_BagIcon2.text = "Lv" + m_nUIListInfoNum.ToString();
@@ -377,7 +377,7 @@ internal class CBusActVIP : UIBasePanel
 				GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
 				itemIcon.transform.parent = m_GetBusActVIPGiftInfo.m_GameObject_GiftInfoItem1.transform;
 				itemIcon.transform.localScale = Vector3.one;
-				itemIcon.transform.localPosition = new Vector3(itemIcon.transform.position.x + (float)(100 * iconIndex), itemIcon.transform.position.y, 0f);
+				itemIcon.transform.localPosition = new Vector3(itemIcon.transform.position.x + 100 * iconIndex, itemIcon.transform.position.y, 0f);
 				itemIcon.SetActive(true);
 				itemIcon.AddComponent<UIEquipPro>().SetItemPro(itemInfo.Key);
 				itemIcon.GetComponent<UIEquipPro>().ShowNum(itemInfo.Value);

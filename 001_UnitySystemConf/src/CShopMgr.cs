@@ -168,7 +168,7 @@ internal class CShopMgr : UIBasePanel
 			shopListInfo.transform.localScale = Vector3.one;
 			// Grid of 3 columns 300 apart and rows 180 apart, e.g. the fifth tile (index 4) sits
 			// at (300, -180).
-			shopListInfo.transform.localPosition = new Vector3((float)(300 * (this.m_nUIListInfoNum % 3)), (float)(-180 * (this.m_nUIListInfoNum / 3)), 0f);
+			shopListInfo.transform.localPosition = new Vector3(300 * (this.m_nUIListInfoNum % 3), -180 * (this.m_nUIListInfoNum / 3), 0f);
 			shopListInfo.SetActive(true);
 			this.m_nUIListInfoNum++;
 			CShopMgr.m_uiInfo.m_Label_ShopName.text = this.dicShops[shopType].m_TitleText;

@@ -204,7 +204,7 @@ class EctypePassFrame : UIBasePanel
         {
             if (powerCount <= 0)
             {
-                Mgr.UI.Active(FrameID.FRFRAME_BUYCONFIRM, (int)50);
+                Mgr.UI.Active(FrameID.FRFRAME_BUYCONFIRM, 50);
                 return;
             }
 
@@ -317,7 +317,7 @@ class EctypePassFrame : UIBasePanel
             isHavePower = false;
             MusicPlayer.PlayGameMusic(MusicPlayer.MuscicType.MT_FOOT5);
 
-            Mgr.UI.Active(FrameID.FRFRAME_BUYCONFIRM, (int)50);
+            Mgr.UI.Active(FrameID.FRFRAME_BUYCONFIRM, 50);
             // The stamina tutorial is offered at most once per instance of this frame, and only
             // when the player has not reached that rookie step.
             if (!IsFirstNoFoot)

@@ -107,7 +107,7 @@ internal class ShopSell : UIBasePanel
 		for (int i = 0; i < this.ItemObjdic.Count; i++)
 		{
 			// Five icons per row, 100 apart, rows 70 apart, e.g. index 6 sits at (117, -86).
-			this.ItemObjdic[i].transform.localPosition = new Vector3((float)(17 + 100 * (i % 5)), (float)(-16 - i / 5 * 70), 0f);
+			this.ItemObjdic[i].transform.localPosition = new Vector3(17 + 100 * (i % 5), -16 - i / 5 * 70, 0f);
 		}
 		this.m_ShopSellsInfo.m_Labell_SellGolds.text = sellGoldTotal.ToString();
 		// Close plays the back sound itself when clicked, so the default click sound is turned

@@ -123,7 +123,7 @@ internal class SpringHuntingBattleInfo : UIBasePanel
         for (int i = -1; i < ectypeCfg.m_EctypeAward.Length / 3; i++)
         {
             GameObject rewardIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, muiBattleInfo.m_RewardItem);
-            rewardIcon.transform.localPosition = new Vector3(((float) (i + 1)) * this.mfEnemyGap, 0f, 0f);
+            rewardIcon.transform.localPosition = new Vector3((i + 1) * this.mfEnemyGap, 0f, 0f);
             rewardIcon.transform.localScale = Vector3.one;
             UIEquipPro pro = rewardIcon.AddComponent<UIEquipPro>();
             if (pro)
@@ -207,7 +207,7 @@ internal class SpringHuntingBattleInfo : UIBasePanel
                 }
                 go.AddComponent<UIMonsterhead>();
                 go.transform.localScale = Vector3.one;
-                go.transform.localPosition = new Vector3(((float) this.mfEnemyGap) * enemyIndex, 0f, 0f);
+                go.transform.localPosition = new Vector3(this.mfEnemyGap * enemyIndex, 0f, 0f);
                 UI_MonsterHeadUI ui = go.GetComponent<UI_MonsterHeadUI>();
                 if (!ui)
                 {

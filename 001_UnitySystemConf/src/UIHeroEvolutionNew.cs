@@ -965,7 +965,7 @@ class UIHeroEvolutionNew : UIBasePanel
             if (m_HeroQuality_CSV.m_Money != 0 && UnitySystemConf.SystemData.m_uiGold < m_HeroQuality_CSV.m_Money)
             {
                 // 51 is the gold currency id, also used by the compound code below.
-                Mgr.UI.Active(FrameID.FRAME_ITEMFROM, (int)51, true, eUIPrioType.Prio_Default);
+                Mgr.UI.Active(FrameID.FRAME_ITEMFROM, 51, true, eUIPrioType.Prio_Default);
                 return;
             }
         }

@@ -205,7 +205,7 @@ class UIItemFrom: UIBasePanel
                 m_fromList[index].transform.parent = parent.transform;
                 UI_ItemFromListUI rowUI = m_fromList[index].GetComponent<UI_ItemFromListUI>();
                 // Rows are stacked 90 units apart going down. For example, row 2 sits at y = -180.
-                m_fromList[index].transform.localPosition = new Vector3(0f, (float)(index * -90), 0f);
+                m_fromList[index].transform.localPosition = new Vector3(0f, index * -90, 0f);
                 rowUI.m_Label_ItemFromString.gameObject.SetActive(false);
                 CData_EctypeCfg_Element ele = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(from[index]);
                 if (ele.GetError())
@@ -332,7 +332,7 @@ class UIItemFrom: UIBasePanel
                 m_fromList[i + stageRowCount].transform.parent = parent.transform;
                 UI_ItemFromListUI uriffu = m_fromList[i + stageRowCount].GetComponent<UI_ItemFromListUI>();
                 m_fromList[i + stageRowCount].transform.localPosition =
-                    new Vector3(0f, (float)((i + stageRowCount) * -90), 0f);
+                    new Vector3(0f, (i + stageRowCount) * -90, 0f);
                 uriffu.m_Label_ItemFromString.gameObject.SetActive(false);
                 List<UISprite> activitySprites = new List<UISprite>();
                 activitySprites.Add(uriffu.m_Sprite_ActivityPos1);

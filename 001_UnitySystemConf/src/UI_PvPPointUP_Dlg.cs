@@ -192,7 +192,7 @@ public class UI_PvPPointUP_Dlg : UIBasePanel
         // The float division keeps small gaps moving. A gap of 3 gives steps of 0.3, and the label
         // shows the truncated integer.
         float fRankAdd = (float)(m_nRankEnd - m_nRankStart) / 10f;
-        float fRank = (float)m_nRankStart;
+        float fRank = m_nRankStart;
         m_UIInfo.m_Label_RankAddNumLose.text = System.Math.Abs(m_nRankEnd - m_nRankStart).ToString();
         m_UIInfo.m_Label_RankAddNumWin.text = System.Math.Abs(m_nRankEnd - m_nRankStart).ToString();
         while (true)

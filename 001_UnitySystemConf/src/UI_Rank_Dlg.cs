@@ -373,7 +373,7 @@ public class UI_Rank_Dlg : UIBasePanel
                 {
                     // Icons are spaced 100 apart in the order they were added. The index only
                     // advances for entries that are shown, so skipped zero IDs leave no gaps.
-                    Vector3 vPos = new Vector3((float)(index * 100), 0f);
+                    Vector3 vPos = new Vector3(index * 100, 0f);
                     StaticMethod.CreateItemIcon(kv.Key, kv.Value, info.m_GameObject_ItemPos, vPos);
                     index++;
                 }
