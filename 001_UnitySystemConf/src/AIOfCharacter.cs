@@ -68,26 +68,26 @@ public class AIOfCharacter : MonoBehaviour
         pathType = (PathType)data.m_Loop;
         // The path must be filled before the spawn index is used with m_Path.
         SetPathPoint();
-        int num;
+        int spawnIndex;
         if (pathType == PathType.Straight)
         {
             if (randomPos.Length > 1)
             {
                 float weight = UnityEngine.Random.value;
                 // With two spawn candidates, the second one is picked about 70% of the time.
-                num = weight >= 0.3f ? randomPos[1] : randomPos[0];
+                spawnIndex = weight >= 0.3f ? randomPos[1] : randomPos[0];
             }
             else
             {
-                num = randomPos[0];
+                spawnIndex = randomPos[0];
             }
         }
         else
         {
             // Repeat routes always start at the first point.
-            num = 0;
+            spawnIndex = 0;
         }
-        m_CurPathIdx = bornPoint = num;
+        m_CurPathIdx = bornPoint = spawnIndex;
         Vector3 bornpos = m_Path[bornPoint];
         Initpos = bornpos;
         InitQua = Quaternion.Euler(0, RoleAngle, 0);
@@ -291,8 +291,8 @@ public class AIOfCharacter : MonoBehaviour
     {
         if (randomPos.Length > 0)
         {
-            int num = randomPos[0];
-            m_CurPathIdx = bornPoint = num;
+            int spawnIndex = randomPos[0];
+            m_CurPathIdx = bornPoint = spawnIndex;
             Vector3 bornpos = m_Path[bornPoint];
             Initpos = bornpos;
             this.gameObject.transform.position = Initpos;
@@ -303,9 +303,9 @@ public class AIOfCharacter : MonoBehaviour
 
     private void RandomWalkPath()
     {
-        int num = UnityEngine.Random.Range(1, CityLine.transform.childCount + 1);
-        pathroot = GetAIPath(num);
-        CData_CityLine_Element data = CData_CityLine.GetInstance().GetValue_ByLineID(num);
+        int lineID = UnityEngine.Random.Range(1, CityLine.transform.childCount + 1);
+        pathroot = GetAIPath(lineID);
+        CData_CityLine_Element data = CData_CityLine.GetInstance().GetValue_ByLineID(lineID);
         showTimeValues = data.m_StopTime;
         RoleAngle = data.m_Facing;
         showpaths = data.m_SpacePass;

@@ -41,15 +41,15 @@ class BattleWinHeroBar : HeroBarBase
     {
         if (m_prog != null && m_bar != null)
         {
-            string text = (int)(m_bar.value * 100) + "%";
+            string progText = (int)(m_bar.value * 100) + "%";
             // At the maximum level the percent text is replaced by the localized "HeroExpMax"
             // name.
             if (m_beFullLv)
             {
                 CData_AttributeName_Element a = CData_AttributeName.GetInstance().GetValue_ByIndex("HeroExpMax");
-                text = a.m_Name;
+                progText = a.m_Name;
             }
-            m_prog.text = text;
+            m_prog.text = progText;
         }
     }
 
@@ -74,22 +74,22 @@ class BattleWinHeroBar : HeroBarBase
         MusicPlayer.StartPlayMusic("Levelup", false, 1.0f, true);
     }
 
-    void CreateLevelUpEffect(Object obj)
+    void CreateLevelUpEffect(Object prefab)
     {
-        if (!obj) return;
+        if (!prefab) return;
         // The effect is parented under the bar and drawn in front of its foreground.
-        GameObject go = Object.Instantiate(obj, m_bar.transform.position, Quaternion.identity) as GameObject;
+        GameObject go = Object.Instantiate(prefab, m_bar.transform.position, Quaternion.identity) as GameObject;
         go.transform.parent = m_bar.transform;
         go.transform.localPosition = Vector3.zero;
         ChangeRenderQueue.SetGoBeforeTarget(go, m_bar.foregroundWidget);
     }
-    void CreateLevelUpEffect2(Object obj)
+    void CreateLevelUpEffect2(Object prefab)
     {
-        if (!obj) return;
+        if (!prefab) return;
         // The second effect is placed two levels above the bar, so that hierarchy depth must be
         // kept.
         Transform target = m_bar.transform.parent.parent;
-        GameObject go = Object.Instantiate(obj, target.position, Quaternion.identity) as GameObject;
+        GameObject go = Object.Instantiate(prefab, target.position, Quaternion.identity) as GameObject;
         go.transform.parent = target;
         go.transform.localPosition = Vector3.zero;
         ChangeRenderQueue.SetGoBeforeTarget(go, m_uiw);
@@ -98,19 +98,19 @@ class BattleWinHeroBar : HeroBarBase
     /// <summary>
     /// Kept in a field so StepEnd can remove it when the fill step finishes.
     /// </summary>
-    void CreateExpAddEffect(Object obj)
+    void CreateExpAddEffect(Object prefab)
     {
-        if (!obj) return;
-        m_expAdd = Object.Instantiate(obj, m_bar.transform.position, Quaternion.identity) as GameObject;
+        if (!prefab) return;
+        m_expAdd = Object.Instantiate(prefab, m_bar.transform.position, Quaternion.identity) as GameObject;
         m_expAdd.transform.parent = m_bar.transform;
         m_expAdd.transform.localPosition = Vector3.zero;
         ChangeRenderQueue.SetGoBeforeTarget(m_expAdd, m_bar.foregroundWidget);
     }
 
-    public void CreateStarEffect(Object obj)
+    public void CreateStarEffect(Object prefab)
     {
-        if (!obj) return;
-        m_starGo = Object.Instantiate(obj) as GameObject;
+        if (!prefab) return;
+        m_starGo = Object.Instantiate(prefab) as GameObject;
         m_starGo.transform.parent = m_bar.thumb;
         m_starGo.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
         ChangeRenderQueue.SetGoBeforeTarget(m_starGo, m_bar.foregroundWidget);

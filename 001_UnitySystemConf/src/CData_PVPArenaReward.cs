@@ -466,12 +466,12 @@ public class CData_PVPArenaReward : CData_VirBase
         {
             Dictionary<int, CData_PVPArenaReward_Element> tmpDic = m_Data[PackType];
 
-            int tmp = ArenaID;
+            int packedKey = ArenaID;
             // Must use the same ArenaID * 1000 + ID packing as _addItem, or lookups miss every
             // entry.
-            tmp = tmp * 1000 + ID;
-            if (tmpDic.ContainsKey(tmp))
-                return tmpDic[tmp];
+            packedKey = packedKey * 1000 + ID;
+            if (tmpDic.ContainsKey(packedKey))
+                return tmpDic[packedKey];
         }
         // On a miss this returns a fresh element with GetError() true, never null.
         CData_PVPArenaReward_Element element = new CData_PVPArenaReward_Element();

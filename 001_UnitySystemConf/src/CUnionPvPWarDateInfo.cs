@@ -63,7 +63,7 @@ class CUnionPvpWarDateInfo : UIBasePanel
                 Vector3 zero = Vector3.zero;
                 for (int j = 0; j < cBattleReport.m_vecHeroInfo.Count; j++)
                 {
-                    GameObject gameObject2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, null);
+                    GameObject heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, null);
                     // The first five heroes form the main team, 100 units apart; the rest go to
                     // the bench, 110 apart, starting again at x 0.
                     if (j >= 5)
@@ -76,14 +76,14 @@ class CUnionPvpWarDateInfo : UIBasePanel
                         gameObject = heroInfo.m_FristTeamGroupPos;
                         zero = new Vector3(100 * j, 0f, 0f);
                     }
-                    gameObject2.SetActive(true);
-                    gameObject2.transform.parent = gameObject.transform;
-                    gameObject2.transform.localPosition = zero;
-                    gameObject2.transform.localScale = Vector3.one;
-                    UIherohead uIherohead = gameObject2.GetComponent<UIherohead>();
+                    heroHead.SetActive(true);
+                    heroHead.transform.parent = gameObject.transform;
+                    heroHead.transform.localPosition = zero;
+                    heroHead.transform.localScale = Vector3.one;
+                    UIherohead uIherohead = heroHead.GetComponent<UIherohead>();
                     if (!uIherohead)
                     {
-                        uIherohead = gameObject2.AddComponent<UIherohead>();
+                        uIherohead = heroHead.AddComponent<UIherohead>();
                     }
                     CBRHeroInfo cBRHeroInfo = cBattleReport.m_vecHeroInfo[j];
                     UnitySystemConf.SystemData.HeroInfo_Simple hero_info = new UnitySystemConf.SystemData.HeroInfo_Simple
@@ -96,7 +96,7 @@ class CUnionPvpWarDateInfo : UIBasePanel
                     uIherohead.SetHeroHeadEx_Simple(hero_info);
                     // Tracked so Clear can destroy them; each activation adds more heads until
                     // Clear runs.
-                    m_Heros.Add(gameObject2);
+                    m_Heros.Add(heroHead);
                 }
             }
         }

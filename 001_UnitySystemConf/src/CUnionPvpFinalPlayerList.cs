@@ -221,7 +221,7 @@ class CUnionPvpFinalPlayerList : UIBasePanel
 
     public int GetDesinatedNum(UInt32 accountID)
     {
-        int num = 0;
+        int designatedCount = 0;
         // Covers the first three entries of the enemy position groups; every group must exist, and
         // null slots are skipped.
         for (int i = 0; i < 3; ++i)
@@ -230,11 +230,11 @@ class CUnionPvpFinalPlayerList : UIBasePanel
             {
                 if (null != posData && posData.m_uiAttAccountIDLimit == accountID)
                 {
-                    num++;
+                    designatedCount++;
                 }
             }
         }
 
-        return num;
+        return designatedCount;
     }
 }

@@ -32,8 +32,8 @@ internal class ChatAct : UIBasePanel
 	public void OnIconDragEnd(UnityEngine.GameObject go)
 	{
         m_bIsDrag = false;
-		int temp = FrameObj.activeSelf?1:0;
-		SaveChatIconShowInfo(temp);
+		int iconShown = FrameObj.activeSelf?1:0;
+		SaveChatIconShowInfo(iconShown);
 	}
 
 	public void OnIconClicked(UnityEngine.GameObject go)

@@ -12,8 +12,8 @@ public class CCSMsgResponseCrusadeSweep : Wrapper
     {
         // The entry count is a single byte, so a reply carries at most 255 sweep entries; any
         // entries past the count are left unread in the packet.
-        byte num = pack.GetByte();
-        for (int itor = 0; itor < num; itor++)
+        byte sweepCount = pack.GetByte();
+        for (int itor = 0; itor < sweepCount; itor++)
         {
             SpringHuntingSweepInfo sweep = new SpringHuntingSweepInfo();
             // Each entry reads its own variable-length item list, so entries must be decoded
@@ -52,8 +52,8 @@ public class SpringHuntingSweepInfo : Wrapper
     {
         m_bIsBox = pack.GetBool();
         // Up to 255 items per entry, since the count is a byte.
-        byte num = pack.GetByte();
-        for (int itor = 0; itor < num; itor++)
+        byte itemCount = pack.GetByte();
+        for (int itor = 0; itor < itemCount; itor++)
         {
             AwardItemInfo reward = new AwardItemInfo();
             reward.UnSerialize(pack);

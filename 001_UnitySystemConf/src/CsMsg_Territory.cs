@@ -131,8 +131,8 @@ public class CCSMsgResponseGetTerritoryInfo : Wrapper
 
     public override void UnSerialize(Packet pack)
     {
-        byte num = pack.GetByte();
-        for (int itor = 0; itor < num; itor++)
+        byte territoryCount = pack.GetByte();
+        for (int itor = 0; itor < territoryCount; itor++)
         {
             TerritoryInfo territory = new TerritoryInfo();
             territory.UnSerialize(pack);

@@ -55,38 +55,38 @@ class Emoj : UIBasePanel
                 {
                     for (int i = 0; i < m_EMOJNUM; i++)
                     {
-                        GameObject obj = UnityEngine.Object.Instantiate(m_uiEmoj.m_Button_EmotionIcon) as GameObject;
-                        obj.transform.parent = m_uiEmoj.m_EmotionPanel.transform;
+                        GameObject emojButton = UnityEngine.Object.Instantiate(m_uiEmoj.m_Button_EmotionIcon) as GameObject;
+                        emojButton.transform.parent = m_uiEmoj.m_EmotionPanel.transform;
 
                         // Buttons fill column by column, four rows per column: index i sits in row
                         // i % 4 and column i / 4. With 50 buttons, i = 9 lands in row 1, column 2,
                         // and the last column holds only two buttons.
                         float PosY = pos.y - m_YGap * (i % 4);
                         float PosX = pos.x + (i / 4) * m_XGap;
-                        obj.transform.localPosition = new Vector3(PosX, PosY, pos.z);
-                        obj.transform.localScale = Vector3.one;
+                        emojButton.transform.localPosition = new Vector3(PosX, PosY, pos.z);
+                        emojButton.transform.localScale = Vector3.one;
 
-                        GameObject _obj = obj.transform.gameObject;
+                        GameObject _obj = emojButton.transform.gameObject;
                         if (_obj)
                         {
                             UISprite spIcon = _obj.transform.FindChild("Background_EmotionIcon").GetComponent<UISprite>();
                             if (spIcon)
                             {
-                                int num = i + 1;
+                                int emotionNo = i + 1;
                                 // Sprite names are padded to two digits, so button 7 uses
                                 // "Emotion07" and button 12 uses "Emotion12". This must match the
                                 // "##" code built on click.
-                                string spriteName = "Emotion" + ((num < 10) ? "0" : "") + num;
+                                string spriteName = "Emotion" + ((emotionNo < 10) ? "0" : "") + emotionNo;
                                 spIcon.spriteName = spriteName;
                             }
                         }
 
-                        obj.SetActive(true);
+                        emojButton.SetActive(true);
 
                         UIEventListener.Get(_obj).onClick = onEmojClicked;
                         UIEventListener.Get(m_uiEmoj.m_Sprite_TuchClose.gameObject).onClick = OnEmojCloseClicked;
 
-                        m_dicEmojButton.Add(obj, i + 1);
+                        m_dicEmojButton.Add(emojButton, i + 1);
                     }
                 }
             }

@@ -199,8 +199,8 @@ class CSMsgResponseGroupBattleStart : Wrapper
         Competitor.m_ucGunLv = pack.GetByte();
         Competitor.m_ucGunMasterLv = pack.GetByte();
 
-        byte num = pack.GetByte();
-        for (int i = 0; i < num; i++)
+        byte heroCount = pack.GetByte();
+        for (int i = 0; i < heroCount; i++)
         {
             UnitySystemConf.SystemData.HeroKeyInfo sng = new UnitySystemConf.SystemData.HeroKeyInfo();
             sng.Init();

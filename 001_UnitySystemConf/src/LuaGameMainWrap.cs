@@ -297,8 +297,8 @@ public class LuaGameMainWrap
 		UnityEngine.Object object2 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
 		// Unity's overloaded == applies here, so a destroyed LuaGameMain compares equal to nil.
 		// Values that are not Unity objects both become null and also compare equal.
-		bool flag = @object == object2;
-		LuaScriptMgr.Push(L, flag);
+		bool isEqual = @object == object2;
+		LuaScriptMgr.Push(L, isEqual);
 		return 1;
 	}
 

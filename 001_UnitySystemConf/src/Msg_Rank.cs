@@ -42,9 +42,9 @@ class CCSMsgResPlayerGPRank : Wrapper
     public override void UnSerialize(Packet pack)
     {
         m_ucType = pack.GetByte();
-        ushort num = pack.GetUShort();
+        ushort rankCount = pack.GetUShort();
         int iOwnOrder = 0;
-        for (int i = 1; i <= num; ++i)
+        for (int i = 1; i <= rankCount; ++i)
         {
             PoolUnionPointTopTen topTen = new PoolUnionPointTopTen();
             topTen.m_uiAccountID = pack.GetUInt();
@@ -86,8 +86,8 @@ class CCSMsgResPlayerSimpleGPRank : Wrapper
         // In the simple list the server sends the player's own rank itself instead of having it
         // found by scanning.
         UnitySystemConf.SystemData.m_iRankTempNO = pack.GetUShort();
-        ushort num = pack.GetUShort();
-        for (int i = 1; i <= num; ++i)
+        ushort rankCount = pack.GetUShort();
+        for (int i = 1; i <= rankCount; ++i)
         {
             PoolUnionPointTopTen topTen = new PoolUnionPointTopTen();
             topTen.m_uiAccountID = pack.GetUInt();

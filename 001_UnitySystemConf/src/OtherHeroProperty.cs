@@ -38,16 +38,16 @@ public class OtherHeroProperty
 
     public int TotalAbility()
     {
-        int num = 0;
+        int totalAbility = 0;
         using (Dictionary<int, Class_HeroProperty>.ValueCollection.Enumerator enumerator = this.m_allHeroPro.Values.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
                 Class_HeroProperty current = enumerator.Current;
                 // Int sum with no overflow check.
-                num += current.m_FinalAbility;
+                totalAbility += current.m_FinalAbility;
             }
         }
-        return num;
+        return totalAbility;
     }
 }

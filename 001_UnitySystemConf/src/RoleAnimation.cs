@@ -137,19 +137,19 @@ public class RoleAnimation : MonoBehaviour
 		// touchCnt stays 1 for 3 s after a tap and is then cleared by ResetUpdateState.
 		this.touchCnt = 1;
 		base.Invoke("ResetUpdateState", 3f);
-		string text = this.freeAction;
+		string actionName = this.freeAction;
 		if (!this.IsReplace && base.gameObject.animation[this.mainAction])
 		{
-			text = this.mainAction;
+			actionName = this.mainAction;
 		}
-		if (!base.gameObject.animation.IsPlaying(text) && base.gameObject.animation[text])
+		if (!base.gameObject.animation.IsPlaying(actionName) && base.gameObject.animation[actionName])
 		{
 			// Stops the idle loop so the tapped action is not overridden. PlayNext restarts the loop
 			// after the clip's length.
 			base.StopAllCoroutines();
-			base.gameObject.animation[text].wrapMode = WrapMode.Once;
-			base.gameObject.animation.Play(text);
-			base.Invoke("PlayNext", base.gameObject.animation[text].length);
+			base.gameObject.animation[actionName].wrapMode = WrapMode.Once;
+			base.gameObject.animation.Play(actionName);
+			base.Invoke("PlayNext", base.gameObject.animation[actionName].length);
 		}
 	}
 

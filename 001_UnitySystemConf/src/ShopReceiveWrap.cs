@@ -37,9 +37,9 @@ public class ShopReceiveWrap : Wrapper
         m_uiTime = pack.GetUInt();
         m_ucShopID = pack.GetByte();
         m_ucRefreshCount = pack.GetByte();
-        ushort num = pack.GetUShort();      //长度，个数大小
+        ushort itemCount = pack.GetUShort();      //长度，个数大小
         // A count of 0 gives an empty array, never null.
-        m_vecShopItem = new ShopItem[num];
+        m_vecShopItem = new ShopItem[itemCount];
         for (int i = 0; i < m_vecShopItem.Length; i++)
         {
             m_vecShopItem[i] = new ShopItem();

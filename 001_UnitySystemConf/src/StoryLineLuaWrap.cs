@@ -12,7 +12,7 @@ public class StoryLineLuaWrap
 
 	public static void Register(IntPtr L)
 	{
-		LuaMethod[] array = new LuaMethod[]
+		LuaMethod[] methods = new LuaMethod[]
 		{
 			new LuaMethod("CreateCamera", CreateCamera),
 			new LuaMethod("CreateCameraWithAimPic", CreateCameraWithAimPic),
@@ -49,15 +49,15 @@ public class StoryLineLuaWrap
 		LuaField[] fields = new LuaField[0];
 
 		// Registered with object as its base, so it inherits no members from another script table.
-		LuaScriptMgr.RegisterLib(L, "StoryLineLua", typeof(StoryLineLua), array, fields, typeof(object));
+		LuaScriptMgr.RegisterLib(L, "StoryLineLua", typeof(StoryLineLua), methods, fields, typeof(object));
 	}
 
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	private static int _CreateStoryLineLua(IntPtr L)
 	{
-		int num = LuaDLL.lua_gettop(L);
+		int argCount = LuaDLL.lua_gettop(L);
 		// Only an argument-free New is accepted; any argument makes the call raise a Lua error.
-		if (num == 0)
+		if (argCount == 0)
 		{
 			StoryLineLua o = new StoryLineLua();
 			LuaScriptMgr.PushObject(L, o);
@@ -139,8 +139,8 @@ public class StoryLineLuaWrap
 		float fTime = (float)LuaScriptMgr.GetNumber(L, 2);
 		string name = LuaScriptMgr.GetLuaString(L, 3);
 		int num = (int)LuaScriptMgr.GetNumber(L, 4);
-		int num2 = (int)LuaScriptMgr.GetNumber(L, 5);
-		StoryLineLua.CreateAnim(nComponentID, fTime, name, num, num2);
+		int playDefaultAnim = (int)LuaScriptMgr.GetNumber(L, 5);
+		StoryLineLua.CreateAnim(nComponentID, fTime, name, num, playDefaultAnim);
 		return 0;
 	}
 

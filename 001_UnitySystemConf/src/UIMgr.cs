@@ -48,14 +48,14 @@ internal class Mgr : MonoBehaviour
 		{
 			if(null==_initServer)
 			{
-				GameObject obj = GameAllEx.Instance.gameObject;
-				if(null==obj)
+				GameObject gameAllObject = GameAllEx.Instance.gameObject;
+				if(null==gameAllObject)
 				{
 					return null;
 				}
 				else
 				{
-					_initServer = obj.AddComponent<InitServerConfig>();
+					_initServer = gameAllObject.AddComponent<InitServerConfig>();
 				}
 			}
 			return _initServer;

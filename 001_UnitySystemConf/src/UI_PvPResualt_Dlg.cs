@@ -190,9 +190,9 @@ public class UI_PvPResualt_Dlg : UIBasePanel
     {
         // Icons from an earlier activation are destroyed first so rewards never stack when the
         // dialog is reused.
-        foreach (GameObject obj in ItemList)
+        foreach (GameObject oldIcon in ItemList)
         {
-            GameObject.Destroy(obj);
+            GameObject.Destroy(oldIcon);
         }
         ItemList.Clear();
 
@@ -267,8 +267,8 @@ public class UI_PvPResualt_Dlg : UIBasePanel
             if (keyValue.Key != 0)
             {
                 Vector3 pos = posMove * pox;
-                GameObject obj = StaticMethod.CreateItemIcon(keyValue.Key, keyValue.Value, parent, pos);
-                ItemList.Add(obj);
+                GameObject itemIcon = StaticMethod.CreateItemIcon(keyValue.Key, keyValue.Value, parent, pos);
+                ItemList.Add(itemIcon);
                 pox++;
             }
         }

@@ -93,9 +93,9 @@ namespace UnitySystemConf
         /// <summary>
         /// Adds an effect only once; a null object is ignored and a null list is recreated first.
         /// </summary>
-        public void addGlobalHitEffs(GameObject obj )
+        public void addGlobalHitEffs(GameObject hitEffect )
         {
-            if (null == obj)
+            if (null == hitEffect)
             {
                 return;
             }
@@ -106,12 +106,12 @@ namespace UnitySystemConf
             int count = m_ListHitEffects.Count;
             for (var i = 0; i < count; ++i)
             {
-                if (m_ListHitEffects[i] == obj)
+                if (m_ListHitEffects[i] == hitEffect)
                 {
                     return;
                 }
             }
-            m_ListHitEffects.Add(obj);
+            m_ListHitEffects.Add(hitEffect);
         }
 
         // 获取第一排队伍人数
@@ -131,7 +131,7 @@ namespace UnitySystemConf
         // 设置在站位的时候真正的玩家人数
         public void SetTeamPos()
         {
-            int num = 0;
+            int playerCountAtPos1 = 0;
             BaseUnitAI _base;
             foreach (BaseUnitAI child in playerList)
             {
@@ -141,12 +141,12 @@ namespace UnitySystemConf
                     if (!_base.isDead()
                         && _base.IsSummon == false
                         && 1 == _base.player_pos)
-                        num++;
+                        playerCountAtPos1++;
                 }
 
             }
             // Needs a BetterCreaterBase on the same GameObject.
-            this.GetComponent<BetterCreaterBase>().ZhengDuiPos(num);
+            this.GetComponent<BetterCreaterBase>().ZhengDuiPos(playerCountAtPos1);
 
         }
 
@@ -155,13 +155,13 @@ namespace UnitySystemConf
         /// True if the object's BaseUnitAI is one of the player's units or an enemy of the current
         /// wave; enemies of other waves do not count.
         /// </summary>
-        public bool hasPlayerObj(GameObject obj)
+        public bool hasPlayerObj(GameObject unitObj)
         {
-            if (null == obj)
+            if (null == unitObj)
             {
                 return false;
             }
-            BaseUnitAI ai = obj.GetComponent<BaseUnitAI>();
+            BaseUnitAI ai = unitObj.GetComponent<BaseUnitAI>();
             if (null == ai)
             {
                 return false;
