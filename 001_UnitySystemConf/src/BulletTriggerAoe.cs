@@ -253,10 +253,10 @@ public class BulletTriggerAoe : BulletHurt
         int lv = 0;
         lv = ratt.skill_lv;
     
-        GameObject obj = baseBt.createSummon(ratt.SummonID,dst,selfObject,lv);
-        if (obj != null)
+        GameObject summonObj = baseBt.createSummon(ratt.SummonID,dst,selfObject,lv);
+        if (summonObj != null)
         {
-            BaseUnitAI btAI2 = obj.GetComponent<BaseUnitAI>();
+            BaseUnitAI btAI2 = summonObj.GetComponent<BaseUnitAI>();
             if (btAI2 != null)
             {
                 btAI2.SummonOwner = selfObject;
@@ -277,11 +277,11 @@ public class BulletTriggerAoe : BulletHurt
                             szt = float.Parse(ratt.SummonBornEff[0][1], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         btAI2.SummonBornEffSc = szt;
-                        GameObject obj2 = (GameObject)GameObject.Instantiate(btAI2.SummonBornEff, dst, Quaternion.identity);
+                        GameObject bornEffect = (GameObject)GameObject.Instantiate(btAI2.SummonBornEff, dst, Quaternion.identity);
                         
-                        if( null != obj2 )
+                        if( null != bornEffect )
                         {
-                            EffectScaler.Instance.UpdateScaler(obj2, szt);
+                            EffectScaler.Instance.UpdateScaler(bornEffect, szt);
                         }
                     }
                 }
@@ -478,10 +478,10 @@ public class BulletTriggerAoe : BulletHurt
 
             if (demList != null)
             {
-                foreach (var obj in demList)
+                foreach (var hitObj in demList)
                 {
-                    OnHitEffect(GetComponent<Bullet_tg>(),obj);
-                    onBulletHited(obj, ratt);
+                    OnHitEffect(GetComponent<Bullet_tg>(),hitObj);
+                    onBulletHited(hitObj, ratt);
                 }
             }
 
@@ -523,9 +523,9 @@ public class BulletTriggerAoe : BulletHurt
             if( null != demList )
             {
                 OnHitEffect(GetComponent<Bullet_tg>(), pTg);
-                foreach (var obj in demList)
+                foreach (var hitObj in demList)
                 {
-                    onBulletHited(obj, ratt);
+                    onBulletHited(hitObj, ratt);
                 }
             }
             
@@ -581,11 +581,11 @@ public class BulletTriggerAoe : BulletHurt
             OnHitEffect(GetComponent<Bullet_tg>(), bullet_tg_type);
             if (demList != null)
             {
-                foreach (var obj in demList)
+                foreach (var hitObj in demList)
                 {
                     if( null != selfuai )
                     {
-                        onBulletHited(obj, ratt);
+                        onBulletHited(hitObj, ratt);
                     }
                 }
             }
@@ -690,13 +690,13 @@ public class BulletTriggerAoe : BulletHurt
             // Empty and "0" file names mark effect slots with nothing in them.
             if (efffilename == "" || efffilename == "0")
                 continue;
-            GameObject obj = Game.ResourceManager.Instance.TryGetResObj(efffilename, null, null, true, true, ResMgr.Resource.UFResUseType.Effect) as GameObject;
+            GameObject effPrefab = Game.ResourceManager.Instance.TryGetResObj(efffilename, null, null, true, true, ResMgr.Resource.UFResUseType.Effect) as GameObject;
 
-            if (obj == null)
+            if (effPrefab == null)
             {
                 continue;
             }
-            PartoceSystemManager pfx = obj.GetComponent<PartoceSystemManager>();
+            PartoceSystemManager pfx = effPrefab.GetComponent<PartoceSystemManager>();
             if (pfx == null)
             {
                 continue;
@@ -719,7 +719,7 @@ public class BulletTriggerAoe : BulletHurt
             // The effect's yaw follows the shooter's facing, turned back by 90 degrees.
             Quaternion quat = Quaternion.Euler(new Vector3(0, sfAI.RotTform.rotation.eulerAngles.y - 90 , 0));
 
-            GameObject ef = EffectsPool.newEffect(obj.name, ttmlf, tgEffPos);
+            GameObject ef = EffectsPool.newEffect(effPrefab.name, ttmlf, tgEffPos);
             if (null != ef)
             {
                 ef.transform.position = tgEffPos;
@@ -743,9 +743,9 @@ public class BulletTriggerAoe : BulletHurt
             string efffilename = eff.bot_eff[i][0];
             if (efffilename == "" || efffilename =="0")
                 continue;
-            GameObject obj = Game.ResourceManager.Instance.TryGetResObj(efffilename, null, null, true, true, ResMgr.Resource.UFResUseType.Effect) as GameObject;
+            GameObject effPrefab = Game.ResourceManager.Instance.TryGetResObj(efffilename, null, null, true, true, ResMgr.Resource.UFResUseType.Effect) as GameObject;
 
-            if (obj == null)
+            if (effPrefab == null)
             {
                 continue;
             }
@@ -761,7 +761,7 @@ public class BulletTriggerAoe : BulletHurt
                 quat = Quaternion.Euler(new Vector3(0, 180, 0));
             }
 
-            GameObject ef = EffectsPool.newEffect(obj.name, ttmlf, v3pos);
+            GameObject ef = EffectsPool.newEffect(effPrefab.name, ttmlf, v3pos);
             if (null != ef)
             {
                 ef.transform.position = v3pos;
@@ -784,14 +784,14 @@ public class BulletTriggerAoe : BulletHurt
             string efffilename = eff.bot_eff[i][0];
             if (efffilename == "" || efffilename == "0")
                 continue;
-            GameObject obj = Game.ResourceManager.Instance.TryGetResObj(efffilename, null, null, true, true, ResMgr.Resource.UFResUseType.Effect) as GameObject;
+            GameObject effPrefab = Game.ResourceManager.Instance.TryGetResObj(efffilename, null, null, true, true, ResMgr.Resource.UFResUseType.Effect) as GameObject;
 
-            if (obj == null)
+            if (effPrefab == null)
             {
                 continue;
             }
 
-            PartoceSystemManager pfx = obj.GetComponent<PartoceSystemManager>();
+            PartoceSystemManager pfx = effPrefab.GetComponent<PartoceSystemManager>();
             if (pfx == null)
             {
                 continue;
@@ -803,7 +803,7 @@ public class BulletTriggerAoe : BulletHurt
             // The position comes from tg, so every unit in the list gets its effect at its own
             // position.
             Vector3 tgEffPos = BaseUnitAI.PosDef2Pos(hitPos, tg.GetComponent<BaseUnitAI>(), Vector3.zero);
-            GameObject ef = EffectsPool.newEffect(obj.name, ttmlf, tgEffPos);
+            GameObject ef = EffectsPool.newEffect(effPrefab.name, ttmlf, tgEffPos);
             if (null != ef)
             {
                 ef.transform.position = tgEffPos;

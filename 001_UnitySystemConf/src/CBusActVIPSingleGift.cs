@@ -127,22 +127,22 @@ internal class CBusActVIPSingleGift : UIBasePanel
 			// when the item ID is 0.
 			Dictionary<int, int> dictionary = new Dictionary<int, int>();
 			dictionary.Add(value_ByVipLv.m_ItemId, 1);
-			int num = 0;
+			int iconIndex = 0;
 			foreach (KeyValuePair<int, int> item in dictionary)
 			{
 				if (item.Key != 0)
 				{
-					GameObject gameObject2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
-					gameObject2.transform.parent = m_uiActInfo.m_Reward.transform;
-					float num2 = 0.9f;
-					gameObject2.transform.localScale = new Vector3(num2, num2, num2);
-					gameObject2.transform.localPosition = new Vector3(gameObject2.transform.position.x + (float)(100 * num), gameObject2.transform.position.y, 0f);
-					gameObject2.SetActive(true);
-					gameObject2.AddComponent<UIEquipPro>().SetItemPro(item.Key);
-					gameObject2.GetComponent<UIEquipPro>().ShowNum(item.Value);
-					gameObject2.transform.FindChild("m_name").GetComponent<UILabel>().text = CData_Item.GetInstance().GetValue_ByItemID(item.Key).m_ItemName;
-					UIEventListener.Get(gameObject2).onClick = OpenGift;
-					num++;
+					GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
+					itemIcon.transform.parent = m_uiActInfo.m_Reward.transform;
+					float iconScale = 0.9f;
+					itemIcon.transform.localScale = new Vector3(iconScale, iconScale, iconScale);
+					itemIcon.transform.localPosition = new Vector3(itemIcon.transform.position.x + (float)(100 * iconIndex), itemIcon.transform.position.y, 0f);
+					itemIcon.SetActive(true);
+					itemIcon.AddComponent<UIEquipPro>().SetItemPro(item.Key);
+					itemIcon.GetComponent<UIEquipPro>().ShowNum(item.Value);
+					itemIcon.transform.FindChild("m_name").GetComponent<UILabel>().text = CData_Item.GetInstance().GetValue_ByItemID(item.Key).m_ItemName;
+					UIEventListener.Get(itemIcon).onClick = OpenGift;
+					iconIndex++;
 				}
 			}
 		}

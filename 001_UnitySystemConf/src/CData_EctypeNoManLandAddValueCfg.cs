@@ -426,10 +426,10 @@ public class CData_EctypeNoManLandAddValueCfg : CData_VirBase
                 {
                     // The log includes the header cells and the bad cell. Any FormatException
                     // aborts the rest of the sheet.
-                    string temp1 = szTextArray[line][n_row];
-                    string temp2 = szTextArray[1][n_row];
-                    string temp3 = szTextArray[2][n_row];
-                    string error1 = "error:table[EctypeNoManLandAddValueCfg]row[" + temp2 + "] line[" + line + "] data[" + temp1 + "] change[" + temp3 + "]error!";
+                    string cell = szTextArray[line][n_row];
+                    string columnName = szTextArray[1][n_row];
+                    string typeHint = szTextArray[2][n_row];
+                    string error1 = "error:table[EctypeNoManLandAddValueCfg]row[" + columnName + "] line[" + line + "] data[" + cell + "] change[" + typeHint + "]error!";
                     Debug.LogError(error1);
                     string temp = e.Message;
                     break;

@@ -59,15 +59,15 @@ public class CData_PVPIntegralReward : CData_VirBase
 	/// Skips at most one spacer column whose header cells are both empty. Returning false drops the
 	/// current row.
 	/// </summary>
-	private static bool _nextColumn(string[][] tableArray, ref int num)
+	private static bool _nextColumn(string[][] tableArray, ref int column)
 	{
-		string text = tableArray[1][num];
-		string text2 = tableArray[2][num];
-		if (text == "" && text2 == "")
+		string columnName = tableArray[1][column];
+		string typeHint = tableArray[2][column];
+		if (columnName == "" && typeHint == "")
 		{
-			num++;
+			column++;
 		}
-		return num <= tableArray[1].Length;
+		return column <= tableArray[1].Length;
 	}
 	public override void LoadData(string szText)
 	{
@@ -78,52 +78,52 @@ public class CData_PVPIntegralReward : CData_VirBase
 			{
 				CData_PVPIntegralReward_Element cData_PVPIntegralReward_Element = new CData_PVPIntegralReward_Element();
 				cData_PVPIntegralReward_Element.SetError(false);
-				int num = 0;
-				bool flag = false;
+				int column = 0;
+				bool added = false;
 				try
 				{
-					if (!_nextColumn(tableArray, ref num)) continue;
-					string text3 = tableArray[i][num];
+					if (!_nextColumn(tableArray, ref column)) continue;
+					string cell = tableArray[i][column];
 					// Only the id cell is stripped of newlines before parsing.
-					text3 = text3.Replace("\n", string.Empty);
-					cData_PVPIntegralReward_Element.m_PackId = Convert.ToInt32(text3);
-					num++;
-					if (!_nextColumn(tableArray, ref num)) continue;
-					cData_PVPIntegralReward_Element.m_IntergralReward = Convert.ToInt32(tableArray[i][num]);
-					num++;
-					flag = this._addItem(cData_PVPIntegralReward_Element.m_PackId, cData_PVPIntegralReward_Element);
+					cell = cell.Replace("\n", string.Empty);
+					cData_PVPIntegralReward_Element.m_PackId = Convert.ToInt32(cell);
+					column++;
+					if (!_nextColumn(tableArray, ref column)) continue;
+					cData_PVPIntegralReward_Element.m_IntergralReward = Convert.ToInt32(tableArray[i][column]);
+					column++;
+					added = this._addItem(cData_PVPIntegralReward_Element.m_PackId, cData_PVPIntegralReward_Element);
 				}
 				catch (FormatException ex)
 				{
-					string text3 = tableArray[i][num];
-					string text4 = tableArray[1][num];
-					string text5 = tableArray[2][num];
-					string text6 = string.Concat(new object[]
+					string cell = tableArray[i][column];
+					string columnName = tableArray[1][column];
+					string typeHint = tableArray[2][column];
+					string errorMsg = string.Concat(new object[]
 					{
 						"error:table[PVPIntegralReward]row[",
-						text4,
+						columnName,
 						"] line[",
 						i,
 						"] data[",
-						text3,
+						cell,
 						"] change[",
-						text5,
+						typeHint,
 						"]error!"
 					});
-					Debug.LogError(text6);
-					text6 = ex.Message;
+					Debug.LogError(errorMsg);
+					errorMsg = ex.Message;
 					// The first unparsable cell ends the whole load; earlier rows are kept.
 					break;
 				}
 				// A duplicate PackId also stops loading the remaining rows.
-				if (!flag)
+				if (!added)
 				{
 					break;
 				}
 				if (this.m_Data.Count == 0)
 				{
-					string text6 = "error:table[PVPIntegralReward size =0 error!";
-					Debug.LogError(text6);
+					string errorMsg = "error:table[PVPIntegralReward size =0 error!";
+					Debug.LogError(errorMsg);
 					break;
 				}
 			}

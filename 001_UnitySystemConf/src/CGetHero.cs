@@ -261,14 +261,14 @@ class CGetHero : UIBasePanel
     /// Each PlayEffStart callback runs when the async load completes. A null object means the load
     /// failed, and the effect is skipped.
     /// </summary>
-    private void PlayEffStart1(UnityEngine.Object obj)
+    private void PlayEffStart1(UnityEngine.Object effectPrefab)
     {
 
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
-        effObj = GameObject.Instantiate(obj, m_UIinfo.m_GameObject_Effect.transform.position, Quaternion.identity) as GameObject;
+        effObj = GameObject.Instantiate(effectPrefab, m_UIinfo.m_GameObject_Effect.transform.position, Quaternion.identity) as GameObject;
 
         // The render queue is set before reparenting, so the effect draws in front of its light
         // sprite.
@@ -279,14 +279,14 @@ class CGetHero : UIBasePanel
         effObj.transform.localScale = Vector3.one;
     }
 
-    private void PlayEffStart2(UnityEngine.Object obj)
+    private void PlayEffStart2(UnityEngine.Object effectPrefab)
     {
 
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
-        effObj2 = GameObject.Instantiate(obj, m_UIinfo.m_GameObject_Effect.transform.position, Quaternion.identity) as GameObject;
+        effObj2 = GameObject.Instantiate(effectPrefab, m_UIinfo.m_GameObject_Effect.transform.position, Quaternion.identity) as GameObject;
 
         ChangeRenderQueue.SetGoBeforeTarget(effObj2, m_UIinfo.m_Sprite_light2);
 
@@ -296,14 +296,14 @@ class CGetHero : UIBasePanel
 
     }
 
-    private void PlayEffStart3(UnityEngine.Object obj)
+    private void PlayEffStart3(UnityEngine.Object effectPrefab)
     {
 
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
-        effObj3 = GameObject.Instantiate(obj, m_UIinfo.m_GameObject_Effect.transform.position, Quaternion.identity) as GameObject;
+        effObj3 = GameObject.Instantiate(effectPrefab, m_UIinfo.m_GameObject_Effect.transform.position, Quaternion.identity) as GameObject;
 
         ChangeRenderQueue.SetGoBeforeTarget(effObj3, m_UIinfo.m_Sprite_light3);
 
@@ -568,9 +568,9 @@ class CGetHero : UIBasePanel
         MisaVia.LittlePackage.CheckTipLitPatch(true);
     }
 
-    void CreateQualityEffect(UnityEngine.Object obj)
+    void CreateQualityEffect(UnityEngine.Object effectPrefab)
     {
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
@@ -578,7 +578,7 @@ class CGetHero : UIBasePanel
         // Loads complete asynchronously, so a result for a different quality level than the
         // current hero's is ignored.
         string tempEffectName = "common_guangquan" + (nCurQuality / 10);
-        if (tempEffectName != obj.name)
+        if (tempEffectName != effectPrefab.name)
         {
             return;
         }
@@ -599,12 +599,12 @@ class CGetHero : UIBasePanel
             }
         }
         
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
 
-        m_effect_quality = GameObject.Instantiate(obj, m_UIinfo.m_GameObject_HeroPos.transform.position, Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
+        m_effect_quality = GameObject.Instantiate(effectPrefab, m_UIinfo.m_GameObject_HeroPos.transform.position, Quaternion.Euler(new Vector3(-15, 0, 0))) as GameObject;
         
         m_effect_quality.transform.parent = m_UIinfo.m_GameObject_HeroPos.transform;
         // The ring sits 6 units below the hero position, tilted -15 degrees about X.
@@ -618,7 +618,7 @@ class CGetHero : UIBasePanel
     private GameObject effObj3;
     private GameObject m_effect_quality;
 
-    private void CreatModel(UnityEngine.Object obj)
+    private void CreatModel(UnityEngine.Object modelPrefab)
     {
         CData_Hero_Element element = CData_Hero.GetInstance().GetValue_ByID(nCurHeroID);
         if (element.GetError())
@@ -628,8 +628,8 @@ class CGetHero : UIBasePanel
         if (m_model == null)
         {
 
-            float temp = element.m_GetHeroModelcicun;
-            if (obj == null)
+            float modelScale = element.m_GetHeroModelcicun;
+            if (modelPrefab == null)
             {
                 return;
             }
@@ -641,9 +641,9 @@ class CGetHero : UIBasePanel
 
             // The model is spawned far off-screen at 10000,10000, then moved to the hero anchor,
             // so it never shows up at the wrong spot for a frame.
-            m_model = GameObject.Instantiate(obj, new Vector3(10000, 10000, 0), Quaternion.Euler(vec)) as GameObject;
+            m_model = GameObject.Instantiate(modelPrefab, new Vector3(10000, 10000, 0), Quaternion.Euler(vec)) as GameObject;
 
-            m_model.transform.localScale = Vector3.one * temp;
+            m_model.transform.localScale = Vector3.one * modelScale;
 
             m_model.transform.parent = m_UIinfo.m_GameObject_HeroPos.transform;
             m_model.transform.localPosition = Vector3.zero;

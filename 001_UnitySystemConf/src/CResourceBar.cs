@@ -146,8 +146,8 @@ internal class CResourceBar : UIBasePanel
 
 	private void CreatEffect(int ID)
 	{
-		int num = ID;
-		if (num != 1)
+		int effectID = ID;
+		if (effectID != 1)
 		{
 			return;
 		}
@@ -156,14 +156,14 @@ internal class CResourceBar : UIBasePanel
 		Game.ResourceManager.Instance.AddTaskLoad("common_ui_baoshi_xing", new Action<UnityEngine.Object>(this.EffectCallBack1));
 	}
 
-	private void EffectCallBack1(UnityEngine.Object obj)
+	private void EffectCallBack1(UnityEngine.Object effectPrefab)
 	{
 		// A failed load leaves both effect fields null.
-		if (obj == null)
+		if (effectPrefab == null)
 		{
 			return;
 		}
-		this.common_ui_baoshi_xing1 = (UnityEngine.Object.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject);
+		this.common_ui_baoshi_xing1 = (UnityEngine.Object.Instantiate(effectPrefab, Vector3.zero, Quaternion.identity) as GameObject);
 		this.common_ui_baoshi_xing1.transform.parent = this.m_UIinfo.m_MoneyEffPos.transform;
 		this.common_ui_baoshi_xing1.transform.localScale = Vector3.one;
 		this.common_ui_baoshi_xing1.transform.localPosition = Vector3.zero;
@@ -172,7 +172,7 @@ internal class CResourceBar : UIBasePanel
 		{
 			ChangeRenderQueue.SetGoBeforeTarget(this.common_ui_baoshi_xing1, this.m_UIinfo.m_Sprite_moneybg2);
 		}
-		this.common_ui_baoshi_xing2 = (UnityEngine.Object.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject);
+		this.common_ui_baoshi_xing2 = (UnityEngine.Object.Instantiate(effectPrefab, Vector3.zero, Quaternion.identity) as GameObject);
 		this.common_ui_baoshi_xing2.transform.parent = this.m_UIinfo.m_DiamondEffPos.transform;
 		this.common_ui_baoshi_xing2.transform.localScale = Vector3.one;
 		this.common_ui_baoshi_xing2.transform.localPosition = Vector3.zero;
@@ -188,16 +188,16 @@ internal class CResourceBar : UIBasePanel
 		int ucHandGoldCount = SystemGlobal.m_activity.m_ucHandGoldCount;
 		// The hand-gold limit is the VIP row's m_GetGoldTime times 15. Example: a value of 2
 		// allows 30 uses.
-		int num = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_GetGoldTime * 15;
-		if (UnitySystemConf.SystemData.m_ucVipLv >= 0 && ucHandGoldCount < num)
+		int goldHandLimit = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_GetGoldTime * 15;
+		if (UnitySystemConf.SystemData.m_ucVipLv >= 0 && ucHandGoldCount < goldHandLimit)
 		{
 			Mgr.UI.Active(FrameID.FRAME_GOLDHAND, null, true, eUIPrioType.Prio_Default);
 		}
-		else if (ucHandGoldCount == num && (int)UnitySystemConf.SystemData.m_ucVipLv < this.nVIPMax)
+		else if (ucHandGoldCount == goldHandLimit && UnitySystemConf.SystemData.m_ucVipLv < this.nVIPMax)
 		{
 			Mgr.UI.Active(FrameID.FRFRAME_MESSAGECONFIRM, Enum_RechargeRemind.GoldHand_NotEnougVIP, true, eUIPrioType.Prio_Default);
 		}
-		else if (ucHandGoldCount == num && (int)UnitySystemConf.SystemData.m_ucVipLv >= this.nVIPMax)
+		else if (ucHandGoldCount == goldHandLimit && UnitySystemConf.SystemData.m_ucVipLv >= this.nVIPMax)
 		{
 			MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_HandGold_Count_Full, 0, null);
 		}
@@ -263,30 +263,30 @@ internal class CResourceBar : UIBasePanel
 
 	public void SetFatigue()
 	{
-		int num = 0;
+		int maxFatigue = 0;
 		CData_Exp_Element value_BytypeAndLevel = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, (int)UnitySystemConf.SystemData.m_ucLevel);
 		if (!value_BytypeAndLevel.GetError())
 		{
-			num = value_BytypeAndLevel.m_MaxFatigue;
+			maxFatigue = value_BytypeAndLevel.m_MaxFatigue;
 		}
 		// The stamina cap shown is the level's max fatigue plus 80. If the level row is missing,
 		// the cap shown is just 80.
-		int num2 = num + 80;
+		int fatigueCap = maxFatigue + 80;
 		// Stamina above the cap, for example from purchases, is drawn in colour using NGUI colour
 		// tags.
-		if (UnitySystemConf.SystemData.m_ucFatigue > num2)
+		if (UnitySystemConf.SystemData.m_ucFatigue > fatigueCap)
 		{
 			this.m_UIinfo.m_Label_Spirt.text = ParsedString.TwoValue("CityMainSpirt", new string[]
 			{
 				"%d"
-			}, "[6496FF]" + UnitySystemConf.SystemData.m_ucFatigue.ToString() + "[-]", num2.ToString());
+			}, "[6496FF]" + UnitySystemConf.SystemData.m_ucFatigue.ToString() + "[-]", fatigueCap.ToString());
 		}
 		else
 		{
 			this.m_UIinfo.m_Label_Spirt.text = ParsedString.TwoValue("CityMainSpirt", new string[]
 			{
 				"%d"
-			}, UnitySystemConf.SystemData.m_ucFatigue.ToString(), num2.ToString());
+			}, UnitySystemConf.SystemData.m_ucFatigue.ToString(), fatigueCap.ToString());
 		}
 	}
 

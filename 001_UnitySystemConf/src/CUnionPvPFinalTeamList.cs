@@ -142,15 +142,15 @@ class CUnionPvPFinalTeamList : UIBasePanel//团队列表
     //已指派队伍
     public int GetAlreadyDesignatedTeam()
     {
-        int num = 0;
+        int designatedCount = 0;
         foreach (var item in m_SelectTeamId)
         {
             foreach (var vItem in item.Value)
             {
-                num ++;
+                designatedCount ++;
             }
         }
-        return num;
+        return designatedCount;
     }
     /// <summary>
     /// Rebuilds every card; with isRefresh true only teams with area index 3 are laid out, while

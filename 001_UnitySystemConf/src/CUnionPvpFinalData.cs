@@ -154,20 +154,20 @@ public class CUnionPvpFinalData
     //获取队伍人数
     public int GetPosNumByDispTeam(CUnionPvpFinalData.CGroupFinalPos data, CUnionPvpFinalData.enumGroupAreaType area)
     {
-        int num = 0;
+        int teamCount = 0;
         if (data.m_astPosInfo == null)
         {
-            return num;
+            return teamCount;
         }
 
         if (((int)area < 0) || ((int)area) >= data.m_astPosInfo.Length)
         {
-            return num;
+            return teamCount;
         }
         //区域内为空
         if (data.m_astPosInfo[(int)area] == null || data.m_astPosInfo[(int)area].m_astPosData == null)
         {
-            return num;
+            return teamCount;
         }
 
         foreach (CUnionPvpFinalData.CFinalPosData posData in data.m_astPosInfo[(int)area].m_astPosData)
@@ -176,32 +176,32 @@ public class CUnionPvpFinalData
             {
                 if (posData.m_stDefTeamBase.m_uiAccountID != 0)
                 {
-                    num++;
+                    teamCount++;
                 }
             }
         }
 
-        return num;
+        return teamCount;
     }
 
 
     //获取战胜队伍人数
     public int GetPosNumByBattleWin(CUnionPvpFinalData.CGroupFinalPos data, CUnionPvpFinalData.enumGroupAreaType area)
     {
-        int num = 0;
+        int winCount = 0;
         if (data.m_astPosInfo == null)
         {
-            return num;
+            return winCount;
         }
 
         if (((int)area < 0) || ((int)area) >= data.m_astPosInfo.Length)
         {
-            return num;
+            return winCount;
         }
         //区域内为空
         if (data.m_astPosInfo[(int)area] == null || data.m_astPosInfo[(int)area].m_astPosData == null)
         {
-            return num;
+            return winCount;
         }
 
         foreach (CUnionPvpFinalData.CFinalPosData posData in data.m_astPosInfo[(int)area].m_astPosData)
@@ -210,32 +210,32 @@ public class CUnionPvpFinalData
             {
                 if (posData.m_ucStatus == (byte)CUnionPvpFinalData.enumFinalPosStatus.eFPS_Win)
                 {
-                    num++;
+                    winCount++;
                 }
             }
         }
 
-        return num;
+        return winCount;
     }
 
 
     //获取失败队伍人数
     public int GetPosNumByBattleLose(CUnionPvpFinalData.CGroupFinalPos data, CUnionPvpFinalData.enumGroupAreaType area)
     {
-        int num = 0;
+        int loseCount = 0;
         if (data.m_astPosInfo == null)
         {
-            return num;
+            return loseCount;
         }
 
         if (((int)area < 0) || ((int)area) >= data.m_astPosInfo.Length)
         {
-            return num;
+            return loseCount;
         }
         //区域内为空
         if (data.m_astPosInfo[(int)area] == null || data.m_astPosInfo[(int)area].m_astPosData == null)
         {
-            return num;
+            return loseCount;
         }
 
         foreach (CUnionPvpFinalData.CFinalPosData posData in data.m_astPosInfo[(int)area].m_astPosData)
@@ -244,12 +244,12 @@ public class CUnionPvpFinalData
             {
                 if (posData.m_ucStatus == (byte)CUnionPvpFinalData.enumFinalPosStatus.eFPS_Lost)
                 {
-                    num++;
+                    loseCount++;
                 }
             }
         }
 
-        return num;
+        return loseCount;
     }
 
 

@@ -874,8 +874,8 @@ class CVortex : UIBasePanel
             // reparented to this group's anchors.
             if (!m_uiPoint.ContainsKey(index))
             {
-                GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_VortexPoint, m_uiPointGroup[curGroup].m_GroupParent);
-                UI_VortexPointUI uiInfo = obj.GetComponent<UI_VortexPointUI>();
+                GameObject pointObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_VortexPoint, m_uiPointGroup[curGroup].m_GroupParent);
+                UI_VortexPointUI uiInfo = pointObj.GetComponent<UI_VortexPointUI>();
                 m_uiPoint.Add(index, uiInfo);
                 UIEventListener.Get(uiInfo.m_Sprite_PointBg.gameObject).onClick = OnBtnClickOpenPass;
                 UIEventListener.Get(uiInfo.m_Sprite_PointBgWin.gameObject).onClick = OnBtnClickOpenPass;
@@ -943,21 +943,21 @@ class CVortex : UIBasePanel
         }
     }
 
-    private bool BeWinByIndex(int flag, int index)
+    private bool BeWinByIndex(int worldNo, int index)
     {
         bool beWin = false;
         if (_vortexData != null)
         {
             // With one world fully cleared (m_ucPassWorldCnt = 1), world 1 counts as won
-            // throughout. Only the current world (flag 2) looks at its per-stage pass count.
-            if (_vortexData.m_ucPassWorldCnt + 1 > flag)
+            // throughout. Only the current world (worldNo 2) looks at its per-stage pass count.
+            if (_vortexData.m_ucPassWorldCnt + 1 > worldNo)
             {
                 //获胜了
                 beWin = true;
             }
             else
             {
-                int nowIndex = _vortexData.m_astBitInfo[flag -1].m_ucPassCnt;
+                int nowIndex = _vortexData.m_astBitInfo[worldNo -1].m_ucPassCnt;
                 // Stage n is won once the pass count reaches n. For example, with 3 passes, stages
                 // 1–3 are won.
                 beWin = nowIndex >= index;
@@ -967,18 +967,18 @@ class CVortex : UIBasePanel
         return beWin;
     }
 
-    private bool BeCanBattleByIndex(int flag, int index)
+    private bool BeCanBattleByIndex(int worldNo, int index)
     {
         bool beCanBattle = false;
         if (_vortexData != null)
         {
-            if (_vortexData.m_ucPassWorldCnt + 1 > flag)
+            if (_vortexData.m_ucPassWorldCnt + 1 > worldNo)
             {
                 beCanBattle = true;
             }
             else
             {
-                int nowIndex = _vortexData.m_astBitInfo[flag - 1].m_ucPassCnt;
+                int nowIndex = _vortexData.m_astBitInfo[worldNo - 1].m_ucPassCnt;
                 // Stage n becomes playable once the previous stage is cleared. For example, with 3
                 // passes, stages 1–4 are playable. This is one more than BeWinByIndex allows.
                 beCanBattle = nowIndex + 1 >= index;
@@ -988,31 +988,31 @@ class CVortex : UIBasePanel
         return beCanBattle;
     }
 
-    public int GetStarNumByIndex(int flag, int index)
+    public int GetStarNumByIndex(int worldNo, int index)
     {
         int starNum = 0;
         if (_vortexData != null)
         {
-            byte[] allBit = _vortexData.m_astBitInfo[flag - 1].m_btMaelstromStar;
-            // index is the 1-based stage number within the world, and flag is the 1-based world
-            // number used to pick m_astBitInfo[flag - 1].
+            byte[] allBit = _vortexData.m_astBitInfo[worldNo - 1].m_btMaelstromStar;
+            // index is the 1-based stage number within the world, and worldNo is the 1-based world
+            // number used to pick m_astBitInfo[worldNo - 1].
             starNum = StaticMethod.GetTwoBit(allBit, index);
         }
 
         return starNum;
     }
 
-    private int GetAllStarNumByWorld(int flag)
+    private int GetAllStarNumByWorld(int worldNo)
     {
         int starNum = 0;
         if (_vortexData != null)
         {
-            int passCount = _vortexData.m_astBitInfo[flag - 1].m_ucPassCnt;
+            int passCount = _vortexData.m_astBitInfo[worldNo - 1].m_ucPassCnt;
             for (int i = 0; i < passCount; i++)
             {
                 // Each stage's star count sits in a 2-bit field, so one stage holds 0–3 stars.
                 // Stage indices are 1-based here, matching m_index.
-                starNum += StaticMethod.GetTwoBit(_vortexData.m_astBitInfo[flag - 1].m_btMaelstromStar, i + 1);
+                starNum += StaticMethod.GetTwoBit(_vortexData.m_astBitInfo[worldNo - 1].m_btMaelstromStar, i + 1);
             }
         }
         return starNum;
@@ -1240,15 +1240,15 @@ class CVortex : UIBasePanel
         }
     }
 
-    private void CreatePlayer(UnityEngine.Object obj)
+    private void CreatePlayer(UnityEngine.Object playerPrefab)
     {
         // The model loads asynchronously. If the panel was closed or a hero was already made, the
         // loaded object is dropped.
-        if (obj == null || _leader != null || m_UIInfo == null || !FrameObj.activeSelf)
+        if (playerPrefab == null || _leader != null || m_UIInfo == null || !FrameObj.activeSelf)
         {
             return;
         }
-        _leader = GameObject.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject;
+        _leader = GameObject.Instantiate(playerPrefab, Vector3.zero, Quaternion.identity) as GameObject;
         StaticMethod.ModelAction(_leader, EnAnimation.fight_idle.ToString());
 
         Transform[] allTrans = _leader.GetComponentsInChildren<Transform>(true);
@@ -1268,13 +1268,13 @@ class CVortex : UIBasePanel
         Game.ResourceManager.Instance.TryGetResObj(_playerEffName,CreatePlayerEffect,null,true);
     }
 
-    private void CreatePlayerEffect(UnityEngine.Object obj)
+    private void CreatePlayerEffect(UnityEngine.Object effectPrefab)
     {
-        if (obj == null || _playerEffect != null || _leader == null || m_UIInfo == null || !FrameObj.activeSelf)
+        if (effectPrefab == null || _playerEffect != null || _leader == null || m_UIInfo == null || !FrameObj.activeSelf)
         {
             return;
         }
-        _playerEffect = GameObject.Instantiate(obj, _leader.transform.position, Quaternion.identity) as GameObject;
+        _playerEffect = GameObject.Instantiate(effectPrefab, _leader.transform.position, Quaternion.identity) as GameObject;
         _playerEffect.transform.parent = _leader.transform;
 
         Transform[] allTrans = _playerEffect.GetComponentsInChildren<Transform>(true);
@@ -1557,24 +1557,24 @@ class CVortex : UIBasePanel
         ChangeFlag(_curFlagId);
     }
 
-    private void CreateEffect(UnityEngine.Object obj)
+    private void CreateEffect(UnityEngine.Object effectPrefab)
     {
         if (_effect != null || m_UIInfo == null || !FrameObj.activeSelf)
         {
             return;
         }
-        _effect = GameObject.Instantiate(obj) as GameObject;
+        _effect = GameObject.Instantiate(effectPrefab) as GameObject;
         _effect.transform.position = m_UIInfo.m_GameObject_EffVortexpos.transform.position;
         ChangeRenderQueue.SetGoBeforeTarget(_effect, m_UIInfo.m_Sprite_TopBG);
     }
 
-    private void CreateEffect2(UnityEngine.Object obj)
+    private void CreateEffect2(UnityEngine.Object effectPrefab)
     {
         if (_effect2 != null || m_UIInfo == null || !FrameObj.activeSelf)
         {
             return;
         }
-        _effect2 = GameObject.Instantiate(obj) as GameObject;
+        _effect2 = GameObject.Instantiate(effectPrefab) as GameObject;
         _effect2.transform.position = m_UIInfo.m_GameObject_EffStarpos.transform.position;
         ChangeRenderQueue.SetGoBeforeTarget(_effect2, m_UIInfo.m_Sprite_TopBG);
     }

@@ -189,8 +189,8 @@ public class Class_HeroProperty
         int[] intenLvPvp = m_HeroInfos[id].m_heroEquipIntensify.ToArray();
         for (int type = 0; type < 5; type++)
         {
-            Dictionary<int, CData_EquipIntensify_Element> temp = CData_EquipIntensify.GetInstance().GetValue_ByType(type + 1);
-            foreach (CData_EquipIntensify_Element tempX in temp.Values)
+            Dictionary<int, CData_EquipIntensify_Element> intensifyRows = CData_EquipIntensify.GetInstance().GetValue_ByType(type + 1);
+            foreach (CData_EquipIntensify_Element tempX in intensifyRows.Values)
             {
                 if (tempX.GetError())
                 {
@@ -394,12 +394,12 @@ public class Class_HeroProperty
     /// <summary>
     /// 保留一位小数
     /// </summary>
-    /// <param name="num"></param>
+    /// <param name="value"></param>
     /// <returns></returns>
-    private static float KeepOnePoint(float num)
+    private static float KeepOnePoint(float value)
     {
         // This truncates toward zero rather than rounding: 12.37 gives 12.3, and -1.25 gives -1.2.
-        return (int)(num * 10) / 10.0f;
+        return (int)(value * 10) / 10.0f;
     }
     private float FinalAbility(PoolHeroDataDB pvpInfo = null)
     {
@@ -705,9 +705,9 @@ public class Class_HeroProperty
                 m_level = heroInfo.m_heroLevel;
                 break;
             case Enum_RefreshType.Intensify:
-                Dictionary<int, CData_EquipIntensify_Element> temp = CData_EquipIntensify.GetInstance().GetValue_ByType(index + 1);
+                Dictionary<int, CData_EquipIntensify_Element> intensifyRows = CData_EquipIntensify.GetInstance().GetValue_ByType(index + 1);
                 int[] intenLvPvp = heroInfo.m_heroEquipIntensify.ToArray();
-                foreach (CData_EquipIntensify_Element tempX in temp.Values)
+                foreach (CData_EquipIntensify_Element tempX in intensifyRows.Values)
                 {
                     if (tempX.m_IntenLv == intenLvPvp[index]) //强化等级
                     {
@@ -886,10 +886,10 @@ public class Class_HeroProperty
                         int m_Quality = Int32.MaxValue;
                         for (int i = 0; i < m_CardId.Length; i++)//找到条件英雄的品质
                         {
-                            int temp = m_HeroInfos[m_CardId[i]].m_heroQuality;
-                            if (temp < m_Quality)
+                            int cardQuality = m_HeroInfos[m_CardId[i]].m_heroQuality;
+                            if (cardQuality < m_Quality)
                             {
-                                m_Quality = temp;
+                                m_Quality = cardQuality;
                             }
                         }
                         // The bond level is the quality colour of the lowest quality among this

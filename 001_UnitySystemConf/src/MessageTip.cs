@@ -24,7 +24,7 @@ public class MessageTip
         return mMessageTip;
     }
 
-    public void Creat(Enum_MessageTipType ID , ushort usTipIdFromServer = 0 , params object[] obj)
+    public void Creat(Enum_MessageTipType ID , ushort usTipIdFromServer = 0 , params object[] args)
     {
         if ( !m_UI_MessageTip)
         {
@@ -122,17 +122,17 @@ public class MessageTip
                 case Enum_MessageTipType.WorldMapEnterLimit:
                     CData_AttributeName_Element e = DataHelper.GetValue_ByIndex_AttributeName("WorldEnterLimit");
                     if (e.GetError()) break;
-                    string strLvLimit = obj[0].ToString();
+                    string strLvLimit = args[0].ToString();
                     m_UI_MessageTipinfo.m_Label_MessageTip.text = e.m_Name.Replace("%d", strLvLimit);
                     break;
                 case Enum_MessageTipType.WorldChatLvLimit:
                     CData_ShowMessage_Element ql = CData_ShowMessage.GetInstance().GetValue_ByID(13017);
                     if (ql.GetError()) return;
-                    string strChatLvLimit = System.String.Format(ql.m_Message, obj[0]);
+                    string strChatLvLimit = System.String.Format(ql.m_Message, args[0]);
                     m_UI_MessageTipinfo.m_Label_MessageTip.text = strChatLvLimit;
                     break;
                 case Enum_MessageTipType.AcitityLevelLimit:
-                    var strLimitgLvLimit = obj[0].ToString();
+                    var strLimitgLvLimit = args[0].ToString();
                     m_UI_MessageTipinfo.m_Label_MessageTip.text = strLimitgLvLimit;
                     break;
                 default:
@@ -149,9 +149,9 @@ public class MessageTip
             }
             else 
             {
-                if (obj != null && obj.Length > 0)
+                if (args != null && args.Length > 0)
                 {
-                    m_UI_MessageTipinfo.m_Label_MessageTip.text = System.String.Format(ele.m_Message, obj);
+                    m_UI_MessageTipinfo.m_Label_MessageTip.text = System.String.Format(ele.m_Message, args);
                 }
                 else
                 {
@@ -174,8 +174,8 @@ public class MessageTip
 
         if (InitServerConfig.bIosReview)
         {
-            int temp = m_UI_MessageTipinfo.m_Label_MessageTip.text.IndexOf("VIP");
-            if (temp != -1)
+            int vipIndex = m_UI_MessageTipinfo.m_Label_MessageTip.text.IndexOf("VIP");
+            if (vipIndex != -1)
             {
                 m_UI_MessageTip.SetActive(false);
                 return;

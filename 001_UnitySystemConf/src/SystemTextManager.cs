@@ -19,13 +19,13 @@ public class SystemTextManager
     /// </summary>
     public static string[] OnGetStringArray(string text, char p_Char)
     {
-        string[] temp = text.Split(p_Char);
+        string[] parts = text.Split(p_Char);
         List<string> list = new List<string>();
-        for (int i = 0; i < temp.Length; ++i)
+        for (int i = 0; i < parts.Length; ++i)
         {
-            if (temp[i] != string.Empty && temp[i] != "\n" && temp[i] != "\r")
+            if (parts[i] != string.Empty && parts[i] != "\n" && parts[i] != "\r")
             {
-                list.Add(temp[i]);
+                list.Add(parts[i]);
             }
         }
         return list.ToArray();
@@ -38,37 +38,37 @@ public class SystemTextManager
     /// </summary>
     public static string OnGetString(string text, int length)
     {
-        string temp = "";
+        string result = "";
         for (int i = 0; i < text.Length; ++i)
         {
-            temp += text[i];
+            result += text[i];
             if (i != 0 && i % length == 0)
             {
-                temp += '\n';
+                result += '\n';
             }
         }
-        return temp;
+        return result;
     }
     public static string OnFormatString(string text, StringFormat format)
     {
-        string temp = "";
+        string result = "";
         switch (format)
         {
             case StringFormat._NormalFloat:
                 {
-                    temp = text;
+                    result = text;
                 }
                 break;
             case StringFormat._NormalInt:
                 {
                     float value = float.Parse(text);
                     int intValue = Mathf.CeilToInt(value);
-                    temp = intValue.ToString();
+                    result = intValue.ToString();
                 }
                 break;
             case StringFormat._Percentage:
                 {
-                    temp = text + "%";
+                    result = text + "%";
                 }
                 break;
             // The seconds are not zero-padded, so 125 becomes "2:5".
@@ -77,11 +77,11 @@ public class SystemTextManager
                     int time = int.Parse(text);
 
                     int minute = time / 60;
-                    temp = minute.ToString() + ":" + (time % 60).ToString();
+                    result = minute.ToString() + ":" + (time % 60).ToString();
                 }
                 break;
         }
-        return temp;
+        return result;
     }
 
     public static string[][] GetTableArray(string text)

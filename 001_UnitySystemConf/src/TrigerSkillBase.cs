@@ -394,13 +394,13 @@ public class TrigerSkillBase : MonoBehaviour {
     }
 
 	/// <summary>
-	/// Sends each trigger kind to its check. obj and param are used only by the attribute trigger.
+	/// Sends each trigger kind to its check. targetObj and param are used only by the attribute trigger.
 	/// </summary>
-	public void GetTrigerSkillAttri(TrigerType type, GameObject obj = null, bool param = false)
+	public void GetTrigerSkillAttri(TrigerType type, GameObject targetObj = null, bool param = false)
 	{
 		switch (type) {         
 		case TrigerType.TT_1:
-			AttributeTriger((int)type, obj, param);
+			AttributeTriger((int)type, targetObj, param);
 			break;
 		case TrigerType.TT_2:
 			CalAttackCnt((int)type);
@@ -732,12 +732,12 @@ public class TrigerSkillBase : MonoBehaviour {
 
 
     /// <summary>
-    /// Compares a HeroProperty field of obj, looked up by the name in m_Value3, against a
+    /// Compares a HeroProperty field of targetObj, looked up by the name in m_Value3, against a
     /// threshold. It then fires by chance.
     /// </summary>
-    private void AttributeTriger(int type, GameObject obj, bool param = false)
+    private void AttributeTriger(int type, GameObject targetObj, bool param = false)
     {
-		if (obj == null) {
+		if (targetObj == null) {
 			return;		
 		}
         List<CData_TriggerSkill_Element> lValList = GetParamsByType(type);
@@ -767,7 +767,7 @@ public class TrigerSkillBase : MonoBehaviour {
                     int lValue = lVal.m_Value2;   //绝对值或百分之几
                     string lValueStr = lVal.m_Value3;
 
-                    HeroProperty lDstPro = obj.GetComponent<HeroProperty>();
+                    HeroProperty lDstPro = targetObj.GetComponent<HeroProperty>();
                     
 					if (lDstPro)
                     {

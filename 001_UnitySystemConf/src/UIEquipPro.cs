@@ -131,14 +131,14 @@ public class UIEquipPro : MonoBehaviour
         iconPos.color = color;
     }
 
-	public void ShowNum(int num,bool bShowUI = true)
+	public void ShowNum(int count,bool bShowUI = true)
 	{
         UI_ItemIconUI itemIconUI = GetComponent<UI_ItemIconUI>();
         if(itemIconUI.m_GameObject_InterZoneNum.activeSelf)
         {
             itemIconUI.m_GameObject_InterZoneNum.SetActive(false);
         }
-        itemIconUI.m_num.text = NumText(num);
+        itemIconUI.m_num.text = NumText(count);
         itemIconUI.m_num.gameObject.SetActive(bShowUI);
 	
 
@@ -160,35 +160,35 @@ public class UIEquipPro : MonoBehaviour
     /// Abbreviates counts: under 10000 shown whole, 25000 gives "25K", 12345 gives "12.35K",
     /// 3000000 gives "3M", 1500000 gives "1.50M". Negative numbers give an empty string.
     /// </summary>
-    string NumText(int num)
+    string NumText(int count)
 	{
 		string str = string.Empty;
         int k =  1000;
         int M = 1000000;
-        if (num >= 0)
+        if (count >= 0)
         {
-            if (num < k * 10)
+            if (count < k * 10)
             {
-                str = num.ToString();
+                str = count.ToString();
             }
-            else if (num < M)
+            else if (count < M)
             {
-                if ((num % k) == 0)
-                    str = (num / k).ToString() + "K";
+                if ((count % k) == 0)
+                    str = (count / k).ToString() + "K";
                 else
                 {
-                    float temp = (float)num / (float)k;
-                    str = temp.ToString("0.00") + "K";
+                    float thousands = (float)count / (float)k;
+                    str = thousands.ToString("0.00") + "K";
                 }
             }
             else
             {
-                if ((num % M) == 0)
-                    str = (num / M).ToString() + "M";
+                if ((count % M) == 0)
+                    str = (count / M).ToString() + "M";
                 else
                 {
-                    float temp = (float)num / (float)M;
-                    str = temp.ToString("0.00") + "M";
+                    float millions = (float)count / (float)M;
+                    str = millions.ToString("0.00") + "M";
                 }
             }
         }
@@ -210,11 +210,11 @@ public class UIEquipPro : MonoBehaviour
 	/// SetItemPro must come first: it resets and hides the name and glow, which ShowName and
 	/// ShowEff then turn back on.
 	/// </summary>
-	public void ShowAwardItem(int itemId,int num)
+	public void ShowAwardItem(int itemId,int count)
     {
 
         SetItemPro(itemId);
-        ShowNum(num);
+        ShowNum(count);
         ShowName();
         ShowEff();
     }
@@ -284,9 +284,9 @@ public class UIEquipPro : MonoBehaviour
 		
 	}
 
-	public void SetInitialization(int itemID,int num,GameObject itemPros,GameObject knap)
+	public void SetInitialization(int itemID,int count,GameObject itemPros,GameObject knap)
 	{
-		itemNumber = num;
+		itemNumber = count;
 		itemInfoPos = itemPros;
 		knapsack = knap;
 		SetItemPro (itemID);

@@ -167,10 +167,10 @@ class UIHeroEquips : UIBasePanel
             // The stored intensify value is reduced modulo 100 for the label and sprite here.
             // RefreshIntensify later uses the raw value, so values of 100 or more would show
             // differently in the two places.
-            int temp = UnitySystemConf.SystemData.m_heroInfos[m_HeroId].m_heroEquipIntensify[i] % NumberConstants.ONE_HUNDRED;
-            m_intensifyLvs[i].text = temp.ToString() + "/60";
+            int intensifyLv = UnitySystemConf.SystemData.m_heroInfos[m_HeroId].m_heroEquipIntensify[i] % NumberConstants.ONE_HUNDRED;
+            m_intensifyLvs[i].text = intensifyLv.ToString() + "/60";
 
-            if (temp == NumberConstants.THIRTY)
+            if (intensifyLv == NumberConstants.THIRTY)
             {
                 m_equipIntensifyLV[i].spriteName = "heromain0016";
             }
@@ -178,10 +178,10 @@ class UIHeroEquips : UIBasePanel
             {
                 // The sprite suffix is one step per 5 levels: level 7 gives 7/5+1 = 2, so the
                 // sprite is "heromain0012". Level 30 is mapped above to its own sprite.
-                m_equipIntensifyLV[i].spriteName = "heromain001" + ((temp / 5) + 1);
+                m_equipIntensifyLV[i].spriteName = "heromain001" + ((intensifyLv / 5) + 1);
             }
 
-            if (0 != temp)
+            if (0 != intensifyLv)
             {
                 m_equipIntensifyLV[i].enabled = true;
                 m_ButtonsIntensify[i].GetComponent<UIButton>().isEnabled = true;
@@ -428,16 +428,16 @@ class UIHeroEquips : UIBasePanel
         }
     }
 
-    private void CreateCanUpEffect(UnityEngine.Object obj)
+    private void CreateCanUpEffect(UnityEngine.Object effectPrefab)
     {
-        if (obj == null)
+        if (effectPrefab == null)
             return;
 
         // The can-up effect is created once and reused by toggling it active. Repeated loads only
         // re-enable it.
         if (m_effect_canUp == null)
         {
-            m_effect_canUp = GameObject.Instantiate(obj, m_UIInfo.m_Sprite_lightEffect1.transform.position, Quaternion.identity) as GameObject;
+            m_effect_canUp = GameObject.Instantiate(effectPrefab, m_UIInfo.m_Sprite_lightEffect1.transform.position, Quaternion.identity) as GameObject;
             m_effect_canUp.transform.parent = m_UIInfo.m_Sprite_lightEffect1.transform;
 
             ChangeRenderQueue.SetGoBeforeTarget(m_effect_canUp, m_UIInfo.m_Sprite_lightEffect1);
@@ -577,15 +577,15 @@ class UIHeroEquips : UIBasePanel
         MusicPlayer.StartPlayMusic("zhuangbei");
     }
 
-    private void CreateWearEquipEffect(UnityEngine.Object obj)
+    private void CreateWearEquipEffect(UnityEngine.Object effectPrefab)
     {
-        if (!obj)
+        if (!effectPrefab)
             return;
 
         if (m_equipIcons[_WearEquipEffectIndex] == null)
             return;
 
-        m_Effect_WearEquip = GameObject.Instantiate(obj, m_equipIcons[_WearEquipEffectIndex].transform.position, Quaternion.identity) as GameObject;
+        m_Effect_WearEquip = GameObject.Instantiate(effectPrefab, m_equipIcons[_WearEquipEffectIndex].transform.position, Quaternion.identity) as GameObject;
         m_Effect_WearEquip.transform.parent = m_UIView.transform;
 
         ChangeRenderQueue.SetGoBeforeTarget(m_Effect_WearEquip, m_equipIcons[_WearEquipEffectIndex]);
@@ -603,10 +603,10 @@ class UIHeroEquips : UIBasePanel
         {
             // Born skill index 0 is skipped. Hero skill i maps to m_BornSkill[i + 1], so
             // m_BornSkill needs at least heroSkills.Count + 1 entries.
-            int temp = skillIds[i + 1];
+            int skillId = skillIds[i + 1];
             if (heroSkills[i] == 0)
             {
-                temp_info = CData_Skill.GetInstance().GetValue_BySkillID(temp);
+                temp_info = CData_Skill.GetInstance().GetValue_BySkillID(skillId);
                 // A locked skill unlocks only when its required stage equals the hero's current
                 // stage exactly. Stages that were skipped past never unlock it here.
                 if (temp_info.m_NeedEquipLv == UnitySystemConf.SystemData.m_heroInfos[heroId].m_heroStage)
@@ -620,7 +620,7 @@ class UIHeroEquips : UIBasePanel
     /// <summary>
     /// 解答一键装备
     /// </summary>
-    public void OneKeyEquip_ReceiveEvent(S2CMsgOneKeyEquip_Ret temp)
+    public void OneKeyEquip_ReceiveEvent(S2CMsgOneKeyEquip_Ret msg)
     {
         UIHeroEquipOneKey.Instance().ClosedView(null);
         UIHeroEquipOneKey _uiOneKey = Mgr.UI.GetPanel<UIHeroEquipOneKey>(FrameID.FRAME_HEROEQUIPONEKEY);
@@ -629,7 +629,7 @@ class UIHeroEquips : UIBasePanel
 
         // A hero ID of 0 in the reply means nothing is applied, though the one-key panel is still
         // closed.
-        if (temp.m_HeroID != NumberConstants.ZERO)
+        if (msg.m_HeroID != NumberConstants.ZERO)
         {
             for (int i = 0; i < _bWear.Length; i++)
             {
@@ -637,7 +637,7 @@ class UIHeroEquips : UIBasePanel
                 {
                     // This adds the slot bit to the worn mask. The addition assumes the bit was
                     // clear; adding to a bit that is already set would carry into the next slot.
-                    UnitySystemConf.SystemData.m_heroInfos[(int)temp.m_HeroID].m_heroEquips += (1 << i);
+                    UnitySystemConf.SystemData.m_heroInfos[(int)msg.m_HeroID].m_heroEquips += (1 << i);
                 }
             }
 

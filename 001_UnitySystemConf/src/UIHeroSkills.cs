@@ -290,10 +290,10 @@ class UIHeroSkills : UIBasePanel
     #endregion
 
     #region 升级回调
-    public void SkillLevelUp_ReceiveEvent(Receive_UpSkillLevel temp)
+    public void SkillLevelUp_ReceiveEvent(Receive_UpSkillLevel msg)
     {
         // Every result other than success leaves the view unchanged.
-        switch ((Receive_UpSkillLevel.RetType)temp.m_ucRet)
+        switch ((Receive_UpSkillLevel.RetType)msg.m_ucRet)
         {
 
             case Receive_UpSkillLevel.RetType.Ret_Success:
@@ -321,18 +321,18 @@ class UIHeroSkills : UIBasePanel
 
         {
             // A reply for another hero, or for a skill not on this page, is ignored.
-            if (temp.m_ucHeroID == heroID)
+            if (msg.m_ucHeroID == heroID)
             {
-                if (m_HeroSkillIndex.ContainsKey((int)temp.m_uiSkillID))
+                if (m_HeroSkillIndex.ContainsKey((int)msg.m_uiSkillID))
                 {
-                    int i = m_HeroSkillIndex[(int)temp.m_uiSkillID];
-                    SystemData.m_heroInfos[temp.m_ucHeroID].m_heroSkills[i] = temp.m_ucSkillLv;
-                    Class_HeroProperty m_DataHero = Data_HeroProperty.GetData().m_Data[temp.m_ucHeroID];
+                    int i = m_HeroSkillIndex[(int)msg.m_uiSkillID];
+                    SystemData.m_heroInfos[msg.m_ucHeroID].m_heroSkills[i] = msg.m_ucSkillLv;
+                    Class_HeroProperty m_DataHero = Data_HeroProperty.GetData().m_Data[msg.m_ucHeroID];
                     // Must run before RefreshSkill, which resets CurSkillLv to the new level; the
                     // task gain is new level minus old level.
-                    RefreshTask(temp.m_ucSkillLv);
+                    RefreshTask(msg.m_ucSkillLv);
                     UIHeroCard uiHCard = Mgr.UI.GetPanel<UIHeroCard>(FrameID.FRAME_HEROCARD);
-                    uiHCard.Refresh_SkillLvUp(temp.m_ucHeroID, i);
+                    uiHCard.Refresh_SkillLvUp(msg.m_ucHeroID, i);
                     ShowEffect_lvUp(skillIcon[i].transform);
 
                     // RefreshSkill rebuilds skillDesTextEx for this slot, so the floating numbers
@@ -380,9 +380,9 @@ class UIHeroSkills : UIBasePanel
         }
     }
 
-    void CreateLvUpEffect(UnityEngine.Object obj)
+    void CreateLvUpEffect(UnityEngine.Object effectPrefab)
     {
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
@@ -390,7 +390,7 @@ class UIHeroSkills : UIBasePanel
         // Runs when the effect resource finishes loading; it uses the icon stored last in
         // _lvUpEffectPos, so a second level-up before the load ends places both effects on the
         // newer icon.
-        m_effect_lvUp = UnityEngine.Object.Instantiate(obj, _lvUpEffectPos.position, Quaternion.identity) as GameObject;
+        m_effect_lvUp = UnityEngine.Object.Instantiate(effectPrefab, _lvUpEffectPos.position, Quaternion.identity) as GameObject;
         UISprite targetSprite = _lvUpEffectPos.gameObject.GetComponent<UISprite>();
         ChangeRenderQueue.SetGoBeforeTarget(m_effect_lvUp, targetSprite);
         m_effect_lvUp.transform.parent = _lvUpEffectPos;
@@ -668,7 +668,7 @@ class UIHeroSkills : UIBasePanel
                 // effectId%denominator.
                 string[] effectIndex = tempInt.Split('+');
 
-                float num = 0;
+                float formulaValue = 0;
                 for (int j = 0; j < effectIndex.Length; ++j)
                 {
                     string index = effectIndex[j];
@@ -694,7 +694,7 @@ class UIHeroSkills : UIBasePanel
                         // Value at the given level is (base + level * per-level) / denominator;
                         // e.g. base 100, per-level 20, level 3, denominator 10 gives (100 + 60) /
                         // 10 = 16. Effects that fail lookup add nothing.
-                        num += (skillE.m_BaseNum + skillLv * skillE.m_LvupNum) * 1.0f / denominator;
+                        formulaValue += (skillE.m_BaseNum + skillLv * skillE.m_LvupNum) * 1.0f / denominator;
                         // extend collects only the per-level gain, so it reads as the amount one
                         // more level adds; with the numbers above that is 20 / 10 = 2.
                         extend += skillE.m_LvupNum * 1.0f / denominator;
@@ -703,7 +703,7 @@ class UIHeroSkills : UIBasePanel
                     
                 }
 
-                skills[i] = num.ToString();
+                skills[i] = formulaValue.ToString();
             }
 
             // extendResult keeps the text of plain pieces but swaps each formula for its per-level

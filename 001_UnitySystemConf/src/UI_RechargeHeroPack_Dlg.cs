@@ -450,13 +450,13 @@ public class UI_RechargeHeroPack_Dlg : UIBasePanel {
                 }
                 // The first item gets the large, offset icon. Later ones are laid out at 95 units
                 // per index at a smaller scale, so index 1 sits at x=95, index 2 at x=190.
-                GameObject obj = StaticMethod.CreateItemIcon(iIDtemp, Key.Value, m_UIInfo.m_GameObject_ItemNamePos, new Vector3(-15, 11, 0), 1.2f, true);
-                m_Itemlist.Add(obj);
+                GameObject itemIcon = StaticMethod.CreateItemIcon(iIDtemp, Key.Value, m_UIInfo.m_GameObject_ItemNamePos, new Vector3(-15, 11, 0), 1.2f, true);
+                m_Itemlist.Add(itemIcon);
             }
             else//从第二个开始显示
             {
-                GameObject obj = StaticMethod.CreateItemIcon(iIDtemp, Key.Value, m_UIInfo.m_GameObject_ItemNamePos, new Vector3(95 * iNum, 0, 0), 0.9f, true);
-                m_Itemlist.Add(obj);
+                GameObject itemIcon = StaticMethod.CreateItemIcon(iIDtemp, Key.Value, m_UIInfo.m_GameObject_ItemNamePos, new Vector3(95 * iNum, 0, 0), 0.9f, true);
+                m_Itemlist.Add(itemIcon);
             }
             //设置图片对象的名字为英雄ID
             m_UIInfo.m_Sprite_Icon.name = iQuaitychar.ToString();

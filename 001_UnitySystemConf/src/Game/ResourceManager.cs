@@ -386,11 +386,11 @@ namespace Game
             }
 
             // Persistent cache first, then the per-level cache.
-            UnityEngine.Object obj = GetResourcePersistant(szName);
-            if (obj == null)
-                obj = GetResourceObj(szName);
+            UnityEngine.Object resObj = GetResourcePersistant(szName);
+            if (resObj == null)
+                resObj = GetResourceObj(szName);
                 
-            if (obj == null)
+            if (resObj == null)
             {
                 if(bAutoLoad)
                 {
@@ -403,15 +403,15 @@ namespace Game
                         AddTaskLoad(szName, action );
                 }
             }
-            if(obj != null)
+            if(resObj != null)
             {
                 // Nodes are filtered before the callback so the caller receives the already
                 // filtered object. A queued load calls back later, from the loader instead.
-                EffUtil.TryFilterNode(obj as UnityEngine.GameObject);
+                EffUtil.TryFilterNode(resObj as UnityEngine.GameObject);
                 if (action != null)
-                    action(obj);
+                    action(resObj);
             }
-            return obj;
+            return resObj;
         }
 
         /// <summary>
@@ -419,14 +419,14 @@ namespace Game
         /// </summary>
         private UnityEngine.Object GetResourcePersistant(string szName, Action<UnityEngine.Object> callback = null, Action<UnityEngine.Object> failback = null, bool bAutoLoad = false, bool bAutoDestory = true)
         {
-            object obj = UFResource.GetResObj(UFResUseType.UFResUseType_Persist, UFResourceObjectType.UFResourceObjectType_Prefab, szName, callback, failback, bAutoDestory, bAutoLoad);
-            return obj as UnityEngine.Object;
+            object resObj = UFResource.GetResObj(UFResUseType.UFResUseType_Persist, UFResourceObjectType.UFResourceObjectType_Prefab, szName, callback, failback, bAutoDestory, bAutoLoad);
+            return resObj as UnityEngine.Object;
         }
 
         private UnityEngine.Object GetResourceObj(string szName, Action<UnityEngine.Object> callback = null, Action<UnityEngine.Object> failback = null, bool bAutoLoad = false, bool bAutoDestory = true)
         {
-            object obj = UFResource.GetResObj(UFResUseType.UFResUseType_Level, UFResourceObjectType.UFResourceObjectType_Prefab, szName, callback, failback, bAutoDestory, bAutoLoad);
-            return obj as UnityEngine.Object;
+            object resObj = UFResource.GetResObj(UFResUseType.UFResUseType_Level, UFResourceObjectType.UFResourceObjectType_Prefab, szName, callback, failback, bAutoDestory, bAutoLoad);
+            return resObj as UnityEngine.Object;
         }
 
 
