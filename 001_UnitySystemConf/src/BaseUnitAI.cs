@@ -2180,13 +2180,13 @@ public class BaseUnitAI : BaseUnitAIBase
     /// </summary>
     protected bool castSkill(byte skltype, byte mainslk, byte sub = 0)
     {
-        bool flag;
+        bool isScreenLocked;
         // A skill-cast-locked active skill waits while the screen is locked. It locks fully, and
         // the CastWait state retries castSkill on the next update.
         if (skltype == 3 && eLockType == CharLockType.eLT_SkillCastLock)
         {
-            flag = baseBt.isLockScr();
-            if (flag)
+            isScreenLocked = baseBt.isLockScr();
+            if (isScreenLocked)
             {
                 Lock();
                 m_SkillState.state  = SkillState.SS_CastWait;
@@ -3306,11 +3306,11 @@ public class BaseUnitAI : BaseUnitAIBase
     /// </summary>
     public List<GameObject> calDamageListBySkill(RoleAttackBase roleatt)
     {
-        List<GameObject> tmp = new List<GameObject>();
+        List<GameObject> damageList = new List<GameObject>();
 
         if (null == roleatt)
         {
-            return tmp;
+            return damageList;
         }
         byte skillType = roleatt.skill_type;
         if (skillType == 1)
@@ -3341,7 +3341,7 @@ public class BaseUnitAI : BaseUnitAIBase
                         int grid= (int)tmpGrid;
                         if (grid >= grid0 && grid <= grid1)
                         {
-                            tmp.Add(machine.gameObject);
+                            damageList.Add(machine.gameObject);
                         }
                     }
                 }
@@ -3357,7 +3357,7 @@ public class BaseUnitAI : BaseUnitAIBase
                         int grid = (int)tmpgrid;
                         if (grid >= grid0 && grid <= grid1)
                         {
-                            tmp.Add(ai.gameObject);
+                            damageList.Add(ai.gameObject);
                         }
                     }
                 }
@@ -3407,7 +3407,7 @@ public class BaseUnitAI : BaseUnitAIBase
                         int grid = (int)machine.GetComponent<BaseUnitAI>().currentGrid;
                         if (grid >= grid0 && grid <= grid1)
                         {
-                            tmp.Add(machine.gameObject);
+                            damageList.Add(machine.gameObject);
                         }
                     }
                 }
@@ -3422,7 +3422,7 @@ public class BaseUnitAI : BaseUnitAIBase
                         int grid = (int)ai.GetComponent<BaseUnitAI>().currentGrid;
                         if (grid >= grid0 && grid <= grid1)
                         {
-                            tmp.Add(ai.gameObject);
+                            damageList.Add(ai.gameObject);
                         }
                     }
                 }
@@ -3476,7 +3476,7 @@ public class BaseUnitAI : BaseUnitAIBase
                         int grid = (int)tgrid;
                         if (grid >= tmpG0 && grid <= tmpG1)
                         {
-                            tmp.Add(machine.gameObject);
+                            damageList.Add(machine.gameObject);
                         }
                     }
                 }
@@ -3521,7 +3521,7 @@ public class BaseUnitAI : BaseUnitAIBase
                     int grid = (int)ai.currentGrid;
                     if (null != ai && null != ai.baseRs && !ai.baseRs.canotBeTarget && grid >= tmpG0 && grid <= tmpG1)
                     {
-                        tmp.Add(ai.gameObject);
+                        damageList.Add(ai.gameObject);
                     }
                 }
                 
@@ -3552,7 +3552,7 @@ public class BaseUnitAI : BaseUnitAIBase
                         int grid = (int)machine.currentGrid;
                         if (grid >= grid0 && grid <= grid1)
                         {
-                            tmp.Add(machine.gameObject);
+                            damageList.Add(machine.gameObject);
                         }
                     }
                 }
@@ -3566,7 +3566,7 @@ public class BaseUnitAI : BaseUnitAIBase
                         int grid = (int)ele.currentGrid;
                         if (grid >= grid0 && grid <= grid1)
                         {
-                            tmp.Add(ele.gameObject);
+                            damageList.Add(ele.gameObject);
                         }
                     }
                 }
@@ -3585,7 +3585,7 @@ public class BaseUnitAI : BaseUnitAIBase
                     {
                         if (ele != null && ele.baseRs != null && !ele.baseRs.canotBeTarget && ele.currentGrid >= currentGrid - grid1 && ele.currentGrid < currentGrid)
                         {
-                            tmp.Add(ele.gameObject);
+                            damageList.Add(ele.gameObject);
                         }
                     }
                 }
@@ -3595,7 +3595,7 @@ public class BaseUnitAI : BaseUnitAIBase
                     {
                         if (ele != null && ele.baseRs && !ele.baseRs.canotBeTarget && ele.currentGrid >= 24 - grid1)
                         {
-                            tmp.Add(ele.gameObject);
+                            damageList.Add(ele.gameObject);
                         }
                     }
                     
@@ -3610,7 +3610,7 @@ public class BaseUnitAI : BaseUnitAIBase
                     {
                         if (ele != null && ele.baseRs != null && !ele.baseRs.canotBeTarget && ele.currentGrid <= currentGrid + grid1 && ele.currentGrid > currentGrid)
                         {
-                            tmp.Add(ele.gameObject);
+                            damageList.Add(ele.gameObject);
                         }
                     }
                 }
@@ -3620,14 +3620,14 @@ public class BaseUnitAI : BaseUnitAIBase
                     {
                         if (ele != null && ele.baseRs != null && !ele.baseRs.canotBeTarget && ele.currentGrid <= grid1)
                         {
-                            tmp.Add(ele.gameObject);
+                            damageList.Add(ele.gameObject);
                         }
                     }
                 }
             }
         }
 
-        return tmp;
+        return damageList;
     }
 
     /// <summary>
@@ -3644,13 +3644,13 @@ public class BaseUnitAI : BaseUnitAIBase
         {
             return false;
         }
-        bool flag0         = false;
-        bool flag1         = false;
+        bool isInterrupted         = false;
+        bool isResisted         = false;
         if (m_SkillState.state == SkillState.SS_Sing)
         {
             if (type == 10 || (atkb.singBrackType != "0" && atkb.singBrackType.Contains(type.ToString())))
             {
-                flag0      = true;
+                isInterrupted      = true;
                 if (type != 2)
                 {
                     rt     = false;
@@ -3665,7 +3665,7 @@ public class BaseUnitAI : BaseUnitAIBase
                 rt = false;
                 if (type == 2)
                 {
-                    flag1  = true;
+                    isResisted  = true;
                 }
             }
         }
@@ -3673,7 +3673,7 @@ public class BaseUnitAI : BaseUnitAIBase
         {
             if (type == 10 || (atkb.chanBrackType != "0" && atkb.chanBrackType.Contains(type.ToString())))
             {
-                flag0        = true;
+                isInterrupted        = true;
                 if (type != 2)
                 {
                     rt       = false;
@@ -3688,15 +3688,15 @@ public class BaseUnitAI : BaseUnitAIBase
                 rt           = false;
                 if (type == 2)
                 {
-                    flag1    = true;
+                    isResisted    = true;
                 }
             }
         }
-        if (flag0)
+        if (isInterrupted)
         {
             interuptSkill();
         }
-        else if (flag1)
+        else if (isResisted)
         {
             FightEffectText.TextStruct ts = new FightEffectText.TextStruct
             {
@@ -3709,9 +3709,9 @@ public class BaseUnitAI : BaseUnitAIBase
         return rt;
     }
 
-    public void setRunEffect(UnityEngine.GameObject obj)
+    public void setRunEffect(UnityEngine.GameObject effectPrefab)
     {
-        m_effRun = playSkillEffect(obj, base.gameObject, UnityEngine.Quaternion.Euler(new UnityEngine.Vector3(0f, RotTform.rotation.eulerAngles.y - 90f, 0f)), true);
+        m_effRun = playSkillEffect(effectPrefab, base.gameObject, UnityEngine.Quaternion.Euler(new UnityEngine.Vector3(0f, RotTform.rotation.eulerAngles.y - 90f, 0f)), true);
         if (m_effRun != null)
         {
             m_effRun.transform.parent = base.gameObject.transform;
@@ -3733,12 +3733,12 @@ public class BaseUnitAI : BaseUnitAIBase
         {
             return;
         }
-        GameObject obj = (Game.ResourceManager.Instance.TryGetResObj("common_hero_tianwang", null, null, true, true, ResMgr.Resource.UFResUseType.NPC) as GameObject);
-        if (null == obj)
+        GameObject tianWangPrefab = (Game.ResourceManager.Instance.TryGetResObj("common_hero_tianwang", null, null, true, true, ResMgr.Resource.UFResUseType.NPC) as GameObject);
+        if (null == tianWangPrefab)
         {
             return;
         }
-        m_objTianWangEffect = playSkillEffect(obj, gameObject, Quaternion.Euler(new Vector3(0f, RotTform.rotation.eulerAngles.y - 90f, 0f)), true);
+        m_objTianWangEffect = playSkillEffect(tianWangPrefab, gameObject, Quaternion.Euler(new Vector3(0f, RotTform.rotation.eulerAngles.y - 90f, 0f)), true);
         if (m_objTianWangEffect != null)
         {
             m_objTianWangEffect.transform.parent = gameObject.transform;
@@ -4321,9 +4321,9 @@ public class BaseUnitAI : BaseUnitAIBase
     /// </summary>
     public void Unlock()
     {
-        bool flag = eLockType == CharLockType.eLT_Locked;
+        bool wasLocked = eLockType == CharLockType.eLT_Locked;
         eLockType = CharLockType.eLT_UnLocked;
-        if (!flag)
+        if (!wasLocked)
         {
             return;
         }

@@ -269,10 +269,10 @@ internal class CUnionLevelup : UIBasePanel
                 float fNum = 1.0f;
                 // The progress is measured from the previous milestone, so every segment starts at
                 // zero. Negative results are clamped below, so later segments stay empty.
-                float temp = UnitySystemConf.SystemData.m_UnionInfo.m_usProgress;
+                float segmentProgress = UnitySystemConf.SystemData.m_UnionInfo.m_usProgress;
                 if (i > 0)
                 {
-                    temp -= AddExpProgress[i - 1];
+                    segmentProgress -= AddExpProgress[i - 1];
                     fNum = AddExpProgress[i] - AddExpProgress[i - 1];
                 }
                 else
@@ -280,20 +280,20 @@ internal class CUnionLevelup : UIBasePanel
                     fNum = AddExpProgress[0];
                 }
 
-                if (temp < 0)
-                    temp = 0;
+                if (segmentProgress < 0)
+                    segmentProgress = 0;
 
                 // Each slider shows the fill of its own segment between two milestones. With
                 // milestones [100,300,600,1000] and progress 400, the values are 400/100, 300/200,
                 // 100/300 and 0/400, so the first two segments read full, the third about a third,
                 // and the last empty.
-                m_SliderList[i][0].transform.GetComponent<UISlider>().value = temp / fNum;
+                m_SliderList[i][0].transform.GetComponent<UISlider>().value = segmentProgress / fNum;
 
 
                 // Only the segment that holds the current progress passes this test. A progress
                 // exactly on a milestone fills that segment and leaves the next one at zero, so at
                 // most one segment plays the effect.
-                if (isUpdate && temp > 0 && temp <= fNum)
+                if (isUpdate && segmentProgress > 0 && segmentProgress <= fNum)
                 {
                     // The effect loads asynchronously, so the segment is kept in a field for the
                     // load callback to read. A second update before the load finishes retargets
@@ -324,7 +324,7 @@ internal class CUnionLevelup : UIBasePanel
                         }
                         if (label)
                         {
-                            label.text = temp.ToString();
+                            label.text = segmentProgress.ToString();
                             TweenScale scale = go.GetComponent<TweenScale>();
                             TweenPosition pos = go.GetComponent<TweenPosition>();
                             TweenAlpha alpha = go.GetComponent<TweenAlpha>();
@@ -379,9 +379,9 @@ internal class CUnionLevelup : UIBasePanel
         }
     }
 
-    void GetProgressEffCallBack(UnityEngine.Object obj)
+    void GetProgressEffCallBack(UnityEngine.Object effectPrefab)
     {
-        if (obj == null)
+        if (effectPrefab == null)
             return;
 
         // The load can finish after the panel has closed. Without this check the effect would be
@@ -392,7 +392,7 @@ internal class CUnionLevelup : UIBasePanel
         GameObject NewGo = null;
         UISprite slider_box = null;
         GameObject slider = null;
-        NewGo = UnityEngine.Object.Instantiate(obj) as GameObject;
+        NewGo = UnityEngine.Object.Instantiate(effectPrefab) as GameObject;
 
 
         // sliderType is compared against Enum_UnionLvlUpSlider_Type. Any value other than the

@@ -148,13 +148,13 @@ public class CData_Luckdraw : CData_VirBase
                 {
                     continue;
                 }
-                string text = szFenGe[i][j];
+                string cell = szFenGe[i][j];
 // Only the first cell of a row has newlines stripped, since it may carry the line break from the
 // row split.
-text = text.Replace("\n", "");
+cell = cell.Replace("\n", "");
 // Convert.ToInt32 throws FormatException on non-numeric text. An empty cell also throws, whereas a
 // null string would give 0.
-element.m_LuckdrawType = System.Convert.ToInt32(text);
+element.m_LuckdrawType = System.Convert.ToInt32(cell);
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -166,8 +166,8 @@ element.m_LuckdrawType = System.Convert.ToInt32(text);
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
-element.m_TimeType = System.Convert.ToInt32(text);
+                cell = szFenGe[i][j];
+element.m_TimeType = System.Convert.ToInt32(cell);
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -179,8 +179,8 @@ element.m_TimeType = System.Convert.ToInt32(text);
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
-element.m_MoneyType = System.Convert.ToInt32(text);
+                cell = szFenGe[i][j];
+element.m_MoneyType = System.Convert.ToInt32(cell);
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -192,8 +192,8 @@ element.m_MoneyType = System.Convert.ToInt32(text);
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
-element.m_NeedMoney = System.Convert.ToInt32(text);
+                cell = szFenGe[i][j];
+element.m_NeedMoney = System.Convert.ToInt32(cell);
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -205,8 +205,8 @@ element.m_NeedMoney = System.Convert.ToInt32(text);
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
-element.m_Freetime = System.Convert.ToInt32(text);
+                cell = szFenGe[i][j];
+element.m_Freetime = System.Convert.ToInt32(cell);
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -218,8 +218,8 @@ element.m_Freetime = System.Convert.ToInt32(text);
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
-element.m_FreetimeInterval = System.Convert.ToInt32(text);
+                cell = szFenGe[i][j];
+element.m_FreetimeInterval = System.Convert.ToInt32(cell);
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -231,8 +231,8 @@ element.m_FreetimeInterval = System.Convert.ToInt32(text);
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
-element.m_ShowNeedVIP = System.Convert.ToInt32(text);
+                cell = szFenGe[i][j];
+element.m_ShowNeedVIP = System.Convert.ToInt32(cell);
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -244,8 +244,8 @@ element.m_ShowNeedVIP = System.Convert.ToInt32(text);
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
-element.m_UseNeedVIP = System.Convert.ToInt32(text);
+                cell = szFenGe[i][j];
+element.m_UseNeedVIP = System.Convert.ToInt32(cell);
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -257,8 +257,8 @@ element.m_UseNeedVIP = System.Convert.ToInt32(text);
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
-element.m_LuckdrawProfeb = text;
+                cell = szFenGe[i][j];
+element.m_LuckdrawProfeb = cell;
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -270,9 +270,9 @@ element.m_LuckdrawProfeb = text;
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
+                cell = szFenGe[i][j];
 // Array columns are ';'-separated lists, for example "1;2;3" becomes {1, 2, 3}.
-element.m_HeroheadBG = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text, ';'));
+element.m_HeroheadBG = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -284,8 +284,8 @@ element.m_HeroheadBG = SystemOperation.StringToIntArr(SystemTextManager.OnGetStr
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
-element.m_MatColor = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text, ';'));
+                cell = szFenGe[i][j];
+element.m_MatColor = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -297,8 +297,8 @@ element.m_MatColor = SystemOperation.StringToIntArr(SystemTextManager.OnGetStrin
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
-element.m_HeroID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text, ';'));
+                cell = szFenGe[i][j];
+element.m_HeroID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
     j++;
                 name = szFenGe[(int)emLine.emLine_PropertyName][j];
                 fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -310,8 +310,8 @@ element.m_HeroID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringA
                 {
                     continue;
                 }
-                text = szFenGe[i][j];
-element.m_HeroSoulID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text, ';'));
+                cell = szFenGe[i][j];
+element.m_HeroSoulID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
     j++;
             }
             catch (System.FormatException e)
@@ -536,10 +536,10 @@ element.m_HeroSoulID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStr
 				                {
 				                    continue;
 				                }
-				                string text = szFenGe[i][j];
+				                string cell = szFenGe[i][j];
 				// Newlines are stripped only from the first cell of each row.
-				text = text.Replace("\n", "");
-				element.m_HotID = System.Convert.ToInt32(text);
+				cell = cell.Replace("\n", "");
+				element.m_HotID = System.Convert.ToInt32(cell);
 				    j++;
 				                name = szFenGe[(int)emLine.emLine_PropertyName][j];
 				                fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -551,10 +551,10 @@ element.m_HeroSoulID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStr
 				                {
 				                    continue;
 				                }
-				                text = szFenGe[i][j];
+				                cell = szFenGe[i][j];
 				// A ';'-separated list in the cell becomes an int array, for example "5;7" becomes
 				// {5, 7}.
-				element.m_HotHero1 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text, ';'));
+				element.m_HotHero1 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
 				    j++;
 				                name = szFenGe[(int)emLine.emLine_PropertyName][j];
 				                fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -566,8 +566,8 @@ element.m_HeroSoulID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStr
 				                {
 				                    continue;
 				                }
-				                text = szFenGe[i][j];
-				element.m_HotSp1 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text, ';'));
+				                cell = szFenGe[i][j];
+				element.m_HotSp1 = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
 				    j++;
 				                name = szFenGe[(int)emLine.emLine_PropertyName][j];
 				                fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -579,8 +579,8 @@ element.m_HeroSoulID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStr
 				                {
 				                    continue;
 				                }
-				                text = szFenGe[i][j];
-				element.m_SoulNum = System.Convert.ToInt32(text);
+				                cell = szFenGe[i][j];
+				element.m_SoulNum = System.Convert.ToInt32(cell);
 				    j++;
 				                name = szFenGe[(int)emLine.emLine_PropertyName][j];
 				                fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -592,8 +592,8 @@ element.m_HeroSoulID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStr
 				                {
 				                    continue;
 				                }
-				                text = szFenGe[i][j];
-				element.m_HotPer = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text, ';'));
+				                cell = szFenGe[i][j];
+				element.m_HotPer = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
 				    j++;
 				                name = szFenGe[(int)emLine.emLine_PropertyName][j];
 				                fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -605,8 +605,8 @@ element.m_HeroSoulID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStr
 				                {
 				                    continue;
 				                }
-				                text = szFenGe[i][j];
-				element.m_HotHeroPer = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text, ';'));
+				                cell = szFenGe[i][j];
+				element.m_HotHeroPer = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
 				    j++;
 				                name = szFenGe[(int)emLine.emLine_PropertyName][j];
 				                fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -618,8 +618,8 @@ element.m_HeroSoulID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStr
 				                {
 				                    continue;
 				                }
-				                text = szFenGe[i][j];
-				element.m_HotSoulPer = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text, ';'));
+				                cell = szFenGe[i][j];
+				element.m_HotSoulPer = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(cell, ';'));
 				    j++;
 				                name = szFenGe[(int)emLine.emLine_PropertyName][j];
 				                fromname = szFenGe[(int)emLine.emLine_PropertyDesc][j];
@@ -631,8 +631,8 @@ element.m_HeroSoulID = SystemOperation.StringToIntArr(SystemTextManager.OnGetStr
 				                {
 				                    continue;
 				                }
-				                text = szFenGe[i][j];
-				element.m_ProtectNum = System.Convert.ToInt32(text);
+				                cell = szFenGe[i][j];
+				element.m_ProtectNum = System.Convert.ToInt32(cell);
 				    j++;
 				            }
 				            catch (System.FormatException e)

@@ -347,11 +347,11 @@ public class StateLogic
         //文本
         if (curStateAcc.m_effectInfo.m_EffectText != "0")
         {
-            FightEffectText.TextStruct text = new FightEffectText.TextStruct();
-            text.showText = curStateAcc.m_effectInfo.m_EffectText;
-            text.bPlayer = statesPlayer.isplayer;
-            text.orgPos = aiEnemy.PosDef2Transform((UnitySystemConf.PosEff)PARTPOS.Chest).position;
-            Mgr.UI.Active(FrameID.FRAME_FIGHTEFFECTTEXT, text, true, eUIPrioType.Prio_Default);
+            FightEffectText.TextStruct effectText = new FightEffectText.TextStruct();
+            effectText.showText = curStateAcc.m_effectInfo.m_EffectText;
+            effectText.bPlayer = statesPlayer.isplayer;
+            effectText.orgPos = aiEnemy.PosDef2Transform((UnitySystemConf.PosEff)PARTPOS.Chest).position;
+            Mgr.UI.Active(FrameID.FRAME_FIGHTEFFECTTEXT, effectText, true, eUIPrioType.Prio_Default);
         }
 
         // Records the operation type for the trigger-skill logic of player-side targets only.
@@ -766,7 +766,7 @@ public class StateLogic
     {
         string[] strValue = new string[3];
         float[] oriValue = new float[3];
-        float[] temp = new float[3];
+        float[] changeValues = new float[3];
         float[] typeValue = new float[3];
         float[] tempValue = new float[3];
         int layerType = curStateAcc.curEffLayer;
@@ -808,7 +808,7 @@ public class StateLogic
                 m_saveHurt = curStateAcc.player.GetComponent<RoleStates>().saveHurt,
                 m_beCrit = curStateAcc.beCrit,
             };
-            temp[i] = acc.GetAccountFun(arg);
+            changeValues[i] = acc.GetAccountFun(arg);
         }
 
         for (int i = 0; i < 3; i++)
@@ -822,12 +822,12 @@ public class StateLogic
                 // 500 and a rolled 60, mode 1 gives 440 and RebackPro later adds the 60 back.
                 if (curStateAcc.m_effectInfo.m_Value0 == 1)
                 {
-                    curStateAcc.changeRecord[i] = temp[i];
+                    curStateAcc.changeRecord[i] = changeValues[i];
                     curStateAcc.enemy.m_originalPro[index] = oriValue[i] - curStateAcc.changeRecord[i];
                 }
                 else
                 {
-                    curStateAcc.changeRecord[i] = temp[i];
+                    curStateAcc.changeRecord[i] = changeValues[i];
                     curStateAcc.enemy.m_originalPro[index] = oriValue[i] + curStateAcc.changeRecord[i];
                 }
             }
@@ -874,14 +874,14 @@ public class StateLogic
                         float fTm = 1f;
                         if (strList[i].Length >= 2)
                             fTm = float.Parse(strList[i][1], System.Globalization.CultureInfo.InvariantCulture);
-                        GameObject obj = StaticMethod.playEffectAtGobj(effPrefab, curStateAcc.enemy.gameObject, Quaternion.identity, fTm);
-                        if (obj != null)
+                        GameObject hitEffObj = StaticMethod.playEffectAtGobj(effPrefab, curStateAcc.enemy.gameObject, Quaternion.identity, fTm);
+                        if (hitEffObj != null)
                         {
-                            StaticMethod.AddGOjb2List(obj, curStateAcc.hitEffobj);
+                            StaticMethod.AddGOjb2List(hitEffObj, curStateAcc.hitEffobj);
                             Vector3 rota = curStateAcc.player.transform.rotation.eulerAngles;
                             // Hit effects are turned to the caster's heading, with a 90-degree yaw
                             // offset.
-                            obj.transform.rotation = Quaternion.Euler(new Vector3(0, rota.y - 90, 0));
+                            hitEffObj.transform.rotation = Quaternion.Euler(new Vector3(0, rota.y - 90, 0));
                         }
                     }
                 }
@@ -908,18 +908,18 @@ public class StateLogic
                         time = 1f;
                         if (curStateAcc.m_effectInfo.m_KeepEff[i].Length >= 2)
                             time = float.Parse(curStateAcc.m_effectInfo.m_KeepEff[i][1], System.Globalization.CultureInfo.InvariantCulture);
-                        GameObject obj = StaticMethod.playEffectAtGobj(effPrefab, curStateAcc.enemy.gameObject, Quaternion.identity, time);
+                        GameObject keepEffObj = StaticMethod.playEffectAtGobj(effPrefab, curStateAcc.enemy.gameObject, Quaternion.identity, time);
                         if (curStateAcc.enemy.curHP <= 0.0)
                         {
-                            if (obj != null)
+                            if (keepEffObj != null)
                             {
-                                obj.SetActive(false);
+                                keepEffObj.SetActive(false);
                             }
                         }
                         else
                         {
-                            if (obj != null)
-                                StaticMethod.AddGOjb2List(obj, curStateAcc.keepEffobj);
+                            if (keepEffObj != null)
+                                StaticMethod.AddGOjb2List(keepEffObj, curStateAcc.keepEffobj);
                         }
                     }
                 }
@@ -933,11 +933,11 @@ public class StateLogic
     /// The anchor is read from the prefab's PartoceSystemManager, so a prefab without that
     /// component throws here.
     /// </summary>
-    private Vector3 GetPos(StateBase curStateAcc, GameObject obj, out Transform bindTo)
+    private Vector3 GetPos(StateBase curStateAcc, GameObject effObj, out Transform bindTo)
     {
         BaseUnitAI aiEnemy = curStateAcc.enemy.GetComponent<BaseUnitAI>();
         Vector3 pos = Vector3.zero;
-        PosEff eff = obj.GetComponent<PartoceSystemManager>().EffPosSet;
+        PosEff eff = effObj.GetComponent<PartoceSystemManager>().EffPosSet;
         Transform trs = aiEnemy.PosDef2Transform(eff);
         pos = trs.position;
         bindTo = trs;
@@ -1217,11 +1217,11 @@ public class StateLogic
                 if (BeResist(curStateAcc))//反抗判断
                 {
                     //反抗提示
-                    FightEffectText.TextStruct text = new FightEffectText.TextStruct();
-                    text.showText = StateController.s_strDiKang;
-                    text.bPlayer = statesEnemy.isplayer;
-                    text.orgPos = aiEnemy.PosDef2Transform((UnitySystemConf.PosEff)UnitySystemConf.PARTPOS.Chest).position;
-                    Mgr.UI.Active(FrameID.FRAME_FIGHTEFFECTTEXT, text, true, eUIPrioType.Prio_Default);
+                    FightEffectText.TextStruct effectText = new FightEffectText.TextStruct();
+                    effectText.showText = StateController.s_strDiKang;
+                    effectText.bPlayer = statesEnemy.isplayer;
+                    effectText.orgPos = aiEnemy.PosDef2Transform((UnitySystemConf.PosEff)UnitySystemConf.PARTPOS.Chest).position;
+                    Mgr.UI.Active(FrameID.FRAME_FIGHTEFFECTTEXT, effectText, true, eUIPrioType.Prio_Default);
                     hit = false;
                     if (curStateAcc.m_effectInfo.m_OperEnum == 9 && SystemGlobal.isPVE())//如果为特殊状态且处于PVE
                     {
@@ -1254,11 +1254,11 @@ public class StateLogic
         else//闪避
         {
             hit = false;
-            FightEffectText.TextStruct text = new FightEffectText.TextStruct();
-            text.showText = StateController.s_strShanBi;
-            text.bPlayer = statesPlayer.isplayer;
-            text.orgPos = aiEnemy.PosDef2Transform((UnitySystemConf.PosEff)UnitySystemConf.PARTPOS.Chest).position;
-            Mgr.UI.Active(FrameID.FRAME_FIGHTEFFECTTEXT, text, true, eUIPrioType.Prio_Default);
+            FightEffectText.TextStruct effectText = new FightEffectText.TextStruct();
+            effectText.showText = StateController.s_strShanBi;
+            effectText.bPlayer = statesPlayer.isplayer;
+            effectText.orgPos = aiEnemy.PosDef2Transform((UnitySystemConf.PosEff)UnitySystemConf.PARTPOS.Chest).position;
+            Mgr.UI.Active(FrameID.FRAME_FIGHTEFFECTTEXT, effectText, true, eUIPrioType.Prio_Default);
             BaseUnitAI ai = curStateAcc.enemy.GetComponent<BaseUnitAI>();
             // Dodges are only counted for player-side attacks on enemy-team units.
             if (statesPlayer.isplayer && ai != null && ai.myTeam == eTEAM.eEnemy)
@@ -2367,9 +2367,9 @@ public class StateLogic
                 BaseUnitAI ai = curStateAcc.movetarget.GetComponent<BaseUnitAI>();
                 if (ai != null)
                 {
-                    Vector3 tmp = curStateAcc.origPos - curStateAcc.targetPos;
-                    tmp = Vector3.Normalize(tmp);
-                    ai.faceTarget(curStateAcc.origPos + tmp * 2);
+                    Vector3 awayDir = curStateAcc.origPos - curStateAcc.targetPos;
+                    awayDir = Vector3.Normalize(awayDir);
+                    ai.faceTarget(curStateAcc.origPos + awayDir * 2);
                 }
 
                 break;
@@ -2399,7 +2399,7 @@ public class StateLogic
                                             curStateAcc.m_effectInfo.m_AfterimageColor[3],
                                             curStateAcc.m_effectInfo.m_AfterimageColor[0]);
 
-            int num = (int)(tempLocate / curStateAcc.m_effectInfo.m_AfterimageInfo);
+            int snapshotCount = (int)(tempLocate / curStateAcc.m_effectInfo.m_AfterimageInfo);
 
             tempAi.SnapAddtive = false;
             if (curStateAcc.m_effectInfo.m_AfterimageColor.Length >= 5)
@@ -2408,7 +2408,7 @@ public class StateLogic
             }
 
 
-            tempAi.snapshoots(num, tempLocate);
+            tempAi.snapshoots(snapshotCount, tempLocate);
         }
     }
     /// <summary>
@@ -3005,11 +3005,11 @@ public class StateLogic
             }
             ShowhurtNumLogic(curStateAcc, curStateAcc.player, hurt, 0, curStateAcc.m_effectInfo.m_Element);
             //反弹提示
-            FightEffectText.TextStruct text = new FightEffectText.TextStruct();
-            text.showText = StateController.s_strFanTan;
-            text.bPlayer = curStateAcc.enemy.GetComponent<RoleStates>().isplayer;
-            text.orgPos = curStateAcc.enemy.GetComponent<BaseUnitAI>().PosDef2Transform((UnitySystemConf.PosEff)UnitySystemConf.PARTPOS.Chest).position;
-            Mgr.UI.Active(FrameID.FRAME_FIGHTEFFECTTEXT, text, true, eUIPrioType.Prio_Default);
+            FightEffectText.TextStruct effectText = new FightEffectText.TextStruct();
+            effectText.showText = StateController.s_strFanTan;
+            effectText.bPlayer = curStateAcc.enemy.GetComponent<RoleStates>().isplayer;
+            effectText.orgPos = curStateAcc.enemy.GetComponent<BaseUnitAI>().PosDef2Transform((UnitySystemConf.PosEff)UnitySystemConf.PARTPOS.Chest).position;
+            Mgr.UI.Active(FrameID.FRAME_FIGHTEFFECTTEXT, effectText, true, eUIPrioType.Prio_Default);
             curStateAcc.enemy.GetComponent<BaseUnitAI>().circleOutSnap(0.4f, 1.1f);
             if (curStateAcc.player.curHP <= 0.0f)
             {

@@ -180,7 +180,7 @@ class UIHardChallengeMain : UIBasePanel
     {
         m_ButtonDic.Clear();
 
-        int num = 0;
+        int flagNo = 0;
         // Default spacing between flags, overridden by the ChallengeFlagGap parameter when
         // present.
         int gap = 186;
@@ -194,10 +194,10 @@ class UIHardChallengeMain : UIBasePanel
 
         foreach(KeyValuePair<int, List<CData_EctypeCfg_Element>> pair in m_HardChallengeData)
         {
-            ++num;
+            ++flagNo;
 
             GameObject tClone = null;
-            if (num == 1)
+            if (flagNo == 1)
             {
                 // The first chapter reuses the template button; later ones are clones offset by
                 // gap, so flag 3 sits 2 * 186 to the right.
@@ -209,19 +209,19 @@ class UIHardChallengeMain : UIBasePanel
             tClone.transform.parent = m_Button_Flag.transform.parent;
             tClone.transform.localScale = m_Button_Flag.transform.localScale;
             }
-            Vector3 v = new Vector3(gap * (num-1), 0f, 0f) + m_Button_Flag.transform.localPosition;
+            Vector3 v = new Vector3(gap * (flagNo-1), 0f, 0f) + m_Button_Flag.transform.localPosition;
             tClone.transform.localPosition = v;
     
             //name
             UILabel tLabel = tClone.GetComponentInChildren<UILabel>();
             // Flag numbers are 1-based in dictionary enumeration order, and the saved selection
             // relies on that same numbering.
-            tLabel.text = lableText.Replace("%d", num.ToString());
+            tLabel.text = lableText.Replace("%d", flagNo.ToString());
             UIEventListener.Get(tClone).onClick = ClickButton;
 
             Mapping tMap = new Mapping();
             tMap.m_EctypeGID = pair.Key;
-            tMap.m_Num = num;
+            tMap.m_Num = flagNo;
             m_ButtonDic.Add(tClone, tMap);
         }
     }
@@ -425,17 +425,17 @@ class UIHardChallengeMain : UIBasePanel
         }
     }
 
-    public void ClickButton(GameObject obj)
+    public void ClickButton(GameObject flagButton)
     {
         // Re-clicking the selected flag does nothing, avoiding a second curtain fade and model
         // reload.
-        if (m_curBtn == obj)
+        if (m_curBtn == flagButton)
             return;
 
-        if (!m_ButtonDic.ContainsKey(obj))
+        if (!m_ButtonDic.ContainsKey(flagButton))
             return;
 
-        if (!m_HardChallengeData.ContainsKey(m_ButtonDic[obj].m_EctypeGID))
+        if (!m_HardChallengeData.ContainsKey(m_ButtonDic[flagButton].m_EctypeGID))
             return;
 
         int NowE = -1;
@@ -451,7 +451,7 @@ class UIHardChallengeMain : UIBasePanel
             }
         }
 
-        List<CData_EctypeCfg_Element> data = m_HardChallengeData[m_ButtonDic[obj].m_EctypeGID];
+        List<CData_EctypeCfg_Element> data = m_HardChallengeData[m_ButtonDic[flagButton].m_EctypeGID];
         foreach (CData_EctypeCfg_Element tItem in data)
         {
             CData_EctypeStoryCfg_Element tEleCfg = CData_EctypeStoryCfg.GetInstance().GetValue_ByEctypeID(tItem.m_EctypeID);
@@ -478,12 +478,12 @@ class UIHardChallengeMain : UIBasePanel
             }
         }
         //保存新按钮
-        GameObject tSaveButton = obj.transform.FindChild("Sprite_FlagOn").gameObject;
+        GameObject tSaveButton = flagButton.transform.FindChild("Sprite_FlagOn").gameObject;
         if (tSaveButton != null)
         {
             tSaveButton.SetActive(true);
         }
-        m_curBtn = obj;
+        m_curBtn = flagButton;
 
         m_Sprite_MapChangeCurtain.SetActive(true);
         TweenAlpha[] tAlpha = m_Sprite_MapChangeCurtain.GetComponents<TweenAlpha>();
@@ -506,7 +506,7 @@ class UIHardChallengeMain : UIBasePanel
         //记录上次的位置
         {
             string tKey = "HardChallengeButton-" + UnitySystemConf.SystemData.m_strName;
-            PlayerPrefs.SetInt(tKey, m_ButtonDic[obj].m_Num);
+            PlayerPrefs.SetInt(tKey, m_ButtonDic[flagButton].m_Num);
         }
     }
 
@@ -559,7 +559,7 @@ class UIHardChallengeMain : UIBasePanel
         }
     }
 
-    public void ClickModel(GameObject obj)
+    public void ClickModel(GameObject modelObj)
     {
         // Checked before the slot lookup, so a full day blocks every model tap with a tip.
         if (SystemGlobal.m_activity.m_ucBuyResEctypeCount >= m_AllChallengeNum)
@@ -568,9 +568,9 @@ class UIHardChallengeMain : UIBasePanel
             return;
         }
         
-        if (m_PosToID.ContainsKey(obj))
+        if (m_PosToID.ContainsKey(modelObj))
         {
-            int ctypeID = m_PosToID[obj];
+            int ctypeID = m_PosToID[modelObj];
             Mgr.UI.Active(FrameID.FRAME_ECTYPEELITEACHIEVE, ctypeID);
         }
     }
@@ -585,15 +585,15 @@ class UIHardChallengeMain : UIBasePanel
     public void ClickRight(GameObject obj)
     {
         bool bfind = false;
-        GameObject tmp = null;
+        GameObject nextButton = null;
         // Selects the flag after the current one in dictionary order; nothing changes when the
         // current is last or none is selected.
         foreach (GameObject TButton in m_ButtonDic.Keys)
         {
             if (bfind)
             {
-                tmp = TButton;
-                ClickButton(tmp);
+                nextButton = TButton;
+                ClickButton(nextButton);
                 break;
             }
 
@@ -605,19 +605,19 @@ class UIHardChallengeMain : UIBasePanel
     }
     public void ClickLeft(GameObject obj)
     {
-        GameObject tmp = null;
-        // Selects the flag before the current one; on the first flag tmp stays null and nothing is
+        GameObject prevButton = null;
+        // Selects the flag before the current one; on the first flag prevButton stays null and nothing is
         // clicked.
         foreach (GameObject TButton in m_ButtonDic.Keys)
         {
             if (TButton == m_curBtn)
                 break;
 
-            tmp = TButton;
+            prevButton = TButton;
         }
 
-        if (tmp != null)
-            ClickButton(tmp);
+        if (prevButton != null)
+            ClickButton(prevButton);
         SetButtonMiddle();
     }
 
@@ -637,12 +637,12 @@ class UIHardChallengeMain : UIBasePanel
         UIPanel tPanel = m_HardChallengeScript.m_SelAreaPanel.GetComponent<UIPanel>();
         if (tPanel != null && null != m_curBtn)
         {
-            int num = m_ButtonDic[m_curBtn].m_Num;
+            int flagNo = m_ButtonDic[m_curBtn].m_Num;
             float width = tPanel.finalClipRegion.z;
             // Scroll distance puts the selected flag about radio units from the left, clamped
             // between 0 and the strip width minus the visible width. With gap 186, radio 580 and
             // flag 5: 186 * 5 - 580 = 350.
-            float dis = gap * num - radio;
+            float dis = gap * flagNo - radio;
             if (dis < 0)
                 dis = 0;
             else if (dis > m_ButtonDic.Count * gap - width)

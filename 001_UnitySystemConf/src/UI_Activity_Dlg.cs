@@ -57,9 +57,9 @@ public class UI_Activity_Dlg : UIBasePanel
 		int nDay = CTools.Instance().GetOpenServerDayNums();
         UnitySystemConf.SystemData.m_iOpenServerDayNum = nDay;
 		// Reward slots from the last showing are hidden until a new rank reply fills them again.
-		foreach (GameObject obj in m_dicRankRewardItemInfos.Values)
+		foreach (GameObject rewardItem in m_dicRankRewardItemInfos.Values)
         {
-			obj.SetActive(false);
+			rewardItem.SetActive(false);
         }
     }
 
@@ -609,29 +609,29 @@ public class UI_Activity_Dlg : UIBasePanel
         for (int i = 0; i < 4; ++i)
         {
             Vector3 vec = posMove * i;
-			GameObject obj = UnityEngine.Object.Instantiate(itemObj) as GameObject;
-			obj.transform.parent = pos1.transform;
-			obj.transform.localPosition = vec;
-			obj.transform.localScale = Vector3.one;
+			GameObject rewardItem = UnityEngine.Object.Instantiate(itemObj) as GameObject;
+			rewardItem.transform.parent = pos1.transform;
+			rewardItem.transform.localPosition = vec;
+			rewardItem.transform.localScale = Vector3.one;
             // Slot key packs rank, row and column: rank 7, second row (20), third icon (2) gives
             // 7*100+20+2 = 722. Ranks up to 50 and at most four icons per row keep keys from
             // colliding; ShowItemEx must build keys the same way.
             int nKey = nRankIndex * 100 + 10 + i;
             if (!m_dicRankRewardItemInfos.ContainsKey(nKey))
-                m_dicRankRewardItemInfos.Add(nKey, obj);
+                m_dicRankRewardItemInfos.Add(nKey, rewardItem);
         }
 
         for (int i = 0; i < 4; ++i)
         {
             Vector3 vec = posMove * i;
-			GameObject obj = UnityEngine.Object.Instantiate(itemObj) as GameObject;
-			obj.transform.parent = pos2.transform;
-			obj.transform.localPosition = vec;
-			obj.transform.localScale = Vector3.one;
+			GameObject rewardItem = UnityEngine.Object.Instantiate(itemObj) as GameObject;
+			rewardItem.transform.parent = pos2.transform;
+			rewardItem.transform.localPosition = vec;
+			rewardItem.transform.localScale = Vector3.one;
 
             int nKey = nRankIndex * 100 + 20 + i;
             if (!m_dicRankRewardItemInfos.ContainsKey(nKey))
-                m_dicRankRewardItemInfos.Add(nKey, obj);
+                m_dicRankRewardItemInfos.Add(nKey, rewardItem);
         }
     }
 

@@ -359,17 +359,17 @@ public class UI_MonthCard_Dlg : UIBasePanel
     /// <summary>
     /// 购买特效
     /// </summary>
-    private void PlayEff(UnityEngine.Object obj)
+    private void PlayEff(UnityEngine.Object effectPrefab)
     {
 
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
         foreach (GameObject tempGo in m_GetRechargeInfos)
         {
             UI_MonthCardUI.UI_MonthCardGameObject_CardInfo childs = tempGo.GetComponent<UI_MonthCardUI.UI_MonthCardGameObject_CardInfo>();
-            GameObject go = UnityEngine.Object.Instantiate((UnityEngine.Object)obj, childs.m_Label_BuyEffPos.transform.position, Quaternion.identity) as GameObject;
+            GameObject go = UnityEngine.Object.Instantiate(effectPrefab, childs.m_Label_BuyEffPos.transform.position, Quaternion.identity) as GameObject;
             //设置这个widget之后显示
             ChangeRenderQueue.SetGoBeforeTarget(go, childs.m_Label_BuyEffPos);
             go.transform.parent = childs.m_Label_BuyEffPos.transform;
@@ -379,7 +379,7 @@ public class UI_MonthCard_Dlg : UIBasePanel
     /// <summary>
     /// 呼吸特效
     /// </summary>
-    private void playBaoshi_xing(UnityEngine.Object obj)
+    private void playBaoshi_xing(UnityEngine.Object effectPrefab)
     {
         if (m_aryEffBaoshi_xing == null)
         {
@@ -391,7 +391,7 @@ public class UI_MonthCard_Dlg : UIBasePanel
         {
             if (null == m_aryEffBaoshi_xing[i])
             {
-                m_aryEffBaoshi_xing[i] = UnityEngine.Object.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject;
+                m_aryEffBaoshi_xing[i] = UnityEngine.Object.Instantiate(effectPrefab, Vector3.zero, Quaternion.identity) as GameObject;
             }
             if (null == m_aryEffBaoshi_xing[i])
             {
@@ -499,11 +499,11 @@ public class UI_MonthCard_Dlg : UIBasePanel
         GameObject bgObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
         bgObj.AddComponent<UIEquipPro>();
 
-        foreach (KeyValuePair<int, int> temp in item)
+        foreach (KeyValuePair<int, int> reward in item)
         {
            
-            int itemId = temp.Key;
-            int num = temp.Value;
+            int itemId = reward.Key;
+            int itemCount = reward.Value;
 
             GameObject tempObj = GameObject.Instantiate(bgObj) as GameObject;
             tempObj.SetActive(true);
@@ -515,7 +515,7 @@ public class UI_MonthCard_Dlg : UIBasePanel
             UIEquipPro itc = tempObj.GetComponent<UIEquipPro>();
 
             itc.SetItemPro(itemId);
-            itc.ShowNum(num);
+            itc.ShowNum(itemCount);
 
             // The lambda captures its own itemId and tempObj for each iteration, so each icon
             // shows its own tip.

@@ -36,11 +36,11 @@ public class UIherohead : UnityEngine.MonoBehaviour
 			return 0f;
 		}
 		m_heroId = id;
-		// flag marks the main hero, whose icon can be replaced by the player's chosen head
+		// isMainHero marks the main hero, whose icon can be replaced by the player's chosen head
 		// picture.
-		bool flag = id == Data_HeroProperty.MainHeroID;
+		bool isMainHero = id == Data_HeroProperty.MainHeroID;
 		CData_Hero_Element value_ByID = CData_Hero.GetInstance().GetValue_ByID(id);
-		if (flag && showPlayerIcon)
+		if (isMainHero && showPlayerIcon)
 		{
 			StaticMethod.SetPlayHeadPic(component.m_Hero_HeadIcon, UnitySystemConf.SystemData.m_ucHeadID);
 		}
@@ -62,20 +62,20 @@ public class UIherohead : UnityEngine.MonoBehaviour
 				GetComponent<BoxCollider>().size = new Vector3((float)atlasSprite.width, (float)atlasSprite.height, 0f);
 			}
 		}
-		int num = 0;
+		int heroStage = 0;
 		int heroQuality = 0;
 		int heroLevel = 0;
 		Color color = Color.black;
 		if (UnitySystemConf.SystemData.m_heroInfos.ContainsKey(id))
 		{
-			num = UnitySystemConf.SystemData.m_heroInfos[id].m_heroStage;
+			heroStage = UnitySystemConf.SystemData.m_heroInfos[id].m_heroStage;
 			heroQuality = UnitySystemConf.SystemData.m_heroInfos[id].m_heroQuality;
 			heroLevel = UnitySystemConf.SystemData.m_heroInfos[id].m_heroLevel;
 			color = Color.white;
 		}
 		component.m_Hero_HeadIcon.color = color;
-		// With no hero info num is 0, which gives "battleUI_star_-1".
-		component.m_Sprite_StarLv.spriteName = "battleUI_star_" + (num - 1);
+		// With no hero info heroStage is 0, which gives "battleUI_star_-1".
+		component.m_Sprite_StarLv.spriteName = "battleUI_star_" + (heroStage - 1);
 		component.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(heroQuality);
 		component.m_Label_lv.text = heroLevel.ToString();
 		component.m_heroskilltype.spriteName = value_ByID.m_PowerSkillTypePic;
@@ -99,8 +99,8 @@ public class UIherohead : UnityEngine.MonoBehaviour
 		string spriteName = ((1 == value_ByID.m_CampType) ? ("herologodark_" + value_ByID.m_HeroSing) : ("herologolight_" + value_ByID.m_HeroSing));
 		component.m_Sprite_HeroOc.spriteName = spriteName;
 		component.m_Sprite_LvS.spriteName = "HeroLogoStar" + value_ByID.m_StarHeroLogo;
-		component.m_Sprite_LvMain.gameObject.SetActive(flag);
-		component.m_Sprite_LvS.gameObject.SetActive(!flag);
+		component.m_Sprite_LvMain.gameObject.SetActive(isMainHero);
+		component.m_Sprite_LvS.gameObject.SetActive(!isMainHero);
 		if (component.m_heroskilltype.gameObject.activeSelf != skillType)
 		{
 			component.m_heroskilltype.gameObject.SetActive(skillType);
@@ -109,10 +109,10 @@ public class UIherohead : UnityEngine.MonoBehaviour
 		// long-press hook is not registered on this path.
 		if (consumeHP > 0)
 		{
-			float num2 = Class_HeroProperty.MaxHP(id);
-			float num3 = (num2 - (float)consumeHP) / num2;
-			component.m_HP.value = num3;
-			return num3;
+			float maxHP = Class_HeroProperty.MaxHP(id);
+			float hpRate = (maxHP - (float)consumeHP) / maxHP;
+			component.m_HP.value = hpRate;
+			return hpRate;
 		}
 		NGUITools.SetActive(component.m_HP.gameObject, false);
 		StaticMethod.PressHeroIcon(base.gameObject, id);
@@ -145,16 +145,16 @@ public class UIherohead : UnityEngine.MonoBehaviour
 				GetComponent<BoxCollider>().size = new Vector3((float)atlasSprite.width, (float)atlasSprite.height, 0f);
 			}
 		}
-		int num = 0;
+		int heroStage = 0;
 		int heroQuality = 0;
 		int heroLevel = 0;
 		Color color = Color.black;
-		num = HeroInfo.m_heroStage;
+		heroStage = HeroInfo.m_heroStage;
 		heroQuality = HeroInfo.m_heroQuality;
 		heroLevel = HeroInfo.m_heroLevel;
 		color = Color.white;
 		component.m_Hero_HeadIcon.color = color;
-		component.m_Sprite_StarLv.spriteName = "battleUI_star_" + (num - 1);
+		component.m_Sprite_StarLv.spriteName = "battleUI_star_" + (heroStage - 1);
 		component.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(heroQuality);
 		component.m_Label_lv.text = heroLevel.ToString();
 		component.m_heroskilltype.spriteName = value_ByID.m_PowerSkillTypePic;
@@ -177,9 +177,9 @@ public class UIherohead : UnityEngine.MonoBehaviour
 		component.m_Sprite_HeroOc.gameObject.SetActive(value: false);
 		component.m_Sprite_LvS.spriteName = "HeroLogoStar" + value_ByID.m_StarHeroLogo;
 		// Here ids 1 and 2 count as main heroes rather than comparing with MainHeroID.
-		bool flag = 1 == heroID || 2 == heroID;
-		component.m_Sprite_LvMain.gameObject.SetActive(flag);
-		component.m_Sprite_LvS.gameObject.SetActive(!flag);
+		bool isMainHero = 1 == heroID || 2 == heroID;
+		component.m_Sprite_LvMain.gameObject.SetActive(isMainHero);
+		component.m_Sprite_LvS.gameObject.SetActive(!isMainHero);
 		component.m_heroskilltype.gameObject.SetActive(value: false);
 		component.m_HP.gameObject.SetActive(value: false);
 		return 0f;

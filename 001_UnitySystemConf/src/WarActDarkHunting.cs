@@ -79,7 +79,7 @@ class WarActDarkHunting : UIBasePanel
     /// </summary>
     public int GetCommonEctype()
     {
-        int num = 0;
+        int unfinishedCount = 0;
         for (int i = 0; i < UnitySystemConf.SystemData.m_vecDarkHunt.Count; i++)
         {
             CData_EctypeCfg_Element element = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID((int) UnitySystemConf.SystemData.m_vecDarkHunt[i].uiEctypeID);
@@ -89,14 +89,14 @@ class WarActDarkHunting : UIBasePanel
             }
             if (element.m_EctypeDifficulty == 14 && UnitySystemConf.SystemData.m_vecDarkHunt[i].ucFlag == 0)
             {
-                num++;
+                unfinishedCount++;
             }
             if (element.m_EctypeDifficulty == 15 && UnitySystemConf.SystemData.m_vecDarkHunt[i].ucFlag == 0)
             {
-                num++;
+                unfinishedCount++;
             }
         }
-        return num;
+        return unfinishedCount;
     }
 
     public static WarActDarkHunting GetInstance()
@@ -257,19 +257,19 @@ class WarActDarkHunting : UIBasePanel
         {
             return;
         }
-        bool flag = false;
+        bool isAvailable = false;
         // Battle only starts if the selected stage is still in today's list and not yet finished
         // (ucFlag == 0).
-        for (int num = 0; num < UnitySystemConf.SystemData.m_vecDarkHunt.Count; num++)
+        for (int huntIndex = 0; huntIndex < UnitySystemConf.SystemData.m_vecDarkHunt.Count; huntIndex++)
         {
-            if (this.m_iCurSelEctypeId == (long) UnitySystemConf.SystemData.m_vecDarkHunt[num].uiEctypeID
-                && UnitySystemConf.SystemData.m_vecDarkHunt[num].ucFlag == 0)
+            if (this.m_iCurSelEctypeId == (long) UnitySystemConf.SystemData.m_vecDarkHunt[huntIndex].uiEctypeID
+                && UnitySystemConf.SystemData.m_vecDarkHunt[huntIndex].ucFlag == 0)
             {
-                flag = true;
+                isAvailable = true;
                 break;
             }
         }
-        if (!flag)
+        if (!isAvailable)
         {
             return;
         }
@@ -300,14 +300,14 @@ class WarActDarkHunting : UIBasePanel
 
     public void OnEctypeButtonClicked(GameObject go)
     {
-        for (int num = 0; num < this.m_vecEctype.Count; num++)
+        for (int slot = 0; slot < this.m_vecEctype.Count; slot++)
         {
-            if (go != this.m_vecEctype[num])
+            if (go != this.m_vecEctype[slot])
             {
                 continue;
             }
             CData_EctypeCfg_Element element = new CData_EctypeCfg_Element();
-            switch (num)
+            switch (slot)
             {
                 case 0:
                     this.m_uiWarActDarkHunting.m_Sprite_GoldDailyIcon.transform.localScale = new Vector3(1.5f, 1.5f, 0f);
@@ -330,15 +330,15 @@ class WarActDarkHunting : UIBasePanel
             }
             // The slot index doubles as the index into m_vecDarkHunt, so the server list must keep
             // the same six-position layout as m_vecEctype.
-            this.m_iCurSelEctypeId = (int) UnitySystemConf.SystemData.m_vecDarkHunt[num].uiEctypeID;
+            this.m_iCurSelEctypeId = (int) UnitySystemConf.SystemData.m_vecDarkHunt[slot].uiEctypeID;
             element = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(this.m_iCurSelEctypeId);
-            bool flag = UnitySystemConf.SystemData.m_vecDarkHunt[num].ucFlag == 0;
+            bool canBattle = UnitySystemConf.SystemData.m_vecDarkHunt[slot].ucFlag == 0;
             if (element.GetError())
             {
                 return;
             }
-            this.m_uiWarActDarkHunting.m_Button_Battle.SetActive(flag);
-            this.m_uiWarActDarkHunting.m_Label_BattleFinished.gameObject.SetActive(!flag);
+            this.m_uiWarActDarkHunting.m_Button_Battle.SetActive(canBattle);
+            this.m_uiWarActDarkHunting.m_Label_BattleFinished.gameObject.SetActive(!canBattle);
             string str = element.m_EctypeGroupDescript;
             // The reward icons are pooled objects, created once on the first selection and reused
             // for every later stage instead of being spawned again.
@@ -452,17 +452,17 @@ class WarActDarkHunting : UIBasePanel
             this.bInitScreenAdapt = true;
             this.m_TopBGVec3 = this.m_uiWarActDarkHunting.m_TopBG.transform.localPosition;
         }
-        float num = this.m_TopBGVec3.x;
-        float num2 = this.m_TopBGVec3.y + adapt.m_fAdaptDeltaY;
-        float num3 = this.m_TopBGVec3.z;
-        this.m_uiWarActDarkHunting.m_TopBG.transform.localPosition = new Vector3(num, num2, num3);
+        float posX = this.m_TopBGVec3.x;
+        float posY = this.m_TopBGVec3.y + adapt.m_fAdaptDeltaY;
+        float posZ = this.m_TopBGVec3.z;
+        this.m_uiWarActDarkHunting.m_TopBG.transform.localPosition = new Vector3(posX, posY, posZ);
         return;
     }
 
     public void ShowReadme(GameObject go)
     {
-        int num = 1;
-        Mgr.UI.Active(FrameID.FRAME_README, (object) num, true, eUIPrioType.Prio_Default);
+        int readmeIndex = 1;
+        Mgr.UI.Active(FrameID.FRAME_README, (object) readmeIndex, true, eUIPrioType.Prio_Default);
         return;
     }
 
@@ -478,9 +478,9 @@ class WarActDarkHunting : UIBasePanel
         this.m_uiWarActDarkHunting.m_GameObject_BattleIntro.SetActive(false);
         // Every slot starts hidden. Only stages found in today's list with a valid config are
         // shown again below.
-        for (int num = 0; num < this.m_vecEctype.Count; num++)
+        for (int slot = 0; slot < this.m_vecEctype.Count; slot++)
         {
-            this.m_vecEctype[num].SetActive(false);
+            this.m_vecEctype[slot].SetActive(false);
         }
         this.ResetIconScale();
         // Below the dark hunting unlock level, the screen stays with every slot hidden and the
@@ -489,11 +489,11 @@ class WarActDarkHunting : UIBasePanel
         {
             return;
         }
-        int num2 = 0;
-        int num3 = 0;
-        for (int num4 = 0; num4 < UnitySystemConf.SystemData.m_vecDarkHunt.Count; num4++)
+        int expRandCount = 0;
+        int goldRandCount = 0;
+        for (int huntIndex = 0; huntIndex < UnitySystemConf.SystemData.m_vecDarkHunt.Count; huntIndex++)
         {
-            CData_EctypeCfg_Element element = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID((int) UnitySystemConf.SystemData.m_vecDarkHunt[num4].uiEctypeID);
+            CData_EctypeCfg_Element element = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID((int) UnitySystemConf.SystemData.m_vecDarkHunt[huntIndex].uiEctypeID);
             if (element.GetError())
             {
                 continue;
@@ -531,20 +531,20 @@ class WarActDarkHunting : UIBasePanel
                     // The first stage with difficulty 17 fills exp random slot 4 and the second
                     // fills slot 5. A slot and its name label are shown only when the list
                     // position matches the slot.
-                    if (num2 == 0)
+                    if (expRandCount == 0)
                     {
-                        this.m_vecEctype[4].SetActive(num4 == 4);
+                        this.m_vecEctype[4].SetActive(huntIndex == 4);
                         this.m_uiWarActDarkHunting.m_Sprite_ExpRandFinish1.gameObject.SetActive(UnitySystemConf.SystemData.m_vecDarkHunt[4].ucFlag != 0);
                         label = this.m_uiWarActDarkHunting.m_Label_ExpRandName1;
-                        this.m_uiWarActDarkHunting.m_Label_ExpRandName1.gameObject.SetActive(num4 == 4);
-                        num2++;
+                        this.m_uiWarActDarkHunting.m_Label_ExpRandName1.gameObject.SetActive(huntIndex == 4);
+                        expRandCount++;
                     }
                     else
                     {
-                        this.m_vecEctype[5].SetActive(num4 == 5);
+                        this.m_vecEctype[5].SetActive(huntIndex == 5);
                         this.m_uiWarActDarkHunting.m_Sprite_ExpRandFinish2.gameObject.SetActive(UnitySystemConf.SystemData.m_vecDarkHunt[5].ucFlag != 0);
                         label = this.m_uiWarActDarkHunting.m_Label_ExpRandName2;
-                        this.m_uiWarActDarkHunting.m_Label_ExpRandName2.gameObject.SetActive(num4 == 5);
+                        this.m_uiWarActDarkHunting.m_Label_ExpRandName2.gameObject.SetActive(huntIndex == 5);
                     }
                     break;
 
@@ -556,20 +556,20 @@ class WarActDarkHunting : UIBasePanel
                     // The first stage with difficulty 16 fills gold random slot 2 and the second
                     // fills slot 3. A slot and its name label are shown only when the list
                     // position matches the slot.
-                    if (num3 == 0)
+                    if (goldRandCount == 0)
                     {
-                        this.m_vecEctype[2].SetActive(num4 == 2);
+                        this.m_vecEctype[2].SetActive(huntIndex == 2);
                         this.m_uiWarActDarkHunting.m_Sprite_GoldRandFinish1.gameObject.SetActive(UnitySystemConf.SystemData.m_vecDarkHunt[2].ucFlag != 0);
                         label = this.m_uiWarActDarkHunting.m_Label_GoldRandName1;
-                        this.m_uiWarActDarkHunting.m_Label_GoldRandName1.gameObject.SetActive(num4 == 2);
-                        num3++;
+                        this.m_uiWarActDarkHunting.m_Label_GoldRandName1.gameObject.SetActive(huntIndex == 2);
+                        goldRandCount++;
                     }
                     else
                     {
-                        this.m_vecEctype[3].SetActive(num4 == 3);
+                        this.m_vecEctype[3].SetActive(huntIndex == 3);
                         this.m_uiWarActDarkHunting.m_Sprite_GoldRandFinish2.gameObject.SetActive(UnitySystemConf.SystemData.m_vecDarkHunt[3].ucFlag != 0);
                         label = this.m_uiWarActDarkHunting.m_Label_GoldRandName2;
-                        this.m_uiWarActDarkHunting.m_Label_GoldRandName2.gameObject.SetActive(num4 == 3);
+                        this.m_uiWarActDarkHunting.m_Label_GoldRandName2.gameObject.SetActive(huntIndex == 3);
                     }
                     break;
             }
