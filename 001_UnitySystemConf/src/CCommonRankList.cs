@@ -949,15 +949,15 @@ internal class CCommonRankList : UIBasePanel
         }
 
         //icon 
-        GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PlayerIcon, null);
-        UI_PlayerIconUI uiObj = obj.GetComponent<UI_PlayerIconUI>();
+        GameObject playerIconObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PlayerIcon, null);
+        UI_PlayerIconUI uiObj = playerIconObj.GetComponent<UI_PlayerIconUI>();
         Transform pos = info.transform.FindChild("m_PlayerIcon");
         if (pos != null)
         {
-            obj.transform.parent = pos;
+            playerIconObj.transform.parent = pos;
         }
-        obj.transform.localScale = Vector3.one;
-        obj.transform.localPosition = new Vector3(0, 0, 0);
+        playerIconObj.transform.localScale = Vector3.one;
+        playerIconObj.transform.localPosition = new Vector3(0, 0, 0);
 
         //set show
         string StrName1 = PlayerInfo.m_szSrcName;
@@ -965,10 +965,10 @@ internal class CCommonRankList : UIBasePanel
         // never filled for them.
         if (StrName1.Length == 1)
         {
-            obj.SetActive(false);
+            playerIconObj.SetActive(false);
             return;
         }
-        obj.SetActive(true);
+        playerIconObj.SetActive(true);
         int nHeadID = PlayerInfo.m_ucHeadID;
         int nFrameID = PlayerInfo.m_ucFrameID;
         int nLv = PlayerInfo.m_ucLevel;

@@ -76,108 +76,108 @@ public class CData_BusAct : CData_VirBase {
             if (!tableArray[i][0].Equals("\n")) {
                 CData_BusAct_Element cData_BusAct_Element = new CData_BusAct_Element();
                 cData_BusAct_Element.SetError(false);
-                int num = 0;
+                int column = 0;
                 try {
-                    string s = tableArray[1][num];
-                    string text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    string columnName = tableArray[1][column];
+                    string typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    string text2 = tableArray[i][num];
-                    text2 = text2.Replace("\n", string.Empty);
-                    cData_BusAct_Element.m_WellID = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    string cell = tableArray[i][column];
+                    cell = cell.Replace("\n", string.Empty);
+                    cData_BusAct_Element.m_WellID = Convert.ToInt32(cell);
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BusAct_Element.m_WellIndex = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BusAct_Element.m_WellIndex = Convert.ToInt32(cell);
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BusAct_Element.m_WellName = CLanguage.getLanStr(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BusAct_Element.m_WellName = CLanguage.getLanStr(cell);
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BusAct_Element.m_BeginTime = text2;
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BusAct_Element.m_BeginTime = cell;
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BusAct_Element.m_EndTime = text2;
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BusAct_Element.m_EndTime = cell;
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BusAct_Element.m_ActivityPicture = text2;
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BusAct_Element.m_ActivityPicture = cell;
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BusAct_Element.m_IsOpen = Convert.ToInt32(text2);
-                    num++;
+                    cell = tableArray[i][column];
+                    cData_BusAct_Element.m_IsOpen = Convert.ToInt32(cell);
+                    column++;
                     // A repeated WellID stops the load at this row.
                     if (!this._addItem(cData_BusAct_Element.m_WellID, cData_BusAct_Element)) {
                         return;
                     }
                 }
                 catch (FormatException ex) {
-                    string text3 = tableArray[i][num];
-                    string text2 = tableArray[1][num];
-                    string text = tableArray[2][num];
-                    string text4 = string.Concat(new object[] {
+                    string cell = tableArray[i][column];
+                    string columnName = tableArray[1][column];
+                    string typeHint = tableArray[2][column];
+                    string errorMsg = string.Concat(new object[] {
                         "error:table[BusAct]row[",
-                        text2,
+                        columnName,
                         "] line[",
                         i,
                         "] data[",
-                        text3,
+                        cell,
                         "] change[",
-                        text,
+                        typeHint,
                         "]error!"
                     });
-                    UnityEngine.Debug.LogError(text4);
-                    text4 = ex.Message;
+                    UnityEngine.Debug.LogError(errorMsg);
+                    errorMsg = ex.Message;
                     return;
                 }
                 if (this.m_Data.Count == 0) {

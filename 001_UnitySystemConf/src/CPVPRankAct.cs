@@ -320,9 +320,9 @@ class CPVPRankAct : UIBasePanel
     public void ShowDefHero()
     {
         m_nHeroHeadNum = 0;
-        foreach (GameObject obj in m_HeroHead)
+        foreach (GameObject heroHead in m_HeroHead)
         {
-            GameObject.Destroy(obj);
+            GameObject.Destroy(heroHead);
         }
         m_HeroHead.Clear();
 
@@ -519,16 +519,16 @@ class CPVPRankAct : UIBasePanel
             Game.ResourceManager.Instance.AddTaskLoad(strEffect, PlayEffStart1);
     }
 
-    void PlayEffStart1(UnityEngine.Object obj)
+    void PlayEffStart1(UnityEngine.Object effectPrefab)
     {
-        if (null == obj)
+        if (null == effectPrefab)
         {
             ILog.Debug("Load Model " + strEffect + " failed!");
             return;
         }
         // Spawned at the anchor's world position, then parented to it. The render queue is set so
         // the effect draws before the dan name label.
-        EffectObj = UnityEngine.Object.Instantiate(obj, m_GetPVPRankActInfo.m_GameObject_MyDanUpEffPos.transform.position, Quaternion.identity) as GameObject;
+        EffectObj = UnityEngine.Object.Instantiate(effectPrefab, m_GetPVPRankActInfo.m_GameObject_MyDanUpEffPos.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(EffectObj, m_GetPVPRankActInfo.m_Label_MyDanUpDanName);
         EffectObj.transform.parent = m_GetPVPRankActInfo.m_GameObject_MyDanUpEffPos.transform;
     }
@@ -616,25 +616,25 @@ class CPVPRankAct : UIBasePanel
             }
 
             Transform t = (type == 1) ? m_GetPVPRankActInfo.m_GameObject_DailyRewardPos.transform : m_GetPVPRankActInfo.m_GameObject_PeakRewardPos.transform;
-            int num = 0;
+            int iconIndex = 0;
             // Icons are laid out 90 units apart in dictionary order. Entries with a zero key or
             // zero amount take no slot.
             foreach (KeyValuePair<int, int> kvp in tempRew)
             {
                 if (kvp.Key != 0 && kvp.Value != 0)
                 {
-                    GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
-                    obj.transform.parent = t;
-                    RewardList.Add(obj);
+                    GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
+                    itemIcon.transform.parent = t;
+                    RewardList.Add(itemIcon);
                     float scale = 0.9f;
-                    obj.transform.localScale = new Vector3(scale, scale, scale);
-                    obj.transform.localPosition = new Vector3(90 * num, 0, 0);
-                    obj.SetActive(true);
-                    UIEquipPro equip = obj.AddComponent<UIEquipPro>();
+                    itemIcon.transform.localScale = new Vector3(scale, scale, scale);
+                    itemIcon.transform.localPosition = new Vector3(90 * iconIndex, 0, 0);
+                    itemIcon.SetActive(true);
+                    UIEquipPro equip = itemIcon.AddComponent<UIEquipPro>();
                     equip.SetItemPro(kvp.Key);
                     equip.ShowNum(kvp.Value, true);
-                    UIEventListener.Get(obj).onPress = IconPress;
-                    num++;
+                    UIEventListener.Get(itemIcon).onPress = IconPress;
+                    iconIndex++;
                 }
             }
         }
@@ -925,12 +925,12 @@ class CPVPRankAct : UIBasePanel
         {
             // Remaining attempts are the cap minus attempts used. At 0, the change button hides
             // and buy-attempts shows, except in iOS review mode.
-            int num = m_nMaxChallengeNum - UnitySystemConf.SystemData.m_ucPVPCount;
-            m_GetPVPRankActInfo.m_Label_LastTime.text = num.ToString() + "/" + m_nMaxChallengeNum.ToString();
-            m_GetPVPRankActInfo.m_Sprite_RockPrice.gameObject.SetActive(0 == num);
-            m_GetPVPRankActInfo.m_Label_Price.gameObject.SetActive(0 == num);
-            m_GetPVPRankActInfo.m_Button_Change.SetActive(0 != num);
-            m_GetPVPRankActInfo.m_Button_BuyChange.SetActive((num == 0) && InitServerConfig.bIosReview == false);
+            int challengesLeft = m_nMaxChallengeNum - UnitySystemConf.SystemData.m_ucPVPCount;
+            m_GetPVPRankActInfo.m_Label_LastTime.text = challengesLeft.ToString() + "/" + m_nMaxChallengeNum.ToString();
+            m_GetPVPRankActInfo.m_Sprite_RockPrice.gameObject.SetActive(0 == challengesLeft);
+            m_GetPVPRankActInfo.m_Label_Price.gameObject.SetActive(0 == challengesLeft);
+            m_GetPVPRankActInfo.m_Button_Change.SetActive(0 != challengesLeft);
+            m_GetPVPRankActInfo.m_Button_BuyChange.SetActive((challengesLeft == 0) && InitServerConfig.bIosReview == false);
         }
     }
 
@@ -944,13 +944,13 @@ class CPVPRankAct : UIBasePanel
             // to a large value, and the timer counts as finished.
             uint curTime = CTools.Instance().GetSeverTime() - UnitySystemConf.SystemData.m_uiLastPVPTime;
             bool bIfInThisTimer = curTime < nTimeCD;
-            int num = m_nMaxChallengeNum - UnitySystemConf.SystemData.m_ucPVPCount;
-            m_GetPVPRankActInfo.m_GameObject_ClearTime.SetActive( num > 0 && bIfInThisTimer != false&& 0 != num);
+            int challengesLeft = m_nMaxChallengeNum - UnitySystemConf.SystemData.m_ucPVPCount;
+            m_GetPVPRankActInfo.m_GameObject_ClearTime.SetActive( challengesLeft > 0 && bIfInThisTimer != false&& 0 != challengesLeft);
             int clearNum = CTools.Instance().GetMoneyByTypeAndBuyCount(MallItemType.BUY_PVP_COUNT_CD, SystemGlobal.m_activity.m_ucBuyPvpCDCount);
             m_GetPVPRankActInfo.m_Label_ClearTimePrice.text = (clearNum).ToString();
             m_GetPVPRankActInfo.m_Sprite_RockPrice.gameObject.SetActive(true);
-            m_GetPVPRankActInfo.m_Button_Change.SetActive(num != 0 && !bIfInThisTimer);
-            m_GetPVPRankActInfo.m_Button_BuyChange.SetActive(num == 0 && InitServerConfig.bIosReview == false);
+            m_GetPVPRankActInfo.m_Button_Change.SetActive(challengesLeft != 0 && !bIfInThisTimer);
+            m_GetPVPRankActInfo.m_Button_BuyChange.SetActive(challengesLeft == 0 && InitServerConfig.bIosReview == false);
         }
     }
 
@@ -990,18 +990,18 @@ class CPVPRankAct : UIBasePanel
             return;
         }
 
-        GameObject obj;
+        GameObject heroHead;
         float scale = 0.8f;
         float fPos = 100f;
 
-        obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2);
-        obj.transform.parent = m_GetPVPRankActInfo.m_AttackTeamGroup.transform;
-        obj.transform.localPosition = new Vector3(fPos * m_nHeroHeadNum, 0, 0);
-        obj.transform.localScale = new Vector3(scale, scale, scale);
-        obj.SetActive(true);
-        m_HeroHead.Add(obj);
+        heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2);
+        heroHead.transform.parent = m_GetPVPRankActInfo.m_AttackTeamGroup.transform;
+        heroHead.transform.localPosition = new Vector3(fPos * m_nHeroHeadNum, 0, 0);
+        heroHead.transform.localScale = new Vector3(scale, scale, scale);
+        heroHead.SetActive(true);
+        m_HeroHead.Add(heroHead);
         m_nHeroHeadNum++;
-        UIherohead defUIHeroHead = obj.AddComponent<UIherohead>();
+        UIherohead defUIHeroHead = heroHead.AddComponent<UIherohead>();
         defUIHeroHead.SetHeroHead(nHeroID);
     }
 
@@ -1030,26 +1030,26 @@ class CPVPRankAct : UIBasePanel
     /// </summary>
     void AddEnemyList(int nRank)
     {
-        GameObject obj;
-        obj = (GameObject)GameObject.Instantiate(m_GetPVPRankActInfo.m_GameObject_Player1);
-        obj.transform.parent = m_GetPVPRankActInfo.m_GameObject_Player.transform;
-        obj.transform.localScale = Vector3.one;
-        TweenPosition tweenPos = obj.GetComponent<TweenPosition>();
+        GameObject playerItem;
+        playerItem = (GameObject)GameObject.Instantiate(m_GetPVPRankActInfo.m_GameObject_Player1);
+        playerItem.transform.parent = m_GetPVPRankActInfo.m_GameObject_Player.transform;
+        playerItem.transform.localScale = Vector3.one;
+        TweenPosition tweenPos = playerItem.GetComponent<TweenPosition>();
         // Rows are 288 units apart. The tween's from and to x values are pinned to the row's x, so
         // the tween never shifts it sideways.
         int pos = m_nHeroListNum * 288;
-        obj.transform.localPosition = new Vector3(pos, 0, 0);
+        playerItem.transform.localPosition = new Vector3(pos, 0, 0);
         if (tweenPos != null)
         {
             tweenPos.from.x = pos;
             tweenPos.to.x = pos;
         }
-        obj.SetActive(true);
+        playerItem.SetActive(true);
         // Keys are row objects and values are list positions. Each button map stores the
         // competitor rank instead.
-        m_GetEnemyListInfos.Add(obj, m_nHeroListNum);
+        m_GetEnemyListInfos.Add(playerItem, m_nHeroListNum);
         m_nHeroListNum++;
-        UIButton btnChallenge1 = obj.transform.FindChild("m_Button_Challenge1").GetComponent<UIButton>();
+        UIButton btnChallenge1 = playerItem.transform.FindChild("m_Button_Challenge1").GetComponent<UIButton>();
         if (btnChallenge1 != null)
         {
             m_GetChallengeBtnInfos.Add(btnChallenge1.gameObject, nRank);
@@ -1057,32 +1057,32 @@ class CPVPRankAct : UIBasePanel
             UIEventListener.Get(btnChallenge1.gameObject).onClick = OnBtnChallenge;
         }
 
-        Transform btnPlayer = obj.transform.FindChild("m_Button_Player1");
+        Transform btnPlayer = playerItem.transform.FindChild("m_Button_Player1");
         if (btnPlayer != null)
         {
             m_GetPlayerInfoBtnInfos.Add(btnPlayer.gameObject, nRank);
             UIEventListener.Get(btnPlayer.gameObject).onClick = OnBtnPlayer;
         }
 
-        UILabel XiNameLable = obj.transform.FindChild("m_Button_Player1").FindChild("m_Label_Player1").GetComponent<UILabel>();
+        UILabel XiNameLable = playerItem.transform.FindChild("m_Button_Player1").FindChild("m_Label_Player1").GetComponent<UILabel>();
         if (XiNameLable != null)
         {
             XiNameLable.text = CPVPEnter.Instance().m_CompetitorInfos_Simple[nRank].m_szSrcName;
         }
 
-        UILabel XiNumLable = obj.transform.FindChild("m_Label_PlayerRank1").GetComponent<UILabel>();
+        UILabel XiNumLable = playerItem.transform.FindChild("m_Label_PlayerRank1").GetComponent<UILabel>();
         if (XiNumLable != null)
         {
             XiNumLable.text = nRank.ToString();
         }
 
-        UILabel XiFightLable = obj.transform.FindChild("Sprite_bgpower1").FindChild("m_Label_PlayerPower1").GetComponent<UILabel>();
+        UILabel XiFightLable = playerItem.transform.FindChild("Sprite_bgpower1").FindChild("m_Label_PlayerPower1").GetComponent<UILabel>();
         if (XiFightLable != null)
         {
             XiFightLable.text = CPVPEnter.Instance().m_CompetitorInfos_Simple[nRank].m_uiPower.ToString();
         }
 
-        UILabel XiDifficultyLabel = obj.transform.FindChild("Sprite_bgpower1").FindChild("m_Label_difficulty").GetComponent<UILabel>();
+        UILabel XiDifficultyLabel = playerItem.transform.FindChild("Sprite_bgpower1").FindChild("m_Label_difficulty").GetComponent<UILabel>();
         if (XiDifficultyLabel != null)
         {
             XiDifficultyLabel.gameObject.SetActive(true);
@@ -1096,7 +1096,7 @@ class CPVPRankAct : UIBasePanel
             }
         }
 
-        Transform Btnhead = obj.transform.FindChild("m_PlayerIcon1");
+        Transform Btnhead = playerItem.transform.FindChild("m_PlayerIcon1");
         if (Btnhead != null)
         {
             GameObject UI = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PlayerIcon);

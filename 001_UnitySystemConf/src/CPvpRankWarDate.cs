@@ -175,36 +175,36 @@ internal class CPvpRankWarDate : UIBasePanel
 			component.m_Label_PlayreRankNum.text = usNewRank.ToString();
 			component.m_Label_PlayreLvNum.text = cBattleReport.m_stAccountInfo.m_ucLevel.ToString();
 			SetTimeData(cBattleReport, component.m_Label_WarTime1);
-			bool flag = cBattleReport.m_stAccountInfo.m_ucGunID != 0;
+			bool hasGun = cBattleReport.m_stAccountInfo.m_ucGunID != 0;
 			// Visibility is set only when it differs from the wanted state.
-			if (component.m_GameObject_Gun.activeSelf != flag)
+			if (component.m_GameObject_Gun.activeSelf != hasGun)
 			{
-				component.m_GameObject_Gun.SetActive(flag);
+				component.m_GameObject_Gun.SetActive(hasGun);
 			}
-			if (flag)
+			if (hasGun)
 			{
 				component.m_Sprite_Gun.spriteName = CData_Gunskill.GetInstance().GetValue_ByGunID(cBattleReport.m_stAccountInfo.m_ucGunID).m_GunPic;
 				component.m_Label_GunLevel.text = cBattleReport.m_stAccountInfo.m_ucGunLv.ToString();
 			}
-			bool flag2 = cBattleReport.m_stAccountInfo.m_ucPetID != 0;
-			if (component.m_SummonIcon.activeSelf != flag2)
+			bool hasPet = cBattleReport.m_stAccountInfo.m_ucPetID != 0;
+			if (component.m_SummonIcon.activeSelf != hasPet)
 			{
-				component.m_SummonIcon.SetActive(flag2);
+				component.m_SummonIcon.SetActive(hasPet);
 			}
-			if (flag2)
+			if (hasPet)
 			{
 				component.m_Sprite_SummonIcon.spriteName = CData_Pet.GetInstance().GetValue_ByPetIDAndAttLv(cBattleReport.m_stAccountInfo.m_ucPetID, 1).m_PetHeadPic;
 				component.m_Label_SummonLevel.text = cBattleReport.m_stAccountInfo.m_ucPetLv.ToString();
 			}
 			for (int j = 0; j < cBattleReport.m_vecHeroInfo.Count; j++)
 			{
-				GameObject gameObject2 = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, component.m_GameObject_HeroList);
+				GameObject heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, component.m_GameObject_HeroList);
 				// Hero heads sit 110 units apart, one per hero in the report.
-				gameObject2.transform.localPosition = new Vector3(110 * j, 0f, 0f);
-				UIherohead uIherohead = gameObject2.GetComponent<UIherohead>();
+				heroHead.transform.localPosition = new Vector3(110 * j, 0f, 0f);
+				UIherohead uIherohead = heroHead.GetComponent<UIherohead>();
 				if (!uIherohead)
 				{
-					uIherohead = gameObject2.AddComponent<UIherohead>();
+					uIherohead = heroHead.AddComponent<UIherohead>();
 				}
 				CBRHeroInfo cBRHeroInfo = cBattleReport.m_vecHeroInfo[j];
 				UnitySystemConf.SystemData.HeroInfo_Simple tHeroInfo = default(UnitySystemConf.SystemData.HeroInfo_Simple);
@@ -226,36 +226,36 @@ internal class CPvpRankWarDate : UIBasePanel
 		DateTime dateTime = dt_smc.AddSeconds(reportData.m_uiCreateTime);
 		dateTime = dateTime.ToLocalTime();
 		TimeSpan timeSpan = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime()).Subtract(dateTime);
-		int num = (int)timeSpan.TotalHours;
+		int totalHours = (int)timeSpan.TotalHours;
 		int minutes = timeSpan.Minutes;
 		int seconds = timeSpan.Seconds;
 		int days = timeSpan.Days;
-		string[] array = null;
+		string[] unitSuffixes = null;
 		CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("TimeShow");
 		if (!value_ByIndex_AttributeName.GetError())
 		{
 			// The "TimeShow" text is split on '%'; pieces 1 to 4 are the day, hour, minute and
 			// second suffixes. If the lookup fails the array stays null and the indexing below
 			// throws.
-			array = value_ByIndex_AttributeName.m_Name.Split('%');
+			unitSuffixes = value_ByIndex_AttributeName.m_Name.Split('%');
 		}
 		// Only the largest unit is used: days alone; otherwise hours, minutes and seconds. Zero or
 		// negative elapsed time leaves the label empty.
 		if (days > 0)
 		{
-			timeLab.text = days + array[1];
+			timeLab.text = days + unitSuffixes[1];
 		}
-		else if (num > 0)
+		else if (totalHours > 0)
 		{
-			timeLab.text = timeLab.text + num + array[2] + minutes + array[3] + seconds + array[4];
+			timeLab.text = timeLab.text + totalHours + unitSuffixes[2] + minutes + unitSuffixes[3] + seconds + unitSuffixes[4];
 		}
 		else if (minutes > 0)
 		{
-			timeLab.text = timeLab.text + minutes + array[3] + seconds + array[4];
+			timeLab.text = timeLab.text + minutes + unitSuffixes[3] + seconds + unitSuffixes[4];
 		}
 		else if (seconds > 0)
 		{
-			timeLab.text = timeLab.text + seconds + array[4];
+			timeLab.text = timeLab.text + seconds + unitSuffixes[4];
 		}
 	}
 

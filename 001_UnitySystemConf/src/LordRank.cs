@@ -307,53 +307,53 @@ class LordRank : UIBasePanel
 		return ( v1 - v ) / ( v2 - v ) *570 ;
 	}
 
-	void PlayEffStart( Object obj)
+	void PlayEffStart( Object effectPrefab)
 	{
 		if( !effectPosobj )
 			return;
-        if (obj == null)
+        if (effectPrefab == null)
             return;
-		effectobj = Object.Instantiate (obj, effectPosobj.transform.position , Quaternion.identity) as GameObject;
+		effectobj = Object.Instantiate (effectPrefab, effectPosobj.transform.position , Quaternion.identity) as GameObject;
 		ChangeRenderQueue.SetGoBeforeTarget(effectobj, effectPosobj);
 		effectobj.transform.parent=  effectPosobj.transform ;
 		effectobj.transform.localScale = Vector3.one;
 	}
 
-    void PlayEffStart2(Object obj) 
+    void PlayEffStart2(Object effectPrefab) 
     {
-        if (obj == null)
+        if (effectPrefab == null)
             return;
-        effectobj2 = Object.Instantiate(obj, m_uiLordRank.m_Sprite_BloodBall.transform.position, Quaternion.identity) as GameObject;
+        effectobj2 = Object.Instantiate(effectPrefab, m_uiLordRank.m_Sprite_BloodBall.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(effectobj2, m_uiLordRank.m_Sprite_BloodBall);
         effectobj2.transform.parent = m_uiLordRank.m_BloodBg.transform;
         effectobj2.transform.localScale = Vector3.one;
     }
 
-    void PlayEffStart3(Object obj) 
+    void PlayEffStart3(Object effectPrefab) 
     {
-        if (obj == null)
+        if (effectPrefab == null)
             return;
-        effectobj3 = Object.Instantiate(obj, m_uiLordRank.m_Sprite_BloodBall.transform.position, Quaternion.identity) as GameObject;
+        effectobj3 = Object.Instantiate(effectPrefab, m_uiLordRank.m_Sprite_BloodBall.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(effectobj3, m_uiLordRank.m_Sprite_BloodBall);
         effectobj3.transform.parent = m_uiLordRank.m_BloodBg.transform;
         effectobj3.transform.localScale = Vector3.one;
     }
 
-    void PlayEffStartLordUp(Object obj)
+    void PlayEffStartLordUp(Object effectPrefab)
     {
-        if (obj == null)
+        if (effectPrefab == null)
             return;
-        GameObject effect = Object.Instantiate(obj, m_uiLordRank.m_Sprite_BloodBall.transform.position, Quaternion.identity) as GameObject;
+        GameObject effect = Object.Instantiate(effectPrefab, m_uiLordRank.m_Sprite_BloodBall.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(effect, m_uiLordRank.m_Sprite_BloodBall);
         effect.transform.parent = m_uiLordRank.m_BloodBg.transform;
         effect.transform.localScale = Vector3.one;
     }
 
-    void PlayEffStartLordUpCrit(Object obj)
+    void PlayEffStartLordUpCrit(Object effectPrefab)
     {
-        if (obj == null)
+        if (effectPrefab == null)
             return;
-        GameObject effect = Object.Instantiate(obj, m_uiLordRank.m_Sprite_BloodBall.transform.position, Quaternion.identity) as GameObject;
+        GameObject effect = Object.Instantiate(effectPrefab, m_uiLordRank.m_Sprite_BloodBall.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(effect, m_uiLordRank.m_Sprite_BloodBall);
         effect.transform.parent = m_uiLordRank.m_BloodBg.transform;
         effect.transform.localScale = Vector3.one;
@@ -686,36 +686,36 @@ class LordRank : UIBasePanel
         int iShowTimes = 0;
 
 
-        Dictionary<int, int> temp = Data_HeroProperty.GetHeroAbility();
-        int[] kkk = new int[Data_HeroProperty.GetHeroAbility().Count];
+        Dictionary<int, int> heroAbilities = Data_HeroProperty.GetHeroAbility();
+        int[] packedPowers = new int[Data_HeroProperty.GetHeroAbility().Count];
         int pp = 0;
-        foreach (var vv in temp)
+        foreach (var vv in heroAbilities)
         {
             // Power and hero ID are packed into one int as power*100 + id, so one sort orders by
             // power. This assumes hero IDs are below 100; the ID and power come back out with %
             // 100 and / 100.
-            kkk[pp] = vv.Value * 100 + vv.Key;
+            packedPowers[pp] = vv.Value * 100 + vv.Key;
             pp++;
            
         }
         int i;
         int j;
-        int tmp;
+        int swapValue;
         // Ascending bubble sort. The strongest heroes are read from the end of the array.
-        for (i = 0; i < kkk.Length - 1; i++)
+        for (i = 0; i < packedPowers.Length - 1; i++)
         {
-            for (j = 0; j < kkk.Length - i - 1; j++)
+            for (j = 0; j < packedPowers.Length - i - 1; j++)
             {
-                if (kkk[j] > kkk[j + 1])
+                if (packedPowers[j] > packedPowers[j + 1])
                 {
-                    tmp = kkk[j];
-                    kkk[j] = kkk[j + 1];
-                    kkk[j + 1] = tmp;
+                    swapValue = packedPowers[j];
+                    packedPowers[j] = packedPowers[j + 1];
+                    packedPowers[j + 1] = swapValue;
                 }
             }
         }
      
-         iShowTimes = kkk.Length >= 5 ? 5 : kkk.Length;  
+         iShowTimes = packedPowers.Length >= 5 ? 5 : packedPowers.Length;  
 
         m_uiLordRank.m_Hero1.SetActive(false);
         m_uiLordRank.m_Hero2.SetActive(false);
@@ -726,7 +726,7 @@ class LordRank : UIBasePanel
         {
             
                 int iHeroID = 0;
-                iHeroID = kkk[kkk.Length - t - 1] % 100;
+                iHeroID = packedPowers[packedPowers.Length - t - 1] % 100;
 
                 GameObject objHeroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2,null);
 
@@ -740,7 +740,7 @@ class LordRank : UIBasePanel
                     {
                         case 0:
                             {
-                                m_uiLordRank.m_Label_HeroPower1.text = (kkk[kkk.Length - t - 1] / 100).ToString();
+                                m_uiLordRank.m_Label_HeroPower1.text = (packedPowers[packedPowers.Length - t - 1] / 100).ToString();
 
                                 objHeroHead.transform.parent = m_uiLordRank.m_HeroPos1.transform;
 
@@ -759,7 +759,7 @@ class LordRank : UIBasePanel
                             }
                         case 1:
                             {
-                                m_uiLordRank.m_Label_HeroPower2.text = (kkk[kkk.Length - t - 1] / 100).ToString();
+                                m_uiLordRank.m_Label_HeroPower2.text = (packedPowers[packedPowers.Length - t - 1] / 100).ToString();
 
                                 objHeroHead.transform.parent = m_uiLordRank.m_HeroPos2.transform;
 
@@ -776,7 +776,7 @@ class LordRank : UIBasePanel
                             }
                         case 2:
                             {
-                                m_uiLordRank.m_Label_HeroPower3.text = (kkk[kkk.Length - t - 1] / 100).ToString();
+                                m_uiLordRank.m_Label_HeroPower3.text = (packedPowers[packedPowers.Length - t - 1] / 100).ToString();
 
                                 objHeroHead.transform.parent = m_uiLordRank.m_HeroPos3.transform;
 
@@ -793,7 +793,7 @@ class LordRank : UIBasePanel
                             }
                         case 3:
                             {
-                                m_uiLordRank.m_Label_HeroPower4.text = (kkk[kkk.Length - t - 1] / 100).ToString();
+                                m_uiLordRank.m_Label_HeroPower4.text = (packedPowers[packedPowers.Length - t - 1] / 100).ToString();
 
                                 objHeroHead.transform.parent = m_uiLordRank.m_HeroPos4.transform;
 
@@ -810,7 +810,7 @@ class LordRank : UIBasePanel
                             }
                         case 4:
                             {
-                                m_uiLordRank.m_Label_HeroPower5.text = (kkk[kkk.Length - t - 1] / 100).ToString();
+                                m_uiLordRank.m_Label_HeroPower5.text = (packedPowers[packedPowers.Length - t - 1] / 100).ToString();
 
                                 objHeroHead.transform.parent = m_uiLordRank.m_HeroPos5.transform;
 

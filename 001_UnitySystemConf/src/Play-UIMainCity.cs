@@ -120,15 +120,15 @@ public class UIMainCity : MonoBehaviour
 	/// Load callback; spawns with the stored config if the loaded object's name matches a pending
 	/// entry.
 	/// </summary>
-	private void createPlayer(UnityEngine.Object obj)
+	private void createPlayer(UnityEngine.Object heroPrefab)
 	{
-		if (!(obj == null))
+		if (!(heroPrefab == null))
 		{
-			string name = obj.name;
+			string name = heroPrefab.name;
 			if (m_Unitname2PosCfg.ContainsKey(name))
 			{
 				CHeroPosCfg cHeroPosCfg = m_Unitname2PosCfg[name];
-				createOnePlayerShow(obj, cHeroPosCfg.pos, cHeroPosCfg.scale, cHeroPosCfg.playaction, cHeroPosCfg.actiondefault, cHeroPosCfg.roty, cHeroPosCfg.playRandomAction, cHeroPosCfg.fressRandomAction, cHeroPosCfg.heroId, cHeroPosCfg.name, cHeroPosCfg.replace, cHeroPosCfg.isfreepos);
+				createOnePlayerShow(heroPrefab, cHeroPosCfg.pos, cHeroPosCfg.scale, cHeroPosCfg.playaction, cHeroPosCfg.actiondefault, cHeroPosCfg.roty, cHeroPosCfg.playRandomAction, cHeroPosCfg.fressRandomAction, cHeroPosCfg.heroId, cHeroPosCfg.name, cHeroPosCfg.replace, cHeroPosCfg.isfreepos);
 			}
 		}
 	}
@@ -137,16 +137,16 @@ public class UIMainCity : MonoBehaviour
 	{
 		m_ListHeroNames.Clear();
 		Mgr.UI.Active(FrameID.FRAME_CITYMAIN, null, true, eUIPrioType.Prio_Default);
-		string text = string.Empty;
+		string heroIdList = string.Empty;
 		// Saved selection is a '/'-separated id list per user id. With none saved, only the main
 		// hero is shown.
-		text = PlayerPrefs.GetString(JsonHashIDs.maincityshow + UnitySystemConf.SystemData.uID);
-		if (text.Length < 1)
+		heroIdList = PlayerPrefs.GetString(JsonHashIDs.maincityshow + UnitySystemConf.SystemData.uID);
+		if (heroIdList.Length < 1)
 		{
-			text = Data_HeroProperty.MainHeroID.ToString();
-			text += "/";
+			heroIdList = Data_HeroProperty.MainHeroID.ToString();
+			heroIdList += "/";
 		}
-		m_HeroIds = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(text, '/'));
+		m_HeroIds = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(heroIdList, '/'));
 		for (int i = 0; i < m_HeroIds.Length; i++)
 		{
 			CData_Hero_Element value_ByID = CData_Hero.GetInstance().GetValue_ByID(m_HeroIds[i]);
@@ -172,9 +172,9 @@ public class UIMainCity : MonoBehaviour
 			UnityEngine.Object.Destroy(item);
 		}
 		m_Allhero.Clear();
-		int[] array = new int[5];
+		int[] overflowHeroIds = new int[5];
 		// Each slot holds a nonzero value while free and 0 once taken; indexed by PosID - 1.
-		int[] array2 = new int[5]
+		int[] freePositions = new int[5]
 		{
 			1,
 			2,
@@ -182,27 +182,27 @@ public class UIMainCity : MonoBehaviour
 			4,
 			5
 		};
-		int num = 0;
+		int overflowCount = 0;
 		for (int j = 0; j < m_HeroIds.Length; j++)
 		{
-			int num2 = m_HeroIds[j];
-			CData_HeroShowPos_Element value_ByID = CData_HeroShowPos.GetInstance().GetValue_ByID(num2);
-			// PosID above 5 is skipped; PosID 0 or below would index outside array2.
+			int showHeroId = m_HeroIds[j];
+			CData_HeroShowPos_Element value_ByID = CData_HeroShowPos.GetInstance().GetValue_ByID(showHeroId);
+			// PosID above 5 is skipped; PosID 0 or below would index outside freePositions.
 			if (value_ByID.m_bError || value_ByID.m_PosID > 5)
 			{
 				continue;
 			}
-			if (num >= 3)
+			if (overflowCount >= 3)
 			{
 				break;
 			}
-			if (array2[value_ByID.m_PosID - 1] == 0)
+			if (freePositions[value_ByID.m_PosID - 1] == 0)
 			{
-				array[num] = num2;
-				num++;
+				overflowHeroIds[overflowCount] = showHeroId;
+				overflowCount++;
 				continue;
 			}
-			bool flag = false;
+			bool isOverflow = false;
 			for (int k = j + 1; k < m_HeroIds.Length; k++)
 			{
 				CData_HeroShowPos_Element value_ByID2 = CData_HeroShowPos.GetInstance().GetValue_ByID(m_HeroIds[k]);
@@ -214,87 +214,87 @@ public class UIMainCity : MonoBehaviour
 				// overflows.
 				if (value_ByID2.m_PosSort < value_ByID.m_PosSort)
 				{
-					flag = true;
-					array[num] = num2;
-					num++;
+					isOverflow = true;
+					overflowHeroIds[overflowCount] = showHeroId;
+					overflowCount++;
 					break;
 				}
 				if (value_ByID2.m_PosSort == value_ByID.m_PosSort)
 				{
 					// On a tie, there is a 50% chance of overflow (Range(1,3) returns 1 or 2).
-					flag = UnityEngine.Random.Range(1, 3) == 2;
-					if (flag)
+					isOverflow = UnityEngine.Random.Range(1, 3) == 2;
+					if (isOverflow)
 					{
-						array[num] = num2;
-						num++;
+						overflowHeroIds[overflowCount] = showHeroId;
+						overflowCount++;
 						break;
 					}
 				}
 			}
-			if (flag)
+			if (isOverflow)
 			{
 				continue;
 			}
-			CData_Hero_Element value_ByID3 = CData_Hero.GetInstance().GetValue_ByID(num2);
+			CData_Hero_Element value_ByID3 = CData_Hero.GetInstance().GetValue_ByID(showHeroId);
 			if (value_ByID3.m_bError)
 			{
 				continue;
 			}
-			string text = value_ByID3.m_UnitName;
+			string unitName = value_ByID3.m_UnitName;
 			// On low performance, only the main hero in fashion is spawned; all others are
 			// skipped.
-			if (num2 == Data_HeroProperty.MainHeroID && UnitySystemConf.SystemData.m_stFashion.m_ucFashionID > 0)
+			if (showHeroId == Data_HeroProperty.MainHeroID && UnitySystemConf.SystemData.m_stFashion.m_ucFashionID > 0)
 			{
-				text = Data_HeroProperty.MainHeroName;
+				unitName = Data_HeroProperty.MainHeroName;
 			}
 			else if (PreformanceStrategy.Instance.memoryPreformanceLv == ePreformanceLv.L || PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.L)
 			{
 				continue;
 			}
-			GameObject gameObject = Game.ResourceManager.Instance.TryGetResObj(text, null, null, true, true, UFResUseType.MainCity) as GameObject;
+			GameObject gameObject = Game.ResourceManager.Instance.TryGetResObj(unitName, null, null, true, true, UFResUseType.MainCity) as GameObject;
 			if (gameObject == null)
 			{
-				if (!m_Unitname2PosCfg.ContainsKey(text))
+				if (!m_Unitname2PosCfg.ContainsKey(unitName))
 				{
-					CHeroPosCfg cHeroPosCfg = new CHeroPosCfg(value_ByID.m_PosCoordinate, value_ByID.m_HeroScale, value_ByID.m_MainPosAction, value_ByID.m_FreePosAction, value_ByID.m_RotationFix, value_ByID.m_MainPosRandAction, value_ByID.m_FreePosPressAction, num2, value_ByID3.m_Name, false);
+					CHeroPosCfg cHeroPosCfg = new CHeroPosCfg(value_ByID.m_PosCoordinate, value_ByID.m_HeroScale, value_ByID.m_MainPosAction, value_ByID.m_FreePosAction, value_ByID.m_RotationFix, value_ByID.m_MainPosRandAction, value_ByID.m_FreePosPressAction, showHeroId, value_ByID3.m_Name, false);
 					cHeroPosCfg.isfreepos = value_ByID.m_ID >= 1000;
-					m_Unitname2PosCfg.Add(text, cHeroPosCfg);
-					Game.ResourceManager.Instance.AddArtPrefab(text, UFResUseType.BattleMap, createPlayer, null, true, false);
+					m_Unitname2PosCfg.Add(unitName, cHeroPosCfg);
+					Game.ResourceManager.Instance.AddArtPrefab(unitName, UFResUseType.BattleMap, createPlayer, null, true, false);
 				}
 			}
 			else
 			{
-				createOnePlayerShow(gameObject, value_ByID.m_PosCoordinate, value_ByID.m_HeroScale, value_ByID.m_MainPosAction, value_ByID.m_FreePosAction, value_ByID.m_RotationFix, value_ByID.m_MainPosRandAction, value_ByID.m_FreePosPressAction, num2, value_ByID3.m_Name, replace: false, value_ByID.m_ID >= 1000);
+				createOnePlayerShow(gameObject, value_ByID.m_PosCoordinate, value_ByID.m_HeroScale, value_ByID.m_MainPosAction, value_ByID.m_FreePosAction, value_ByID.m_RotationFix, value_ByID.m_MainPosRandAction, value_ByID.m_FreePosPressAction, showHeroId, value_ByID3.m_Name, replace: false, value_ByID.m_ID >= 1000);
 			}
 			// The position is marked taken even while the prefab is still loading.
-			array2[value_ByID.m_PosID - 1] = 0;
+			freePositions[value_ByID.m_PosID - 1] = 0;
 		}
 		// On low performance, no overflow heroes are placed.
-		if ((PreformanceStrategy.Instance.memoryPreformanceLv == ePreformanceLv.L || PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.L) && num > 0)
+		if ((PreformanceStrategy.Instance.memoryPreformanceLv == ePreformanceLv.L || PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.L) && overflowCount > 0)
 		{
-			num = 0;
+			overflowCount = 0;
 		}
-		int num4 = 0;
-		for (int l = 0; l < num; l++)
+		int freeSpotIndex = 0;
+		for (int l = 0; l < overflowCount; l++)
 		{
-			int num3 = array[l];
-			// Free spots are consumed in order; num4 advances only for heroes whose table entry is
+			int overflowHeroId = overflowHeroIds[l];
+			// Free spots are consumed in order; freeSpotIndex advances only for heroes whose table entry is
 			// valid.
-			CData_HeroShowPos_Element value_ByID4 = CData_HeroShowPos.GetInstance().GetValue_ByID(1000 + num4);
-			CData_HeroShowPos_Element value_ByID5 = CData_HeroShowPos.GetInstance().GetValue_ByID(num3);
+			CData_HeroShowPos_Element value_ByID4 = CData_HeroShowPos.GetInstance().GetValue_ByID(1000 + freeSpotIndex);
+			CData_HeroShowPos_Element value_ByID5 = CData_HeroShowPos.GetInstance().GetValue_ByID(overflowHeroId);
 			if (value_ByID4.m_bError || value_ByID4.m_PosID >= 5)
 			{
 				continue;
 			}
-			CData_Hero_Element value_ByID6 = CData_Hero.GetInstance().GetValue_ByID(num3);
+			CData_Hero_Element value_ByID6 = CData_Hero.GetInstance().GetValue_ByID(overflowHeroId);
 			if (!value_ByID6.m_bError)
 			{
-				GameObject gameObject2 = Game.ResourceManager.Instance.TryGetResObj(value_ByID6.m_UnitName, null, null, true, true, UFResUseType.MainCity) as GameObject;
-				if (gameObject2 == null)
+				GameObject heroPrefab = Game.ResourceManager.Instance.TryGetResObj(value_ByID6.m_UnitName, null, null, true, true, UFResUseType.MainCity) as GameObject;
+				if (heroPrefab == null)
 				{
 					if (!m_Unitname2PosCfg.ContainsKey(value_ByID6.m_UnitName))
 					{
-						CHeroPosCfg cHeroPosCfg2 = new CHeroPosCfg(value_ByID4.m_PosCoordinate, value_ByID4.m_HeroScale, value_ByID5.m_MainPosAction, value_ByID5.m_FreePosAction, value_ByID4.m_RotationFix, value_ByID5.m_MainPosRandAction, value_ByID5.m_FreePosPressAction, num3, value_ByID6.m_Name, true);
+						CHeroPosCfg cHeroPosCfg2 = new CHeroPosCfg(value_ByID4.m_PosCoordinate, value_ByID4.m_HeroScale, value_ByID5.m_MainPosAction, value_ByID5.m_FreePosAction, value_ByID4.m_RotationFix, value_ByID5.m_MainPosRandAction, value_ByID5.m_FreePosPressAction, overflowHeroId, value_ByID6.m_Name, true);
 						cHeroPosCfg2.isfreepos = value_ByID4.m_ID >= 1000;
 						m_Unitname2PosCfg.Add(value_ByID6.m_UnitName, cHeroPosCfg2);
 						Game.ResourceManager.Instance.AddTaskLoad(value_ByID6.m_UnitName, createPlayer);
@@ -302,9 +302,9 @@ public class UIMainCity : MonoBehaviour
 				}
 				else
 				{
-					createOnePlayerShow(gameObject2, value_ByID4.m_PosCoordinate, value_ByID4.m_HeroScale, value_ByID5.m_MainPosAction, value_ByID5.m_FreePosAction, value_ByID4.m_RotationFix, value_ByID5.m_MainPosRandAction, value_ByID5.m_FreePosPressAction, num3, value_ByID6.m_Name, replace: true, value_ByID4.m_ID >= 1000);
+					createOnePlayerShow(heroPrefab, value_ByID4.m_PosCoordinate, value_ByID4.m_HeroScale, value_ByID5.m_MainPosAction, value_ByID5.m_FreePosAction, value_ByID4.m_RotationFix, value_ByID5.m_MainPosRandAction, value_ByID5.m_FreePosPressAction, overflowHeroId, value_ByID6.m_Name, replace: true, value_ByID4.m_ID >= 1000);
 				}
-				num4++;
+				freeSpotIndex++;
 			}
 		}
 	}
@@ -377,13 +377,13 @@ public class UIMainCity : MonoBehaviour
 
 	public int SelectTalkID(int heroid)
 	{
-		int[] array = null;
+		int[] chatWords = null;
 		CData_Hero_Element value_ByID = CData_Hero.GetInstance().GetValue_ByID(heroid);
 		if (!value_ByID.GetError())
 		{
-			array = value_ByID.m_chatwords;
+			chatWords = value_ByID.m_chatwords;
 			// Picks a random id from m_chatwords; falls back to talk 1 when the hero is missing.
-			return array[UnityEngine.Random.Range(0, array.Length)];
+			return chatWords[UnityEngine.Random.Range(0, chatWords.Length)];
 		}
 		return 1;
 	}
@@ -395,21 +395,21 @@ public class UIMainCity : MonoBehaviour
 		{
 			return null;
 		}
-		GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(gameObject, pos, Quaternion.Euler(new Vector3(0f, roty, 0f)));
-		m_Allhero.Add(gameObject2);
+		GameObject heroObj = (GameObject)UnityEngine.Object.Instantiate(gameObject, pos, Quaternion.Euler(new Vector3(0f, roty, 0f)));
+		m_Allhero.Add(heroObj);
 		// Free positions multiply the prefab's own scale; fixed positions set an absolute uniform
 		// scale.
 		if (isfreepos)
 		{
-			gameObject2.transform.localScale = gameObject2.transform.localScale * scale;
+			heroObj.transform.localScale = heroObj.transform.localScale * scale;
 		}
 		else
 		{
-			gameObject2.transform.localScale = new Vector3(scale, scale, scale);
+			heroObj.transform.localScale = new Vector3(scale, scale, scale);
 		}
 		int layer = LayerMask.NameToLayer("player");
-		ComFunc.ChangeLayer(gameObject2, apply2AllChilds: false, layer);
-		RoleAnimation roleAnimation = gameObject2.AddComponent<RoleAnimation>();
+		ComFunc.ChangeLayer(heroObj, apply2AllChilds: false, layer);
+		RoleAnimation roleAnimation = heroObj.AddComponent<RoleAnimation>();
 		roleAnimation.SetRoleAnimation(heroId, playaction, playRandomAction, actiondefault, fressRandomAction, profabs.name, roty, replace);
 		roleAnimation.PlayAnimation(heroId);
 		// Plays the main hero's music once on return from the map (unless the city guide is
@@ -425,7 +425,7 @@ public class UIMainCity : MonoBehaviour
 		// The prefab's Shadow child is hidden when bShadowOn is true and shown otherwise.
 		if (PreformanceStrategy.Instance.bShadowOn)
 		{
-			Transform transform = gameObject2.transform.FindChild("Shadow");
+			Transform transform = heroObj.transform.FindChild("Shadow");
 			if (transform != null)
 			{
 				transform.gameObject.SetActive(value: false);
@@ -433,13 +433,13 @@ public class UIMainCity : MonoBehaviour
 		}
 		else
 		{
-			Transform transform2 = gameObject2.transform.FindChild("Shadow");
+			Transform transform2 = heroObj.transform.FindChild("Shadow");
 			if (transform2 != null)
 			{
 				transform2.gameObject.SetActive(value: true);
 			}
 		}
-		return gameObject2;
+		return heroObj;
 	}
 
 	public void ExitMainCity()

@@ -354,9 +354,9 @@ internal class UIItemInfo : UIBasePanel
 		Mgr.UI.Active(FrameID.FRAME_ITEMCOMPOUND,_ItemShowInfo.itemId);
 	}
 	
-    public void OpenEquipView(CData_Item_Element item, int num)
+    public void OpenEquipView(CData_Item_Element item, int itemCount)
     {
-        SetInfo(item, num);
+        SetInfo(item, itemCount);
         m_UIInfo.m_itemGold.gameObject.SetActive(true);
     }
 	
@@ -853,7 +853,7 @@ internal class UIItemInfo : UIBasePanel
         }		
 	}
 
-    void SetInfo(CData_Item_Element item, int num)
+    void SetInfo(CData_Item_Element item, int itemCount)
     {
         m_UIInfo.m_itemName.text = item.m_ItemName;
         // Level 0 hides both the level text and its title.
@@ -879,7 +879,7 @@ internal class UIItemInfo : UIBasePanel
             m_UIInfo.m_itemDes.text = item.m_Description.Replace("/n", "\n");
         }
         m_UIInfo.m_itemGold.text = item.m_SellGold.ToString();
-        m_UIInfo.m_itemNum.text = szItemNumName.Replace("%d", num.ToString());
+        m_UIInfo.m_itemNum.text = szItemNumName.Replace("%d", itemCount.ToString());
         
         m_UIInfo.m_corner.gameObject.SetActive(false);
 		// When the atlas key is unknown the icon keeps its current atlas and only the sprite name

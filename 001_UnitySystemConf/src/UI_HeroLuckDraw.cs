@@ -334,7 +334,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
 		// running; each part is negated below to get the remaining days, hours, minutes and
 		// seconds.
 		TimeSpan ts = CTools.Instance().TransTimeToServerZone((int)CTools.Instance().GetSeverTime()).Subtract(dt_End);
-		string text = string.Empty;
+		string countdownText = string.Empty;
 		int hour = -ts.Hours;
 		int minute = -ts.Minutes;
 		int second = -ts.Seconds;
@@ -355,33 +355,33 @@ internal class UI_HeroLuckDraw : UIBasePanel
 		{
 			if (-ts.Days>0)
 			{
-				text += -ts.Days+" "+strDay+" ";
+				countdownText += -ts.Days+" "+strDay+" ";
 			}
 			if(hour<10)
 			{
-				text += "0" + hour.ToString()+ ":";
+				countdownText += "0" + hour.ToString()+ ":";
 			}else
 			{
-				text += hour.ToString()+ ":";
+				countdownText += hour.ToString()+ ":";
 			}
 			if(minute<10)
 			{
-				text += "0" + minute.ToString()+ ":";
+				countdownText += "0" + minute.ToString()+ ":";
 			}else
 			{
-				text += minute.ToString()+ ":";
+				countdownText += minute.ToString()+ ":";
 			}
 			if(second<10)
 			{
-				text += "0" + second.ToString();
+				countdownText += "0" + second.ToString();
 			}else
 			{
-				text += second.ToString();
+				countdownText += second.ToString();
 			}
 		}
 		
-		heroLuckDraw.m_Label_HotHeroTipEndTime_Out.text = strTimeText + text;
-		heroLuckDraw.m_Label_HotHeroTipEndTime.text = strTimeText + text;
+		heroLuckDraw.m_Label_HotHeroTipEndTime_Out.text = strTimeText + countdownText;
+		heroLuckDraw.m_Label_HotHeroTipEndTime.text = strTimeText + countdownText;
 	}
 	
 	public void SetShowBtn()
@@ -651,14 +651,14 @@ internal class UI_HeroLuckDraw : UIBasePanel
 	
 	private GameObject GetCurBoxObj(MnyType type)
 	{
-		GameObject obj = null;
+		GameObject boxObj = null;
 		if (type == MnyType.MT_GOLD)
-			obj = GoldBox;
+			boxObj = GoldBox;
 		else if (type == MnyType.MT_DIAMAND)
-			obj = DiamandBox;
+			boxObj = DiamandBox;
 		else if (type == MnyType.MT_VIP)
-			obj = VIPBox;
-		return obj;
+			boxObj = VIPBox;
+		return boxObj;
 	}
 	
 	private void CallBackAnimation()
@@ -820,18 +820,18 @@ internal class UI_HeroLuckDraw : UIBasePanel
 		}
 	}
 	
-	void GetBoxCallBack (UnityEngine.Object obj)
+	void GetBoxCallBack (UnityEngine.Object boxPrefab)
 	{
-		if (null == obj)
+		if (null == boxPrefab)
 		{
 			ILog.Debug("Load Model failed!");
 			return;
 		}
 		// The loaded asset name tells which chest this callback is for, because all loads share
 		// this callback.
-		if(obj.name.Equals(goldBoxName))
+		if(boxPrefab.name.Equals(goldBoxName))
 		{
-			GoldBox = (GameObject)GameObject.Instantiate(obj, GoldBoxPos1, Quaternion.identity);
+			GoldBox = (GameObject)GameObject.Instantiate(boxPrefab, GoldBoxPos1, Quaternion.identity);
 			
 			if(null == GoldBoxAnim)
 		       	GoldBoxAnim = GoldBox.AddComponent<RoleAnimation>();
@@ -843,9 +843,9 @@ internal class UI_HeroLuckDraw : UIBasePanel
 			
 			PlayBoxAnim(MnyType.MT_GOLD,idleAnim);
 		}
-		else if(obj.name.Equals(diamandBoxName))
+		else if(boxPrefab.name.Equals(diamandBoxName))
 		{
-			DiamandBox = (GameObject)GameObject.Instantiate(obj, DiamandBoxPos1, Quaternion.identity);
+			DiamandBox = (GameObject)GameObject.Instantiate(boxPrefab, DiamandBoxPos1, Quaternion.identity);
 			
 			if(null == DiamandBoxAnim)
 				DiamandBoxAnim = DiamandBox.AddComponent<RoleAnimation>();
@@ -857,9 +857,9 @@ internal class UI_HeroLuckDraw : UIBasePanel
 			
 			PlayBoxAnim(MnyType.MT_DIAMAND, idleAnim);
 		}
-		else if(obj.name.Equals(vipBoxName))
+		else if(boxPrefab.name.Equals(vipBoxName))
 		{
-			VIPBox = (GameObject)GameObject.Instantiate(obj, VIPBoxPos1, Quaternion.identity);
+			VIPBox = (GameObject)GameObject.Instantiate(boxPrefab, VIPBoxPos1, Quaternion.identity);
 			
 			if(null == VIPBoxAnim)
 				VIPBoxAnim = VIPBox.AddComponent<RoleAnimation>();
@@ -877,11 +877,11 @@ internal class UI_HeroLuckDraw : UIBasePanel
 	{
 		RoleAnimation ast = null;
 		
-		GameObject obj = GetCurBoxObj(type);
+		GameObject boxObj = GetCurBoxObj(type);
 		
-		if(obj != null)
+		if(boxObj != null)
 		{
-			ast = obj.GetComponent<RoleAnimation>();
+			ast = boxObj.GetComponent<RoleAnimation>();
 			if(ast)
 		    {
 		        if (anim.Equals(startAnim)) 
@@ -1078,33 +1078,33 @@ internal class UI_HeroLuckDraw : UIBasePanel
 		SetBoxNameVisible(true);
 	}
 
-	void GetStartEffectCallBack (UnityEngine.Object obj)
+	void GetStartEffectCallBack (UnityEngine.Object effectPrefab)
 	{
-		if(obj == null)
+		if(effectPrefab == null)
 		{
 			return;
 		}
 		
-		startEffetObj = GameObject.Instantiate(obj) as GameObject;
+		startEffetObj = GameObject.Instantiate(effectPrefab) as GameObject;
 		
 		startEffetObj.SetActive(false);
 	}
 	
-	void GetStartIdleEffectCallBack(UnityEngine.Object obj)
+	void GetStartIdleEffectCallBack(UnityEngine.Object effectPrefab)
 	{
-		if(obj == null)
+		if(effectPrefab == null)
 		{
 			return;
 		}
 
-		startIdleEffetObj = GameObject.Instantiate(obj) as GameObject;
+		startIdleEffetObj = GameObject.Instantiate(effectPrefab) as GameObject;
 
 		startIdleEffetObj.SetActive(false);
 	}
 	
-	void  GetHeroChangeEffCallBack(UnityEngine.Object obj)
+	void  GetHeroChangeEffCallBack(UnityEngine.Object effectPrefab)
 	{
-		if(obj == null)
+		if(effectPrefab == null)
 		{
 			return;
 		}
@@ -1124,7 +1124,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
 			
 			if (tran != null)
 			{
-				CreatePrefab(1,tempObj, tran, obj);
+				CreatePrefab(1,tempObj, tran, effectPrefab);
 				
 			}
 		}
@@ -1133,17 +1133,17 @@ internal class UI_HeroLuckDraw : UIBasePanel
 	public void SetStartEffectParent(MnyType type)
 	{
 		//设置可点击的box特效
-		GameObject obj = GetCurBoxObj(type);
-		if(obj)
+		GameObject boxObj = GetCurBoxObj(type);
+		if(boxObj)
 		{
 			if(startEffetObj)
 			{
-				startEffetObj.transform.parent = obj.transform;
+				startEffetObj.transform.parent = boxObj.transform;
 				startEffetObj.transform.localPosition = Vector3.zero;
 			}
 			if(startIdleEffetObj)
 			{
-				startIdleEffetObj.transform.parent = obj.transform;
+				startIdleEffetObj.transform.parent = boxObj.transform;
 				startIdleEffetObj.transform.localPosition = Vector3.zero;
 			}
 		}
@@ -2585,7 +2585,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
 		}
 	}
 	
-	void CreatModel1(UnityEngine.Object obj)
+	void CreatModel1(UnityEngine.Object modelPrefab)
 	{
 		
 		int heroid=	(int)UnitySystemConf.SystemData.m_LuckDrawHotInfo.m_vecHeros[0];
@@ -2599,13 +2599,13 @@ internal class UI_HeroLuckDraw : UIBasePanel
 	
 			if(m_model1 == null)
 			{
-				if(obj == null)
+				if(modelPrefab == null)
 				{
 					return;
 				}
 				float modelsize = Tn_element.m_GetHeroModelcicun;
 					
-				m_model1 = GameObject.Instantiate(obj) as GameObject;
+				m_model1 = GameObject.Instantiate(modelPrefab) as GameObject;
 				
 				m_model1.transform.parent = heroLuckDraw.m_HotHeropos1.transform;
 				m_model1.transform.localRotation = Quaternion.identity;
@@ -2658,7 +2658,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
 			}
 	}
 	
-	void CreatModel2 (UnityEngine.Object obj)
+	void CreatModel2 (UnityEngine.Object modelPrefab)
 	{
 		int heroid=	(int)UnitySystemConf.SystemData.m_LuckDrawHotInfo.m_vecHeros[1];
 			
@@ -2671,14 +2671,14 @@ internal class UI_HeroLuckDraw : UIBasePanel
 		
 			if(m_model2 == null)
 			{
-				if(obj == null)
+				if(modelPrefab == null)
 				{
 					return;
 				}
 				
 				float modelsize = Tn_element.m_GetHeroModelcicun;
 					
-				 m_model2 = GameObject.Instantiate(obj) as GameObject;
+				 m_model2 = GameObject.Instantiate(modelPrefab) as GameObject;
 				m_model2.transform.parent = heroLuckDraw.m_HotHeropos2.transform;
 				m_model2.transform.localRotation = Quaternion.identity;
 				m_model2.transform.localScale = Vector3.one * modelsize;

@@ -222,7 +222,7 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 		this.m_UIInfo.m_Battle.SetActive(false);
 		this.m_UIInfo.m_History.SetActive(true);
 		this.ClearListUI();
-		int num = 0;
+		int rowIndex = 0;
 		foreach (SystemData.LadderSeasonRecordClient current in SystemData.m_vecSeasonRecords)
 		{
 			// Rows are cloned from a template and forced active, since the template may be hidden.
@@ -230,13 +230,13 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 			gameObject.transform.parent = this.m_UIInfo.m_ItemPos.transform;
 			gameObject.transform.localScale = Vector3.one;
 			// Season rows are spaced 60 units downward. The third row sits at y = -120.
-			gameObject.transform.localPosition = new Vector3(0f, (float)(-60 * num), 0f);
+			gameObject.transform.localPosition = new Vector3(0f, (float)(-60 * rowIndex), 0f);
 			if (!gameObject.activeSelf)
 			{
 				gameObject.SetActive(true);
 			}
 			this.m_SeasonRecordUIList.Add(gameObject);
-			num++;
+			rowIndex++;
 			this.AddSeasonRecordInfo(gameObject, current);
 		}
 	}
@@ -254,14 +254,14 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 		{
 			';'
 		};
-		string[] array = seasonTimeText.Split(separator);
+		string[] timeParts = seasonTimeText.Split(separator);
 		// Only the part after the first ';' is shown. With no ';' the label keeps its previous
 		// text.
-		if (array.Length > 1)
+		if (timeParts.Length > 1)
 		{
 			// This label belongs to the panel, not to the row, so each season overwrites it and
 			// the last one iterated stays.
-			this.m_UIInfo.m_Label_SeasonTime.text = array[1];
+			this.m_UIInfo.m_Label_SeasonTime.text = timeParts[1];
 		}
 		CData_PVPArenaSetting_Element value_ByPVPRankID = CData_PVPArenaSetting.GetInstance().GetValue_ByPVPRankID((int)info.m_ucBestRankPoolIndex);
 		if (!value_ByPVPRankID.GetError())
@@ -322,17 +322,17 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 			return;
 		}
 		// Rows always start in the simple view, and their height comes from the simple background.
-		bool flag = true;
-		component.m_SimpleInfo.SetActive(flag);
-		component.m_DetailInfo.SetActive(!flag);
-		int num = flag ? component.m_Sprite_SimpleBattleBg.height : component.m_Sprite_DetailBattleBg.height;
+		bool isSimple = true;
+		component.m_SimpleInfo.SetActive(isSimple);
+		component.m_DetailInfo.SetActive(!isSimple);
+		int rowHeight = isSimple ? component.m_Sprite_SimpleBattleBg.height : component.m_Sprite_DetailBattleBg.height;
 		// Each row's top sits at the running m_nH, and m_nH then drops by that row's height.
 		// ShowBattleRecord places the row before this subtraction runs, so the order matters. For
 		// example, heights 80, 80 and 120 give rows at 0, -80 and -160, with m_nH ending at -280.
-		this.m_nH -= num;
+		this.m_nH -= rowHeight;
 		// Add throws if the key is already present. Each row is a fresh instance, so its key is
 		// new.
-		this.BattleRecordHInfos.Add(go, num);
+		this.BattleRecordHInfos.Add(go, rowHeight);
 		string timeTextEx = CTools.Instance().GetTimeTextEx(info.m_uiTime, "MM/dd\nHH:mm");
 		component.m_Label_SimpleName.text = timeTextEx;
 		component.m_Label_DetailName.text = timeTextEx;
@@ -413,7 +413,7 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 		{
 			return;
 		}
-		uint num = this.m_dicBattleRecordID[go];
+		uint recordID = this.m_dicBattleRecordID[go];
 		using (Dictionary<GameObject, uint>.Enumerator enumerator = this.m_BattleRecordUIList.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
@@ -421,19 +421,19 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 				KeyValuePair<GameObject, uint> current = enumerator.Current;
 				// Every row holding this record ID is toggled, because the loop does not stop at
 				// the first match.
-				if (current.Value == num)
+				if (current.Value == recordID)
 				{
 					UI_PVPFightHistoryUI.UI_PVPFightHistoryBattleInfo component = current.Key.GetComponent<UI_PVPFightHistoryUI.UI_PVPFightHistoryBattleInfo>();
 					if (component == null)
 					{
 						break;
 					}
-					// flag is true when the detail view was showing. The row flips to the other
+					// wasDetailShown is true when the detail view was showing. The row flips to the other
 					// view, and the stored height is taken from the view that is now visible.
-					bool flag = component.m_DetailInfo.activeSelf;
-					component.m_DetailInfo.SetActive(!flag);
-					component.m_SimpleInfo.SetActive(flag);
-					int value = flag ? component.m_Sprite_SimpleBattleBg.height : component.m_Sprite_DetailBattleBg.height;
+					bool wasDetailShown = component.m_DetailInfo.activeSelf;
+					component.m_DetailInfo.SetActive(!wasDetailShown);
+					component.m_SimpleInfo.SetActive(wasDetailShown);
+					int value = wasDetailShown ? component.m_Sprite_SimpleBattleBg.height : component.m_Sprite_DetailBattleBg.height;
 					this.BattleRecordHInfos[current.Key] = value;
 				}
 			}
