@@ -155,16 +155,16 @@ internal class CBusAct : UIBasePanel
         // Server time is in seconds since 1970-01-01 (0x7b2 is 1970), so this converts it to a
         // local calendar date. Only the day of the month is used below.
         this.temp_time = new DateTime(0x7b2, 1, 1).AddSeconds(UnitySystemConf.SystemData.m_uiServerTime).ToLocalTime();
-        int num = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_Retroactive;
+        int retroactiveLimit = CData_Vip.GetInstance().GetValue_ByVipLv(UnitySystemConf.SystemData.m_ucVipLv).m_Retroactive;
         // Retroactive signing is offered only when several things hold: today is already signed,
         // the VIP level still has unused retroactive signs, and the missed days beyond those signs
         // exceed the days left in the reward table. Example: day 20, 15 signed, VIP allows 3 with
         // 1 used, and the table has 30 days. That gives (20-15)-(3-1)=3, which is not greater than
         // 30-20=10, so this returns false.
         if (((SystemGlobal.m_activity.m_ucIsSign > 0) &&
-             ((num - SystemGlobal.m_activity.m_ucRetroactiveSignCount) > 0)) &&
+             ((retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount) > 0)) &&
             (((this.temp_time.Day - SystemGlobal.m_activity.m_ucSignCount) -
-              (num - SystemGlobal.m_activity.m_ucRetroactiveSignCount)) >
+              (retroactiveLimit - SystemGlobal.m_activity.m_ucRetroactiveSignCount)) >
              (CData_MonthReward.GetInstance().GetAll().Count - this.temp_time.Day)))
         {
             return true;
@@ -227,22 +227,22 @@ internal class CBusAct : UIBasePanel
 
     public bool CheckGanGetRewardByType(ActType eType)
     {
-        bool flag = false;
+        bool canGetReward = false;
         switch (eType)
         {
             case ActType.AT_sign:
                 return this.CheckMonthRewardRedPoint();
 
             case ActType.AT_cash:
-                flag = CBusActWell.Instance().IsCanGetReward();
+                canGetReward = CBusActWell.Instance().IsCanGetReward();
                 break;
 
             case ActType.AT_recharge:
-                flag = CBusActFestival.Instance().IsCanGetReward();
+                canGetReward = CBusActFestival.Instance().IsCanGetReward();
                 break;
 
             case ActType.AT_YongYe:
-                flag = CBusActChallenge.Instance().IsCanGetReward();
+                canGetReward = CBusActChallenge.Instance().IsCanGetReward();
                 break;
 
             case ActType.AT_ShootTurntable:
@@ -258,16 +258,16 @@ internal class CBusAct : UIBasePanel
             case ActType.AT_Share:
                 return CheckShareFlagRedPoint();
         }
-        return flag;
+        return canGetReward;
     }
 
     public static bool CheckShareFlagRedPoint()
     {
         // The share red dot needs the scene resource folder to be valid and flag bit 1 of the
         // share flags to be clear.
-        bool temp1 = MisaVia.LittlePackage.isResFolderValidate(eResFolderType.eResFolder_Scene);
-        bool temp2 = CTools.Instance().GetFlagStateForByte(UnitySystemConf.SystemData.m_ucShareFlag, 1);
-        return (temp1 && (!temp2));
+        bool resFolderValid = MisaVia.LittlePackage.isResFolderValidate(eResFolderType.eResFolder_Scene);
+        bool shareFlagSet = CTools.Instance().GetFlagStateForByte(UnitySystemConf.SystemData.m_ucShareFlag, 1);
+        return (resFolderValid && (!shareFlagSet));
     }
 
     public void ClooseShoot()
@@ -435,10 +435,10 @@ internal class CBusAct : UIBasePanel
         {
             dictionary.Add(element2.m_ItemID5, element2.m_ItemNum5);
         }
-        int num3 = element2.m_WellDiamond;
-        if ((num3 != 0) && !dictionary.ContainsKey(0x32))
+        int wellDiamond = element2.m_WellDiamond;
+        if ((wellDiamond != 0) && !dictionary.ContainsKey(0x32))
         {
-            dictionary.Add(0x32, num3);
+            dictionary.Add(0x32, wellDiamond);
         }
         // The reward tier is chosen by the open-server day against the PayRewardDay thresholds,
         // highest tier first, and Daylist[0] is not compared. Example: with "7;14;21;28", day 25
@@ -466,10 +466,10 @@ internal class CBusAct : UIBasePanel
                 {
                     dictionary.Add(element2.m_W4ItemID5, element2.m_W4ItemNum5);
                 }
-                num3 = element2.m_W4WellDiamond;
-                if ((num3 != 0) && !dictionary.ContainsKey(0x32))
+                wellDiamond = element2.m_W4WellDiamond;
+                if ((wellDiamond != 0) && !dictionary.ContainsKey(0x32))
                 {
-                    dictionary.Add(0x32, num3);
+                    dictionary.Add(0x32, wellDiamond);
                 }
                 return dictionary;
             }
@@ -493,10 +493,10 @@ internal class CBusAct : UIBasePanel
                 {
                     dictionary.Add(element2.m_W3ItemID5, element2.m_W3ItemNum5);
                 }
-                num3 = element2.m_W3WellDiamond;
-                if ((num3 != 0) && !dictionary.ContainsKey(0x32))
+                wellDiamond = element2.m_W3WellDiamond;
+                if ((wellDiamond != 0) && !dictionary.ContainsKey(0x32))
                 {
-                    dictionary.Add(0x32, num3);
+                    dictionary.Add(0x32, wellDiamond);
                 }
                 return dictionary;
             }
@@ -520,10 +520,10 @@ internal class CBusAct : UIBasePanel
                 {
                     dictionary.Add(element2.m_W2ItemID5, element2.m_W2ItemNum5);
                 }
-                num3 = element2.m_W2WellDiamond;
-                if ((num3 != 0) && !dictionary.ContainsKey(0x32))
+                wellDiamond = element2.m_W2WellDiamond;
+                if ((wellDiamond != 0) && !dictionary.ContainsKey(0x32))
                 {
-                    dictionary.Add(0x32, num3);
+                    dictionary.Add(0x32, wellDiamond);
                 }
             }
         }
@@ -607,15 +607,15 @@ internal class CBusAct : UIBasePanel
 
     public bool IsVIPCanSee(int nType, int nSlkID)
     {
-        bool flag = false;
+        bool canSee = false;
         CData_BusActWell_Element element =
             CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID(nType, nSlkID);
         // A missing row makes the entry invisible.
         if ((!element.GetError()) && (element.m_ViewVipLimit <= UnitySystemConf.SystemData.m_ucVipLv))
         {
-            flag = true;
+            canSee = true;
         }
-        return flag;
+        return canSee;
     }
 
     public void OnBtnClose(UnityEngine.GameObject go)
@@ -643,14 +643,14 @@ internal class CBusAct : UIBasePanel
         // ShoeUnBtn re-enables every button first.
         go.collider.enabled = false;
         UISprite component = go.transform.parent.FindChild("m_Button_BusActInfo").FindChild("Sprite_SelFrame2").GetComponent<UISprite>();
-        UnityEngine.GameObject obj2 = go.transform.parent.FindChild("Sprite_SelArr").gameObject;
+        UnityEngine.GameObject selArrow = go.transform.parent.FindChild("Sprite_SelArr").gameObject;
         if (component != null)
         {
             component.spriteName = "heromain_yy__20001";
         }
-        if (obj2 != null)
+        if (selArrow != null)
         {
-            obj2.SetActive(true);
+            selArrow.SetActive(true);
         }
         if (this.m_BusLimitChargeBtn == go)
         {
@@ -675,14 +675,14 @@ internal class CBusAct : UIBasePanel
         this.ShoeUnBtn();
         go.collider.enabled = false;
         UISprite component = go.transform.parent.FindChild("m_Button_BusActInfo").FindChild("Sprite_SelFrame2").GetComponent<UISprite>();
-        UnityEngine.GameObject obj2 = go.transform.parent.FindChild("Sprite_SelArr").gameObject;
+        UnityEngine.GameObject selArrow = go.transform.parent.FindChild("Sprite_SelArr").gameObject;
         if (component != null)
         {
             component.spriteName = "heromain_yy__20001";
         }
-        if (obj2 != null)
+        if (selArrow != null)
         {
-            obj2.SetActive(true);
+            selArrow.SetActive(true);
         }
     }
 

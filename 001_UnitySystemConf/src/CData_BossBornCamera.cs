@@ -90,155 +90,155 @@ public class CData_BossBornCamera : CData_VirBase {
             if (!tableArray[i][0].Equals("\n")) {
                 CData_BossBornCamera_Element cData_BossBornCamera_Element = new CData_BossBornCamera_Element();
                 cData_BossBornCamera_Element.SetError(false);
-                int num = 0;
+                int column = 0;
                 try {
-                    string s = tableArray[1][num];
-                    string text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    string columnName = tableArray[1][column];
+                    string typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    string text2 = tableArray[i][num];
-                    text2 = text2.Replace("\n", string.Empty);
-                    cData_BossBornCamera_Element.m_BornCameraID = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    string cell = tableArray[i][column];
+                    cell = cell.Replace("\n", string.Empty);
+                    cData_BossBornCamera_Element.m_BornCameraID = Convert.ToInt32(cell);
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BossBornCamera_Element.m_BornCameraDelay = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BossBornCamera_Element.m_BornCameraDelay = Convert.ToInt32(cell);
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BossBornCamera_Element.m_BornCameraType = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BossBornCamera_Element.m_BornCameraType = Convert.ToInt32(cell);
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
+                    cell = tableArray[i][column];
                     // float.Parse uses the invariant culture, so a locale with comma decimals
                     // reads "1.5" the same way.
-                    cData_BossBornCamera_Element.m_BornCameraPosX = float.Parse(text2, System.Globalization.CultureInfo.InvariantCulture);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cData_BossBornCamera_Element.m_BornCameraPosX = float.Parse(cell, System.Globalization.CultureInfo.InvariantCulture);
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BossBornCamera_Element.m_BossBornPosX = float.Parse(text2, System.Globalization.CultureInfo.InvariantCulture);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BossBornCamera_Element.m_BossBornPosX = float.Parse(cell, System.Globalization.CultureInfo.InvariantCulture);
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BossBornCamera_Element.m_BossBornPosZ = float.Parse(text2, System.Globalization.CultureInfo.InvariantCulture);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BossBornCamera_Element.m_BossBornPosZ = float.Parse(cell, System.Globalization.CultureInfo.InvariantCulture);
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BossBornCamera_Element.m_BosssFacing = float.Parse(text2, System.Globalization.CultureInfo.InvariantCulture);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BossBornCamera_Element.m_BosssFacing = float.Parse(cell, System.Globalization.CultureInfo.InvariantCulture);
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BossBornCamera_Element.m_BornCameraAni = text2;
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BossBornCamera_Element.m_BornCameraAni = cell;
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BossBornCamera_Element.m_BornCameraKeepTime = Convert.ToInt32(text2);
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BossBornCamera_Element.m_BornCameraKeepTime = Convert.ToInt32(cell);
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
-                    cData_BossBornCamera_Element.m_BornEffect = text2;
-                    num++;
-                    s = tableArray[1][num];
-                    text = tableArray[2][num];
-                    if (s == string.Empty && text == string.Empty) {
-                        num++;
+                    cell = tableArray[i][column];
+                    cData_BossBornCamera_Element.m_BornEffect = cell;
+                    column++;
+                    columnName = tableArray[1][column];
+                    typeHint = tableArray[2][column];
+                    if (columnName == string.Empty && typeHint == string.Empty) {
+                        column++;
                     }
-                    if (num > tableArray[1].Length) {
+                    if (column > tableArray[1].Length) {
                         continue;
                     }
-                    text2 = tableArray[i][num];
+                    cell = tableArray[i][column];
                     // Keeps the localized tip, not the raw key from the sheet.
-                    cData_BossBornCamera_Element.m_tip1 = CLanguage.getLanStr(text2);
-                    num++;
+                    cData_BossBornCamera_Element.m_tip1 = CLanguage.getLanStr(cell);
+                    column++;
                     // A repeated BornCameraID stops the load at this row.
                     if (!this._addItem(cData_BossBornCamera_Element.m_BornCameraID, cData_BossBornCamera_Element)) {
                         return;
                     }
                 }
                 catch (FormatException ex) {
-                    string text3 = tableArray[i][num];
-                    string text2 = tableArray[1][num];
-                    string text = tableArray[2][num];
-                    string text4 = string.Concat(new object[] {
+                    string cell = tableArray[i][column];
+                    string columnName = tableArray[1][column];
+                    string typeHint = tableArray[2][column];
+                    string errorMsg = string.Concat(new object[] {
                         "error:table[BossBornCamera]row[",
-                        text2,
+                        columnName,
                         "] line[",
                         i,
                         "] data[",
-                        text3,
+                        cell,
                         "] change[",
-                        text,
+                        typeHint,
                         "]error!"
                     });
-                    UnityEngine.Debug.LogError(text4);
-                    text4 = ex.Message;
+                    UnityEngine.Debug.LogError(errorMsg);
+                    errorMsg = ex.Message;
                     return;
                 }
                 if (this.m_Data.Count == 0) {

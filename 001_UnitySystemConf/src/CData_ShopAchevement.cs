@@ -134,195 +134,195 @@ public class CData_ShopAchevement : CData_VirBase
 			{
 				CData_ShopAchevement_Element cData_ShopAchevement_Element = new CData_ShopAchevement_Element();
 				cData_ShopAchevement_Element.SetError(false);
-				int num = 0;
+				int column = 0;
 				try
 				{
-					string text = tableArray[1][num];
-					string strB = tableArray[2][num];
+					string columnName = tableArray[1][column];
+					string typeHint = tableArray[2][column];
 					// Only one empty spacer column is skipped per field; a second one would
 					// misalign the rest.
-					if (text == "" && strB == "")
+					if (columnName == "" && typeHint == "")
 					{
-						num++;
+						column++;
 					}
-					if (num > tableArray[1].Length)
+					if (column > tableArray[1].Length)
 					{
 						continue;
 					}
-					string text2 = tableArray[i][num];
+					string cell = tableArray[i][column];
 					// Only the first cell has its newline stripped.
-					text2 = text2.Replace("\n", "");
-					cData_ShopAchevement_Element.m_Type = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = cell.Replace("\n", "");
+					cData_ShopAchevement_Element.m_Type = Convert.ToInt32(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
 					{
-						num++;
+						column++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_GoodsID = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (column > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_Value = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_GoodsID = Convert.ToInt32(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
 					{
-						num++;
+						column++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_GoodsName = CLanguage.getLanStr(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (column > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_UnlockDescribe = CLanguage.getLanStr(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_Value = Convert.ToInt32(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
 					{
-						num++;
+						column++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_NeedDiamond = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (column > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_NeedCoin1 = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_GoodsName = CLanguage.getLanStr(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
 					{
-						num++;
+						column++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_NeedCoinNum1 = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (column > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_NeedCoin2 = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_UnlockDescribe = CLanguage.getLanStr(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
 					{
-						num++;
+						column++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_NeedCoinNum2 = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (column > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_RewardDiamond = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_NeedDiamond = Convert.ToInt32(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
 					{
-						num++;
+						column++;
 					}
-					if (num > tableArray[1].Length)
-					{
-						continue;
-					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_RewardItem = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
-					{
-						num++;
-					}
-					if (num > tableArray[1].Length)
+					if (column > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_RewardItemNum = Convert.ToInt32(text2);
-					num++;
-					text = tableArray[1][num];
-					strB = tableArray[2][num];
-					if (text == "" && strB == "")
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_NeedCoin1 = Convert.ToInt32(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
 					{
-						num++;
+						column++;
 					}
-					if (num > tableArray[1].Length)
+					if (column > tableArray[1].Length)
 					{
 						continue;
 					}
-					text2 = tableArray[i][num];
-					cData_ShopAchevement_Element.m_PresentCondition = Convert.ToInt32(text2);
-					num++;
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_NeedCoinNum1 = Convert.ToInt32(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
+					{
+						column++;
+					}
+					if (column > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_NeedCoin2 = Convert.ToInt32(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
+					{
+						column++;
+					}
+					if (column > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_NeedCoinNum2 = Convert.ToInt32(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
+					{
+						column++;
+					}
+					if (column > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_RewardDiamond = Convert.ToInt32(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
+					{
+						column++;
+					}
+					if (column > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_RewardItem = Convert.ToInt32(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
+					{
+						column++;
+					}
+					if (column > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_RewardItemNum = Convert.ToInt32(cell);
+					column++;
+					columnName = tableArray[1][column];
+					typeHint = tableArray[2][column];
+					if (columnName == "" && typeHint == "")
+					{
+						column++;
+					}
+					if (column > tableArray[1].Length)
+					{
+						continue;
+					}
+					cell = tableArray[i][column];
+					cData_ShopAchevement_Element.m_PresentCondition = Convert.ToInt32(cell);
+					column++;
 					// A repeated type and goods ID pair aborts the remainder of the table.
 					if (!this._addItem(cData_ShopAchevement_Element.m_Type, cData_ShopAchevement_Element.m_GoodsID, cData_ShopAchevement_Element))
 					{
@@ -333,31 +333,31 @@ public class CData_ShopAchevement : CData_VirBase
 				{
 					// Logs the header and data cells at the failing column with the row index,
 					// then stops loading.
-					string str = tableArray[i][num];
-					string str2 = tableArray[1][num];
-					string str3 = tableArray[2][num];
-					string str4 = string.Concat(new object[]
+					string cell = tableArray[i][column];
+					string columnName = tableArray[1][column];
+					string typeHint = tableArray[2][column];
+					string errorMsg = string.Concat(new object[]
 					{
 						"error:table[ShopAchevement]row[",
-						str2,
+						columnName,
 						"] line[",
 						i,
 						"] data[",
-						str,
+						cell,
 						"] change[",
-						str3,
+						typeHint,
 						"]error!"
 					});
-					Debug.LogError(str4);
-					str4 = ex.Message;
+					Debug.LogError(errorMsg);
+					errorMsg = ex.Message;
 					return;
 				}
 				// Evaluated after each row, so it reports only when nothing at all has been
 				// stored.
 				if (this.m_Data.Count == 0)
 				{
-					string str5 = "error:table[ShopAchevement size =0 error!";
-					Debug.LogError(str5);
+					string errorMsg = "error:table[ShopAchevement size =0 error!";
+					Debug.LogError(errorMsg);
 					return;
 				}
 			}
@@ -377,7 +377,7 @@ public class CData_ShopAchevement : CData_VirBase
 			Dictionary<int, CData_ShopAchevement_Element> dictionary = this.m_Data[key];
 			if (dictionary.ContainsKey(key2))
 			{
-				string str = string.Concat(new object[]
+				string errorMsg = string.Concat(new object[]
 				{
 					"error:table[ShopAchevement]Type[",
 					Type,
@@ -385,7 +385,7 @@ public class CData_ShopAchevement : CData_VirBase
 					GoodsID,
 					"] repeat error!"
 				});
-				Debug.LogError(str);
+				Debug.LogError(errorMsg);
 				return false;
 			}
 		}
@@ -407,14 +407,14 @@ public class CData_ShopAchevement : CData_VirBase
 	/// </summary>
 	public CData_ShopAchevement_Element GetValue_ByTypeAndGoodsID(int Type, int GoodsID)
 	{
-		int num = Type;
-		int num2 = GoodsID;
-		if (this.m_Data.ContainsKey(num))
+		int typeKey = Type;
+		int goodsKey = GoodsID;
+		if (this.m_Data.ContainsKey(typeKey))
 		{
-			Dictionary<int, CData_ShopAchevement_Element> dictionary = this.m_Data[num];
-			if (dictionary.ContainsKey(num2))
+			Dictionary<int, CData_ShopAchevement_Element> dictionary = this.m_Data[typeKey];
+			if (dictionary.ContainsKey(goodsKey))
 			{
-				return dictionary[num2];
+				return dictionary[goodsKey];
 			}
 		}
 		CData_ShopAchevement_Element result = new CData_ShopAchevement_Element();

@@ -143,20 +143,20 @@ class CSelHeroMorePvP : UIBasePanel
         Script.m_Sprite_HeroLock.gameObject.SetActive(false);
         for (int i = 0; i < usPos.Length; i++)
         {
-            GameObject obj = (GameObject)UnityEngine.GameObject.Instantiate(Script.m_Sprite_HeroLock.gameObject);
-            obj.transform.parent = usPos[i].transform;
-            obj.transform.localScale = Vector3.one;
-            obj.transform.localPosition = Vector3.zero;
-            obj.SetActive(true);
-            m_LockPic.Add(i, obj);
+            GameObject lockPic = (GameObject)UnityEngine.GameObject.Instantiate(Script.m_Sprite_HeroLock.gameObject);
+            lockPic.transform.parent = usPos[i].transform;
+            lockPic.transform.localScale = Vector3.one;
+            lockPic.transform.localPosition = Vector3.zero;
+            lockPic.SetActive(true);
+            m_LockPic.Add(i, lockPic);
         }
         for (int i = 0; i < _teamPos2.Length; i++)
         {
-            GameObject obj = (GameObject)UnityEngine.GameObject.Instantiate(Script.m_Sprite_EctypeHeroLock.gameObject);
-            obj.transform.parent = _teamPos2[i].transform;
-            obj.transform.localScale = Vector3.one;
-            obj.transform.localPosition = Vector3.zero;
-            m_LockPic2.Add(i, obj);
+            GameObject lockPic = (GameObject)UnityEngine.GameObject.Instantiate(Script.m_Sprite_EctypeHeroLock.gameObject);
+            lockPic.transform.parent = _teamPos2[i].transform;
+            lockPic.transform.localScale = Vector3.one;
+            lockPic.transform.localPosition = Vector3.zero;
+            m_LockPic2.Add(i, lockPic);
         }
         Script.m_Sprite_EctypeHeroLock.gameObject.SetActive(false);
     }
@@ -318,15 +318,15 @@ class CSelHeroMorePvP : UIBasePanel
         }
     }
 
-    private void PlayEff(UnityEngine.Object obj)
+    private void PlayEff(UnityEngine.Object effectPrefab)
     {
         // The load can finish with nothing, and in that case no effect is made.
-        if (null == obj)
+        if (null == effectPrefab)
         {
             return;
         }
 
-        effObj = GameObject.Instantiate(obj, Script.m_Background_SelGun.transform.position, Quaternion.identity) as GameObject;
+        effObj = GameObject.Instantiate(effectPrefab, Script.m_Background_SelGun.transform.position, Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(effObj, Script.m_Background_SelGun);
         effObj.transform.parent = Script.m_Background_SelGun.transform;
         effObj.transform.localScale = Vector3.one;
@@ -675,41 +675,41 @@ class CSelHeroMorePvP : UIBasePanel
             parent = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_SelHeroHead, Script.m_HeroGroup);
             parent.transform.localPosition = ChangePos;
 
-            HeroIconProp temp = new HeroIconProp();
-            temp.Config = CData_Hero.GetInstance().GetValue_ByID(key);
-            temp.Object = parent;
+            HeroIconProp iconProp = new HeroIconProp();
+            iconProp.Config = CData_Hero.GetInstance().GetValue_ByID(key);
+            iconProp.Object = parent;
 
             if (!m_MustLeader || key != Data_HeroProperty.MainHeroID)
             {
-                temp.HeroIconFrame = parent.GetComponent<UI_SelHeroHeadUI>();
-                temp.HeroIconFrame.m_HP.gameObject.SetActive(false);
+                iconProp.HeroIconFrame = parent.GetComponent<UI_SelHeroHeadUI>();
+                iconProp.HeroIconFrame.m_HP.gameObject.SetActive(false);
                 // 英雄head图标
-                temp.HeroIconFrame.m_Hero_HeadIcon.spriteName = temp.Config.m_HeadPic;
+                iconProp.HeroIconFrame.m_Hero_HeadIcon.spriteName = iconProp.Config.m_HeadPic;
 
                 //等级
-                temp.HeroIconFrame.m_Sprite_StarLv.spriteName = "battleUI_star_" + (UnitySystemConf.SystemData.m_heroInfos[key].m_heroStage - 1); //star
+                iconProp.HeroIconFrame.m_Sprite_StarLv.spriteName = "battleUI_star_" + (UnitySystemConf.SystemData.m_heroInfos[key].m_heroStage - 1); //star
                 //品质
-                temp.HeroIconFrame.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(UnitySystemConf.SystemData.m_heroInfos[key].m_heroQuality);
+                iconProp.HeroIconFrame.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(UnitySystemConf.SystemData.m_heroInfos[key].m_heroQuality);
                 //等级
-                temp.HeroIconFrame.m_Label_lv.text = UnitySystemConf.SystemData.m_heroInfos[key].m_heroLevel.ToString();
+                iconProp.HeroIconFrame.m_Label_lv.text = UnitySystemConf.SystemData.m_heroInfos[key].m_heroLevel.ToString();
 
                 //名字加颜色
                 string QualityColor = StaticMethod.QualityColor(UnitySystemConf.SystemData.m_heroInfos[key].m_heroQuality);
-                temp.HeroIconFrame.m_Label_HeroName.text = QualityColor + temp.Config.m_Name + "[-]";
+                iconProp.HeroIconFrame.m_Label_HeroName.text = QualityColor + iconProp.Config.m_Name + "[-]";
                 //火力值
-                temp.HeroIconFrame.m_Label_HeroPower.text = Data_HeroProperty.GetData().m_Data[key].GetFinalAbility().ToString();
+                iconProp.HeroIconFrame.m_Label_HeroPower.text = Data_HeroProperty.GetData().m_Data[key].GetFinalAbility().ToString();
 
-                temp.HeroIconFrame.m_heroskilltype.spriteName = temp.Config.m_PowerSkillTypePic;
+                iconProp.HeroIconFrame.m_heroskilltype.spriteName = iconProp.Config.m_PowerSkillTypePic;
                 CData_Hero_Element xEleConfHero = CData_Hero.GetInstance().GetValue_ByID(key);
-                temp.HeroIconFrame.m_Sprite_LvS.spriteName = "HeroLogoStar" + xEleConfHero.m_StarHeroLogo;
+                iconProp.HeroIconFrame.m_Sprite_LvS.spriteName = "HeroLogoStar" + xEleConfHero.m_StarHeroLogo;
                 bool IsMainHero = key == Data_HeroProperty.MainHeroID;
-                temp.HeroIconFrame.m_Sprite_LvMain.gameObject.SetActive(IsMainHero);
-                temp.HeroIconFrame.m_Sprite_LvS.gameObject.SetActive(!IsMainHero);
-                UILabel m_Label_PowerSkillInfoText = temp.HeroIconFrame.m_Label_PowerSkillInfoText;
-                m_Label_PowerSkillInfoText.text = temp.Config.m_PowerSkillTypeText;
+                iconProp.HeroIconFrame.m_Sprite_LvMain.gameObject.SetActive(IsMainHero);
+                iconProp.HeroIconFrame.m_Sprite_LvS.gameObject.SetActive(!IsMainHero);
+                UILabel m_Label_PowerSkillInfoText = iconProp.HeroIconFrame.m_Label_PowerSkillInfoText;
+                m_Label_PowerSkillInfoText.text = iconProp.Config.m_PowerSkillTypeText;
 
                 m_Label_PowerSkillInfoText.applyGradient = true;
-                int[] temparr = temp.Config.m_PowerSkillTypeColar;
+                int[] temparr = iconProp.Config.m_PowerSkillTypeColar;
 
                 // The colour needs six 0-255 values: top RGB, then bottom RGB. Each is divided by
                 // 255, so 255 becomes 1.0.
@@ -724,19 +724,19 @@ class CSelHeroMorePvP : UIBasePanel
                     m_Label_PowerSkillInfoText.gradientBottom = new Color(temparr[3] / 255.0000f, temparr[4] / 255.0000f, temparr[5] / 255.0000f);
                 }
 
-                temp.HeroIconFrame.m_heroskilltype.enabled = true;
+                iconProp.HeroIconFrame.m_heroskilltype.enabled = true;
 
                 // Camp type 1 uses the dark logo set, and every other value uses the light set.
-                string res = 1 == temp.Config.m_CampType ? "herologodark_" + temp.Config.m_HeroSing : "herologolight_" + temp.Config.m_HeroSing;
+                string res = 1 == iconProp.Config.m_CampType ? "herologodark_" + iconProp.Config.m_HeroSing : "herologolight_" + iconProp.Config.m_HeroSing;
 
-                temp.HeroIconFrame.m_Sprite_HeroSing.spriteName = res;
-                UIEventListener.Get(temp.HeroIconFrame.gameObject).onClick = SelHero;
+                iconProp.HeroIconFrame.m_Sprite_HeroSing.spriteName = res;
+                UIEventListener.Get(iconProp.HeroIconFrame.gameObject).onClick = SelHero;
 
-                StaticMethod.PressHeroIcon(temp.HeroIconFrame.gameObject, key);
-                temp.HeroIconFrame.m_HeroDead.SetActive(false);
-                temp.HeroIconFrame.m_HPv.gameObject.SetActive(false);
+                StaticMethod.PressHeroIcon(iconProp.HeroIconFrame.gameObject, key);
+                iconProp.HeroIconFrame.m_HeroDead.SetActive(false);
+                iconProp.HeroIconFrame.m_HPv.gameObject.SetActive(false);
             }
-            m_Total.Add(key, temp);
+            m_Total.Add(key, iconProp);
             #endregion
         }
 
@@ -746,12 +746,12 @@ class CSelHeroMorePvP : UIBasePanel
     }
     public override Component GetGuideComponent(string id, string name)
     {
-        foreach (var temp in m_Total)
+        foreach (var pair in m_Total)
         {
             // The id must parse as an integer, or int.Parse throws.
-            if (temp.Key == int.Parse(id))
+            if (pair.Key == int.Parse(id))
             {
-                UI_SelHeroHeadUI iconTemp = temp.Value.HeroIconFrame;
+                UI_SelHeroHeadUI iconTemp = pair.Value.HeroIconFrame;
                 return iconTemp;
             }
         }
@@ -979,9 +979,9 @@ class CSelHeroMorePvP : UIBasePanel
         }
         // The battle value sums the final ability of every placed hero in both teams.
         int curAbility = 0;
-        foreach (KeyValuePair<int, HeroIconProp> temp in m_DstDic)
+        foreach (KeyValuePair<int, HeroIconProp> pair in m_DstDic)
         {
-            curAbility += Data_HeroProperty.GetData().m_Data[temp.Key].m_FinalAbility;
+            curAbility += Data_HeroProperty.GetData().m_Data[pair.Key].m_FinalAbility;
         }
 
         if (Script != null)
@@ -991,20 +991,20 @@ class CSelHeroMorePvP : UIBasePanel
     int SetHeroIconAttr(GameObject go, SelectionHero state, bool IsBtn = false)
     {
         HeroIconProp icon = null;
-        foreach (HeroIconProp temp in m_Total.Values)
+        foreach (HeroIconProp iconProp in m_Total.Values)
         {
-            if (temp.Object == go || temp.HeroIconFrame && temp.HeroIconFrame.m_Sprite_BG.gameObject == go)
+            if (iconProp.Object == go || iconProp.HeroIconFrame && iconProp.HeroIconFrame.m_Sprite_BG.gameObject == go)
             {
-                icon = temp;
+                icon = iconProp;
             }
         }
         if (icon == null)
         {
-            foreach (HeroIconProp temp in m_DstDic.Values)
+            foreach (HeroIconProp iconProp in m_DstDic.Values)
             {
-                if (temp.m_ClickObj == go)
+                if (iconProp.m_ClickObj == go)
                 {
-                    icon = temp;
+                    icon = iconProp;
                 }
             }
         }
@@ -1163,30 +1163,30 @@ class CSelHeroMorePvP : UIBasePanel
                 {
                     int BeforeNum = 0;
                     //这里要判断是否添加到第二队的容器中，队员首先左移
-                    foreach (HeroIconProp temp in m_DstDic.Values)
+                    foreach (HeroIconProp iconProp in m_DstDic.Values)
                     {
-                        if (m_MustLeader && temp.Config.m_ID == Data_HeroProperty.MainHeroID)
+                        if (m_MustLeader && iconProp.Config.m_ID == Data_HeroProperty.MainHeroID)
                         {
                             continue;
                         }
 
-                        if (IsSecondTeam(temp.Config.m_ID))
+                        if (IsSecondTeam(iconProp.Config.m_ID))
                             continue;
                         // First-team icons are laid out right to left by m_Sort. Members with a
                         // higher sort shift one grid (131) left to make room. The others count as
                         // BeforeNum.
-                        if (icon.Config.m_Sort < temp.Config.m_Sort)
+                        if (icon.Config.m_Sort < iconProp.Config.m_Sort)
                         {
                             // Restored lineups snap into place, and only player taps animate.
                             if (state == SelectionHero.Lock || state == SelectionHero.General)
                             {
-                                temp.m_ClickObj.transform.localPosition = temp.m_ClickObj.transform.localPosition
+                                iconProp.m_ClickObj.transform.localPosition = iconProp.m_ClickObj.transform.localPosition
                                     - new Vector3(m_GridSize, 0, 0);
                             }
                             else
                             {
-                                TweenPosition.Begin(temp.m_ClickObj, 0.1f,
-                                    temp.m_ClickObj.transform.localPosition - new Vector3(m_GridSize, 0, 0));
+                                TweenPosition.Begin(iconProp.m_ClickObj, 0.1f,
+                                    iconProp.m_ClickObj.transform.localPosition - new Vector3(m_GridSize, 0, 0));
                             }
                         }
                         else
@@ -1305,8 +1305,8 @@ class CSelHeroMorePvP : UIBasePanel
             icon.m_state = HeroIconProp.HeroState.NoSelected;
             icon.HeroIconFrame.m_Sprite_BeSel.gameObject.SetActive(false);
 
-            HeroIconProp temp = m_DstDic[key];
-            temp.Object.transform.parent = Script.m_HeroGroup.transform;
+            HeroIconProp dstIcon = m_DstDic[key];
+            dstIcon.Object.transform.parent = Script.m_HeroGroup.transform;
             // The hero is removed from whichever team list holds it, before the dictionary entry
             // goes.
             if (m_DstDic.ContainsKey(key) && IsSecondTeam(key))
@@ -1329,7 +1329,7 @@ class CSelHeroMorePvP : UIBasePanel
                     }
                     // First-team members sorted after the removed hero shift one grid right to
                     // close the gap.
-                    if (entry.Config.m_Sort > temp.Config.m_Sort)
+                    if (entry.Config.m_Sort > dstIcon.Config.m_Sort)
                     {
                         if (IsFirstTeam(entry.Config.m_ID))
                             TweenPosition.Begin(entry.m_ClickObj, 0.1f, entry.m_ClickObj.transform.localPosition + new Vector3(m_GridSize, 0, 0));
@@ -1337,16 +1337,16 @@ class CSelHeroMorePvP : UIBasePanel
                 }
                 if (m_MustLeader && key != Data_HeroProperty.MainHeroID)
                 {
-                    TweenPosition.Begin(temp.m_ClickObj, 0.2f, icon.m_ClickObj.transform.localPosition);
+                    TweenPosition.Begin(dstIcon.m_ClickObj, 0.2f, icon.m_ClickObj.transform.localPosition);
                     // The icon is destroyed after 0.1 s, while its return tween runs for 0.2 s.
-                    UnityEngine.Object.Destroy(temp.m_ClickObj, 0.1f);
+                    UnityEngine.Object.Destroy(dstIcon.m_ClickObj, 0.1f);
 
                     icon.HeroIconFrame.m_Hero_HeadIcon.color = Color.white;
                 }
             }
             else
             {
-                UnityEngine.Object.Destroy(temp.m_ClickObj, 0.1f);
+                UnityEngine.Object.Destroy(dstIcon.m_ClickObj, 0.1f);
 
                 icon.HeroIconFrame.m_Hero_HeadIcon.color = Color.white;
 
@@ -1445,26 +1445,26 @@ class CSelHeroMorePvP : UIBasePanel
 
     void SelDstHero(GameObject go)
     {
-        foreach (HeroIconProp temp in m_DstDic.Values)
+        foreach (HeroIconProp iconProp in m_DstDic.Values)
         {
-            if (temp.Object == go)
+            if (iconProp.Object == go)
             {
                 // Both the list icon and the placed copy return to unselected before removal.
-                m_Total[temp.Config.m_ID].m_state = HeroIconProp.HeroState.NoSelected;    //状态变更
-                m_Total[temp.Config.m_ID].HeroIconFrame.m_Hero_HeadIcon.color = Color.white;
-                temp.Object.transform.parent = Script.m_HeroGroup.transform;
-                if (temp.m_state == HeroIconProp.HeroState.Selected)
+                m_Total[iconProp.Config.m_ID].m_state = HeroIconProp.HeroState.NoSelected;    //状态变更
+                m_Total[iconProp.Config.m_ID].HeroIconFrame.m_Hero_HeadIcon.color = Color.white;
+                iconProp.Object.transform.parent = Script.m_HeroGroup.transform;
+                if (iconProp.m_state == HeroIconProp.HeroState.Selected)
                 {
-                    m_DstDic.Remove(temp.Config.m_ID);
+                    m_DstDic.Remove(iconProp.Config.m_ID);
                     foreach (HeroIconProp entry in m_DstDic.Values)
                     {
-                        if (entry.Config.m_Sort > temp.Config.m_Sort)
+                        if (entry.Config.m_Sort > iconProp.Config.m_Sort)
                         {
                             TweenPosition.Begin(entry.Object, 0.1f, entry.Object.transform.localPosition + new Vector3(m_GridSize, 0, 0));
                         }
                     }
-                    TweenPosition.Begin(temp.Object, 0.2f, temp.Object.transform.localPosition);
-                    UnityEngine.Object.Destroy(temp.Object, 0.1f);
+                    TweenPosition.Begin(iconProp.Object, 0.2f, iconProp.Object.transform.localPosition);
+                    UnityEngine.Object.Destroy(iconProp.Object, 0.1f);
 
                 }
             }
@@ -1513,8 +1513,8 @@ class CSelHeroMorePvP : UIBasePanel
         tempSortList.Sort();
         for (int i = 0; i < tempSortList.Count; i++)
         {
-            int temp = dicHeroInfo[tempSortList[i]].Config.m_ID;
-            listHero.Add(temp);
+            int sortedHeroId = dicHeroInfo[tempSortList[i]].Config.m_ID;
+            listHero.Add(sortedHeroId);
         }
     }
 
@@ -1583,9 +1583,9 @@ class CSelHeroMorePvP : UIBasePanel
         // The byte counter limits this to fewer than 256 ids.
         for (byte i = 0; i < heroids.Length; i++)
         {
-            HeroIconProp temp = new HeroIconProp();
-            temp.Config = CData_Hero.GetInstance().GetValue_ByID(heroids[i]);
-            m_DstDic.Add(heroids[i], temp);
+            HeroIconProp iconProp = new HeroIconProp();
+            iconProp.Config = CData_Hero.GetInstance().GetValue_ByID(heroids[i]);
+            m_DstDic.Add(heroids[i], iconProp);
         }
 
         OnSetHeroSkill();
@@ -1594,7 +1594,7 @@ class CSelHeroMorePvP : UIBasePanel
 
     void InitLock()
     {
-        int num = 0;
+        int selectableCount = 0;
 
         CData_UnionMatchNum_Element match;
         if (CPVPEnter.Instance().m_nPVPActTyp == (int)PVPActType.UnionPVPDef || CPVPEnter.Instance().m_nPVPActTyp == (int)PVPActType.UnionPVPAtt)
@@ -1605,7 +1605,7 @@ class CSelHeroMorePvP : UIBasePanel
             {
                 // This must stay in step with the capacity in SetHeroIconAttr. Otherwise the lock
                 // icons and the actual limit disagree.
-                num = match.m_BattleHeroNum - 5;
+                selectableCount = match.m_BattleHeroNum - 5;
             }
         }
         else
@@ -1613,24 +1613,24 @@ class CSelHeroMorePvP : UIBasePanel
             CData_PVPMoreHeroMain_Element xEle = CData_PVPMoreHeroMain.GetInstance().GetValue_ByMainLv(UnitySystemConf.SystemData.m_ucLevel);
             if (xEle.GetError() == false)
             {
-                num = xEle.m_BattleHeroNum - 4;   //剩余可以选择的数量
+                selectableCount = xEle.m_BattleHeroNum - 4;   //剩余可以选择的数量
             }
         }
         bool IsVortexEx = Mgr.Prop.WorldMap.Config.m_EctypeDifficulty == (int)VortexCnf.VortexType.VortexEx;
         if (IsVortexEx)
         {
-            num = Mgr.Prop.WorldMap.Config.m_NumCondition - 5;   //剩余可以选择的数量
+            selectableCount = Mgr.Prop.WorldMap.Config.m_NumCondition - 5;   //剩余可以选择的数量
         }
 
-        foreach (var temp in m_LockPic)
+        foreach (var lockPair in m_LockPic)
         {
             // Slots whose index is at or above the capacity show a lock. For example, a capacity
             // of 3 leaves slots 0-2 open and locks slots 3 and up.
-            temp.Value.SetActive(temp.Key >= num);
+            lockPair.Value.SetActive(lockPair.Key >= selectableCount);
         }
-        foreach (var temp in m_LockPic2)
+        foreach (var lockPair in m_LockPic2)
         {
-            temp.Value.SetActive(temp.Key >= num);
+            lockPair.Value.SetActive(lockPair.Key >= selectableCount);
         }
     }
 
@@ -1650,17 +1650,17 @@ class CSelHeroMorePvP : UIBasePanel
 
             for (int i = 0; i < heroInfo.m_BornSkill.Length; i++)
             {
-                SystemGlobal.stHeroSkillInfo temp;
+                SystemGlobal.stHeroSkillInfo skillInfo;
                 if (i > heroInfo.m_BornSkill.Length)
                 {
                     int curPetId = StaticMethod.GetCurPetID();
                     int nLevel = LeadSummon.Instance().GetSummonLv(curPetId);
                     CData_Pet_Element petInfo = CData_Pet.GetInstance().GetValue_ByPetIDAndAttLv(curPetId, nLevel);
-                    temp.nSkillId = petInfo.m_AddHeroSkill;
+                    skillInfo.nSkillId = petInfo.m_AddHeroSkill;
                 }
                 else
                 {
-                    temp.nSkillId = heroInfo.m_BornSkill[i];
+                    skillInfo.nSkillId = heroInfo.m_BornSkill[i];
 
                     if (i == 1 && heroDataInfo != null) //第二个技能有可能觉醒
                     {
@@ -1671,7 +1671,7 @@ class CSelHeroMorePvP : UIBasePanel
 
                                 // From quality 40 up, the second skill is replaced by the awakened
                                 // id m_UseSkill + 40. Heroes 1 and 2 are excluded.
-                                temp.nSkillId = heroInfo.m_UseSkill + 40;
+                                skillInfo.nSkillId = heroInfo.m_UseSkill + 40;
                             }
 
                         }
@@ -1694,7 +1694,7 @@ class CSelHeroMorePvP : UIBasePanel
                 {
 
                     // The first born skill and fixed normal skills always use level 1.
-                    temp.nSkillLevel = 1;
+                    skillInfo.nSkillLevel = 1;
                 }
                 else
                 {
@@ -1705,9 +1705,9 @@ class CSelHeroMorePvP : UIBasePanel
                         // entry i-1. When there is no entry the level is 0.
                         skillLevel = heroDataInfo.m_heroSkills[i - 1];
                     }
-                    temp.nSkillLevel = skillLevel;
+                    skillInfo.nSkillLevel = skillLevel;
                 }
-                listBattleHero[iTemp].listSkil.Add(temp);
+                listBattleHero[iTemp].listSkil.Add(skillInfo);
             }
 
         }
@@ -1810,9 +1810,9 @@ class CSelHeroMorePvP : UIBasePanel
             int areaType = (int)CUnionPvpFinalState.Instance().m_curAreaType;
             uint powerUnitID = Mgr.UI.GetPanel<CUnionPvpFinalMap>(FrameID.FRAME_UNIONPVPFINALMAP).GetUnderPowerLimit(areaType);
             int sumHeroPower = 0;
-            foreach (KeyValuePair<int, HeroIconProp> temp in m_DstDic)
+            foreach (KeyValuePair<int, HeroIconProp> pair in m_DstDic)
             {
-                sumHeroPower += Data_HeroProperty.GetData().m_Data[temp.Key].m_FinalAbility;
+                sumHeroPower += Data_HeroProperty.GetData().m_Data[pair.Key].m_FinalAbility;
             }
             // This compares the unsigned limit with the summed ability. Falling short blocks entry
             // with a tip.

@@ -245,18 +245,18 @@ internal class ShowHeroExpList : UIBasePanel
     /// </summary>
     public void ArrangeHero()
     {
-        int num = -1;
+        int slotIndex = -1;
         List<int> heroListSort = Data_HeroProperty.GetData().m_HeroListSort;
         for (int i = 0; i < heroListSort.Count; i++)
         {
-            int num2 = heroListSort[i];
-            if (num2 != Data_HeroProperty.MainHeroID)
+            int sortedHeroId = heroListSort[i];
+            if (sortedHeroId != Data_HeroProperty.MainHeroID)
             {
-                num++;
+                slotIndex++;
                 // Every non-main id in the sort list must have a head entry, or this lookup
                 // throws.
-                UI_heroAddExpHeadUI ui_heroAddExpHeadUI = this.dic_HeroID[num2];
-                ui_heroAddExpHeadUI.transform.localPosition = new Vector3((float)(-115 + (num + 2) % 2 * 310), (float)(255 - (num + 2) / 2 * 135), 0f);
+                UI_heroAddExpHeadUI ui_heroAddExpHeadUI = this.dic_HeroID[sortedHeroId];
+                ui_heroAddExpHeadUI.transform.localPosition = new Vector3((float)(-115 + (slotIndex + 2) % 2 * 310), (float)(255 - (slotIndex + 2) / 2 * 135), 0f);
             }
         }
     }
@@ -268,25 +268,25 @@ internal class ShowHeroExpList : UIBasePanel
     {
         for (int i = 1; i < 6; i++)
         {
-            int num = i;
-            int itemNumInBag = StaticMethod.GetItemNumInBag(num);
+            int itemId = i;
+            int itemNumInBag = StaticMethod.GetItemNumInBag(itemId);
             GameObject gameObject = null;
-            if (!this.dic_ItemID.ContainsKey(num))
+            if (!this.dic_ItemID.ContainsKey(itemId))
             {
                 gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, this.m_UIInfo.m_ItemList);
-                this.dic_ItemID.Add(num, gameObject);
+                this.dic_ItemID.Add(itemId, gameObject);
                 UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.ChoseItem);
                 UIEventListener.Get(gameObject).onPress = new UIEventListener.BoolDelegate(this.IconPress);
             }
             else
             {
-                gameObject = this.dic_ItemID[num];
+                gameObject = this.dic_ItemID[itemId];
             }
             gameObject.SetActive(true);
             // A new UIEquipPro is added on every call, so reused icons gain an extra component
             // each time.
             UIEquipPro uiequipPro = gameObject.AddComponent<UIEquipPro>();
-            uiequipPro.SetItemPro(num);
+            uiequipPro.SetItemPro(itemId);
             uiequipPro.ShowNum(itemNumInBag, true);
             uiequipPro.setItemIconColor((itemNumInBag >= 1) ? Color.white : Color.black);
             gameObject.GetComponent<UIButton>().tweenTarget = null;
@@ -395,23 +395,23 @@ internal class ShowHeroExpList : UIBasePanel
     private void freshMaxUpLevel(UI_heroAddExpHeadUI uiInfo, int heroid, int nCurLevel)
     {
         ShowHeroExpList.stTopLevelInfo stTopLevelInfo = default(ShowHeroExpList.stTopLevelInfo);
-        int num = 0;
+        int maxUpLevel = 0;
         bool bTopMost = false;
         if (!this.m_dicHeroMaxUpLevel.ContainsKey(heroid))
         {
             stTopLevelInfo.nLevel = StaticMethod.GetHeroMaxUpLevel(heroid, ref stTopLevelInfo.bTopMost);
             this.m_dicHeroMaxUpLevel.Add(heroid, stTopLevelInfo);
-            num = stTopLevelInfo.nLevel;
+            maxUpLevel = stTopLevelInfo.nLevel;
             bTopMost = stTopLevelInfo.bTopMost;
         }
         else
         {
             stTopLevelInfo = this.m_dicHeroMaxUpLevel[heroid];
-            num = stTopLevelInfo.nLevel;
+            maxUpLevel = stTopLevelInfo.nLevel;
             bTopMost = stTopLevelInfo.bTopMost;
         }
-        uiInfo.m_Label_lvMax.text = string.Format("/{0}", num);
-        if (nCurLevel >= num)
+        uiInfo.m_Label_lvMax.text = string.Format("/{0}", maxUpLevel);
+        if (nCurLevel >= maxUpLevel)
         {
             uiInfo.m_Sprite_maxlv.gameObject.SetActive(true);
             uiInfo.m_EXP.gameObject.SetActive(false);
@@ -426,16 +426,16 @@ internal class ShowHeroExpList : UIBasePanel
                 uiInfo.m_Label_NextlvMax.gameObject.SetActive(true);
                 uiInfo.m_Label_maxlvNeedQualityInfo.gameObject.SetActive(true);
                 uiInfo.m_Label_maxlvFinal.gameObject.SetActive(false);
-                int num2 = 0;
-                int maxUpLevelByLevel = StaticMethod.GetMaxUpLevelByLevel(nCurLevel + 1, out num2);
+                int needQuality = 0;
+                int maxUpLevelByLevel = StaticMethod.GetMaxUpLevelByLevel(nCurLevel + 1, out needQuality);
                 uiInfo.m_Label_NextlvMax.text = maxUpLevelByLevel.ToString();
                 try
                 {
                     CData_AttributeName_Element value_ByIndex = CData_AttributeName.GetInstance().GetValue_ByIndex("HeroAddExpNextLvNeed");
                     // Rounds quality down to a multiple of ten, e.g. 37 becomes 30, to pick the
                     // quality name entry.
-                    num2 = num2 / 10 * 10;
-                    CData_AttributeName_Element value_ByIndex2 = CData_AttributeName.GetInstance().GetValue_ByIndex("HeroQuality" + num2);
+                    needQuality = needQuality / 10 * 10;
+                    CData_AttributeName_Element value_ByIndex2 = CData_AttributeName.GetInstance().GetValue_ByIndex("HeroQuality" + needQuality);
                     uiInfo.m_Label_maxlvNeedQualityInfo.text = string.Format(value_ByIndex.m_Name, value_ByIndex2.m_Name);
                 }
                 catch (Exception ex)
@@ -482,12 +482,12 @@ internal class ShowHeroExpList : UIBasePanel
 
     public void RealignItem()
     {
-        int num = 0;
+        int rowIndex = 0;
         foreach (KeyValuePair<int, GameObject> keyValuePair in this.dic_ItemID)
         {
             int itemNumInBag = StaticMethod.GetItemNumInBag(keyValuePair.Key);
-            keyValuePair.Value.transform.localPosition = new Vector3(-95f, (float)(280 - num * 105), 0f);
-            num++;
+            keyValuePair.Value.transform.localPosition = new Vector3(-95f, (float)(280 - rowIndex * 105), 0f);
+            rowIndex++;
         }
     }
 
@@ -529,20 +529,20 @@ internal class ShowHeroExpList : UIBasePanel
             component.ResetPosition();
             component.UpdateScrollbars();
         }
-        int num = 0;
+        int heroRow = 0;
         foreach (KeyValuePair<int, UI_heroAddExpHeadUI> keyValuePair in this.dic_HeroID)
         {
             if (keyValuePair.Key == targetHeroId)
             {
                 // Recovers the row from the layout in ArrangeHero, e.g. y -15 gives row 2.
-                num = (int)(255f - keyValuePair.Value.transform.localPosition.y) / 135;
+                heroRow = (int)(255f - keyValuePair.Value.transform.localPosition.y) / 135;
                 break;
             }
         }
         // Rows are half the heroes rounded up; with at most three rows the list does not scroll.
         int b = Mathf.CeilToInt((float)this.dic_HeroID.Count / 2f);
-        float num2 = (float)Mathf.Clamp(num - 3, 0, b);
-        this.m_UIInfo.m_Scroll_Bar_hero.GetComponent<UIScrollBar>().value = (b <= 3) ? 0f : (num2 / (float)(b - 3));
+        float scrolledRows = (float)Mathf.Clamp(heroRow - 3, 0, b);
+        this.m_UIInfo.m_Scroll_Bar_hero.GetComponent<UIScrollBar>().value = (b <= 3) ? 0f : (scrolledRows / (float)(b - 3));
     }
 
     /// <summary>
@@ -564,54 +564,54 @@ internal class ShowHeroExpList : UIBasePanel
             return false;
         }
         // int.MaxValue means no cap was found for the player level.
-        int num = int.MaxValue;
+        int expLimit = int.MaxValue;
         CData_Exp_Element value_BytypeAndLevel3 = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, value_BytypeAndLevel.m_MaxHeroLv + 1);
         if (!value_BytypeAndLevel3.GetError())
         {
             // Experience may reach at most one below the level after the cap.
-            num = value_BytypeAndLevel3.m_NeedExp - 1;
+            expLimit = value_BytypeAndLevel3.m_NeedExp - 1;
         }
-        if (this._heroExp >= num)
+        if (this._heroExp >= expLimit)
         {
             return false;
         }
-        int num2 = 0;
+        int heroMaxLevel = 0;
         if (this.m_dicHeroMaxUpLevel.ContainsKey(this._heroId))
         {
-            num2 = this.m_dicHeroMaxUpLevel[this._heroId].nLevel;
+            heroMaxLevel = this.m_dicHeroMaxUpLevel[this._heroId].nLevel;
         }
         else
         {
             ShowHeroExpList.stTopLevelInfo stTopLevelInfo = default(ShowHeroExpList.stTopLevelInfo);
             stTopLevelInfo.nLevel = StaticMethod.GetHeroMaxUpLevel(this._heroId, ref stTopLevelInfo.bTopMost);
-            num2 = stTopLevelInfo.nLevel;
+            heroMaxLevel = stTopLevelInfo.nLevel;
         }
         // The hero's own cap is applied after the player-level cap and overrides the limit
         // whenever its next level exists.
-        value_BytypeAndLevel3 = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, num2 + 1);
+        value_BytypeAndLevel3 = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, heroMaxLevel + 1);
         if (!value_BytypeAndLevel3.GetError())
         {
-            num = value_BytypeAndLevel3.m_NeedExp - 1;
+            expLimit = value_BytypeAndLevel3.m_NeedExp - 1;
         }
-        if (this._heroExp >= num)
+        if (this._heroExp >= expLimit)
         {
             return false;
         }
         this._itemNum++;
         ILog.Debug("_itemNum " + this._itemNum);
-        int num3 = value_ByItemID.m_Value;
+        int itemExp = value_ByItemID.m_Value;
         // The last item is trimmed so experience lands exactly on the limit, e.g. exp 950, item
         // 100, limit 999 adds 49.
-        if (this._heroExp + num3 >= num)
+        if (this._heroExp + itemExp >= expLimit)
         {
-            num3 = num - this._heroExp;
-            this.RefteshHeroExp(this._heroId, num3);
+            itemExp = expLimit - this._heroExp;
+            this.RefteshHeroExp(this._heroId, itemExp);
         }
         else
         {
             this.RefteshHeroExp(this._heroId, value_ByItemID.m_Value);
         }
-        this._heroExp += num3;
+        this._heroExp += itemExp;
         this.RefteshItemNum(this.ItemID);
         if (!this.dic_HeroID[this._heroId].m_Sprite_Select)
         {
@@ -620,14 +620,14 @@ internal class ShowHeroExpList : UIBasePanel
         GameObject gameObject = Game.ResourceManager.Instance.TryGetResObj(this._eatEXPEffectName, null, null, true, true, ResMgr.Resource.UFResUseType.UI) as GameObject;
         if (gameObject)
         {
-            GameObject gameObject2 = BaseGenerate.CreateObject(gameObject, this.dic_HeroID[this._heroId].transform.position, null);
-            gameObject2.transform.parent = this.dic_HeroID[this._heroId].m_Sprite_quality.transform;
-            gameObject2.transform.localPosition = new Vector3(0f, 0f, 0f);
+            GameObject eatEffect = BaseGenerate.CreateObject(gameObject, this.dic_HeroID[this._heroId].transform.position, null);
+            eatEffect.transform.parent = this.dic_HeroID[this._heroId].m_Sprite_quality.transform;
+            eatEffect.transform.localPosition = new Vector3(0f, 0f, 0f);
             Transform transform = this.dic_HeroID[this._heroId].m_Hero_HeadIcon.transform;
             if (transform)
             {
-                ChangeRenderQueue.SetGoBeforeTarget(gameObject2, transform.GetComponent<UIWidget>());
-                this._effectObj.Add(gameObject2);
+                ChangeRenderQueue.SetGoBeforeTarget(eatEffect, transform.GetComponent<UIWidget>());
+                this._effectObj.Add(eatEffect);
             }
         }
         return true;
@@ -637,11 +637,11 @@ internal class ShowHeroExpList : UIBasePanel
     /// Hero id and count are sent as bytes, so counts above 255 must be split; SendEatExp caps each
     /// message at 255.
     /// </summary>
-    private void SendEatExpMsg(int heroId, int itemID, int num)
+    private void SendEatExpMsg(int heroId, int itemID, int useCount)
     {
         C2SMsgUseItem c2SMsgUseItem = new C2SMsgUseItem();
         c2SMsgUseItem.m_ucHeroID = (byte)heroId;
-        c2SMsgUseItem.m_usUseCount = (byte)num;
+        c2SMsgUseItem.m_usUseCount = (byte)useCount;
         c2SMsgUseItem.m_uiItemID = (uint)itemID;
         AppInvoker.CallServer(1115, new object[]
         {
@@ -729,17 +729,17 @@ internal class ShowHeroExpList : UIBasePanel
         {
             return;
         }
-        int num;
+        int sendCount;
         if (this.m_usedItemNum > 255)
         {
-            num = 255;
+            sendCount = 255;
         }
         else
         {
-            num = this.m_usedItemNum;
+            sendCount = this.m_usedItemNum;
         }
-        this.SendEatExpMsg(this._heroId, this.ItemID, num);
-        this.m_usedItemNum -= num;
+        this.SendEatExpMsg(this._heroId, this.ItemID, sendCount);
+        this.m_usedItemNum -= sendCount;
     }
 
     /// <summary>
@@ -747,22 +747,22 @@ internal class ShowHeroExpList : UIBasePanel
     /// </summary>
     private void SetCollider(GameObject go, bool isPressed)
     {
-        bool flag = false;
+        bool enableCollider = false;
         foreach (KeyValuePair<int, UI_heroAddExpHeadUI> keyValuePair in this.dic_HeroID)
         {
             if (go.collider)
             {
                 if (isPressed)
                 {
-                    flag = (go == keyValuePair.Value.gameObject);
+                    enableCollider = (go == keyValuePair.Value.gameObject);
                 }
                 else
                 {
-                    flag = !isPressed;
+                    enableCollider = !isPressed;
                 }
-                if (keyValuePair.Value.collider.enabled != flag)
+                if (keyValuePair.Value.collider.enabled != enableCollider)
                 {
-                    keyValuePair.Value.collider.enabled = flag;
+                    keyValuePair.Value.collider.enabled = enableCollider;
                 }
             }
         }
@@ -858,18 +858,18 @@ internal class ShowHeroExpList : UIBasePanel
             return;
         }
         // Shows bag count minus items eaten this press, never below zero.
-        int num = StaticMethod.GetItemNumInBag(itemid) - this._itemNum;
-        if (num < 0)
+        int shownCount = StaticMethod.GetItemNumInBag(itemid) - this._itemNum;
+        if (shownCount < 0)
         {
-            num = 0;
+            shownCount = 0;
         }
         UIEquipPro component = this.dic_ItemID[itemid].GetComponent<UIEquipPro>();
         if (null == component)
         {
             return;
         }
-        component.ShowNum(num, true);
-        component.setItemIconColor((num >= 1) ? Color.white : Color.black);
+        component.ShowNum(shownCount, true);
+        component.setItemIconColor((shownCount >= 1) ? Color.white : Color.black);
     }
 
     public void ChangeItemArry(int Itemid)

@@ -228,33 +228,33 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
 
     public void RefIntensifyLv(int nLv)
     {
-        int num = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify.Count;
+        int tier = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify.Count;
         // Level / 10 picks the tier sprite for each of the five slots. For example, level 23 uses
         // tier 2.
-        num = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[0] / 10;
-        this.m_UIInfo.m_Sprite_Lv1.spriteName = "rome_1000" + num;
-        this.m_UIInfo.m_Sprite_L1_1.spriteName = "EquipAddValueLvPic_" + num;
-        this.m_UIInfo.m_Sprite_L1_2.spriteName = "EquipAddValueLvPic_" + num;
+        tier = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[0] / 10;
+        this.m_UIInfo.m_Sprite_Lv1.spriteName = "rome_1000" + tier;
+        this.m_UIInfo.m_Sprite_L1_1.spriteName = "EquipAddValueLvPic_" + tier;
+        this.m_UIInfo.m_Sprite_L1_2.spriteName = "EquipAddValueLvPic_" + tier;
         this.m_UIInfo.m_Label_LvNum1.text = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[0].ToString();
-        num = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[1] / 10;
-        this.m_UIInfo.m_Sprite_Lv2.spriteName = "rome_1000" + num;
-        this.m_UIInfo.m_Sprite_L2_1.spriteName = "EquipAddValueLvPic_" + num;
-        this.m_UIInfo.m_Sprite_L2_2.spriteName = "EquipAddValueLvPic_" + num;
+        tier = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[1] / 10;
+        this.m_UIInfo.m_Sprite_Lv2.spriteName = "rome_1000" + tier;
+        this.m_UIInfo.m_Sprite_L2_1.spriteName = "EquipAddValueLvPic_" + tier;
+        this.m_UIInfo.m_Sprite_L2_2.spriteName = "EquipAddValueLvPic_" + tier;
         this.m_UIInfo.m_Label_LvNum2.text = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[1].ToString();
-        num = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[2] / 10;
-        this.m_UIInfo.m_Sprite_Lv3.spriteName = "rome_1000" + num;
-        this.m_UIInfo.m_Sprite_L3_1.spriteName = "EquipAddValueLvPic_" + num;
-        this.m_UIInfo.m_Sprite_L3_2.spriteName = "EquipAddValueLvPic_" + num;
+        tier = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[2] / 10;
+        this.m_UIInfo.m_Sprite_Lv3.spriteName = "rome_1000" + tier;
+        this.m_UIInfo.m_Sprite_L3_1.spriteName = "EquipAddValueLvPic_" + tier;
+        this.m_UIInfo.m_Sprite_L3_2.spriteName = "EquipAddValueLvPic_" + tier;
         this.m_UIInfo.m_Label_LvNum3.text = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[2].ToString();
-        num = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[3] / 10;
-        this.m_UIInfo.m_Sprite_Lv4.spriteName = "rome_1000" + num;
-        this.m_UIInfo.m_Sprite_L4_1.spriteName = "EquipAddValueLvPic_" + num;
-        this.m_UIInfo.m_Sprite_L4_2.spriteName = "EquipAddValueLvPic_" + num;
+        tier = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[3] / 10;
+        this.m_UIInfo.m_Sprite_Lv4.spriteName = "rome_1000" + tier;
+        this.m_UIInfo.m_Sprite_L4_1.spriteName = "EquipAddValueLvPic_" + tier;
+        this.m_UIInfo.m_Sprite_L4_2.spriteName = "EquipAddValueLvPic_" + tier;
         this.m_UIInfo.m_Label_LvNum4.text = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[3].ToString();
-        num = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[4] / 10;
-        this.m_UIInfo.m_Sprite_Lv5.spriteName = "rome_1000" + num;
-        this.m_UIInfo.m_Sprite_L5_1.spriteName = "EquipAddValueLvPic_" + num;
-        this.m_UIInfo.m_Sprite_L5_2.spriteName = "EquipAddValueLvPic_" + num;
+        tier = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[4] / 10;
+        this.m_UIInfo.m_Sprite_Lv5.spriteName = "rome_1000" + tier;
+        this.m_UIInfo.m_Sprite_L5_1.spriteName = "EquipAddValueLvPic_" + tier;
+        this.m_UIInfo.m_Sprite_L5_2.spriteName = "EquipAddValueLvPic_" + tier;
         this.m_UIInfo.m_Label_LvNum5.text = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[4].ToString();
         this.m_UIInfo.m_Sprite_EquipIntensifyLv.spriteName = "rome_1000" + nLv;
         // The tier name key is one-based: tier 0 reads "EquipInLv001".
@@ -264,22 +264,22 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
 
     public void ShowCurIntensify()
     {
-        int num = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[this.m_CurIndex - 1];
+        int intensifyLv = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[this.m_CurIndex - 1];
         // nLv here is the tier (level / 10), not the raw level.
-        this.RefIntensifyLv(num / 10);
+        this.RefIntensifyLv(intensifyLv / 10);
         CData_EquipIntensify_Element cData_EquipIntensify_Element = new CData_EquipIntensify_Element();
         CData_EquipIntensify_Element cData_EquipIntensify_Element2 = new CData_EquipIntensify_Element();
         Dictionary<int, CData_EquipIntensify_Element> value_ByType = CData_EquipIntensify.GetInstance().GetValue_ByType(this.m_CurIndex);
         // Levels run from 0 to Count - 1, so the bar is level / max. For example, 11 rows at level
         // 5 gives 5 / 10 = 0.5.
-        int num2 = value_ByType.Count - 1;
-        this.m_UIInfo.m_ProgressBar_AddValueExp.value = (float)num / (float)num2;
+        int maxLv = value_ByType.Count - 1;
+        this.m_UIInfo.m_ProgressBar_AddValueExp.value = (float)intensifyLv / (float)maxLv;
         int count = value_ByType.Count;
         for (int i = 0; i < count; i++)
         {
             if (this.m_CurIndex == value_ByType[i].m_Type)
             {
-                if (num == value_ByType[i].m_IntenLv)
+                if (intensifyLv == value_ByType[i].m_IntenLv)
                 {
                     cData_EquipIntensify_Element = value_ByType[i];
                     // At the last row there is no next level, so "next" repeats the current row
@@ -296,38 +296,38 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
             }
         }
         this.ShowNumString = string.Empty;
-        int num3 = 0;
-        int num4 = 40;
+        int rowIndex = 0;
+        int attrSlotCount = 40;
         // Each row holds 40 attribute slots indexed by the emAttr enum. Substring(3) drops the
         // first three characters of the enum name to form the name-table key.
-        for (int j = 0; j < num4; j++)
+        for (int j = 0; j < attrSlotCount; j++)
         {
-            int num5 = cData_EquipIntensify_Element.m_EnumAttr[j];
-            int num6 = cData_EquipIntensify_Element2.m_EnumAttr[j];
+            int curValue = cData_EquipIntensify_Element.m_EnumAttr[j];
+            int nextValue = cData_EquipIntensify_Element2.m_EnumAttr[j];
             // A row appears only when the next level grants that attribute. The current value
             // beside it may be 0.
-            if (num6 != 0)
+            if (nextValue != 0)
             {
-                string text = ((CData_EquipIntensify_Element.emAttr)j).ToString().Substring(3);
-                string name = DataHelper.GetValue_ByIndex_AttributeName(text).m_Name;
+                string attrKey = ((CData_EquipIntensify_Element.emAttr)j).ToString().Substring(3);
+                string name = DataHelper.GetValue_ByIndex_AttributeName(attrKey).m_Name;
                 this.ShowNumString = string.Concat(new object[]
                 {
                     this.ShowNumString,
                     name,
                     "+",
-                    num6,
+                    nextValue,
                     "\n"
                 });
-                this.m_AttList[num3].gameObject.SetActive(true);
-                this.m_attText[num3].text = name;
-                this.m_attValue[num3].text = "+" + num5;
-                this.m_attUpText[num3].text = name;
-                this.m_upValue[num3].text = "+" + num6;
-                num3++;
+                this.m_AttList[rowIndex].gameObject.SetActive(true);
+                this.m_attText[rowIndex].text = name;
+                this.m_attValue[rowIndex].text = "+" + curValue;
+                this.m_attUpText[rowIndex].text = name;
+                this.m_upValue[rowIndex].text = "+" + nextValue;
+                rowIndex++;
             }
         }
         // The layout has three attribute rows; any left unused are hidden.
-        for (int k = num3; k < 3; k++)
+        for (int k = rowIndex; k < 3; k++)
         {
             this.m_AttList[k].gameObject.SetActive(false);
         }
@@ -337,17 +337,17 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         // granting at most two attributes when it also has a percent bonus.
         if (percent2 != 0)
         {
-            string text2 = this.str_percent;
-            this.m_AttList[num3].gameObject.SetActive(true);
-            this.m_attText[num3].text = text2;
-            this.m_attValue[num3].text = string.Concat(new object[]
+            string percentText = this.str_percent;
+            this.m_AttList[rowIndex].gameObject.SetActive(true);
+            this.m_attText[rowIndex].text = percentText;
+            this.m_attValue[rowIndex].text = string.Concat(new object[]
             {
                 "+",
                 percent,
                 "%"
             });
-            this.m_attUpText[num3].text = text2;
-            this.m_upValue[num3].text = string.Concat(new object[]
+            this.m_attUpText[rowIndex].text = percentText;
+            this.m_upValue[rowIndex].text = string.Concat(new object[]
             {
                 "+",
                 percent2,
@@ -356,22 +356,22 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
             this.ShowNumString = string.Concat(new object[]
             {
                 this.ShowNumString,
-                text2,
+                percentText,
                 "+",
                 percent2,
                 "%\n"
             });
         }
-        this.m_UIInfo.m_Sprite_AddValueLvPic.spriteName = StaticMethod.GetIntensifyPicName(num);
-        this.m_UIInfo.m_Label_intensifyLv.text = num + "/" + num2;
+        this.m_UIInfo.m_Sprite_AddValueLvPic.spriteName = StaticMethod.GetIntensifyPicName(intensifyLv);
+        this.m_UIInfo.m_Label_intensifyLv.text = intensifyLv + "/" + maxLv;
         this.m_UIInfo.m_Sprite_equipType.spriteName = UIHeroEquips.Instance().m_equipType[this.m_CurIndex - 1].spriteName;
-        string text3 = "[ff0404]";
+        string costColor = "[ff0404]";
         // A cost of 0 never counts as a gold shortfall. A shortfall shows the cost in red using
         // NGUI color markup.
         this.bNoMoney = (cData_EquipIntensify_Element.m_Money != 0 && cData_EquipIntensify_Element.m_Money > UnitySystemConf.SystemData.m_uiGold);
         if (this.bNoMoney)
         {
-            this.m_UIInfo.m_Label_OneTimeneedGoldNum.text = text3 + cData_EquipIntensify_Element.m_Money + "[-]";
+            this.m_UIInfo.m_Label_OneTimeneedGoldNum.text = costColor + cData_EquipIntensify_Element.m_Money + "[-]";
         }
         else
         {
@@ -381,7 +381,7 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         this.bNoItem = (itemNumInBag < cData_EquipIntensify_Element.m_CostItemNum1);
         if (this.bNoItem)
         {
-            this.m_UIInfo.m_Label_OneTimeneedItemNum.text = text3 + cData_EquipIntensify_Element.m_CostItemNum1 + "[-]";
+            this.m_UIInfo.m_Label_OneTimeneedItemNum.text = costColor + cData_EquipIntensify_Element.m_CostItemNum1 + "[-]";
         }
         else
         {
@@ -427,12 +427,12 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
     {
         // The server packs slot and level into one number as slot * 100 + level. For example, 305
         // means slot 3 (one-based) at level 5.
-        int num = msg.m_usBaseNum % 100;
-        int num2 = msg.m_usBaseNum / 100;
-        // Levels gained by this upgrade: 1 normally, 2 when the server reports a double. num4 is
+        int newLv = msg.m_usBaseNum % 100;
+        int slot = msg.m_usBaseNum / 100;
+        // Levels gained by this upgrade: 1 normally, 2 when the server reports a double. prevLv is
         // the level before the upgrade, e.g. 5 - 2 = 3 on a double.
-        int num3 = 1 + (int)msg.m_ucIsDouble;
-        int num4 = num - num3;
+        int addedLv = 1 + (int)msg.m_ucIsDouble;
+        int prevLv = newLv - addedLv;
         this.m_UIInfo.m_Sprite_ShowTextDoublePic.gameObject.SetActive((int)msg.m_ucIsDouble == 1);
         // The previous instance of the matching burst effect is destroyed before loading a new
         // one, so held-button repeats do not stack it.
@@ -451,49 +451,49 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
             ResourceManager.Instance.AddTaskLoad(this._keepEffectName4, new Action<UnityEngine.Object>(this.PlayEffStart4));
         }
         this.m_UIInfo.m_Label_EquipIntensifyAddLv.enabled = true;
-        this.m_UIInfo.m_Label_EquipIntensifyAddLv.text = this.str_EquipIntensifyAddLv.Replace("%d", num3.ToString());
+        this.m_UIInfo.m_Label_EquipIntensifyAddLv.text = this.str_EquipIntensifyAddLv.Replace("%d", addedLv.ToString());
         CData_EquipIntensify_Element cData_EquipIntensify_Element = new CData_EquipIntensify_Element();
         CData_EquipIntensify_Element cData_EquipIntensify_Element2 = new CData_EquipIntensify_Element();
         // Takes the table rows for the new level and the previous level, so the popup can show
         // what this upgrade added.
-        foreach (CData_EquipIntensify_Element current in CData_EquipIntensify.GetInstance().GetValue_ByType(num2).Values)
+        foreach (CData_EquipIntensify_Element current in CData_EquipIntensify.GetInstance().GetValue_ByType(slot).Values)
         {
-            if (current.m_IntenLv == num)
+            if (current.m_IntenLv == newLv)
             {
                 cData_EquipIntensify_Element = current;
             }
-            else if (current.m_IntenLv == num4)
+            else if (current.m_IntenLv == prevLv)
             {
                 cData_EquipIntensify_Element2 = current;
             }
         }
-        int num5 = 40;
-        string text = string.Empty;
+        int attrSlotCount = 40;
+        string gainText = string.Empty;
         // The popup shows gains, not totals: new-level percent minus previous-level percent, then
         // the same difference per attribute below.
-        int num6 = cData_EquipIntensify_Element.m_Percent - cData_EquipIntensify_Element2.m_Percent;
-        text = string.Concat(new object[]
+        int percentGain = cData_EquipIntensify_Element.m_Percent - cData_EquipIntensify_Element2.m_Percent;
+        gainText = string.Concat(new object[]
         {
-            text,
+            gainText,
             this.str_percent,
             "+",
-            num6,
+            percentGain,
             "%\n"
         });
-        for (int i = 0; i < num5; i++)
+        for (int i = 0; i < attrSlotCount; i++)
         {
-            int num7 = cData_EquipIntensify_Element.m_EnumAttr[i] - cData_EquipIntensify_Element2.m_EnumAttr[i];
-            if (num7 != 0)
+            int attrGain = cData_EquipIntensify_Element.m_EnumAttr[i] - cData_EquipIntensify_Element2.m_EnumAttr[i];
+            if (attrGain != 0)
             {
-                string text2 = ((CData_EquipIntensify_Element.emAttr)i).ToString().Substring(3);
-                text = text + DataHelper.GetValue_ByIndex_AttributeName(text2).m_Name + "+" + num7 + "\n";
+                string attrKey = ((CData_EquipIntensify_Element.emAttr)i).ToString().Substring(3);
+                gainText = gainText + DataHelper.GetValue_ByIndex_AttributeName(attrKey).m_Name + "+" + attrGain + "\n";
             }
         }
-        this.m_UIInfo.m_Label_ShowTextAttUPText.text = text;
+        this.m_UIInfo.m_Label_ShowTextAttUPText.text = gainText;
         this.PlayShowTextInfo();
     }
 
-    private void PlayEffStart1(UnityEngine.Object obj)
+    private void PlayEffStart1(UnityEngine.Object effectPrefab)
     {
         // Any previous selection effect is removed first, so switching slots leaves only one. If
         // the anchor or the loaded asset is missing, nothing is shown.
@@ -502,61 +502,61 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         {
             return;
         }
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
-        this.eff1 = (UnityEngine.Object.Instantiate(obj, this.effectPosobj.transform.position, UnityEngine.Quaternion.identity) as GameObject);
+        this.eff1 = (UnityEngine.Object.Instantiate(effectPrefab, this.effectPosobj.transform.position, UnityEngine.Quaternion.identity) as GameObject);
         ChangeRenderQueue.SetGoBeforeTarget(this.eff1, this.effectPosobj);
         this.eff1.transform.parent = this.effectPosobj.transform;
         // The effect is scaled up by 150 under the sprite's transform.
         this.eff1.transform.localScale = Vector3.one * 150f;
     }
 
-    private void PlayEffStart2(UnityEngine.Object obj)
+    private void PlayEffStart2(UnityEngine.Object effectPrefab)
     {
         UnityEngine.Object.Destroy(this.eff2);
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
-        this.eff2 = (UnityEngine.Object.Instantiate(obj, this.m_UIInfo.m_Sprite_DoubleLight.transform.position, UnityEngine.Quaternion.identity) as GameObject);
+        this.eff2 = (UnityEngine.Object.Instantiate(effectPrefab, this.m_UIInfo.m_Sprite_DoubleLight.transform.position, UnityEngine.Quaternion.identity) as GameObject);
         ChangeRenderQueue.SetGoBeforeTarget(this.eff2, this.m_UIInfo.m_Sprite_DoubleLight);
         this.eff2.transform.parent = this.m_UIInfo.m_Sprite_DoubleLight.transform;
         this.eff2.transform.localScale = Vector3.one;
     }
 
-    private void PlayEffStart3(UnityEngine.Object obj)
+    private void PlayEffStart3(UnityEngine.Object effectPrefab)
     {
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
-        this.eff3 = (UnityEngine.Object.Instantiate(obj, this.m_UIInfo.m_Sprite_InfoLight.transform.position, UnityEngine.Quaternion.identity) as GameObject);
+        this.eff3 = (UnityEngine.Object.Instantiate(effectPrefab, this.m_UIInfo.m_Sprite_InfoLight.transform.position, UnityEngine.Quaternion.identity) as GameObject);
         ChangeRenderQueue.SetGoBeforeTarget(this.eff3, this.m_UIInfo.m_Sprite_InfoLight);
         this.eff3.transform.parent = this.m_UIInfo.m_Sprite_InfoLight.transform;
         this.eff3.transform.localScale = Vector3.one;
     }
 
-    private void PlayEffStart4(UnityEngine.Object obj)
+    private void PlayEffStart4(UnityEngine.Object effectPrefab)
     {
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
-        this.eff4 = (UnityEngine.Object.Instantiate(obj, this.m_UIInfo.m_Sprite_InfoLight.transform.position, UnityEngine.Quaternion.identity) as GameObject);
+        this.eff4 = (UnityEngine.Object.Instantiate(effectPrefab, this.m_UIInfo.m_Sprite_InfoLight.transform.position, UnityEngine.Quaternion.identity) as GameObject);
         ChangeRenderQueue.SetGoBeforeTarget(this.eff4, this.m_UIInfo.m_Sprite_InfoLight);
         this.eff4.transform.parent = this.m_UIInfo.m_Sprite_InfoLight.transform;
         this.eff4.transform.localScale = new Vector3(2f, 2f, 2f);
     }
 
-    private void PlayEffStart5(UnityEngine.Object obj)
+    private void PlayEffStart5(UnityEngine.Object effectPrefab)
     {
-        if (obj == null)
+        if (effectPrefab == null)
         {
             return;
         }
-        GameObject gameObject = UnityEngine.Object.Instantiate(obj, this.m_UIInfo.m_Sprite_InfoLight.transform.position, UnityEngine.Quaternion.identity) as GameObject;
+        GameObject gameObject = UnityEngine.Object.Instantiate(effectPrefab, this.m_UIInfo.m_Sprite_InfoLight.transform.position, UnityEngine.Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(gameObject, this.m_UIInfo.m_Label_intensifyLv);
         gameObject.transform.parent = this.m_UIInfo.m_Sprite_InfoLight.transform;
         gameObject.transform.localScale = new Vector3(2f, 2f, 2f);
@@ -628,19 +628,19 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         // achievement tracker needs both values to see whether the hero's lowest slot moved.
         int minEquipIntensifyLv = UnitySystemConf.SystemData.GetEquipIntensifyMinLv(this.m_heroID);
         MusicPlayer.StartPlayMusic("yuanliup", false, 1f, true);
-        int num = msg.m_usBaseNum;
+        int baseNum = msg.m_usBaseNum;
         // The slot in the packed number is one-based, but m_heroEquipIntensify is zero-based. For
         // example, 305 writes level 5 into index 2.
-        int num2 = num / 100 - 1;
-        int num3 = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[num2] = num % 100;
+        int slotIndex = baseNum / 100 - 1;
+        int newLv = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[slotIndex] = baseNum % 100;
         int minEquipIntensifyLv2 = UnitySystemConf.SystemData.GetEquipIntensifyMinLv(this.m_heroID);
         if (this.m_heroID == Data_HeroProperty.m_MainHeroID)
         {
             CAchievementCompleteTipMgr.onAchievementValueChanged(AchievementExptType.PerfectEquip, minEquipIntensifyLv, minEquipIntensifyLv2);
         }
         this.IntensifySucceedShow(msg);
-        this.ShowEffect(num3);
-        Mgr.UI.GetPanel<UIHeroCard>(FrameID.FRAME_HEROCARD).Refresh_Intensify(this.m_heroID, num2);
+        this.ShowEffect(newLv);
+        Mgr.UI.GetPanel<UIHeroCard>(FrameID.FRAME_HEROCARD).Refresh_Intensify(this.m_heroID, slotIndex);
         this.ShowCurIntensify();
         Mgr.UI.GetPanel<UIHeroDetailInfo>(FrameID.FRAME_HERODETAILINFO).RefreshRedIntensify();
         // While the button is still held, each reply sends the next request. Repeating is paced by
@@ -670,9 +670,9 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         ResourceManager.Instance.AddTaskLoad(this._bigEffectName, new Action<UnityEngine.Object>(this.CreatBigEffect));
     }
 
-    private void CreatSmallEffect(UnityEngine.Object obj)
+    private void CreatSmallEffect(UnityEngine.Object effectPrefab)
     {
-        if (!obj)
+        if (!effectPrefab)
         {
             return;
         }
@@ -680,15 +680,15 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         {
             return;
         }
-        GameObject gameObject = UnityEngine.Object.Instantiate(obj, this.m_UIInfo.m_Sprite_equipType.transform.position, UnityEngine.Quaternion.identity) as GameObject;
+        GameObject gameObject = UnityEngine.Object.Instantiate(effectPrefab, this.m_UIInfo.m_Sprite_equipType.transform.position, UnityEngine.Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(gameObject, this.m_UIInfo.m_Sprite_equipType);
         // Tracked so DestroyEffect can remove these effects when the panel closes.
         this.m_Effects.Add(gameObject);
     }
 
-    private void CreatBigEffect(UnityEngine.Object obj)
+    private void CreatBigEffect(UnityEngine.Object effectPrefab)
     {
-        if (!obj)
+        if (!effectPrefab)
         {
             return;
         }
@@ -696,7 +696,7 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         {
             return;
         }
-        GameObject gameObject = UnityEngine.Object.Instantiate(obj, this.m_UIInfo.m_Sprite_equipType.transform.position, UnityEngine.Quaternion.identity) as GameObject;
+        GameObject gameObject = UnityEngine.Object.Instantiate(effectPrefab, this.m_UIInfo.m_Sprite_equipType.transform.position, UnityEngine.Quaternion.identity) as GameObject;
         ChangeRenderQueue.SetGoBeforeTarget(gameObject, this.m_UIInfo.m_Sprite_equipType);
         this.m_Effects.Add(gameObject);
     }
