@@ -431,12 +431,12 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         int slot = msg.m_usBaseNum / 100;
         // Levels gained by this upgrade: 1 normally, 2 when the server reports a double. prevLv is
         // the level before the upgrade, e.g. 5 - 2 = 3 on a double.
-        int addedLv = 1 + (int)msg.m_ucIsDouble;
+        int addedLv = 1 + msg.m_ucIsDouble;
         int prevLv = newLv - addedLv;
-        this.m_UIInfo.m_Sprite_ShowTextDoublePic.gameObject.SetActive((int)msg.m_ucIsDouble == 1);
+        this.m_UIInfo.m_Sprite_ShowTextDoublePic.gameObject.SetActive(msg.m_ucIsDouble == 1);
         // The previous instance of the matching burst effect is destroyed before loading a new
         // one, so held-button repeats do not stack it.
-        if ((int)msg.m_ucIsDouble == 1)
+        if (msg.m_ucIsDouble == 1)
         {
             UnityEngine.Object.Destroy(this.eff3);
             ResourceManager.Instance.AddTaskLoad(this._keepEffectName3, new Action<UnityEngine.Object>(this.PlayEffStart3));
