@@ -130,36 +130,36 @@ internal class CRechargeVip : UIBasePanel
             UnityEngine.Object.Destroy(this.m_BtnList[i]);
         }
         this.m_BtnList.Clear();
-        int num2 = 0;
+        int tabIndex = 0;
         GameObject go = null;
         List<byte> list = new List<byte>(this._dicChargeInfo.Keys);
         list.Sort();
-        foreach (byte num3 in list)
+        foreach (byte tabID in list)
         {
             // Tabs 0 and 1 are skipped in this loop. Tab 1 is always added last, so it ends up
             // rightmost even when it has no offers.
-            if ((num3 != 0) && (num3 != 1))
+            if ((tabID != 0) && (tabID != 1))
             {
                 go = UnityEngine.Object.Instantiate(this.m_GetRechargeVipInfo.m_Button_RechargeTabButtonxx.gameObject) as GameObject;
                 go.transform.parent = this.m_GetRechargeVipInfo.m_GameObject_RechargeTabGroup.transform;
                 go.transform.localScale = Vector3.one;
                 // Tab buttons are placed nLen (190) units apart from 0. SortBtn then shifts the
                 // group left by half the total width to center it: 3 tabs move it by -190.
-                go.transform.localPosition = new Vector3((float) (this.nLen * num2), 0f, 0f);
-                num2++;
+                go.transform.localPosition = new Vector3((float) (this.nLen * tabIndex), 0f, 0f);
+                tabIndex++;
                 if (!go.activeSelf)
                 {
                     go.SetActive(true);
                 }
                 this.m_BtnList.Add(go);
-                this.RefreshBtnInfo(go, num3);
+                this.RefreshBtnInfo(go, tabID);
             }
         }
         go = UnityEngine.Object.Instantiate(this.m_GetRechargeVipInfo.m_Button_RechargeTabButtonxx.gameObject) as GameObject;
         go.transform.parent = this.m_GetRechargeVipInfo.m_GameObject_RechargeTabGroup.transform;
         go.transform.localScale = Vector3.one;
-        go.transform.localPosition = new Vector3((float) (this.nLen * num2), 0f, 0f);
-        num2++;
+        go.transform.localPosition = new Vector3((float) (this.nLen * tabIndex), 0f, 0f);
+        tabIndex++;
         this.m_BtnList.Add(go);
         if (!go.activeSelf)
         {
@@ -196,23 +196,23 @@ internal class CRechargeVip : UIBasePanel
 
     public void ShowPrivilegeByVIP()
     {
-        int num = m_nCurVipPrivilegeNO;
+        int shownVipLv = m_nCurVipPrivilegeNO;
         CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("UIRechargeVip5");
-        int itemId = CData_Vip.GetInstance().GetValue_ByVipLv(num).m_ItemId;
+        int itemId = CData_Vip.GetInstance().GetValue_ByVipLv(shownVipLv).m_ItemId;
         this.m_GetRechargeVipInfo.m_Label_ItemName.text = CData_Item.GetInstance().GetValue_ByItemID(itemId).m_ItemName;
         value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("UIRechargeVip9");
-        this.m_GetRechargeVipInfo.m_Label_rebatenew.text = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", new object[] { CData_Vip.GetInstance().GetValue_ByVipLv(num).m_Costprice });
+        this.m_GetRechargeVipInfo.m_Label_rebatenew.text = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", new object[] { CData_Vip.GetInstance().GetValue_ByVipLv(shownVipLv).m_Costprice });
         value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("UIRechargeVip10");
-        this.m_GetRechargeVipInfo.m_Label_rebateold.text = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", new object[] { CData_Vip.GetInstance().GetValue_ByVipLv(num).m_Agioprice });
+        this.m_GetRechargeVipInfo.m_Label_rebateold.text = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", new object[] { CData_Vip.GetInstance().GetValue_ByVipLv(shownVipLv).m_Agioprice });
         value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("UIRechargeVip11");
-        this.m_GetRechargeVipInfo.m_Label_VipLevel.text = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", new object[] { num });
+        this.m_GetRechargeVipInfo.m_Label_VipLevel.text = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", new object[] { shownVipLv });
         this.m_GetRechargeVipInfo.m_Sprite_ItemIcon.spriteName = CData_Item.GetInstance().GetValue_ByItemID(itemId).m_Icon;
         CData_Item_Element value_ByItemID = CData_Item.GetInstance().GetValue_ByItemID(itemId);
         if (Mgr.UI.CommAtlas.m_IconAtlas.ContainsKey(value_ByItemID.m_atlas))
         {
             this.m_GetRechargeVipInfo.m_Sprite_ItemIcon.atlas = Mgr.UI.CommAtlas.m_IconAtlas[value_ByItemID.m_atlas];
         }
-        string str = CData_Vip.GetInstance().GetValue_ByVipLv(num).m_Description.Replace(@"/n", "\n");
+        string str = CData_Vip.GetInstance().GetValue_ByVipLv(shownVipLv).m_Description.Replace(@"/n", "\n");
         if (InitServerConfig.bIosReview)
         {
             CData_AttributeName_Element element2 = CData_AttributeName.GetInstance().GetValue_ByIndex("VipTempName");
@@ -232,14 +232,14 @@ internal class CRechargeVip : UIBasePanel
         {
             str2 = element3.m_Name;
         }
-        bool flag2 = num != 0;
+        bool hasPrevPage = shownVipLv != 0;
         // Players may browse privilege packs at most two levels above their own VIP level, and
         // never past the top level.
-        bool flag3 = (num != this.nVIPMax) && (num < (SystemData.m_ucVipLv + 3));
-        this.m_GetRechargeVipInfo.m_Button_downpage.SetActive(flag2);
-        this.m_GetRechargeVipInfo.m_Label_downpage.text = str2 + (num - 1);
-        this.m_GetRechargeVipInfo.m_Button_uppage.SetActive(flag3);
-        this.m_GetRechargeVipInfo.m_Label_uppage.text = str2 + (num + 1);
+        bool hasNextPage = (shownVipLv != this.nVIPMax) && (shownVipLv < (SystemData.m_ucVipLv + 3));
+        this.m_GetRechargeVipInfo.m_Button_downpage.SetActive(hasPrevPage);
+        this.m_GetRechargeVipInfo.m_Label_downpage.text = str2 + (shownVipLv - 1);
+        this.m_GetRechargeVipInfo.m_Button_uppage.SetActive(hasNextPage);
+        this.m_GetRechargeVipInfo.m_Label_uppage.text = str2 + (shownVipLv + 1);
         this.ShowBuyVipPackRedPoint();
     }
 
@@ -281,18 +281,18 @@ internal class CRechargeVip : UIBasePanel
         }
     }
 
-    private void EffectCallBack(UnityEngine.Object obj)
+    private void EffectCallBack(UnityEngine.Object effectPrefab)
     {
-        if (obj != null)
+        if (effectPrefab != null)
         {
-            GameObject obj2 = UnityEngine.Object.Instantiate(obj, Vector3.zero, Quaternion.identity) as GameObject;
-            obj2.transform.parent = this.m_GetRechargeVipInfo.m_VipEffPos.transform;
-            obj2.transform.localScale = Vector3.one;
-            obj2.transform.localPosition = Vector3.zero;
-            obj2.transform.localScale = Vector3.one;
+            GameObject vipEffect = UnityEngine.Object.Instantiate(effectPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+            vipEffect.transform.parent = this.m_GetRechargeVipInfo.m_VipEffPos.transform;
+            vipEffect.transform.localScale = Vector3.one;
+            vipEffect.transform.localPosition = Vector3.zero;
+            vipEffect.transform.localScale = Vector3.one;
             if (this.m_GetRechargeVipInfo.m_VipLevel_BG)
             {
-                ChangeRenderQueue.SetGoBeforeTarget(obj2, this.m_GetRechargeVipInfo.m_VipLevel_BG);
+                ChangeRenderQueue.SetGoBeforeTarget(vipEffect, this.m_GetRechargeVipInfo.m_VipLevel_BG);
             }
         }
     }

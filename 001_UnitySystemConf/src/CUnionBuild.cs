@@ -58,22 +58,22 @@ internal class CUnionBuild : UIBasePanel
         this.SetScreenAdapt();
         int weekDay = GameUtility.GetInstance().GetWeekDayToday();
         CData_ActiveDouble_Element element = CData_ActiveDouble.GetInstance().GetValue_ByActiveID(5);
-        bool flag = false;
+        bool isDoubleToday = false;
         if (!element.GetError())
         {
             for (int i = 0; i < element.m_Week.Length; i++)
             {
                 // The double mark shows when any configured weekday for activity 5 is today and
                 // its multiplier is not 1.
-                flag |= (element.m_Week[i] == weekDay) && (element.m_Multiple != 1f);
+                isDoubleToday |= (element.m_Week[i] == weekDay) && (element.m_Multiple != 1f);
             }
         }
-        this.UnionBuildInfo.m_GameObject_DoubleMark.SetActive(flag);
+        this.UnionBuildInfo.m_GameObject_DoubleMark.SetActive(isDoubleToday);
         CData_AttributeName_Element element2 = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionTextPvpNeedLv");
         if (!element2.GetError())
         {
-            int num = int.Parse(CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionPvpLevelLimit").m_Value);
-            this.UnionBuildInfo.m_Label_UnionPvP1Notice.text = SystemTextManager.ModifyString(element2.m_Name, "%d", new object[] { num });
+            int pvpLevelLimit = int.Parse(CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionPvpLevelLimit").m_Value);
+            this.UnionBuildInfo.m_Label_UnionPvP1Notice.text = SystemTextManager.ModifyString(element2.m_Name, "%d", new object[] { pvpLevelLimit });
         }
     }
 
@@ -227,9 +227,9 @@ internal class CUnionBuild : UIBasePanel
         this.UnionBuildInfo.m_GameObject_UnionDyn.SetActive(false);
         this.UpdateBuildInfo();
         GameObject go = this.UnionBuildInfo.m_Button_PvP1;
-        bool flag3 = UnitySystemConf.SystemData.m_unionPvpFinalOpenFlag == 1;
+        bool isFinalOpen = UnitySystemConf.SystemData.m_unionPvpFinalOpenFlag == 1;
         // Only ranks 1 to 4 count as being in the final four. A rank of 0 is treated as unranked.
-        bool flag = (UnitySystemConf.SystemData.m_UnionInfo.m_usRank != 0) && (UnitySystemConf.SystemData.m_UnionInfo.m_usRank < 5);
+        bool isTopFour = (UnitySystemConf.SystemData.m_UnionInfo.m_usRank != 0) && (UnitySystemConf.SystemData.m_UnionInfo.m_usRank < 5);
         uint seconds = CTools.Instance().GetSeverTime();
         // 0x7b2 is 1970. Server seconds are treated as Unix time and then converted to the
         // device's local zone. CalTime and OpenActDay use the server zone instead, so the weekend
@@ -237,10 +237,10 @@ internal class CUnionBuild : UIBasePanel
         DateTime time = new DateTime(0x7b2, 1, 1);
         time = time.AddSeconds((double) seconds);
         time = time.ToLocalTime();
-        bool flag2 = (time.DayOfWeek == DayOfWeek.Saturday) || (time.DayOfWeek == DayOfWeek.Sunday);
+        bool isWeekend = (time.DayOfWeek == DayOfWeek.Saturday) || (time.DayOfWeek == DayOfWeek.Sunday);
         // The final-battle tab is preselected only when the final is open, the guild is in the top
         // four, and it is Saturday or Sunday locally. Otherwise the daily tab is shown first.
-        if (flag3 && (flag && flag2))
+        if (isFinalOpen && (isTopFour && isWeekend))
         {
             go = this.UnionBuildInfo.m_Button_PvP2;
         }
@@ -326,14 +326,14 @@ internal class CUnionBuild : UIBasePanel
     public void NoticeSucess()
     {
         UnitySystemConf.SystemData.m_UnionInfo.m_szNotice = this.UnionBuildInfo.m_Label_UnionDec.GetComponent<UIInput>().value;
-        string text = GameUtility.GetInstance().CheckUndueWord(UnitySystemConf.SystemData.m_UnionInfo.m_szNotice);
-        this.UnionBuildInfo.m_Label_UnionDecWord.text = text;
+        string noticeText = GameUtility.GetInstance().CheckUndueWord(UnitySystemConf.SystemData.m_UnionInfo.m_szNotice);
+        this.UnionBuildInfo.m_Label_UnionDecWord.text = noticeText;
     }
 
     private int OpenActDay()
     {
         DateTime time = CTools.Instance().TransTimeToServerZone((int) CTools.Instance().GetSeverTime());
-        int num = 0;
+        int dayInterval = 0;
         // 0x93a80 is 604800 seconds, which is seven days. The search starts one week after the
         // server opened and moves forward by 0x15180 (86400 s, one day) until it reaches a
         // weekday. It gives up after four steps.
@@ -349,8 +349,8 @@ internal class CUnionBuild : UIBasePanel
         }
         // Returns the day interval between now and the first weekday found at least seven days
         // after server open. 0x4650 is 18000 seconds and is passed as the day-boundary offset.
-        num = CTools.Instance().GetDayInterval(CTools.Instance().GenerateTimeStamp_Int64(time), iTimeTemp, 0x4650);
-        return num;
+        dayInterval = CTools.Instance().GetDayInterval(CTools.Instance().GenerateTimeStamp_Int64(time), iTimeTemp, 0x4650);
+        return dayInterval;
     }
 
     private void OnAgree(GameObject go)
@@ -396,10 +396,10 @@ internal class CUnionBuild : UIBasePanel
 
     private void OnChangeUnionDesc(GameObject go)
     {
-        string text = GameUtility.GetInstance().CheckUndueWord(this.UnionBuildInfo.m_Label_UnionDecWord.text);
+        string noticeText = GameUtility.GetInstance().CheckUndueWord(this.UnionBuildInfo.m_Label_UnionDecWord.text);
         // Both the label and the input value are seeded, so the editor opens showing the current
         // filtered notice.
-        this.UnionBuildInfo.m_Label_UnionDec.text = this.UnionBuildInfo.m_Label_UnionDec.GetComponent<UIInput>().value = text;
+        this.UnionBuildInfo.m_Label_UnionDec.text = this.UnionBuildInfo.m_Label_UnionDec.GetComponent<UIInput>().value = noticeText;
         this.UnionBuildInfo.m_Label_UnionDec.GetComponent<BoxCollider>().enabled = true;
         this.UnionBuildInfo.m_GameObject_UnionDec.SetActive(true);
     }
@@ -644,21 +644,21 @@ internal class CUnionBuild : UIBasePanel
         for (int i = 0; i < this.m_PVPBtnFight.Count; i++)
         {
             GameObject[] objArray = this.m_PVPBtnFight[i];
-            GameObject obj2 = objArray[0];
+            GameObject tabButton = objArray[0];
             GameObject gameObject = objArray[1];
             // The pressed tab is disabled so it reads as selected, and only that tab's content
             // object is shown.
-            bool bIsBtnPrss = obj2 == go;
-            obj2.GetComponent<UIButton>().isEnabled = !bIsBtnPrss;
+            bool bIsBtnPrss = tabButton == go;
+            tabButton.GetComponent<UIButton>().isEnabled = !bIsBtnPrss;
             gameObject.SetActive(bIsBtnPrss);
         }
         int leftDays = CTools.Instance().UnionOpenActDay();
-        bool flag2 = leftDays > 0;
+        bool hasDaysLeft = leftDays > 0;
         // These lines run after the loop above and override its activation of PvP1. The normal
         // PvP1 panel is replaced by the countdown panel while days remain before the activity
         // opens.
-        this.UnionBuildInfo.m_GameObject_PvP1.SetActive(!flag2 && (go == this.UnionBuildInfo.m_Button_PvP1));
-        this.UnionBuildInfo.m_GameObject_PvPNot7Day.SetActive(flag2 && (go == this.UnionBuildInfo.m_Button_PvP1));
+        this.UnionBuildInfo.m_GameObject_PvP1.SetActive(!hasDaysLeft && (go == this.UnionBuildInfo.m_Button_PvP1));
+        this.UnionBuildInfo.m_GameObject_PvPNot7Day.SetActive(hasDaysLeft && (go == this.UnionBuildInfo.m_Button_PvP1));
         this.UnionBuildInfo.m_Label_LeftDayTime.text = leftDays.ToString();
         if (go == this.UnionBuildInfo.m_Button_PvP1)
         {
@@ -674,38 +674,38 @@ internal class CUnionBuild : UIBasePanel
         }
         else
         {
-            bool flag3 = (UnitySystemConf.SystemData.m_UnionInfo.m_usRank != 0) && (UnitySystemConf.SystemData.m_UnionInfo.m_usRank < 5);
+            bool isTopFour = (UnitySystemConf.SystemData.m_UnionInfo.m_usRank != 0) && (UnitySystemConf.SystemData.m_UnionInfo.m_usRank < 5);
             uint seconds = CTools.Instance().GetSeverTime();
             DateTime time = new DateTime(0x7b2, 1, 1);
             time = time.AddSeconds((double) seconds);
             time = time.ToLocalTime();
-            float num2 = 0f;
+            float matchEndHour = 0f;
             CData_ParameterConfig_Element element = CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionDayMatchEndTime");
             if (!element.GetError())
             {
-                num2 = float.Parse(element.m_Value, System.Globalization.CultureInfo.InvariantCulture);
+                matchEndHour = float.Parse(element.m_Value, System.Globalization.CultureInfo.InvariantCulture);
             }
             // In the evening phase on Friday, the hour is compared against the configured daily
             // match end hour. The value stays 0 when the config row is missing, and then all of
             // Friday counts.
-            bool flag = (time.DayOfWeek == DayOfWeek.Friday) && (time.Hour >= num2);
-            bool flag5 = (time.DayOfWeek == DayOfWeek.Saturday) || (time.DayOfWeek == DayOfWeek.Sunday);
+            bool isFridayEvening = (time.DayOfWeek == DayOfWeek.Friday) && (time.Hour >= matchEndHour);
+            bool isWeekend = (time.DayOfWeek == DayOfWeek.Saturday) || (time.DayOfWeek == DayOfWeek.Sunday);
             string key = string.Empty;
             CData_AttributeName_Element element2 = new CData_AttributeName_Element();
             string index = string.Empty;
-            bool flag6 = UnitySystemConf.SystemData.m_unionPvpFinalOpenFlag == 1;
+            bool isFinalOpen = UnitySystemConf.SystemData.m_unionPvpFinalOpenFlag == 1;
             // Notice priority: the final is not open, then the guild is not in the top four, then
             // the guild is in the top four but it is still Friday. When none of these apply, index
             // stays empty and the lookup result decides what the label shows.
-            if (!flag6 && (flag || flag5))
+            if (!isFinalOpen && (isFridayEvening || isWeekend))
             {
                 index = "UnionFinalPVPNotFull";
             }
-            else if (!flag3 && (flag || flag5))
+            else if (!isTopFour && (isFridayEvening || isWeekend))
             {
                 index = "UnionFinalPVPNotInFour";
             }
-            else if (flag3 && flag)
+            else if (isTopFour && isFridayEvening)
             {
                 index = "UnionFinalPVPWaitEnter";
             }
@@ -718,10 +718,10 @@ internal class CUnionBuild : UIBasePanel
             // The enter button appears only when the final is open, the guild is in the top four,
             // and it is the weekend. The activeSelf check avoids calling SetActive when the state
             // has not changed.
-            bool flag4 = flag6 && (flag3 && flag5);
-            if (this.UnionBuildInfo.m_Button_UnionPvP2.activeSelf != flag4)
+            bool canEnterFinal = isFinalOpen && (isTopFour && isWeekend);
+            if (this.UnionBuildInfo.m_Button_UnionPvP2.activeSelf != canEnterFinal)
             {
-                this.UnionBuildInfo.m_Button_UnionPvP2.SetActive(flag4);
+                this.UnionBuildInfo.m_Button_UnionPvP2.SetActive(canEnterFinal);
             }
             UIEventListener.Get(this.UnionBuildInfo.m_Button_UnionPvP2).onClick = new UIEventListener.VoidDelegate(this.OnUnionPVP2);
         }
@@ -739,10 +739,10 @@ internal class CUnionBuild : UIBasePanel
             element = CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionPvpLevelLimit");
             if (!element.GetError())
             {
-                int num = int.Parse(element.m_Value);
-                if (UnitySystemConf.SystemData.m_ucLevel < num)
+                int pvpLevelLimit = int.Parse(element.m_Value);
+                if (UnitySystemConf.SystemData.m_ucLevel < pvpLevelLimit)
                 {
-                    object[] param = new object[] { num };
+                    object[] param = new object[] { pvpLevelLimit };
                     MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 13021, param);
                     return;
                 }
@@ -779,8 +779,8 @@ internal class CUnionBuild : UIBasePanel
     {
         if (this.UnionBuildInfo)
         {
-            int num = Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).IsAchievementRedPointShow() ? 1 : 0;
-            this.UnionBuildInfo.m_Sprite_UnionShopRed.gameObject.SetActive(num != 0);
+            int redPointShown = Mgr.UI.GetPanel<UnionShop>(FrameID.FRAME_UNIONSHOP).IsAchievementRedPointShow() ? 1 : 0;
+            this.UnionBuildInfo.m_Sprite_UnionShopRed.gameObject.SetActive(redPointShown != 0);
         }
     }
 
@@ -804,14 +804,14 @@ internal class CUnionBuild : UIBasePanel
                 UnityEngine.Object.Destroy(this.m_ApplyList[accountId]);
                 this.m_ApplyList.Remove(accountId);
             }
-            int num = 0;
+            int rowIndex = 0;
             foreach (KeyValuePair<uint, GameObject> pair in this.m_ApplyList)
             {
                 // Rows are laid out from y=200 downward in steps of 80. For example, the third
                 // remaining row sits at 200 - 2*80 = 40. The order follows the dictionary's
                 // enumeration order.
-                pair.Value.transform.localPosition = new Vector3(0f, (float) ((200 - (num * 80)) - 0), 0f);
-                num++;
+                pair.Value.transform.localPosition = new Vector3(0f, (float) ((200 - (rowIndex * 80)) - 0), 0f);
+                rowIndex++;
             }
             if (this.m_ApplyList.Count == 0)
             {
@@ -895,15 +895,15 @@ internal class CUnionBuild : UIBasePanel
         for (int i = 0; i < newsList.Count; i++)
         {
             GroupNews news = newsList[i];
-            GameObject obj2 = UnityEngine.Object.Instantiate(this.UnionBuildInfo.m_Label_DynDec.gameObject) as GameObject;
-            obj2.SetActive(true);
-            obj2.transform.parent = this.UnionBuildInfo.m_DynList.transform;
-            obj2.transform.localScale = Vector3.one;
+            GameObject dynLabel = UnityEngine.Object.Instantiate(this.UnionBuildInfo.m_Label_DynDec.gameObject) as GameObject;
+            dynLabel.SetActive(true);
+            dynLabel.transform.parent = this.UnionBuildInfo.m_DynList.transform;
+            dynLabel.transform.localScale = Vector3.one;
             // News labels start at y=0xb5 (181) and move down 90 per entry. For example, the
             // fourth entry sits at 181 - 270 = -89.
-            obj2.transform.localPosition = new Vector3(0f, (float) (0xb5 - (i * 90)), 0f);
-            this.SetDynTalk(obj2.GetComponent<UILabel>(), news);
-            this.m_DyncList.Add(obj2);
+            dynLabel.transform.localPosition = new Vector3(0f, (float) (0xb5 - (i * 90)), 0f);
+            this.SetDynTalk(dynLabel.GetComponent<UILabel>(), news);
+            this.m_DyncList.Add(dynLabel);
         }
     }
 
@@ -963,50 +963,50 @@ internal class CUnionBuild : UIBasePanel
                             str3 = str3 + string.Format(element.m_Message, "[" + colorByQuality + "]" + element3.m_ItemName + "[-]", m_rewards[j].m_uiNum);
                         }
                     }
-                    string text3 = "";
+                    string critText = "";
                     element = CData_ShowMessage.GetInstance().GetValue_ByID(12007);
                     if (!element.GetError() && (news.m_feedInfo.m_ucCrit > 0))
                     {
-                        int num2 = 1;
+                        int critMultiple = 1;
                         // Crit levels 1, 2 and 3 display as x2, x3 and x10. Any other nonzero
                         // value displays as x1.
                         switch (news.m_feedInfo.m_ucCrit)
                         {
                             case 1:
-                                num2 = 2;
+                                critMultiple = 2;
                                 break;
 
                             case 2:
-                                num2 = 3;
+                                critMultiple = 3;
                                 break;
 
                             case 3:
-                                num2 = 10;
+                                critMultiple = 10;
                                 break;
                         }
-                        text3 = string.Format(element.m_Message, num2);
+                        critText = string.Format(element.m_Message, critMultiple);
                     }
-                    string text5 = "";
+                    string expText = "";
                     element = CData_ShowMessage.GetInstance().GetValue_ByID(12008);
                     if (!element.GetError())
                     {
-                        text5 = string.Format(element.m_Message, news.m_feedInfo.m_uiExp, news.m_feedInfo.m_uiContribution);
+                        expText = string.Format(element.m_Message, news.m_feedInfo.m_uiExp, news.m_feedInfo.m_uiContribution);
                     }
-                    string str5 = "";
+                    string feederName = "";
                     element = CData_ShowMessage.GetInstance().GetValue_ByID(12006);
                     if (!element.GetError())
                     {
-                        str5 = string.Format(element.m_Message, CTools.Instance().GetStrTextTrim(news.m_feedInfo.m_szName));
+                        feederName = string.Format(element.m_Message, CTools.Instance().GetStrTextTrim(news.m_feedInfo.m_szName));
                     }
                     // The crit text is placed between the feeder's name and the exp and
                     // contribution text only when a crit occurred.
-                    if (!string.IsNullOrEmpty(text3))
+                    if (!string.IsNullOrEmpty(critText))
                     {
-                        str = (str + str5) + text3 + text5 + str3;
+                        str = (str + feederName) + critText + expText + str3;
                     }
                     else
                     {
-                        str = (str + str5) + text5 + str3;
+                        str = (str + feederName) + expText + str3;
                     }
                     break;
                 }
@@ -1129,7 +1129,7 @@ internal class CUnionBuild : UIBasePanel
 
     private void UnionLvlupBtnRedPoint()
     {
-        bool flag = false;
+        bool hasPendingReward = false;
         CData_UnionExp_Element element = CData_UnionExp.GetInstance().GetValue_ByUnionLevel(UnitySystemConf.SystemData.m_UnionInfo.m_ucLevel);
         if (!element.GetError())
         {
@@ -1140,18 +1140,18 @@ internal class CUnionBuild : UIBasePanel
                 // lights the level-up red point.
                 if (UnitySystemConf.SystemData.m_UnionInfo.m_usProgress >= m_AddExpProgress[i])
                 {
-                    bool flag2 = CTools.Instance().GetBitFlag_UInt32(UnitySystemConf.SystemData.m_UnionInfo.m_uiBitFlag, i);
-                    if (!flag2)
+                    bool isClaimed = CTools.Instance().GetBitFlag_UInt32(UnitySystemConf.SystemData.m_UnionInfo.m_uiBitFlag, i);
+                    if (!isClaimed)
                     {
-                        flag = true;
+                        hasPendingReward = true;
                     }
                 }
             }
         }
         // Bit 4 is checked separately. When it is unset, the red point shows even if no threshold
         // reward is pending.
-        bool flag3 = !CTools.Instance().GetBitFlag_UInt32(UnitySystemConf.SystemData.m_UnionInfo.m_uiBitFlag, 4);
-        this.canShowPrayRedPoint = flag ? true : flag3;
+        bool isBit4Unset = !CTools.Instance().GetBitFlag_UInt32(UnitySystemConf.SystemData.m_UnionInfo.m_uiBitFlag, 4);
+        this.canShowPrayRedPoint = hasPendingReward ? true : isBit4Unset;
         this.ShowLvlupBtnRedPoint(this.canShowPrayRedPoint);
     }
 
@@ -1221,17 +1221,17 @@ internal class CUnionBuild : UIBasePanel
             }
             this.UnionBuildInfo.m_Label_UnionName.text = UnitySystemConf.SystemData.m_UnionInfo.m_szName;
             this.UnionBuildInfo.m_Label_UnionIDNum.text = UnitySystemConf.SystemData.m_UnionInfo.m_usID.ToString();
-            int num = UnitySystemConf.SystemData.m_UnionInfo.m_usMemNum;
-            int num2 = num;
+            int memberNum = UnitySystemConf.SystemData.m_UnionInfo.m_usMemNum;
+            int maxMemberNum = memberNum;
             CData_UnionExp_Element element = CData_UnionExp.GetInstance().GetValue_ByUnionLevel(UnitySystemConf.SystemData.m_UnionInfo.m_ucLevel);
             if (!element.GetError())
             {
-                num2 = element.m_MaxNum;
+                maxMemberNum = element.m_MaxNum;
             }
             CData_AttributeName_Element element2 = CData_AttributeName.GetInstance().GetValue_ByIndex("UIRechagePrograssVaule");
             if (element2.GetError())
             {
-                this.UnionBuildInfo.m_Label_UnionPlayerNum.text = string.Format("{0}/{1}", num, num2);
+                this.UnionBuildInfo.m_Label_UnionPlayerNum.text = string.Format("{0}/{1}", memberNum, maxMemberNum);
             }
             else
             {
@@ -1239,7 +1239,7 @@ internal class CUnionBuild : UIBasePanel
                 // FormatException. It is logged, and the label keeps its previous text.
                 try
                 {
-                    this.UnionBuildInfo.m_Label_UnionPlayerNum.text = string.Format(element2.m_Name, num, num2);
+                    this.UnionBuildInfo.m_Label_UnionPlayerNum.text = string.Format(element2.m_Name, memberNum, maxMemberNum);
                 }
                 catch (Exception exception)
                 {
@@ -1250,10 +1250,10 @@ internal class CUnionBuild : UIBasePanel
             this.UnionBuildInfo.m_Label_UnionLvNum.text = UnitySystemConf.SystemData.m_UnionInfo.m_ucLevel.ToString();
             this.UnionBuildInfo.m_Label_UnionLeaderName.text = UnitySystemConf.SystemData.m_UnionInfo.m_szCmderName;
             this.UnionBuildInfo.m_Label_MyUnionGradeName.text = this.GetUnionPositionByNum((CUnion.UNION_POSITION) UnitySystemConf.SystemData.m_UnionInfo.m_ucJob);
-            string text = GameUtility.GetInstance().CheckUndueWord(UnitySystemConf.SystemData.m_UnionInfo.m_szNotice);
-            this.UnionBuildInfo.m_Label_UnionDecWord.text = text;
-            text = GameUtility.GetInstance().CheckUndueWord(UnitySystemConf.SystemData.m_UnionInfo.m_szDeclare);
-            this.UnionBuildInfo.m_Label_InputManifeste.text = text;
+            string filteredText = GameUtility.GetInstance().CheckUndueWord(UnitySystemConf.SystemData.m_UnionInfo.m_szNotice);
+            this.UnionBuildInfo.m_Label_UnionDecWord.text = filteredText;
+            filteredText = GameUtility.GetInstance().CheckUndueWord(UnitySystemConf.SystemData.m_UnionInfo.m_szDeclare);
+            this.UnionBuildInfo.m_Label_InputManifeste.text = filteredText;
             if (UnitySystemConf.SystemData.m_UnionInfo.m_ucLevel > 0)
             {
                 // The exp bar is exp divided by the need-exp of the current level. A level of 0

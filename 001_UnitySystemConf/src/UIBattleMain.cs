@@ -1987,9 +1987,9 @@ internal class UIBattleMain : UIBasePanel
         m_UIInfo.m_Sprite_GunSkillPic.color = Color.white;
     }
 
-    public void ShowMoney(int num)
+    public void ShowMoney(int addMoney)
     {
-        m_moneyNum += num;
+        m_moneyNum += addMoney;
         m_UIInfo.m_Label_GetMoney.text = m_moneyNum.ToString("n0");
     }
 
@@ -2138,17 +2138,17 @@ internal class UIBattleMain : UIBasePanel
     /// Only slots 0..2 have a place on the panel. Icons for higher i are still created and listed,
     /// but get no parent slot.
     /// </summary>
-    public void SetItemInfo(int id, int num, bool curReward, int i)
+    public void SetItemInfo(int id, int itemCount, bool curReward, int i)
     {
-        GameObject obj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
-        if (null == obj)
+        GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon);
+        if (null == itemIcon)
         {
             return;
         }
 
-        obj.AddComponent<UIEquipPro>().SetItemPro(id);
-        obj.GetComponent<UIEquipPro>().ShowNum(num, true);
-        obj.SetActive(true);
+        itemIcon.AddComponent<UIEquipPro>().SetItemPro(id);
+        itemIcon.GetComponent<UIEquipPro>().ShowNum(itemCount, true);
+        itemIcon.SetActive(true);
                 
         if (curReward)
         {
@@ -2156,24 +2156,24 @@ internal class UIBattleMain : UIBasePanel
             {
                 case 0:
                     m_UIInfo.m_GameObject_CurRewardIcon1.SetActive(true);
-                    obj.transform.parent = m_UIInfo.m_CurRewardIconPos1.transform;
-                    m_UIInfo.m_Label_CurRewardNum1.text = "X" + num;
+                    itemIcon.transform.parent = m_UIInfo.m_CurRewardIconPos1.transform;
+                    m_UIInfo.m_Label_CurRewardNum1.text = "X" + itemCount;
                     break;
 
                 case 1:
                     m_UIInfo.m_GameObject_CurRewardIcon2.SetActive(true);
-                    obj.transform.parent = m_UIInfo.m_CurRewardIconPos2.transform;
-                    m_UIInfo.m_Label_CurRewardNum2.text = "X" + num;
+                    itemIcon.transform.parent = m_UIInfo.m_CurRewardIconPos2.transform;
+                    m_UIInfo.m_Label_CurRewardNum2.text = "X" + itemCount;
                     break;
 
                 case 2:
                     m_UIInfo.m_GameObject_CurRewardIcon3.SetActive(true);
-                    obj.transform.parent = m_UIInfo.m_CurRewardIconPos3.transform;
-                    m_UIInfo.m_Label_CurRewardNum3.text = "X" + num;
+                    itemIcon.transform.parent = m_UIInfo.m_CurRewardIconPos3.transform;
+                    m_UIInfo.m_Label_CurRewardNum3.text = "X" + itemCount;
                     break;
             }
 
-            m_curRewardItem.Add(obj);
+            m_curRewardItem.Add(itemIcon);
         }
         else
         {
@@ -2181,28 +2181,28 @@ internal class UIBattleMain : UIBasePanel
             {
                 case 0:
                     m_UIInfo.m_GameObject_NextRewardIcon1.SetActive(true);
-                    obj.transform.parent = m_UIInfo.m_NextRewardIconPos1.transform;
-                    m_UIInfo.m_Label_NextRewardNum1.text = "X" + num;
+                    itemIcon.transform.parent = m_UIInfo.m_NextRewardIconPos1.transform;
+                    m_UIInfo.m_Label_NextRewardNum1.text = "X" + itemCount;
                     break;
 
                 case 1:
                     m_UIInfo.m_GameObject_NextRewardIcon2.SetActive(true);
-                    obj.transform.parent = m_UIInfo.m_NextRewardIconPos2.transform;
-                    m_UIInfo.m_Label_NextRewardNum2.text = "X" + num;
+                    itemIcon.transform.parent = m_UIInfo.m_NextRewardIconPos2.transform;
+                    m_UIInfo.m_Label_NextRewardNum2.text = "X" + itemCount;
                     break;
 
                 case 2:
                     m_UIInfo.m_GameObject_NextRewardIcon3.SetActive(true);
-                    obj.transform.parent = m_UIInfo.m_NextRewardIconPos3.transform;
-                    m_UIInfo.m_Label_NextRewardNum3.text = "X" + num;
+                    itemIcon.transform.parent = m_UIInfo.m_NextRewardIconPos3.transform;
+                    m_UIInfo.m_Label_NextRewardNum3.text = "X" + itemCount;
                     break;
             }
 
-            m_nextRewardItem.Add(obj);
+            m_nextRewardItem.Add(itemIcon);
         }
 
-        obj.transform.localPosition = Vector3.one;
-        obj.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+        itemIcon.transform.localPosition = Vector3.one;
+        itemIcon.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
     }
 
     public void RefreshDarkHuntingAppearance()
@@ -3032,11 +3032,11 @@ internal class UIBattleMain : UIBasePanel
         if (go.effectIsFirst)
         {
             go.effectIsFirst = false;
-            UnityEngine.Object obj = Game.ResourceManager.Instance
+            UnityEngine.Object effectPrefab = Game.ResourceManager.Instance
                 .TryGetResObj(m_effect_nuqi1, null, null, true, true);
-            if (obj != null)
+            if (effectPrefab != null)
             {
-                go.m_effect_1 = (GameObject)UnityEngine.Object.Instantiate(obj, go.m_effPos.position,
+                go.m_effect_1 = (GameObject)UnityEngine.Object.Instantiate(effectPrefab, go.m_effPos.position,
                     Quaternion.identity);
                 ChangeRenderQueue.SetGoBeforeTarget(go.m_effect_1, m_heroPic[index]);
             }
@@ -3045,10 +3045,10 @@ internal class UIBattleMain : UIBasePanel
         }
         if (go.m_effect_2 == null)
         {
-            UnityEngine.Object obj = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi2, null, null, true, true);
-            if (obj != null)
+            UnityEngine.Object effectPrefab = Game.ResourceManager.Instance.TryGetResObj(m_effect_nuqi2, null, null, true, true);
+            if (effectPrefab != null)
             {
-                go.m_effect_2 = (GameObject) UnityEngine.Object.Instantiate(obj, btnWorldPosition, Quaternion.identity);
+                go.m_effect_2 = (GameObject) UnityEngine.Object.Instantiate(effectPrefab, btnWorldPosition, Quaternion.identity);
                 go.m_effect_2.transform.parent = go.m_UIButton.transform;
                 ChangeRenderQueue.SetGoBeforeTarget(go.m_effect_2, m_heroPic[index]);
                 m_SkillEffect.Add(go.m_effect_2);
@@ -3191,24 +3191,24 @@ internal class UIBattleMain : UIBasePanel
         {
             return;
         }
-        int num = 0;
+        int speedIdx = 0;
         for (int i = 0; i < m_SpeedBtns.Length; i++)
         {
             m_SpeedBtns[i].SetActive(false);
             if (m_SpeedBtns[i].name == btn.name)
             {
-                num = i;
+                speedIdx = i;
             }
         }
-        num++;
-        num = num%m_SpeedBtns.Length;
+        speedIdx++;
+        speedIdx = speedIdx%m_SpeedBtns.Length;
         // Players below level 12 with no VIP cannot reach speed 2. The first attempt shows a tip
         // and keeps speed 1. The next click toggles m_bSwitch back and wraps to speed 0.
-        if (num == 2 && UnitySystemConf.SystemData.m_ucLevel < 12 && UnitySystemConf.SystemData.m_ucVipLv < 1)
+        if (speedIdx == 2 && UnitySystemConf.SystemData.m_ucLevel < 12 && UnitySystemConf.SystemData.m_ucVipLv < 1)
         {
             if (m_bSwitch)
             {
-                num = 0;
+                speedIdx = 0;
                 m_bSwitch = !m_bSwitch;
             }
             else
@@ -3219,11 +3219,11 @@ internal class UIBattleMain : UIBasePanel
                 return;
             }
         }
-        m_SpeedBtns[num].SetActive(true);
-        setGameSpeedIdx(num);
+        m_SpeedBtns[speedIdx].SetActive(true);
+        setGameSpeedIdx(speedIdx);
         // The index is saved per user id under the same key that InitAutoAnSpeed reads for both
         // the PvE and PvP index.
-        PlayerPrefs.SetInt(JsonHashIDs.SpeedFuck + UnitySystemConf.SystemData.uID, num);
+        PlayerPrefs.SetInt(JsonHashIDs.SpeedFuck + UnitySystemConf.SystemData.uID, speedIdx);
     }
 
     /// <summary>
@@ -3278,20 +3278,20 @@ internal class UIBattleMain : UIBasePanel
             MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 10016);
             return;
         }
-        int num = 0;
+        int autoIdx = 0;
         for (int i = 1; i < m_AutoBtns.Length; i++)
         {
             if (m_AutoBtns[i].name == btn.name)
             {
-                num = i;
+                autoIdx = i;
                 break;
             }
         }
-        setAutoFight(num == 0);
+        setAutoFight(autoIdx == 0);
         // Stored as 1 for auto and 0 for manual, matching the "!= 0 means auto" read in
         // InitAutoAnSpeed.
-        PlayerPrefs.SetInt(JsonHashIDs.AutoFuck + UnitySystemConf.SystemData.uID, num == 0 ? 1 : 0);
-        if (SystemGlobal.s_BattleType == BattleType.BaType_PVE && num == 0)
+        PlayerPrefs.SetInt(JsonHashIDs.AutoFuck + UnitySystemConf.SystemData.uID, autoIdx == 0 ? 1 : 0);
+        if (SystemGlobal.s_BattleType == BattleType.BaType_PVE && autoIdx == 0)
         {
             switch2MaxGameSpeed();
         }
@@ -3463,18 +3463,18 @@ internal class UIBattleMain : UIBasePanel
         {
             return;
         }
-        int num = 0;
+        int heroSlot = 0;
         foreach (int value in m_heroIndex.Values)
         {
             if (value >= m_BetterMain.playerList.Count)
             {
-                num++;
+                heroSlot++;
                 continue;
             }
             GameObject go = m_BetterMain.playerList[value].gameObject;
             if (go == null)
             {
-                num++;
+                heroSlot++;
                 continue;
             }
             HeroProperty component = go.GetComponent<HeroProperty>();
@@ -3483,24 +3483,24 @@ internal class UIBattleMain : UIBasePanel
             float value2 = component.curHP/component.maxHp;
             float value3 = component.curMP/component.m_Mp;
 
-            m_heroButton[num].GetComponent<UIProgressBar>().value = value3;
-            m_heroQuality[num].fillAmount = value3;
+            m_heroButton[heroSlot].GetComponent<UIProgressBar>().value = value3;
+            m_heroQuality[heroSlot].fillAmount = value3;
             bool isShow = value3 >= 1.0f;
 
             // The charge sprite shows while rage is below full and hides at 1.0. The low-quality
             // "ready" icon only changes on this flip, and only on performance level 1.
-            if (m_heroMPCharge[num].enabled == isShow)
+            if (m_heroMPCharge[heroSlot].enabled == isShow)
             {
-                m_heroMPCharge[num].enabled = !isShow;
+                m_heroMPCharge[heroSlot].enabled = !isShow;
 
                 bool isMidPre = PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.LEVEL_1;
                 if (isMidPre)
                 {
-                    m_SkillReadyLQ[num].gameObject.SetActive(isShow);
+                    m_SkillReadyLQ[heroSlot].gameObject.SetActive(isShow);
                 }
             }
-            m_heroHpBar[num].value = value2;
-            num++;
+            m_heroHpBar[heroSlot].value = value2;
+            heroSlot++;
         }
     }
 
@@ -3591,13 +3591,13 @@ internal class UIBattleMain : UIBasePanel
     /// <summary>
     /// Loaded asynchronously. Until it arrives, ShowMingQiangEffect calls only request it again.
     /// </summary>
-    private void CreatMingQiangEffect(UnityEngine.Object obj)
+    private void CreatMingQiangEffect(UnityEngine.Object effectPrefab)
     {
-        if (!obj)
+        if (!effectPrefab)
         {
             return;
         }
-        _mingqiangEffect = (GameObject)UnityEngine.Object.Instantiate(obj, m_UIInfo.m_Background_GunSkillFire.transform.position, Quaternion.identity);
+        _mingqiangEffect = (GameObject)UnityEngine.Object.Instantiate(effectPrefab, m_UIInfo.m_Background_GunSkillFire.transform.position, Quaternion.identity);
         if (_mingqiangEffect)
         {
             _mingqiangEffect.transform.parent = m_UIInfo.m_Background_GunSkillFire.transform;
@@ -3609,18 +3609,18 @@ internal class UIBattleMain : UIBasePanel
     /// <summary>
     /// The second glow is skipped on performance level 1 and is not kept for hiding.
     /// </summary>
-    private void CreateMingQiangEffect2(UnityEngine.Object obj)
+    private void CreateMingQiangEffect2(UnityEngine.Object effectPrefab)
     {
         if (PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.LEVEL_1)
         {
             return;
         }
-        if (!obj)
+        if (!effectPrefab)
         {
             return;
         }
 
-        GameObject tmpEffect = (GameObject)UnityEngine.Object.Instantiate(obj, m_UIInfo.m_Background_GunSkillFire.transform.position, Quaternion.identity);
+        GameObject tmpEffect = (GameObject)UnityEngine.Object.Instantiate(effectPrefab, m_UIInfo.m_Background_GunSkillFire.transform.position, Quaternion.identity);
         if (tmpEffect)
         {
             tmpEffect.transform.parent = m_UIInfo.m_Background_GunSkillFire.transform;
@@ -3646,11 +3646,11 @@ internal class UIBattleMain : UIBasePanel
         m_UIInfo.m_Button_pause.GetComponent<UIButton>().isEnabled = enable;
     }
 
-    public void setCollectedDropitem(int num)
+    public void setCollectedDropitem(int dropCount)
     {
         if (null != m_UIInfo.m_Label_BoxNum)
         {
-            m_UIInfo.m_Label_BoxNum.text = num.ToString();
+            m_UIInfo.m_Label_BoxNum.text = dropCount.ToString();
         }
     }
 
@@ -3718,7 +3718,7 @@ internal class UIBattleMain : UIBasePanel
                 continue;
             }
 
-            GameObject obj = null;
+            GameObject benchHero = null;
             Vector3 pos = new Vector3(-1000, 0, 0);
             if (countX >= 100)
             {
@@ -3727,17 +3727,17 @@ internal class UIBattleMain : UIBasePanel
             }
             pos = new Vector3(countX*offset.x, -countY*offset.y, 0);
             countX++;
-            obj = newBenchHeroUI();
-            if (null == obj)
+            benchHero = newBenchHeroUI();
+            if (null == benchHero)
             {
                 return;
             }
-            obj.SetActive(true);
-            obj.transform.localPosition = pos;
+            benchHero.SetActive(true);
+            benchHero.transform.localPosition = pos;
             HeroIconProp heroScript = new HeroIconProp();
             heroScript.Config = CData_Hero.GetInstance().GetValue_ByID(heroId);
-            heroScript.Object = obj;
-            heroScript.HeroIconFrame = obj.GetComponent<UI_SelHeroHeadUI>();
+            heroScript.Object = benchHero;
+            heroScript.HeroIconFrame = benchHero.GetComponent<UI_SelHeroHeadUI>();
             heroScript.HeroIconFrame.m_HP.gameObject.SetActive(false);
             heroScript.HeroIconFrame.m_Hero_HeadIcon.spriteName = heroScript.Config.m_HeadPic;
             heroScript.HeroIconFrame.m_Sprite_StarLv.spriteName = "battleUI_star_" +

@@ -146,15 +146,15 @@ class UISummon : UIBasePanel
         {
             foreach (var petInfo in value.Values)
             {
-                GameObject temp;
+                GameObject summonItem;
                 SummonListInfo listInfo;
                 // The first entry reuses the prefab object in the scene and has its SummonListInfo
                 // wired by hand. Later entries are NGUI clones of it, so they carry a copy of that
                 // component with references into their own copies.
                 if (count == 0)
                 {
-                    temp = m_UIInfo.m_Summon1;
-                    listInfo = temp.AddComponent<SummonListInfo>();
+                    summonItem = m_UIInfo.m_Summon1;
+                    listInfo = summonItem.AddComponent<SummonListInfo>();
                     listInfo.m_button = m_UIInfo.m_Button_Summon1;
                     listInfo.m_name = m_UIInfo.m_Label_Summon1;
                     listInfo.m_headIcon = m_UIInfo.m_Background_Summon1;
@@ -174,17 +174,17 @@ class UISummon : UIBasePanel
                 {
                     // A cloned entry already carries SummonListInfo from m_Summon1, which is why
                     // GetComponent below finds it without AddComponent.
-                    temp = NGUITools.AddChild(m_UIInfo.m_SummonListPanel, m_UIInfo.m_Summon1);
+                    summonItem = NGUITools.AddChild(m_UIInfo.m_SummonListPanel, m_UIInfo.m_Summon1);
                 }
 
-                listInfo = temp.GetComponent<SummonListInfo>();
+                listInfo = summonItem.GetComponent<SummonListInfo>();
 
                 listInfo.m_ID = petInfo.m_PetID;
                 listInfo.m_name.text = petInfo.m_Name;
                 listInfo.m_headIcon.spriteName = petInfo.m_PetHeadPic;
                 // Each list entry is laid out 325 units to the right of the previous one, starting
                 // at -340: entry 0 at -340, entry 1 at -15, entry 2 at 310.
-                temp.transform.localPosition = new Vector3(-340 + 325*count, 0, 0);
+                summonItem.transform.localPosition = new Vector3(-340 + 325*count, 0, 0);
                 m_summonList.Add(listInfo);
                 count++;
                 // Only the first element of each inner dictionary is taken, so the list gets one
@@ -492,9 +492,9 @@ class UISummon : UIBasePanel
         ResourceManager.Instance.AddTaskLoad(_petModelPool[item], CreateListSummonModel);
     }
 
-    private void CreateListSummonModel(UnityEngine.Object obj)
+    private void CreateListSummonModel(UnityEngine.Object modelPrefab)
     {
-        if (!obj)
+        if (!modelPrefab)
         {
             ILog.WarnFormat("CreateSummonModel call-back error");
             return;
@@ -506,7 +506,7 @@ class UISummon : UIBasePanel
         // name, the first pool entry wins, and a name not found leaves item null.
         foreach (var valuePair in _petModelPool)
         {
-            if (obj.name == valuePair.Value)
+            if (modelPrefab.name == valuePair.Value)
             {
                 item = valuePair.Key;
                 break;
@@ -518,8 +518,8 @@ class UISummon : UIBasePanel
         int petId = item.m_ID;
 
 
-        GameObject tempObj = (GameObject)UnityEngine.Object.Instantiate(obj);
-        tempObj.name = obj.name;
+        GameObject tempObj = (GameObject)UnityEngine.Object.Instantiate(modelPrefab);
+        tempObj.name = modelPrefab.name;
         foreach (Transform tempTransform in tempObj.GetComponentsInChildren<Transform>())
         {
             // Layer 11 is applied to every child so the whole model renders with the camera that
@@ -952,11 +952,11 @@ class UISummon : UIBasePanel
                 item.m_button.GetComponent<UIButton>().isEnabled = false;
                 item.m_select.enabled = true;
             }
-            ResourceManager.Instance.AddTaskLoad(tempModel.m_UnitName, (obj) =>
+            ResourceManager.Instance.AddTaskLoad(tempModel.m_UnitName, (modelPrefab) =>
             {
                 // A load for a pet that is no longer shown is dropped.
                 if (rotaModelId == m_CurSummonInfo.m_PetID)
-                    CreateSummonModel(obj);
+                    CreateSummonModel(modelPrefab);
             });
         }
         else
@@ -1007,16 +1007,16 @@ class UISummon : UIBasePanel
 
 
 
-    private void CreateSummonModel(UnityEngine.Object obj)
+    private void CreateSummonModel(UnityEngine.Object modelPrefab)
     {
-        if (!obj)
+        if (!modelPrefab)
         {
             ILog.WarnFormat("CreateSummonModel call-back error");
             return;
         }
-        GameObject tempObj = (GameObject)UnityEngine.Object.Instantiate(obj);
+        GameObject tempObj = (GameObject)UnityEngine.Object.Instantiate(modelPrefab);
 
-        tempObj.name = obj.name;
+        tempObj.name = modelPrefab.name;
         foreach (Transform tempTransform in tempObj.GetComponentsInChildren<Transform>())
         {
             tempTransform.gameObject.layer = 11;
@@ -1067,17 +1067,17 @@ class UISummon : UIBasePanel
             return;
         }
         bool hasPet = LeadSummon.Instance().GetPetActive(petId);
-        SummonModel temp = m_SummonModel[petId];
+        SummonModel summonModel = m_SummonModel[petId];
         Material tempMaterial1;
         if (hasPet)
         {
-            tempMaterial1 = temp.m_Material;
+            tempMaterial1 = summonModel.m_Material;
         }
         else
         {
             // A copy of the material is made so that the locked look, a dark translucent body with
             // no outline, does not change the shared material kept in m_Material.
-            tempMaterial1 = new Material(temp.m_Material);
+            tempMaterial1 = new Material(summonModel.m_Material);
             tempMaterial1.shader = Shader.Find("MatCap/Detail Outlined Alpha");
             // The alpha is 195/255, about 0.76.
             tempMaterial1.SetVector("_Color", new Color(0, 0, 0, 195.0f / 255.0f));
@@ -1085,12 +1085,12 @@ class UISummon : UIBasePanel
             tempColor1.a = 0.0f;
             tempMaterial1.SetVector("_OutlineColor", tempColor1);
         }
-        temp.m_model.GetComponent<ObjectOption>().renderObject[0].renderer.material = tempMaterial1;
+        summonModel.m_model.GetComponent<ObjectOption>().renderObject[0].renderer.material = tempMaterial1;
     }
 
-    private void CreateSummonEffect(UnityEngine.Object obj)
+    private void CreateSummonEffect(UnityEngine.Object effectPrefab)
     {
-        if (!obj)
+        if (!effectPrefab)
         {
             ILog.WarnFormat("CreateSummonModel call-back error");
             return;
@@ -1102,7 +1102,7 @@ class UISummon : UIBasePanel
         {
             // If the same effect asset is already shown for this pet, nothing is done. A different
             // effect replaces the old one.
-            if (m_SummonEffect[tempint].name == obj.name)
+            if (m_SummonEffect[tempint].name == effectPrefab.name)
             {
                 return;
             }
@@ -1111,9 +1111,9 @@ class UISummon : UIBasePanel
             m_SummonEffect.Remove(tempint);
         }
 
-        GameObject tempObj = (GameObject)UnityEngine.Object.Instantiate(obj,
+        GameObject tempObj = (GameObject)UnityEngine.Object.Instantiate(effectPrefab,
                                                      Vector3.zero, Quaternion.Euler(new Vector3(-15, 0, 0)));
-        tempObj.name = obj.name;
+        tempObj.name = effectPrefab.name;
         foreach (Transform tempTransform in tempObj.GetComponentsInChildren<Transform>())
         {
             tempTransform.gameObject.layer = 11;
@@ -1324,12 +1324,12 @@ class UISummon : UIBasePanel
             int tempindex = i / 2;
             if (m_material.Count <= tempindex)
             {
-                GameObject temp;
+                GameObject needItem;
                 MaterialInfo itemInfo;
                 if (i == 0)
                 {
-                    temp = m_UIInfo.m_SummonNeedItem;
-                    itemInfo = temp.AddComponent<MaterialInfo>();
+                    needItem = m_UIInfo.m_SummonNeedItem;
+                    itemInfo = needItem.AddComponent<MaterialInfo>();
                     itemInfo.m_itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, m_UIInfo.m_Sprite_ItemIconPos.gameObject);
                     itemInfo.m_itemIcon.AddComponent<UIEquipPro>();
                     UIEventListener.Get(itemInfo.m_itemIcon).onClick = ClickItem;
@@ -1337,9 +1337,9 @@ class UISummon : UIBasePanel
                 }
                 else
                 {
-                    temp = NGUITools.AddChild(m_UIInfo.m_GameObject_SummonNeedItem, m_UIInfo.m_SummonNeedItem);
+                    needItem = NGUITools.AddChild(m_UIInfo.m_GameObject_SummonNeedItem, m_UIInfo.m_SummonNeedItem);
                 }
-                itemInfo = temp.GetComponent<MaterialInfo>();
+                itemInfo = needItem.GetComponent<MaterialInfo>();
                 m_material.Add(itemInfo);
             }
 
@@ -1387,9 +1387,9 @@ class UISummon : UIBasePanel
         
     }
 
-    private void CreateCanCallEffect(UnityEngine.Object obj)
+    private void CreateCanCallEffect(UnityEngine.Object effectPrefab)
     {
-        if (!obj)
+        if (!effectPrefab)
         {
             return;
         }
@@ -1398,7 +1398,7 @@ class UISummon : UIBasePanel
         {
             UnityEngine.Object.Destroy(_canCallObj);
         }
-        _canCallObj = (GameObject)UnityEngine.Object.Instantiate(obj);
+        _canCallObj = (GameObject)UnityEngine.Object.Instantiate(effectPrefab);
         _canCallObj.transform.parent = m_UIInfo.m_Button_Summon.transform;
         _canCallObj.transform.localPosition = Vector3.zero;
 
@@ -1474,8 +1474,8 @@ class UISummon : UIBasePanel
         m_UIInfo.m_Label_SummonGetText.gameObject.SetActive(show);
         if (show)
         {
-            GameObject obj = m_UIInfo.m_Label_SummonGetText.gameObject;
-            UITweener[] tweens = obj.GetComponentsInChildren<UITweener>();
+            GameObject getTextObj = m_UIInfo.m_Label_SummonGetText.gameObject;
+            UITweener[] tweens = getTextObj.GetComponentsInChildren<UITweener>();
             foreach (UITweener tw in tweens)
             {
                 tw.ResetToBeginning();
@@ -1485,25 +1485,25 @@ class UISummon : UIBasePanel
     }
 
 
-    private void CreateCallEffect(UnityEngine.Object obj)
+    private void CreateCallEffect(UnityEngine.Object effectPrefab)
     {
-        if (!obj)
+        if (!effectPrefab)
         {
             return;
         }
-        GameObject tempObj = (GameObject)UnityEngine.Object.Instantiate(obj);
+        GameObject tempObj = (GameObject)UnityEngine.Object.Instantiate(effectPrefab);
         tempObj.transform.parent = m_UIInfo.m_GameObject_SummonEffPos.transform;
         tempObj.transform.localPosition = Vector3.zero;
         ChangeRenderQueue.SetGoBeforeTarget(tempObj, m_UIInfo.m_Label_SummonName);
     }
 
-    private void CreateCallEffect2(UnityEngine.Object obj)
+    private void CreateCallEffect2(UnityEngine.Object effectPrefab)
     {
-        if (!obj)
+        if (!effectPrefab)
         {
             return;
         }
-        effectBg = (GameObject)UnityEngine.Object.Instantiate(obj);
+        effectBg = (GameObject)UnityEngine.Object.Instantiate(effectPrefab);
         effectBg.transform.parent = m_UIInfo.m_Sprite_BGEffPos.transform;
         effectBg.transform.localPosition = Vector3.zero;
         effectBg.transform.localScale = Vector3.one;
@@ -1537,12 +1537,12 @@ class UISummon : UIBasePanel
                 return;
             }
 
-            GameObject obj = m_SummonModel[m_CurSummonInfo.m_PetID].m_model;
-            if (!obj)
+            GameObject petModel = m_SummonModel[m_CurSummonInfo.m_PetID].m_model;
+            if (!petModel)
             {
                 return;
             }
-            obj.transform.Rotate(0, -delta.x, 0);
+            petModel.transform.Rotate(0, -delta.x, 0);
         }
     }
     private void ClickModel(GameObject go)
@@ -1551,8 +1551,8 @@ class UISummon : UIBasePanel
         {
             return;
         }
-        GameObject obj = m_SummonModel[m_CurSummonInfo.m_PetID].m_model;
-        if (!obj)
+        GameObject petModel = m_SummonModel[m_CurSummonInfo.m_PetID].m_model;
+        if (!petModel)
         {
             return;
         }
@@ -1560,19 +1560,19 @@ class UISummon : UIBasePanel
         // indexing fails.
         int index = UnityEngine.Random.Range(0, m_CurSummonInfo.m_PlayAnim.Length);
         string screechName = m_CurSummonInfo.m_PlayAnim[index];
-        var screechAnim = obj.animation[screechName];
+        var screechAnim = petModel.animation[screechName];
         if (screechAnim)
         {
             screechAnim.wrapMode = WrapMode.Once;
-            obj.animation.Play(screechName);
+            petModel.animation.Play(screechName);
             string idleName = "fight_idle";
-            AnimationState idleAnim = obj.animation[idleName];
+            AnimationState idleAnim = petModel.animation[idleName];
             if (idleAnim)
             {
                 idleAnim.wrapMode = WrapMode.Loop;
                 // The idle animation is queued after the one-shot clip, so the model returns to
                 // idle when the clip ends.
-                obj.animation.PlayQueued(idleName);
+                petModel.animation.PlayQueued(idleName);
             }
         }
     }
