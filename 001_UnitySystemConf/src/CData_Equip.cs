@@ -372,22 +372,22 @@ public class CData_Equip : CData_VirBase
             element.SetError(false);
             // Column cursor shared by all fields of this row. It also tells the catch block which
             // cell failed.
-            int array = 0;
+            int column = 0;
             String strTemp, strTip, strDebug;
                     
             try
             {   
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
                 // The cursor can only exceed the header width by one after a skip. In that case
                 // the row is dropped without being added and the loop moves on.
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 // Only the id cell has newlines removed. The other cells go to Convert.ToInt32 as
                 // they are; it allows surrounding whitespace.
                 strTemp = strTemp.Replace("\n", "");
@@ -395,510 +395,510 @@ public class CData_Equip : CData_VirBase
                 // cell. Values outside the int range throw OverflowException, which the catch
                 // below does not handle.
                 element.m_EquipID = System.Convert.ToInt32(strTemp);
-                array++;
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                column++;
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_Type = System.Convert.ToInt32(strTemp);
-                array++;
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                column++;
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_Ability = System.Convert.ToInt32(strTemp);
-                array++;
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                column++;
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_Hp = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 // Each attribute is stored twice, in its named field and in m_EnumAttr. Both must
                 // be set here, or lookups by index read 0.
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_Hp, element.m_Hp);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_Att = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_Att, element.m_Att);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_LightDef = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_LightDef, element.m_LightDef);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_DarkDef = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_DarkDef, element.m_DarkDef);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_LightThrough = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_LightThrough, element.m_LightThrough);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_DarkThrough = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_DarkThrough, element.m_DarkThrough);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_HitOdds = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_HitOdds, element.m_HitOdds);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_Dodge = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_Dodge, element.m_Dodge);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_Sorb = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_Sorb, element.m_Sorb);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_Crit = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_Crit, element.m_Crit);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_CritSub = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_CritSub, element.m_CritSub);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_CritMultAdd = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_CritMultAdd, element.m_CritMultAdd);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_CritMultSub = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_CritMultSub, element.m_CritMultSub);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_TreatAdd = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_TreatAdd, element.m_TreatAdd);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_BeTreatAdd = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_BeTreatAdd, element.m_BeTreatAdd);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_HpPer = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_HpPer, element.m_HpPer);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_AttPer = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_AttPer, element.m_AttPer);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_LightDefPer = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_LightDefPer, element.m_LightDefPer);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_DarkDefPer = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_DarkDefPer, element.m_DarkDefPer);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_LightHurtAdd = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_LightHurtAdd, element.m_LightHurtAdd);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_DarkHurtAdd = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_DarkHurtAdd, element.m_DarkHurtAdd);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_LightHurtSub = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_LightHurtSub, element.m_LightHurtSub);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_DarkHurtSub = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_DarkHurtSub, element.m_DarkHurtSub);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_FloatRes = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_FloatRes, element.m_FloatRes);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_SilenceRes = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_SilenceRes, element.m_SilenceRes);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_DizzyRes = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_DizzyRes, element.m_DizzyRes);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_PushRes = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_PushRes, element.m_PushRes);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_Block = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_Block, element.m_Block);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_RealDamage = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_RealDamage, element.m_RealDamage);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_BaseMp = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_BaseMp, element.m_BaseMp);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_HpPassGrowth = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_HpPassGrowth, element.m_HpPassGrowth);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_MpPassGrowth = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_MpPassGrowth, element.m_MpPassGrowth);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_HumanHurtAdd = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_HumanHurtAdd, element.m_HumanHurtAdd);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_BloodHurtAdd = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_BloodHurtAdd, element.m_BloodHurtAdd);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_WolfHurtAdd = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_WolfHurtAdd, element.m_WolfHurtAdd);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_DevilHurtAdd = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_DevilHurtAdd, element.m_DevilHurtAdd);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_HumanHurtSub = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_HumanHurtSub, element.m_HumanHurtSub);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_BloodHurtSub = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_BloodHurtSub, element.m_BloodHurtSub);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_WolfHurtSub = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_WolfHurtSub, element.m_WolfHurtSub);
-                strTip = TextString[1][array];
-                strDebug = TextString[2][array];
+                strTip = TextString[1][column];
+                strDebug = TextString[2][column];
                 if (strTip == "" && strDebug == "")
                 {
-                    array++;
+                    column++;
                 }
-                if (array > TextString[1].Length)
+                if (column > TextString[1].Length)
                     continue;   
-                strTemp = TextString[i][array];
+                strTemp = TextString[i][column];
                 element.m_DevilHurtSub = System.Convert.ToInt32(strTemp);
-                array++;
+                column++;
                 element.AddEnumAttr((int)CData_Equip_Element.emAttr.EA_DevilHurtSub, element.m_DevilHurtSub);
        			// A duplicate id stops the whole load. Rows after it are never read, while rows
        			// already added stay in the table.
@@ -907,11 +907,11 @@ public class CData_Equip : CData_VirBase
             }
             catch(System.FormatException er)
             {
-                // array still points at the cell that failed, so the logged tip, line and data
+                // column still points at the cell that failed, so the logged tip, line and data
                 // name that exact cell.
-                string strData = TextString[i][array];
-                strTip = TextString[1][array];//strTip为提示信息
-                strDebug = TextString[2][array];//strDebug为debug为人看到的文字（debug信息）
+                string strData = TextString[i][column];
+                strTip = TextString[1][column];//strTip为提示信息
+                strDebug = TextString[2][column];//strDebug为debug为人看到的文字（debug信息）
 
                 // Example message: row tip "Hp", line 5, data "abc" gives
                 // error:table[Equip]row[Hp] line[5] data[abc] change[...]error!.

@@ -45,926 +45,926 @@ public class CData_Skill: CData_VirBase
             // The element defaults to the error state, so it is marked as valid before it is
             // filled. The same element is still dropped if parsing throws.
             element.SetError(false);
-            int temp = 0;
+            int column = 0;
 
 			try
 			{
-string szErrorFielName =  table[1][temp];
-string szErrorFielType =  table[2][temp];
+string szErrorFielName =  table[1][column];
+string szErrorFielType =  table[2][column];
 
  // A column whose name and type are both empty in the header rows is a spacer. It is skipped once
- // by moving temp on one column before reading the cell.
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ // by moving column on one place before reading the cell.
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-string srect = table[i][temp];
+string srect = table[i][column];
 // The ID cell may carry the row's line break. Convert.ToInt32 would throw FormatException on
 // "12\n", so the break is stripped before parsing.
 srect = srect.Replace("\n","");
 element.m_SkillID = System.Convert.ToInt32( srect );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 // Name and tip cells hold language keys, and CLanguage.getLanStr turns them into the displayed
 // text at load time.
 element.m_SkillName = CLanguage.getLanStr( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillIcon = ( srect );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillLV = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillSE1 = ( srect );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillSE2 = ( srect );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillSEBindTarget = ( srect );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_AddPower = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_PowerSkillBG = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_NeedGold = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_NeedGoldLv = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_NeedEquipLv = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_MaxLvLimit = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_NeedItem = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_NeedItemNum = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SpellEffType = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_UseLua = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 // Cells with several values are separated by ';'. For example, "1;2;3" gives three entries.
 element.m_LuaCon = SystemTextManager.OnGetStringArray( srect,';');
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillActiveCon = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillActive =  SystemOperation.StringToIntArr( SystemTextManager.OnGetStringArray( srect,';') );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_HoldTarget = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_DisablePowerSkill = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Target = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_HaloSkillArea =  SystemOperation.StringToIntArr( SystemTextManager.OnGetStringArray( srect,';') );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillStart = ( srect );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 // float.Parse uses the invariant culture, so a cell like "1.5" reads with '.' as the decimal
 // separator.
 element.m_SkillStartSpeed = float.Parse( srect, CultureInfo.InvariantCulture) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillLoop = ( srect );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillLoopSpeed = float.Parse( srect, CultureInfo.InvariantCulture) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillAttack = ( srect );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillAttackSpeed = float.Parse( srect, CultureInfo.InvariantCulture) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillLoopAttack = ( srect );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillLoopAttackSpeed = float.Parse( srect, CultureInfo.InvariantCulture) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 // Effect cells use ';' between entries and '/' inside an entry, as OnGetStringArray is given both
 // separators.
 element.m_SkillStartEffect = SystemOperation.OnGetStringArray( srect,';','/');
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillLoopEffect = SystemOperation.OnGetStringArray( srect,';','/');
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillAttackEffect = SystemOperation.OnGetStringArray( srect,';','/');
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_AttackEffectLoop = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillLoopAttackEffect = SystemOperation.OnGetStringArray( srect,';','/');
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_StartBindTargetEffect = SystemOperation.OnGetStringArray( srect,';','/');
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_BindTargetEffect = SystemOperation.OnGetStringArray( srect,';','/');
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_BindTargetEffectLoop = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillLock = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillCD = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SingTime = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SingBrackType =  SystemOperation.StringToIntArr( SystemTextManager.OnGetStringArray( srect,';') );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_ChanTime = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_TotalChanTime = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_ChanCount = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_ChanBrackType =  SystemOperation.StringToIntArr( SystemTextManager.OnGetStringArray( srect,';') );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_FlySpeed = float.Parse( srect, CultureInfo.InvariantCulture) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Bullet = SystemOperation.OnGetStringArray( srect,';','/');
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_BulletType = float.Parse( srect, CultureInfo.InvariantCulture) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_FireBulletPos = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 // Vector cells list their components separated by ';', for example "0;1.5;0".
 element.m_FireBulletHight =  SystemOperation.StringToVector3( SystemTextManager.OnGetStringArray( srect,';') );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_BulletHitTargetPos = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Shake = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_NeedHp = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SummonSkill = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SummonPos =  SystemOperation.StringToVector3( SystemTextManager.OnGetStringArray( srect,';') );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SummonBornType = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SummonLifeTime = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SummonPosEffect = SystemOperation.OnGetStringArray( srect,';','/');
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_CreateAtt = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_FireRange = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SaveTaget = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_TagSelType = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Value0 = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Value1 = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Value2 = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Value3 = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Value4 = ( srect );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Value5 = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_EffectID1 = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Probability1 = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_EffectID2 = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Probability2 = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_EffectID3 = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Probability3 = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillTipText = CLanguage.getLanStr( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillTipValue = CLanguage.getLanStr( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillHitRateTip = CLanguage.getLanStr( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillLingYuTip = CLanguage.getLanStr( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillTriggerTipText = CLanguage.getLanStr( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SkillCameraEffectID = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_CloseCamera =  SystemOperation.StringToVector3( SystemTextManager.OnGetStringArray( srect,';') );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_SlowCamera =  SystemOperation.StringToIntArr( SystemTextManager.OnGetStringArray( srect,';') );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_Afterimage = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_AfterimageInfo =  SystemOperation.StringToFloatArr( SystemTextManager.OnGetStringArray( srect,';') );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_AfterimageColor =  SystemOperation.StringToFloatArr( SystemTextManager.OnGetStringArray( srect,';') );
-temp++;
+column++;
 
- szErrorFielName =  table[1][temp];
- szErrorFielType =  table[2][temp];
+ szErrorFielName =  table[1][column];
+ szErrorFielType =  table[2][column];
 
- if(  szErrorFielName == "" && szErrorFielType == ""  ) { temp++ ;}
-if( temp > table[1].Length )
+ if(  szErrorFielName == "" && szErrorFielType == ""  ) { column++ ;}
+if( column > table[1].Length )
 continue;
-srect = table[i][temp];
+srect = table[i][column];
 element.m_ShowSkillName = System.Convert.ToInt32( srect ) ;
-temp++;
+column++;
 
 			}catch(FormatException oFormatException)
 			{
-				// At this point temp still indexes the column that failed to parse, so the same
+				// At this point column still indexes the column that failed to parse, so the same
 				// index picks the row-1 name and row-2 type of that column for the log.
-				string szText1 =  table[i][temp];
- 				string szErrorFielName1 =  table[1][temp];
- 				string szErrorFielType1 = table[2][temp];
+				string szText1 =  table[i][column];
+ 				string szErrorFielName1 =  table[1][column];
+ 				string szErrorFielType1 = table[2][column];
 
 				// One bad cell stops the whole load, so every row after it is also left out of
 				// m_Data.
