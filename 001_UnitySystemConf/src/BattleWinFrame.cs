@@ -661,9 +661,9 @@ class BattleWinFrame : UIBasePanel
                         dobble |= (e.m_Week[i] == day && e.m_Multiple != 1);
                     }
                 }
-                int param1 = dobble ? 2 : 1;
+                int rewardMultiple = dobble ? 2 : 1;
 
-                m_GoldDic.Add(54, (int)(m_cfgElement.m_BrandReward * param1));
+                m_GoldDic.Add(54, (int)(m_cfgElement.m_BrandReward * rewardMultiple));
             }
         }
         catch (Exception ex)
@@ -692,20 +692,20 @@ class BattleWinFrame : UIBasePanel
                 if (UnitySystemConf.SystemData.m_HunterEctypeInfo[i].uiEctypeId == Mgr.Prop.WorldMap.PassID)
                 {
                     int RewardIndex = (int)UnitySystemConf.SystemData.m_HunterEctypeInfo[i].uiRewardIndex;
-                    CData_EctypeHunterReward_Element value_ByID = CData_EctypeHunterReward.GetInstance().GetValue_ByID(RewardIndex);
-                    if (!value_ByID.GetError())
+                    CData_EctypeHunterReward_Element hunterReward = CData_EctypeHunterReward.GetInstance().GetValue_ByID(RewardIndex);
+                    if (!hunterReward.GetError())
                     {
-                        if (value_ByID.m_DiamondReward > 0)//钻石
+                        if (hunterReward.m_DiamondReward > 0)//钻石
                         {
-                            m_HunterRewardDic.Add(50, value_ByID.m_DiamondReward);
+                            m_HunterRewardDic.Add(50, hunterReward.m_DiamondReward);
                         }
-                        if (value_ByID.m_CoinReward > 0)//银子
+                        if (hunterReward.m_CoinReward > 0)//银子
                         {
-                            m_HunterRewardDic.Add(51, value_ByID.m_CoinReward);
+                            m_HunterRewardDic.Add(51, hunterReward.m_CoinReward);
                         }
-                        if (value_ByID.m_HunterExp > 0)//猎人经验
+                        if (hunterReward.m_HunterExp > 0)//猎人经验
                         {
-                            m_HunterRewardDic.Add(59, value_ByID.m_HunterExp);
+                            m_HunterRewardDic.Add(59, hunterReward.m_HunterExp);
                         }
                         foreach (int key in m_HunterRewardDic.Keys)
                         {
@@ -1172,8 +1172,8 @@ class BattleWinFrame : UIBasePanel
             ILog.Debug("Load Model common_ui_dachengchengjiu failed!");
             return;
         }
-        GameObject star1 = battleWinOffsetScript.Sprite_Star[m_HitEffIdx].gameObject;
-        UnityEngine.Object objInstance = Object.Instantiate(effectRes, star1.transform.position, Quaternion.identity);
+        GameObject hitStar = battleWinOffsetScript.Sprite_Star[m_HitEffIdx].gameObject;
+        UnityEngine.Object objInstance = Object.Instantiate(effectRes, hitStar.transform.position, Quaternion.identity);
         GameObject anchor = objInstance as GameObject;
         anchor.transform.parent = battleWinOffsetScript.Sprite_Star[m_HitEffIdx].gameObject.transform;
         anchor.transform.localScale = Vector3.one;
@@ -1274,24 +1274,24 @@ class BattleWinFrame : UIBasePanel
         Script.m_HeroHead.SetActive(false);
         Script.m_Hunter.SetActive(true);
         int level = UnitySystemConf.SystemData.m_HunterLv;
-        CData_EctypeHunterExp_Element value_ByLevel = CData_EctypeHunterExp.GetInstance().GetValue_ByLevel(level);
-        if (!value_ByLevel.GetError())
+        CData_EctypeHunterExp_Element hunterExpCfg = CData_EctypeHunterExp.GetInstance().GetValue_ByLevel(level);
+        if (!hunterExpCfg.GetError())
         {
-            preMaxExp = value_ByLevel.m_Exp;
-            string name = value_ByLevel.m_Name;
+            preMaxExp = hunterExpCfg.m_Exp;
+            string name = hunterExpCfg.m_Name;
 
             // Only one level step is looked at. If exp has passed the next level's threshold as
             // well, name keeps the current level's title.
-            if (UnitySystemConf.SystemData.m_HunterExp > value_ByLevel.m_Exp)
+            if (UnitySystemConf.SystemData.m_HunterExp > hunterExpCfg.m_Exp)
             {
                 level += 1;
-                value_ByLevel = CData_EctypeHunterExp.GetInstance().GetValue_ByLevel(level);
-                if (!value_ByLevel.GetError())
+                hunterExpCfg = CData_EctypeHunterExp.GetInstance().GetValue_ByLevel(level);
+                if (!hunterExpCfg.GetError())
                 {
-                    maxExp = value_ByLevel.m_Exp;
-                    if (value_ByLevel.m_Exp > UnitySystemConf.SystemData.m_HunterExp)
+                    maxExp = hunterExpCfg.m_Exp;
+                    if (hunterExpCfg.m_Exp > UnitySystemConf.SystemData.m_HunterExp)
                     {
-                        name = value_ByLevel.m_Name;
+                        name = hunterExpCfg.m_Name;
                     }
                 }
 

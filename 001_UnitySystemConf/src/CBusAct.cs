@@ -214,12 +214,12 @@ internal class CBusAct : UIBasePanel
             {
                 // The limit-charge row's dot is taken from that panel's own reward check.
                 bool bCanGet = Mgr.UI.GetPanel<CBusLimitCharge>(FrameID.FRAME_BUSLIMITCHARGE).IsCanGetReward();
-                UISprite component1 =
+                UISprite pointSprite =
                     this.m_BusLimitChargeObj.transform.FindChild("m_uipos/m_Sprite_Point")
                         .GetComponent<UISprite>();
-                if (component1 != null)
+                if (pointSprite != null)
                 {
-                    component1.gameObject.SetActive(bCanGet);
+                    pointSprite.gameObject.SetActive(bCanGet);
                 }
             }
         }
@@ -408,9 +408,9 @@ internal class CBusAct : UIBasePanel
             }
         }
         Dictionary<int, int> dictionary = new Dictionary<int, int>();
-        CData_BusActWell_Element element2 =
+        CData_BusActWell_Element wellCfg =
             CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID(BusActWellIndex, nSlkID);
-        if (element2.GetError())
+        if (wellCfg.GetError())
         {
             return dictionary;
         }
@@ -418,24 +418,24 @@ internal class CBusAct : UIBasePanel
         // The first item is added unchecked. Later items whose ID is already present are skipped,
         // so a repeated ID keeps the first count. The diamond amount goes under item ID 0x32 only
         // when nonzero and not already present.
-        dictionary.Add(element2.m_ItemID1, element2.m_ItemNum1);
-        if (!dictionary.ContainsKey(element2.m_ItemID2))
+        dictionary.Add(wellCfg.m_ItemID1, wellCfg.m_ItemNum1);
+        if (!dictionary.ContainsKey(wellCfg.m_ItemID2))
         {
-            dictionary.Add(element2.m_ItemID2, element2.m_ItemNum2);
+            dictionary.Add(wellCfg.m_ItemID2, wellCfg.m_ItemNum2);
         }
-        if (!dictionary.ContainsKey(element2.m_ItemID3))
+        if (!dictionary.ContainsKey(wellCfg.m_ItemID3))
         {
-            dictionary.Add(element2.m_ItemID3, element2.m_ItemNum3);
+            dictionary.Add(wellCfg.m_ItemID3, wellCfg.m_ItemNum3);
         }
-        if (!dictionary.ContainsKey(element2.m_ItemID4))
+        if (!dictionary.ContainsKey(wellCfg.m_ItemID4))
         {
-            dictionary.Add(element2.m_ItemID4, element2.m_ItemNum4);
+            dictionary.Add(wellCfg.m_ItemID4, wellCfg.m_ItemNum4);
         }
-        if (!dictionary.ContainsKey(element2.m_ItemID5))
+        if (!dictionary.ContainsKey(wellCfg.m_ItemID5))
         {
-            dictionary.Add(element2.m_ItemID5, element2.m_ItemNum5);
+            dictionary.Add(wellCfg.m_ItemID5, wellCfg.m_ItemNum5);
         }
-        int wellDiamond = element2.m_WellDiamond;
+        int wellDiamond = wellCfg.m_WellDiamond;
         if ((wellDiamond != 0) && !dictionary.ContainsKey(0x32))
         {
             dictionary.Add(0x32, wellDiamond);
@@ -449,24 +449,24 @@ internal class CBusAct : UIBasePanel
             if (openServerDayNums > this.Daylist[3])
             {
                 dictionary.Clear();
-                dictionary.Add(element2.m_W4ItemID1, element2.m_W4ItemNum1);
-                if (!dictionary.ContainsKey(element2.m_W4ItemID2))
+                dictionary.Add(wellCfg.m_W4ItemID1, wellCfg.m_W4ItemNum1);
+                if (!dictionary.ContainsKey(wellCfg.m_W4ItemID2))
                 {
-                    dictionary.Add(element2.m_W4ItemID2, element2.m_W4ItemNum2);
+                    dictionary.Add(wellCfg.m_W4ItemID2, wellCfg.m_W4ItemNum2);
                 }
-                if (!dictionary.ContainsKey(element2.m_W4ItemID3))
+                if (!dictionary.ContainsKey(wellCfg.m_W4ItemID3))
                 {
-                    dictionary.Add(element2.m_W4ItemID3, element2.m_W4ItemNum3);
+                    dictionary.Add(wellCfg.m_W4ItemID3, wellCfg.m_W4ItemNum3);
                 }
-                if (!dictionary.ContainsKey(element2.m_W4ItemID4))
+                if (!dictionary.ContainsKey(wellCfg.m_W4ItemID4))
                 {
-                    dictionary.Add(element2.m_W4ItemID4, element2.m_W4ItemNum4);
+                    dictionary.Add(wellCfg.m_W4ItemID4, wellCfg.m_W4ItemNum4);
                 }
-                if (!dictionary.ContainsKey(element2.m_W4ItemID5))
+                if (!dictionary.ContainsKey(wellCfg.m_W4ItemID5))
                 {
-                    dictionary.Add(element2.m_W4ItemID5, element2.m_W4ItemNum5);
+                    dictionary.Add(wellCfg.m_W4ItemID5, wellCfg.m_W4ItemNum5);
                 }
-                wellDiamond = element2.m_W4WellDiamond;
+                wellDiamond = wellCfg.m_W4WellDiamond;
                 if ((wellDiamond != 0) && !dictionary.ContainsKey(0x32))
                 {
                     dictionary.Add(0x32, wellDiamond);
@@ -476,24 +476,24 @@ internal class CBusAct : UIBasePanel
             if (openServerDayNums > this.Daylist[2])
             {
                 dictionary.Clear();
-                dictionary.Add(element2.m_W3ItemID1, element2.m_W3ItemNum1);
-                if (!dictionary.ContainsKey(element2.m_W3ItemID2))
+                dictionary.Add(wellCfg.m_W3ItemID1, wellCfg.m_W3ItemNum1);
+                if (!dictionary.ContainsKey(wellCfg.m_W3ItemID2))
                 {
-                    dictionary.Add(element2.m_W3ItemID2, element2.m_W3ItemNum2);
+                    dictionary.Add(wellCfg.m_W3ItemID2, wellCfg.m_W3ItemNum2);
                 }
-                if (!dictionary.ContainsKey(element2.m_W3ItemID3))
+                if (!dictionary.ContainsKey(wellCfg.m_W3ItemID3))
                 {
-                    dictionary.Add(element2.m_W3ItemID3, element2.m_W3ItemNum3);
+                    dictionary.Add(wellCfg.m_W3ItemID3, wellCfg.m_W3ItemNum3);
                 }
-                if (!dictionary.ContainsKey(element2.m_W3ItemID4))
+                if (!dictionary.ContainsKey(wellCfg.m_W3ItemID4))
                 {
-                    dictionary.Add(element2.m_W3ItemID4, element2.m_W3ItemNum4);
+                    dictionary.Add(wellCfg.m_W3ItemID4, wellCfg.m_W3ItemNum4);
                 }
-                if (!dictionary.ContainsKey(element2.m_W3ItemID5))
+                if (!dictionary.ContainsKey(wellCfg.m_W3ItemID5))
                 {
-                    dictionary.Add(element2.m_W3ItemID5, element2.m_W3ItemNum5);
+                    dictionary.Add(wellCfg.m_W3ItemID5, wellCfg.m_W3ItemNum5);
                 }
-                wellDiamond = element2.m_W3WellDiamond;
+                wellDiamond = wellCfg.m_W3WellDiamond;
                 if ((wellDiamond != 0) && !dictionary.ContainsKey(0x32))
                 {
                     dictionary.Add(0x32, wellDiamond);
@@ -503,24 +503,24 @@ internal class CBusAct : UIBasePanel
             if (openServerDayNums > this.Daylist[1])
             {
                 dictionary.Clear();
-                dictionary.Add(element2.m_W2ItemID1, element2.m_W2ItemNum1);
-                if (!dictionary.ContainsKey(element2.m_W2ItemID2))
+                dictionary.Add(wellCfg.m_W2ItemID1, wellCfg.m_W2ItemNum1);
+                if (!dictionary.ContainsKey(wellCfg.m_W2ItemID2))
                 {
-                    dictionary.Add(element2.m_W2ItemID2, element2.m_W2ItemNum2);
+                    dictionary.Add(wellCfg.m_W2ItemID2, wellCfg.m_W2ItemNum2);
                 }
-                if (!dictionary.ContainsKey(element2.m_W2ItemID3))
+                if (!dictionary.ContainsKey(wellCfg.m_W2ItemID3))
                 {
-                    dictionary.Add(element2.m_W2ItemID3, element2.m_W2ItemNum3);
+                    dictionary.Add(wellCfg.m_W2ItemID3, wellCfg.m_W2ItemNum3);
                 }
-                if (!dictionary.ContainsKey(element2.m_W2ItemID4))
+                if (!dictionary.ContainsKey(wellCfg.m_W2ItemID4))
                 {
-                    dictionary.Add(element2.m_W2ItemID4, element2.m_W2ItemNum4);
+                    dictionary.Add(wellCfg.m_W2ItemID4, wellCfg.m_W2ItemNum4);
                 }
-                if (!dictionary.ContainsKey(element2.m_W2ItemID5))
+                if (!dictionary.ContainsKey(wellCfg.m_W2ItemID5))
                 {
-                    dictionary.Add(element2.m_W2ItemID5, element2.m_W2ItemNum5);
+                    dictionary.Add(wellCfg.m_W2ItemID5, wellCfg.m_W2ItemNum5);
                 }
-                wellDiamond = element2.m_W2WellDiamond;
+                wellDiamond = wellCfg.m_W2WellDiamond;
                 if ((wellDiamond != 0) && !dictionary.ContainsKey(0x32))
                 {
                     dictionary.Add(0x32, wellDiamond);
@@ -729,13 +729,13 @@ internal class CBusAct : UIBasePanel
                 gameObject.SetActive(false);
             }
         }
-        foreach (KeyValuePair<GameObject, int> pair2 in this.m_GetBusACTBtnInfos_Shop)
+        foreach (KeyValuePair<GameObject, int> shopBtnInfo in this.m_GetBusACTBtnInfos_Shop)
         {
-            pair2.Key.collider.enabled = true;
+            shopBtnInfo.Key.collider.enabled = true;
             UISprite component =
-                pair2.Key.transform.parent.FindChild("m_Button_BusActInfo").FindChild("Sprite_SelFrame2")
+                shopBtnInfo.Key.transform.parent.FindChild("m_Button_BusActInfo").FindChild("Sprite_SelFrame2")
                     .GetComponent<UISprite>();
-            GameObject gameObject = pair2.Key.transform.parent.FindChild("Sprite_SelArr").gameObject;
+            GameObject gameObject = shopBtnInfo.Key.transform.parent.FindChild("Sprite_SelArr").gameObject;
             if (component != null)
             {
                 component.spriteName = this.strKeyBG;
@@ -761,27 +761,27 @@ internal class CBusAct : UIBasePanel
             }
         }
 
-        CData_BusActWell_Element element4;
+        CData_BusActWell_Element addRewardWell;
         if (dictionary.Count > 0x0)
         {
             List<KeyValuePair<int, int>> list           = new List<KeyValuePair<int, int>>(dictionary);
             // Rows appear in ascending WellIndex order. Building the dictionary above throws if
             // two open entries share a WellID.
             list.Sort((KeyValuePair<int, int> s1, KeyValuePair<int, int> s2) => s1.Value.CompareTo(s2.Value));
-            foreach (KeyValuePair<int, int> pair3 in list)
+            foreach (KeyValuePair<int, int> wellEntry in list)
             {
                 // Entry 4 is hidden during iOS review, and entry 3 is shown only during the
                 // new-server week.
-                if ((InitServerConfig.bIosReview && (pair3.Key == 4))
+                if ((InitServerConfig.bIosReview && (wellEntry.Key == 4))
                     ||
-                    ((pair3.Key == 3) && !Mgr.UI.GetPanel<CNewServerActivity>(FrameID.FRAME_NEWSERVERACTIVITY).IsInWeek()))
+                    ((wellEntry.Key == 3) && !Mgr.UI.GetPanel<CNewServerActivity>(FrameID.FRAME_NEWSERVERACTIVITY).IsInWeek()))
                     continue;
 
-                if (pair3.Key == 12)
+                if (wellEntry.Key == 12)
                 {
-                    element4 = Mgr.UI.GetPanel<UI_RechargeAddReward_Dlg>(FrameID.UI_RechargeAddReward).GetCurBusActWell();
+                    addRewardWell = Mgr.UI.GetPanel<UI_RechargeAddReward_Dlg>(FrameID.UI_RechargeAddReward).GetCurBusActWell();
                     // Entry 12 is skipped when the current well is 1 or has no config.
-                    if ((element4.m_WellID == 1) || element4.GetError())
+                    if ((addRewardWell.m_WellID == 1) || addRewardWell.GetError())
                         continue;
                 }
 
@@ -791,13 +791,13 @@ internal class CBusAct : UIBasePanel
                 UnitySystemConf.SystemData.m_iCreateDayNum = CTools.Instance().GetDayInterval(
                     UnitySystemConf.SystemData.m_uiCreateTime, CTools.Instance().GetSeverTime(), 18000) + 1;
                 // Entry 8 (ShootTurntable) is listed only on days 1 and 2 after account creation.
-                if ((UnitySystemConf.SystemData.m_iCreateDayNum > 2) && (pair3.Key == 8))
+                if ((UnitySystemConf.SystemData.m_iCreateDayNum > 2) && (wellEntry.Key == 8))
                     continue;
                 // Entry 10 is hidden once the patch prize has been collected.
-                if ((pair3.Key == 10) && MisaVia.LittlePackage.isPatchPrizeGot())
+                if ((wellEntry.Key == 10) && MisaVia.LittlePackage.isPatchPrizeGot())
                     continue;
 
-                this.AddBtnUI(pair3.Key);
+                this.AddBtnUI(wellEntry.Key);
             }
         }
         this.AddLimitChargeBtnUI();

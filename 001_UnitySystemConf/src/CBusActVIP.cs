@@ -77,10 +77,10 @@ internal class CBusActVIP : UIBasePanel
 			mUI_GetGetBusActVIPGift = FrameObj;
 			mUI_GetGetBusActVIPGift.transform.localPosition = new Vector3(16f, 5f, 0f);
 			m_GetBusActVIPGiftInfo = mUI_GetGetBusActVIPGift.GetComponent<UI_BusActVIPGiftUI>();
-			CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("Day");
-			if (!value_ByIndex_AttributeName.GetError())
+			CData_AttributeName_Element dayNameCfg = DataHelper.GetValue_ByIndex_AttributeName("Day");
+			if (!dayNameCfg.GetError())
 			{
-				strDay = value_ByIndex_AttributeName.m_Name;
+				strDay = dayNameCfg.m_Name;
 			}
 			// Tiers are assumed to run from 0 to Count - 1 with no gaps, which sets the upper
 			// bound for paging and the bought-flag scans.
@@ -180,8 +180,8 @@ internal class CBusActVIP : UIBasePanel
 
 	private void AddUIListInfo(int nSlkID)
 	{
-		CData_BusActWell_Element value_ByWellTypeAndWellID = CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID(4, nSlkID);
-		if (!value_ByWellTypeAndWellID.GetError())
+		CData_BusActWell_Element giftWell = CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID(4, nSlkID);
+		if (!giftWell.GetError())
 		{
 			GameObject giftBagInfoObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_BusActVIPGiftBagInfo);
 			m_uiVIPInfo = giftBagInfoObj.GetComponent<UI_BusActVIPGiftBagInfoUI>();
@@ -197,7 +197,7 @@ internal class CBusActVIP : UIBasePanel
 			m_uiVIPInfo.m_Label_BagIconyigou2.text = "Lv" + m_nUIListInfoNum.ToString();
 			// Well IDs are one-based, so bit WellID - 1 is this pack's bought flag, the same bit
 			// ShowVIPValue reads by tier.
-			bool flagStateForUShort = CTools.Instance().GetFlagStateForUShort(SystemGlobal.m_activity.m_ucBusActFlag[3], (ulong)((long)value_ByWellTypeAndWellID.m_WellID - 1L));
+			bool flagStateForUShort = CTools.Instance().GetFlagStateForUShort(SystemGlobal.m_activity.m_ucBusActFlag[3], (ulong)((long)giftWell.m_WellID - 1L));
 			m_uiVIPInfo.m_yigouuipos.SetActive(flagStateForUShort);
 			m_uiVIPInfo.m_Label_BagIcon.gameObject.SetActive(!flagStateForUShort);
 			m_uiVIPInfo.m_Sprite_BagIconBG.gameObject.SetActive(!flagStateForUShort);
@@ -341,8 +341,8 @@ internal class CBusActVIP : UIBasePanel
 
 	public void ShowVIPGift(int nSlkID)
 	{
-		CData_BusActWell_Element value_ByWellTypeAndWellID = CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID(4, nSlkID);
-		if (value_ByWellTypeAndWellID.GetError())
+		CData_BusActWell_Element giftWell = CData_BusActWell.GetInstance().GetValue_ByWellTypeAndWellID(4, nSlkID);
+		if (giftWell.GetError())
 		{
 			return;
 		}

@@ -483,10 +483,10 @@ internal class CCommonRankList : UIBasePanel
         }
 
 
-        CData_AttributeName_Element name0 = DataHelper.GetValue_ByIndex_AttributeName("PVPRankIntroduction0");
-        if (!name0.GetError())
+        CData_AttributeName_Element introCfg = DataHelper.GetValue_ByIndex_AttributeName("PVPRankIntroduction0");
+        if (!introCfg.GetError())
         {
-            string strName = name0.m_Name;
+            string strName = introCfg.m_Name;
             // With no rank, the configured introduction text is shown in place of a number.
             if (tempNO != 0)
             {
@@ -740,12 +740,12 @@ internal class CCommonRankList : UIBasePanel
             sprite.gameObject.SetActive(nRank >= 4);
         }
 
-        UISprite sprite01 = info.transform.FindChild("m_Sprite_bg5").GetComponent<UISprite>();
-        if (sprite01 != null)
+        UISprite medalSprite = info.transform.FindChild("m_Sprite_bg5").GetComponent<UISprite>();
+        if (medalSprite != null)
         {
-            sprite01.gameObject.SetActive(nRank < 4 && nRank > 0);
+            medalSprite.gameObject.SetActive(nRank < 4 && nRank > 0);
             string pic = "No00" + nRank;
-            sprite01.spriteName = pic;
+            medalSprite.spriteName = pic;
         }
         UILabel LabelPlayerName = info.transform.FindChild("m_Label_PlayerName").GetComponent<UILabel>();
         if (LabelPlayerName != null)

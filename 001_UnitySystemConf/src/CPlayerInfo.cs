@@ -267,11 +267,11 @@ class CPlayerInfo : UIBasePanel
             //英雄主神宠物光环
             if (m_PlayerInfo_Simple.m_ucPetID != 0)
             {
-                CData_Pet_Element value_ByPetIDAndAttLv = CData_Pet.GetInstance().GetValue_ByPetIDAndAttLv(m_PlayerInfo_Simple.m_ucPetID, m_PlayerInfo_Simple.m_ucPetLv);
-                if (value_ByPetIDAndAttLv.GetError() == false)
+                CData_Pet_Element petCfg = CData_Pet.GetInstance().GetValue_ByPetIDAndAttLv(m_PlayerInfo_Simple.m_ucPetID, m_PlayerInfo_Simple.m_ucPetLv);
+                if (petCfg.GetError() == false)
                 {
                     m_GetPVPPlayerInfo.m_TeamSummon1.SetActive(true);
-                    m_GetPVPPlayerInfo.m_Sprite_SummonIcon1.spriteName = value_ByPetIDAndAttLv.m_PetHeadPic;
+                    m_GetPVPPlayerInfo.m_Sprite_SummonIcon1.spriteName = petCfg.m_PetHeadPic;
                     m_GetPVPPlayerInfo.m_Label_SummonLvNum1.text = m_PlayerInfo_Simple.m_ucPetLv.ToString();
                 }
             }

@@ -113,30 +113,30 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 		// Exactly five ladder slots; AddPvpRankDanInfo stops after five groups even if the table
 		// has more tiers.
 		pos = new GameObject[5] { m_UIInfo.m_GameObject_DanPos1, m_UIInfo.m_GameObject_DanPos2, m_UIInfo.m_GameObject_DanPos3, m_UIInfo.m_GameObject_DanPos4, m_UIInfo.m_GameObject_DanPos5 };
-		UIPvpRankDanAllInfo uIPvpRankDanAllInfo = m_UIInfo.m_GameObject_DanGroupxx.AddComponent<UIPvpRankDanAllInfo>();
-		uIPvpRankDanAllInfo.m_Label_Dan1 = m_UIInfo.m_Label_Dan1;
-		uIPvpRankDanAllInfo.m_Sprite_DanPic = m_UIInfo.m_Sprite_DanPic;
-		uIPvpRankDanAllInfo.m_GameObject_LvGroup1 = m_UIInfo.m_GameObject_LvGroup1;
-		uIPvpRankDanAllInfo.m_Label_DanLv1 = m_UIInfo.m_Label_DanLv1;
-		uIPvpRankDanAllInfo.m_Label_DanNum1 = m_UIInfo.m_Label_DanNum1;
-		uIPvpRankDanAllInfo.m_GameObject_LvGroup2 = m_UIInfo.m_GameObject_LvGroup2;
-		uIPvpRankDanAllInfo.m_Label_DanLv2 = m_UIInfo.m_Label_DanLv2;
-		uIPvpRankDanAllInfo.m_Label_DanNum2 = m_UIInfo.m_Label_DanNum2;
-		uIPvpRankDanAllInfo.m_GameObject_LvGroup3 = m_UIInfo.m_GameObject_LvGroup3;
-		uIPvpRankDanAllInfo.m_Label_DanLv3 = m_UIInfo.m_Label_DanLv3;
-		uIPvpRankDanAllInfo.m_Label_DanNum3 = m_UIInfo.m_Label_DanNum3;
+		UIPvpRankDanAllInfo danGroupTemplate = m_UIInfo.m_GameObject_DanGroupxx.AddComponent<UIPvpRankDanAllInfo>();
+		danGroupTemplate.m_Label_Dan1 = m_UIInfo.m_Label_Dan1;
+		danGroupTemplate.m_Sprite_DanPic = m_UIInfo.m_Sprite_DanPic;
+		danGroupTemplate.m_GameObject_LvGroup1 = m_UIInfo.m_GameObject_LvGroup1;
+		danGroupTemplate.m_Label_DanLv1 = m_UIInfo.m_Label_DanLv1;
+		danGroupTemplate.m_Label_DanNum1 = m_UIInfo.m_Label_DanNum1;
+		danGroupTemplate.m_GameObject_LvGroup2 = m_UIInfo.m_GameObject_LvGroup2;
+		danGroupTemplate.m_Label_DanLv2 = m_UIInfo.m_Label_DanLv2;
+		danGroupTemplate.m_Label_DanNum2 = m_UIInfo.m_Label_DanNum2;
+		danGroupTemplate.m_GameObject_LvGroup3 = m_UIInfo.m_GameObject_LvGroup3;
+		danGroupTemplate.m_Label_DanLv3 = m_UIInfo.m_Label_DanLv3;
+		danGroupTemplate.m_Label_DanNum3 = m_UIInfo.m_Label_DanNum3;
 		// The templates are hidden after the component is added, so clones start with it attached
 		// and the template itself never shows.
-		if (uIPvpRankDanAllInfo.gameObject.activeSelf)
+		if (danGroupTemplate.gameObject.activeSelf)
 		{
-			uIPvpRankDanAllInfo.gameObject.SetActive(false);
+			danGroupTemplate.gameObject.SetActive(false);
 		}
-		UIPvpRankDanTopRewardInfo uIPvpRankDanTopRewardInfo = m_UIInfo.m_GameObject_TopRewardRewardxx.AddComponent<UIPvpRankDanTopRewardInfo>();
-		uIPvpRankDanTopRewardInfo.m_GameObject_TopRewardItemPos1 = m_UIInfo.m_GameObject_TopRewardItemPos1;
-		uIPvpRankDanTopRewardInfo.m_Label_TopRewardNum = m_UIInfo.m_Label_TopRewardNum;
-		if (uIPvpRankDanTopRewardInfo.gameObject.activeSelf)
+		UIPvpRankDanTopRewardInfo topRewardTemplate = m_UIInfo.m_GameObject_TopRewardRewardxx.AddComponent<UIPvpRankDanTopRewardInfo>();
+		topRewardTemplate.m_GameObject_TopRewardItemPos1 = m_UIInfo.m_GameObject_TopRewardItemPos1;
+		topRewardTemplate.m_Label_TopRewardNum = m_UIInfo.m_Label_TopRewardNum;
+		if (topRewardTemplate.gameObject.activeSelf)
 		{
-			uIPvpRankDanTopRewardInfo.gameObject.SetActive(false);
+			topRewardTemplate.gameObject.SetActive(false);
 		}
 		// Built once per view creation, not per activation, so the ladder is not rebuilt on
 		// reopen.
@@ -156,8 +156,8 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 
 	private void AddPvpRankTopRewardInfo()
 	{
-		Dictionary<int, CData_PvpRankReward_Element> value_ByPackType = CData_PvpRankReward.GetInstance().GetValue_ByPackType(3);
-		foreach (CData_PvpRankReward_Element value in value_ByPackType.Values)
+		Dictionary<int, CData_PvpRankReward_Element> topRewards = CData_PvpRankReward.GetInstance().GetValue_ByPackType(3);
+		foreach (CData_PvpRankReward_Element value in topRewards.Values)
 		{
 			GameObject rewardObj = (GameObject)UnityEngine.Object.Instantiate(m_UIInfo.m_GameObject_TopRewardRewardxx);
 			rewardObj.transform.parent = m_UIInfo.m_GameObject_TopRewardPos.transform;
@@ -169,17 +169,17 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 			m_nListNum++;
 			TopRewardUIList.Add(rewardObj);
 			string rewardNumText = string.Empty;
-			CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("UnionText126");
+			CData_AttributeName_Element rewardNumCfg = DataHelper.GetValue_ByIndex_AttributeName("UnionText126");
 			// Pack ids 11..99 are shown as a band ending at the id, e.g. 20 becomes "11-20"; other
 			// ids are shown alone.
 			if (value.m_PackId > 10 && value.m_PackId < 100)
 			{
 				string strText = (value.m_PackId - 9).ToString() + "-" + value.m_PackId;
-				rewardNumText = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", strText);
+				rewardNumText = SystemTextManager.ModifyString(rewardNumCfg.m_Name, "%d", strText);
 			}
 			else
 			{
-				rewardNumText = SystemTextManager.ModifyString(value_ByIndex_AttributeName.m_Name, "%d", value.m_PackId);
+				rewardNumText = SystemTextManager.ModifyString(rewardNumCfg.m_Name, "%d", value.m_PackId);
 			}
 			rewardInfo.m_Label_TopRewardNum.text = rewardNumText;
 			Dictionary<int, int> rewardItems = new Dictionary<int, int>();
@@ -206,9 +206,9 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 				rewardItems.Add(value.m_ItemID3, (int)value.m_ItemNums3);
 			}
 			int iconIndex = 0;
-			foreach (KeyValuePair<int, int> item3 in rewardItems)
+			foreach (KeyValuePair<int, int> itemEntry in rewardItems)
 			{
-				if (item3.Key != 0 && item3.Value != 0)
+				if (itemEntry.Key != 0 && itemEntry.Value != 0)
 				{
 					GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, null);
 					itemIcon.transform.parent = rewardInfo.m_GameObject_TopRewardItemPos1.transform;
@@ -219,8 +219,8 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 					// icons, so skipped entries leave no gap.
 					itemIcon.transform.localPosition = new Vector3(100 * iconIndex, 0f, 0f);
 					itemIcon.SetActive(true);
-					itemIcon.AddComponent<UIEquipPro>().SetItemPro(item3.Key);
-					itemIcon.GetComponent<UIEquipPro>().ShowNum(item3.Value);
+					itemIcon.AddComponent<UIEquipPro>().SetItemPro(itemEntry.Key);
+					itemIcon.GetComponent<UIEquipPro>().ShowNum(itemEntry.Value);
 					UIEventListener.Get(itemIcon).onPress = IconPress;
 					iconIndex++;
 				}
@@ -239,10 +239,10 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 		// Tiers from pack type 4 are grouped in threes in table order: entries 0-2 go to group 0,
 		// 3-5 to group 1, and so on.
 		Dictionary<int, List<CData_PvpRankReward_Element>> danGroups = new Dictionary<int, List<CData_PvpRankReward_Element>>();
-		Dictionary<int, CData_PvpRankReward_Element> value_ByPackType = CData_PvpRankReward.GetInstance().GetValue_ByPackType(4);
-		int count = value_ByPackType.Count;
+		Dictionary<int, CData_PvpRankReward_Element> danRewards = CData_PvpRankReward.GetInstance().GetValue_ByPackType(4);
+		int count = danRewards.Count;
 		int rewardIndex = 0;
-		foreach (KeyValuePair<int, CData_PvpRankReward_Element> item in value_ByPackType)
+		foreach (KeyValuePair<int, CData_PvpRankReward_Element> item in danRewards)
 		{
 			// The last entry only supplies the ladder's end label and is not put in any group.
 			if (rewardIndex == count - 1)
@@ -268,7 +268,7 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 			rewardIndex++;
 		}
 		int posIndex = 0;
-		foreach (KeyValuePair<int, List<CData_PvpRankReward_Element>> item2 in danGroups)
+		foreach (KeyValuePair<int, List<CData_PvpRankReward_Element>> danGroup in danGroups)
 		{
 			if (posIndex >= pos.Length)
 			{
@@ -282,14 +282,14 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 			UIPvpRankDanAllInfo danInfo = danGroupObj.GetComponent<UIPvpRankDanAllInfo>();
 			// Index 1 is read without a count check, so every group needs at least two entries;
 			// the middle entry gives the icon and name.
-			danInfo.m_Sprite_DanPic.spriteName = item2.Value[1].m_icon;
-			danInfo.m_Label_Dan1.text = DanName(item2.Value[1].m_ShowName);
-			if (item2.Value.Count >= 3)
+			danInfo.m_Sprite_DanPic.spriteName = danGroup.Value[1].m_icon;
+			danInfo.m_Label_Dan1.text = DanName(danGroup.Value[1].m_ShowName);
+			if (danGroup.Value.Count >= 3)
 			{
 				// Sub-levels are listed in reverse, so the highest of the three appears first.
-				danInfo.m_Label_DanNum1.text = item2.Value[2].m_PackId.ToString();
-				danInfo.m_Label_DanNum2.text = item2.Value[1].m_PackId.ToString();
-				danInfo.m_Label_DanNum3.text = item2.Value[0].m_PackId.ToString();
+				danInfo.m_Label_DanNum1.text = danGroup.Value[2].m_PackId.ToString();
+				danInfo.m_Label_DanNum2.text = danGroup.Value[1].m_PackId.ToString();
+				danInfo.m_Label_DanNum3.text = danGroup.Value[0].m_PackId.ToString();
 			}
 			posIndex++;
 		}
@@ -330,17 +330,17 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 		{
 			rank = CPVPRankAct.Instance().nMyRank;
 		}
-		CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("PVPRankIntroduction0");
-		if (!value_ByIndex_AttributeName.GetError())
+		CData_AttributeName_Element labelCfg = DataHelper.GetValue_ByIndex_AttributeName("PVPRankIntroduction0");
+		if (!labelCfg.GetError())
 		{
-			string labelText = value_ByIndex_AttributeName.m_Name;
+			string labelText = labelCfg.m_Name;
 			if (rank != 0)
 			{
 				labelText = rank.ToString();
 			}
 			// The placeholder text stands in for any rank or tier value that is zero.
 			m_UIInfo.m_Label_RankNumHistory.text = labelText;
-			labelText = value_ByIndex_AttributeName.m_Name;
+			labelText = labelCfg.m_Name;
 			if (UnitySystemConf.SystemData.m_PVPInfo.usRank != 0)
 			{
 				labelText = UnitySystemConf.SystemData.m_PVPInfo.usRank.ToString();
@@ -353,26 +353,26 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 			}
 			m_UIInfo.m_Label_PVPRankRewardInfo.text = labelText;
 			int ucRankMatch = UnitySystemConf.SystemData.m_ucRankMatch;
-			labelText = value_ByIndex_AttributeName.m_Name;
+			labelText = labelCfg.m_Name;
 			if (ucRankMatch != 0)
 			{
 				labelText = ucRankMatch.ToString();
 			}
 			m_UIInfo.m_Label_NowDanScoreNum.text = labelText;
 			string value = "0";
-			CData_ParameterConfig_Element value_ByIndex = CData_ParameterConfig.GetInstance().GetValue_ByIndex("PvpPoints");
-			if (!value_ByIndex.GetError())
+			CData_ParameterConfig_Element pvpPointsParam = CData_ParameterConfig.GetInstance().GetValue_ByIndex("PvpPoints");
+			if (!pvpPointsParam.GetError())
 			{
-				value = value_ByIndex.m_Value;
+				value = pvpPointsParam.m_Value;
 			}
 			// The tier score shows only when the player's points reach the "PvpPoints" setting; a
 			// missing setting means a threshold of 0. int.Parse throws if the setting is not an
 			// integer.
 			m_UIInfo.m_Label_NowDanScoreNum.gameObject.SetActive(UnitySystemConf.SystemData.m_PVPInfo.uiPvpPoint >= int.Parse(value));
-			value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("Pvp5v5ShowDanRewardOutTop");
-			if (!value_ByIndex_AttributeName.GetError())
+			labelCfg = DataHelper.GetValue_ByIndex_AttributeName("Pvp5v5ShowDanRewardOutTop");
+			if (!labelCfg.GetError())
 			{
-				labelText = value_ByIndex_AttributeName.m_Name;
+				labelText = labelCfg.m_Name;
 				if (ucRankMatch != 0)
 				{
 					labelText = DataHelper.GetValue_ByIndex_AttributeName("Pvp5v5ShowDanRewardInTop").m_Name;
@@ -383,10 +383,10 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 		// The current tier is looked up from points alone, with a rank argument of 0 and pack type
 		// 4.
 		int curRankRewardIndex = Mgr.UI.GetPanel<CIntroduction>(FrameID.FRAME_INTRODUCTION).GetCurRankRewardIndex(0, 4, (int)UnitySystemConf.SystemData.m_PVPInfo.uiPvpPoint);
-		CData_PvpRankReward_Element value_ByPackTypeAndPackId = CData_PvpRankReward.GetInstance().GetValue_ByPackTypeAndPackId(4, curRankRewardIndex);
-		if (!value_ByPackTypeAndPackId.GetError())
+		CData_PvpRankReward_Element curDanReward = CData_PvpRankReward.GetInstance().GetValue_ByPackTypeAndPackId(4, curRankRewardIndex);
+		if (!curDanReward.GetError())
 		{
-			m_UIInfo.m_Label_NowDan.text = value_ByPackTypeAndPackId.m_ShowName;
+			m_UIInfo.m_Label_NowDan.text = curDanReward.m_ShowName;
 		}
 	}
 
@@ -412,30 +412,30 @@ internal class CPvpRankDanAllInfo : UIBasePanel
 		{
 			num = Mgr.UI.GetPanel<CIntroduction>(FrameID.FRAME_INTRODUCTION).GetCurRankRewardIndex(UnitySystemConf.SystemData.m_ucRankMatch, type, (int)UnitySystemConf.SystemData.m_PVPInfo.uiPvpPoint);
 		}
-		CData_PvpRankReward_Element value_ByPackTypeAndPackId = CData_PvpRankReward.GetInstance().GetValue_ByPackTypeAndPackId(type, num);
+		CData_PvpRankReward_Element rewardPack = CData_PvpRankReward.GetInstance().GetValue_ByPackTypeAndPackId(type, num);
 		// No matching pack means no reward icons, with no other message.
-		if (value_ByPackTypeAndPackId.GetError())
+		if (rewardPack.GetError())
 		{
 			return;
 		}
 		Dictionary<int, int> rewardItems = new Dictionary<int, int>();
-		if (value_ByPackTypeAndPackId.m_DiamondReward > 0)
+		if (rewardPack.m_DiamondReward > 0)
 		{
-			rewardItems.Add(50, (int)value_ByPackTypeAndPackId.m_DiamondReward);
+			rewardItems.Add(50, (int)rewardPack.m_DiamondReward);
 		}
-		rewardItems.Add(51, (int)value_ByPackTypeAndPackId.m_CoinReward);
-		rewardItems.Add(53, (int)value_ByPackTypeAndPackId.m_BattleReward);
-		if (value_ByPackTypeAndPackId.m_ItemID1 > 0 && !rewardItems.ContainsKey(value_ByPackTypeAndPackId.m_ItemID1))
+		rewardItems.Add(51, (int)rewardPack.m_CoinReward);
+		rewardItems.Add(53, (int)rewardPack.m_BattleReward);
+		if (rewardPack.m_ItemID1 > 0 && !rewardItems.ContainsKey(rewardPack.m_ItemID1))
 		{
-			rewardItems.Add(value_ByPackTypeAndPackId.m_ItemID1, (int)value_ByPackTypeAndPackId.m_ItemNums1);
+			rewardItems.Add(rewardPack.m_ItemID1, (int)rewardPack.m_ItemNums1);
 		}
-		if (value_ByPackTypeAndPackId.m_ItemID2 > 0 && !rewardItems.ContainsKey(value_ByPackTypeAndPackId.m_ItemID2))
+		if (rewardPack.m_ItemID2 > 0 && !rewardItems.ContainsKey(rewardPack.m_ItemID2))
 		{
-			rewardItems.Add(value_ByPackTypeAndPackId.m_ItemID2, (int)value_ByPackTypeAndPackId.m_ItemNums2);
+			rewardItems.Add(rewardPack.m_ItemID2, (int)rewardPack.m_ItemNums2);
 		}
-		if (value_ByPackTypeAndPackId.m_ItemID3 > 0 && !rewardItems.ContainsKey(value_ByPackTypeAndPackId.m_ItemID3))
+		if (rewardPack.m_ItemID3 > 0 && !rewardItems.ContainsKey(rewardPack.m_ItemID3))
 		{
-			rewardItems.Add(value_ByPackTypeAndPackId.m_ItemID3, (int)value_ByPackTypeAndPackId.m_ItemNums3);
+			rewardItems.Add(rewardPack.m_ItemID3, (int)rewardPack.m_ItemNums3);
 		}
 		// Type 1 icons go in the rank reward row; any other type goes in the tier reward row.
 		Transform rewardPos = ((type != 1) ? m_UIInfo.m_GameObject_PVPDanRewardPos1.transform : m_UIInfo.m_GameObject_PVPRankRewardPos1.transform);

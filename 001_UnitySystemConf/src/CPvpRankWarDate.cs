@@ -201,10 +201,10 @@ internal class CPvpRankWarDate : UIBasePanel
 				GameObject heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, component.m_GameObject_HeroList);
 				// Hero heads sit 110 units apart, one per hero in the report.
 				heroHead.transform.localPosition = new Vector3(110 * j, 0f, 0f);
-				UIherohead uIherohead = heroHead.GetComponent<UIherohead>();
-				if (!uIherohead)
+				UIherohead heroHeadView = heroHead.GetComponent<UIherohead>();
+				if (!heroHeadView)
 				{
-					uIherohead = heroHead.AddComponent<UIherohead>();
+					heroHeadView = heroHead.AddComponent<UIherohead>();
 				}
 				CBRHeroInfo cBRHeroInfo = cBattleReport.m_vecHeroInfo[j];
 				UnitySystemConf.SystemData.HeroInfo_Simple tHeroInfo = default(UnitySystemConf.SystemData.HeroInfo_Simple);
@@ -212,7 +212,7 @@ internal class CPvpRankWarDate : UIBasePanel
 				tHeroInfo.m_heroLevel = cBRHeroInfo.m_ucLevel;
 				tHeroInfo.m_heroQuality = cBRHeroInfo.m_ucQuality;
 				tHeroInfo.m_heroStage = cBRHeroInfo.m_ucStage;
-				uIherohead.SetHeroHeadEx_Simple(tHeroInfo);
+				heroHeadView.SetHeroHeadEx_Simple(tHeroInfo);
 			}
 			m_warDataObj.Add(gameObject);
 		}
@@ -231,13 +231,13 @@ internal class CPvpRankWarDate : UIBasePanel
 		int seconds = timeSpan.Seconds;
 		int days = timeSpan.Days;
 		string[] unitSuffixes = null;
-		CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("TimeShow");
-		if (!value_ByIndex_AttributeName.GetError())
+		CData_AttributeName_Element timeShowCfg = DataHelper.GetValue_ByIndex_AttributeName("TimeShow");
+		if (!timeShowCfg.GetError())
 		{
 			// The "TimeShow" text is split on '%'; pieces 1 to 4 are the day, hour, minute and
 			// second suffixes. If the lookup fails the array stays null and the indexing below
 			// throws.
-			unitSuffixes = value_ByIndex_AttributeName.m_Name.Split('%');
+			unitSuffixes = timeShowCfg.m_Name.Split('%');
 		}
 		// Only the largest unit is used: days alone; otherwise hours, minutes and seconds. Zero or
 		// negative elapsed time leaves the label empty.

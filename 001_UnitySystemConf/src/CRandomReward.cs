@@ -357,8 +357,8 @@ internal class CRandomReward : UIBasePanel
     {
         // The stage config is looked up by the pass ID the player came from, and its difficulty
         // field picks the panel to reopen.
-        CData_EctypeCfg_Element value_ByEctypeCfg = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(Mgr.Prop.WorldMap.PassID);
-        switch (value_ByEctypeCfg.m_EctypeDifficulty)
+        CData_EctypeCfg_Element stageCfg = CData_EctypeCfg.GetInstance().GetValue_ByEctypeID(Mgr.Prop.WorldMap.PassID);
+        switch (stageCfg.m_EctypeDifficulty)
         {
             case (int)EctypeType.PVPMoreHero:
                 Mgr.UI.GetPanel<CPVPFirstRankUp>(FrameID.FRAME_PVPFIRSTRANKUP).nGetDiamond = 0;
@@ -604,10 +604,10 @@ internal class CRandomReward : UIBasePanel
                 m_effect_SoulCardPic[i].SetActive(false);
             }
         }
-        UIPlayTween uitp1 = m_UIInfo.m_Button_Animation1.GetComponent<UIPlayTween>();
-        if (uitp1 != null)
+        UIPlayTween animation1Tween = m_UIInfo.m_Button_Animation1.GetComponent<UIPlayTween>();
+        if (animation1Tween != null)
         {
-            uitp1.Play(true);
+            animation1Tween.Play(true);
         }
         yield return new WaitForSeconds(0.4f);
         // Cover effects show only if the preview contained a soul item (type 5).
@@ -624,10 +624,10 @@ internal class CRandomReward : UIBasePanel
         }
 
         yield return new WaitForSeconds(0.25f);
-        UIPlayTween uitp2 = m_UIInfo.m_Button_Animation2.GetComponent<UIPlayTween>();
-        if (uitp2 != null)
+        UIPlayTween animation2Tween = m_UIInfo.m_Button_Animation2.GetComponent<UIPlayTween>();
+        if (animation2Tween != null)
         {
-            uitp2.Play(true);
+            animation2Tween.Play(true);
         }
         yield return new WaitForSeconds(0.25f);
         ShowBtnUI(true);
@@ -776,15 +776,15 @@ internal class CRandomReward : UIBasePanel
             m_effect_ClosePic[Index].gameObject.SetActive(false);
         }
         //按钮消失
-        GameObject go2;
+        GameObject cardBtn;
         UIPlayTween uitp;
         foreach (var v in m_ItemBtnInfos)
         {
             if (Index == v.Value)
             {
-                go2 = v.Key;
-                go2.SetActive(false);
-                uitp = go2.GetComponent<UIPlayTween>();
+                cardBtn = v.Key;
+                cardBtn.SetActive(false);
+                uitp = cardBtn.GetComponent<UIPlayTween>();
                 if (uitp != null)
                 {
                     uitp.Play(true);

@@ -264,10 +264,10 @@ internal class CResourceBar : UIBasePanel
 	public void SetFatigue()
 	{
 		int maxFatigue = 0;
-		CData_Exp_Element value_BytypeAndLevel = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, (int)UnitySystemConf.SystemData.m_ucLevel);
-		if (!value_BytypeAndLevel.GetError())
+		CData_Exp_Element levelExpCfg = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, (int)UnitySystemConf.SystemData.m_ucLevel);
+		if (!levelExpCfg.GetError())
 		{
-			maxFatigue = value_BytypeAndLevel.m_MaxFatigue;
+			maxFatigue = levelExpCfg.m_MaxFatigue;
 		}
 		// The stamina cap shown is the level's max fatigue plus 80. If the level row is missing,
 		// the cap shown is just 80.

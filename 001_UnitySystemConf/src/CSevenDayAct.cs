@@ -177,10 +177,10 @@ internal class CSevenDayAct : UIBasePanel
     public override void SetScreenAdapt()
     {
         if (m_UIinfo == null) return;
-        ScreenAdapt uISA = GUIRoot.Instance.GetScreenAdapt();
+        ScreenAdapt screenAdapt = GUIRoot.Instance.GetScreenAdapt();
         // When the camera field of view handles adaptation without full screen, positions are left
         // as laid out.
-        if (!uISA.m_bUseFullScreen && uISA.m_bUseCameraFov) return;
+        if (!screenAdapt.m_bUseFullScreen && screenAdapt.m_bUseCameraFov) return;
         // Base positions are captured once, so repeated calls offset from the original layout
         // instead of stacking the offset.
         if (!bInitScreenAdapt)
@@ -190,19 +190,19 @@ internal class CSevenDayAct : UIBasePanel
             m_Sprite_FrameBG1Vec3 = m_UIinfo.m_Sprite_FrameBG1.transform.localPosition;
             m_Sprite_FrameBG2Vec3 = m_UIinfo.m_Sprite_FrameBG2.transform.localPosition;
         }
-        float f1 = m_TopTitleVec3.x;
+        float posX = m_TopTitleVec3.x;
         // The title moves up and both frame backgrounds move down by the same adapt delta.
-        float f2 = m_TopTitleVec3.y + uISA.m_fAdaptDeltaY;
-        float f3 = m_TopTitleVec3.z;
-        m_UIinfo.m_TopTitle.transform.localPosition = new Vector3(f1, f2, f3);
-        f1 = m_Sprite_FrameBG1Vec3.x;
-        f2 = m_Sprite_FrameBG1Vec3.y - uISA.m_fAdaptDeltaY;
-        f3 = m_Sprite_FrameBG1Vec3.z;
-        m_UIinfo.m_Sprite_FrameBG1.transform.localPosition = new Vector3(f1, f2, f3);
-        f1 = m_Sprite_FrameBG2Vec3.x;
-        f2 = m_Sprite_FrameBG2Vec3.y - uISA.m_fAdaptDeltaY;
-        f3 = m_Sprite_FrameBG2Vec3.z;
-        m_UIinfo.m_Sprite_FrameBG2.transform.localPosition = new Vector3(f1, f2, f3);
+        float posY = m_TopTitleVec3.y + screenAdapt.m_fAdaptDeltaY;
+        float posZ = m_TopTitleVec3.z;
+        m_UIinfo.m_TopTitle.transform.localPosition = new Vector3(posX, posY, posZ);
+        posX = m_Sprite_FrameBG1Vec3.x;
+        posY = m_Sprite_FrameBG1Vec3.y - screenAdapt.m_fAdaptDeltaY;
+        posZ = m_Sprite_FrameBG1Vec3.z;
+        m_UIinfo.m_Sprite_FrameBG1.transform.localPosition = new Vector3(posX, posY, posZ);
+        posX = m_Sprite_FrameBG2Vec3.x;
+        posY = m_Sprite_FrameBG2Vec3.y - screenAdapt.m_fAdaptDeltaY;
+        posZ = m_Sprite_FrameBG2Vec3.z;
+        m_UIinfo.m_Sprite_FrameBG2.transform.localPosition = new Vector3(posX, posY, posZ);
     }
 
     void Openday7Help(GameObject go)
@@ -236,38 +236,38 @@ internal class CSevenDayAct : UIBasePanel
 
     void RefActBtnState(int nActIndex)
     {
-        UIButton cButton1 = m_UIinfo.m_Button_everyday.GetComponent<UIButton>();
-        UIButton cButton2 = m_UIinfo.m_Button_game.GetComponent<UIButton>();
-        UIButton cButton3 = m_UIinfo.m_Button_evo.GetComponent<UIButton>();
-        UIButton cButton4 = m_UIinfo.m_Button_buy.GetComponent<UIButton>();
-        if (cButton1 == null || cButton2 == null || cButton3 == null || cButton4 == null)
+        UIButton everydayBtn = m_UIinfo.m_Button_everyday.GetComponent<UIButton>();
+        UIButton gameBtn = m_UIinfo.m_Button_game.GetComponent<UIButton>();
+        UIButton evoBtn = m_UIinfo.m_Button_evo.GetComponent<UIButton>();
+        UIButton buyBtn = m_UIinfo.m_Button_buy.GetComponent<UIButton>();
+        if (everydayBtn == null || gameBtn == null || evoBtn == null || buyBtn == null)
         {
             return;
         }
-        cButton1.isEnabled = true;
-        cButton2.isEnabled = true;
-        cButton3.isEnabled = true;
-        cButton4.isEnabled = true;
+        everydayBtn.isEnabled = true;
+        gameBtn.isEnabled = true;
+        evoBtn.isEnabled = true;
+        buyBtn.isEnabled = true;
         switch (nActIndex)
         {
             case 0:
                 {
-                    cButton1.isEnabled = false;
+                    everydayBtn.isEnabled = false;
                 }
                 break;
             case 1:
                 {
-                    cButton2.isEnabled = false;
+                    gameBtn.isEnabled = false;
                 }
                 break;
             case 2:
                 {
-                    cButton3.isEnabled = false;
+                    evoBtn.isEnabled = false;
                 }
                 break;
             case 3:
                 {
-                    cButton4.isEnabled = false;
+                    buyBtn.isEnabled = false;
                 }
                 break;
             default:
@@ -1158,9 +1158,9 @@ internal class CSevenDayAct : UIBasePanel
     }
     public bool GetRedPoint_Free_Mark(int nDay)
     {
-        bool bTempValue1 = (SystemGlobal.m_activity.m_ucSevenDay[nDay] & ((byte)(1 << (int)CSevenDayAct.eTypeSevenDayReward.eSDR_Free))) != 0;
+        bool isFreeTaken = (SystemGlobal.m_activity.m_ucSevenDay[nDay] & ((byte)(1 << (int)CSevenDayAct.eTypeSevenDayReward.eSDR_Free))) != 0;
         // The free gift dot stays on until the free bit for that day is set.
-        return !bTempValue1;
+        return !isFreeTaken;
     }
     public bool GetRedPoint_Cash_Mark(int nDay)
     {

@@ -142,12 +142,12 @@ internal class CShopMgr : UIBasePanel
 			// Ascending by EntranceOrder; List.Sort is not stable, so entrances with equal order
 			// may appear in either order.
 			sortedEntrances.Sort((KeyValuePair<int, int> s1, KeyValuePair<int, int> s2) => s1.Value.CompareTo(s2.Value));
-			using (List<KeyValuePair<int, int>>.Enumerator enumerator2 = sortedEntrances.GetEnumerator())
+			using (List<KeyValuePair<int, int>>.Enumerator entranceEnumerator = sortedEntrances.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (entranceEnumerator.MoveNext())
 				{
-					KeyValuePair<int, int> current2 = enumerator2.Current;
-					this.AddShopUI((CShopMgr.enShopType)current2.Key);
+					KeyValuePair<int, int> entranceEntry = entranceEnumerator.Current;
+					this.AddShopUI((CShopMgr.enShopType)entranceEntry.Key);
 				}
 			}
 		}
@@ -179,10 +179,10 @@ internal class CShopMgr : UIBasePanel
 			CShopMgr.m_uiInfo.m_Label_LockDec.gameObject.SetActive(this.CheckCanOpen(enst) != 0);
 			// The unlock result doubles as a message id; the text is replaced only when that id
 			// resolves to a message.
-			CData_ShowMessage_Element value_ByID = CData_ShowMessage.GetInstance().GetValue_ByID(this.CheckCanOpen(enst));
-			if (!value_ByID.GetError())
+			CData_ShowMessage_Element lockMessage = CData_ShowMessage.GetInstance().GetValue_ByID(this.CheckCanOpen(enst));
+			if (!lockMessage.GetError())
 			{
-				CShopMgr.m_uiInfo.m_Label_LockDec.text = value_ByID.m_Message;
+				CShopMgr.m_uiInfo.m_Label_LockDec.text = lockMessage.m_Message;
 			}
 			this.dicShopInfos.Add(shopListInfo, shopType);
 			this.dicShopBtnInfos.Add(CShopMgr.m_uiInfo.m_Button_Shop, shopType);

@@ -183,11 +183,11 @@ public class CTools
     {
         int hour = nResetHour*3600;
         DateTime dtCreateTime = dataTime;
-        DateTime dtCreateTime2;
+        DateTime dtNewTime;
 
         dtCreateTime = dtCreateTime.AddSeconds(UnitySystemConf.SystemData.m_uiCreateTime).ToLocalTime();
-        dtCreateTime2 = dataTime;
-        dtCreateTime2 = dtCreateTime2.AddSeconds((double)tNewTime).ToLocalTime();
+        dtNewTime = dataTime;
+        dtNewTime = dtNewTime.AddSeconds((double)tNewTime).ToLocalTime();
 
         // Server zone offset in seconds. m_iTimeZone is given in whole hours.
         int timeZone = UnitySystemConf.SystemData.m_iTimeZone*3600;
@@ -841,10 +841,10 @@ public class CTools
         DateTime curTime = GetServerTm();
         bool bNext = false;  //是否下一个赛季
         CData_PVPAneraSeasonTime_Element element = CData_PVPAneraSeasonTime.GetInstance().GetValue_ByPVPSeasonID(nWhichTime);
-        CData_PVPAneraSeasonTime_Element element2 = CData_PVPAneraSeasonTime.GetInstance().GetValue_ByPVPSeasonID(nOpenTimeID);
-        if (!element2.GetError())
+        CData_PVPAneraSeasonTime_Element endSeason = CData_PVPAneraSeasonTime.GetInstance().GetValue_ByPVPSeasonID(nOpenTimeID);
+        if (!endSeason.GetError())
         {
-            DateTime dt = GetTime(element2.m_PVPSeanEndTime);
+            DateTime dt = GetTime(endSeason.m_PVPSeanEndTime);
             DateTime dtCur = GetServerTm();
             TimeSpan tsCha = dtCur.Subtract(dt);
             
@@ -859,11 +859,11 @@ public class CTools
         {
             nTSeanID = nTSeanID + 1;
             element = CData_PVPAneraSeasonTime.GetInstance().GetValue_ByPVPSeasonID(nNextOpenTimeID);
-            element2 = CData_PVPAneraSeasonTime.GetInstance().GetValue_ByPVPSeasonID(nNextEndTimeID);
+            endSeason = CData_PVPAneraSeasonTime.GetInstance().GetValue_ByPVPSeasonID(nNextEndTimeID);
         }
 
         DateTime dtStart = GetTime(element.m_PVPSeanOpenTime);
-        DateTime dtEnd = GetTime(element2.m_PVPSeanEndTime);
+        DateTime dtEnd = GetTime(endSeason.m_PVPSeanEndTime);
         string sSeanReturn = nTSeanID + ";" + dtStart.ToString("yyyy.M.d") + "--" + dtEnd.ToString("yyyy.M.d");
         return sSeanReturn;
     }
@@ -902,10 +902,10 @@ public class CTools
         GetServerTm();
         bool bNext = false;  //是否下一个赛季
         DateTime dtTime = new DateTime();
-        CData_PVPAneraSeasonTime_Element element2 = CData_PVPAneraSeasonTime.GetInstance().GetValue_ByPVPSeasonID(nOpenTimeID);
-        if (!element2.GetError())
+        CData_PVPAneraSeasonTime_Element seasonTime = CData_PVPAneraSeasonTime.GetInstance().GetValue_ByPVPSeasonID(nOpenTimeID);
+        if (!seasonTime.GetError())
         {
-            dtTime = GetTime(element2.m_PVPSeanEndTime);
+            dtTime = GetTime(seasonTime.m_PVPSeanEndTime);
             TimeSpan tsCha = GetServerTm().Subtract(dtTime);
 
             if (tsCha.TotalSeconds >= 0)
@@ -1084,9 +1084,9 @@ public class CTools
             int nEndDate = element.m_EndDate;
             DateTime dtEnd = new DateTime(nEndDate / 1000000, nEndDate % 1000000 / 10000, nEndDate % 10000 / 100, nResetHour, 0, 0);
             TimeSpan tsMinus = dtCur.Subtract(dtEnd);
-            TimeSpan tsMinus1 = dtStart.Subtract(dtCur);
+            TimeSpan tsToStart = dtStart.Subtract(dtCur);
 
-            if (tsMinus.TotalSeconds <= 0 && tsMinus1.TotalSeconds <= 0)
+            if (tsMinus.TotalSeconds <= 0 && tsToStart.TotalSeconds <= 0)
             {
                 bIsSpecialAct = true;
             }
@@ -1119,14 +1119,14 @@ public class CTools
         DateTime dtStart = Instance().GetTimeForActShop_Start(nShopID);
 
         TimeSpan tsMinus = GetServerTm().Subtract(dtEnd);
-        TimeSpan tsMinus1 = GetServerTm().Subtract(dtStart);
+        TimeSpan tsSinceStart = GetServerTm().Subtract(dtStart);
 
         // Uses the TotalSeconds of the span.
         double nSecond = -tsMinus.TotalSeconds;
         bool bOpen = nSecond >= 0 ? true : false;
         if (2 == element.m_OpenType)
         {
-            bOpen &= tsMinus1.TotalSeconds >= 0 ? true : false;
+            bOpen &= tsSinceStart.TotalSeconds >= 0 ? true : false;
         }
         
       
@@ -1537,9 +1537,9 @@ public class CTools
         string outStr = "";
         Regex reg = new Regex(@"(?i)\\u([0-9a-f]{4})");
         
-        outStr = reg.Replace(str, delegate(Match m1)
+        outStr = reg.Replace(str, delegate(Match match)
             {
-                return ((char)Convert.ToInt32(m1.Groups[1].Value, 16)).ToString();
+                return ((char)Convert.ToInt32(match.Groups[1].Value, 16)).ToString();
             });
 
         return outStr;

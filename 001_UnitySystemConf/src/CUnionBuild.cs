@@ -48,8 +48,8 @@ internal class CUnionBuild : UIBasePanel
 
     private void SendTopInfo()
     {
-        object[] objArray1 = new object[] { new CSMsgReqFinalTop() };
-        AppInvoker.CallServer(1261, objArray1);
+        object[] serverArgs = new object[] { new CSMsgReqFinalTop() };
+        AppInvoker.CallServer(1261, serverArgs);
     }
 
     protected override void InitView()
@@ -69,11 +69,11 @@ internal class CUnionBuild : UIBasePanel
             }
         }
         this.UnionBuildInfo.m_GameObject_DoubleMark.SetActive(isDoubleToday);
-        CData_AttributeName_Element element2 = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionTextPvpNeedLv");
-        if (!element2.GetError())
+        CData_AttributeName_Element pvpNeedLvCfg = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionTextPvpNeedLv");
+        if (!pvpNeedLvCfg.GetError())
         {
             int pvpLevelLimit = int.Parse(CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionPvpLevelLimit").m_Value);
-            this.UnionBuildInfo.m_Label_UnionPvP1Notice.text = SystemTextManager.ModifyString(element2.m_Name, "%d", new object[] { pvpLevelLimit });
+            this.UnionBuildInfo.m_Label_UnionPvP1Notice.text = SystemTextManager.ModifyString(pvpNeedLvCfg.m_Name, "%d", new object[] { pvpLevelLimit });
         }
     }
 
@@ -167,7 +167,7 @@ internal class CUnionBuild : UIBasePanel
     private string GetUnionPositionByNum(CUnion.UNION_POSITION position)
     {
         string key = "";
-        string str2 = "";
+        string positionName = "";
         switch (position)
         {
             case CUnion.UNION_POSITION.UP_Deputy:
@@ -182,29 +182,29 @@ internal class CUnionBuild : UIBasePanel
                 key = "UnionPosition3";
                 break;
         }
-        str2 = DataHelper.GetValue_ByIndex_AttributeName(key).m_Name;
-        return str2;
+        positionName = DataHelper.GetValue_ByIndex_AttributeName(key).m_Name;
+        return positionName;
     }
 
     private void InitViewData()
     {
-        List<GameObject[]> list1 = new List<GameObject[]> {
+        List<GameObject[]> nextLeaderRows = new List<GameObject[]> {
             new GameObject[] { this.UnionBuildInfo.m_Button_NextLeader1, this.UnionBuildInfo.m_Label_NextLeader1.gameObject },
             new GameObject[] { this.UnionBuildInfo.m_Button_NextLeader2, this.UnionBuildInfo.m_Label_NextLeader2.gameObject }
         };
-        this.m_NextLeaderMem = list1;
-        List<GameObject[]> list2 = new List<GameObject[]> {
+        this.m_NextLeaderMem = nextLeaderRows;
+        List<GameObject[]> pvpFightRows = new List<GameObject[]> {
             new GameObject[] { this.UnionBuildInfo.m_Button_PvP1, this.UnionBuildInfo.m_GameObject_PvP1 },
             new GameObject[] { this.UnionBuildInfo.m_Button_PvP2, this.UnionBuildInfo.m_GameObject_PvP2 }
         };
-        this.m_PVPBtnFight = list2;
-        List<UILabel> list3 = new List<UILabel> {
+        this.m_PVPBtnFight = pvpFightRows;
+        List<UILabel> topLabels = new List<UILabel> {
             this.UnionBuildInfo.m_Label_NoName1,
             this.UnionBuildInfo.m_Label_NoName2,
             this.UnionBuildInfo.m_Label_NoName3,
             this.UnionBuildInfo.m_Label_NoName4
         };
-        this.m_TopInfos = list3;
+        this.m_TopInfos = topLabels;
         UIEventListener.Get(this.UnionBuildInfo.m_CloseButton).onClick = new UIEventListener.VoidDelegate(this.OnBack);
         UIEventListener.Get(this.UnionBuildInfo.m_Button_UnionDyn).onClick = new UIEventListener.VoidDelegate(this.OnUnionDyn);
         UIEventListener.Get(this.UnionBuildInfo.m_Button_UnionPlayerList).onClick = new UIEventListener.VoidDelegate(this.OnUnionMember);
@@ -340,8 +340,8 @@ internal class CUnionBuild : UIBasePanel
         uint iTimeTemp = UnitySystemConf.SystemData.m_uiOpenServerTime + 0x93a80;
         for (int i = 0; i < 4; i++)
         {
-            DateTime time2 = CTools.Instance().TransTimeToServerZone((int) iTimeTemp);
-            if ((time2.DayOfWeek >= DayOfWeek.Monday) && (time2.DayOfWeek <= DayOfWeek.Friday))
+            DateTime candidateTime = CTools.Instance().TransTimeToServerZone((int) iTimeTemp);
+            if ((candidateTime.DayOfWeek >= DayOfWeek.Monday) && (candidateTime.DayOfWeek <= DayOfWeek.Friday))
             {
                 break;
             }
@@ -361,15 +361,15 @@ internal class CUnionBuild : UIBasePanel
             m_uiAccountID = applyId,
             m_ucOp = 0
         };
-        object[] objArray1 = new object[] { proc };
-        AppInvoker.CallServer(0x4ca, objArray1);
+        object[] serverArgs = new object[] { proc };
+        AppInvoker.CallServer(0x4ca, serverArgs);
     }
 
     private void OnApplyList(GameObject go)
     {
         CSMsgRequestJoinGroupApplyProc proc = new CSMsgRequestJoinGroupApplyProc();
-        object[] objArray1 = new object[] { proc };
-        AppInvoker.CallServer(0x4c9, objArray1);
+        object[] serverArgs = new object[] { proc };
+        AppInvoker.CallServer(0x4c9, serverArgs);
     }
 
     private void OnBack(GameObject go)
@@ -377,8 +377,8 @@ internal class CUnionBuild : UIBasePanel
         if (UnitySystemConf.SystemData.m_UnionInfo != null)
         {
             CSMsgReqGetGroupTip tip = new CSMsgReqGetGroupTip();
-            object[] objArray1 = new object[] { tip };
-            AppInvoker.CallServer(1256, objArray1);
+            object[] serverArgs = new object[] { tip };
+            AppInvoker.CallServer(1256, serverArgs);
         }
         this.DeActive();
         Mgr.UI.DeActive(FrameID.FRAME_UNIONPLAYERLIST);
@@ -449,8 +449,8 @@ internal class CUnionBuild : UIBasePanel
                 m_szDeclare = new byte[CUnionCreate.MAX_GROUP_DECLARE_LENGTH]
             };
             bytes.CopyTo(declare.m_szDeclare, 0);
-            object[] objArray1 = new object[] { declare };
-            AppInvoker.CallServer(0x4cb, objArray1);
+            object[] serverArgs = new object[] { declare };
+            AppInvoker.CallServer(0x4cb, serverArgs);
         }
     }
 
@@ -470,8 +470,8 @@ internal class CUnionBuild : UIBasePanel
         CSMsgRequestQuitGroup group = new CSMsgRequestQuitGroup {
             m_usID = this.nextLeaderId
         };
-        object[] objArray1 = new object[] { group };
-        AppInvoker.CallServer(0x4c5, objArray1);
+        object[] serverArgs = new object[] { group };
+        AppInvoker.CallServer(0x4c5, serverArgs);
     }
 
     private void OnLvlUpUnion(GameObject go)
@@ -527,8 +527,8 @@ internal class CUnionBuild : UIBasePanel
             m_uiAccountID = applyId,
             m_ucOp = 1
         };
-        object[] objArray1 = new object[] { proc };
-        AppInvoker.CallServer(0x4ca, objArray1);
+        object[] serverArgs = new object[] { proc };
+        AppInvoker.CallServer(0x4ca, serverArgs);
     }
 
     private void OnSelect(GameObject go)
@@ -572,8 +572,8 @@ internal class CUnionBuild : UIBasePanel
             CSMsgRequestQuitGroup group = new CSMsgRequestQuitGroup {
                 m_usID = UnitySystemConf.SystemData.m_UnionInfo.m_usID
             };
-            object[] objArray1 = new object[] { group };
-            AppInvoker.CallServer(0x4c5, objArray1);
+            object[] serverArgs = new object[] { group };
+            AppInvoker.CallServer(0x4c5, serverArgs);
         }
     }
 
@@ -592,8 +592,8 @@ internal class CUnionBuild : UIBasePanel
                 m_szNotice = new byte[CUnionCreate.MAX_GROUP_NOTICE_LENGTH]
             };
             bytes.CopyTo(notice.m_szNotice, 0);
-            object[] objArray1 = new object[] { notice };
-            AppInvoker.CallServer(0x4cc, objArray1);
+            object[] serverArgs = new object[] { notice };
+            AppInvoker.CallServer(0x4cc, serverArgs);
             // The editor closes as soon as the request is sent. The displayed notice is updated
             // later in NoticeSucess.
             this.UnionBuildInfo.m_GameObject_UnionDec.SetActive(false);
@@ -624,15 +624,15 @@ internal class CUnionBuild : UIBasePanel
         this.UnionBuildInfo.m_Label_DynDec.gameObject.SetActive(false);
         UIEventListener.Get(this.UnionBuildInfo.m_Button_CloseDyn).onClick = new UIEventListener.VoidDelegate(this.OnCloseDyn);
         CSMsgReqGetGroupNewsList list = new CSMsgReqGetGroupNewsList();
-        object[] objArray1 = new object[] { list };
-        AppInvoker.CallServer(1254, objArray1);
+        object[] serverArgs = new object[] { list };
+        AppInvoker.CallServer(1254, serverArgs);
     }
 
     private void OnUnionMember(GameObject go)
     {
         CSMsgRequestGetGroupMembers members = new CSMsgRequestGetGroupMembers();
-        object[] objArray1 = new object[] { members };
-        AppInvoker.CallServer(0x4c4, objArray1);
+        object[] serverArgs = new object[] { members };
+        AppInvoker.CallServer(0x4c4, serverArgs);
         if (go)
         {
             Mgr.UI.Active(FrameID.FRAME_UNIONPLAYERLIST, null, true, eUIPrioType.Prio_Default);
@@ -691,7 +691,7 @@ internal class CUnionBuild : UIBasePanel
             bool isFridayEvening = (time.DayOfWeek == DayOfWeek.Friday) && (time.Hour >= matchEndHour);
             bool isWeekend = (time.DayOfWeek == DayOfWeek.Saturday) || (time.DayOfWeek == DayOfWeek.Sunday);
             string key = string.Empty;
-            CData_AttributeName_Element element2 = new CData_AttributeName_Element();
+            CData_AttributeName_Element textCfg = new CData_AttributeName_Element();
             string index = string.Empty;
             bool isFinalOpen = UnitySystemConf.SystemData.m_unionPvpFinalOpenFlag == 1;
             // Notice priority: the final is not open, then the guild is not in the top four, then
@@ -709,10 +709,10 @@ internal class CUnionBuild : UIBasePanel
             {
                 index = "UnionFinalPVPWaitEnter";
             }
-            element2 = CData_AttributeName.GetInstance().GetValue_ByIndex(index);
-            if (!element2.GetError())
+            textCfg = CData_AttributeName.GetInstance().GetValue_ByIndex(index);
+            if (!textCfg.GetError())
             {
-                key = element2.m_Name.Replace("/n", "\n");
+                key = textCfg.m_Name.Replace("/n", "\n");
             }
             this.UnionBuildInfo.m_Label_UnionFinalPvPInfo.text = key;
             // The enter button appears only when the final is open, the guild is in the top four,
@@ -761,8 +761,8 @@ internal class CUnionBuild : UIBasePanel
     private void OnUnionSacred(GameObject go)
     {
         CSMsgReqGroupBossInfo info = new CSMsgReqGroupBossInfo();
-        object[] objArray1 = new object[] { info };
-        AppInvoker.CallServer(1266, objArray1);
+        object[] serverArgs = new object[] { info };
+        AppInvoker.CallServer(1266, serverArgs);
     }
 
     private void OnUnionShop(GameObject go)
@@ -938,29 +938,29 @@ internal class CUnionBuild : UIBasePanel
                 case CCSMsgResponseGetGroupNewsList.eGroupNewsType.GNT_PRAY:
                 {
                     element = CData_ShowMessage.GetInstance().GetValue_ByID(12014);
-                    string str2 = "";
-                    CData_UnionAddExp_Element element2 = CData_UnionAddExp.GetInstance().GetValue_ByType(news.m_ucType);
-                    if (!element2.GetError())
+                    string addExpTitle = "";
+                    CData_UnionAddExp_Element addExpCfg = CData_UnionAddExp.GetInstance().GetValue_ByType(news.m_ucType);
+                    if (!addExpCfg.GetError())
                     {
-                        str2 = element2.m_Title;
+                        addExpTitle = addExpCfg.m_Title;
                     }
-                    str = str + string.Format(element.m_Message, CTools.Instance().GetStrTextTrim(news.m_strPlayerName), str2, news.m_uiExp);
+                    str = str + string.Format(element.m_Message, CTools.Instance().GetStrTextTrim(news.m_strPlayerName), addExpTitle, news.m_uiExp);
                     break;
                 }
                 case CCSMsgResponseGetGroupNewsList.eGroupNewsType.GNT_FEED:
                 {
-                    string str3 = "";
+                    string rewardText = "";
                     List<ItemAward> m_rewards = news.m_rewards;
                     element = CData_ShowMessage.GetInstance().GetValue_ByID(12009);
                     for (int j = 0; j < m_rewards.Count; j++)
                     {
-                        CData_Item_Element element3 = CData_Item.GetInstance().GetValue_ByItemID((int) m_rewards[j].m_uiItemID);
+                        CData_Item_Element rewardItemCfg = CData_Item.GetInstance().GetValue_ByItemID((int) m_rewards[j].m_uiItemID);
                         // Reward entries are skipped when the item row is missing or when message
                         // 12009 failed to load.
-                        if (!element3.GetError() && !element.GetError())
+                        if (!rewardItemCfg.GetError() && !element.GetError())
                         {
-                            string colorByQuality = CTools.Instance().GetColorByQuality(element3.m_Quality);
-                            str3 = str3 + string.Format(element.m_Message, "[" + colorByQuality + "]" + element3.m_ItemName + "[-]", m_rewards[j].m_uiNum);
+                            string colorByQuality = CTools.Instance().GetColorByQuality(rewardItemCfg.m_Quality);
+                            rewardText = rewardText + string.Format(element.m_Message, "[" + colorByQuality + "]" + rewardItemCfg.m_ItemName + "[-]", m_rewards[j].m_uiNum);
                         }
                     }
                     string critText = "";
@@ -1002,11 +1002,11 @@ internal class CUnionBuild : UIBasePanel
                     // contribution text only when a crit occurred.
                     if (!string.IsNullOrEmpty(critText))
                     {
-                        str = (str + feederName) + critText + expText + str3;
+                        str = (str + feederName) + critText + expText + rewardText;
                     }
                     else
                     {
-                        str = (str + feederName) + expText + str3;
+                        str = (str + feederName) + expText + rewardText;
                     }
                     break;
                 }
@@ -1228,8 +1228,8 @@ internal class CUnionBuild : UIBasePanel
             {
                 maxMemberNum = element.m_MaxNum;
             }
-            CData_AttributeName_Element element2 = CData_AttributeName.GetInstance().GetValue_ByIndex("UIRechagePrograssVaule");
-            if (element2.GetError())
+            CData_AttributeName_Element countFormatCfg = CData_AttributeName.GetInstance().GetValue_ByIndex("UIRechagePrograssVaule");
+            if (countFormatCfg.GetError())
             {
                 this.UnionBuildInfo.m_Label_UnionPlayerNum.text = string.Format("{0}/{1}", memberNum, maxMemberNum);
             }
@@ -1239,7 +1239,7 @@ internal class CUnionBuild : UIBasePanel
                 // FormatException. It is logged, and the label keeps its previous text.
                 try
                 {
-                    this.UnionBuildInfo.m_Label_UnionPlayerNum.text = string.Format(element2.m_Name, memberNum, maxMemberNum);
+                    this.UnionBuildInfo.m_Label_UnionPlayerNum.text = string.Format(countFormatCfg.m_Name, memberNum, maxMemberNum);
                 }
                 catch (Exception exception)
                 {
@@ -1264,16 +1264,16 @@ internal class CUnionBuild : UIBasePanel
                 this.UnionBuildInfo.m_Label_UnionEXPNum2.text = "/" + needExp;
             }
             int battleMax = 0;
-            CData_ParameterConfig_Element element3 = CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionDayMatchNum");
-            if (!element3.GetError())
+            CData_ParameterConfig_Element dayMatchNumParam = CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionDayMatchNum");
+            if (!dayMatchNumParam.GetError())
             {
-                battleMax = int.Parse(element3.m_Value);
+                battleMax = int.Parse(dayMatchNumParam.m_Value);
             }
             // Remaining daily battles equal the configured maximum minus battles used. They can go
             // negative if the config is missing, because the maximum stays 0.
             int battleLeft = battleMax - UnitySystemConf.SystemData.m_UnionPVPInfo.m_ucBattleNum;
-            element2 = CData_AttributeName.GetInstance().GetValue_ByIndex("UIRechagePrograssVaule");
-            if (element2.GetError())
+            countFormatCfg = CData_AttributeName.GetInstance().GetValue_ByIndex("UIRechagePrograssVaule");
+            if (countFormatCfg.GetError())
             {
                 this.UnionBuildInfo.m_Label_UnionPvPBatlleNum1.text = string.Format("{0}/{1}", battleLeft, battleMax);
             }
@@ -1281,29 +1281,29 @@ internal class CUnionBuild : UIBasePanel
             {
                 try
                 {
-                    this.UnionBuildInfo.m_Label_UnionPvPBatlleNum1.text = string.Format(element2.m_Name, battleLeft, battleMax);
+                    this.UnionBuildInfo.m_Label_UnionPvPBatlleNum1.text = string.Format(countFormatCfg.m_Name, battleLeft, battleMax);
                 }
-                catch (Exception exception2)
+                catch (Exception formatException)
                 {
-                    ILog.Warn(exception2.Message);
+                    ILog.Warn(formatException.Message);
                 }
             }
             int levelLimit = int.Parse(CData_ParameterConfig.GetInstance().GetValue_ByIndex("UnionPvpLevelLimit").m_Value);
             this.UnionBuildInfo.m_GameObject_UnionPvPBatlleNum.SetActive(Mgr.UI.GetPanel<CUnionPVP>(FrameID.FRAME_UNITIONPVP).IsInActTime() && (UnitySystemConf.SystemData.m_ucLevel >= levelLimit));
             string rankText = string.Empty;
-            CData_AttributeName_Element element4 = DataHelper.GetValue_ByIndex_AttributeName("UnionPvPUnionScoreRankOut10");
-            if (!element4.GetError())
+            CData_AttributeName_Element rankTextCfg = DataHelper.GetValue_ByIndex_AttributeName("UnionPvPUnionScoreRankOut10");
+            if (!rankTextCfg.GetError())
             {
-                rankText = element4.m_Name;
+                rankText = rankTextCfg.m_Name;
             }
             // Ranks 1 to 50 show the numbered rank text. Rank 0 or above 50 shows the out-of-range
             // text, even though the keys are named for 10.
             if ((UnitySystemConf.SystemData.m_UnionInfo.m_usRank > 0) && (UnitySystemConf.SystemData.m_UnionInfo.m_usRank <= 50))
             {
-                element4 = DataHelper.GetValue_ByIndex_AttributeName("UnionPvPUnionScoreRankIn10");
-                if (!element4.GetError())
+                rankTextCfg = DataHelper.GetValue_ByIndex_AttributeName("UnionPvPUnionScoreRankIn10");
+                if (!rankTextCfg.GetError())
                 {
-                    rankText = SystemTextManager.ModifyString(element4.m_Name, "%d", new object[] { UnitySystemConf.SystemData.m_UnionInfo.m_usRank });
+                    rankText = SystemTextManager.ModifyString(rankTextCfg.m_Name, "%d", new object[] { UnitySystemConf.SystemData.m_UnionInfo.m_usRank });
                 }
             }
             this.UnionBuildInfo.m_Label_UnionScoreNum.text = UnitySystemConf.SystemData.m_UnionInfo.m_uiBattlePoint.ToString();

@@ -419,31 +419,31 @@ class CUnionPvPFinalTeamList : UIBasePanel//团队列表
             CUnionPvpFinalData.CFinalTeamData UPVP = item.Value;
             for (int j = 0; j < UPVP.m_astTeamHero.Length; ++j)
             {
-               CUnionPvPFinalTeamList.CTeamHero uT = new CUnionPvPFinalTeamList.CTeamHero();
-               CUnionPvpFinalData.CTeamHero uTeamHero = UPVP.m_astTeamHero[j];
-               if (uTeamHero != null)
+               CUnionPvPFinalTeamList.CTeamHero teamEntry = new CUnionPvPFinalTeamList.CTeamHero();
+               CUnionPvpFinalData.CTeamHero serverTeamHero = UPVP.m_astTeamHero[j];
+               if (serverTeamHero != null)
                {
-                   uT.m_uiGroupID = unionPVPTeamData.m_uiGroupID;
-                   uT.m_uiAccountID = UPVP.m_stTeamBase.m_uiAccountID; //账号ID
-                   uT.m_ucClientTeamID = uTeamHero.m_ucClientTeamID;
-                   uT.m_strName = UPVP.m_stTeamBase.m_strName;
-                   uT.m_astHero = uTeamHero.m_astHero;
-                   uT.m_ucAreaIndex = uTeamHero.m_ucAreaIndex;
-                   uT.m_ucGunID = uTeamHero.m_ucGunID;
-                   uT.m_ucGunLv = uTeamHero.m_ucGunLv;
-                   uT.m_ucHeroNum = uTeamHero.m_ucHeroNum;
-                   uT.m_ucPetAuraLv = uTeamHero.m_ucPetAuraLv;
-                   uT.m_ucPetID = uTeamHero.m_ucPetID;
-                   uT.m_ucPetLv = uTeamHero.m_ucPetLv;
-                   uT.m_ucPosIndex  = uTeamHero.m_ucPosIndex;
-                   uT.m_ucTeamID = uTeamHero.m_ucTeamID;
-                   uT.m_uiPower = uTeamHero.m_uiPower;
-                   uT.m_ucHeadID = UPVP.m_stTeamBase.m_ucHeadID;
-                   uT.m_ucFrameID = UPVP.m_stTeamBase.m_ucFrameID;
-                   uT.m_ucLevel = UPVP.m_stTeamBase.m_ucLevel;
-                   uT.m_ucCommandLv = UPVP.m_stTeamBase.m_ucCommandLv;
-                   uT.m_ucVipLv = UPVP.m_stTeamBase.m_ucVipLv;
-                   m_allTeamsList.Add(uT);
+                   teamEntry.m_uiGroupID = unionPVPTeamData.m_uiGroupID;
+                   teamEntry.m_uiAccountID = UPVP.m_stTeamBase.m_uiAccountID; //账号ID
+                   teamEntry.m_ucClientTeamID = serverTeamHero.m_ucClientTeamID;
+                   teamEntry.m_strName = UPVP.m_stTeamBase.m_strName;
+                   teamEntry.m_astHero = serverTeamHero.m_astHero;
+                   teamEntry.m_ucAreaIndex = serverTeamHero.m_ucAreaIndex;
+                   teamEntry.m_ucGunID = serverTeamHero.m_ucGunID;
+                   teamEntry.m_ucGunLv = serverTeamHero.m_ucGunLv;
+                   teamEntry.m_ucHeroNum = serverTeamHero.m_ucHeroNum;
+                   teamEntry.m_ucPetAuraLv = serverTeamHero.m_ucPetAuraLv;
+                   teamEntry.m_ucPetID = serverTeamHero.m_ucPetID;
+                   teamEntry.m_ucPetLv = serverTeamHero.m_ucPetLv;
+                   teamEntry.m_ucPosIndex  = serverTeamHero.m_ucPosIndex;
+                   teamEntry.m_ucTeamID = serverTeamHero.m_ucTeamID;
+                   teamEntry.m_uiPower = serverTeamHero.m_uiPower;
+                   teamEntry.m_ucHeadID = UPVP.m_stTeamBase.m_ucHeadID;
+                   teamEntry.m_ucFrameID = UPVP.m_stTeamBase.m_ucFrameID;
+                   teamEntry.m_ucLevel = UPVP.m_stTeamBase.m_ucLevel;
+                   teamEntry.m_ucCommandLv = UPVP.m_stTeamBase.m_ucCommandLv;
+                   teamEntry.m_ucVipLv = UPVP.m_stTeamBase.m_ucVipLv;
+                   m_allTeamsList.Add(teamEntry);
                }
             }
 

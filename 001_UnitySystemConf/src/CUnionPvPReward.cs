@@ -187,9 +187,9 @@ class CUnionPvpReward : UIBasePanel
                 // itemPairIndex steps by 2, so icons sit 100 units apart: 0, 100, 200, 300.
                 itemIcon.transform.localPosition = new Vector3(50 * itemPairIndex, 0f, 0f);
                 // Pooled icons get a new UIEquipPro every time they are displayed here.
-                UIEquipPro uIEquipPro = itemIcon.AddComponent<UIEquipPro>();
-                uIEquipPro.SetItemPro(rewardItems[itemPairIndex]);
-                uIEquipPro.ShowNum(rewardItems[itemPairIndex + 1], true);
+                UIEquipPro equipPro = itemIcon.AddComponent<UIEquipPro>();
+                equipPro.SetItemPro(rewardItems[itemPairIndex]);
+                equipPro.ShowNum(rewardItems[itemPairIndex + 1], true);
                 UIEventListener.Get(itemIcon).onPress = OnBtnPress_ShowItem;
             }
             m_rewardObj.Add(rewardID, rewardInfo);

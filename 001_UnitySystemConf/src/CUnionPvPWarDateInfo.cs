@@ -80,10 +80,10 @@ class CUnionPvpWarDateInfo : UIBasePanel
                     heroHead.transform.parent = gameObject.transform;
                     heroHead.transform.localPosition = zero;
                     heroHead.transform.localScale = Vector3.one;
-                    UIherohead uIherohead = heroHead.GetComponent<UIherohead>();
-                    if (!uIherohead)
+                    UIherohead heroHeadView = heroHead.GetComponent<UIherohead>();
+                    if (!heroHeadView)
                     {
-                        uIherohead = heroHead.AddComponent<UIherohead>();
+                        heroHeadView = heroHead.AddComponent<UIherohead>();
                     }
                     CBRHeroInfo cBRHeroInfo = cBattleReport.m_vecHeroInfo[j];
                     UnitySystemConf.SystemData.HeroInfo_Simple hero_info = new UnitySystemConf.SystemData.HeroInfo_Simple
@@ -93,7 +93,7 @@ class CUnionPvpWarDateInfo : UIBasePanel
                         m_heroQuality = cBRHeroInfo.m_ucQuality,
                         m_heroStage = cBRHeroInfo.m_ucStage
                     };
-                    uIherohead.SetHeroHeadEx_Simple(hero_info);
+                    heroHeadView.SetHeroHeadEx_Simple(hero_info);
                     // Tracked so Clear can destroy them; each activation adds more heads until
                     // Clear runs.
                     m_Heros.Add(heroHead);

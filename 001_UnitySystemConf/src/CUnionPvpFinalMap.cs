@@ -220,19 +220,19 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             case TipShow.OneKeyDesignate:
             {
-                CData_AttributeName_Element value_ByIndex = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPUpdateInfo");
-                if (!value_ByIndex.GetError())
+                CData_AttributeName_Element updateTipCfg = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPUpdateInfo");
+                if (!updateTipCfg.GetError())
                 {
-                    this.m_uiUnionPvpFinalMap.m_Label_TipDec.text = value_ByIndex.m_Name;
+                    this.m_uiUnionPvpFinalMap.m_Label_TipDec.text = updateTipCfg.m_Name;
                 }
                 break;
             }
             case TipShow.AlreadyDesignate:
             {
-                CData_AttributeName_Element value_ByIndex2 = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPPointLock");
-                if (!value_ByIndex2.GetError())
+                CData_AttributeName_Element pointLockTipCfg = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPPointLock");
+                if (!pointLockTipCfg.GetError())
                 {
-                    this.m_uiUnionPvpFinalMap.m_Label_TipDec.text = value_ByIndex2.m_Name;
+                    this.m_uiUnionPvpFinalMap.m_Label_TipDec.text = pointLockTipCfg.m_Name;
                 }
                 break;
             }
@@ -380,14 +380,14 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             ResetUnionTeam(this.m_lUnionTeam);
         }
-        CData_UnionFinalMatchMain_Element value_ByAreaType = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType((int)this.m_unionPvpFinalState.m_curAreaType);
-        if (value_ByAreaType.GetError())
+        CData_UnionFinalMatchMain_Element areaCfg = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType((int)this.m_unionPvpFinalState.m_curAreaType);
+        if (areaCfg.GetError())
         {
             return;
         }
         // One row per configured point. If the table lookup fails, no rows are created, and
         // RefreshUnionTeam returns early for the same reason.
-        for (int i = 0; i < value_ByAreaType.m_PointNum; i++)
+        for (int i = 0; i < areaCfg.m_PointNum; i++)
         {
             this.m_lUnionTeam.Add(this.CreateUnionTeamInfo(i));
         }
@@ -395,12 +395,12 @@ internal class CUnionPvpFinalMap : UIBasePanel
 
     public void RefreshUnionTeam()
     {
-        CData_UnionFinalMatchMain_Element value_ByAreaType = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType((int)this.m_unionPvpFinalState.m_curAreaType);
-        if (value_ByAreaType.GetError())
+        CData_UnionFinalMatchMain_Element areaCfg = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType((int)this.m_unionPvpFinalState.m_curAreaType);
+        if (areaCfg.GetError())
         {
             return;
         }
-        for (int i = 0; i < value_ByAreaType.m_PointNum; i++)
+        for (int i = 0; i < areaCfg.m_PointNum; i++)
         {
             bool bIsEnemy = this.m_unionPvpFinalState.m_curCampFlag == CUnionPvpFinalState.CampType.enemy;
             this.RefreshUnionTeamInfo(this.m_lUnionTeam[i], this.GetUnionAtSepcIndexAndPos(i, bIsEnemy), bIsEnemy);
@@ -497,10 +497,10 @@ internal class CUnionPvpFinalMap : UIBasePanel
         // 指定队伍名称
         if (unionDataInfo != null && unionDataInfo.m_stAttTeamBase != null && unionDataInfo.m_uiAttAccountIDLimit != 0)
         {
-            CData_AttributeName_Element value_ByIndex = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPCallOnName");
-            if (!value_ByIndex.GetError())
+            CData_AttributeName_Element callOnNameCfg = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPCallOnName");
+            if (!callOnNameCfg.GetError())
             {
-                data.m_Label_TeamName.text = string.Format(value_ByIndex.m_Name, CTools.Instance().GetStrTextTrim(this.GetTeamMemberName(unionDataInfo.m_uiAttAccountIDLimit)));
+                data.m_Label_TeamName.text = string.Format(callOnNameCfg.m_Name, CTools.Instance().GetStrTextTrim(this.GetTeamMemberName(unionDataInfo.m_uiAttAccountIDLimit)));
             }
         }
 
@@ -544,11 +544,11 @@ internal class CUnionPvpFinalMap : UIBasePanel
         data.m_Label_PowerNum.text = unionDataInfo.m_stDefTeamHero.m_uiPower.ToString();
         
         // 战队名称及队伍
-        CData_AttributeName_Element value_ByIndex1 = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPTeam" + (unionDataInfo.m_stDefTeamHero.m_ucClientTeamID + 1));
+        CData_AttributeName_Element teamNameCfg = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPTeam" + (unionDataInfo.m_stDefTeamHero.m_ucClientTeamID + 1));
         string sz = string.Empty;
-        if (!value_ByIndex1.GetError())
+        if (!teamNameCfg.GetError())
         {
-            sz = value_ByIndex1.m_Name;
+            sz = teamNameCfg.m_Name;
         }
 
         data.m_Label_PlayerName.text = CTools.Instance().GetStrTextTrim(unionDataInfo.m_stDefTeamBase.m_strName) + sz;
@@ -891,13 +891,13 @@ internal class CUnionPvpFinalMap : UIBasePanel
             }
         }
 
-        CData_UnionFinalMatchMain_Element value_ByAreaType = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType((int)this.m_unionPvpFinalState.m_curAreaType);
-        if (!value_ByAreaType.GetError())
+        CData_UnionFinalMatchMain_Element areaCfg = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType((int)this.m_unionPvpFinalState.m_curAreaType);
+        if (!areaCfg.GetError())
         {
             // Free points are the configured count minus occupied slots. For example, 8 points
             // with 3 occupied gives 5. If the table lookup fails, the occupied count is returned
             // instead.
-            num = (int)(value_ByAreaType.m_PointNum - (byte)num);
+            num = (int)(areaCfg.m_PointNum - (byte)num);
         }
         return num;
 
@@ -956,8 +956,8 @@ internal class CUnionPvpFinalMap : UIBasePanel
     public void RefreshPvpFinalMap()
     {
         int areaType = (int)this.m_unionPvpFinalState.m_curAreaType;
-        CData_UnionFinalMatchMain_Element value_ByAreaType = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType(areaType);
-        if (value_ByAreaType.GetError())
+        CData_UnionFinalMatchMain_Element areaCfg = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType(areaType);
+        if (areaCfg.GetError())
         {
             return;
         }
@@ -969,13 +969,13 @@ internal class CUnionPvpFinalMap : UIBasePanel
         // side; every other combination uses set 2.
         if ((isPosView && isMyCamp) || (!isPosView && !isMyCamp))
         {
-            powerName = value_ByAreaType.m_AreaName1;
-            areaPic = value_ByAreaType.m_AreaPic1;
+            powerName = areaCfg.m_AreaName1;
+            areaPic = areaCfg.m_AreaPic1;
         }
         else
         {
-            powerName = value_ByAreaType.m_AreaName2;
-            areaPic = value_ByAreaType.m_AreaPic2;
+            powerName = areaCfg.m_AreaName2;
+            areaPic = areaCfg.m_AreaPic2;
         }
         this.m_uiUnionPvpFinalMap.m_Label_MapName.text = powerName;
         this.m_uiUnionPvpFinalMap.m_Sprite_AreaBG.spriteName = areaPic;
@@ -989,28 +989,28 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             cgroupFinalPos = CUnionPvpFinalData.Instance().m_myUnionPvpFinalPos;
         }
-        this.m_uiUnionPvpFinalMap.m_Label_MapDecNum0.text = value_ByAreaType.m_PointNum.ToString();
+        this.m_uiUnionPvpFinalMap.m_Label_MapDecNum0.text = areaCfg.m_PointNum.ToString();
         this.m_uiUnionPvpFinalMap.m_Label_MapAddNum.text = this.GetDistinctionWithTeam(bIsEnemy, areaType).ToString();
         string mapDecFormat = null;
         if (!bIsEnemy)
         {
-            CData_AttributeName_Element value_ByIndex = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPPointInfoMy");
-            if (!value_ByIndex.GetError())
+            CData_AttributeName_Element myPointInfoCfg = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPPointInfoMy");
+            if (!myPointInfoCfg.GetError())
             {
-                mapDecFormat = value_ByIndex.m_Name;
+                mapDecFormat = myPointInfoCfg.m_Name;
             }
         }
         else
         {
-            CData_AttributeName_Element value_ByIndex2 = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPPointInfoTarget");
-            if (!value_ByIndex2.GetError())
+            CData_AttributeName_Element targetPointInfoCfg = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionFinalPVPPointInfoTarget");
+            if (!targetPointInfoCfg.GetError())
             {
-                mapDecFormat = value_ByIndex2.m_Name;
+                mapDecFormat = targetPointInfoCfg.m_Name;
             }
         }
         if (mapDecFormat != null)
         {
-            this.m_uiUnionPvpFinalMap.m_Label_MapDec1.text = string.Format(mapDecFormat, value_ByAreaType.m_PointValue);
+            this.m_uiUnionPvpFinalMap.m_Label_MapDec1.text = string.Format(mapDecFormat, areaCfg.m_PointValue);
         }
         this.m_uiUnionPvpFinalMap.m_Label_MapNeedPowerNum.text = cgroupFinalPos.m_astPosInfo[areaType].m_uiPowerLimit.ToString();
         // Outside setDef, a limit of 0 shows the default of half the weakest enemy power.
@@ -1171,12 +1171,12 @@ internal class CUnionPvpFinalMap : UIBasePanel
     public int GetSpecPosNum(CUnionPvpFinalData.enumFinalPosStatus posStatus, bool bEnemy)
     {
         int posCount = 0;
-        CData_UnionFinalMatchMain_Element value_ByAreaType = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType((int)this.m_unionPvpFinalState.m_curAreaType);
-        if (value_ByAreaType.GetError())
+        CData_UnionFinalMatchMain_Element areaCfg = CData_UnionFinalMatchMain.GetInstance().GetValue_ByAreaType((int)this.m_unionPvpFinalState.m_curAreaType);
+        if (areaCfg.GetError())
         {
             return 0;
         }
-        for (int i = 0; i < value_ByAreaType.m_PointNum; i++)
+        for (int i = 0; i < areaCfg.m_PointNum; i++)
         {
             CUnionPvpFinalData.CFinalPosData unionAtSepcIndexAndPos = this.GetUnionAtSepcIndexAndPos(i, bEnemy);
             if (unionAtSepcIndexAndPos != null && unionAtSepcIndexAndPos.m_ucStatus == (byte)posStatus)

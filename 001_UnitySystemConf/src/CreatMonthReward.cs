@@ -401,11 +401,11 @@ class CreatMonthReward:UIBasePanel
         if (itotalRetroactive - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0)
         {
             m_monthReward.m_Label_ReplaceSign.enabled = false;
-            CData_AttributeName_Element attName1 = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign1");
+            CData_AttributeName_Element replaceSignCfg = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign1");
             //可以补签，方便提示UI，给加一个按钮
-            if (!attName1.GetError())
+            if (!replaceSignCfg.GetError())
             {
-                m_monthReward.m_Label_ReplaceSign1.text = string.Format(attName1.m_Name, itotalRetroactive - SystemGlobal.m_activity.m_ucRetroactiveSignCount);
+                m_monthReward.m_Label_ReplaceSign1.text = string.Format(replaceSignCfg.m_Name, itotalRetroactive - SystemGlobal.m_activity.m_ucRetroactiveSignCount);
             }
             m_monthReward.m_Label_ReplaceSign1.gameObject.SetActive(true);
             m_monthReward.m_Label_ReplaceSign2.enabled = false;
@@ -509,11 +509,11 @@ class CreatMonthReward:UIBasePanel
         bool bIsRight = nTemp > nLeftSon;
 
         int nDays = System.DateTime.DaysInMonth(temp_time.Year, temp_time.Month);
-        int nTemp1 = itotalRetroactive - SystemGlobal.m_activity.m_ucRetroactiveSignCount;
+        int retroactiveLeft = itotalRetroactive - SystemGlobal.m_activity.m_ucRetroactiveSignCount;
         // The value of bIsRight from the line above is overwritten here. Only a positive remaining
         // allowance decides the result.
-        int nRight = nDays - temp_time.Day + nTemp1;
-        bIsRight = nRight > 0 && nTemp1 > 0 ? true : false;
+        int nRight = nDays - temp_time.Day + retroactiveLeft;
+        bIsRight = nRight > 0 && retroactiveLeft > 0 ? true : false;
 
         //当月没签到有剩余补签次数
         if (SystemGlobal.m_activity.m_ucIsSign != 0 && itotalRetroactive - SystemGlobal.m_activity.m_ucRetroactiveSignCount != 0)
@@ -533,11 +533,11 @@ class CreatMonthReward:UIBasePanel
             {
                 m_monthReward.m_Label_ReplaceSign.enabled = false;
 
-                CData_AttributeName_Element attName2 = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign1");
+                CData_AttributeName_Element replaceSignCfg = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign1");
                 //可以补签，方便提示UI，给加一个按钮
-                if (!attName2.GetError())
+                if (!replaceSignCfg.GetError())
                 {
-                    m_monthReward.m_Label_ReplaceSign1.text = string.Format(attName2.m_Name, itotalRetroactive - SystemGlobal.m_activity.m_ucRetroactiveSignCount);
+                    m_monthReward.m_Label_ReplaceSign1.text = string.Format(replaceSignCfg.m_Name, itotalRetroactive - SystemGlobal.m_activity.m_ucRetroactiveSignCount);
                 }
                 m_monthReward.m_Label_ReplaceSign1.gameObject.SetActive(true);
                 m_monthReward.m_Label_ReplaceSign2.enabled = false;
@@ -580,9 +580,9 @@ class CreatMonthReward:UIBasePanel
         }
 
         //底部物品显示
-        CData_MonthReward_Element item1 = CTools.Instance().GetValue_ByDays(nDay);
+        CData_MonthReward_Element dayReward = CTools.Instance().GetValue_ByDays(nDay);
 
-        if (item1.m_DiamondReward > 0)
+        if (dayReward.m_DiamondReward > 0)
         {
             // Diamond rewards are shown using item ID 50's icon, name and quality.
             CData_Item_Element item_temp = CData_Item.GetInstance().GetValue_ByItemID(50); //钻石为50
@@ -591,28 +591,28 @@ class CreatMonthReward:UIBasePanel
                 rewarditem.m_ItemIcon.atlas = Mgr.UI.CommAtlas.m_IconAtlas[item_temp.m_atlas];
             }
             rewarditem.m_ItemIcon.spriteName = item_temp.m_Icon;
-            rewarditem.m_num.text = "×" + item1.m_DiamondReward.ToString();
+            rewarditem.m_num.text = "×" + dayReward.m_DiamondReward.ToString();
             rewarditem.m_quality.spriteName = "iconquality_" + item_temp.m_Quality.ToString();
 
             Lab_ItemShow_ItemName.text = item_temp.m_ItemName;
             Spr_ItemShow_ItemIcon.spriteName = item_temp.m_Icon;
-            Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name.Replace("%d", item1.m_DiamondReward.ToString());//一般领取
+            Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name.Replace("%d", dayReward.m_DiamondReward.ToString());//一般领取
 
             // The VIP-double line is decided by the next unsigned day's VIP limit, not by the day
             // this item shows.
-            CData_MonthReward_Element item2 = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount + 1);
-            if (UnitySystemConf.SystemData.m_ucVipLv >= item2.m_VipLimit)
+            CData_MonthReward_Element nextDayReward = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount + 1);
+            if (UnitySystemConf.SystemData.m_ucVipLv >= nextDayReward.m_VipLimit)
             {
                 Lab_ItemShow_VipGet.enabled = true;
-                Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", item1.m_DiamondReward.ToString());//VIP翻倍领取
+                Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", dayReward.m_DiamondReward.ToString());//VIP翻倍领取
                 // The doubled count is shown only when the VIP level meets that limit. For
                 // example, a reward of 30 shows 60.
-                Lab_ItemShow_GetNum.text = (item1.m_DiamondReward * 2).ToString();//物品个数
+                Lab_ItemShow_GetNum.text = (dayReward.m_DiamondReward * 2).ToString();//物品个数
             }
             else
             {
                 Lab_ItemShow_VipGet.enabled = false;
-                Lab_ItemShow_GetNum.text = item1.m_DiamondReward.ToString();//物品个数
+                Lab_ItemShow_GetNum.text = dayReward.m_DiamondReward.ToString();//物品个数
             }
 
             //物品角标
@@ -622,7 +622,7 @@ class CreatMonthReward:UIBasePanel
         }
         else
         {
-            CData_Item_Element item_temp = CData_Item.GetInstance().GetValue_ByItemID(item1.m_ItemID);
+            CData_Item_Element item_temp = CData_Item.GetInstance().GetValue_ByItemID(dayReward.m_ItemID);
             if (Mgr.UI.CommAtlas.m_IconAtlas.ContainsKey(item_temp.m_atlas))
             {
                 rewarditem.m_ItemIcon.atlas = Mgr.UI.CommAtlas.m_IconAtlas[item_temp.m_atlas];
@@ -643,7 +643,7 @@ class CreatMonthReward:UIBasePanel
             {
                 // Type 5 items map to heroes with ID minus 100. The star corner is hidden for the
                 // main hero, and the icon is resized to the quality frame's size.
-                int nHeroID = item1.m_ItemID - 100;
+                int nHeroID = dayReward.m_ItemID - 100;
                 CData_Hero_Element heroElement = CData_Hero.GetInstance().GetValue_ByID(nHeroID);
 
                 if (!heroElement.GetError())
@@ -663,28 +663,28 @@ class CreatMonthReward:UIBasePanel
             Lab_ItemShow_ItemName.text = item_temp.m_ItemName;
             Spr_ItemShow_Quality.spriteName = "iconquality_" + item_temp.m_Quality.ToString();
             Spr_ItemShow_ItemIcon.spriteName = item_temp.m_Icon;
-            rewarditem.m_num.text = "×" + item1.m_ItemNum.ToString();
-            Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name.Replace("%d", item1.m_ItemNum.ToString());//一般领取
+            rewarditem.m_num.text = "×" + dayReward.m_ItemNum.ToString();
+            Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name.Replace("%d", dayReward.m_ItemNum.ToString());//一般领取
 
-            CData_MonthReward_Element item2 = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount + 1);
-            if (UnitySystemConf.SystemData.m_ucVipLv >= item2.m_VipLimit)
+            CData_MonthReward_Element nextDayReward = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount + 1);
+            if (UnitySystemConf.SystemData.m_ucVipLv >= nextDayReward.m_VipLimit)
             {
                 Lab_ItemShow_VipGet.enabled = true;
-                Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", item1.m_ItemNum.ToString());//VIP翻倍领取
-                Lab_ItemShow_GetNum.text = (item1.m_ItemNum * 2).ToString();//物品个数
+                Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", dayReward.m_ItemNum.ToString());//VIP翻倍领取
+                Lab_ItemShow_GetNum.text = (dayReward.m_ItemNum * 2).ToString();//物品个数
             }
             else
             {
                 Lab_ItemShow_VipGet.enabled = false;
-                Lab_ItemShow_GetNum.text = item1.m_ItemNum.ToString();//物品个数
+                Lab_ItemShow_GetNum.text = dayReward.m_ItemNum.ToString();//物品个数
             }
         }
 
         Lab_SignTime.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardSignTime").m_Name.Replace("%d", SystemGlobal.m_activity.m_ucSignCount.ToString());
 
         // During iOS review the VIP requirement badge is always hidden.
-        bool isShowLimit = InitServerConfig.bIosReview == true ? false : item1.m_VipLimit > 0;
-        rewarditem.m_Label_VipNeed.text = item1.m_VipLimit.ToString();
+        bool isShowLimit = InitServerConfig.bIosReview == true ? false : dayReward.m_VipLimit > 0;
+        rewarditem.m_Label_VipNeed.text = dayReward.m_VipLimit.ToString();
         rewarditem.m_Sprite_VipNeed.enabled = isShowLimit;
         rewarditem.m_Label_VipNeedText.gameObject.SetActive(isShowLimit);
         rewarditem.m_Label_VipNeed.gameObject.SetActive(isShowLimit);
@@ -741,48 +741,48 @@ class CreatMonthReward:UIBasePanel
             ShowGetComplate(temp.m_ucSignFlag);
 
             // After a successful sign, m_ucSignCount is the 1-based day just signed.
-            CData_MonthReward_Element item1 = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount);
+            CData_MonthReward_Element dayReward = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount);
             //钻石
-            if (item1.m_DiamondReward > 0)
+            if (dayReward.m_DiamondReward > 0)
             {
                 CData_Item_Element item_temp = CData_Item.GetInstance().GetValue_ByItemID(50);  //钻石是 50
                 Lab_ItemShow_ItemName.text = item_temp.m_ItemName;
                 Spr_ItemShow_ItemIcon.spriteName = item_temp.m_Icon;
                 Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name;//一般领取
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= item1.m_VipLimit && item1.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= dayReward.m_VipLimit && dayReward.m_VipLimit != 0)
                 {
                     Lab_ItemShow_VipGet.enabled = true;
-                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", item1.m_DiamondReward.ToString());//VIP翻倍领取
+                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", dayReward.m_DiamondReward.ToString());//VIP翻倍领取
                 }
                 else
                 {
                     Lab_ItemShow_VipGet.enabled = false;
                 }
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= item1.m_VipLimit && item1.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= dayReward.m_VipLimit && dayReward.m_VipLimit != 0)
                 {
-                    Lab_ItemShow_GetNum.text = "X" + item1.m_DiamondReward.ToString();//物品个数
+                    Lab_ItemShow_GetNum.text = "X" + dayReward.m_DiamondReward.ToString();//物品个数
                 }
                 else
                 {
-                    Lab_ItemShow_GetNum.text = "X" + item1.m_DiamondReward.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + dayReward.m_DiamondReward.ToString();
                 }
                 Spr_ItemShow_QualityEff.spriteName = "iconqualitybg_" + item_temp.m_Quality.ToString();
             }
             else
             {
-                int nItemID = item1.m_ItemID;
+                int nItemID = dayReward.m_ItemID;
                 CData_Item_Element item_temp = CData_Item.GetInstance().GetValue_ByItemID(nItemID);
                 Lab_ItemShow_ItemName.text = item_temp.m_ItemName;
                 Spr_ItemShow_Quality.spriteName = "iconquality_" + item_temp.m_Quality.ToString();
                 Spr_ItemShow_ItemIcon.spriteName = item_temp.m_Icon;
                 Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name;//一般领取
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= item1.m_VipLimit && item1.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= dayReward.m_VipLimit && dayReward.m_VipLimit != 0)
                 {
                     Lab_ItemShow_VipGet.enabled = true;
-                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", item1.m_ItemNum.ToString());//VIP翻倍领取
+                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", dayReward.m_ItemNum.ToString());//VIP翻倍领取
 
                 }
                 else
@@ -790,13 +790,13 @@ class CreatMonthReward:UIBasePanel
                     Lab_ItemShow_VipGet.enabled = false;
                 }
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= item1.m_VipLimit && item1.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= dayReward.m_VipLimit && dayReward.m_VipLimit != 0)
                 {
-                    Lab_ItemShow_GetNum.text = "X" + item1.m_ItemNum.ToString();//物品个数
+                    Lab_ItemShow_GetNum.text = "X" + dayReward.m_ItemNum.ToString();//物品个数
                 }
                 else
                 {
-                    Lab_ItemShow_GetNum.text = "X" + item1.m_ItemNum.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + dayReward.m_ItemNum.ToString();
                 }
                 Spr_ItemShow_QualityEff.spriteName = "iconqualitybg_" + item_temp.m_Quality.ToString();
             }
@@ -824,19 +824,19 @@ class CreatMonthReward:UIBasePanel
 
             ShowGetReComplate(temp.m_uiIsReceiveSignDouble);
 
-            CData_MonthReward_Element item1 = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount);
+            CData_MonthReward_Element dayReward = CTools.Instance().GetValue_ByDays(SystemGlobal.m_activity.m_ucSignCount);
             //钻石
-            if (item1.m_DiamondReward > 0)
+            if (dayReward.m_DiamondReward > 0)
             {
                 CData_Item_Element item_temp = CData_Item.GetInstance().GetValue_ByItemID(50);  //钻石是 50
                 Lab_ItemShow_ItemName.text = item_temp.m_ItemName;
                 Spr_ItemShow_ItemIcon.spriteName = item_temp.m_Icon;
                 Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name;//一般领取
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= item1.m_VipLimit && item1.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= dayReward.m_VipLimit && dayReward.m_VipLimit != 0)
                 {
                     Lab_ItemShow_VipGet.enabled = true;
-                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", item1.m_DiamondReward.ToString());//VIP翻倍领取
+                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", dayReward.m_DiamondReward.ToString());//VIP翻倍领取
 
                 }
                 else
@@ -844,30 +844,30 @@ class CreatMonthReward:UIBasePanel
                     Lab_ItemShow_VipGet.enabled = false;
                 }
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= item1.m_VipLimit && item1.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= dayReward.m_VipLimit && dayReward.m_VipLimit != 0)
                 {
-                    Lab_ItemShow_GetNum.text = "X" + item1.m_DiamondReward.ToString();//物品个数
+                    Lab_ItemShow_GetNum.text = "X" + dayReward.m_DiamondReward.ToString();//物品个数
                 }
                 else
                 {
-                    Lab_ItemShow_GetNum.text = "X" + item1.m_DiamondReward.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + dayReward.m_DiamondReward.ToString();
                 }
 
                 Spr_ItemShow_QualityEff.spriteName = "iconqualitybg_" + item_temp.m_Quality.ToString();
             }
             else
             {
-                int nItemID = item1.m_ItemID;
+                int nItemID = dayReward.m_ItemID;
                 CData_Item_Element item_temp = CData_Item.GetInstance().GetValue_ByItemID(nItemID);
                 Lab_ItemShow_ItemName.text = item_temp.m_ItemName;
                 Spr_ItemShow_Quality.spriteName = "iconquality_" + item_temp.m_Quality.ToString();
                 Spr_ItemShow_ItemIcon.spriteName = item_temp.m_Icon;
                 Lab_ItemShow_NomalGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardNomalGet").m_Name;//一般领取
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= item1.m_VipLimit && item1.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= dayReward.m_VipLimit && dayReward.m_VipLimit != 0)
                 {
                     Lab_ItemShow_VipGet.enabled = true;
-                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", item1.m_ItemNum.ToString());//VIP翻倍领取
+                    Lab_ItemShow_VipGet.text = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVipGet").m_Name.Replace("%d", dayReward.m_ItemNum.ToString());//VIP翻倍领取
 
                 }
                 else
@@ -875,14 +875,14 @@ class CreatMonthReward:UIBasePanel
                     Lab_ItemShow_VipGet.enabled = false;
                 }
 
-                if (UnitySystemConf.SystemData.m_ucVipLv >= item1.m_VipLimit && item1.m_VipLimit != 0)
+                if (UnitySystemConf.SystemData.m_ucVipLv >= dayReward.m_VipLimit && dayReward.m_VipLimit != 0)
                 {
-                    Lab_ItemShow_GetNum.text = "X" + item1.m_ItemNum.ToString();//物品个数
+                    Lab_ItemShow_GetNum.text = "X" + dayReward.m_ItemNum.ToString();//物品个数
 
                 }
                 else
                 {
-                    Lab_ItemShow_GetNum.text = "X" + item1.m_ItemNum.ToString();
+                    Lab_ItemShow_GetNum.text = "X" + dayReward.m_ItemNum.ToString();
                 }
                 Spr_ItemShow_QualityEff.spriteName = "iconqualitybg_" + item_temp.m_Quality.ToString();
             }
@@ -1099,10 +1099,10 @@ class CreatMonthReward:UIBasePanel
         {
             //可以补签，方便提示UI，给加一个按钮
             m_monthReward.m_Label_ReplaceSign.enabled = false;
-            CData_AttributeName_Element attName1 = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign1");
-            if (!attName1.GetError())
+            CData_AttributeName_Element replaceSignCfg = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardReplaceSign1");
+            if (!replaceSignCfg.GetError())
             {
-                m_monthReward.m_Label_ReplaceSign1.text = string.Format(attName1.m_Name, itotalRetroactive - SystemGlobal.m_activity.m_ucRetroactiveSignCount);
+                m_monthReward.m_Label_ReplaceSign1.text = string.Format(replaceSignCfg.m_Name, itotalRetroactive - SystemGlobal.m_activity.m_ucRetroactiveSignCount);
             }
             m_monthReward.m_Label_ReplaceSign1.gameObject.SetActive(true);
             m_monthReward.m_Label_ReplaceSign2.enabled = false;
@@ -1124,15 +1124,15 @@ class CreatMonthReward:UIBasePanel
         if (null != Lab_MonthRewardVIPHint)
         {
             string strVipNeed = string.Empty;
-            CData_AttributeName_Element attName1 = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVIPHint");
-            if (!attName1.GetError())
+            CData_AttributeName_Element vipHintCfg = DataHelper.GetValue_ByIndex_AttributeName("MonthRewardVIPHint");
+            if (!vipHintCfg.GetError())
             {
                 CData_MonthReward_Element itemclick = CTools.Instance().GetValue_ByDays(nIndex);
                 if (!itemclick.GetError())
                 {
                     strVipNeed = itemclick.m_VipLimit.ToString();
                 }
-                Lab_MonthRewardVIPHint.text = attName1.m_Name.Replace("%d", strVipNeed);
+                Lab_MonthRewardVIPHint.text = vipHintCfg.m_Name.Replace("%d", strVipNeed);
             }
         }
 

@@ -153,14 +153,14 @@ internal class GoldHand : UIBasePanel
             // Runs after the count update, since AddGoldHandHistory reads the new count to find
             // the slot just used.
             this.AddGoldHandHistory(msg.m_ucUseTyp, msg.m_uiMoneyNum, msg.m_ucMulitple);
-            TaskFrame uI = Mgr.UI.GetFrame(FrameID.TASK_FRAME) as TaskFrame;
+            TaskFrame taskFrame = Mgr.UI.GetFrame(FrameID.TASK_FRAME) as TaskFrame;
             // Task type 4 is refreshed with the total use count as its goal value.
             int[] type = new int[] { 4 };
             int[] goalValue = new int[] { SystemGlobal.m_activity.m_ucHandGoldCount };
-            uI.RefreshTask(type, goalValue, false);
-            if (uI.Actived)
+            taskFrame.RefreshTask(type, goalValue, false);
+            if (taskFrame.Actived)
             {
-                uI.TaskSort();
+                taskFrame.TaskSort();
             }
         }
     }
@@ -179,12 +179,12 @@ internal class GoldHand : UIBasePanel
         }
         else
         {
-            foreach (KeyValuePair<int, GameObject> pair2 in this.m_GetGoldHandHistoryInfos)
+            foreach (KeyValuePair<int, GameObject> historyInfo in this.m_GetGoldHandHistoryInfos)
             {
                 // Past three entries, rows are laid out from the running count, so the first entry
                 // sits highest and newer ones step down 40 units each. With 5 entries the rows sit
                 // at y = 108, 68, 28, -12 and -52.
-                pair2.Value.transform.localPosition = new Vector3(3f, (this.m_nGoldHandHistoryNum - rowIndex - 2) * 40 - 12, 0f);
+                historyInfo.Value.transform.localPosition = new Vector3(3f, (this.m_nGoldHandHistoryNum - rowIndex - 2) * 40 - 12, 0f);
                 rowIndex++;
             }
         }

@@ -200,15 +200,15 @@ internal class OpenHeroSuit : UIBasePanel
         {
             return;
         }
-        CData_Suit_Element value_BySuitID = CData_Suit.GetInstance().GetValue_BySuitID(this.m_NowSuit);
-        if (obj.name != value_BySuitID.m_UnitName)
+        CData_Suit_Element suitCfg = CData_Suit.GetInstance().GetValue_BySuitID(this.m_NowSuit);
+        if (obj.name != suitCfg.m_UnitName)
         {
             return;
         }
         // Instantiate is called with the world position of m_heropos, and the object is parented
         // afterwards, so it keeps that world placement.
         this.m_HeroModel = (UnityEngine.Object.Instantiate(obj, this.m_SuitInfo.m_heropos.transform.position, Quaternion.identity) as GameObject);
-        this.m_HeroModel.transform.eulerAngles = new Vector3((float)value_BySuitID.m_UnitRotation[0], (float)value_BySuitID.m_UnitRotation[1], (float)value_BySuitID.m_UnitRotation[2]);
+        this.m_HeroModel.transform.eulerAngles = new Vector3((float)suitCfg.m_UnitRotation[0], (float)suitCfg.m_UnitRotation[1], (float)suitCfg.m_UnitRotation[2]);
         StaticMethod.ModelAction(this.m_HeroModel, "city_idle");
         this.m_HeroModel.transform.parent = this.m_SuitInfo.m_heropos.transform;
         UIHeroDetailInfo.GetInstance().m_curModel = this.m_HeroModel;
@@ -239,12 +239,12 @@ internal class OpenHeroSuit : UIBasePanel
 
     public void Show(int ID, byte[] lvs, uint HaveSuitflag)
     {
-        CData_Suit_Element value_BySuitID = CData_Suit.GetInstance().GetValue_BySuitID(ID);
-        if (value_BySuitID.GetError())
+        CData_Suit_Element suitCfg = CData_Suit.GetInstance().GetValue_BySuitID(ID);
+        if (suitCfg.GetError())
         {
             return;
         }
-        int m_SuitUnlockItem = value_BySuitID.m_SuitUnlockItem;
+        int m_SuitUnlockItem = suitCfg.m_SuitUnlockItem;
         int itemCount = StaticMethod.GetItemNumInBag(m_SuitUnlockItem);
         // The charm level cap comes from the experience table row for the player's current level.
         this.m_CharmMaxLv = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, (int)UnitySystemConf.SystemData.m_ucLevel).m_SuitCharmLv;
@@ -257,7 +257,7 @@ internal class OpenHeroSuit : UIBasePanel
         UIEventListener.Get(this.m_SuitInfo.m_Sprite_CharmProClose.gameObject).onClick = new UIEventListener.VoidDelegate(this.ClosePro);
         UIEventListener.Get(this.m_SuitInfo.m_SlideArea.gameObject).onDrag = new UIEventListener.VectorDelegate(Mgr.UI.GetPanel<UIHeroCard>(FrameID.FRAME_HEROCARD).RotateHero);
         this.m_SuitInfo.m_GameObject_CharmUp.SetActive(false);
-        this.m_HeroModelName = value_BySuitID.m_UnitName;
+        this.m_HeroModelName = suitCfg.m_UnitName;
         this.m_NowSuitOnID = ID;
         Dictionary<int, CData_Suit_Element> all = CData_Suit.GetInstance().GetAll();
         Dictionary<int, CData_Suit_Element>.ValueCollection values = all.Values;
@@ -381,11 +381,11 @@ internal class OpenHeroSuit : UIBasePanel
             this.m_HaveSuitIDdic[current].transform.localPosition = new Vector3(0f, (float)(70 - index * 120), 0f);
             index++;
         }
-        foreach (int current2 in this.m_SuitIDdic.Keys)
+        foreach (int suitId in this.m_SuitIDdic.Keys)
         {
-            if (!this.m_HaveSuitIDdic.ContainsKey(current2))
+            if (!this.m_HaveSuitIDdic.ContainsKey(suitId))
             {
-                this.m_SuitIDdic[current2].transform.localPosition = new Vector3(0f, (float)(70 - index * 120), 0f);
+                this.m_SuitIDdic[suitId].transform.localPosition = new Vector3(0f, (float)(70 - index * 120), 0f);
                 index++;
             }
         }
@@ -393,32 +393,32 @@ internal class OpenHeroSuit : UIBasePanel
 
     public void ShowSuitDeiailInfo(int SuitID)
     {
-        CData_Suit_Element value_BySuitID = CData_Suit.GetInstance().GetValue_BySuitID(SuitID);
+        CData_Suit_Element suitCfg = CData_Suit.GetInstance().GetValue_BySuitID(SuitID);
         Dictionary<string, int> dictionary = new Dictionary<string, int>();
-        this.m_SuitInfo.m_Label_CurSuitDetailName.text = value_BySuitID.m_SuitName;
+        this.m_SuitInfo.m_Label_CurSuitDetailName.text = suitCfg.m_SuitName;
         UI_SuitInfoUI component = this.m_SuitIDdic[SuitID].GetComponent<UI_SuitInfoUI>();
-        component.m_Label_CurSuitDetailText.text = value_BySuitID.m_SuitInfo;
-        CData_Suit_Element value_BySuitID2 = CData_Suit.GetInstance().GetValue_BySuitID(SuitID);
-        if (value_BySuitID2.m_AttrType1 != 0)
+        component.m_Label_CurSuitDetailText.text = suitCfg.m_SuitInfo;
+        CData_Suit_Element suitAttrCfg = CData_Suit.GetInstance().GetValue_BySuitID(SuitID);
+        if (suitAttrCfg.m_AttrType1 != 0)
         {
             // Remove(0, 3) drops the first three characters of the enum name to form the attribute
             // table key.
-            string attrKey = ((CData_Hero_Element.emAttr)value_BySuitID2.m_AttrType1).ToString().Remove(0, 3);
+            string attrKey = ((CData_Hero_Element.emAttr)suitAttrCfg.m_AttrType1).ToString().Remove(0, 3);
             string name = DataHelper.GetValue_ByIndex_AttributeName(attrKey).m_Name;
             // Add throws if two attribute slots of one suit resolve to the same display name.
-            dictionary.Add(name, value_BySuitID2.m_Val1);
+            dictionary.Add(name, suitAttrCfg.m_Val1);
         }
-        if (value_BySuitID2.m_AttrType2 != 0)
+        if (suitAttrCfg.m_AttrType2 != 0)
         {
-            string attrKey2 = ((CData_Hero_Element.emAttr)value_BySuitID2.m_AttrType2).ToString().Remove(0, 3);
+            string attrKey2 = ((CData_Hero_Element.emAttr)suitAttrCfg.m_AttrType2).ToString().Remove(0, 3);
             string name2 = DataHelper.GetValue_ByIndex_AttributeName(attrKey2).m_Name;
-            dictionary.Add(name2, value_BySuitID2.m_Val2);
+            dictionary.Add(name2, suitAttrCfg.m_Val2);
         }
-        if (value_BySuitID2.m_AttrType3 != 0)
+        if (suitAttrCfg.m_AttrType3 != 0)
         {
-            string attrKey3 = ((CData_Hero_Element.emAttr)value_BySuitID2.m_AttrType3).ToString().Remove(0, 3);
+            string attrKey3 = ((CData_Hero_Element.emAttr)suitAttrCfg.m_AttrType3).ToString().Remove(0, 3);
             string name3 = DataHelper.GetValue_ByIndex_AttributeName(attrKey3).m_Name;
-            dictionary.Add(name3, value_BySuitID2.m_Val3);
+            dictionary.Add(name3, suitAttrCfg.m_Val3);
         }
         component.m_Label_CurSuitDetailPro.text = null;
         int lineIndex = 1;
@@ -465,14 +465,14 @@ internal class OpenHeroSuit : UIBasePanel
         if (!this.m_HaveSuitIDdic.ContainsKey(SuitID))
         {
             this.m_SuitInfo.m_Button_SuitGetOn.gameObject.SetActive(false);
-            if (StaticMethod.GetItemNumInBag(value_BySuitID.m_SuitUnlockItem) >= value_BySuitID.m_ItemNum)
+            if (StaticMethod.GetItemNumInBag(suitCfg.m_SuitUnlockItem) >= suitCfg.m_ItemNum)
             {
                 this.m_SuitInfo.m_Button_SuitUp.gameObject.SetActive(true);
             }
             else
             {
                 this.m_SuitInfo.m_Button_SuitUp.gameObject.SetActive(true);
-                this.m_SuitInfo.m_Sprite_CurSuitDetailUpItemIcon.spriteName = CData_Item.GetInstance().GetValue_ByItemID(value_BySuitID.m_SuitUnlockItem).m_Icon;
+                this.m_SuitInfo.m_Sprite_CurSuitDetailUpItemIcon.spriteName = CData_Item.GetInstance().GetValue_ByItemID(suitCfg.m_SuitUnlockItem).m_Icon;
             }
         }
         else
@@ -685,18 +685,18 @@ internal class OpenHeroSuit : UIBasePanel
                 }
             }
         }
-        using (Dictionary<string, int>.KeyCollection.Enumerator enumerator2 = dictionary.Keys.GetEnumerator())
+        using (Dictionary<string, int>.KeyCollection.Enumerator attrEnumerator = dictionary.Keys.GetEnumerator())
         {
-            while (enumerator2.MoveNext())
+            while (attrEnumerator.MoveNext())
             {
-                string current2 = enumerator2.Current;
+                string attrName = attrEnumerator.Current;
                 UILabel label_ProSuitValue = this.m_SuitInfo.m_Label_ProSuitValue;
                 label_ProSuitValue.text = string.Concat(new object[]
                 {
                     label_ProSuitValue.text,
-                    current2,
+                    attrName,
                     "+",
-                    dictionary[current2],
+                    dictionary[attrName],
                     "\n"
                 });
             }
@@ -827,8 +827,8 @@ internal class OpenHeroSuit : UIBasePanel
         // package. When it is missing, a patch tip is shown and the selection does not change.
         if (suitId > 1)
         {
-            CData_Suit_Element value_BySuitID = CData_Suit.GetInstance().GetValue_BySuitID(suitId);
-            if (!value_BySuitID.GetError() && !MisaVia.LittlePackage.isArtHeroUnitNameValidate(value_BySuitID.m_UnitName))
+            CData_Suit_Element suitCfg = CData_Suit.GetInstance().GetValue_BySuitID(suitId);
+            if (!suitCfg.GetError() && !MisaVia.LittlePackage.isArtHeroUnitNameValidate(suitCfg.m_UnitName))
             {
                 MisaVia.LittlePackage.CheckTipLitPatch(true);
                 return;
@@ -931,14 +931,14 @@ internal class OpenHeroSuit : UIBasePanel
                 index++;
             }
         }
-        using (Dictionary<int, GameObject>.KeyCollection.Enumerator enumerator2 = this.m_SuitIDdic.Keys.GetEnumerator())
+        using (Dictionary<int, GameObject>.KeyCollection.Enumerator suitIdEnumerator = this.m_SuitIDdic.Keys.GetEnumerator())
         {
-            while (enumerator2.MoveNext())
+            while (suitIdEnumerator.MoveNext())
             {
-                int current2 = enumerator2.Current;
-                if (!this.m_HaveSuitIDdic.ContainsKey(current2))
+                int suitId = suitIdEnumerator.Current;
+                if (!this.m_HaveSuitIDdic.ContainsKey(suitId))
                 {
-                    if (this.m_NowSuit == current2)
+                    if (this.m_NowSuit == suitId)
                     {
                         return index;
                     }

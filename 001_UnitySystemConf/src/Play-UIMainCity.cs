@@ -149,10 +149,10 @@ public class UIMainCity : MonoBehaviour
 		m_HeroIds = SystemOperation.StringToIntArr(SystemTextManager.OnGetStringArray(heroIdList, '/'));
 		for (int i = 0; i < m_HeroIds.Length; i++)
 		{
-			CData_Hero_Element value_ByID = CData_Hero.GetInstance().GetValue_ByID(m_HeroIds[i]);
-			if (!value_ByID.m_bError)
+			CData_Hero_Element heroCfg = CData_Hero.GetInstance().GetValue_ByID(m_HeroIds[i]);
+			if (!heroCfg.m_bError)
 			{
-				m_ListHeroNames.Add(value_ByID.m_UnitName);
+				m_ListHeroNames.Add(heroCfg.m_UnitName);
 			}
 		}
 		ShowBattleHeros();
@@ -186,9 +186,9 @@ public class UIMainCity : MonoBehaviour
 		for (int j = 0; j < m_HeroIds.Length; j++)
 		{
 			int showHeroId = m_HeroIds[j];
-			CData_HeroShowPos_Element value_ByID = CData_HeroShowPos.GetInstance().GetValue_ByID(showHeroId);
+			CData_HeroShowPos_Element showPos = CData_HeroShowPos.GetInstance().GetValue_ByID(showHeroId);
 			// PosID above 5 is skipped; PosID 0 or below would index outside freePositions.
-			if (value_ByID.m_bError || value_ByID.m_PosID > 5)
+			if (showPos.m_bError || showPos.m_PosID > 5)
 			{
 				continue;
 			}
@@ -196,7 +196,7 @@ public class UIMainCity : MonoBehaviour
 			{
 				break;
 			}
-			if (freePositions[value_ByID.m_PosID - 1] == 0)
+			if (freePositions[showPos.m_PosID - 1] == 0)
 			{
 				overflowHeroIds[overflowCount] = showHeroId;
 				overflowCount++;
@@ -205,21 +205,21 @@ public class UIMainCity : MonoBehaviour
 			bool isOverflow = false;
 			for (int k = j + 1; k < m_HeroIds.Length; k++)
 			{
-				CData_HeroShowPos_Element value_ByID2 = CData_HeroShowPos.GetInstance().GetValue_ByID(m_HeroIds[k]);
-				if (value_ByID2.m_bError || value_ByID2.m_PosID != value_ByID.m_PosID)
+				CData_HeroShowPos_Element otherShowPos = CData_HeroShowPos.GetInstance().GetValue_ByID(m_HeroIds[k]);
+				if (otherShowPos.m_bError || otherShowPos.m_PosID != showPos.m_PosID)
 				{
 					continue;
 				}
 				// A later hero with a lower PosSort takes this position, so the current hero
 				// overflows.
-				if (value_ByID2.m_PosSort < value_ByID.m_PosSort)
+				if (otherShowPos.m_PosSort < showPos.m_PosSort)
 				{
 					isOverflow = true;
 					overflowHeroIds[overflowCount] = showHeroId;
 					overflowCount++;
 					break;
 				}
-				if (value_ByID2.m_PosSort == value_ByID.m_PosSort)
+				if (otherShowPos.m_PosSort == showPos.m_PosSort)
 				{
 					// On a tie, there is a 50% chance of overflow (Range(1,3) returns 1 or 2).
 					isOverflow = UnityEngine.Random.Range(1, 3) == 2;
@@ -235,12 +235,12 @@ public class UIMainCity : MonoBehaviour
 			{
 				continue;
 			}
-			CData_Hero_Element value_ByID3 = CData_Hero.GetInstance().GetValue_ByID(showHeroId);
-			if (value_ByID3.m_bError)
+			CData_Hero_Element showHeroCfg = CData_Hero.GetInstance().GetValue_ByID(showHeroId);
+			if (showHeroCfg.m_bError)
 			{
 				continue;
 			}
-			string unitName = value_ByID3.m_UnitName;
+			string unitName = showHeroCfg.m_UnitName;
 			// On low performance, only the main hero in fashion is spawned; all others are
 			// skipped.
 			if (showHeroId == Data_HeroProperty.MainHeroID && UnitySystemConf.SystemData.m_stFashion.m_ucFashionID > 0)
@@ -256,18 +256,18 @@ public class UIMainCity : MonoBehaviour
 			{
 				if (!m_Unitname2PosCfg.ContainsKey(unitName))
 				{
-					CHeroPosCfg cHeroPosCfg = new CHeroPosCfg(value_ByID.m_PosCoordinate, value_ByID.m_HeroScale, value_ByID.m_MainPosAction, value_ByID.m_FreePosAction, value_ByID.m_RotationFix, value_ByID.m_MainPosRandAction, value_ByID.m_FreePosPressAction, showHeroId, value_ByID3.m_Name, false);
-					cHeroPosCfg.isfreepos = value_ByID.m_ID >= 1000;
+					CHeroPosCfg cHeroPosCfg = new CHeroPosCfg(showPos.m_PosCoordinate, showPos.m_HeroScale, showPos.m_MainPosAction, showPos.m_FreePosAction, showPos.m_RotationFix, showPos.m_MainPosRandAction, showPos.m_FreePosPressAction, showHeroId, showHeroCfg.m_Name, false);
+					cHeroPosCfg.isfreepos = showPos.m_ID >= 1000;
 					m_Unitname2PosCfg.Add(unitName, cHeroPosCfg);
 					Game.ResourceManager.Instance.AddArtPrefab(unitName, UFResUseType.BattleMap, createPlayer, null, true, false);
 				}
 			}
 			else
 			{
-				createOnePlayerShow(gameObject, value_ByID.m_PosCoordinate, value_ByID.m_HeroScale, value_ByID.m_MainPosAction, value_ByID.m_FreePosAction, value_ByID.m_RotationFix, value_ByID.m_MainPosRandAction, value_ByID.m_FreePosPressAction, showHeroId, value_ByID3.m_Name, replace: false, value_ByID.m_ID >= 1000);
+				createOnePlayerShow(gameObject, showPos.m_PosCoordinate, showPos.m_HeroScale, showPos.m_MainPosAction, showPos.m_FreePosAction, showPos.m_RotationFix, showPos.m_MainPosRandAction, showPos.m_FreePosPressAction, showHeroId, showHeroCfg.m_Name, replace: false, showPos.m_ID >= 1000);
 			}
 			// The position is marked taken even while the prefab is still loading.
-			freePositions[value_ByID.m_PosID - 1] = 0;
+			freePositions[showPos.m_PosID - 1] = 0;
 		}
 		// On low performance, no overflow heroes are placed.
 		if ((PreformanceStrategy.Instance.memoryPreformanceLv == ePreformanceLv.L || PreformanceStrategy.Instance.customPreformanceLv == ePreformanceLv.L) && overflowCount > 0)
@@ -280,29 +280,29 @@ public class UIMainCity : MonoBehaviour
 			int overflowHeroId = overflowHeroIds[l];
 			// Free spots are consumed in order; freeSpotIndex advances only for heroes whose table entry is
 			// valid.
-			CData_HeroShowPos_Element value_ByID4 = CData_HeroShowPos.GetInstance().GetValue_ByID(1000 + freeSpotIndex);
-			CData_HeroShowPos_Element value_ByID5 = CData_HeroShowPos.GetInstance().GetValue_ByID(overflowHeroId);
-			if (value_ByID4.m_bError || value_ByID4.m_PosID >= 5)
+			CData_HeroShowPos_Element freeSpotPos = CData_HeroShowPos.GetInstance().GetValue_ByID(1000 + freeSpotIndex);
+			CData_HeroShowPos_Element overflowShowPos = CData_HeroShowPos.GetInstance().GetValue_ByID(overflowHeroId);
+			if (freeSpotPos.m_bError || freeSpotPos.m_PosID >= 5)
 			{
 				continue;
 			}
-			CData_Hero_Element value_ByID6 = CData_Hero.GetInstance().GetValue_ByID(overflowHeroId);
-			if (!value_ByID6.m_bError)
+			CData_Hero_Element overflowHeroCfg = CData_Hero.GetInstance().GetValue_ByID(overflowHeroId);
+			if (!overflowHeroCfg.m_bError)
 			{
-				GameObject heroPrefab = Game.ResourceManager.Instance.TryGetResObj(value_ByID6.m_UnitName, null, null, true, true, UFResUseType.MainCity) as GameObject;
+				GameObject heroPrefab = Game.ResourceManager.Instance.TryGetResObj(overflowHeroCfg.m_UnitName, null, null, true, true, UFResUseType.MainCity) as GameObject;
 				if (heroPrefab == null)
 				{
-					if (!m_Unitname2PosCfg.ContainsKey(value_ByID6.m_UnitName))
+					if (!m_Unitname2PosCfg.ContainsKey(overflowHeroCfg.m_UnitName))
 					{
-						CHeroPosCfg cHeroPosCfg2 = new CHeroPosCfg(value_ByID4.m_PosCoordinate, value_ByID4.m_HeroScale, value_ByID5.m_MainPosAction, value_ByID5.m_FreePosAction, value_ByID4.m_RotationFix, value_ByID5.m_MainPosRandAction, value_ByID5.m_FreePosPressAction, overflowHeroId, value_ByID6.m_Name, true);
-						cHeroPosCfg2.isfreepos = value_ByID4.m_ID >= 1000;
-						m_Unitname2PosCfg.Add(value_ByID6.m_UnitName, cHeroPosCfg2);
-						Game.ResourceManager.Instance.AddTaskLoad(value_ByID6.m_UnitName, createPlayer);
+						CHeroPosCfg overflowPosCfg = new CHeroPosCfg(freeSpotPos.m_PosCoordinate, freeSpotPos.m_HeroScale, overflowShowPos.m_MainPosAction, overflowShowPos.m_FreePosAction, freeSpotPos.m_RotationFix, overflowShowPos.m_MainPosRandAction, overflowShowPos.m_FreePosPressAction, overflowHeroId, overflowHeroCfg.m_Name, true);
+						overflowPosCfg.isfreepos = freeSpotPos.m_ID >= 1000;
+						m_Unitname2PosCfg.Add(overflowHeroCfg.m_UnitName, overflowPosCfg);
+						Game.ResourceManager.Instance.AddTaskLoad(overflowHeroCfg.m_UnitName, createPlayer);
 					}
 				}
 				else
 				{
-					createOnePlayerShow(heroPrefab, value_ByID4.m_PosCoordinate, value_ByID4.m_HeroScale, value_ByID5.m_MainPosAction, value_ByID5.m_FreePosAction, value_ByID4.m_RotationFix, value_ByID5.m_MainPosRandAction, value_ByID5.m_FreePosPressAction, overflowHeroId, value_ByID6.m_Name, replace: true, value_ByID4.m_ID >= 1000);
+					createOnePlayerShow(heroPrefab, freeSpotPos.m_PosCoordinate, freeSpotPos.m_HeroScale, overflowShowPos.m_MainPosAction, overflowShowPos.m_FreePosAction, freeSpotPos.m_RotationFix, overflowShowPos.m_MainPosRandAction, overflowShowPos.m_FreePosPressAction, overflowHeroId, overflowHeroCfg.m_Name, replace: true, freeSpotPos.m_ID >= 1000);
 				}
 				freeSpotIndex++;
 			}
@@ -340,15 +340,15 @@ public class UIMainCity : MonoBehaviour
 			// A new talk starts only when the role has not been touched and has no running bubble.
 			if ((bool)component && component.touchCnt == 0 && IsTalkDone(component.roleId))
 			{
-				Transform transform = hitInfo.transform.FindChild("headbox");
-				if ((bool)transform)
+				Transform headBox = hitInfo.transform.FindChild("headbox");
+				if ((bool)headBox)
 				{
 					Playertalk playertalk = new Playertalk();
 					playertalk.roleid = component.roleId;
 					playertalk.talkid = SelectTalkID(playertalk.roleid);
-					Dictionary<int, CData_Talk_Element> value_ByTalkID = CData_Talk.GetInstance().GetValue_ByTalkID(playertalk.talkid);
-					playertalk.allstep = value_ByTalkID.Count;
-					playertalk.pos = transform.position;
+					Dictionary<int, CData_Talk_Element> talkSteps = CData_Talk.GetInstance().GetValue_ByTalkID(playertalk.talkid);
+					playertalk.allstep = talkSteps.Count;
+					playertalk.pos = headBox.position;
 					playertalk.index = 0;
 					StoryLineTalk storytalk = new StoryLineTalk();
 					playertalk.storytalk = storytalk;
@@ -378,10 +378,10 @@ public class UIMainCity : MonoBehaviour
 	public int SelectTalkID(int heroid)
 	{
 		int[] chatWords = null;
-		CData_Hero_Element value_ByID = CData_Hero.GetInstance().GetValue_ByID(heroid);
-		if (!value_ByID.GetError())
+		CData_Hero_Element heroCfg = CData_Hero.GetInstance().GetValue_ByID(heroid);
+		if (!heroCfg.GetError())
 		{
-			chatWords = value_ByID.m_chatwords;
+			chatWords = heroCfg.m_chatwords;
 			// Picks a random id from m_chatwords; falls back to talk 1 when the hero is missing.
 			return chatWords[UnityEngine.Random.Range(0, chatWords.Length)];
 		}
@@ -425,18 +425,18 @@ public class UIMainCity : MonoBehaviour
 		// The prefab's Shadow child is hidden when bShadowOn is true and shown otherwise.
 		if (PreformanceStrategy.Instance.bShadowOn)
 		{
-			Transform transform = heroObj.transform.FindChild("Shadow");
-			if (transform != null)
+			Transform shadow = heroObj.transform.FindChild("Shadow");
+			if (shadow != null)
 			{
-				transform.gameObject.SetActive(value: false);
+				shadow.gameObject.SetActive(value: false);
 			}
 		}
 		else
 		{
-			Transform transform2 = heroObj.transform.FindChild("Shadow");
-			if (transform2 != null)
+			Transform shadow = heroObj.transform.FindChild("Shadow");
+			if (shadow != null)
 			{
-				transform2.gameObject.SetActive(value: true);
+				shadow.gameObject.SetActive(value: true);
 			}
 		}
 		return heroObj;

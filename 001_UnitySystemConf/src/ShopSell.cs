@@ -85,16 +85,16 @@ internal class ShopSell : UIBasePanel
 				GameObject itemIcon = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_ItemIcon, this.m_ShopSellsInfo.m_ItemIcon_List.gameObject);
 				itemIcon.SetActive(true);
 				itemIcon.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-				UIEquipPro uIEquipPro = itemIcon.AddComponent<UIEquipPro>();
+				UIEquipPro equipPro = itemIcon.AddComponent<UIEquipPro>();
 				// The button is removed so presses go only to IconPress.
 				UnityEngine.Object.Destroy(itemIcon.GetComponent<UIButton>());
-				uIEquipPro.SetItemPro(current2);
-				uIEquipPro.ShowNum(Itemsdic[current2], true);
-				CData_Item_Element value_ByItemID = CData_Item.GetInstance().GetValue_ByItemID(current2);
-				if (!value_ByItemID.GetError())
+				equipPro.SetItemPro(current2);
+				equipPro.ShowNum(Itemsdic[current2], true);
+				CData_Item_Element itemCfg = CData_Item.GetInstance().GetValue_ByItemID(current2);
+				if (!itemCfg.GetError())
 				{
-					uIEquipPro.itemName.text = value_ByItemID.m_ItemName;
-					uIEquipPro.itemName.gameObject.SetActive(true);
+					equipPro.itemName.text = itemCfg.m_ItemName;
+					equipPro.itemName.gameObject.SetActive(true);
 				}
 				// Total is the sum of count times SellGold, e.g. 3 × 20 + 1 × 50 = 110.
 				sellGoldTotal += Itemsdic[current2] * CData_Item.GetInstance().GetValue_ByItemID(current2).m_SellGold;

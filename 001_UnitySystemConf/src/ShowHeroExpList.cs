@@ -354,31 +354,31 @@ internal class ShowHeroExpList : UIBasePanel
         SystemData.HeroKeyInfo heroKeyInfo = SystemData.m_heroInfos[heroId];
         // Type 1 is read at the player level for the hero level cap; type 2 is read at hero level
         // and next level for the bar range.
-        CData_Exp_Element value_BytypeAndLevel = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, (int)SystemData.m_ucLevel);
-        CData_Exp_Element value_BytypeAndLevel2 = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, heroKeyInfo.m_heroLevel);
-        CData_Exp_Element value_BytypeAndLevel3 = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, heroKeyInfo.m_heroLevel + 1);
+        CData_Exp_Element playerLevelExp = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, (int)SystemData.m_ucLevel);
+        CData_Exp_Element curLevelExp = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, heroKeyInfo.m_heroLevel);
+        CData_Exp_Element nextLevelExp = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, heroKeyInfo.m_heroLevel + 1);
         // A hero at the cap still shows progress until its experience reaches one below the next
         // level's requirement.
-        if (!value_BytypeAndLevel3.GetError() && (heroKeyInfo.m_heroLevel < value_BytypeAndLevel.m_MaxHeroLv || (heroKeyInfo.m_heroLevel == value_BytypeAndLevel.m_MaxHeroLv && heroKeyInfo.m_heroExp < value_BytypeAndLevel3.m_NeedExp - 1)))
+        if (!nextLevelExp.GetError() && (heroKeyInfo.m_heroLevel < playerLevelExp.m_MaxHeroLv || (heroKeyInfo.m_heroLevel == playerLevelExp.m_MaxHeroLv && heroKeyInfo.m_heroExp < nextLevelExp.m_NeedExp - 1)))
         {
             ui_heroAddExpHeadUI.m_Sprite_maxlv.gameObject.SetActive(false);
             // Progress within the level, e.g. exp 150 between 100 and 300 gives
             // (150-100)/(300-100) = 0.25.
-            ui_heroAddExpHeadUI.m_EXP.value = (float)(heroKeyInfo.m_heroExp - value_BytypeAndLevel2.m_NeedExp) * 1f / ((float)(value_BytypeAndLevel3.m_NeedExp - value_BytypeAndLevel2.m_NeedExp) * 1f);
+            ui_heroAddExpHeadUI.m_EXP.value = (float)(heroKeyInfo.m_heroExp - curLevelExp.m_NeedExp) * 1f / ((float)(nextLevelExp.m_NeedExp - curLevelExp.m_NeedExp) * 1f);
         }
         else
         {
             ui_heroAddExpHeadUI.m_EXP.value = 1f;
             ui_heroAddExpHeadUI.m_Sprite_maxlv.gameObject.SetActive(true);
         }
-        CData_Hero_Element value_ByID = CData_Hero.GetInstance().GetValue_ByID(heroKeyInfo.m_heroID);
-        string spriteName = (1 != value_ByID.m_CampType) ? ("herologolight_" + value_ByID.m_HeroSing) : ("herologodark_" + value_ByID.m_HeroSing);
+        CData_Hero_Element heroCfg = CData_Hero.GetInstance().GetValue_ByID(heroKeyInfo.m_heroID);
+        string spriteName = (1 != heroCfg.m_CampType) ? ("herologolight_" + heroCfg.m_HeroSing) : ("herologodark_" + heroCfg.m_HeroSing);
         ui_heroAddExpHeadUI.m_Sprite_HeroKind.spriteName = spriteName;
-        ui_heroAddExpHeadUI.m_Sprite_HeroRate.spriteName = "HeroLogoStar" + value_ByID.m_StarHeroLogo;
+        ui_heroAddExpHeadUI.m_Sprite_HeroRate.spriteName = "HeroLogoStar" + heroCfg.m_StarHeroLogo;
         ui_heroAddExpHeadUI.m_Label_lv.text = heroKeyInfo.m_heroLevel.ToString();
         ui_heroAddExpHeadUI.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(heroKeyInfo.m_heroQuality);
-        ui_heroAddExpHeadUI.m_Hero_HeadIcon.spriteName = value_ByID.m_HeadPic;
-        ui_heroAddExpHeadUI.m_Label_HeroName.text = value_ByID.m_Name;
+        ui_heroAddExpHeadUI.m_Hero_HeadIcon.spriteName = heroCfg.m_HeadPic;
+        ui_heroAddExpHeadUI.m_Label_HeroName.text = heroCfg.m_Name;
         // Stage 1 maps to star sprite 0.
         ui_heroAddExpHeadUI.m_Sprite_StarLv.spriteName = "battleUI_star_" + (heroKeyInfo.m_heroStage - 1);
         if (ui_heroAddExpHeadUI.m_Sprite_Select.gameObject.activeSelf)
@@ -431,12 +431,12 @@ internal class ShowHeroExpList : UIBasePanel
                 uiInfo.m_Label_NextlvMax.text = maxUpLevelByLevel.ToString();
                 try
                 {
-                    CData_AttributeName_Element value_ByIndex = CData_AttributeName.GetInstance().GetValue_ByIndex("HeroAddExpNextLvNeed");
+                    CData_AttributeName_Element nextLvNeedFormat = CData_AttributeName.GetInstance().GetValue_ByIndex("HeroAddExpNextLvNeed");
                     // Rounds quality down to a multiple of ten, e.g. 37 becomes 30, to pick the
                     // quality name entry.
                     needQuality = needQuality / 10 * 10;
-                    CData_AttributeName_Element value_ByIndex2 = CData_AttributeName.GetInstance().GetValue_ByIndex("HeroQuality" + needQuality);
-                    uiInfo.m_Label_maxlvNeedQualityInfo.text = string.Format(value_ByIndex.m_Name, value_ByIndex2.m_Name);
+                    CData_AttributeName_Element qualityName = CData_AttributeName.GetInstance().GetValue_ByIndex("HeroQuality" + needQuality);
+                    uiInfo.m_Label_maxlvNeedQualityInfo.text = string.Format(nextLvNeedFormat.m_Name, qualityName.m_Name);
                 }
                 catch (Exception ex)
                 {
@@ -555,21 +555,21 @@ internal class ShowHeroExpList : UIBasePanel
         {
             return false;
         }
-        CData_Item_Element value_ByItemID = CData_Item.GetInstance().GetValue_ByItemID(this.ItemID);
-        CData_Exp_Element value_BytypeAndLevel = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, (int)SystemData.m_ucLevel);
+        CData_Item_Element expItemCfg = CData_Item.GetInstance().GetValue_ByItemID(this.ItemID);
+        CData_Exp_Element playerLevelExp = CData_Exp.GetInstance().GetValue_BytypeAndLevel(1, (int)SystemData.m_ucLevel);
         int nowLevelByExp = StaticMethod.GetNowLevelByExp(this._heroExp, 2);
-        CData_Exp_Element value_BytypeAndLevel2 = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, nowLevelByExp + 1);
-        if (value_BytypeAndLevel2.GetError())
+        CData_Exp_Element nextLevelExp = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, nowLevelByExp + 1);
+        if (nextLevelExp.GetError())
         {
             return false;
         }
         // int.MaxValue means no cap was found for the player level.
         int expLimit = int.MaxValue;
-        CData_Exp_Element value_BytypeAndLevel3 = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, value_BytypeAndLevel.m_MaxHeroLv + 1);
-        if (!value_BytypeAndLevel3.GetError())
+        CData_Exp_Element capNextLevelExp = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, playerLevelExp.m_MaxHeroLv + 1);
+        if (!capNextLevelExp.GetError())
         {
             // Experience may reach at most one below the level after the cap.
-            expLimit = value_BytypeAndLevel3.m_NeedExp - 1;
+            expLimit = capNextLevelExp.m_NeedExp - 1;
         }
         if (this._heroExp >= expLimit)
         {
@@ -588,10 +588,10 @@ internal class ShowHeroExpList : UIBasePanel
         }
         // The hero's own cap is applied after the player-level cap and overrides the limit
         // whenever its next level exists.
-        value_BytypeAndLevel3 = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, heroMaxLevel + 1);
-        if (!value_BytypeAndLevel3.GetError())
+        capNextLevelExp = CData_Exp.GetInstance().GetValue_BytypeAndLevel(2, heroMaxLevel + 1);
+        if (!capNextLevelExp.GetError())
         {
-            expLimit = value_BytypeAndLevel3.m_NeedExp - 1;
+            expLimit = capNextLevelExp.m_NeedExp - 1;
         }
         if (this._heroExp >= expLimit)
         {
@@ -599,7 +599,7 @@ internal class ShowHeroExpList : UIBasePanel
         }
         this._itemNum++;
         ILog.Debug("_itemNum " + this._itemNum);
-        int itemExp = value_ByItemID.m_Value;
+        int itemExp = expItemCfg.m_Value;
         // The last item is trimmed so experience lands exactly on the limit, e.g. exp 950, item
         // 100, limit 999 adds 49.
         if (this._heroExp + itemExp >= expLimit)
@@ -609,7 +609,7 @@ internal class ShowHeroExpList : UIBasePanel
         }
         else
         {
-            this.RefteshHeroExp(this._heroId, value_ByItemID.m_Value);
+            this.RefteshHeroExp(this._heroId, expItemCfg.m_Value);
         }
         this._heroExp += itemExp;
         this.RefteshItemNum(this.ItemID);

@@ -225,19 +225,19 @@ internal class SpringHuntingBattleInfo : UIBasePanel
                 // A monster marked dead has its health bar hidden.
                 ui.m_MonDead.SetActive(ClientComm.m_PercentBase == vecHurtBlood[i]);
                 ui.m_HPv.gameObject.SetActive(ClientComm.m_PercentBase != vecHurtBlood[i]);
-                CData_MonsterModle_Element element3 = CData_MonsterModle.GetInstance().GetValue_ByModleID(monster.m_ModleID);
-                if (element3.GetError())
+                CData_MonsterModle_Element monsterModel = CData_MonsterModle.GetInstance().GetValue_ByModleID(monster.m_ModleID);
+                if (monsterModel.GetError())
                 {
                     return DiscardHeads(lists, go);
                 }
                 string atlasName = string.Empty;
                 // The head picture name picks the atlas. If neither pattern matches, no atlas is
                 // found and the atlas set on the prefab stays.
-                if (element3.m_HeadPic.Contains("mon_"))
+                if (monsterModel.m_HeadPic.Contains("mon_"))
                 {
                     atlasName = "newUIsource_Icon6";
                 }
-                else if (element3.m_HeadPic.Contains("HeroHead"))
+                else if (monsterModel.m_HeadPic.Contains("HeroHead"))
                 {
                     atlasName = "newUIsource_Icon4";
                 }
@@ -249,7 +249,7 @@ internal class SpringHuntingBattleInfo : UIBasePanel
                         break;
                     }
                 }
-                ui.m_Monster_HeadIcon.spriteName = element3.m_HeadPic;
+                ui.m_Monster_HeadIcon.spriteName = monsterModel.m_HeadPic;
                 lists.Add(go);
                 UIMonsterhead head = go.GetComponent<UIMonsterhead>();
                 head.SetIcon(pVEClientShowMonsterByPassID[i]);

@@ -55,8 +55,8 @@ public class TerritoryData
             if (int.TryParse(element.m_Value, out m_nTerritoryMaxTime))
                 m_nTerritoryMaxTime *= 60; //? 分钟转秒
         }
-        CData_AttributeName_Element element2 = DataHelper.GetValue_ByIndex_AttributeName("AchievementLvUp2");
-        m_strFinishTip = element2.m_Name;
+        CData_AttributeName_Element finishTipCfg = DataHelper.GetValue_ByIndex_AttributeName("AchievementLvUp2");
+        m_strFinishTip = finishTipCfg.m_Name;
 
         m_strTerritoryState_Searching = DataHelper.GetValue_ByIndex_AttributeName("TerritoryText15").m_Name;
         m_strTerritoryState_Completed = DataHelper.GetValue_ByIndex_AttributeName("TerritoryText17").m_Name;
@@ -388,10 +388,10 @@ public class TerritoryData
         // Replaces the empty dictionary with the event rewards, which are null for an unknown
         // territory, so the caller gets null then.
         recDict = this.GetEventReward(territoryID);
-        Dictionary<uint, uint> recDict2 = this.GetExploreEndReward(territoryID);
-        if (recDict2 != null)
+        Dictionary<uint, uint> endRewards = this.GetExploreEndReward(territoryID);
+        if (endRewards != null)
         {
-            foreach (var var in recDict2)
+            foreach (var var in endRewards)
             {
                 // For an item found in both sources the event and completion counts are added
                 // together.
@@ -614,11 +614,11 @@ public class TerritoryData
     /// <returns></returns>
     public bool IsTerritoryOver(int territoryID)
     {
-        TimeSpan ts1 = GetRemainTm(territoryID);
+        TimeSpan remainTm = GetRemainTm(territoryID);
 
         // Checks only the hour, minute and second parts and ignores days; a remaining time with
         // only full days left would also read as over.
-        if (0>=ts1.Hours && 0 >= ts1.Minutes && 0 >= ts1.Seconds)
+        if (0>=remainTm.Hours && 0 >= remainTm.Minutes && 0 >= remainTm.Seconds)
         {
             return true;
         }
@@ -640,18 +640,18 @@ public class TerritoryData
             return new TimeSpan();
         }
 
-        TimeSpan ts1;
+        TimeSpan elapsed;
         DateTime startTime = DateTime.Parse(DateTime.Now.ToString("1970-01-01 00:00:00"));
         DateTime processBeginTime = startTime.AddSeconds(nExploreBeginTm).ToLocalTime();
         DateTime nowTime = startTime.AddSeconds(CTools.Instance().GetSeverTime()).ToLocalTime();
-        ts1 = nowTime - processBeginTime;
+        elapsed = nowTime - processBeginTime;
 
         int nMaxTM = m_nTerritoryMaxTime;
         // Splits total seconds into h:m:s. Example: 28800 gives 8:00:00. The result turns negative
         // once the exploration has run past the limit.
-        TimeSpan ts2 = new TimeSpan(nMaxTM/ 3600, nMaxTM % 3600 / 60, nMaxTM % 60);
+        TimeSpan maxDuration = new TimeSpan(nMaxTM/ 3600, nMaxTM % 3600 / 60, nMaxTM % 60);
 
-        return ts2 - ts1;
+        return maxDuration - elapsed;
     }
     /// <summary>
     /// 领域是否可以探险
@@ -753,18 +753,18 @@ public class TerritoryData
                     continue;
                 }
 
-                TimeSpan ts1 = GetInstance().GetRemainTm(i);
+                TimeSpan remainTm = GetInstance().GetRemainTm(i);
                 // Runs with under 1.5 seconds left are skipped so a countdown that is about to end
                 // is not shown.
-                if (ts1.TotalSeconds < 1.5f)
+                if (remainTm.TotalSeconds < 1.5f)
                 {
                     continue;
                 }
 
-                if (ts1.TotalSeconds < dTmp)
+                if (remainTm.TotalSeconds < dTmp)
                 {
-                    dTmp = ts1.TotalSeconds;
-                    strRet = StaticMethod.formatTimeSpanString(ts1);
+                    dTmp = remainTm.TotalSeconds;
+                    strRet = StaticMethod.formatTimeSpanString(remainTm);
                 }
             }
         }

@@ -171,10 +171,10 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         // every lookup into m_heroEquipIntensify subtracts 1 again.
         this.m_CurIndex = curIndex + 1;
         this.ShowCurIntensify();
-        CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("WeaponSlot" + this.m_CurIndex);
-        if (!value_ByIndex_AttributeName.GetError())
+        CData_AttributeName_Element slotNameCfg = DataHelper.GetValue_ByIndex_AttributeName("WeaponSlot" + this.m_CurIndex);
+        if (!slotNameCfg.GetError())
         {
-            this.m_UIInfo.m_Label_EquipName.text = value_ByIndex_AttributeName.m_Name;
+            this.m_UIInfo.m_Label_EquipName.text = slotNameCfg.m_Name;
         }
         // Shows the selection effect at the chosen slot's position. effectPosobj is set before the
         // asynchronous load, and PlayEffStart1 reads it when the load completes.
@@ -197,14 +197,14 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
     {
         foreach (GameObject current in this.m_GetEquipBtns.Keys)
         {
-            TweenRotation component = current.GetComponent<TweenRotation>();
-            TweenPosition component2 = current.GetComponent<TweenPosition>();
-            if (component != null && component2 != null)
+            TweenRotation btnRotation = current.GetComponent<TweenRotation>();
+            TweenPosition btnPosition = current.GetComponent<TweenPosition>();
+            if (btnRotation != null && btnPosition != null)
             {
-                component.ResetToBeginning();
-                component.PlayForward();
-                component2.ResetToBeginning();
-                component2.PlayForward();
+                btnRotation.ResetToBeginning();
+                btnRotation.PlayForward();
+                btnPosition.ResetToBeginning();
+                btnPosition.PlayForward();
             }
         }
     }
@@ -212,17 +212,17 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
     private void PlayShowTextInfo()
     {
         this.m_UIInfo.m_GameObject_ShowTextInfo.gameObject.SetActive(true);
-        TweenScale component = this.m_UIInfo.m_GameObject_ShowTextInfo.GetComponent<TweenScale>();
-        TweenPosition component2 = this.m_UIInfo.m_GameObject_ShowTextInfo.GetComponent<TweenPosition>();
-        TweenAlpha component3 = this.m_UIInfo.m_GameObject_ShowTextInfo.GetComponent<TweenAlpha>();
-        if (component != null && component2 != null && component3 != null)
+        TweenScale textScale = this.m_UIInfo.m_GameObject_ShowTextInfo.GetComponent<TweenScale>();
+        TweenPosition textPosition = this.m_UIInfo.m_GameObject_ShowTextInfo.GetComponent<TweenPosition>();
+        TweenAlpha textAlpha = this.m_UIInfo.m_GameObject_ShowTextInfo.GetComponent<TweenAlpha>();
+        if (textScale != null && textPosition != null && textAlpha != null)
         {
-            component.ResetToBeginning();
-            component.PlayForward();
-            component2.ResetToBeginning();
-            component2.PlayForward();
-            component3.ResetToBeginning();
-            component3.PlayForward();
+            textScale.ResetToBeginning();
+            textScale.PlayForward();
+            textPosition.ResetToBeginning();
+            textPosition.PlayForward();
+            textAlpha.ResetToBeginning();
+            textAlpha.PlayForward();
         }
     }
 
@@ -258,8 +258,8 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         this.m_UIInfo.m_Label_LvNum5.text = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[4].ToString();
         this.m_UIInfo.m_Sprite_EquipIntensifyLv.spriteName = "rome_1000" + nLv;
         // The tier name key is one-based: tier 0 reads "EquipInLv001".
-        CData_AttributeName_Element value_ByIndex = CData_AttributeName.GetInstance().GetValue_ByIndex("EquipInLv00" + (nLv + 1));
-        this.m_UIInfo.m_Label_EquipIntensifyLv.text = value_ByIndex.m_Name;
+        CData_AttributeName_Element intensifyLvName = CData_AttributeName.GetInstance().GetValue_ByIndex("EquipInLv00" + (nLv + 1));
+        this.m_UIInfo.m_Label_EquipIntensifyLv.text = intensifyLvName.m_Name;
     }
 
     public void ShowCurIntensify()
@@ -267,30 +267,30 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         int intensifyLv = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[this.m_CurIndex - 1];
         // nLv here is the tier (level / 10), not the raw level.
         this.RefIntensifyLv(intensifyLv / 10);
-        CData_EquipIntensify_Element cData_EquipIntensify_Element = new CData_EquipIntensify_Element();
-        CData_EquipIntensify_Element cData_EquipIntensify_Element2 = new CData_EquipIntensify_Element();
-        Dictionary<int, CData_EquipIntensify_Element> value_ByType = CData_EquipIntensify.GetInstance().GetValue_ByType(this.m_CurIndex);
+        CData_EquipIntensify_Element curIntensify = new CData_EquipIntensify_Element();
+        CData_EquipIntensify_Element nextIntensify = new CData_EquipIntensify_Element();
+        Dictionary<int, CData_EquipIntensify_Element> slotRows = CData_EquipIntensify.GetInstance().GetValue_ByType(this.m_CurIndex);
         // Levels run from 0 to Count - 1, so the bar is level / max. For example, 11 rows at level
         // 5 gives 5 / 10 = 0.5.
-        int maxLv = value_ByType.Count - 1;
+        int maxLv = slotRows.Count - 1;
         this.m_UIInfo.m_ProgressBar_AddValueExp.value = (float)intensifyLv / (float)maxLv;
-        int count = value_ByType.Count;
+        int count = slotRows.Count;
         for (int i = 0; i < count; i++)
         {
-            if (this.m_CurIndex == value_ByType[i].m_Type)
+            if (this.m_CurIndex == slotRows[i].m_Type)
             {
-                if (intensifyLv == value_ByType[i].m_IntenLv)
+                if (intensifyLv == slotRows[i].m_IntenLv)
                 {
-                    cData_EquipIntensify_Element = value_ByType[i];
+                    curIntensify = slotRows[i];
                     // At the last row there is no next level, so "next" repeats the current row
                     // and the bonus columns show equal values.
                     if (i < count - 1)
                     {
-                        cData_EquipIntensify_Element2 = value_ByType[i + 1];
+                        nextIntensify = slotRows[i + 1];
                     }
                     else
                     {
-                        cData_EquipIntensify_Element2 = value_ByType[i];
+                        nextIntensify = slotRows[i];
                     }
                 }
             }
@@ -302,8 +302,8 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         // first three characters of the enum name to form the name-table key.
         for (int j = 0; j < attrSlotCount; j++)
         {
-            int curValue = cData_EquipIntensify_Element.m_EnumAttr[j];
-            int nextValue = cData_EquipIntensify_Element2.m_EnumAttr[j];
+            int curValue = curIntensify.m_EnumAttr[j];
+            int nextValue = nextIntensify.m_EnumAttr[j];
             // A row appears only when the next level grants that attribute. The current value
             // beside it may be 0.
             if (nextValue != 0)
@@ -331,11 +331,11 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         {
             this.m_AttList[k].gameObject.SetActive(false);
         }
-        int percent = cData_EquipIntensify_Element.m_Percent;
-        int percent2 = cData_EquipIntensify_Element2.m_Percent;
+        int percent = curIntensify.m_Percent;
+        int nextPercent = nextIntensify.m_Percent;
         // The percent bonus takes the next free row after the attributes. This relies on a slot
         // granting at most two attributes when it also has a percent bonus.
-        if (percent2 != 0)
+        if (nextPercent != 0)
         {
             string percentText = this.str_percent;
             this.m_AttList[rowIndex].gameObject.SetActive(true);
@@ -350,7 +350,7 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
             this.m_upValue[rowIndex].text = string.Concat(new object[]
             {
                 "+",
-                percent2,
+                nextPercent,
                 "%"
             });
             this.ShowNumString = string.Concat(new object[]
@@ -358,7 +358,7 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
                 this.ShowNumString,
                 percentText,
                 "+",
-                percent2,
+                nextPercent,
                 "%\n"
             });
         }
@@ -368,28 +368,28 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         string costColor = "[ff0404]";
         // A cost of 0 never counts as a gold shortfall. A shortfall shows the cost in red using
         // NGUI color markup.
-        this.bNoMoney = (cData_EquipIntensify_Element.m_Money != 0 && cData_EquipIntensify_Element.m_Money > UnitySystemConf.SystemData.m_uiGold);
+        this.bNoMoney = (curIntensify.m_Money != 0 && curIntensify.m_Money > UnitySystemConf.SystemData.m_uiGold);
         if (this.bNoMoney)
         {
-            this.m_UIInfo.m_Label_OneTimeneedGoldNum.text = costColor + cData_EquipIntensify_Element.m_Money + "[-]";
+            this.m_UIInfo.m_Label_OneTimeneedGoldNum.text = costColor + curIntensify.m_Money + "[-]";
         }
         else
         {
-            this.m_UIInfo.m_Label_OneTimeneedGoldNum.text = cData_EquipIntensify_Element.m_Money.ToString();
+            this.m_UIInfo.m_Label_OneTimeneedGoldNum.text = curIntensify.m_Money.ToString();
         }
-        int itemNumInBag = StaticMethod.GetItemNumInBag(cData_EquipIntensify_Element.m_CostItemID1);
-        this.bNoItem = (itemNumInBag < cData_EquipIntensify_Element.m_CostItemNum1);
+        int itemNumInBag = StaticMethod.GetItemNumInBag(curIntensify.m_CostItemID1);
+        this.bNoItem = (itemNumInBag < curIntensify.m_CostItemNum1);
         if (this.bNoItem)
         {
-            this.m_UIInfo.m_Label_OneTimeneedItemNum.text = costColor + cData_EquipIntensify_Element.m_CostItemNum1 + "[-]";
+            this.m_UIInfo.m_Label_OneTimeneedItemNum.text = costColor + curIntensify.m_CostItemNum1 + "[-]";
         }
         else
         {
-            this.m_UIInfo.m_Label_OneTimeneedItemNum.text = cData_EquipIntensify_Element.m_CostItemNum1.ToString();
+            this.m_UIInfo.m_Label_OneTimeneedItemNum.text = curIntensify.m_CostItemNum1.ToString();
         }
         this.m_UIInfo.m_Label_HaveItemNum.text = itemNumInBag.ToString();
-        int needlv = cData_EquipIntensify_Element.m_Needlv;
-        int needstage = cData_EquipIntensify_Element.m_Needstage;
+        int needlv = curIntensify.m_Needlv;
+        int needstage = curIntensify.m_Needstage;
         // The star-stage check runs first and returns early. bNoLv is forced true there, so the
         // button stays disabled and the level check is skipped.
         this.bNoStage = (UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroStage < needstage);
@@ -401,13 +401,13 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
             // the stage number filled in.
             if (needstage != 9)
             {
-                CData_AttributeName_Element value_ByIndex_AttributeName = DataHelper.GetValue_ByIndex_AttributeName("HeroEquipIntensify");
-                this.m_UIInfo.m_Label_needtStar.text = value_ByIndex_AttributeName.m_Name.Replace("%d", needstage.ToString());
+                CData_AttributeName_Element needStarFormat = DataHelper.GetValue_ByIndex_AttributeName("HeroEquipIntensify");
+                this.m_UIInfo.m_Label_needtStar.text = needStarFormat.m_Name.Replace("%d", needstage.ToString());
             }
             else
             {
-                CData_AttributeName_Element value_ByIndex_AttributeName2 = DataHelper.GetValue_ByIndex_AttributeName("HeroEquipIntensifyMax");
-                this.m_UIInfo.m_Label_needtStar.text = value_ByIndex_AttributeName2.m_Name;
+                CData_AttributeName_Element maxTipCfg = DataHelper.GetValue_ByIndex_AttributeName("HeroEquipIntensifyMax");
+                this.m_UIInfo.m_Label_needtStar.text = maxTipCfg.m_Name;
             }
             this.bNoLv = true;
             return;
@@ -452,26 +452,26 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         }
         this.m_UIInfo.m_Label_EquipIntensifyAddLv.enabled = true;
         this.m_UIInfo.m_Label_EquipIntensifyAddLv.text = this.str_EquipIntensifyAddLv.Replace("%d", addedLv.ToString());
-        CData_EquipIntensify_Element cData_EquipIntensify_Element = new CData_EquipIntensify_Element();
-        CData_EquipIntensify_Element cData_EquipIntensify_Element2 = new CData_EquipIntensify_Element();
+        CData_EquipIntensify_Element newLvRow = new CData_EquipIntensify_Element();
+        CData_EquipIntensify_Element prevLvRow = new CData_EquipIntensify_Element();
         // Takes the table rows for the new level and the previous level, so the popup can show
         // what this upgrade added.
         foreach (CData_EquipIntensify_Element current in CData_EquipIntensify.GetInstance().GetValue_ByType(slot).Values)
         {
             if (current.m_IntenLv == newLv)
             {
-                cData_EquipIntensify_Element = current;
+                newLvRow = current;
             }
             else if (current.m_IntenLv == prevLv)
             {
-                cData_EquipIntensify_Element2 = current;
+                prevLvRow = current;
             }
         }
         int attrSlotCount = 40;
         string gainText = string.Empty;
         // The popup shows gains, not totals: new-level percent minus previous-level percent, then
         // the same difference per attribute below.
-        int percentGain = cData_EquipIntensify_Element.m_Percent - cData_EquipIntensify_Element2.m_Percent;
+        int percentGain = newLvRow.m_Percent - prevLvRow.m_Percent;
         gainText = string.Concat(new object[]
         {
             gainText,
@@ -482,7 +482,7 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         });
         for (int i = 0; i < attrSlotCount; i++)
         {
-            int attrGain = cData_EquipIntensify_Element.m_EnumAttr[i] - cData_EquipIntensify_Element2.m_EnumAttr[i];
+            int attrGain = newLvRow.m_EnumAttr[i] - prevLvRow.m_EnumAttr[i];
             if (attrGain != 0)
             {
                 string attrKey = ((CData_EquipIntensify_Element.emAttr)i).ToString().Substring(3);
@@ -633,10 +633,10 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         // example, 305 writes level 5 into index 2.
         int slotIndex = baseNum / 100 - 1;
         int newLv = UnitySystemConf.SystemData.m_heroInfos[this.m_heroID].m_heroEquipIntensify[slotIndex] = baseNum % 100;
-        int minEquipIntensifyLv2 = UnitySystemConf.SystemData.GetEquipIntensifyMinLv(this.m_heroID);
+        int newMinEquipIntensifyLv = UnitySystemConf.SystemData.GetEquipIntensifyMinLv(this.m_heroID);
         if (this.m_heroID == Data_HeroProperty.m_MainHeroID)
         {
-            CAchievementCompleteTipMgr.onAchievementValueChanged(AchievementExptType.PerfectEquip, minEquipIntensifyLv, minEquipIntensifyLv2);
+            CAchievementCompleteTipMgr.onAchievementValueChanged(AchievementExptType.PerfectEquip, minEquipIntensifyLv, newMinEquipIntensifyLv);
         }
         this.IntensifySucceedShow(msg);
         this.ShowEffect(newLv);
