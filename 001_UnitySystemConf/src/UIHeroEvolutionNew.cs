@@ -662,16 +662,16 @@ class UIHeroEvolutionNew : UIBasePanel
         // panel is shown instead of the normal one.
         int lv =   m_CurLv % this.nQualityNumByOne;
 
-        bool be1 = lv != 9 && m_CurLv != nQualityMaxLv ;
-        bool be2 = lv == 9 && m_CurLv != nQualityMaxLv;
+        bool showCurInfo = lv != 9 && m_CurLv != nQualityMaxLv ;
+        bool showBigCurInfo = lv == 9 && m_CurLv != nQualityMaxLv;
 
-        if (m_UIInfo.m_ShowCurInfo.activeSelf != be1)
+        if (m_UIInfo.m_ShowCurInfo.activeSelf != showCurInfo)
         { 
-            m_UIInfo.m_ShowCurInfo.SetActive(be1);
+            m_UIInfo.m_ShowCurInfo.SetActive(showCurInfo);
         }
-        if (m_UIInfo.m_ShowBigCurInfo.activeSelf != be2)
+        if (m_UIInfo.m_ShowBigCurInfo.activeSelf != showBigCurInfo)
         { 
-            m_UIInfo.m_ShowBigCurInfo.SetActive(be2);
+            m_UIInfo.m_ShowBigCurInfo.SetActive(showBigCurInfo);
         }
       
        int QualityNumByOne = nQualityMaxLv;
@@ -1062,10 +1062,10 @@ class UIHeroEvolutionNew : UIBasePanel
     public void RefreshEffect()
     {
         this.RefreshShow();
-        UI_CityMainLogic script2 = Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN);
-        if (script2.FrameObj)
+        UI_CityMainLogic cityMain = Mgr.UI.GetPanel<UI_CityMainLogic>(FrameID.FRAME_CITYMAIN);
+        if (cityMain.FrameObj)
         {
-            script2.ShowUserInfo();
+            cityMain.ShowUserInfo();
         }
     }
 
@@ -1401,9 +1401,9 @@ class UIHeroEvolutionNew : UIBasePanel
         // Heroes whose fragment is marked not compoundable get no material list.
         if (soul.m_IsComp == 0)
             return;
-        Dictionary<int, CData_ComposeSoul_Element> ht1 = CData_ComposeSoul.GetInstance().GetAll();
+        Dictionary<int, CData_ComposeSoul_Element> composeSouls = CData_ComposeSoul.GetInstance().GetAll();
         List<int> hasSoulSort = new List<int>();//已有技能魂
-        foreach (KeyValuePair<int, CData_ComposeSoul_Element> pair in ht1)
+        foreach (KeyValuePair<int, CData_ComposeSoul_Element> pair in composeSouls)
         {
             int soulItemId = pair.Key;
             // The code assumes a soul item id is the hero id plus 100.

@@ -155,7 +155,7 @@ class UIItemFrom: UIBasePanel
         _itemId = itemId;
         int stageRowCount = 0;
         int[] from = itemEle.m_From;
-        int[] from2 = itemEle.m_From2;
+        int[] activeIds = itemEle.m_From2;
         // Clearing the map first keeps buttons from an earlier item from pointing at stale ids. It
         // also keeps Add from throwing, because rows are reused and the same button would
         // otherwise be added a second time.
@@ -164,7 +164,7 @@ class UIItemFrom: UIBasePanel
         // this does the window show one row with the free-text description instead.
         if (from.Length == 1 && from[0] == 0)
         {
-            if (from2.Length == 1 && from2[0] == 0)
+            if (activeIds.Length == 1 && activeIds[0] == 0)
             {
                 GameObject textRow;
                 if (m_fromList.Count == 0)
@@ -221,11 +221,11 @@ class UIItemFrom: UIBasePanel
                 m_passId.Add(rowUI.m_Button_GoingBT, from[index]);
                 // The monster shown on the row comes from the last monster group of the stage.
                 int lastMonsterCfg = ele.m_MonsterCfg[ele.m_MonsterCfg.Length - 1];
-                CData_EctypeMonster_Element element2 =
+                CData_EctypeMonster_Element monsterGroup =
                     CData_EctypeMonster.GetInstance().GetValue_ByIndex(lastMonsterCfg);
                 int iconMonsterId = 0;
                 // The last nonzero attribute wins. If all are 0, iconMonsterId stays 0.
-                foreach (int enumAttr in element2.m_EnumAttr)
+                foreach (int enumAttr in monsterGroup.m_EnumAttr)
                 {
                     if (enumAttr != 0)
                     {
@@ -306,18 +306,18 @@ class UIItemFrom: UIBasePanel
                 // choice made above.
                 rowUI.m_Label_FubenLevel.text =
                     DataHelper.GetValue_ByIndex_AttributeName("fubenlevel" + ectypeAbility).m_Name;
-                CData_EctypeWorldCfg_Element element3 =
+                CData_EctypeWorldCfg_Element worldCfg =
                     CData_EctypeWorldCfg.GetInstance().GetValue_ByID(element.m_EctypeGID);
-                rowUI.m_Label_FubenTitle.text = element3.m_EctypeGName + "-" + ele.m_EctypName;
+                rowUI.m_Label_FubenTitle.text = worldCfg.m_EctypeGName + "-" + ele.m_EctypName;
                 rowUI.m_uipos.SetActive(true);
                 m_fromList[index].SetActive(true);
                 UIEventListener.Get(rowUI.m_Button_GoingBT).onClick = OpenEctype;
             }
         }
         // Event and shop rows are added only when the second list is not the single-0 marker.
-        if ((from2.Length > 1) || (from2[0] != 0))
+        if ((activeIds.Length > 1) || (activeIds[0] != 0))
         {
-            for (int i = 0; i < from2.Length; i++)
+            for (int i = 0; i < activeIds.Length; i++)
             {
                 GameObject eventRow;
                 // The pool index is offset by the number of stage rows, so these rows follow on
@@ -338,13 +338,13 @@ class UIItemFrom: UIBasePanel
                 activitySprites.Add(uriffu.m_Sprite_ActivityPos1);
                 activitySprites.Add(uriffu.m_Sprite_ActivityPos2);
                 activitySprites.Add(uriffu.m_Sprite_ActivityPos3);
-                CData_ActiveID_Element element4 = CData_ActiveID.GetInstance().GetValue_ByActiveID(from2[i]);
-                if (element4.GetError())
+                CData_ActiveID_Element activeCfg = CData_ActiveID.GetInstance().GetValue_ByActiveID(activeIds[i]);
+                if (activeCfg.GetError())
                 {
-                    ILog.WarnFormat("ActiveID {0}, error", from2[i]);
+                    ILog.WarnFormat("ActiveID {0}, error", activeIds[i]);
                     return;
                 }
-                m_passId.Add(uriffu.m_Button_GoingBT, from2[i]);
+                m_passId.Add(uriffu.m_Button_GoingBT, activeIds[i]);
                 Transform monsterIcon = uriffu.m_View_MonsterPicPos.transform.FindChild("MonsterIcon");
                 // The pooled row may still hold a monster icon from an earlier stage row. It is
                 // hidden here because event rows show a sprite instead.
@@ -354,37 +354,37 @@ class UIItemFrom: UIBasePanel
                 }
                 // m_Atlas is 1-based and selects which of the three sprite slots is visible. A
                 // value outside 1 to 3 hides all three.
-                int spriteSlot = element4.m_Atlas - 1;
+                int spriteSlot = activeCfg.m_Atlas - 1;
                 for (int j = 0; j < activitySprites.Count; j++)
                 {
                     activitySprites[j].gameObject.SetActive(spriteSlot == j);
-                    activitySprites[j].spriteName = element4.m_picture;
+                    activitySprites[j].spriteName = activeCfg.m_picture;
                 }
-                uriffu.m_Label_FubenTitle.text = element4.m_ActiveName;
+                uriffu.m_Label_FubenTitle.text = activeCfg.m_ActiveName;
                 uriffu.m_Label_FubenLevel.gameObject.SetActive(false);
                 UIButton button = uriffu.m_Button_GoingBT.GetComponent<UIButton>();
                 // The level check comes first. For an event that is both under-levelled and
                 // union-only, the level message is the one shown.
-                if (element4.m_Limitelevel > UnitySystemConf.SystemData.m_ucLevel)
+                if (activeCfg.m_Limitelevel > UnitySystemConf.SystemData.m_ucLevel)
                 {
                     uriffu.m_Label_Untapped.enabled = true;
                     uriffu.m_Label_Going.enabled = false;
-                    CData_AttributeName_Element element5 = CData_AttributeName.GetInstance().GetValue_ByIndex("ActEnterOpenLevel");
-                    if (!element5.GetError())
+                    CData_AttributeName_Element openLevelFormat = CData_AttributeName.GetInstance().GetValue_ByIndex("ActEnterOpenLevel");
+                    if (!openLevelFormat.GetError())
                     {
-                        uriffu.m_Label_Untapped.text = string.Format(element5.m_Name, element4.m_Limitelevel);
+                        uriffu.m_Label_Untapped.text = string.Format(openLevelFormat.m_Name, activeCfg.m_Limitelevel);
                     }
                     button.isEnabled = false;
                 }
-                else if ((from2[i] == 0x6c) && (UnitySystemConf.SystemData.m_UnionInfo == null))
+                else if ((activeIds[i] == 0x6c) && (UnitySystemConf.SystemData.m_UnionInfo == null))
                 {
                     uriffu.m_Label_Untapped.enabled = true;
                     uriffu.m_Label_Going.enabled = false;
-                    CData_AttributeName_Element element6 =
+                    CData_AttributeName_Element untappedText =
                         CData_AttributeName.GetInstance().GetValue_ByIndex("LabelUntapped");
-                    if (!element6.GetError())
+                    if (!untappedText.GetError())
                     {
-                        uriffu.m_Label_Untapped.text = element6.m_Name;
+                        uriffu.m_Label_Untapped.text = untappedText.m_Name;
                     }
                     button.isEnabled = false;
                 }
@@ -400,10 +400,10 @@ class UIItemFrom: UIBasePanel
             }
         }
         // Recomputes how many rows are in use, with the single-0 marker counting as 0. At least
-        // one row is kept, for the text-only case. For example, from = {5, 7} and from2 = {0} keep
+        // one row is kept, for the text-only case. For example, from = {5, 7} and activeIds = {0} keep
         // 2 rows and hide the rest.
         int stageRows = ((from.Length == 1) && (from[0] == 0)) ? 0 : from.Length;
-        int eventRows = ((from2.Length == 1) && (from2[0] == 0)) ? 0 : from2.Length;
+        int eventRows = ((activeIds.Length == 1) && (activeIds[0] == 0)) ? 0 : activeIds.Length;
         int usedRows = (stageRows + eventRows) == 0 ? 1 : (stageRows + eventRows);
         for (int j = usedRows; j < m_fromList.Count; j++)
         {
@@ -540,10 +540,10 @@ class UIItemFrom: UIBasePanel
             case 109:
                 {
                     Mgr.UI.GetPanel<CResourceBar>(FrameID.FRAME_RESOURCEBAR).ShowSpecialCoin(CResourceBar.CoinType.CT_EquipShop);
-                    Dictionary<int, CData_ShopGoods_Element> dict2 = CData_ShopGoods.GetInstance().GetValue_ByShopType(0xc9);
+                    Dictionary<int, CData_ShopGoods_Element> equipShopGoods = CData_ShopGoods.GetInstance().GetValue_ByShopType(0xc9);
                     // Opens the equipment shop at the first entry selling this item. If no entry
                     // matches, nothing opens, but the resource bar has already been switched.
-                    foreach (KeyValuePair<int, CData_ShopGoods_Element> pair in dict2)
+                    foreach (KeyValuePair<int, CData_ShopGoods_Element> pair in equipShopGoods)
                     {
                         if (pair.Value.m_ItemID == _itemId)
                         {
@@ -565,14 +565,14 @@ class UIItemFrom: UIBasePanel
                     CData_ActiveID_Element element = CData_ActiveID.GetInstance().GetValue_ByActiveID(m_PassID);
                     if (!element.GetError())
                     {
-                        CData_ShopBrush_Element element2 = CData_ShopBrush.GetInstance().GetValue_ByShopType(element.m_ShopID);
-                        if (!element2.GetError())
+                        CData_ShopBrush_Element shopBrush = CData_ShopBrush.GetInstance().GetValue_ByShopType(element.m_ShopID);
+                        if (!shopBrush.GetError())
                         {
                             // The shop source must be set before the shop is opened, so that the
                             // shop opens with the right entrance.
-                            Mgr.UI.GetPanel<UIShop>(FrameID.FRAME_SHOP).m_curSelSource = (UIShop.ShopSource)element2.m_ShopEntrance;
+                            Mgr.UI.GetPanel<UIShop>(FrameID.FRAME_SHOP).m_curSelSource = (UIShop.ShopSource)shopBrush.m_ShopEntrance;
                             // An entrance value not listed here leaves the resource bar as it was.
-                            switch (element2.m_ShopEntrance)
+                            switch (shopBrush.m_ShopEntrance)
                             {
                                 // 没有特殊资源条。
                                 case 0:

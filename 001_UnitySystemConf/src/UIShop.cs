@@ -274,7 +274,7 @@ class UIShop :UIBasePanel
         int[] aTm = m_ShopBrush_CSV.m_Time;
 
         int timeIndex = 0;
-        bool neetMinus1 = false;
+        bool isNextDay = false;
         
         // This finds the first refresh hour later than the current hour, which is the next refresh
         // today. If no hour is later, it wraps to the first hour and switches to the next-day
@@ -285,18 +285,18 @@ class UIShop :UIBasePanel
             timeIndex = i;
             if (hourNow < aTm[i])
             {
-                neetMinus1 = false;
+                isNextDay = false;
                 break;
             }
             else
             {
-                neetMinus1 = true;
+                isNextDay = true;
                 timeIndex = 0;
             }
         }
 
         int tipIndex = 0;
-        if (neetMinus1)
+        if (isNextDay)
         {
             tipIndex = 1;
         }
@@ -1355,9 +1355,9 @@ class UIShop :UIBasePanel
         
         // The stamp is set 3 seconds past the refresh hour, and only hour, minute and second come
         // from the table.
-        DateTime dt0 = new DateTime(time.Year, time.Month, time.Day, refTime[tipIndex], 0, 3);
+        DateTime lastRefreshTime = new DateTime(time.Year, time.Month, time.Day, refTime[tipIndex], 0, 3);
 
-        uint tTimeStamp = CTools.Instance().GenerateTimeStamp_Int64(dt0);//最近一次刷新时间戳
+        uint tTimeStamp = CTools.Instance().GenerateTimeStamp_Int64(lastRefreshTime);//最近一次刷新时间戳
       
         for (int i = 0; i < m_Tips.Count; i++)
         {

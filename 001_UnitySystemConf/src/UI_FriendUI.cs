@@ -268,30 +268,30 @@ public class UI_FriendUI : UIScriptInfo
 		// copies components and their serialized public fields, and it remaps references that
 		// point inside the copied hierarchy. Each copy therefore arrives with fields already
 		// pointing at its own children, and needs no second InitView.
-		UI_FriendGameObject_Friend script0 = m_GameObject_Friendxx.gameObject.AddComponent<UI_FriendGameObject_Friend>();
-		script0.InitView();
+		UI_FriendGameObject_Friend friendScript = m_GameObject_Friendxx.gameObject.AddComponent<UI_FriendGameObject_Friend>();
+		friendScript.InitView();
 		// The template is hidden so it never shows as a row itself. Copies made from it start
 		// inactive, so callers must call SetActive(true) on each copy.
 		m_GameObject_Friendxx.gameObject.SetActive(false);
 
 		// Same order as the friend template: add, initialise, then hide.
-		UI_FriendGameObject_ChatInfos script1 = m_GameObject_ChatInfosxx.gameObject.AddComponent<UI_FriendGameObject_ChatInfos>();
-		script1.InitView();
+		UI_FriendGameObject_ChatInfos chatInfosScript = m_GameObject_ChatInfosxx.gameObject.AddComponent<UI_FriendGameObject_ChatInfos>();
+		chatInfosScript.InitView();
 		m_GameObject_ChatInfosxx.gameObject.SetActive(false);
 
 		// Same order as above, for the local player's own message template.
-		UI_FriendGameObject_MyChatInfos script2 = m_GameObject_MyChatInfosxx.gameObject.AddComponent<UI_FriendGameObject_MyChatInfos>();
-		script2.InitView();
+		UI_FriendGameObject_MyChatInfos myChatInfosScript = m_GameObject_MyChatInfosxx.gameObject.AddComponent<UI_FriendGameObject_MyChatInfos>();
+		myChatInfosScript.InitView();
 		m_GameObject_MyChatInfosxx.gameObject.SetActive(false);
 
 		// Same order as above, for the search result template.
-		UI_FriendGameObject_Player script3 = m_GameObject_Playerxx.gameObject.AddComponent<UI_FriendGameObject_Player>();
-		script3.InitView();
+		UI_FriendGameObject_Player playerScript = m_GameObject_Playerxx.gameObject.AddComponent<UI_FriendGameObject_Player>();
+		playerScript.InitView();
 		m_GameObject_Playerxx.gameObject.SetActive(false);
 
 		// Same order as above, for the friend request template.
-		UI_FriendGameObject_FriendPlease script4 = m_GameObject_FriendPleasexx.gameObject.AddComponent<UI_FriendGameObject_FriendPlease>();
-		script4.InitView();
+		UI_FriendGameObject_FriendPlease friendPleaseScript = m_GameObject_FriendPleasexx.gameObject.AddComponent<UI_FriendGameObject_FriendPlease>();
+		friendPleaseScript.InitView();
 		m_GameObject_FriendPleasexx.gameObject.SetActive(false);
 
 	}

@@ -202,9 +202,9 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 			UnityEngine.Object.Destroy(current);
 		}
 		this.m_SeasonRecordUIList.Clear();
-		foreach (KeyValuePair<GameObject, uint> current2 in this.m_BattleRecordUIList)
+		foreach (KeyValuePair<GameObject, uint> recordEntry in this.m_BattleRecordUIList)
 		{
-			UnityEngine.Object.Destroy(current2.Key);
+			UnityEngine.Object.Destroy(recordEntry.Key);
 		}
 		this.m_BattleRecordUIList.Clear();
 		// The ID map is cleared together with the rows, so stale buttons can no longer resolve to
@@ -243,11 +243,11 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 	private void AddSeasonRecordInfo(GameObject go, SystemData.LadderSeasonRecordClient info)
 	{
 		UI_PVPFightHistoryUI.UI_PVPFightHistoryHistoryInfo component = go.GetComponent<UI_PVPFightHistoryUI.UI_PVPFightHistoryHistoryInfo>();
-		CData_PVPAneraSeasonTime_Element value_ByPVPSeasonID = CData_PVPAneraSeasonTime.GetInstance().GetValue_ByPVPSeasonID((int)info.m_usSeasonNo);
+		CData_PVPAneraSeasonTime_Element seasonTime = CData_PVPAneraSeasonTime.GetInstance().GetValue_ByPVPSeasonID((int)info.m_usSeasonNo);
 		// When the season is not in the table, the name label keeps the template text.
-		if (!value_ByPVPSeasonID.GetError())
+		if (!seasonTime.GetError())
 		{
-			component.m_Label_SeasonName.text = value_ByPVPSeasonID.m_PVPSeansonName;
+			component.m_Label_SeasonName.text = seasonTime.m_PVPSeansonName;
 		}
 		string seasonTimeText = CTools.Instance().GetSeasonTimeText(info.m_usSeasonNo);
 		char[] separator = new char[]
@@ -263,10 +263,10 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 			// the last one iterated stays.
 			this.m_UIInfo.m_Label_SeasonTime.text = timeParts[1];
 		}
-		CData_PVPArenaSetting_Element value_ByPVPRankID = CData_PVPArenaSetting.GetInstance().GetValue_ByPVPRankID((int)info.m_ucBestRankPoolIndex);
-		if (!value_ByPVPRankID.GetError())
+		CData_PVPArenaSetting_Element bestRankCfg = CData_PVPArenaSetting.GetInstance().GetValue_ByPVPRankID((int)info.m_ucBestRankPoolIndex);
+		if (!bestRankCfg.GetError())
 		{
-			component.m_Label_Anera.text = value_ByPVPRankID.m_PVPRankName;
+			component.m_Label_Anera.text = bestRankCfg.m_PVPRankName;
 		}
 	}
 	private void RefbtnState(GameObject go)
@@ -282,11 +282,11 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 		{
 			component.isEnabled = (go != this.m_UIInfo.m_Button_History);
 		}
-		UIScrollView component2 = this.m_UIInfo.m_Panel.GetComponent<UIScrollView>();
-		if (component2 != null)
+		UIScrollView scrollView = this.m_UIInfo.m_Panel.GetComponent<UIScrollView>();
+		if (scrollView != null)
 		{
 			// The scroll view goes back to the top so a new list is not shown at the old offset.
-			component2.ResetPosition();
+			scrollView.ResetPosition();
 		}
 	}
 	private void ShowBattleRecord()
@@ -382,11 +382,11 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 				gameObject.SetActive(true);
 			}
 			UI_PVPFightHistoryUI.UI_PVPFightHistoryHeroHead component = gameObject.GetComponent<UI_PVPFightHistoryUI.UI_PVPFightHistoryHeroHead>();
-			CData_Hero_Element value_ByID = CData_Hero.GetInstance().GetValue_ByID(usResID);
+			CData_Hero_Element heroCfg = CData_Hero.GetInstance().GetValue_ByID(usResID);
 			// When a hero ID is not in the table, the icon keeps the template's sprite.
-			if (!value_ByID.GetError())
+			if (!heroCfg.GetError())
 			{
-				component.m_Hero_HeadIcon.spriteName = value_ByID.m_HeadPic;
+				component.m_Hero_HeadIcon.spriteName = heroCfg.m_HeadPic;
 			}
 		}
 	}

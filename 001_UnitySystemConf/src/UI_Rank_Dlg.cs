@@ -702,17 +702,17 @@ public class UI_Rank_Dlg : UIBasePanel
     void AddRankListInfoEx(GameObject go, int nRank, FriendClient info)
     {
 
-        UI_RankUI.UI_RankRankInfo info2 = go.GetComponent<UI_RankUI.UI_RankRankInfo>();
+        UI_RankUI.UI_RankRankInfo rankRow = go.GetComponent<UI_RankUI.UI_RankRankInfo>();
 
-        info2.m_Rank1st.SetActive(nRank == 1);
-        info2.m_Rank2nd.SetActive(nRank == 2);
-        info2.m_Rank3rd.SetActive(nRank == 3);
-        info2.m_RankNomal.SetActive((nRank > 3));
+        rankRow.m_Rank1st.SetActive(nRank == 1);
+        rankRow.m_Rank2nd.SetActive(nRank == 2);
+        rankRow.m_Rank3rd.SetActive(nRank == 3);
+        rankRow.m_RankNomal.SetActive((nRank > 3));
 
 
-        info2.m_Label_Place.text = nRank.ToString();
-        info2.m_Label_PlayerName.text = info.m_stCache.m_strName;
-        info2.m_Label_LvNumb.text = info.m_stCache.m_ucLevel.ToString();
+        rankRow.m_Label_Place.text = nRank.ToString();
+        rankRow.m_Label_PlayerName.text = info.m_stCache.m_strName;
+        rankRow.m_Label_LvNumb.text = info.m_stCache.m_ucLevel.ToString();
 
         UnitySystemConf.SystemData.PlayerHeadInfo player = new UnitySystemConf.SystemData.PlayerHeadInfo();
 
@@ -724,8 +724,8 @@ public class UI_Rank_Dlg : UIBasePanel
         player.m_uiGuildID = info.m_stCache.m_uiGuildID;
         player.m_szGuildName = info.m_stCache.m_strGuildName;
 
-        StaticMethod.SetPlayHeadPic(info2.m_Sprite_PlayerHead, info.m_stCache.m_ucHeadID);
-        StaticMethod.SetPlayHeadBoxPic(info2.m_Sprite_Baner, info.m_stCache.m_ucFrameID);
+        StaticMethod.SetPlayHeadPic(rankRow.m_Sprite_PlayerHead, info.m_stCache.m_ucHeadID);
+        StaticMethod.SetPlayHeadBoxPic(rankRow.m_Sprite_Baner, info.m_stCache.m_ucFrameID);
 
         // Falls back to ladder rank 1 when the friend's ladder index has no table entry.
         CData_PVPArenaSetting_Element Element = CData_PVPArenaSetting.GetInstance().GetValue_ByPVPRankID(info.m_ucLadderRankIndex);
@@ -735,11 +735,11 @@ public class UI_Rank_Dlg : UIBasePanel
         }
         if (!Element.GetError())
         {
-            info2.m_Label_Rank.text = Element.m_PVPRankName;
-            info2.m_Sprite_RankIcon.spriteName = Element.m_RankSmallPic;
+            rankRow.m_Label_Rank.text = Element.m_PVPRankName;
+            rankRow.m_Sprite_RankIcon.spriteName = Element.m_RankSmallPic;
         }
 
-        info2.m_Label_RankPoint.text = info.m_uiLadderScore.ToString();
+        rankRow.m_Label_RankPoint.text = info.m_uiLadderScore.ToString();
 
 
         m_RankListUI.Add(go, info.m_stCache.m_uiAccountID);
@@ -757,19 +757,19 @@ public class UI_Rank_Dlg : UIBasePanel
         }
         PoolHeroDataDB_Simple info = m_PlayerInfos[nRank];
 
-        UI_RankUI.UI_RankRankInfo info2 = go.GetComponent<UI_RankUI.UI_RankRankInfo>();
+        UI_RankUI.UI_RankRankInfo rankRow = go.GetComponent<UI_RankUI.UI_RankRankInfo>();
 
-        info2.m_Rank1st.SetActive(nRank == 1);
-        info2.m_Rank2nd.SetActive(nRank == 2);
-        info2.m_Rank3rd.SetActive(nRank == 3);
-        info2.m_RankNomal.SetActive((nRank > 3));
+        rankRow.m_Rank1st.SetActive(nRank == 1);
+        rankRow.m_Rank2nd.SetActive(nRank == 2);
+        rankRow.m_Rank3rd.SetActive(nRank == 3);
+        rankRow.m_RankNomal.SetActive((nRank > 3));
 
-        info2.m_Label_Place.text = nRank.ToString();
-        info2.m_Label_PlayerName.text = info.m_szSrcName;
-        info2.m_Label_LvNumb.text = info.m_ucLevel.ToString();
+        rankRow.m_Label_Place.text = nRank.ToString();
+        rankRow.m_Label_PlayerName.text = info.m_szSrcName;
+        rankRow.m_Label_LvNumb.text = info.m_ucLevel.ToString();
 
         // Highlights the row if it belongs to the local account.
-        info2.m_Sprite_RankBgMyself.gameObject.SetActive(info.m_uiAccountID == UnitySystemConf.SystemData.uID);
+        rankRow.m_Sprite_RankBgMyself.gameObject.SetActive(info.m_uiAccountID == UnitySystemConf.SystemData.uID);
 
         UnitySystemConf.SystemData.PlayerHeadInfo player = new UnitySystemConf.SystemData.PlayerHeadInfo();
 
@@ -781,23 +781,23 @@ public class UI_Rank_Dlg : UIBasePanel
         player.m_uiGuildID = info.m_uiGroupID;
         player.m_szGuildName = info.m_strGroupName;
 
-        StaticMethod.SetPlayHeadPic(info2.m_Sprite_PlayerHead, info.m_ucHeadID);
-        StaticMethod.SetPlayHeadBoxPic(info2.m_Sprite_Baner, info.m_ucFrameID);
+        StaticMethod.SetPlayHeadPic(rankRow.m_Sprite_PlayerHead, info.m_ucHeadID);
+        StaticMethod.SetPlayHeadBoxPic(rankRow.m_Sprite_Baner, info.m_ucFrameID);
 
         CData_PVPArenaSetting_Element Element = CData_PVPArenaSetting.GetInstance().GetValue_ByPVPRankID(info.m_ucLadderRankIndex);
 
         if (!Element.GetError())
         {
-            info2.m_Label_Rank.text = Element.m_PVPRankName;
-            info2.m_Sprite_RankIcon.spriteName = Element.m_RankSmallPic;
+            rankRow.m_Label_Rank.text = Element.m_PVPRankName;
+            rankRow.m_Sprite_RankIcon.spriteName = Element.m_RankSmallPic;
         }
 
         m_RankListUI.Add(go, info.m_uiAccountID);
-        info2.m_Label_RankPoint.text = info.m_uiLadderScore.ToString();
+        rankRow.m_Label_RankPoint.text = info.m_uiLadderScore.ToString();
 
         // The lambda captures this row's entry, so a click opens the player info panel for that
         // player even after the pool is replaced.
-        UIEventListener.Get(info2.m_Sprite_RankBg.gameObject).onClick = delegate(GameObject o)
+        UIEventListener.Get(rankRow.m_Sprite_RankBg.gameObject).onClick = delegate(GameObject o)
         {
             Mgr.UI.Active(FrameID.FRAME_PLAYERINFO, null, true);
             CPlayerInfo.Instance().InitData((int)info.m_uiRankInPool, info,true);

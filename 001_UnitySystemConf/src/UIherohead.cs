@@ -39,18 +39,18 @@ public class UIherohead : UnityEngine.MonoBehaviour
 		// isMainHero marks the main hero, whose icon can be replaced by the player's chosen head
 		// picture.
 		bool isMainHero = id == Data_HeroProperty.MainHeroID;
-		CData_Hero_Element value_ByID = CData_Hero.GetInstance().GetValue_ByID(id);
+		CData_Hero_Element heroCfg = CData_Hero.GetInstance().GetValue_ByID(id);
 		if (isMainHero && showPlayerIcon)
 		{
 			StaticMethod.SetPlayHeadPic(component.m_Hero_HeadIcon, UnitySystemConf.SystemData.m_ucHeadID);
 		}
 		else
 		{
-			component.m_Hero_HeadIcon.spriteName = value_ByID.m_HeadPic;
+			component.m_Hero_HeadIcon.spriteName = heroCfg.m_HeadPic;
 		}
-		CData_HeroAdd_Element value_ByID2 = CData_HeroAdd.GetInstance().GetValue_ByID(m_heroId);
+		CData_HeroAdd_Element heroAddCfg = CData_HeroAdd.GetInstance().GetValue_ByID(m_heroId);
 		// Shown when the hero has no CData_HeroAdd entry; ids 1 and 2 are excluded.
-		component.m_Label_Jingqingqidai.gameObject.SetActive(value_ByID2.GetError() && id > 2);
+		component.m_Label_Jingqingqidai.gameObject.SetActive(heroAddCfg.GetError() && id > 2);
 		component.m_Sprite_Leader.gameObject.SetActive(id == Data_HeroProperty.MainHeroID);
 		component.m_Sprite_LBuff.gameObject.SetActive(CTools.Instance().IsHasLBuff(id) && bShowPetBuff);
 		if (component.m_Hero_HeadIcon.atlas != null)
@@ -78,11 +78,11 @@ public class UIherohead : UnityEngine.MonoBehaviour
 		component.m_Sprite_StarLv.spriteName = "battleUI_star_" + (heroStage - 1);
 		component.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(heroQuality);
 		component.m_Label_lv.text = heroLevel.ToString();
-		component.m_heroskilltype.spriteName = value_ByID.m_PowerSkillTypePic;
-		UILabel uILabel = component.m_Label_PowerSkillInfoText;
-		uILabel.text = value_ByID.m_PowerSkillTypeText;
-		uILabel.applyGradient = true;
-		int[] powerSkillTypeColar = value_ByID.m_PowerSkillTypeColar;
+		component.m_heroskilltype.spriteName = heroCfg.m_PowerSkillTypePic;
+		UILabel skillTypeLabel = component.m_Label_PowerSkillInfoText;
+		skillTypeLabel.text = heroCfg.m_PowerSkillTypeText;
+		skillTypeLabel.applyGradient = true;
+		int[] powerSkillTypeColar = heroCfg.m_PowerSkillTypeColar;
 		// Six entries are needed: top RGB then bottom RGB, each 0-255. Any other length skips
 		// everything below, including the HP bar and the press hook.
 		if (powerSkillTypeColar.Length != 6)
@@ -94,11 +94,11 @@ public class UIherohead : UnityEngine.MonoBehaviour
 			return 0f;
 		}
 		// For example 255,128,0 becomes (1, 0.502, 0).
-		uILabel.gradientTop = new Color((float)powerSkillTypeColar[0] / 255f, (float)powerSkillTypeColar[1] / 255f, (float)powerSkillTypeColar[2] / 255f);
-		uILabel.gradientBottom = new Color((float)powerSkillTypeColar[3] / 255f, (float)powerSkillTypeColar[4] / 255f, (float)powerSkillTypeColar[5] / 255f);
-		string spriteName = ((1 == value_ByID.m_CampType) ? ("herologodark_" + value_ByID.m_HeroSing) : ("herologolight_" + value_ByID.m_HeroSing));
+		skillTypeLabel.gradientTop = new Color((float)powerSkillTypeColar[0] / 255f, (float)powerSkillTypeColar[1] / 255f, (float)powerSkillTypeColar[2] / 255f);
+		skillTypeLabel.gradientBottom = new Color((float)powerSkillTypeColar[3] / 255f, (float)powerSkillTypeColar[4] / 255f, (float)powerSkillTypeColar[5] / 255f);
+		string spriteName = ((1 == heroCfg.m_CampType) ? ("herologodark_" + heroCfg.m_HeroSing) : ("herologolight_" + heroCfg.m_HeroSing));
 		component.m_Sprite_HeroOc.spriteName = spriteName;
-		component.m_Sprite_LvS.spriteName = "HeroLogoStar" + value_ByID.m_StarHeroLogo;
+		component.m_Sprite_LvS.spriteName = "HeroLogoStar" + heroCfg.m_StarHeroLogo;
 		component.m_Sprite_LvMain.gameObject.SetActive(isMainHero);
 		component.m_Sprite_LvS.gameObject.SetActive(!isMainHero);
 		if (component.m_heroskilltype.gameObject.activeSelf != skillType)
@@ -132,10 +132,10 @@ public class UIherohead : UnityEngine.MonoBehaviour
 		{
 			return 0f;
 		}
-		CData_Hero_Element value_ByID = CData_Hero.GetInstance().GetValue_ByID(heroID);
-		component.m_Hero_HeadIcon.spriteName = value_ByID.m_HeadPic;
-		CData_HeroAdd_Element value_ByID2 = CData_HeroAdd.GetInstance().GetValue_ByID(m_heroId);
-		component.m_Label_Jingqingqidai.gameObject.SetActive(value_ByID2.GetError() && heroID > 2);
+		CData_Hero_Element heroCfg = CData_Hero.GetInstance().GetValue_ByID(heroID);
+		component.m_Hero_HeadIcon.spriteName = heroCfg.m_HeadPic;
+		CData_HeroAdd_Element heroAddCfg = CData_HeroAdd.GetInstance().GetValue_ByID(m_heroId);
+		component.m_Label_Jingqingqidai.gameObject.SetActive(heroAddCfg.GetError() && heroID > 2);
 		component.m_Sprite_LBuff.gameObject.SetActive(value: false);
 		if (component.m_Hero_HeadIcon.atlas != null)
 		{
@@ -157,11 +157,11 @@ public class UIherohead : UnityEngine.MonoBehaviour
 		component.m_Sprite_StarLv.spriteName = "battleUI_star_" + (heroStage - 1);
 		component.m_Sprite_quality.spriteName = StaticMethod.QualityRimName(heroQuality);
 		component.m_Label_lv.text = heroLevel.ToString();
-		component.m_heroskilltype.spriteName = value_ByID.m_PowerSkillTypePic;
-		UILabel uILabel = component.m_Label_PowerSkillInfoText;
-		uILabel.text = value_ByID.m_PowerSkillTypeText;
-		uILabel.applyGradient = true;
-		int[] powerSkillTypeColar = value_ByID.m_PowerSkillTypeColar;
+		component.m_heroskilltype.spriteName = heroCfg.m_PowerSkillTypePic;
+		UILabel skillTypeLabel = component.m_Label_PowerSkillInfoText;
+		skillTypeLabel.text = heroCfg.m_PowerSkillTypeText;
+		skillTypeLabel.applyGradient = true;
+		int[] powerSkillTypeColar = heroCfg.m_PowerSkillTypeColar;
 		if (powerSkillTypeColar.Length != 6)
 		{
 			ILog.WarnFormat("color error,heroId={0}", new object[1]
@@ -170,12 +170,12 @@ public class UIherohead : UnityEngine.MonoBehaviour
 			});
 			return 0f;
 		}
-		uILabel.gradientTop = new Color((float)powerSkillTypeColar[0] / 255f, (float)powerSkillTypeColar[1] / 255f, (float)powerSkillTypeColar[2] / 255f);
-		uILabel.gradientBottom = new Color((float)powerSkillTypeColar[3] / 255f, (float)powerSkillTypeColar[4] / 255f, (float)powerSkillTypeColar[5] / 255f);
-		string spriteName = ((1 == value_ByID.m_CampType) ? ("herologodark_" + value_ByID.m_HeroSing) : ("herologolight_" + value_ByID.m_HeroSing));
+		skillTypeLabel.gradientTop = new Color((float)powerSkillTypeColar[0] / 255f, (float)powerSkillTypeColar[1] / 255f, (float)powerSkillTypeColar[2] / 255f);
+		skillTypeLabel.gradientBottom = new Color((float)powerSkillTypeColar[3] / 255f, (float)powerSkillTypeColar[4] / 255f, (float)powerSkillTypeColar[5] / 255f);
+		string spriteName = ((1 == heroCfg.m_CampType) ? ("herologodark_" + heroCfg.m_HeroSing) : ("herologolight_" + heroCfg.m_HeroSing));
 		component.m_Sprite_HeroOc.spriteName = spriteName;
 		component.m_Sprite_HeroOc.gameObject.SetActive(value: false);
-		component.m_Sprite_LvS.spriteName = "HeroLogoStar" + value_ByID.m_StarHeroLogo;
+		component.m_Sprite_LvS.spriteName = "HeroLogoStar" + heroCfg.m_StarHeroLogo;
 		// Here ids 1 and 2 count as main heroes rather than comparing with MainHeroID.
 		bool isMainHero = 1 == heroID || 2 == heroID;
 		component.m_Sprite_LvMain.gameObject.SetActive(isMainHero);

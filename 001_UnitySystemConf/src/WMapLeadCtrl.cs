@@ -724,12 +724,12 @@ public class WMapLeadCtrl : MonoBehaviour
                     }
 
                     CData_EctypeWorldCfg_Element element = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(m_nextGridId);
-                    CData_EctypeWorldCfg_Element element1 = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(m_nextGridId - 1);
+                    CData_EctypeWorldCfg_Element prevWorldCfg = CData_EctypeWorldCfg.GetInstance().GetValue_ByID(m_nextGridId - 1);
                     // Three stars per stage between the two grids' m_index values. Example: index
                     // 4 to 7 gives (7 - 4) × 3 = 9 stars possible.
-                    int allStars = (element.m_index - element1.m_index) * 3;
+                    int allStars = (element.m_index - prevWorldCfg.m_index) * 3;
                     int myStars = 0;
-                    myStars = Mgr.Prop.WorldMap.GetFlagStarCountByFlag(element1.m_ID);
+                    myStars = Mgr.Prop.WorldMap.GetFlagStarCountByFlag(prevWorldCfg.m_ID);
 
                     if (map != null)
                     {

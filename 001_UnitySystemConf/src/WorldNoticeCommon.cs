@@ -59,16 +59,16 @@ class WorldNoticeCommon:BaseWorldNotice
         this.FrameObj.transform.gameObject.SetActive(false);
 
         //设置系统通知层级（聊天窗口之下）
-        UIPanel panel1 = this.FrameObj.GetComponent<UIPanel>();
-        UIPanel panel2 = this.FrameObj.transform.FindChild("ChatPanel").GetComponent<UIPanel>();
-        if (panel1)
+        UIPanel framePanel = this.FrameObj.GetComponent<UIPanel>();
+        UIPanel chatPanel = this.FrameObj.transform.FindChild("ChatPanel").GetComponent<UIPanel>();
+        if (framePanel)
         {
-            panel1.depth = 12200;
+            framePanel.depth = 12200;
         }
 
-        if (panel2)
+        if (chatPanel)
         {
-            panel2.depth = 12201;
+            chatPanel.depth = 12201;
         }
 
         base.InitView();
@@ -181,7 +181,7 @@ class WorldNoticeCommon:BaseWorldNotice
 
         string s = noticeEle.m_NoticeDepict;
 
-        string s2 = null;
+        string noticeText = null;
 
         string specialStr = string.Empty;
         // The trimmed name is kept only when s1 has no bar. With a bar, nameStr[0] is used as it
@@ -205,7 +205,7 @@ class WorldNoticeCommon:BaseWorldNotice
         m_uiWorldNotice.m_Sprite_SystemInfoPVPBG.gameObject.SetActive(false);
         m_uiWorldNotice.m_Sprite_PVP1.gameObject.SetActive(false);
         // A template with more placeholders than arguments makes string.Format throw. The
-        // exception is logged and s2 is returned as it stood, usually null.
+        // exception is logged and noticeText is returned as it stood, usually null.
         try
         {
             switch (type)
@@ -217,23 +217,23 @@ class WorldNoticeCommon:BaseWorldNotice
                     s_player1 = "";
                     string s_ew2 = GetEctypeName((int)i2);
                     string s_ew3 = CData_Item.GetInstance().GetValue_ByItemID((int)i3).m_ItemName;
-                    s2 = string.Format(s, s_player1,s_disPlayName,s_ew2, s_ew3);
+                    noticeText = string.Format(s, s_player1,s_disPlayName,s_ew2, s_ew3);
                     break;
                 case 2:
                     string s_player2 = GetLordName((int)i1);
                     s_player2 = "";
                     string s_ew5 = GetItemName((int)i2);
-                    s2 = string.Format(s, s_player2, s_disPlayName, s_ew5);
+                    noticeText = string.Format(s, s_player2, s_disPlayName, s_ew5);
                     break;
                 case 3:
                     string s_player3 = GetLordName((int)i1);
                     s_player3 = "";
                     string s_ew7 = GetItemName((int)i2);
-                    s2 = string.Format(s, s_player3, s_disPlayName, s_ew7);
+                    noticeText = string.Format(s, s_player3, s_disPlayName, s_ew7);
                     break;
                 case 4:
                     string s_player4 = GetLordName((int)i2);
-                    s2 = string.Format(s, s_disPlayName, s_player4);
+                    noticeText = string.Format(s, s_disPlayName, s_player4);
                     break;
                 case 5:
                     string s_player5 = GetLordName((int)i1);
@@ -247,11 +247,11 @@ class WorldNoticeCommon:BaseWorldNotice
                         // returns an empty string for the notice.
                         if (noticeEle.m_TypeVaule[j][0] == (long)i3)
                         {                       
-                            CData_AttributeName_Element atEle5 = DataHelper.GetValue_ByIndex_AttributeName
+                            CData_AttributeName_Element qualityNameCfg = DataHelper.GetValue_ByIndex_AttributeName
                                 ("HeroQuality"+noticeEle.m_TypeVaule[j][1]);
-                            if (!atEle5.GetError())
+                            if (!qualityNameCfg.GetError())
                             {
-                                s_qua5 = atEle5.m_Name;
+                                s_qua5 = qualityNameCfg.m_Name;
                             }
                             else
                             {
@@ -259,96 +259,96 @@ class WorldNoticeCommon:BaseWorldNotice
                             }
                         }
                     }
-                    s2 = string.Format(s, s_player5, s_disPlayName, s_Hero5, s_qua5);
+                    noticeText = string.Format(s, s_player5, s_disPlayName, s_Hero5, s_qua5);
                     break;
                 case 6:
                 case 7:
                     string s_player6 = GetLordName((int)i1);
                     s_player6 = "";
                     string s_Hero6 = CData_Hero.GetInstance().GetValue_ByID((int)i2).m_Name;
-                    s2 = string.Format(s, s_player6, s_disPlayName, s_Hero6,i3);
+                    noticeText = string.Format(s, s_player6, s_disPlayName, s_Hero6,i3);
                     break;
                 case 9:
                 case 10:
                     string s_player7 = GetLordName((int)i1);
                     s_player7 = "";
-                    s2 = string.Format(s, s_player7, s_disPlayName, i3);
+                    noticeText = string.Format(s, s_player7, s_disPlayName, i3);
                     break;
                 case 11:
                     string s_player8 = GetLordName((int)i1);
                     s_player8 = "";
                     string s_ew8 = GetEctypeName((int)i2);
-                    s2 = string.Format(s,s_player8,s_disPlayName,s_ew8);
+                    noticeText = string.Format(s,s_player8,s_disPlayName,s_ew8);
                     break;
                 case 12:
                     string s_player17 = GetLordName((int)i1);
                     s_player17 = "";
                     string s_item17 = GetItemName((int)i2);
-                    s2 = string.Format(s, s_player17, s_disPlayName, s_item17);
+                    noticeText = string.Format(s, s_player17, s_disPlayName, s_item17);
                     break;
                 case 13:
                     string s_player12 = GetLordName((int)i1);
                     s_player12 = "";
-                    s2 = string.Format(s,s_player12,s_disPlayName,i2,i3);
+                    noticeText = string.Format(s,s_player12,s_disPlayName,i2,i3);
                     break;
                 case 14:
                     string s_player11 = GetLordName((int)i1);
                     s_player11 = "";
-                    s2 = string.Format(s, s_player11, s_disPlayName, i2);
+                    noticeText = string.Format(s, s_player11, s_disPlayName, i2);
                     break;
                 case 15:
                     string s_player9 = GetLordName((int)i1);
                     s_player9 = "";
                     string s_ew9_1 = GetEctypeName((int)i1);
                     string s_ew9_2 = GetItemName((int)i2); 
-                    s2 = string.Format(s,s_player9,s_disPlayName,s_ew9_1,s_ew9_2);
+                    noticeText = string.Format(s,s_player9,s_disPlayName,s_ew9_1,s_ew9_2);
                     break;
                 case 16:
                     string s_player10 = GetLordName((int)i1);
                     s_player10 = "";
                     string s_Pet10 = GetPetName((int)i2);
-                    s2 = string.Format(s,s_player10,s_disPlayName,s_Pet10);
+                    noticeText = string.Format(s,s_player10,s_disPlayName,s_Pet10);
                     break;
                 case 17:
                     string s_player18 = GetLordName((int)i1);
                     s_player18 = "";
                     string s_Pet18 = GetPetName((int)i2);
-                    s2 = string.Format(s, s_player18, s_disPlayName, s_Pet18, i3);
+                    noticeText = string.Format(s, s_player18, s_disPlayName, s_Pet18, i3);
                     break;
                 case 18:
                     string s_player19 = GetLordName((int)i1);
                     s_player19 = "";
                     string s_gunName = GunSkillData.GetInstance().GetGunName((int)i2, (int)i3);
-                    s2 = string.Format(s, s_player19, s_disPlayName, s_gunName);
+                    noticeText = string.Format(s, s_player19, s_disPlayName, s_gunName);
                     break;
                 case 19:
                 case 24:
                     string s_player20 = GetLordName((int)i1);
                     s_player20 = "";
-                    s2 = string.Format(s, s_player20, s_disPlayName, i2);
+                    noticeText = string.Format(s, s_player20, s_disPlayName, i2);
                     break;
                 case 25:
                     string s_player14 = GetLordName((int)i1);
                     s_player14 = "";
                     string s_suit14 = GetSuitName((int)i2);
-                    s2 = string.Format(s,s_player14,s_disPlayName,s_suit14);
+                    noticeText = string.Format(s,s_player14,s_disPlayName,s_suit14);
                     break;
                 case 26:
                     string s_player15 = GetLordName((int)i1);
                     s_player15 = "";
                     string s_treasureName = GetTreasureName((int)i2);
-                    s2 = string.Format(s, s_player15,s_disPlayName,s_treasureName);
+                    noticeText = string.Format(s, s_player15,s_disPlayName,s_treasureName);
                     break;
                 case 20:
                     string s_player16 = GetLordName((int)i1);
                     s_player16 = "";
                     string s_disDesc;
                     s_disDesc = specialStr;
-                    s2 = string.Format(s, s_player16, s_disPlayName, s_disDesc);
+                    noticeText = string.Format(s, s_player16, s_disPlayName, s_disDesc);
                     break;
                 case 21:
                     GetLordName((int)i1);
-                    s2 = s;
+                    noticeText = s;
                     break;
                 case 22:
                     m_uiWorldNotice.m_Sprite_SystemInfoBG.gameObject.SetActive(false);
@@ -363,7 +363,7 @@ class WorldNoticeCommon:BaseWorldNotice
                     s_playe = "";
                     string s_pvpDesc;
                     s_pvpDesc = string.Format(s, s_playe,s_disPlayName,specialStr,i2);
-                    s2 = s_pvpDesc;
+                    noticeText = s_pvpDesc;
                     break;
                 case 23:
                     string s_player13 = GetLordName((int)i1);
@@ -377,7 +377,7 @@ class WorldNoticeCommon:BaseWorldNotice
                         s_qua = atEle.m_Name;
                     }
                     string s_Hero = GetHeroName(n_HeroId);
-                    s2 = string.Format(s, s_player13, s_disPlayName, s_qua, s_Hero);
+                    noticeText = string.Format(s, s_player13, s_disPlayName, s_qua, s_Hero);
                     break;
                 case 27:
                     string s_player21 = GetLordName((int)i1);
@@ -385,23 +385,23 @@ class WorldNoticeCommon:BaseWorldNotice
                     string s_lord27 = GetLordName((int)i2);
                     string s_desc27 = string.Empty;
                     s_desc27 = specialStr;
-                    s2 = string.Format(s, s_player21, s_disPlayName, CTools.Instance().GetStrTextTrim(s_lord27),
+                    noticeText = string.Format(s, s_player21, s_disPlayName, CTools.Instance().GetStrTextTrim(s_lord27),
                         CTools.Instance().GetStrTextTrim(s_desc27), i3);
                     break;
                 case 28:
                     string s_boss = GetLordName((int)i1);
                     s_boss = "";
                     CData_NoticeCfg_Element cfgEle = CData_NoticeCfg.GetInstance().GetValue_ByEctypeID((int)i2);
-                    // A missing config leaves s2 null, so this notice shows as empty text.
+                    // A missing config leaves noticeText null, so this notice shows as empty text.
                     if (cfgEle.GetError()) break;
-                    s2 = string.Format(s, s_boss, s_disPlayName, cfgEle.m_BossName);
+                    noticeText = string.Format(s, s_boss, s_disPlayName, cfgEle.m_BossName);
                     break;
                 case 29:
                     string s_boss1 = GetLordName((int)i1);
                     s_boss1 = "";
-                    CData_NoticeCfg_Element cfgEle1 = CData_NoticeCfg.GetInstance().GetValue_ByEctypeID((int)i2);
-                    if (cfgEle1.GetError()) break;
-                    s2 = string.Format(s, s_boss1, s_disPlayName, cfgEle1.m_BossName, cfgEle1.m_WorldName);
+                    CData_NoticeCfg_Element worldBossCfg = CData_NoticeCfg.GetInstance().GetValue_ByEctypeID((int)i2);
+                    if (worldBossCfg.GetError()) break;
+                    noticeText = string.Format(s, s_boss1, s_disPlayName, worldBossCfg.m_BossName, worldBossCfg.m_WorldName);
                     break;
                 case 30:
                     // i3 packs two item IDs as first*10000+second. For example 12340056 gives item
@@ -413,7 +413,7 @@ class WorldNoticeCommon:BaseWorldNotice
                     string s_petDevice = GetItemName(part);
 
                     string s_magicStar = GetItemName(part2);
-                    s2 = string.Format(s, s_disPlayName, s_petDevice, i2, s_magicStar);
+                    noticeText = string.Format(s, s_disPlayName, s_petDevice, i2, s_magicStar);
                     break;
                 case 31:
                     string s_play = GetLordName((int)i1);
@@ -427,17 +427,17 @@ class WorldNoticeCommon:BaseWorldNotice
                         s_quality = atName.m_Name;
                     }
                     string s_HeroName = GetHeroName(heroId);
-                    s2 = string.Format(s, s_play, s_disPlayName, s_quality, s_HeroName);
+                    noticeText = string.Format(s, s_play, s_disPlayName, s_quality, s_HeroName);
                     break;
                 case 32:
                     string s_player23 = GetLordName((int)i1);
                     s_player23 = "";
                     string s_item = GetItemName((int)i2);
-                    s2 = string.Format(s, s_player23, s_disPlayName, s_item, i3);
+                    noticeText = string.Format(s, s_player23, s_disPlayName, s_item, i3);
                     break;
                 case 34:
                     string s_boss3 = GetLordName((int)i1);
-                    s2 = string.Format(s, s_boss3, s_disPlayName, GetNoManLandMontserLv((int)i2),
+                    noticeText = string.Format(s, s_boss3, s_disPlayName, GetNoManLandMontserLv((int)i2),
                         GetNoManLandMontserName((int)i2),i3);
                     break;
                 case 35:
@@ -447,17 +447,17 @@ class WorldNoticeCommon:BaseWorldNotice
 
                     m_uiWorldNotice.m_Sprite_PVP1.spriteName = "No001";
 
-                    s2 = string.Format(s, s_disPlayName);
+                    noticeText = string.Format(s, s_disPlayName);
                     break;
                 case 36:
                     CData_PVPArenaSetting_Element ele = CData_PVPArenaSetting.GetInstance().GetValue_ByPVPRankID((int)i2);
                     if (ele.GetError()) break;
-                    s2 = string.Format(s, s_disPlayName, ele.m_PVPRankName);
+                    noticeText = string.Format(s, s_disPlayName, ele.m_PVPRankName);
                     break;
                 case 37:
                     string s_boss2 = GetLordName((int)i1);
                     s_boss2 = "";
-                    s2 = string.Format(s, s_boss2, s_disPlayName, i2);
+                    noticeText = string.Format(s, s_boss2, s_disPlayName, i2);
                     break;
                 case 38:
                 case 39:
@@ -465,12 +465,12 @@ class WorldNoticeCommon:BaseWorldNotice
                     m_uiWorldNotice.m_Sprite_SystemInfoPVPBG.gameObject.SetActive(true);
                     m_uiWorldNotice.m_Sprite_PVP1.gameObject.SetActive(true);
                     m_uiWorldNotice.m_Sprite_PVP1.spriteName = "No00" + i2;
-                    s2 = string.Format(s, s_disPlayName, i2);
+                    noticeText = string.Format(s, s_disPlayName, i2);
                     break;
                 case 8:
                     break;
                 default:
-                    s2 = "";
+                    noticeText = "";
                     break;
             }      
         }
@@ -479,7 +479,7 @@ class WorldNoticeCommon:BaseWorldNotice
             ILog.Warn(e.Message);
         }
 
-        return s2;
+        return noticeText;
     }
 
 
@@ -587,10 +587,10 @@ class WorldNoticeCommon:BaseWorldNotice
                 string[] temp = ele.m_EctypeGroupDescript.Split('=', '>');
                 if (temp.Length >= 2)
                 {
-                    string[] temp1 = temp[0].Split(';');
-                    if (temp1.Length >= 2)
+                    string[] monsterFields = temp[0].Split(';');
+                    if (monsterFields.Length >= 2)
                     {
-                        montserID = int.Parse(temp1[0]);
+                        montserID = int.Parse(monsterFields[0]);
                     }
                 }
             }
@@ -623,10 +623,10 @@ class WorldNoticeCommon:BaseWorldNotice
                 string[] temp = ele.m_EctypeGroupDescript.Split('=', '>');
                 if (temp.Length >= 2)
                 {
-                    string[] temp1 = temp[0].Split(';');
-                    if (temp1.Length >= 2)
+                    string[] monsterFields = temp[0].Split(';');
+                    if (monsterFields.Length >= 2)
                     {
-                        montserID = int.Parse(temp1[0]);
+                        montserID = int.Parse(monsterFields[0]);
                     }
                 }
             }

@@ -65,16 +65,16 @@ class WorldNoticeGlobal : BaseWorldNotice
         this.FrameObj.transform.gameObject.SetActive(false);
 
         //设置系统通知层级（聊天窗口之下）
-        UIPanel panel1 = this.FrameObj.GetComponent<UIPanel>();
-        UIPanel panel2 = this.FrameObj.transform.FindChild("ChatPanel").GetComponent<UIPanel>();
-        if (panel1)
+        UIPanel framePanel = this.FrameObj.GetComponent<UIPanel>();
+        UIPanel chatPanel = this.FrameObj.transform.FindChild("ChatPanel").GetComponent<UIPanel>();
+        if (framePanel)
         {
-            panel1.depth = 12200;
+            framePanel.depth = 12200;
         }
 
-        if (panel2)
+        if (chatPanel)
         {
-            panel2.depth = 12201;
+            chatPanel.depth = 12201;
         }
 
         base.InitView();
