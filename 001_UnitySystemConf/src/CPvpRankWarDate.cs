@@ -76,21 +76,21 @@ internal class CPvpRankWarDate : UIBasePanel
 		clear();
 		for (int i = 0; i < UnitySystemConf.SystemData.m_PvpRankWarDate.Count; i++)
 		{
-			GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_UnionPvPWarDateInfo, null);
-			if (!gameObject)
+			GameObject rowObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_UnionPvPWarDateInfo, null);
+			if (!rowObj)
 			{
 				continue;
 			}
-			CBattleReport cBattleReport = UnitySystemConf.SystemData.m_PvpRankWarDate[i];
-			UI_UnionPvPWarDateInfoUI component = gameObject.GetComponent<UI_UnionPvPWarDateInfoUI>();
-			gameObject.transform.parent = wardateInfo.m_Panel.transform;
+			CBattleReport report = UnitySystemConf.SystemData.m_PvpRankWarDate[i];
+			UI_UnionPvPWarDateInfoUI component = rowObj.GetComponent<UI_UnionPvPWarDateInfoUI>();
+			rowObj.transform.parent = wardateInfo.m_Panel.transform;
 			// Guild rows step down 120 units from y = 150, so row 2 sits at y = -90.
-			gameObject.transform.localPosition = new Vector3(0f, 150f - 120f * (float)i, 0f);
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.SetActive(true);
+			rowObj.transform.localPosition = new Vector3(0f, 150f - 120f * (float)i, 0f);
+			rowObj.transform.localScale = Vector3.one;
+			rowObj.SetActive(true);
 			component.m_Label_RockNum.text = "";
-			int usNewRank = cBattleReport.m_usNewRank;
-			int usOldRank = cBattleReport.m_usOldRank;
+			int usNewRank = report.m_usNewRank;
+			int usOldRank = report.m_usOldRank;
 			// A guild row counts as a loss only when the new rank number is higher than the old one;
 			// equal ranks show as a win.
 			component.m_Sprite_lose.gameObject.SetActive(usNewRank - usOldRank > 0);
@@ -104,25 +104,25 @@ internal class CPvpRankWarDate : UIBasePanel
 			{
 				component.m_Label_Dec3.gameObject.SetActive(false);
 			}
-			component.m_Label_UnionName.text = cBattleReport.m_unionName;
+			component.m_Label_UnionName.text = report.m_unionName;
 			string spriteName = string.Empty;
 			if (UnitySystemConf.SystemData.m_ucFrameID == 1)
 			{
-				spriteName = StaticMethod.QualityRimName(cBattleReport.m_stAccountInfo.m_ucQualityLvl);
+				spriteName = StaticMethod.QualityRimName(report.m_stAccountInfo.m_ucQualityLvl);
 			}
 			else
 			{
 				spriteName = CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID(2, UnitySystemConf.SystemData.m_ucFrameID).m_HeadIcon;
 			}
 			component.m_Sprite_PlayerQuility.spriteName = spriteName;
-			StaticMethod.SetPlayHeadPic(component.m_Sprite_PlayerIcon, cBattleReport.m_stAccountInfo.m_ucHeadID);
-			component.m_Label_PlayerName.text = cBattleReport.m_stAccountInfo.m_szName;
-			SetTimeData(cBattleReport, component.m_Label_WarTime1);
+			StaticMethod.SetPlayHeadPic(component.m_Sprite_PlayerIcon, report.m_stAccountInfo.m_ucHeadID);
+			component.m_Label_PlayerName.text = report.m_stAccountInfo.m_szName;
+			SetTimeData(report, component.m_Label_WarTime1);
 			UIEventListener.Get(component.m_Sprite_bg1.gameObject).onClick = OnShowHeroInfo;
 			// Index i is stored per row so a click can be mapped back to its report; skipped rows
 			// leave a gap in the keys.
 			m_checkInfoList.Add(i, component.m_Sprite_bg1.gameObject);
-			m_warDataObj.Add(gameObject);
+			m_warDataObj.Add(rowObj);
 		}
 	}
 
@@ -131,23 +131,23 @@ internal class CPvpRankWarDate : UIBasePanel
 		clear();
 		for (int i = 0; i < UnitySystemConf.SystemData.m_PvpRankWarDate.Count; i++)
 		{
-			GameObject gameObject = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PvPRankWarDateInfo, null);
-			if (!gameObject)
+			GameObject rowObj = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_PvPRankWarDateInfo, null);
+			if (!rowObj)
 			{
 				continue;
 			}
-			CBattleReport cBattleReport = UnitySystemConf.SystemData.m_PvpRankWarDate[i];
-			UI_PvPRankWarDateInfoUI component = gameObject.GetComponent<UI_PvPRankWarDateInfoUI>();
+			CBattleReport report = UnitySystemConf.SystemData.m_PvpRankWarDate[i];
+			UI_PvPRankWarDateInfoUI component = rowObj.GetComponent<UI_PvPRankWarDateInfoUI>();
 			// Pooled row objects may keep state from earlier use, so the flags and labels are
 			// reset before filling.
 			ClearItem(component);
-			gameObject.transform.parent = wardateInfo.m_Panel.transform;
+			rowObj.transform.parent = wardateInfo.m_Panel.transform;
 			// Solo rows step down 160 units from y = 170.
-			gameObject.transform.localPosition = new Vector3(0f, 170f - 160f * (float)i, 0f);
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.SetActive(true);
-			int usNewRank = cBattleReport.m_usNewRank;
-			int usOldRank = cBattleReport.m_usOldRank;
+			rowObj.transform.localPosition = new Vector3(0f, 170f - 160f * (float)i, 0f);
+			rowObj.transform.localScale = Vector3.one;
+			rowObj.SetActive(true);
+			int usNewRank = report.m_usNewRank;
+			int usOldRank = report.m_usOldRank;
 			// In solo rows a smaller rank number is better, so a drop or no change counts as a
 			// win; the label shows the signed difference, e.g. -3.
 			component.m_Sprite_Win.gameObject.SetActive(usNewRank - usOldRank <= 0);
@@ -159,23 +159,23 @@ internal class CPvpRankWarDate : UIBasePanel
 				component.m_Label_CRankNum.gameObject.SetActive(true);
 				component.m_Label_CRankNum.text = (usNewRank - usOldRank).ToString();
 			}
-			component.m_Label_UnionName.text = cBattleReport.m_unionName;
+			component.m_Label_UnionName.text = report.m_unionName;
 			string spriteName = string.Empty;
 			if (UnitySystemConf.SystemData.m_ucFrameID == 1)
 			{
-				spriteName = StaticMethod.QualityRimName(cBattleReport.m_stAccountInfo.m_ucQualityLvl);
+				spriteName = StaticMethod.QualityRimName(report.m_stAccountInfo.m_ucQualityLvl);
 			}
 			else
 			{
 				spriteName = CData_PlayerHead.GetInstance().GetValue_ByHeadTypeAndHeadID(2, UnitySystemConf.SystemData.m_ucFrameID).m_HeadIcon;
 			}
 			component.m_Sprite_PlayerQuility.spriteName = spriteName;
-			StaticMethod.SetPlayHeadPic(component.m_Sprite_PlayerIcon, cBattleReport.m_stAccountInfo.m_ucHeadID);
-			component.m_Label_PlayerName.text = cBattleReport.m_stAccountInfo.m_szName;
+			StaticMethod.SetPlayHeadPic(component.m_Sprite_PlayerIcon, report.m_stAccountInfo.m_ucHeadID);
+			component.m_Label_PlayerName.text = report.m_stAccountInfo.m_szName;
 			component.m_Label_PlayreRankNum.text = usNewRank.ToString();
-			component.m_Label_PlayreLvNum.text = cBattleReport.m_stAccountInfo.m_ucLevel.ToString();
-			SetTimeData(cBattleReport, component.m_Label_WarTime1);
-			bool hasGun = cBattleReport.m_stAccountInfo.m_ucGunID != 0;
+			component.m_Label_PlayreLvNum.text = report.m_stAccountInfo.m_ucLevel.ToString();
+			SetTimeData(report, component.m_Label_WarTime1);
+			bool hasGun = report.m_stAccountInfo.m_ucGunID != 0;
 			// Visibility is set only when it differs from the wanted state.
 			if (component.m_GameObject_Gun.activeSelf != hasGun)
 			{
@@ -183,20 +183,20 @@ internal class CPvpRankWarDate : UIBasePanel
 			}
 			if (hasGun)
 			{
-				component.m_Sprite_Gun.spriteName = CData_Gunskill.GetInstance().GetValue_ByGunID(cBattleReport.m_stAccountInfo.m_ucGunID).m_GunPic;
-				component.m_Label_GunLevel.text = cBattleReport.m_stAccountInfo.m_ucGunLv.ToString();
+				component.m_Sprite_Gun.spriteName = CData_Gunskill.GetInstance().GetValue_ByGunID(report.m_stAccountInfo.m_ucGunID).m_GunPic;
+				component.m_Label_GunLevel.text = report.m_stAccountInfo.m_ucGunLv.ToString();
 			}
-			bool hasPet = cBattleReport.m_stAccountInfo.m_ucPetID != 0;
+			bool hasPet = report.m_stAccountInfo.m_ucPetID != 0;
 			if (component.m_SummonIcon.activeSelf != hasPet)
 			{
 				component.m_SummonIcon.SetActive(hasPet);
 			}
 			if (hasPet)
 			{
-				component.m_Sprite_SummonIcon.spriteName = CData_Pet.GetInstance().GetValue_ByPetIDAndAttLv(cBattleReport.m_stAccountInfo.m_ucPetID, 1).m_PetHeadPic;
-				component.m_Label_SummonLevel.text = cBattleReport.m_stAccountInfo.m_ucPetLv.ToString();
+				component.m_Sprite_SummonIcon.spriteName = CData_Pet.GetInstance().GetValue_ByPetIDAndAttLv(report.m_stAccountInfo.m_ucPetID, 1).m_PetHeadPic;
+				component.m_Label_SummonLevel.text = report.m_stAccountInfo.m_ucPetLv.ToString();
 			}
-			for (int j = 0; j < cBattleReport.m_vecHeroInfo.Count; j++)
+			for (int j = 0; j < report.m_vecHeroInfo.Count; j++)
 			{
 				GameObject heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, component.m_GameObject_HeroList);
 				// Hero heads sit 110 units apart, one per hero in the report.
@@ -206,15 +206,15 @@ internal class CPvpRankWarDate : UIBasePanel
 				{
 					heroHeadView = heroHead.AddComponent<UIherohead>();
 				}
-				CBRHeroInfo cBRHeroInfo = cBattleReport.m_vecHeroInfo[j];
+				CBRHeroInfo reportHero = report.m_vecHeroInfo[j];
 				UnitySystemConf.SystemData.HeroInfo_Simple tHeroInfo = default(UnitySystemConf.SystemData.HeroInfo_Simple);
-				tHeroInfo.m_heroID = cBRHeroInfo.m_ucHeroID;
-				tHeroInfo.m_heroLevel = cBRHeroInfo.m_ucLevel;
-				tHeroInfo.m_heroQuality = cBRHeroInfo.m_ucQuality;
-				tHeroInfo.m_heroStage = cBRHeroInfo.m_ucStage;
+				tHeroInfo.m_heroID = reportHero.m_ucHeroID;
+				tHeroInfo.m_heroLevel = reportHero.m_ucLevel;
+				tHeroInfo.m_heroQuality = reportHero.m_ucQuality;
+				tHeroInfo.m_heroStage = reportHero.m_ucStage;
 				heroHeadView.SetHeroHeadEx_Simple(tHeroInfo);
 			}
-			m_warDataObj.Add(gameObject);
+			m_warDataObj.Add(rowObj);
 		}
 	}
 

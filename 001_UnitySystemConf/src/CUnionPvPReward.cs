@@ -92,21 +92,21 @@ class CUnionPvpReward : UIBasePanel
         base.InitView();
         m_UIInfo = FrameObj.GetComponent<UI_UnionPvPRewardUI>();
         UIEventListener.Get(m_UIInfo.m_Button_Close).onClick = OnBtnClickClose;
-        CUnionPvpRewardInfo cUnionPvpRewardInfo = m_UIInfo.m_RewardInfo.AddComponent<CUnionPvpRewardInfo>();
-        cUnionPvpRewardInfo.m_Background_ButtonGet = m_UIInfo.m_Background_ButtonGet;
-        cUnionPvpRewardInfo.m_ButtonGet = m_UIInfo.m_ButtonGet;
-        cUnionPvpRewardInfo.m_GameObject_ItemInfo = m_UIInfo.m_GameObject_ItemInfo;
-        cUnionPvpRewardInfo.m_GetItemGroup = m_UIInfo.m_GetItemGroup;
-        cUnionPvpRewardInfo.m_InfoName = m_UIInfo.m_InfoName;
-        cUnionPvpRewardInfo.m_Label_ButtonGet = m_UIInfo.m_Label_ButtonGet;
-        cUnionPvpRewardInfo.m_Label_InfoName = m_UIInfo.m_Label_InfoName;
-        cUnionPvpRewardInfo.m_RewardItemPos = m_UIInfo.m_RewardItemPos;
-        cUnionPvpRewardInfo.m_Sprite_Complete = m_UIInfo.m_Sprite_Complete;
-        cUnionPvpRewardInfo.m_Sprite_InfoBg = m_UIInfo.m_Sprite_InfoBg;
+        CUnionPvpRewardInfo rewardInfoTemplate = m_UIInfo.m_RewardInfo.AddComponent<CUnionPvpRewardInfo>();
+        rewardInfoTemplate.m_Background_ButtonGet = m_UIInfo.m_Background_ButtonGet;
+        rewardInfoTemplate.m_ButtonGet = m_UIInfo.m_ButtonGet;
+        rewardInfoTemplate.m_GameObject_ItemInfo = m_UIInfo.m_GameObject_ItemInfo;
+        rewardInfoTemplate.m_GetItemGroup = m_UIInfo.m_GetItemGroup;
+        rewardInfoTemplate.m_InfoName = m_UIInfo.m_InfoName;
+        rewardInfoTemplate.m_Label_ButtonGet = m_UIInfo.m_Label_ButtonGet;
+        rewardInfoTemplate.m_Label_InfoName = m_UIInfo.m_Label_InfoName;
+        rewardInfoTemplate.m_RewardItemPos = m_UIInfo.m_RewardItemPos;
+        rewardInfoTemplate.m_Sprite_Complete = m_UIInfo.m_Sprite_Complete;
+        rewardInfoTemplate.m_Sprite_InfoBg = m_UIInfo.m_Sprite_InfoBg;
         // Hides the template itself; only clones are shown.
-        if (cUnionPvpRewardInfo.gameObject.activeSelf)
+        if (rewardInfoTemplate.gameObject.activeSelf)
         {
-            cUnionPvpRewardInfo.gameObject.SetActive(false);
+            rewardInfoTemplate.gameObject.SetActive(false);
         }
     }
 
@@ -221,23 +221,23 @@ class CUnionPvpReward : UIBasePanel
                 break;
             }
         }
-        CSMsgReqGetGBPointReward cSMsgReqGetGBPointReward = new CSMsgReqGetGBPointReward();
+        CSMsgReqGetGBPointReward request = new CSMsgReqGetGBPointReward();
         // The reward ID is sent as one byte, so IDs above 255 are truncated.
-        cSMsgReqGetGBPointReward.m_ucIndex = (byte)key;
+        request.m_ucIndex = (byte)key;
         object[] gameObjList = new object[1]
         {
-            cSMsgReqGetGBPointReward
+            request
         };
         AppInvoker.CallServer(1239, gameObjList);
     }
 
     public void ReceiveUnionPvpRewardGet(Packet stPacket)
     {
-        CSMsgResGetGBPointReward cSMsgResGetGBPointReward = (CSMsgResGetGBPointReward)PackUtil.Unpack(typeof(CSMsgResGetGBPointReward), stPacket);
+        CSMsgResGetGBPointReward response = (CSMsgResGetGBPointReward)PackUtil.Unpack(typeof(CSMsgResGetGBPointReward), stPacket);
         // The reply index is taken as 1-based: index 1 sets bit 5, matching row 0. The new flags
         // are stored both here and in the shared system data.
-        m_flagBit = (UnitySystemConf.SystemData.m_UnionInfo.m_uiBitFlag = CTools.Instance().SetBitFlag_UInt32(m_flagBit, cSMsgResGetGBPointReward.m_ucIndex - 1 + 5));
-        RefreshRewardGetInfo(cSMsgResGetGBPointReward.m_ucIndex);
+        m_flagBit = (UnitySystemConf.SystemData.m_UnionInfo.m_uiBitFlag = CTools.Instance().SetBitFlag_UInt32(m_flagBit, response.m_ucIndex - 1 + 5));
+        RefreshRewardGetInfo(response.m_ucIndex);
     }
 
     /// <summary>

@@ -49,35 +49,35 @@ class CUnionPvpWarDateInfo : UIBasePanel
                 {
                     continue;
                 }
-                CBattleReport cBattleReport = UnitySystemConf.SystemData.m_PvpRankWarDate[i];
-                heroInfo.m_Label_PlayerName.text = cBattleReport.m_stAccountInfo.m_szName;
-                heroInfo.m_Label_AllPowerValue.text = cBattleReport.m_uiPower.ToString();
+                CBattleReport report = UnitySystemConf.SystemData.m_PvpRankWarDate[i];
+                heroInfo.m_Label_PlayerName.text = report.m_stAccountInfo.m_szName;
+                heroInfo.m_Label_AllPowerValue.text = report.m_uiPower.ToString();
                 CData_AttributeName_Element value = CData_AttributeName.GetInstance().GetValue_ByIndex("UnionName");
                 if (!value.GetError())
                 {
                     heroInfo.m_Label_UnionPlayerName.gameObject.SetActive(true);
                     // The guild name is placed into the "%d" slot of the configured text.
-                    heroInfo.m_Label_UnionPlayerName.text = value.m_Name.Replace("%d", cBattleReport.m_unionName);
+                    heroInfo.m_Label_UnionPlayerName.text = value.m_Name.Replace("%d", report.m_unionName);
                 }
-                GameObject gameObject = null;
+                GameObject teamGroupPos = null;
                 Vector3 zero = Vector3.zero;
-                for (int j = 0; j < cBattleReport.m_vecHeroInfo.Count; j++)
+                for (int j = 0; j < report.m_vecHeroInfo.Count; j++)
                 {
                     GameObject heroHead = UIPrefabPool.Instance().DisplayResObj(Enum_PrefabName.UI_HeroHead2, null);
                     // The first five heroes form the main team, 100 units apart; the rest go to
                     // the bench, 110 apart, starting again at x 0.
                     if (j >= 5)
                     {
-                        gameObject = heroInfo.m_BenchTeamGroupPos;
+                        teamGroupPos = heroInfo.m_BenchTeamGroupPos;
                         zero = new Vector3(110 * (j - 5), 0f, 0f);
                     }
                     else
                     {
-                        gameObject = heroInfo.m_FristTeamGroupPos;
+                        teamGroupPos = heroInfo.m_FristTeamGroupPos;
                         zero = new Vector3(100 * j, 0f, 0f);
                     }
                     heroHead.SetActive(true);
-                    heroHead.transform.parent = gameObject.transform;
+                    heroHead.transform.parent = teamGroupPos.transform;
                     heroHead.transform.localPosition = zero;
                     heroHead.transform.localScale = Vector3.one;
                     UIherohead heroHeadView = heroHead.GetComponent<UIherohead>();
@@ -85,13 +85,13 @@ class CUnionPvpWarDateInfo : UIBasePanel
                     {
                         heroHeadView = heroHead.AddComponent<UIherohead>();
                     }
-                    CBRHeroInfo cBRHeroInfo = cBattleReport.m_vecHeroInfo[j];
+                    CBRHeroInfo reportHero = report.m_vecHeroInfo[j];
                     UnitySystemConf.SystemData.HeroInfo_Simple hero_info = new UnitySystemConf.SystemData.HeroInfo_Simple
                     {
-                        m_heroID = cBRHeroInfo.m_ucHeroID,
-                        m_heroLevel = cBRHeroInfo.m_ucLevel,
-                        m_heroQuality = cBRHeroInfo.m_ucQuality,
-                        m_heroStage = cBRHeroInfo.m_ucStage
+                        m_heroID = reportHero.m_ucHeroID,
+                        m_heroLevel = reportHero.m_ucLevel,
+                        m_heroQuality = reportHero.m_ucQuality,
+                        m_heroStage = reportHero.m_ucStage
                     };
                     heroHeadView.SetHeroHeadEx_Simple(hero_info);
                     // Tracked so Clear can destroy them; each activation adds more heads until

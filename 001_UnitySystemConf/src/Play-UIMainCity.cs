@@ -251,8 +251,8 @@ public class UIMainCity : MonoBehaviour
 			{
 				continue;
 			}
-			GameObject gameObject = Game.ResourceManager.Instance.TryGetResObj(unitName, null, null, true, true, UFResUseType.MainCity) as GameObject;
-			if (gameObject == null)
+			GameObject heroPrefab = Game.ResourceManager.Instance.TryGetResObj(unitName, null, null, true, true, UFResUseType.MainCity) as GameObject;
+			if (heroPrefab == null)
 			{
 				if (!m_Unitname2PosCfg.ContainsKey(unitName))
 				{
@@ -264,7 +264,7 @@ public class UIMainCity : MonoBehaviour
 			}
 			else
 			{
-				createOnePlayerShow(gameObject, showPos.m_PosCoordinate, showPos.m_HeroScale, showPos.m_MainPosAction, showPos.m_FreePosAction, showPos.m_RotationFix, showPos.m_MainPosRandAction, showPos.m_FreePosPressAction, showHeroId, showHeroCfg.m_Name, replace: false, showPos.m_ID >= 1000);
+				createOnePlayerShow(heroPrefab, showPos.m_PosCoordinate, showPos.m_HeroScale, showPos.m_MainPosAction, showPos.m_FreePosAction, showPos.m_RotationFix, showPos.m_MainPosRandAction, showPos.m_FreePosPressAction, showHeroId, showHeroCfg.m_Name, replace: false, showPos.m_ID >= 1000);
 			}
 			// The position is marked taken even while the prefab is still loading.
 			freePositions[showPos.m_PosID - 1] = 0;
@@ -390,12 +390,12 @@ public class UIMainCity : MonoBehaviour
 
 	private GameObject createOnePlayerShow(UnityEngine.Object profabs, Vector3 pos, float scale, string playaction, string actiondefault, float roty, string playRandomAction, string fressRandomAction, int heroId, string name, bool replace, bool isfreepos = false)
 	{
-		GameObject gameObject = profabs as GameObject;
-		if (gameObject == null)
+		GameObject prefabObj = profabs as GameObject;
+		if (prefabObj == null)
 		{
 			return null;
 		}
-		GameObject heroObj = (GameObject)UnityEngine.Object.Instantiate(gameObject, pos, Quaternion.Euler(new Vector3(0f, roty, 0f)));
+		GameObject heroObj = (GameObject)UnityEngine.Object.Instantiate(prefabObj, pos, Quaternion.Euler(new Vector3(0f, roty, 0f)));
 		m_Allhero.Add(heroObj);
 		// Free positions multiply the prefab's own scale; fixed positions set an absolute uniform
 		// scale.

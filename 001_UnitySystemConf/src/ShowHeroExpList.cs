@@ -639,13 +639,13 @@ internal class ShowHeroExpList : UIBasePanel
     /// </summary>
     private void SendEatExpMsg(int heroId, int itemID, int useCount)
     {
-        C2SMsgUseItem c2SMsgUseItem = new C2SMsgUseItem();
-        c2SMsgUseItem.m_ucHeroID = (byte)heroId;
-        c2SMsgUseItem.m_usUseCount = (byte)useCount;
-        c2SMsgUseItem.m_uiItemID = (uint)itemID;
+        C2SMsgUseItem request = new C2SMsgUseItem();
+        request.m_ucHeroID = (byte)heroId;
+        request.m_usUseCount = (byte)useCount;
+        request.m_uiItemID = (uint)itemID;
         AppInvoker.CallServer(1115, new object[]
         {
-            c2SMsgUseItem
+            request
         });
     }
 

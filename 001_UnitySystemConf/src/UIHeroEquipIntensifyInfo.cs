@@ -610,14 +610,14 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
             MessageTip.Instance().Creat(Enum_MessageTipType.ShowMsg_Buy_Success, 15, null);
             return;
         }
-        Send_UpGridLevel send_UpGridLevel = new Send_UpGridLevel();
+        Send_UpGridLevel request = new Send_UpGridLevel();
         // Both fields are single bytes. The slot id sent is one-based (1 to 5), matching the
         // server's packed reply.
-        send_UpGridLevel.m_ucHeroID = (byte)this.m_heroID;
-        send_UpGridLevel.m_ucGridID = (byte)this.m_CurIndex;
+        request.m_ucHeroID = (byte)this.m_heroID;
+        request.m_ucGridID = (byte)this.m_CurIndex;
         object[] args = new object[]
         {
-            send_UpGridLevel
+            request
         };
         AppInvoker.CallServer(1103, args);
     }

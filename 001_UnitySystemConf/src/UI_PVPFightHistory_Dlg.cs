@@ -119,10 +119,10 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 	}
 	private void UI_PVPFightHistory_OnClick_Button_History(GameObject go)
 	{
-		C2SReqLadderSeasonRecord c2SReqLadderSeasonRecord = new C2SReqLadderSeasonRecord();
+		C2SReqLadderSeasonRecord request = new C2SReqLadderSeasonRecord();
 		object[] param = new object[]
 		{
-			c2SReqLadderSeasonRecord
+			request
 		};
 		AppInvoker.CallServer(1356, param);
 		// The tab buttons and scroll position update at once, while the list itself is redrawn
@@ -131,10 +131,10 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 	}
 	private void UI_PVPFightHistory_OnClick_Button_Battle(GameObject go)
 	{
-		C2SMsgReqLadderBattleRecord c2SMsgReqLadderBattleRecord = new C2SMsgReqLadderBattleRecord();
+		C2SMsgReqLadderBattleRecord request = new C2SMsgReqLadderBattleRecord();
 		object[] param = new object[]
 		{
-			c2SMsgReqLadderBattleRecord
+			request
 		};
 		AppInvoker.CallServer(1355, param);
 		this.RefbtnState(go);
@@ -398,12 +398,12 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 			return;
 		}
 		uint uiBattleRecordID = this.m_dicBattleRecordID[go];
-		C2SMsgReqLadderMatch c2SMsgReqLadderMatch = new C2SMsgReqLadderMatch();
-		c2SMsgReqLadderMatch.m_ucType = 2;
-		c2SMsgReqLadderMatch.m_uiBattleRecordID = uiBattleRecordID;
+		C2SMsgReqLadderMatch request = new C2SMsgReqLadderMatch();
+		request.m_ucType = 2;
+		request.m_uiBattleRecordID = uiBattleRecordID;
 		object[] param = new object[]
 		{
-			c2SMsgReqLadderMatch
+			request
 		};
 		AppInvoker.CallServer(1352, param);
 	}
