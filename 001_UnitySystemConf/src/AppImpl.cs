@@ -12,8 +12,8 @@ class AppImpl : AppInterface
         // The map ID is saved on the client before both requests go out, so replies to them can be
         // handled against the new map.
         Mgr.Prop.WorldMap.SetMapID(mapID);
-        AppInvoker.CallServer( 1184 , new object[0] );
-        AppInvoker.CallServer( 1107 , new object[]{mapID});
+        AppInvoker.CallServer( (int)MessageKind.ID_C2S_REQ_WORLD_RAND , new object[0] );
+        AppInvoker.CallServer( (int)MessageKind.ID_C2S_REQ_WORLD , new object[]{mapID});
     }
 
     #region 战斗开始命令
@@ -42,7 +42,7 @@ class AppImpl : AppInterface
         }
 
         // The padded 10-byte array is sent, never the caller's array.
-        AppInvoker.CallServer(1116 , new object[]{ readyFighters , angerID , passID , heroSoulID , achieveEctype});
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_BEGIN_BATTLE , new object[]{ readyFighters , angerID , passID , heroSoulID , achieveEctype});
     }
 
     #endregion
@@ -80,7 +80,7 @@ class AppImpl : AppInterface
                 {
                     req.verifyinfo = bm.getClientVeriyInfo();
                 }
-                AppInvoker.CallServer(1354, new object[] { req });
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_BATTLE_END, new object[] { req });
                 // The client waits for the ladder end reply, so the matching acknowledgement must
                 // arrive.
                 ReceiveMessage.BeginWaitAck(MessageKind.ID_S2C_RES_LADDER_BATTLE_END);
@@ -124,7 +124,7 @@ class AppImpl : AppInterface
                         {
                             req.verifyinfo = bm.getClientVeriyInfo();
                         }
-                        AppInvoker.CallServer(1208 , new object[] { req });
+                        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_MULTIPVP_END , new object[] { req });
                         ReceiveMessage.BeginWaitAck( MessageKind.ID_S2C_RES_MULTIPVP_END );
                     }
                     break;
@@ -139,7 +139,7 @@ class AppImpl : AppInterface
                         {
                             req.verifyinfo = bm.getClientVeriyInfo();
                         }
-                        AppInvoker.CallServer(1235, new object[] { req });
+                        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_BATTLE_END, new object[] { req });
                         ReceiveMessage.BeginWaitAck(MessageKind.ID_S2C_RES_GROUP_BATTLE_END);
                     }break;
                 case subMorePvpBattleType.BaType_GroupFinal:
@@ -152,7 +152,7 @@ class AppImpl : AppInterface
                         {
                             req.verifyinfo = bm.getClientVeriyInfo();
                         }
-                        AppInvoker.CallServer(1247, new object[] { req });
+                        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_END, new object[] { req });
                         ReceiveMessage.BeginWaitAck(MessageKind.ID_S2C_RES_FINAL_END);
                     }break;
                 // An unknown multi-PVP subtype sends nothing and starts no wait.
@@ -175,7 +175,7 @@ class AppImpl : AppInterface
             {
                 req.verifyinfo = bm.getClientVeriyInfo();
             }
-            AppInvoker.CallServer(1117, new object[] { req });
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_BATTLE_OVER, new object[] { req });
             ReceiveMessage.BeginWaitAck(MessageKind.ID_S2C_BATTLE_OVER);
         }
     }
@@ -185,21 +185,21 @@ class AppImpl : AppInterface
     // 请求领取星级奖励
 	public void starAward( byte index )
 	{
-        AppInvoker.CallServer(1108 , new object[]{index});
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_RECEIVESTARAWARD , new object[]{index});
 	}
 
     //-------------------------------------------------------------------
     // 请求领取成就奖励
     public void achieveAward(byte type)
     {
-        AppInvoker.CallServer(1118 , new object[]{type});
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_RECEIVE_ACHIEVE_AWARD , new object[]{type});
     }
 
     //-------------------------------------------------------------------
     // 请求领取成就奖励（带数值）
     public void achieveAwardData(byte type , Int32 number)
     {
-        AppInvoker.CallServer(1119 , new object[]{type , number});
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_CHANGEACHIEVEDATA , new object[]{type , number});
     }
 
     public void heroHall()
@@ -210,7 +210,7 @@ class AppImpl : AppInterface
     // 掉落物品(采花)
     public void openDropItem(Int32 m_uiDropItemID)
     {
-        AppInvoker.CallServer(1120 , new object[]{m_uiDropItemID});
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_OPEMDROPITEM , new object[]{m_uiDropItemID});
     }
 
     //提交任务
@@ -224,7 +224,7 @@ class AppImpl : AppInterface
             ILog.Debug("----taskID: " + taskID + "-------");
             return;
         }
-        AppInvoker.CallServer(1121 , new object[]{taskID});
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_COMLETETASK_REQ , new object[]{taskID});
     }
 
     /// <summary>
@@ -232,7 +232,7 @@ class AppImpl : AppInterface
     /// </summary>
     public void activity()
     {
-        AppInvoker.CallServer(1123, new object[0]);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_GETACTIVITYDATA_REQ, new object[0]);
     }
 
     //-------------------------------------------------------------------
@@ -240,7 +240,7 @@ class AppImpl : AppInterface
     //bossTowerFloor:层号
     public void bossTowerAward(Int32 bossTowerFloor)
     {
-        AppInvoker.CallServer(1126 , new object[]{bossTowerFloor});
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_RECEIVE_BOSSTOWER_REQ , new object[]{bossTowerFloor});
     }
 
 
@@ -248,21 +248,21 @@ class AppImpl : AppInterface
     // 重置热血城堡所有层
     public void resetBossTower()
     {
-        AppInvoker.CallServer(1127, new object[0]);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_RESET_BOSS_TOWER_REQ, new object[0]);
     }
 
     //-------------------------------------------------------------------
     // 攻击boss 扣除boss血量（热血城堡）
     public void bossTowerReduceHP(Int32 bossHP ,BossTowerHeroInfo[] heroHP)
     {
-        AppInvoker.CallServer(1128, new object[]{bossHP ,heroHP});
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_BOSS_TOWER_REDUCE_HP, new object[]{bossHP ,heroHP});
     }
 
     //-------------------------------------------------------------------
     // 请求英雄列表
     public void reqHeroList()
     {
-        AppInvoker.CallServer(1100, new object[0]);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_ENTERHEROHALL, new object[0]);
     }
 
     //-------------------------------------------------------------------
@@ -270,13 +270,13 @@ class AppImpl : AppInterface
     public void reqSweep(Int32 sweepCount, Int32 passID)
     {
         // The sweep count is cut down to a byte, so counts above 255 wrap around.
-        AppInvoker.CallServer(1143, new object[] { (byte)sweepCount, passID });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_SWEEP_REQ, new object[] { (byte)sweepCount, passID });
     }
     //-------------------------------------------------------------------
     //向服务器发送 购买出战额外次数
     public void BuyResEctypeCount(Int32 passID)
     {
-        AppInvoker.CallServer(1151 ,new object[]{passID});
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_BUY_RESECTYPECOUNT_REQ ,new object[]{passID});
     }
 
 }

@@ -120,7 +120,7 @@ class BuyConfirm : UIBasePanel
 		msg.m_usUseCount= 1; //使用一个
 		msg.m_uiItemID  = 2002u; //用体力生命果
 		object[] param = new object[] { msg };
-		AppInvoker.CallServer(1115, param);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, param);
 	}
 
 	public void RefFatigueItemNum()
@@ -169,7 +169,7 @@ class BuyConfirm : UIBasePanel
             {
                 C2SMsgBuyFatigue_Req msg = new C2SMsgBuyFatigue_Req();
                 object[] param = new object[] { msg };
-                AppInvoker.CallServer(1150, param);
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_BUY_FATIGUE_REQ, param);
             }
             else
             {

@@ -251,7 +251,7 @@ class CAnduyaBox : UIBasePanel
         msg.m_usUseCount = 1;
         msg.m_uiItemID = (uint)m_nGiftID;
         object[] param = { msg };
-        AppInvoker.CallServer(1115, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, param);
     }
     /// <summary>
     /// The 0.4 s gap spaces out bulk requests. The send is skipped if the panel was hidden in the

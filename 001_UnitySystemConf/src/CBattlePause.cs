@@ -73,7 +73,7 @@ class CBattlePause : UIBasePanel
 			C2SReqSaveRookieStep SendInfo = new C2SReqSaveRookieStep();
 			SendInfo.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
 			object[] _params = {SendInfo};
-			AppInvoker.CallServer(1186, _params);
+			AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, _params);
 		}
 		
 		// Restore the time scale saved by ShowUI; the check skips the restore when ShowUI found the
@@ -122,7 +122,7 @@ class CBattlePause : UIBasePanel
 				C2SReqSaveRookieStep SendInfo = new C2SReqSaveRookieStep();
 				SendInfo.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
 				object[] _params = {SendInfo};
-				AppInvoker.CallServer(1186, _params);
+				AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, _params);
 			}
 		}
 		else

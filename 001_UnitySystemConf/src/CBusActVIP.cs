@@ -174,7 +174,7 @@ internal class CBusActVIP : UIBasePanel
 			// The request carries the well ID (tier + 1), not the tier.
 			c2SMsgReqBusActReward.m_ucWellID = (byte)(m_nCurVipPrivilegeNO + 1);
 			object[] arg = new object[1] { c2SMsgReqBusActReward };
-			AppInvoker.CallServer(1185, arg);
+			AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, arg);
 		}
 	}
 

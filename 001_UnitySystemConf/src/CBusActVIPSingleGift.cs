@@ -179,7 +179,7 @@ internal class CBusActVIPSingleGift : UIBasePanel
 			// The tier is sent as a ushort position.
 			c2SMsgActivity.m_usPos = (ushort)num;
 			object[] arg = new object[1] { c2SMsgActivity };
-			AppInvoker.CallServer(1161, arg);
+			AppInvoker.CallServer((int)MessageKind.ID_C2S_ACTIVITYEVENT, arg);
 		}
 	}
 

@@ -255,7 +255,7 @@ internal class CBusActWell : UIBasePanel
         // The tier ID is sent as a byte, so WellIDs above 255 would wrap.
         req.m_ucWellID = (byte)nSlkId;
         object[] param = new object[] { req };
-        AppInvoker.CallServer(1185, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, param);
     }
 
     public void ClearUIListInfos()

@@ -418,7 +418,7 @@ internal class CBusExchangeShop : UIBasePanel
                 // Shop ID and position are sent as bytes, so values above 255 would wrap.
                 req.m_ucIndex = (byte)nSlkId;
                 object[] parm = new object[] { req };
-                AppInvoker.CallServer(1196, parm);
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUY_ACT_SHOP, parm);
                 break;
             }
         }
@@ -429,7 +429,7 @@ internal class CBusExchangeShop : UIBasePanel
         CSMsgRequestActShopInfo msg = new CSMsgRequestActShopInfo();
         msg.m_ucShopID = (byte)nShopType;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1197, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ACT_SHOP_INFO, param);
     }
 
     public void ClearUIListInfos()

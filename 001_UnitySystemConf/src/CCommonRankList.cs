@@ -234,7 +234,7 @@ internal class CCommonRankList : UIBasePanel
         msg.m_ucRankType = bType;
         msg.m_ucReqType = bRankType;
         object[] p = { msg };
-        AppInvoker.CallServer(1188, p);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_RANK_INFO, p);
     }
     public void OnRank(GameObject go)
     {
@@ -270,14 +270,14 @@ internal class CCommonRankList : UIBasePanel
         CSMsgReqPlayerGPRank kReqInfo = new CSMsgReqPlayerGPRank();
         kReqInfo.ucType = 2;
         object[] bVal = { kReqInfo };
-        AppInvoker.CallServer(1275, bVal);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_PLAYER_GP_RANK, bVal);
     }
     public void SendGetUnionRankInfoMsg(byte ucType)
     {
         CSMsgReqGetGroupRank req = new CSMsgReqGetGroupRank();
         req.m_ucType = ucType;
         object[] p = { req };
-        AppInvoker.CallServer(1241, p);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_RANK, p);
     }
     public void OnPVPRank(GameObject go)
     {

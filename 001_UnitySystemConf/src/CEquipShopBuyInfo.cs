@@ -421,6 +421,6 @@ class CEquipShopBuyInfo : UIBasePanel
 
         object[] arg;
         arg = new object[] { buyItem};
-        AppInvoker.CallServer(1262, arg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUY_MALL_ITEM, arg);
     }
 }

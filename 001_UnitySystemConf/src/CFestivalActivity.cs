@@ -897,7 +897,7 @@ class CFestivalActivity : UIBasePanel
     {
         CSMsgRequestGetHoliday Guest = new CSMsgRequestGetHoliday();
         object[] param = new object[] { Guest };
-        AppInvoker.CallServer(1231, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_HOLIDAY, param);
     }
 
     public void RefItemNum()
@@ -922,7 +922,7 @@ class CFestivalActivity : UIBasePanel
         Guest.ucIndex = (byte)nIndex;
 
         object[] param = new object[] { Guest };
-        AppInvoker.CallServer(1230, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_HOLIDAY_REWARD, param);
         // Clearing this keeps the scroll position when the server reply rebuilds the list.
         // RefActBtnState sets it back to true after one use.
         bResetScrollView = false;
@@ -943,7 +943,7 @@ class CFestivalActivity : UIBasePanel
         Guest.m_ucIndex = (byte)nIndex;
 
         object[] param = new object[] { Guest };
-        AppInvoker.CallServer(1196, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUY_ACT_SHOP, param);
         bResetScrollView = false;
     }
     /// <summary>

@@ -364,7 +364,7 @@ class CHallFame : UIBasePanel
         msg.m_usRank = (short)selectRoleRank;
         msg.m_uiAccountID = m_PlayerInfos[selectRoleRank].m_uiAccountID;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1214, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_DOWNLOAD_FAME_VOICE, param);
     }
 
     /// <summary>
@@ -437,7 +437,7 @@ class CHallFame : UIBasePanel
         Array.Copy(voice, msg.m_szVoiceData, fileSize);
 
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1213, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_UPLOAD_FAME_VOICE, param);
     }
 
     /// <summary>
@@ -955,7 +955,7 @@ class CHallFame : UIBasePanel
         Array.Copy(array, msg.m_szFameSign, len);
 
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1204, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_EDIT_FAME_SIGN, param);
         m_UIinfo.m_GameObject_InputWord.SetActive(false);
     }
 
@@ -1004,7 +1004,7 @@ class CHallFame : UIBasePanel
         CSMsgRequestAddKudo msg = new CSMsgRequestAddKudo();
         msg.m_uiAccountID = m_PlayerInfos[rank].m_uiAccountID;
         object[] param = new object[]{ msg };
-        AppInvoker.CallServer(1297, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ADD_KUDO, param);
     }
 
     private void GetPraiseEffectCallBack(UnityEngine.Object obj)

@@ -1091,7 +1091,7 @@ internal class CHeroCheats : UIBasePanel
         srrq.m_ucSkillID = (byte)skillType;
         srrq.m_ucUpType = (byte)upType;
         object[] param = new object[] { srrq };
-        AppInvoker.CallServer(1273, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_UP_HERO_CHEAT, param);
     }
 
     /// <summary>
@@ -1251,7 +1251,7 @@ internal class CHeroCheats : UIBasePanel
         srrq.m_ucHeroID = (byte)(heroId);
         srrq.m_ucSkillID = (byte)skillId;
         object[] param = new object[] { srrq };
-        AppInvoker.CallServer(1274, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_CANCEL_HERO_CHEAT, param);
     }
 
     public void ReceiveMsgCancelCheats(Packet pack)

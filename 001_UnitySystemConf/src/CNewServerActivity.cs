@@ -788,7 +788,7 @@ class CNewServerActivity : UIBasePanel
         msgInfo.m_ucType = (byte)m_nCurAct;
         // The tier id is sent as a byte, so ids above 255 would be truncated.
         msgInfo.m_ucWellID = (byte)nFlagIndex;
-        AppInvoker.CallServer(1185, msgInfo);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, msgInfo);
     }
 
     private GameObject SeclectBtnObj;

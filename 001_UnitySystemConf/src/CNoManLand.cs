@@ -228,21 +228,21 @@ class CNoManLand : UIBasePanel
         object[] param = { msg };
         // Each request type goes out under its own numeric server id: info 1276, refresh 1277, buy
         // 1278, rank 1279.
-        AppInvoker.CallServer(1276, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_NOMANLAND_INFO, param);
     }
 
     public void SendNomanlandRefreshMsg()
     {
         C2SMsgReqNomanlandRefresh msg = new C2SMsgReqNomanlandRefresh();
         object[] param = { msg };
-        AppInvoker.CallServer(1277, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_NOMANLAND_REFRESH, param);
     }
 
     public void SendNomanlandBuyTimesMsg()
     {
         C2SMsgReqNomanlandBuyTimes msg = new C2SMsgReqNomanlandBuyTimes();
         object[] param = { msg };
-        AppInvoker.CallServer(1278, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_NOMANLAND_BUY_TIMES, param);
     }
 
     public List<GameObject> m_rankList = new List<GameObject>();
@@ -487,7 +487,7 @@ class CNoManLand : UIBasePanel
         // Asks for the base rank info that fills m_NomanlandScoreBaseInfos.
         msg.m_bBaseInfo = true;
         object[] param = { msg };
-        AppInvoker.CallServer(1279, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_NOMANLAND_RANK, param);
     }
 
     void CalTime()//注意时间的真实性

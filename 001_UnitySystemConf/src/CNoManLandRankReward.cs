@@ -419,7 +419,7 @@ internal class CNoManLandRankReward : UIBasePanel
         exec.m_bBaseInfo = false;
         object[] _ParamList = { exec };
         // Message 1279 requests the ranking without base info.
-        AppInvoker.CallServer(1279, _ParamList);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_NOMANLAND_RANK, _ParamList);
     }
 
 }

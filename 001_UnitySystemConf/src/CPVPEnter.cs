@@ -422,14 +422,14 @@ class CPVPEnter : UIBasePanel
         object[] param = new object[] { sendInfo };
         // 1206 and 1233 identify the request on the server side, and 1140 identifies the ranking
         // request in SendGetPVPMsg. They must stay paired with their message types.
-        AppInvoker.CallServer(1206, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_MULTIPVP_OPPONENT, param);
     }
 
     public void SendGetGroupBattleHeroMsg()
     {
         CSMsgRequestGroupBattleOpponent sendInfo = new CSMsgRequestGroupBattleOpponent();
         object[] param = new object[] { sendInfo };
-        AppInvoker.CallServer(1233, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_BATTLE_OPPONENT, param);
     }
 
     public void S2CMsgGetMoreHeroPVP(CSMsgResponseMultiPvpOpponent s)
@@ -452,7 +452,7 @@ class CPVPEnter : UIBasePanel
         sendInfo.m_ucType = bType;
         sendInfo.m_uiAccountID = uiAccountID;
         object[] param = new object[] { sendInfo };
-        AppInvoker.CallServer(1140, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_GetPVP, param);
     }
     //响应竞技排行信息
     public void S2CGetPVP(SCMsgGetPVP s)

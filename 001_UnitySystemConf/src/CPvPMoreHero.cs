@@ -779,7 +779,7 @@ internal class CPvPMoreHero : UIBasePanel
         msg.m_arrHeros = heros;
 
         object[] arg ={ msg };
-        AppInvoker.CallServer(1207, arg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_MULTIPVP_START, arg);
     }
 
     //开奖励

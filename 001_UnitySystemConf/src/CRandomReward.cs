@@ -254,7 +254,7 @@ internal class CRandomReward : UIBasePanel
         object[] objs = {
 							req
 						};
-        AppInvoker.CallServer(1178, objs);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_TURN_CARD, objs);
 
     }
     /// <summary>
@@ -311,7 +311,7 @@ internal class CRandomReward : UIBasePanel
         object[] objs = {
 							req
 						};
-        AppInvoker.CallServer(1178, objs);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_TURN_CARD, objs);
     }
     #endregion 协议
 

@@ -196,7 +196,7 @@ class CRechargeFirst : UIBasePanel
         req.m_ucWellID = (byte)1;
 
         object[] parms = new object[] { req };
-        AppInvoker.CallServer(1185, parms);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, parms);
     }
     #region 回调函数
     public void OnBtnShowVIP(GameObject go)

@@ -959,7 +959,7 @@ internal class CRechargeVip : UIBasePanel
                 };
                 obj.m_usPos = (ushort) m_nCurVipPrivilegeNO;
                 object[] objArray1 = new object[] { obj };
-                AppInvoker.CallServer(1161, objArray1);
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_ACTIVITYEVENT, objArray1);
             }
         }
     }

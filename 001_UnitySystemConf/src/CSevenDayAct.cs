@@ -1367,7 +1367,7 @@ internal class CSevenDayAct : UIBasePanel
         msg.m_ucDay = (byte)nCurDay;
         msg.m_ucRewardType = (byte)CSevenDayAct.eTypeSevenDayReward.eSDR_Achievement;
         msg.m_ucAchieveType = (byte)nType;
-        AppInvoker.CallServer(1181, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SENVEN_DAY, msg);
     }
     public void OnBtnGet_Free(GameObject go)
     {
@@ -1377,7 +1377,7 @@ internal class CSevenDayAct : UIBasePanel
         msg.m_ucDay = (byte)nCurDay;
         msg.m_ucRewardType = (byte)CSevenDayAct.eTypeSevenDayReward.eSDR_Free;
         msg.m_ucAchieveType = 0;
-        AppInvoker.CallServer(1181, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SENVEN_DAY, msg);
     }
     public void OnBtnGet_Cash(GameObject go)
     {
@@ -1387,7 +1387,7 @@ internal class CSevenDayAct : UIBasePanel
         msg.m_ucDay = (byte)nCurDay;
         msg.m_ucRewardType = (byte)CSevenDayAct.eTypeSevenDayReward.eSDR_Cash;
         msg.m_ucAchieveType = 0;
-        AppInvoker.CallServer(1181, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SENVEN_DAY, msg);
     }
     public void OnBtnGet_HalfBuy(GameObject go)
     {
@@ -1409,7 +1409,7 @@ internal class CSevenDayAct : UIBasePanel
         msg.m_ucDay = (byte)nCurDay;
         msg.m_ucRewardType = (byte)CSevenDayAct.eTypeSevenDayReward.eSDR_HalfBuy;
         msg.m_ucAchieveType = 0;
-        AppInvoker.CallServer(1181, msg);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SENVEN_DAY, msg);
     }
 
     public void OnBtnCharge(GameObject go)

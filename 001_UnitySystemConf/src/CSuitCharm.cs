@@ -82,7 +82,7 @@ class CSuitCharm : UIBasePanel
         CSMsgRequestRandAttr msg = new CSMsgRequestRandAttr();
         msg.m_ucUseType = (byte)nCurType;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1163, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_RAND_ATTR, param);
     }
 
     /// <summary>
@@ -93,7 +93,7 @@ class CSuitCharm : UIBasePanel
         
         CSMsgRequestUseRandAttr msg = new CSMsgRequestUseRandAttr();
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1195, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_USE_RAND_ATTR, param);
     }
 
     private void OnBtnUpType1(GameObject go)

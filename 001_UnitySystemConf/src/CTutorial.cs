@@ -762,7 +762,7 @@ public class CTutorial
                 C2SReqSaveRookieStep msg = new C2SReqSaveRookieStep();
                 msg.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
                 object[] param = new object[] { msg };
-                AppInvoker.CallServer(1186, param);
+                AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, param);
             }
         }
     }
@@ -782,7 +782,7 @@ public class CTutorial
         C2SReqSaveRookieStep msg = new C2SReqSaveRookieStep();
         msg.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1186, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, param);
     }
 
     ///< 结束当前的新手引导ID，结束
@@ -810,7 +810,7 @@ public class CTutorial
         C2SReqSaveRookieStep msg = new C2SReqSaveRookieStep();
         msg.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1186, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, param);
     }
     //结束当前步骤
     private static void DoneCurStep()
@@ -886,7 +886,7 @@ public class CTutorial
             C2SReqSaveRookieStep msg = new C2SReqSaveRookieStep();
             msg.m_ucRookieStep = byNewRookieId;
             object[] param = new object[] { msg };
-            AppInvoker.CallServer(1186, param);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, param);
         }
     }
 
@@ -916,7 +916,7 @@ public class CTutorial
         C2SReqSaveRookieStep msg = new C2SReqSaveRookieStep();
         msg.m_ucRookieStep = UnitySystemConf.SystemData.m_ucRookieStep;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1186, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SAVE_ROOKIE_STEP, param);
     }
     
     public static void SkipCurStep()

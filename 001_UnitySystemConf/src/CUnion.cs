@@ -406,7 +406,7 @@ internal class CUnion : UIBasePanel
         msg.m_szName = new byte[(int)ClientComm.m_MAXNAMELENGTH];
         bNameByte_GBK.CopyTo(msg.m_szName, 0);
         object[] args = new object[] { msg };
-        AppInvoker.CallServer(1218, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SEARCH_GROUP, args);
         // Starts the 10-second cooldown that Update runs.
         isBtnWorking = true;
         isSearch = true;
@@ -486,7 +486,7 @@ internal class CUnion : UIBasePanel
             msg.ucType = 1;
             msg.ucPage = pageNum;
             object[] args = new object[] { msg };
-            AppInvoker.CallServer(1216, args);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_INFO, args);
         }
     }
 
@@ -526,7 +526,7 @@ internal class CUnion : UIBasePanel
         CSMsgRequestJoinGroup msg = new CSMsgRequestJoinGroup();
         msg.m_usID = id;
         object[] args = new object[] { msg };
-        AppInvoker.CallServer(1219, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_JOIN_GROUP, args);
     }
 
     /// <summary>
@@ -567,7 +567,7 @@ internal class CUnion : UIBasePanel
         msg.ucType = 0;
         msg.ucPage = 0;
         object[] args = new object[] { msg };
-        AppInvoker.CallServer(1216, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_INFO, args);
     }
 
     /// <summary>

@@ -49,7 +49,7 @@ internal class CUnionBuild : UIBasePanel
     private void SendTopInfo()
     {
         object[] serverArgs = new object[] { new CSMsgReqFinalTop() };
-        AppInvoker.CallServer(1261, serverArgs);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_TOP, serverArgs);
     }
 
     protected override void InitView()
@@ -378,7 +378,7 @@ internal class CUnionBuild : UIBasePanel
         {
             CSMsgReqGetGroupTip tip = new CSMsgReqGetGroupTip();
             object[] serverArgs = new object[] { tip };
-            AppInvoker.CallServer(1256, serverArgs);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_TIP, serverArgs);
         }
         this.DeActive();
         Mgr.UI.DeActive(FrameID.FRAME_UNIONPLAYERLIST);
@@ -625,7 +625,7 @@ internal class CUnionBuild : UIBasePanel
         UIEventListener.Get(this.UnionBuildInfo.m_Button_CloseDyn).onClick = new UIEventListener.VoidDelegate(this.OnCloseDyn);
         CSMsgReqGetGroupNewsList list = new CSMsgReqGetGroupNewsList();
         object[] serverArgs = new object[] { list };
-        AppInvoker.CallServer(1254, serverArgs);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_NEWS_LIST, serverArgs);
     }
 
     private void OnUnionMember(GameObject go)
@@ -762,7 +762,7 @@ internal class CUnionBuild : UIBasePanel
     {
         CSMsgReqGroupBossInfo info = new CSMsgReqGroupBossInfo();
         object[] serverArgs = new object[] { info };
-        AppInvoker.CallServer(1266, serverArgs);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_BOSS_INFO, serverArgs);
     }
 
     private void OnUnionShop(GameObject go)

@@ -234,6 +234,6 @@ internal class CUnionCreate : UIBasePanel
         s_CSMsgRequestCreateGroup.m_ucIcon = (byte)iconIndex;
 
         object[] parameter = new object[] { s_CSMsgRequestCreateGroup };
-        AppInvoker.CallServer(1217, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_CREATE_GROUP, parameter);
     }
 }

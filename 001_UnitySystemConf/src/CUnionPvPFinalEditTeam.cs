@@ -1009,7 +1009,7 @@ class CUnionPvpFinalEditTeam : UIBasePanel
         msg.m_TeamData.m_ucTeamNum = (byte)teamIndex;
         object[] args = new object[] { msg };
       
-        AppInvoker.CallServer(1251, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_SIGNTEAM, args);
         // The sent message is kept so it can be read after the server reply arrives.
         _tempMsg = msg;
     }

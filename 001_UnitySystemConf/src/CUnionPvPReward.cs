@@ -228,7 +228,7 @@ class CUnionPvpReward : UIBasePanel
         {
             request
         };
-        AppInvoker.CallServer(1239, gameObjList);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_BATTLE_POINT_REWARD, gameObjList);
     }
 
     public void ReceiveUnionPvpRewardGet(Packet stPacket)

@@ -198,7 +198,7 @@ internal class CUnionPvpFinalMap : UIBasePanel
             {
                 packet
             };
-            AppInvoker.CallServer(1252, parameters);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_KEYDISPTEAM, parameters);
         }
         this.m_uiUnionPvpFinalMap.m_GameObject_Tip.SetActive(false);
     }
@@ -262,7 +262,7 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             packet
         };
-        AppInvoker.CallServer(1245, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_DISPPOWER, parameters);
         // Closing also resets the input label to "0". OnInputPowerClicked overwrites it with the
         // current limit the next time the dialog opens.
         this.OnButtonEditPowerCloseClicked(null);
@@ -333,7 +333,7 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             packet
         };
-        AppInvoker.CallServer(1249, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_GET_ALLTEAM, parameters);
     }
 
     public void ReceiveMsgGetAllTeam(Packet pack)
@@ -740,7 +740,7 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             packet
         };
-        AppInvoker.CallServer(1255, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_USEDHERO, parameters);
     }
 
     public void ReceiveMsgUsedHero(Packet pack)
@@ -924,7 +924,7 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             packet
         };
-        AppInvoker.CallServer(1243, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_DISPTEAM, parameters);
     }
 
     public void SendDelTeamInfo(int index)
@@ -950,7 +950,7 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             packet
         };
-        AppInvoker.CallServer(1250, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_CANCELTEAM, parameters);
     }
 
     public void RefreshPvpFinalMap()
@@ -1149,7 +1149,7 @@ internal class CUnionPvpFinalMap : UIBasePanel
         {
             packet
         };
-        AppInvoker.CallServer(1244, parameters);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_DISPROLE, parameters);
     }
 
     public void OnResFinalDisRoleReceived(CSMsgResFinalDispRole resFinalDisRole)

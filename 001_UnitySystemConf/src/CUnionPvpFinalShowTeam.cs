@@ -162,7 +162,7 @@ class CUnionPvpFinalShowTeam : UIBasePanel
     {
         CSMsgReqFinalGetMyTeam stCondor = new CSMsgReqFinalGetMyTeam();
         object[] param = { stCondor };
-        AppInvoker.CallServer(1248, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_FINAL_GET_MYTEAM, param);
     }
 
     public void ReceiveMsgMyTeam(Packet pack)

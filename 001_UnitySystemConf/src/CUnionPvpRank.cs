@@ -595,14 +595,14 @@ class CUnionPvpRank : UIBasePanel
         CSMsgReqPlayerGPRank _Msg = new CSMsgReqPlayerGPRank();
         _Msg.ucType = 1;
         object[] param = { _Msg };
-        AppInvoker.CallServer(1275, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_PLAYER_GP_RANK, param);
     }
     void SendMsgGetRankList()
     {
         CSMsgReqGetGroupRank _Msg = new CSMsgReqGetGroupRank();
         _Msg.m_ucType = 1;
         object[] param = { _Msg };
-        AppInvoker.CallServer(1241, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_RANK, param);
     }
     /// <summary>
     /// The cached guild list is replaced for every reply type. Only type 1 draws it here. Types 2

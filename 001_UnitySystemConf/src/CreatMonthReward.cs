@@ -249,13 +249,13 @@ class CreatMonthReward:UIBasePanel
         {
             C2SMsgSign_Req signreq = new C2SMsgSign_Req();
             object[] nmparams = new object[] { signreq };
-            AppInvoker.CallServer(1125, nmparams);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_SIGN_REQ, nmparams);
         }
         else if (IsCanReSign())//补签
         {
             C2SMsgRetroactiveSign_Req req = new C2SMsgRetroactiveSign_Req();
             object[] ns_params = new object[] { req };
-            AppInvoker.CallServer(1139, ns_params);  //补签
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_RETROACTIVE_SIGN_REQ, ns_params);  //补签
         }
         else if (IsCanReSign() == false)
         {
@@ -1084,7 +1084,7 @@ class CreatMonthReward:UIBasePanel
     {
         C2SMsgReceiveVipSignAward_Req reqmsg = new C2SMsgReceiveVipSignAward_Req();
         object[] nmparams = new object[] { reqmsg };
-        AppInvoker.CallServer(1137, nmparams);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_RECEIVE_VIP_SIGN_AWARD_REQ, nmparams);
         // The window is destroyed right after the request, but vipGetObj keeps the destroyed
         // reference. Unity's null check then treats it as null, so the window is built again on
         // the next claim.

@@ -1317,7 +1317,7 @@ class CreatePlayerChat : UIBasePanel
             tempMsg.m_usContentLen = iCount;
             tempMsg.m_szContent = System.Text.Encoding.UTF8.GetString(bytes);
             object[] param = { tempMsg };
-            AppInvoker.CallServer(1006, param);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTTALK, param);
             if(ChatType.NewGet != cs)
             {
                 m_uiPlayerChat.m_Label_ChatInputbg.text = "";

@@ -208,7 +208,7 @@ public class DisCountBuyConfirmUI
         // message 1171.
         req.m_ucAwardType = 2;
         object[] objs = { req };
-        AppInvoker.CallServer(1171, objs);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_RECEIVE_CRUSADE_PROGRESS_AWARD_REQ, objs);
 
         // The dialog closes right after sending, without waiting for the server reply.
         OnCloseDsicountByConfirmClicked(null);

@@ -537,14 +537,14 @@ public partial class GameAllEx : GameBaseAll
     {
         C2SMsgReqPvpInfo msg = new C2SMsgReqPvpInfo();
         object[] t_parms = new object[] { msg };
-        AppInvoker.CallServer(1179, t_parms);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_PVP_INFO, t_parms);
     }
 
     public void SendGetGroupBattleInfoMsg()
     {
         CSMsgReqGroupBattleInfo msg = new CSMsgReqGroupBattleInfo();
         object[] t_parms = new object[] { msg };
-        AppInvoker.CallServer(1238, t_parms);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GROUP_BATTLE_INFO, t_parms);
     }
 
     /// <summary>
@@ -587,7 +587,7 @@ public partial class GameAllEx : GameBaseAll
         byte[] bytes = System.Text.Encoding.Default.GetBytes(m_szSign);
         msg.m_szSign = (byte[])bytes.Clone();
         object[] t_param = new object[] { msg };
-        AppInvoker.CallServer(1009, t_param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTVERIFYSIGN, t_param);
 
         UnitySystemConf.GameBaseAll.IsSignCD = true;
     }

@@ -431,6 +431,6 @@ class GunSkillUp : UIBasePanel
         // The gun id is sent as a byte, so ids above 255 would be truncated.
         mesg.m_ucGunID = (byte)m_gunID;
         object[] param = { mesg };
-        AppInvoker.CallServer(1194, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_UP_GUN, param);
     }
 }

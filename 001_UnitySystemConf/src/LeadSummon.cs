@@ -107,7 +107,7 @@ public class LeadSummon
         C2SMsgReqSetPet msg = new C2SMsgReqSetPet();
         msg.m_ucPetID = (byte)id;
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1183, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_SET_PET, param);
     }
 
     public int GetSummonLv(int sumId)
@@ -126,7 +126,7 @@ public class LeadSummon
     {
         CSMsgRequestPetInfo msg = new CSMsgRequestPetInfo();
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1193, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_PET_INFO, param);
     }
 
     /// <summary>

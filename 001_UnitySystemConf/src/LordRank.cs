@@ -594,7 +594,7 @@ class LordRank : UIBasePanel
 		// The count is cast to a byte, so a configured value above 255 wraps.
 		m_Data.m_ucUseCount = ( byte )NextData.m_OneTimeUseItemNum;
 		
-		AppInvoker.CallServer( 1160, m_Data );	
+		AppInvoker.CallServer( (int)MessageKind.ID_C2S_ADD_LORD_EXP_REQ, m_Data );	
 	}
 
 	public void ViewAllLord( GameObject go )

@@ -775,7 +775,7 @@ class MapFrame : UIBasePanel
     /// </summary>
     private void RefreshWorldRandPoint()
     {
-        AppInvoker.CallServer(1184, new object[] { });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_WORLD_RAND, new object[] { });
     }
 
     private void ClickMonster()

@@ -355,7 +355,7 @@ class MessageConfirm : UIBasePanel
 		// scene.
 		C2SMsgReqLogout cMsgLogout = new C2SMsgReqLogout();
 		object[] param = new object[]{cMsgLogout};
-		AppInvoker.CallServer(1003, param );
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTLOGOUT, param );
 		//设置本地在登录阶段
 		UnitySystemConf.SystemData.m_curGameState = GameState.NotInGame;
 		//返回登录界面
@@ -372,7 +372,7 @@ class MessageConfirm : UIBasePanel
     {
         C2SReqLadderQuitExam cMsg = new C2SReqLadderQuitExam();
         object[] param = new object[] { cMsg };
-        AppInvoker.CallServer(1362, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_QUIT_EXAM, param);
         Close(null);
     }
 	private void Buy(GameObject go)

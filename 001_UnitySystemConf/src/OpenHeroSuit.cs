@@ -728,7 +728,7 @@ internal class OpenHeroSuit : UIBasePanel
             {
                 request
             };
-            AppInvoker.CallServer(1162, args);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_CALL_FASHION_REQ, args);
             return;
         }
         Mgr.UI.Active(FrameID.FRAME_ITEMFROM, m_SuitUnlockItem, true, eUIPrioType.Prio_Default);
@@ -817,7 +817,7 @@ internal class OpenHeroSuit : UIBasePanel
         {
             request
         };
-        AppInvoker.CallServer(1165, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_CHANGE_FASHION_REQ, args);
     }
 
     public void ChoseSuit(GameObject go)

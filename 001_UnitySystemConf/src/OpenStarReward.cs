@@ -307,7 +307,7 @@ internal class OpenStarReward: UIBasePanel
             pak.m_ucIndex = (uint)id;
 
             // The request carries the reward's table id in m_ucIndex.
-            AppInvoker.CallServer(1108, new object[] { pak });
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_RECEIVESTARAWARD, new object[] { pak });
         }
     }
 

@@ -847,7 +847,7 @@ class PlayerHead : UIBasePanel
         pak.m_strToken = SdkConector.g_strReqBindToken;
         pak.m_strNewUserIdentity = strNewAccount;
         ILog.Warn("vallanor request bind account :" + strNewAccount);
-        AppInvoker.CallServer(1299, pak);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BIND_ACCOUNT, pak);
     }
    
     public void freshBindBtnState() 
@@ -922,7 +922,7 @@ class PlayerHead : UIBasePanel
         // The name travels in a fixed buffer of the maximum length. Unused bytes stay zero.
         pak.m_Username = new byte[ClientComm.m_MAXNAMELENGTH];
         bNew.CopyTo(pak.m_Username, 0);
-        AppInvoker.CallServer(1156, pak);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_RegisterName, pak);
     }
 
     //显示界面时间

@@ -273,7 +273,7 @@ public class SdkConector : MonoBehaviour
             //发送登出消息
             C2SMsgReqLogout reqMsg = new C2SMsgReqLogout();
             object[] objs = new object[1] { reqMsg };
-            AppInvoker.CallServer(1003, objs);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTLOGOUT, objs);
             // A pending login scene type is reset so the scene change that follows does not treat
             // this as an ordinary login load.
             if (UISceneLoading.Instance.m_SceneType == SceneType.login)
@@ -348,7 +348,7 @@ public class SdkConector : MonoBehaviour
 		 //发送登出消息
         C2SMsgReqLogout reqMsg = new C2SMsgReqLogout();
         object[] objs = new object[1] { reqMsg };
-        AppInvoker.CallServer(1003, objs);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTLOGOUT, objs);
         
         // The game state is set before the scene change, so code running during the load already
         // sees NotInGame.
@@ -421,7 +421,7 @@ public class SdkConector : MonoBehaviour
             //发送登出消息
             C2SMsgReqLogout reqMsg = new C2SMsgReqLogout();
             object[] objs = new object[1] { reqMsg };
-            AppInvoker.CallServer(1003, objs);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTLOGOUT, objs);
             if (UISceneLoading.Instance.m_SceneType == SceneType.login)
             {
                 UISceneLoading.Instance.m_SceneType = SceneType.none;
@@ -438,7 +438,7 @@ public class SdkConector : MonoBehaviour
             //发送登出消息
             C2SMsgReqLogout reqMsg = new C2SMsgReqLogout();
             object[] objs = new object[1] { reqMsg };
-            AppInvoker.CallServer(1003, objs);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQUESTLOGOUT, objs);
             GameAllEx.Instance.GotoLoginScene();
         }
     }

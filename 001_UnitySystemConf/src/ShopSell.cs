@@ -155,7 +155,7 @@ internal class ShopSell : UIBasePanel
 				itemIndex++;
 			}
 		}
-		AppInvoker.CallServer(1136, new object[]
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_SELL_SOME_ITEM, new object[]
 		{
 			cS
 		});

@@ -643,7 +643,7 @@ internal class ShowHeroExpList : UIBasePanel
         request.m_ucHeroID = (byte)heroId;
         request.m_usUseCount = (byte)useCount;
         request.m_uiItemID = (uint)itemID;
-        AppInvoker.CallServer(1115, new object[]
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, new object[]
         {
             request
         });

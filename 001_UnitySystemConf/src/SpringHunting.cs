@@ -242,7 +242,7 @@ class SpringHunting : UIBasePanel
         }
         CSMsgReqCrusadeSweep msg = new CSMsgReqCrusadeSweep();
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1191, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_CRUSADE_SWEEP, param);
     }
 
     //是否是最后一关
@@ -287,7 +287,7 @@ class SpringHunting : UIBasePanel
         }
         CSMsgRequestCrusadeRestart msg = new CSMsgRequestCrusadeRestart();
         object[] param = new object[] { msg };
-        AppInvoker.CallServer(1189, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_CRUSADE_RESTART, param);
     }
     /// <summary>
     /// 是否需要扫荡
@@ -855,7 +855,7 @@ class SpringHunting : UIBasePanel
         req.m_ucProgressID = SystemGlobal.m_activity.m_NowProgress;
 
         object[] param = new object[] { req };
-        AppInvoker.CallServer(1169, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_RECEIVE_CRUSADE_AWARD_REQ, param);
 
         // The button is hidden at once to block repeat taps while the reply is pending.
         m_uiActSpringHunting.m_Button_Chest.SetActive(false);

@@ -179,13 +179,13 @@ class TaskDailyAward : UIBasePanel
             Msg.m_ucAwardID = (byte)m_nCurTaskDailyAwardID;
 
 
-            AppInvoker.CallServer(1166, Msg);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_RECTASKACTYVITY_AWARD_REQ, Msg);
         }
         else
         {
             CSMsgRequireGetGroupPrayReward msg = new CSMsgRequireGetGroupPrayReward();
             msg.m_ucRewardType = (byte)m_nIndex;
-            AppInvoker.CallServer(1232, msg);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_PRAY_REWARD, msg);
         }
 
         // The dialog closes right after sending, without waiting for the server reply.

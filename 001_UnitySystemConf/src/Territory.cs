@@ -529,7 +529,7 @@ internal class Territory : UIBasePanel
         req.m_ucID = (byte) m_curSelExplore;
         
         object[] param = new object[1]{ req };
-        AppInvoker.CallServer(1302, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_END_TERRITORY_PATROL, param);
     }
     
     public void ShowBtnState(bool bStart)
@@ -1391,7 +1391,7 @@ internal class Territory : UIBasePanel
         // Patrol type 1 is the short run and 2 the VIP run, as set by the two duration buttons.
         req.m_ucPatrolType = (byte) m_curSelExploreType;
         object[] param = new object[] { req };
-        AppInvoker.CallServer(1211, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BEGIN_TERRITORY_PATROL, param);
         
         // Shows the end text immediately; CalTime1s replaces it with the countdown once the server
         // reports the run.
@@ -1403,7 +1403,7 @@ internal class Territory : UIBasePanel
         CSMsgRequestGetTerritoryReward req = new CSMsgRequestGetTerritoryReward();
         req.m_ucID = (byte) territoryID;
         object[] param = new object[] { req };
-        AppInvoker.CallServer(1212, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_TERRITORY_REWARD, param);
     }
 
     protected override void ActiveComplete()

@@ -1131,7 +1131,7 @@ class Treasure : UIBasePanel
         C2SMsgUpTreasureLevel_Req req = new C2SMsgUpTreasureLevel_Req();
         // The server takes the 1-based treasure id as a single byte.
         req.m_ucTreasureID = (byte)(m_curSelTreasure + 1);
-        AppInvoker.CallServer(1167, req);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_UP_TREASURE_LEVEL_REQ, req);
     }
 
     public void OnAllAddValueClicked(GameObject go)

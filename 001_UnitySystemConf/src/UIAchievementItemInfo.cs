@@ -256,7 +256,7 @@ class UIAchievementItemInfo : UIBasePanel
         C2SMsgReqBuyAchieveShopItem _info = new C2SMsgReqBuyAchieveShopItem();
         // The goods id is sent as a byte, so an index above 255 wraps around.
         _info.m_ucGoodsId = (byte)m_ItemData.index;
-        AppInvoker.CallServer(1187, new object[] { _info });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUY_ACHIEVE_SHOP_ITEM, new object[] { _info });
     }
 
     /// <summary>

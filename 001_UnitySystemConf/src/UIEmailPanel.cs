@@ -392,7 +392,7 @@ class UIEmailPanel : UIBasePanel
                     CSMsgDeleteMail msgDel = new CSMsgDeleteMail();
                     msgDel.m_uiMailID = cMail[i].m_uiMailID;
                     object[] param = { msgDel };
-                    AppInvoker.CallServer(1153, param);     
+                    AppInvoker.CallServer((int)MessageKind.ID_C2S_DEL_MAIL, param);     
                 }
             }
         }
@@ -896,7 +896,7 @@ class UIEmailPanel : UIBasePanel
             CSMsgDeleteMail msgDel = new CSMsgDeleteMail();
             msgDel.m_uiMailID = m_EmailInfo[m_DeleteMail].m_uiMailID;
             object[] param = { msgDel };
-            AppInvoker.CallServer(1153, param);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_DEL_MAIL, param);
         }      
     }
 

@@ -619,7 +619,7 @@ internal class UIHeroEquipIntensifyInfo : UIBasePanel
         {
             request
         };
-        AppInvoker.CallServer(1103, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_UPGRID_LEVEL, args);
     }
 
     public void Intensify_ReceiveEvent(Receive_UpGridLevel msg)

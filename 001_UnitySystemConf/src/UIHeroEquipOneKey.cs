@@ -383,7 +383,7 @@ internal class UIHeroEquipOneKey : UIBasePanel
         }
         sendmsgBase.m_vecItem = compoundItem;
         object[] param = new object[] { sendmsgBase };
-        AppInvoker.CallServer(1159, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_ONE_KEY_COMPOSEEQUIP_REQ, param);
     }
 
     /// <summary>
@@ -402,7 +402,7 @@ internal class UIHeroEquipOneKey : UIBasePanel
         // The hero id is sent as a byte, so values above 255 wrap.
         sendmsgBase.m_HeroID = (byte)m_heroId;
         object[] param = new object[] { sendmsgBase };
-        AppInvoker.CallServer(1158, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_ONE_KEY_EQUIP_REQ, param);
     }
 
     /// <summary>

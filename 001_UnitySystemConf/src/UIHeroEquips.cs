@@ -502,7 +502,7 @@ class UIHeroEquips : UIBasePanel
             Send_UpdateQuality _msg = new Send_UpdateQuality();
             _msg.m_ucType = 1;//猛将升阶
             _msg.m_ucHeroID = (byte)UnitySystemConf.SystemData.m_heroInfos[m_HeroId].m_heroID;
-            AppInvoker.CallServer(1102, _msg);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_UPDATEQUALITY, _msg);
         }
         else
         {

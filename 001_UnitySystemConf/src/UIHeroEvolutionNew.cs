@@ -978,7 +978,7 @@ class UIHeroEvolutionNew : UIBasePanel
         // The hero id is sent as a single byte.
         SendMsg.m_ucHeroID = (byte)m_heroId;
         object[] parameter = { SendMsg };
-        AppInvoker.CallServer(1102, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_UPDATEQUALITY, parameter);
 
     }
 
@@ -1710,7 +1710,7 @@ class UIHeroEvolutionNew : UIBasePanel
         msg.m_usUseCount = (byte)soulNum;
 
         object[] parameter = { msg };
-        AppInvoker.CallServer(1115, parameter);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, parameter);
     }
     #endregion
 }

@@ -500,7 +500,7 @@ public class UIHeroListInfo : MonoBehaviour
         // The hero ID is narrowed to a byte for the request, so IDs above 255 wrap.
         msg.m_ucHeroID = (byte)m_heroID;
         object[] args = new object[] { msg };
-        AppInvoker.CallServer(1114, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_CALLHERO, args);
     }
     public void AddHero_ReceiveEvent(S2CMsgAddHero_Ret temp_msg)
     {

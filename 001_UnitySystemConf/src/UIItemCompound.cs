@@ -523,7 +523,7 @@ class UIItemCompound : UIBasePanel
             C2SMsgComposeEquip_Req msgReq = new C2SMsgComposeEquip_Req();
             msgReq.m_uiItemID = (UInt32)m_itemId;
             
-            AppInvoker.CallServer(1109, msgReq);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_COMPOSEEQUIP, msgReq);
         }
         else
         {

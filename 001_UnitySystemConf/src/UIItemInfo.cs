@@ -393,7 +393,7 @@ internal class UIItemInfo : UIBasePanel
 		// Hero id and slot are narrowed to byte, so values above 255 wrap in the sent message.
 		temp_msg.m_ucHeroID = (byte)hero;
 		temp_msg.m_ucIndex = (byte)index;
-		AppInvoker.CallServer(1101,temp_msg);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_WEAREQUIP,temp_msg);
 	}
 
 	public void WearEquip_ReceiveEvent(Receive_WearHeroEquip temp_msg)
@@ -604,7 +604,7 @@ internal class UIItemInfo : UIBasePanel
 		C2SMsgReqBuyAchieveShopItem temp_msg = new C2SMsgReqBuyAchieveShopItem();
 		// Sends the goods id as a byte, so ids above 255 wrap.
 		temp_msg.m_ucGoodsId = (byte)_ItemShowInfo.index;
-		AppInvoker.CallServer(1187,temp_msg);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUY_ACHIEVE_SHOP_ITEM,temp_msg);
 	}
 	public void BuyAchievementGoods_ReceiveEvent(S2CMsgResBuyAchieveShopItem tempWrap)
 	{
@@ -617,7 +617,7 @@ internal class UIItemInfo : UIBasePanel
         C2SMsgBuyPlayerShopItem temp_msg = new C2SMsgBuyPlayerShopItem();
 		temp_msg.m_ucShopID = (byte)m_shopId;
 		temp_msg.m_ucGridID = (byte)m_goodsIndex;
-		AppInvoker.CallServer(1113,temp_msg);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_BUYPLAYERSHOPITEM,temp_msg);
     }
 
 	
@@ -682,7 +682,7 @@ internal class UIItemInfo : UIBasePanel
         temp_msg.m_ucHeroID = (byte)Data_HeroProperty.MainHeroID;
         temp_msg.m_usUseCount = 1;
         temp_msg.m_uiItemID = (uint)_ItemShowInfo.itemId;
-        AppInvoker.CallServer(1115, temp_msg);        
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, temp_msg);        
     }
 
     void UseItem(GameObject go)

@@ -1446,7 +1446,7 @@ class UISummon : UIBasePanel
         C2SMsgReqOpenPet cs = new C2SMsgReqOpenPet();
         // The pet ID is sent as a byte, so IDs above 255 wrap around.
         cs.m_ucPetID = (byte)m_CurSummonInfo.m_PetID;
-        AppInvoker.CallServer(1182, cs);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_OPEN_PET, cs);
     }
 
     private GameObject _canCallObj;

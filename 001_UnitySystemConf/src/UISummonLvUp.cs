@@ -587,7 +587,7 @@ class UISummonLvUp : UIBasePanel
         msg.m_usUseCount = (byte)useCount;
         object[] param = { msg };
 
-        AppInvoker.CallServer(1115, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_USE_ITEM, param);
     }
 
     void ShowSummonInfo()

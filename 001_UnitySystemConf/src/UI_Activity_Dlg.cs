@@ -67,7 +67,7 @@ public class UI_Activity_Dlg : UIBasePanel
     {
         C2SMsgReqActivityRankGetActive msg = new C2SMsgReqActivityRankGetActive();
         object[] param = new object[] { msg };
-        AppInvoker.CallServer( 1380, param );
+        AppInvoker.CallServer( (int)MessageKind.ID_C2S_REQ_ACTIVITYRANK_GET_ACTIVE, param );
     }
 	
 	public override void RefreshView()

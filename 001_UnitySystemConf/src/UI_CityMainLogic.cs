@@ -1989,7 +1989,7 @@ internal class UI_CityMainLogic : UIBasePanel
     {
         CSMsgReqGetGroupTip tMsg = new CSMsgReqGetGroupTip();
         // 1256 is the server call ID for the group tip request.
-        AppInvoker.CallServer(1256, new object[] { tMsg });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_TIP, new object[] { tMsg });
     }
 
     private void ShowBarTalk()

@@ -589,7 +589,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
 		CSMsgReqDrawInfo _msg = new CSMsgReqDrawInfo();
 
 		object[] arg = { _msg };
-		AppInvoker.CallServer(1176, arg);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_DRAWINFO, arg);
 	}
 	
 	//luckdrawResult
@@ -1889,7 +1889,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
 		_msg.m_ucDrawType = (byte)BarType.BT_VIP;
 
 		object[] arg = {_msg};
-		AppInvoker.CallServer(1272, arg);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LUCK_DRAW_HOT, arg);
 	}
 
 	void ClickUltimateBuy10(GameObject go)
@@ -1903,7 +1903,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
 		// The hot ten-draw is sent as type 22, next to BT_VIP (21) for the single draw.
 		_msg.m_ucDrawType = 22;
 		object[] arg = {_msg};
-		AppInvoker.CallServer(1272, arg);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LUCK_DRAW_HOT, arg);
 	}
 	
 	void ClickDiamandBuy1(GameObject go)
@@ -2046,7 +2046,7 @@ internal class UI_HeroLuckDraw : UIBasePanel
 
 			_msg.m_bFree = isShowFree;
 			object[] arg = { _msg };
-			AppInvoker.CallServer(1177, arg);	
+			AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LUCKDRAW, arg);	
 			bType=tmpType;
 		}
 	}

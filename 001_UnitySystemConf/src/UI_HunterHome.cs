@@ -684,7 +684,7 @@ internal class UI_HunterHome : UIBasePanel
 		}
 
 		var msg = new CSMsgRequestHunterRefresh();
-		AppInvoker.CallServer(1203, msg);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_HUNTER_REFRESH, msg);
 	}
 
     void OnClickHunterHelp(GameObject go)
@@ -804,7 +804,7 @@ internal class UI_HunterHome : UIBasePanel
 	{
 		var msg = new CSMsgRequestHunterInfo();
 		
-		AppInvoker.CallServer(1202, msg);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_HUNTER_INFO, msg);
 	}
 	
 	// 清空界面

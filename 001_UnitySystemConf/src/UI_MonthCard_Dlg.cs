@@ -479,7 +479,7 @@ public class UI_MonthCard_Dlg : UIBasePanel
         msg.m_ucType = 0;
         msg.m_ucIndex = (byte)chargeID;
         object[] args = new object[] { msg };
-        AppInvoker.CallServer(1012, args);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ACTIVITY_REWARD, args);
     }
 
     #endregion

@@ -124,7 +124,7 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 		{
 			request
 		};
-		AppInvoker.CallServer(1356, param);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_SEASON_RECORD, param);
 		// The tab buttons and scroll position update at once, while the list itself is redrawn
 		// only on the server reply.
 		this.RefbtnState(go);
@@ -136,7 +136,7 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 		{
 			request
 		};
-		AppInvoker.CallServer(1355, param);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_BATTLE_RECORD, param);
 		this.RefbtnState(go);
 	}
 	public void GetLaddingSeasonRecordRet(Packet stPacket)
@@ -405,7 +405,7 @@ public class UI_PVPFightHistory_Dlg : UIBasePanel
 		{
 			request
 		};
-		AppInvoker.CallServer(1352, param);
+		AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_MATCH, param);
 	}
 	private void ChangeBattleRecordInformation(GameObject go)
 	{

@@ -310,7 +310,7 @@ public class UI_PVPLadding_Dlg : UIBasePanel {
         Game.ResourceManager.Instance.AddTaskLoad(_goldEffectName, this.CallBackgoldEffect);
 
         C2SMsgReqLadderBattleRecord req = new C2SMsgReqLadderBattleRecord();
-        AppInvoker.CallServer(1355, req);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_BATTLE_RECORD, req);
         ShowRankRewardInfo();
 
         CData_AttributeName_Element tipResourceTip = CData_AttributeName.GetInstance().GetValue_ByIndex("m_Label_RankSeasonT");
@@ -545,7 +545,7 @@ public class UI_PVPLadding_Dlg : UIBasePanel {
             C2SMsgReqTakeMysteryReward req = new C2SMsgReqTakeMysteryReward();
             req.m_ucIndex = (byte)nIndex;
             req.m_ucForceOpen = 0;
-            AppInvoker.CallServer(1379, req);
+            AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_TAKE_MYSTERYREWARD, req);
         } else {
             // Only the box that is currently unlocking passes its open time to the detail dialog.
             // Any other box passes 0.
@@ -952,7 +952,7 @@ public class UI_PVPLadding_Dlg : UIBasePanel {
         C2SMsgReqLadderMatch msgReqLadderInfo = new C2SMsgReqLadderMatch();
         msgReqLadderInfo.m_ucType = ucType;
         msgReqLadderInfo.m_uiBattleRecordID = 0;
-        AppInvoker.CallServer(1352, msgReqLadderInfo);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_MATCH, msgReqLadderInfo);
     }
 
     /// 收到服务器匹配信息
@@ -970,7 +970,7 @@ public class UI_PVPLadding_Dlg : UIBasePanel {
 
     public void SendGetMysteryListInfo() {
         C2SMsgReqGetMysteryList req = new C2SMsgReqGetMysteryList();
-        AppInvoker.CallServer(1377, req);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_MYSTERYLIST, req);
     }
 
     public void GetMysteryListInfoRet(Packet stPacket) {
@@ -1106,7 +1106,7 @@ public class UI_PVPLadding_Dlg : UIBasePanel {
 
     public void SendMsgLaddingInfo() {
         C2SMsgReqLadderInfo msgReqLadderInfo = new C2SMsgReqLadderInfo();
-        AppInvoker.CallServer(1351, msgReqLadderInfo);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_INFO, msgReqLadderInfo);
     }
 
     public void GetLaddingInfoRet(Packet stPacket) {
@@ -1127,7 +1127,7 @@ public class UI_PVPLadding_Dlg : UIBasePanel {
 
     public void SendMsgLaddingBeign() {
         C2SMsgReqLadderBattleBegin msgReqLadderInfo = new C2SMsgReqLadderBattleBegin();
-        AppInvoker.CallServer(1353, msgReqLadderInfo);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_BATTLE_BEGIN, msgReqLadderInfo);
     }
 
     public void GetLaddingBeginRet(Packet stPacket) {

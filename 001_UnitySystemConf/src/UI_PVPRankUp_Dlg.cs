@@ -204,13 +204,13 @@ public class UI_PVPRankUp_Dlg : UIBasePanel
         req.m_ucType = 1;
         req.m_uiBattleRecordID = 0;
         req.m_uiExaminerID = uiExaminerId;
-        AppInvoker.CallServer(1352, req);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_MATCH, req);
     }
 
     void SendMsgGetLadderExamInfo()
     {
         C2SReqLadderExamInfo req = new C2SReqLadderExamInfo();
-        AppInvoker.CallServer(1361, req);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_LADDER_EXAM_INFO, req);
     }
 
     public void ReceiveMsgLadderExamInfo(Packet stPacket)

@@ -89,7 +89,7 @@ public class UI_RechargeAddReward_Dlg : UIBasePanel
         // Both values are narrowed to byte, so a type or tier ID above 255 would wrap when sent.
         request.m_ucType = (byte)m_nCurAct;
         request.m_ucWellID = (byte)m_nCurID;
-        AppInvoker.CallServer(1185, request);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_BUS_ACT_REWARD, request);
     }
     void UI_RechargeAddReward_OnClick_Button_ShowVIP(GameObject go)
     {

@@ -71,7 +71,7 @@ public class UishopMessage
         open_Req.m_ucType = (byte)m_type;
         // The shop ID and request type travel together in one request sent to the server as call
         // 1112.
-        AppInvoker.CallServer(1112, new object[] { open_Req });
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_PLAYERSHOPITEM, new object[] { open_Req });
     }
     //========================成就商店================================
     public void AchevementItemsInfo_ReceiveEvent(S2CMsgResBuyAchieveShopItem temp)

@@ -423,7 +423,7 @@ internal class UnionShop : UIBasePanel
     public void ReqForUnionMoney()
     {
         object[] _params = new object[] { };
-        AppInvoker.CallServer(1236, _params);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_GET_GROUP_MONEY, _params);
     }
 
     public void ReceiveMessageForUnionMoney(CSMsgResponseGetGroupMoney responseMoney)

@@ -736,7 +736,7 @@ internal class WorldMapProp
 
         // 1192 is the request ID for the elite achievement flags. The reply is expected to fill
         // m_EliteAchFlag.
-        AppInvoker.CallServer(1192, param);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_ELITE_FLAG, param);
     }
     public bool GetEliteAchFinish(int passId)
     {

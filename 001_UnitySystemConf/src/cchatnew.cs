@@ -85,7 +85,7 @@ internal class CChatNew
         object[] send_body = new object[] { send };
         // 1296 is the talk request message ID. Target server and account are 0 unless a private
         // target is given.
-        AppInvoker.CallServer(1296, send_body);
+        AppInvoker.CallServer((int)MessageKind.ID_C2S_REQ_KTALK, send_body);
     }
     
 }
