@@ -154,6 +154,8 @@ public class SceneLoadingShow : MonoBehaviour
             if (!string.IsNullOrEmpty(sceneAssetBundle.error))
             {
                 LanraTra.SAY("LoadFromCacheOrDownload Scene failed:" + UISceneLoading.Instance.m_SceneName + " error:" + sceneAssetBundle.error);
+                m_eSDlSt = eSceneDownLoadState.eSDLSt_Failed;
+                yield break;
             }
         }
 
