@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using ResMgr.Resource;
 
 /// <summary>
@@ -118,9 +119,8 @@ class UINoticePanel : UIBasePanel {
 			bDownLoadUpdate = true;
 			Downloader down = Mgr.Instance.initServer.m_downLoader;
 			string strPath = ResPathMgr.m_LocalPersistentPath;
-			// The download always uses the active background name and url list, whatever typeFole,
-			// url and fileName were passed.
-			down.StartDownload(noticeData.actBgUrlList, strPath, noticeData.strActBgName, "img/", eDownloadType.Type_Texture, LoadRemoteImgCompelte, LoadRemoteImgFail);
+			// The active background keeps its whole url list; the bulletin image has the one url passed.
+			down.StartDownload(loadImgState == eState.State_LoadAct ? noticeData.actBgUrlList : new List<string>() { url }, strPath, fileName, "img/", eDownloadType.Type_Texture, LoadRemoteImgCompelte, LoadRemoteImgFail);
 			down.UpdateDownload();
 			// For downloads the stored path is the persistent directory, not a file, so Destory
 			// unloads using that directory path.
