@@ -21,9 +21,9 @@ namespace UnitySystemConf
         {
             byte[] arrSrc = Encoding.Default.GetBytes(getStr1);
             // Fixed 51-byte field that matches SizeConst on the login name and password arrays.
-            // The unused tail stays zero.
+            // The unused tail stays zero; a longer string keeps its first 51 bytes.
             byte[] arrDest = new byte[51];
-            arrSrc.CopyTo(arrDest, 0);
+            Array.Copy(arrSrc, arrDest, Math.Min(arrSrc.Length, arrDest.Length));
             return arrDest;
         }
 
@@ -720,8 +720,8 @@ namespace UnitySystemConf
             }
             try
             {
-                m_clientSocket.Disconnect(false);
                 m_clientSocket.Shutdown(SocketShutdown.Both);
+                m_clientSocket.Disconnect(false);
                 ILog.Debug("Disconnect socket close");
                 Closed();
             }
