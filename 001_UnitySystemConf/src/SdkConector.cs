@@ -899,6 +899,7 @@ public class SdkConector : MonoBehaviour
     #region Facebook分享
     public static void SdkShareToSNS(string content)
     {
+        LsSdkShare(content);
     }
     #endregion
 
