@@ -290,7 +290,7 @@ public partial class GameAllEx : GameBaseAll
     /// <summary>
     /// Builds share text from message nID. nV1 is both the hero ID and the quality source: nV1 / 10
     /// picks the colour, so 25 gives "HeroQuality2". Missing table entries leave empty strings in
-    /// the format arguments. The result stays in strText and is not returned.
+    /// the format arguments. The text goes to the device's share.
     /// </summary>
     public void GetShareText(int nID, int nV1 = 0, int nV2 = 0)
     {
@@ -347,6 +347,7 @@ public partial class GameAllEx : GameBaseAll
                 }
                 break;
         }
+        SdkConector.SdkShareToSNS(strText);
     }
     //请求分享
     public void SendShareMsg( byte ucType )

@@ -85,6 +85,9 @@ public class HeroTests
 			game.Exec("click m_heroList/UI_HerolistInfo");
 			game.WaitForScreen(20, "m_Label_Title1  UILabel  New hero: Archer");
 			Assert.Equal(new byte[] { 14 }, game.Server.Requests().Single(r => r.m_usID == (ushort)MessageKind.ID_C2S_CALLHERO).m_body);
+			// its share button hands ShowMessage 30005's text to the device's share
+			game.Exec("click UI_HeroGet/m_uipos/m_Button_Share");
+			Assert.Contains("device: FacebookShare(I just recruited Archer!)", game.Log);
 			game.Exec("click UI_HeroGet/m_uipos/m_Button_Close");
 			game.Exec("click Stance/m_AllButton");
 			cards = Cards(game.Exec("show"));
