@@ -312,6 +312,7 @@ public partial class GameAllEx : GameBaseAll
                     strInfo = string.Format(strInfo, des.m_ShowName);
                 break;
         }
+        SdkConector.SdkShareToSNS(strInfo);
     }
 
     // 发送分享
