@@ -43,14 +43,12 @@ class EctypeInfoGeneralFrame : UIBasePanel
             //进入副本
             UIEventListener.Get(Script.m_Enter).onClick = delegate(GameObject o)
             {
-                // The frame closes before the resource check, so when the check fails the player
-                // is left with neither this frame nor hero selection.
-                DeActive();
                 // 检查场景资源
                 if (!MisaVia.LittlePackage.isResSceneValidateByEctypeID(PassID))
                 {
                     return;
                 }
+                DeActive();
                 // The stage must be stored before hero selection opens.
                 Mgr.Prop.WorldMap.SetPassID(PassID);
                 Mgr.UI.Active(FrameID.SELHERO_FRAME, null);
