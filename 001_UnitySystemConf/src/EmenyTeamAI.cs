@@ -152,8 +152,8 @@ public class EmenyTeamAI : BaseUnitAI
 
             if (isOnceLife)
             {
-                // Once-life units get no corpse time and are moved to y = -100 out of view. The
-                // killer branch below then skips them.
+                // Once-life units get no corpse time and are moved to y = -100 out of view. They
+                // do not wait on the killer below.
                 m_fDeadBodyStayTm = 0;
                 this.transform.position = new Vector3(this.transform.position.x, -100, this.transform.position.z);
             }
@@ -189,7 +189,7 @@ public class EmenyTeamAI : BaseUnitAI
                     Hitme();
                 }
             }
-            else if(null == killer)
+            else
             {
                 real2Die();
                 return true;
