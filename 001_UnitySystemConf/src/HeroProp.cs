@@ -103,9 +103,9 @@ class HeroProp : UnitProp
     private bool dead;
     public override bool Dead
     {
-        // A hero at exactly 0 HP is not dead. Reading this also updates the dead field that Clone
+        // A hero at 0 HP or below is dead. Reading this also updates the dead field that Clone
         // copies.
-        get { return (dead = CurHP < 0); }
+        get { return (dead = CurHP <= 0); }
     }
 
     private int level;
