@@ -202,14 +202,13 @@ public class MonsterHpBar
         Vector3 pos = Vector3.zero;
         if (active == false)
         {
-            _curShowHpPool.Clear();
             // Bars are hidden by moving them to y = 10000 rather than deactivating them, so the
             // objects stay active.
             pos = new Vector3(0.0f, 10000.0f, 0.0f);   // w3 的hp是使用的ngui ，为了避免重写的UI的显示隐藏，哪里访问碰撞盒等问题，所以先不动调了。
             foreach (var hpBarPair in m_allHPbar)
             {
                 // Only bars not already parked are recorded, so the show branch restores just the
-                // ones this call hid.
+                // ones hidden since the last show.
                 if (hpBarPair.Value.m_UIInfo != null && hpBarPair.Value.transform.localPosition != pos)
                 {
                     hpBarPair.Value.transform.localPosition = pos;
@@ -230,6 +229,7 @@ public class MonsterHpBar
                     hpBarPair.transform.localPosition = pos;
                 }
             }
+            _curShowHpPool.Clear();
         }
         return;
     }
