@@ -559,10 +559,13 @@ public class UI_Activity_Dlg : UIBasePanel
         Dictionary<int, CData_Achievement_Element> values = CData_Achievement.GetInstance().GetValue_ByType(type);
 
         int nIndex = 0;
+        int nGotIndex = values.Count > 0 ? UnitySystemConf.SystemData.achievesInfo[type - 1].ucIndex : 0;
         foreach (var item in values)
         {
             // The rows are built in two passes: steps not yet claimed come first, then claimed
-            // ones, each 85 units below the last.
+            // ones, each 85 units below the last. Building a row can move the index past a claimed
+            // step, which then stays in the first group: the second pass takes the steps below the
+            // index as it was before the first.
             if (IsHasGot(item.Value.m_Type, item.Value.m_Index - 1))
             {
                 continue;
@@ -580,7 +583,7 @@ public class UI_Activity_Dlg : UIBasePanel
 
         foreach (var item in values)
         {
-            if (!IsHasGot(item.Value.m_Type, item.Value.m_Index - 1))
+            if (item.Value.m_Index - 1 >= nGotIndex)
             {
                 continue;
             }
