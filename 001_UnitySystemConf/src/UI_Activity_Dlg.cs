@@ -500,10 +500,12 @@ public class UI_Activity_Dlg : UIBasePanel
 		ClearUI ();
 		Dictionary<int, CData_Achievement_Element> srcData = CData_Achievement.GetInstance().GetValue_ByType(type);
 		int count = 0;
+		int gotIndex = srcData.Count > 0 ? UnitySystemConf.SystemData.achievesInfo[type - 1].ucIndex : 0;
 		
 		// Two passes over the same table: stages not yet passed come first, passed stages after
-		// them, so finished tasks sink to the bottom. Each row is 85 units below the one before
-		// it.
+		// them, so finished tasks sink to the bottom. Building a row can move the index past a
+		// claimed stage, which then stays in the first group: the second pass takes the stages
+		// below the index as it was before the first. Each row is 85 units below the one before it.
 		foreach(var kvp in srcData)
 		{
 			if(!IsHasGot(kvp.Value.m_Type, kvp.Value.m_Index - 1))
@@ -529,7 +531,7 @@ public class UI_Activity_Dlg : UIBasePanel
 		
 		foreach(var kvp in srcData)
 		{
-			if(IsHasGot(kvp.Value.m_Type, kvp.Value.m_Index - 1))
+			if(kvp.Value.m_Index - 1 < gotIndex)
 			{	
 				var goInfo  = UnityEngine.Object.Instantiate(m_UIInfo.m_GameObject_ActivityBxx.gameObject) as GameObject;
 				

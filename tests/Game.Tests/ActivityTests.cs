@@ -502,6 +502,20 @@ public class ActivityTests
 	}
 
 	[Fact]
+	public void TheActivitysGoalsListEachStepOnce()
+	{
+		// the login's 19th achievement (Achievement's type 19, the goals tab) at step 1, taken: three rows, step 1 done
+		string script = GameServer.Script.Default.Replace("Int:1 Bytes:108 ", "Int:1 Bytes:96 Byte:0 Byte:1 Int:0 Bytes:6 ");
+		using (GameRun game = SignIn(script))
+		{
+			game.Exec("click m_Button_Activity");
+			game.Exec("click m_Button_Activity2");
+			string goals = game.WaitForScreen(10, "m_Label_ActivityBPass  UILabel  Reach chapter 4.");
+			Assert.Equal(3, goals.Split('\n').Count(l => l.Contains("/m_Label_ActivityBPass  UILabel  ")));
+		}
+	}
+
+	[Fact]
 	public void TheFestivalGivesTheDaysComeSoFarRefusesTheDaysToComeAndSellsInItsShop()
 	{
 		using (GameRun game = SignIn())
