@@ -168,6 +168,9 @@ class UIEmailPanel : UIBasePanel
         m_uiEmailContent.m_Button_GetItem.gameObject.SetActive(true);
 
         m_EmailContent.SetActive(false);
+
+        // A mail closed unclaimed is no longer held, so claim-all does not remove it.
+        m_DeleteMail = null;
     }
 
     /// <summary>

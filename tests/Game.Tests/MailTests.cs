@@ -23,6 +23,10 @@ public class MailTests
 			string screen = game.WaitForScreen(10, "m_Label_NewMailTitle  UILabel  Arena Prize");
 			Assert.DoesNotContain("Title  UILabel  Welcome", screen);
 
+			// a mail opened and closed untaken is still taken by taking all
+			game.Exec("click m_Panel/UI_EmailInfo");
+			game.WaitForScreen(10, "m_Label_MailContents  UILabel  Your arena rank earned this prize.");
+			game.Exec("click m_Button_CloseEmail");
 			game.Exec("click m_Button_GetAll");
 			screen = TaskTests.WaitForGone(game, 10, "Arena Prize");
 			Assert.Contains("m_Label_NewMailTitle  UILabel  Notice", screen);
