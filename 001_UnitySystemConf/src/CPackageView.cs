@@ -63,6 +63,12 @@ class CPackageView : UIBasePanel
 
     void ShowUI()
     {
+        // Icons from the previous showing are destroyed first, so reopening never stacks old and
+        // new items, nor keeps them for a package that lists none.
+        InitItemInfos();
+        // The open button is shown only when the package was opened from the bag.
+        m_UIInfo.m_Button_Confirm.SetActive(_PackageShowInfo.bBag);
+
         CData_Present_Element ele = CData_Present.GetInstance().GetValue_ByItemId(m_nPresentID);
         if (ele.GetError())
         {
@@ -75,9 +81,6 @@ class CPackageView : UIBasePanel
             return;
         }
         
-        // Icons from the previous showing are destroyed first, so reopening never stacks old and
-        // new items.
-        InitItemInfos();
         m_ItemIDAndItemNumInfos.Add(ele.m_ItemID1, ele.m_ItemNums1);
 
         // Dictionary keys must be unique, so a repeated item ID keeps the count of its first slot
@@ -106,9 +109,6 @@ class CPackageView : UIBasePanel
         {
             ShowInfos();
         }
-
-        // The open button is shown only when the package was opened from the bag.
-        m_UIInfo.m_Button_Confirm.SetActive(_PackageShowInfo.bBag);
     }
 
     public void InitItemInfos()

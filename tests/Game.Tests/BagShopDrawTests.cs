@@ -106,6 +106,19 @@ public class BagShopDrawTests
 			game.Exec("wait 5");
 			Assert.Equal(0xE0, Sent(game, (ushort)MessageKind.ID_C2S_USE_ITEM)[2][1]);
 
+			// a package the view lists nothing of (VIP 1's Supply Chest) shows none of the choice pack's items nor its open button
+			game.Exec("click m_Button_addDiamond");
+			game.WaitForScreen(10, "m_Button_seevip");
+			game.Exec("click m_Button_seevip");
+			game.Exec("click m_Button_uppage");
+			game.WaitForScreen(10, "m_Label_ItemName  UILabel  Supply Chest");
+			game.Exec("click m_Sprite_ItemIcon");
+			string chest = game.WaitForScreen(10, "UI_PackageView/m_uipos/m_Button_Close");
+			Assert.DoesNotContain("UI_PackageView/m_uipos/m_GameObject_GetItem/m_GameObject_ItemPos/UI_ItemIcon", chest);
+			Assert.DoesNotContain("UI_PackageView/m_uipos/m_Button_Confirm", chest);
+			game.Exec("click UI_PackageView/m_uipos/m_Button_Close");
+			game.Exec("click m_Close_Recharge");
+
 			// where the shard comes from: the bar, the store and the mall; the bar's row goes there
 			game.Exec("click Button_Bag2");
 			game.Exec("wait 5");
