@@ -405,7 +405,7 @@ public class CUnionPvpFinalData
             int teamNum = 0;
             foreach (CUnionPvpFinalData.CTeamHero heroInfo in m_astTeamHero)
             {
-                if (heroInfo != null && heroInfo.m_ucPosIndex != 0)
+                if (heroInfo != null && heroInfo.m_ucAreaIndex != (byte)CUnionPvpFinalData.enumGroupAreaType.eGAT_Max)
                 {
                     ++teamNum;
                 }
