@@ -182,12 +182,6 @@ internal class OpenHeroSuit : UIBasePanel
 
     private void CreatModel(UnityEngine.Object obj)
     {
-        // The old model is destroyed before the checks below. A stale or failed load therefore
-        // still leaves no model on screen.
-        if (null != this.m_HeroModel)
-        {
-            UnityEngine.Object.Destroy(this.m_HeroModel);
-        }
         if (null == obj)
         {
             ILog.Debug("Load Model " + this.m_HeroModelName + " failed!");
@@ -204,6 +198,12 @@ internal class OpenHeroSuit : UIBasePanel
         if (obj.name != suitCfg.m_UnitName)
         {
             return;
+        }
+        // The old model is destroyed only once the load is known to be the wanted one, so a
+        // stale or failed load leaves the current model on screen.
+        if (null != this.m_HeroModel)
+        {
+            UnityEngine.Object.Destroy(this.m_HeroModel);
         }
         // Instantiate is called with the world position of m_heropos, and the object is parented
         // afterwards, so it keeps that world placement.
