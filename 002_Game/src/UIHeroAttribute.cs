@@ -49,7 +49,7 @@ class UIHeroAttribute : UIBasePanel
         if (_Script == null)
         {
             // 避免场景中没有创建界面，却直接调用的情况。
-            _Script = new UIHeroAttribute(FrameID.FRAME_HEROATTRIBUTE, Enum_PrefabName.UI_HeroEquipOnebuttonInfo);
+            _Script = new UIHeroAttribute(FrameID.FRAME_HEROATTRIBUTE, Enum_PrefabName.UI_HeroAttribute);
         }
         return _Script;
     }
