@@ -44,7 +44,7 @@ class UIHeroAttribute : UIBasePanel
     {
         if (_Script == null)
         {
-            _Script = new UIHeroAttribute(FrameID.FRAME_HEROATTRIBUTE, Enum_PrefabName.UI_HeroEquipOnebuttonInfo, eUIPrioType.Prio_Default);
+            _Script = new UIHeroAttribute(FrameID.FRAME_HEROATTRIBUTE, Enum_PrefabName.UI_HeroAttribute, eUIPrioType.Prio_Default);
         }
         return _Script;
     }
