@@ -99,55 +99,6 @@ public class ShowTip {
 				{
 					Uiitemhead = Tran.GetComponent<UISprite>();
 				}
-				// Offset that puts the tip just above the touched icon; it stays 0 when the parent
-				// has no UISprite.
-				float fitemhead = Uiitemhead ? UITipBG.height / 2f + Uiitemhead.height / 2f : 0;
-				// Vertical band the tip must stay in: for m_fScreenH 1000 and Fov 0.8, 100 pixels
-				// are cut off below and the band is 800 high; the border is subtracted from the
-				// screen point so the top check compares within the band.
-				int itemiconborderHigh = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (1 - GUIRoot.Instance.GetScreenAdapt().Fov) / 2);
-				int itemiconhead = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (GUIRoot.Instance.GetScreenAdapt().Fov));
-                // With Fov 0 both values would be zero, so the whole screen height is used
-                // instead.
-                if (GUIRoot.Instance.GetScreenAdapt().Fov == 0)
-                {
-                    itemiconborderHigh = 0;
-					itemiconhead = GUIRoot.Instance.GetScreenAdapt().m_fScreenH;
-                }
-
-				 
-				
-				Vector3 itemBack = Mgr.UI.Root.ui_2D_Camera.camera.WorldToScreenPoint(UITipBG.transform.position);
-				// Shifts the screen point to the background's left edge and up by half the tip
-				// plus half the touched icon, so the bounds checks see where the tip will end up.
-				itemBack += new Vector3((float)(-UITipBG.width / 2), fitemhead - itemiconborderHigh, 0);
-				int itemwidthback = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenW * (GUIRoot.Instance.GetScreenAdapt().Foh));
-				
-				float edgedistanceItem = 0;
-				float upAndlowEdgedistanceitem = 0;
-				
-				
-				if (itemBack.x < 0)// 检查左右两边
-				{
-					// Off the left edge: pushes right by the overflow plus a 100 margin, e.g. x =
-					// -30 gives +130.
-					edgedistanceItem = -itemBack.x + 100;
-				}
-				else if (itemBack.x + UITipBG.width > itemwidthback)
-				{
-					// Off the right edge: pulls left by the overflow plus the same 100 margin.
-					edgedistanceItem = -(itemBack.x + UITipBG.width - itemwidthback) - 100;
-				}
-				
-				// Only the top is checked; when too high the tip is moved down by the excess.
-				if (itemBack.y > itemiconhead)// 检查上下两边
-				{
-					upAndlowEdgedistanceitem = itemiconhead - itemBack.y ;
-				}
-				
-				// Adds to the localPosition set when the tip was loaded, so calling Show again
-				// without reloading moves the tip further from that spot.
-				UI_ItemMonSampleTip.transform.localPosition += new Vector3(edgedistanceItem, upAndlowEdgedistanceitem+ fitemhead, 0);
 			
 				Itemtip.SetActive(true);
 				Monstertip.SetActive(false);
@@ -241,6 +192,56 @@ public class ShowTip {
 					Script.Lab_Level.text = element.m_Name.Replace("%d", Item_Element.m_ItemLevel.ToString());
 				}
 
+				// Offset that puts the tip just above the touched icon; it stays 0 when the parent
+				// has no UISprite.
+				float fitemhead = Uiitemhead ? UITipBG.height / 2f + Uiitemhead.height / 2f : 0;
+				// Vertical band the tip must stay in: for m_fScreenH 1000 and Fov 0.8, 100 pixels
+				// are cut off below and the band is 800 high; the border is subtracted from the
+				// screen point so the top check compares within the band.
+				int itemiconborderHigh = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (1 - GUIRoot.Instance.GetScreenAdapt().Fov) / 2);
+				int itemiconhead = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (GUIRoot.Instance.GetScreenAdapt().Fov));
+                // With Fov 0 both values would be zero, so the whole screen height is used
+                // instead.
+                if (GUIRoot.Instance.GetScreenAdapt().Fov == 0)
+                {
+                    itemiconborderHigh = 0;
+					itemiconhead = GUIRoot.Instance.GetScreenAdapt().m_fScreenH;
+                }
+
+				 
+				
+				Vector3 itemBack = Mgr.UI.Root.ui_2D_Camera.camera.WorldToScreenPoint(UITipBG.transform.position);
+				// Shifts the screen point to the background's left edge and up by half the tip
+				// plus half the touched icon, so the bounds checks see where the tip will end up.
+				itemBack += new Vector3((float)(-UITipBG.width / 2), fitemhead - itemiconborderHigh, 0);
+				int itemwidthback = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenW * (GUIRoot.Instance.GetScreenAdapt().Foh));
+				
+				float edgedistanceItem = 0;
+				float upAndlowEdgedistanceitem = 0;
+				
+				
+				if (itemBack.x < 0)// 检查左右两边
+				{
+					// Off the left edge: pushes right by the overflow plus a 100 margin, e.g. x =
+					// -30 gives +130.
+					edgedistanceItem = -itemBack.x + 100;
+				}
+				else if (itemBack.x + UITipBG.width > itemwidthback)
+				{
+					// Off the right edge: pulls left by the overflow plus the same 100 margin.
+					edgedistanceItem = -(itemBack.x + UITipBG.width - itemwidthback) - 100;
+				}
+				
+				// Only the top is checked; when too high the tip is moved down by the excess.
+				if (itemBack.y > itemiconhead)// 检查上下两边
+				{
+					upAndlowEdgedistanceitem = itemiconhead - itemBack.y ;
+				}
+				
+				// Adds to the localPosition set when the tip was loaded, so calling Show again
+				// without reloading moves the tip further from that spot.
+				UI_ItemMonSampleTip.transform.localPosition += new Vector3(edgedistanceItem, upAndlowEdgedistanceitem+ fitemhead, 0);
+
 				// Ids 50 to 59 and type 4 are currencies, so no owned count is shown.
 				if ((id >= 50 && id < 60) || Item_Element.m_Type == 4)// 货币不用显示持有数量
 				{
@@ -261,46 +262,14 @@ public class ShowTip {
 					// size sets the offset.
 					MonsterHeadIcon = Tran.GetComponent<UIMonsterhead>().m_UIInfo.m_Monster_HeadIcon;
 				}
-				float fmonsterhead = MonsterHeadIcon ? UITipBG.height / 2f + MonsterHeadIcon.height / 2f : 0;
-				int monstericonborderHigh = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (1 - GUIRoot.Instance.GetScreenAdapt().Fov) / 2);
-				int monsterrhead = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (GUIRoot.Instance.GetScreenAdapt().Fov));
-                if (GUIRoot.Instance.GetScreenAdapt().Fov == 0)
-                {
-                    monstericonborderHigh = 0;
-                    monsterrhead = GUIRoot.Instance.GetScreenAdapt().m_fScreenH;
-                }
-			
-				
-				Vector3 positionmonster = Mgr.UI.Root.ui_2D_Camera.camera.WorldToScreenPoint(UITipBG.transform.position);//窗口的坐标来和怪物头像高度做判断
-				positionmonster += new Vector3((float)(-UITipBG.width / 2), fmonsterhead - monstericonborderHigh, 0);
-				int monsterwidthback = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenW * (GUIRoot.Instance.GetScreenAdapt().Foh));
-				float edgedistance = 0;
-				float upAndlowEdgedistance = 0;
-				
-				
-				if (positionmonster.x < 0)// 检查左右两边
-				{
-					edgedistance = -positionmonster.x + 100;
-				}
-				else if (positionmonster.x + UITipBG.width > monsterwidthback)
-				{
-					edgedistance = -(positionmonster.x + UITipBG.width - monsterwidthback) - 100;
-				}
-		
-				if (positionmonster.y > monsterrhead)// 检查上下两边
-				{
-					upAndlowEdgedistance = monsterrhead - positionmonster.y;
-				}
-				
-				UI_ItemMonSampleTip.transform.localPosition += new Vector3(edgedistance, upAndlowEdgedistance + fmonsterhead, 0);
 				
 
 				Itemtip.SetActive(false);
 				Monstertip.SetActive(true);
 				CData_Monster_Element monster = CData_Monster.GetInstance().GetValue_ByID(id);
 				CData_MonsterModle_Element monstermodle = CData_MonsterModle.GetInstance().GetValue_ByModleID(monster.m_ModleID);
-				// On a missing monster or model row the tip is shown with position set but labels
-				// from the previous tip.
+				// On a missing monster or model row the tip is shown without its offsets, and with
+				// the labels and size of the previous tip.
 				if (monster.GetError() || monstermodle.GetError())
 				{
 					break;
@@ -357,6 +326,39 @@ public class ShowTip {
 				{
 					Script.Spr_TipBG.height = 220;
 				}
+				float fmonsterhead = MonsterHeadIcon ? UITipBG.height / 2f + MonsterHeadIcon.height / 2f : 0;
+				int monstericonborderHigh = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (1 - GUIRoot.Instance.GetScreenAdapt().Fov) / 2);
+				int monsterrhead = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (GUIRoot.Instance.GetScreenAdapt().Fov));
+                if (GUIRoot.Instance.GetScreenAdapt().Fov == 0)
+                {
+                    monstericonborderHigh = 0;
+                    monsterrhead = GUIRoot.Instance.GetScreenAdapt().m_fScreenH;
+                }
+			
+				
+				Vector3 positionmonster = Mgr.UI.Root.ui_2D_Camera.camera.WorldToScreenPoint(UITipBG.transform.position);//窗口的坐标来和怪物头像高度做判断
+				positionmonster += new Vector3((float)(-UITipBG.width / 2), fmonsterhead - monstericonborderHigh, 0);
+				int monsterwidthback = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenW * (GUIRoot.Instance.GetScreenAdapt().Foh));
+				float edgedistance = 0;
+				float upAndlowEdgedistance = 0;
+				
+				
+				if (positionmonster.x < 0)// 检查左右两边
+				{
+					edgedistance = -positionmonster.x + 100;
+				}
+				else if (positionmonster.x + UITipBG.width > monsterwidthback)
+				{
+					edgedistance = -(positionmonster.x + UITipBG.width - monsterwidthback) - 100;
+				}
+		
+				if (positionmonster.y > monsterrhead)// 检查上下两边
+				{
+					upAndlowEdgedistance = monsterrhead - positionmonster.y;
+				}
+				
+				UI_ItemMonSampleTip.transform.localPosition += new Vector3(edgedistance, upAndlowEdgedistance + fmonsterhead, 0);
+
 				string str = string.Empty;
 				CData_AttributeName_Element Element = DataHelper.GetValue_ByIndex_AttributeName("ItemMonSampleTipEquipLev");
 				if (!Element.GetError())
