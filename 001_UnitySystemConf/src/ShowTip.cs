@@ -95,47 +95,6 @@ public class ShowTip
                     parent = Tran.GetComponent<UISprite>();
                 }
 
-                //调整菜单出现位置
-                float scale = parent ? TipBG.height / 2f + parent.height / 2f : 0f;
-                //计算上下余量
-                int topMargin = (int)((GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (1 - GUIRoot.Instance.GetScreenAdapt().Fov)) / 2);
-                // topMargin is the band above the adapted view. With height 1080 and Fov 0.9,
-                // topMargin is 54 and height is 972. Fov 0 uses the whole screen.
-                int height = (int)((GUIRoot.Instance.GetScreenAdapt().m_fScreenH * GUIRoot.Instance.GetScreenAdapt().Fov));
-                if (GUIRoot.Instance.GetScreenAdapt().Fov == 0)
-                {
-                    topMargin = 0;
-                    height = GUIRoot.Instance.GetScreenAdapt().m_fScreenH;
-                }
-                // +Offset
-                Vector3 point = Mgr.UI.Root.ui_2D_Camera.camera.WorldToScreenPoint(TipBG.transform.position);
-                // scale is half the tip height plus half the anchor sprite height, e.g. 220/2 +
-                // 100/2 = 160, or 0 with no sprite. TipBG.height here is still the value left from
-                // the previous Show; it is resized further down.
-                point += new Vector3(-TipBG.width / 2, scale - topMargin, 0);
-                //计算屏幕横向位置
-                int winWidth = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenW * GUIRoot.Instance.GetScreenAdapt().Foh);
-                float xOffset = 0f;
-                float yOffset = 0f;
-                // Keeps the tip 100 px inside either edge of winWidth (screen width × Foh). For
-                // example, an x of -30 gives an offset of 130.
-                if (point.x < 0)
-                {
-                    xOffset = -point.x + 100;
-                }
-                else if (point.x + TipBG.width > winWidth)
-                {
-                    xOffset = -(point.x + TipBG.width - winWidth) - 100;
-                }
-
-                // Only overflow past the top is pulled back; a point below zero is left as is.
-                if (point.y > height)
-                {
-                    yOffset = height - point.y;
-                }
-                // The added scale moves the tip clear of the anchor sprite.
-                UI_ItemMonSampleTip.transform.localPosition += new Vector3(xOffset, yOffset + scale, 0);
-
                 Itemtip.SetActive(true);
                 Monstertip.SetActive(false);
                 CData_Item_Element ele = CData_Item.GetInstance().GetValue_ByItemID(id);
@@ -221,6 +180,46 @@ public class ShowTip
                     // %d in the localized format is replaced by the item level.
                     Script.Lab_Level.text = attName.m_Name.Replace("%d", ele.m_ItemLevel.ToString());
                 }
+                //调整菜单出现位置
+                float scale = parent ? TipBG.height / 2f + parent.height / 2f : 0f;
+                //计算上下余量
+                int topMargin = (int)((GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (1 - GUIRoot.Instance.GetScreenAdapt().Fov)) / 2);
+                // topMargin is the band above the adapted view. With height 1080 and Fov 0.9,
+                // topMargin is 54 and height is 972. Fov 0 uses the whole screen.
+                int height = (int)((GUIRoot.Instance.GetScreenAdapt().m_fScreenH * GUIRoot.Instance.GetScreenAdapt().Fov));
+                if (GUIRoot.Instance.GetScreenAdapt().Fov == 0)
+                {
+                    topMargin = 0;
+                    height = GUIRoot.Instance.GetScreenAdapt().m_fScreenH;
+                }
+                // +Offset
+                Vector3 point = Mgr.UI.Root.ui_2D_Camera.camera.WorldToScreenPoint(TipBG.transform.position);
+                // scale is half the tip height plus half the anchor sprite height, e.g. 220/2 +
+                // 100/2 = 160, or 0 with no sprite. TipBG.height here is this tip's, sized above.
+                point += new Vector3(-TipBG.width / 2, scale - topMargin, 0);
+                //计算屏幕横向位置
+                int winWidth = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenW * GUIRoot.Instance.GetScreenAdapt().Foh);
+                float xOffset = 0f;
+                float yOffset = 0f;
+                // Keeps the tip 100 px inside either edge of winWidth (screen width × Foh). For
+                // example, an x of -30 gives an offset of 130.
+                if (point.x < 0)
+                {
+                    xOffset = -point.x + 100;
+                }
+                else if (point.x + TipBG.width > winWidth)
+                {
+                    xOffset = -(point.x + TipBG.width - winWidth) - 100;
+                }
+
+                // Only overflow past the top is pulled back; a point below zero is left as is.
+                if (point.y > height)
+                {
+                    yOffset = height - point.y;
+                }
+                // The added scale moves the tip clear of the anchor sprite.
+                UI_ItemMonSampleTip.transform.localPosition += new Vector3(xOffset, yOffset + scale, 0);
+
                 // Ids 50 to 59 and type 4 items show no owned count.
                 if ((id >= 50 && id < 60) || (ele.m_Type == 4))
                 {
@@ -238,39 +237,6 @@ public class ShowTip
                     // Tran must carry UIMonsterhead with m_UIInfo set, or this throws.
                     parent1 = Tran.GetComponent<UIMonsterhead>().m_UIInfo.m_Monster_HeadIcon;
                 }
-                //调整菜单出现位置  
-                float scale1 = parent1 ? TipBG.height / 2f + parent1.height / 2f : 0f;
-                //计算上下余量  
-                int topMargin1 = (int)((GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (1 - GUIRoot.Instance.GetScreenAdapt().Fov)) / 2);
-                int height1 = (int)((GUIRoot.Instance.GetScreenAdapt().m_fScreenH * GUIRoot.Instance.GetScreenAdapt().Fov));
-                if (GUIRoot.Instance.GetScreenAdapt().Fov == 0)
-                {
-                    topMargin1 = 0;
-                    height1 = GUIRoot.Instance.GetScreenAdapt().m_fScreenH;
-                }
-                // +Offset  
-                Vector3 point1 = Mgr.UI.Root.ui_2D_Camera.camera.WorldToScreenPoint(TipBG.transform.position);
-                // Placement repeats the item case, anchored on the monster head icon.
-                point1 += new Vector3(-TipBG.width / 2, scale1 - topMargin1, 0);
-                //计算屏幕横向位置  
-                int winWidth1 = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenW * GUIRoot.Instance.GetScreenAdapt().Foh);
-                float xOffset1 = 0f;
-                float yOffset1 = 0f;
-                if (point1.x < 0)
-                {
-                    xOffset1 = -point1.x + 100;
-                }
-                else if (point1.x + TipBG.width > winWidth1)
-                {
-                    xOffset1 = -(point1.x + TipBG.width - winWidth1) - 100;
-                }
-
-                if (point1.y > height1)
-                {
-                    yOffset1 = height1 - point1.y;
-                }
-                UI_ItemMonSampleTip.transform.localPosition += new Vector3(xOffset1, yOffset1 + scale1, 0);
-
                 Itemtip.SetActive(false);
                 Monstertip.SetActive(true);
                 CData_Monster_Element ele1 = CData_Monster.GetInstance().GetValue_ByID(id);
@@ -339,6 +305,38 @@ public class ShowTip
                     Script.Lab_MonsterLevel.text = str + ele1.m_Level;
                    
                 }
+                //调整菜单出现位置  
+                float scale1 = parent1 ? TipBG.height / 2f + parent1.height / 2f : 0f;
+                //计算上下余量  
+                int topMargin1 = (int)((GUIRoot.Instance.GetScreenAdapt().m_fScreenH * (1 - GUIRoot.Instance.GetScreenAdapt().Fov)) / 2);
+                int height1 = (int)((GUIRoot.Instance.GetScreenAdapt().m_fScreenH * GUIRoot.Instance.GetScreenAdapt().Fov));
+                if (GUIRoot.Instance.GetScreenAdapt().Fov == 0)
+                {
+                    topMargin1 = 0;
+                    height1 = GUIRoot.Instance.GetScreenAdapt().m_fScreenH;
+                }
+                // +Offset  
+                Vector3 point1 = Mgr.UI.Root.ui_2D_Camera.camera.WorldToScreenPoint(TipBG.transform.position);
+                // Placement repeats the item case, anchored on the monster head icon.
+                point1 += new Vector3(-TipBG.width / 2, scale1 - topMargin1, 0);
+                //计算屏幕横向位置  
+                int winWidth1 = (int)(GUIRoot.Instance.GetScreenAdapt().m_fScreenW * GUIRoot.Instance.GetScreenAdapt().Foh);
+                float xOffset1 = 0f;
+                float yOffset1 = 0f;
+                if (point1.x < 0)
+                {
+                    xOffset1 = -point1.x + 100;
+                }
+                else if (point1.x + TipBG.width > winWidth1)
+                {
+                    xOffset1 = -(point1.x + TipBG.width - winWidth1) - 100;
+                }
+
+                if (point1.y > height1)
+                {
+                    yOffset1 = height1 - point1.y;
+                }
+                UI_ItemMonSampleTip.transform.localPosition += new Vector3(xOffset1, yOffset1 + scale1, 0);
                 break;
         }
 
