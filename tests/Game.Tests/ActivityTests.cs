@@ -107,6 +107,8 @@ public class ActivityTests
 			game.Exec("click m_Button_BuyCancel");
 			game.Exec("click m_MissionEnter");
 			game.WaitForScreen(30, "MapFrame/m_BackHome");
+			// the loading screen covers the map until it is in
+			TaskTests.WaitForGone(game, 60, "UI_ScenesLoading/");
 			game.Exec("click m_BackHome");
 			// (about one trip to the map in ten brings the recharge packs back first, StaticMethod.IsMustPopRechargePack: their close goes on to the push)
 			string home = "";
@@ -320,6 +322,8 @@ public class ActivityTests
 			game.Exec("click UI_RechargeGiftNew/m_uipos/m_TopTitle/m_CloseButton");
 			game.Exec("click m_MissionEnter");
 			game.WaitForScreen(60, "MapFrame/m_BackHome");
+			// the loading screen covers the map until it is in
+			TaskTests.WaitForGone(game, 60, "UI_ScenesLoading/");
 			game.Exec("click m_BackHome");
 			game.WaitForScreen(60, "m_Button_LevelGift/m_Label_LevelGiftTime  UILabel  23:59:");
 			game.Exec("click m_Button_LevelGift");
@@ -334,6 +338,8 @@ public class ActivityTests
 		{
 			game.Exec("click m_MissionEnter");
 			game.WaitForScreen(60, "MapFrame/m_BackHome");
+			// the loading screen covers the map until it is in
+			TaskTests.WaitForGone(game, 60, "UI_ScenesLoading/");
 			game.Exec("click m_BackHome");
 			TaskTests.WaitForGone(game, 60, "MapFrame/");
 			game.Exec("wait 60");

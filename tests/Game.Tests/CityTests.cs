@@ -246,6 +246,8 @@ public class CityTests
 				foreach (string line in kick.Take(kick.Length - 1))
 					game.Exec(line);
 				game.WaitForScreen(30, "UI_LoginServer/", kick.Last());
+				// the loading screen covers the login screen until its scene is in
+				TaskTests.WaitForGone(game, 30, "UI_ScenesLoading/");
 				game.Exec("click m_Button_Guest");
 				game.WaitForScreen(60, City);
 			}

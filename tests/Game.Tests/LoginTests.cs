@@ -51,6 +51,8 @@ public class LoginTests
 			game.Exec("click m_Button_Confirm");
 			// the opening story goes on to its end, on the world map
 			game.WaitForScreen(60, "MapFrame/m_BackHome");
+			// the loading screen covers the map until it is in
+			TaskTests.WaitForGone(game, 60, "UI_ScenesLoading/");
 			game.Exec("click m_BackHome");
 			game.WaitForScreen(60, "m_Label_AvatarName  UILabel  [feffd2]Aria[-]", "m_Label_AvatarLevel  UILabel  1");
 			byte[] register = game.Server.Requests().First(r => r.m_usID == (ushort)MessageKind.ID_C2S_REQUESTREGISTER).m_body;
